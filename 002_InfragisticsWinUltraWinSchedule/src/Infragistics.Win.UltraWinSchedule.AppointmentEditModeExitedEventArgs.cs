@@ -1,0 +1,22 @@
+using System.Drawing.Design;
+using System.Windows.Forms;
+
+using Infragistics.Win;
+using Infragistics.Win.Layout;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    /// <summary>
+    /// Event arguments for the AppointmentEditModeExited event.
+    /// </summary>
+    public class AppointmentEditModeExitedEventArgs : AppointmentEventArgs
+    {
+
+    /// <summary>
+    /// Creates a new instance of this event args class
+    /// </summary>
+    /// <param name="appointment"></param>
+        public AppointmentEditModeExitedEventArgs(Appointment appointment) : base(appointment) {}
+    }
+}
