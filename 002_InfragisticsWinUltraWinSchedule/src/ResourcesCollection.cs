@@ -189,7 +189,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 this.ownersCollection = ownersCollection;
                 // Subscribes so owner changes reaching this collection can drop the cached owner
                 // list in OnSubObjectPropChanged.
-                this.ownersCollection.SubObjectPropChanged += new PropChangedEventHandler(this.SubObjectPropChangeHandler);
+                this.ownersCollection.SubObjectPropChanged += this.SubObjectPropChangeHandler;
             }
             else
                 System.Diagnostics.Debug.Assert(this.ownersCollection == ownersCollection, "We have been initialized to a different ownersCollection!");

@@ -401,8 +401,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// The date part is removed so callers compare only the time of day, whichever source
 			// supplied the value.
-			startTime = this.RemoveDate(startTime);
-			endTime = this.RemoveDate(endTime);
+			startTime = RemoveDate(startTime);
+			endTime = RemoveDate(endTime);
 		}
 
 		/// <summary>
@@ -898,6 +898,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/* The same nested class stands in UltraCalendarInfo.2.cs; this repeat is left out.
 		/// <summary>
 		/// For internal use only. Not supported.
 		/// </summary>
@@ -944,7 +945,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 			}
 			
-		}
+		} */
     }
 
 	/// <summary>

@@ -801,7 +801,7 @@ namespace Infragistics.Win
 		/// <param name="adjustableArea">Specifies if the user pressed the mouse button in the adjustable area of this element.</param>
 		/// <param name="captureMouseForElement">Returned value specifies the element that shoud receive MouseMove events after OnMouseDown is called.</param> 
 		/// <returns>A boolean indicating whether the operation should be canceled or not.</returns>
-		protected internal override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
 			EmbeddableMouseDownEventArgs args = new EmbeddableMouseDownEventArgs(this.HighestLevelEmbeddableElement, false,  e, false, false);
 
@@ -1301,7 +1301,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Called when the mouse enters the element's area
 		/// </summary>
-		protected internal override void OnMouseEnter()
+		protected override void OnMouseEnter()
 		{
 			this.mouseOver = true;
 			
@@ -1319,7 +1319,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Called when the mouse leaves the element's area
 		/// </summary>
-		protected internal override void OnMouseLeave()
+		protected override void OnMouseLeave()
 		{
 			this.mouseOver = false;
 

@@ -74,7 +74,7 @@ namespace Infragistics.Win
 		/// <param name="e"></param>
 		/// <param name="adjustableArea"></param>
 		/// <param name="captureMouseForElement"></param>
-		protected internal override bool OnMouseDown(System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		protected override bool OnMouseDown(System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
 			if( e.Button != System.Windows.Forms.MouseButtons.Left )
 				return base.OnMouseDown( e, adjustableArea, ref captureMouseForElement );
@@ -90,14 +90,14 @@ namespace Infragistics.Win
 			return false;
 		}
 
-		protected internal override void OnMouseEnter()
+		protected override void OnMouseEnter()
 		{
 			this.isMouseOver = true;
 			this.Invalidate();
 			base.OnMouseEnter();
 		}
 
-		protected internal override void OnMouseLeave()
+		protected override void OnMouseLeave()
 		{
 			this.isMouseOver = false;
 			this.Invalidate();
@@ -109,7 +109,7 @@ namespace Infragistics.Win
 		/// OnDoubleClick
 		/// </summary>
 		/// <param name="adjustableArea"></param>
-		protected internal override void OnDoubleClick(bool adjustableArea)
+		protected override void OnDoubleClick(bool adjustableArea)
 		{
 		}
 

@@ -152,7 +152,7 @@ namespace Pribedex.Applications.Selmezo
 
         private static Dictionary<string, DateTimeZone> m_fromTimeZoneMap = new Dictionary<string, DateTimeZone>();
 
-        private static Categories m_categories =null;
+        // private static Categories m_categories =null; (declared in CalendarImportExport.cs)
 
         private static Hashtable m_knownColorsHashtable = null;
 

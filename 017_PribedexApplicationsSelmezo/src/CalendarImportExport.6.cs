@@ -20,7 +20,7 @@ namespace Pribedex.Applications.Selmezo
 		/// </summary>
 		private sealed class EventImportState
 		{
-			public VMCalendar calendar;
+			public Owner calendar;
 			public bool includeActions;
 			public bool includeAppearance;
 			public bool newCalendar;
@@ -28,7 +28,7 @@ namespace Pribedex.Applications.Selmezo
 			public int excludeOldEvents;
 			public List<Appointment> appointmentRefs;
 
-			public VMUser currentUser;
+			public string currentUser;
 			public CalendarData calendarData;
 			public bool visible;
 			public bool extendedDataDetected;

@@ -587,7 +587,7 @@ namespace Pribedex.Applications.Selmezo
                         // These are the scopes asked for at sign-in. They match GetCredential, so
                         // both methods request the same access.
                         string[] scopes = new string[] {CalendarService.Scope.Calendar,
-                                    Google.Apis.Tasks.v1.TasksService.Scope.Tasks,
+                                    global::Google.Apis.Tasks.v1.TasksService.Scope.Tasks,
                         "https://www.google.com/m8/feeds/"};
 
                         var store = new FileDataStore("SelmeZo.Google.Auth",false);
@@ -636,7 +636,7 @@ namespace Pribedex.Applications.Selmezo
                     {
 
                         string[] scopes = new string[] {CalendarService.Scope.Calendar,
-                                    Google.Apis.Tasks.v1.TasksService.Scope.Tasks,
+                                    global::Google.Apis.Tasks.v1.TasksService.Scope.Tasks,
                         "https://www.google.com/m8/feeds/"};
 
                         var store = new FileDataStore("SelmeZo.Google.Auth",false);

@@ -24,7 +24,7 @@ using Pribedex.Applications.Selmezo.Data;
 using AppearanceData = Pribedex.Applications.Selmezo.Data.AppearanceData;
 using PopupReminderSettings = Pribedex.Applications.Selmezo.Data.PopupReminderSettings;
 using DesktopAlertSettings = Pribedex.Applications.Selmezo.Data.DesktopAlertSettings;
-using EmailReminderSettings = Pribedex.Applications.Selmezo.Data.EmailReminderSettings;
+// using EmailReminderSettings = Pribedex.Applications.Selmezo.Data.EmailReminderSettings;
 using RecurrencePatternFrequency = Infragistics.Win.UltraWinSchedule.RecurrencePatternFrequency;
 using RecurrencePatternDaysOfWeek = Infragistics.Win.UltraWinSchedule.RecurrencePatternDaysOfWeek;
 using RecurrencePatternType = Infragistics.Win.UltraWinSchedule.RecurrencePatternType;
@@ -194,7 +194,7 @@ namespace Pribedex.Applications.Selmezo
                 // localEventData stays null when Tag does not hold SerializableEventData. The
                 // appearance step below treats that case as different and applies the remote
                 // appearance.
-                SerializableEventData localEventData = null;
+                EventData localEventData = null;
                 if (localEvent.Tag is SerializableEventData)
                 {
                     localEventData = Utilities.GetEventData(localEvent);

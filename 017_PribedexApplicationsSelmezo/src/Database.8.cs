@@ -6,7 +6,7 @@ using MySql.Data.MySqlClient;
 using NodaTime;
 using Pribedex.Applications.Selmezo.Data;
 using Pribedex.Applications.Selmezo.Properties;
-using CalendarType = Pribedex.Applications.Selmezo.Data.CalendarType;
+// using CalendarType = Pribedex.Applications.Selmezo.Data.CalendarType;
 using RecurrencePattern = Infragistics.Win.UltraWinSchedule.RecurrencePattern;
 
 namespace Pribedex.Applications.Selmezo

@@ -1466,7 +1466,7 @@ namespace Pribedex.Applications.Selmezo
                     NewCalendarData.GoogleSync.ExcludeOlderEvents = this.GoogleCalendarExludeOlderEvents;
                     NewCalendarData.GoogleSync.Frequency = this.GoogleCalendarSyncFreq;
                     NewCalendarData.GoogleSync.LastSync = this.LastGoogleSync;
-                    NewCalendarData.GoogleSync.SyncDirection = this.GoogleCalendarSyncDirection;
+                    NewCalendarData.GoogleSync.SyncDirection = (GoogleSyncSettings.SyncDirectionType)this.GoogleCalendarSyncDirection;
                 }
                 // Outlook frequency, exclusion and last sync are carried over only when Outlook
                 // syncing is on.

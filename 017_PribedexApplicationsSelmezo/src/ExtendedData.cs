@@ -122,7 +122,7 @@ namespace Pribedex.Applications.Selmezo
     public struct SyncGoogleEventInfo
     {
         public Infragistics.Win.UltraWinSchedule.Appointment LocalEvent;
-        public Google.Apis.Calendar.v3.Data.Event GoogleEvent;
+        public global::Google.Apis.Calendar.v3.Data.Event GoogleEvent;
     }
 
     public enum CompletedEventAppearanceType

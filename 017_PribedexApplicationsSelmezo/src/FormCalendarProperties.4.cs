@@ -1,8 +1,8 @@
 namespace Pribedex.Applications.Selmezo
 {
-    using Google.Apis.Calendar.v3.Data;
-    using Google.Apis.Requests;
-    using Google.Apis.Tasks.v1.Data;
+    using global::Google.Apis.Calendar.v3.Data;
+    using global::Google.Apis.Requests;
+    using global::Google.Apis.Tasks.v1.Data;
     using Infragistics.Shared;
     using Infragistics.Win.UltraWinToolbars;
     using System;

@@ -131,11 +131,11 @@ namespace Pribedex.Applications.Selmezo
         static bool m_enableHideMainWindowMessage = true;
 
         static bool m_disableClock = false;
-        static ClockType m_clockType = ClockType.Analog;
+        static ClockType m_clockType = ClockType.ANALOG;
         static int m_clockHeight = 60;
         static Color m_digitalClockColor = Color.WhiteSmoke;
 
-        static DetailsPaneModeType m_detailsPaneMode = DetailsPaneModeType.HideAlways;
+        static DetailsPaneModeType m_detailsPaneMode = DetailsPaneModeType.DEFAULT;
         static bool m_detailsPaneIsFiltered = false;
 
         static UltraListViewStyle m_fileLinkViewType = UltraListViewStyle.LargeIcon;
@@ -166,7 +166,7 @@ namespace Pribedex.Applications.Selmezo
         static string m_weekNumberingStandard = "";
 
 
-        static OccurrenceNumberFormat m_occurrenceNumberFormat = OccurrenceNumberFormat.UseMasterCount;
+        static OccurrenceNumberFormat m_occurrenceNumberFormat = OccurrenceNumberFormat.POUND;
 
 
         //INFO:  This is the path only, not the full file name

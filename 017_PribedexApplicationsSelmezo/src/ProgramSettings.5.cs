@@ -2,11 +2,11 @@ using Google.Apis.Calendar.v3.Data;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
 using Microsoft.Win32;
-using Pribedex.Applications.Selmezo.Automation;
-using Pribedex.Applications.Selmezo.FindForm;
-using Pribedex.Applications.Selmezo.ScheduledTasks;
-using Pribedex.Applications.Selmezo.Utilities;
-using Pribedex.Applications.Selmezo.Communication;
+// using Pribedex.Applications.Selmezo.Automation;
+// using Pribedex.Applications.Selmezo.FindForm;
+// using Pribedex.Applications.Selmezo.ScheduledTasks;
+// using Pribedex.Applications.Selmezo.Utilities;
+// using Pribedex.Applications.Selmezo.Communication;
 
 
 namespace Pribedex.Applications.Selmezo

@@ -5,7 +5,7 @@ using System.Drawing.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections.Specialized;
-using Pribedex.Applications.Selmezo.RemindersCore;
+// using Pribedex.Applications.Selmezo.RemindersCore;
 
 namespace Pribedex.Applications.Selmezo {
     public partial class ProgramSettings

@@ -184,12 +184,12 @@ namespace Pribedex.Applications.Selmezo
 		}
 
 
-		private delegate Task ProcessRemindersDelegate();
+		private delegate System.Threading.Tasks.Task ProcessRemindersDelegate();
 		/// <summary>
 		/// Must run on the UI thread. It does nothing until the main form is ready and at least one
 		/// appointment exists. Exceptions are swallowed so the poller keeps going.
 		/// </summary>
-		private static async Task ProcessReminders()
+		private static async System.Threading.Tasks.Task ProcessReminders()
 		{
 			if (Utilities.MainForm.IsInitialized && !Utilities.MainForm.IsDisposing && Utilities.CalendarInfo != null && Utilities.CalendarInfo.Appointments.Count > 0)
 			{

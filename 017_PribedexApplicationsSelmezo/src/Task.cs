@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.IO;
 using Infragistics.Win.UltraWinSchedule;
 using System.Windows.Forms;
+using Pribedex.Applications.Selmezo.Data;
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -6,6 +6,7 @@ using System.Text;
 using Infragistics.Win.UltraWinSchedule;
 
 using Pribedex.Applications.Selmezo.Data;
+using AppearanceData = Pribedex.Applications.Selmezo.Data.AppearanceData;
 
 using ProtoBuf;
 using Infragistics.Win;

@@ -4,6 +4,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinTree;
 using Pribedex.Applications.Selmezo.Data;
+using AppearanceData = Pribedex.Applications.Selmezo.Data.AppearanceData;
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -5,7 +5,7 @@ namespace Pribedex.Applications.Selmezo
     /// <summary>
     /// Helpers shared by the program's screens and data code.
     /// </summary>
-    public static class Utilities
+    public static partial class Utilities
     {
         /// <summary>
         /// Gets or sets the main window.

@@ -102,7 +102,7 @@ namespace Infragistics.Win.UltraWinTree
 
             SelectedNodesCollection newSelection = this.CalcNewSelection(node, clearExistingSelection, select);
 
-            if (!this.SelectNewSelection(newSelection, false, invalidate))
+            if (this.SelectNewSelection(newSelection, false, invalidate))
             {
 
                 return false;
@@ -590,7 +590,7 @@ namespace Infragistics.Win.UltraWinTree
 
             SelectedNodesCollection newSelection = this.CalcNewSelectionRange(node, clearExistingSelection, select);
 
-            if (!this.SelectNewSelection(newSelection, true))
+            if (this.SelectNewSelection(newSelection, true))
             {
 
                 return false;
@@ -1293,7 +1293,7 @@ namespace Infragistics.Win.UltraWinTree
 				{
 					while (e.MoveNext())
 					{
-						ColumnSet set = e.Current;
+						UltraTreeColumnSet set = e.Current;
 						set.Inherited = true;
 					}
 				}

@@ -1,0 +1,6 @@
+namespace Pribedex.Applications.Selmezo
+{
+    public class CalendarSynchronizer
+    {
+    }
+}

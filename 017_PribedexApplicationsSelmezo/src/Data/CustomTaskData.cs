@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Pribedex.Applications.Selmezo.Data
+{
+    /// <summary>
+    /// The value of one custom field of a task.
+    /// </summary>
+    [ProtoContract]
+    public class CustomTaskData
+    {
+        /// <summary>
+        /// Gets or sets the field id.
+        /// </summary>
+        [ProtoMember(1)]
+        public string FieldId { get; set; } = "";
+
+        /// <summary>
+        /// Gets or sets the field value.
+        /// </summary>
+        [ProtoMember(2)]
+        public string FieldValue { get; set; } = "";
+    }
+}

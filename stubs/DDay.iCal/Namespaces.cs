@@ -1,0 +1,8 @@
+// Stand-in for the DDay.iCal library (iCalendar reading and writing): namespaces that part 017 imports but takes no names from.
+namespace DDay.Collections
+{
+}
+
+namespace DDay.iCal.Tools
+{
+}

@@ -1,0 +1,84 @@
+// Stand-in for the missing rest of the control library: a document font (name, size, style).
+using System.IO;
+
+namespace Infragistics.Documents.Graphics
+{
+	/// <summary>
+	/// A document font: name, size in points and style. Published output uses the standard
+	/// Helvetica faces, so font data is not embedded.
+	/// </summary>
+	public class Font
+	{
+		/// <summary>Creates a regular font.</summary>
+		public Font( string name, float size ) : this( name, size, false, false )
+		{
+		}
+
+		/// <summary>Creates a font with the style.</summary>
+		public Font( string name, float size, bool bold, bool italic )
+		{
+			this.Name = name;
+			this.Size = size;
+			this.Bold = bold;
+			this.Italic = italic;
+		}
+
+		/// <summary>Font name.</summary>
+		public string Name { get; set; }
+		/// <summary>Size in points.</summary>
+		public float Size { get; set; }
+		/// <summary>Bold face.</summary>
+		public bool Bold { get; set; }
+		/// <summary>Italic face.</summary>
+		public bool Italic { get; set; }
+
+		/// <summary>The key of the face, without the size.</summary>
+		public ShortFontHashKey GetShortHashKey()
+		{
+			ShortFontHashKey key = new ShortFontHashKey();
+			key.Name = this.Name;
+			key.Bold = this.Bold;
+			key.Italic = this.Italic;
+			return key;
+		}
+
+		/// <summary>
+		/// The font data: the stand-in draws with the standard PDF faces, so the data is the name of the
+		/// standard face (Helvetica, Times or Courier family, with the style) that stands for this font.
+		/// </summary>
+		public Stream ToStream()
+		{
+			return new MemoryStream( System.Text.Encoding.ASCII.GetBytes( this.GetStandardFaceName() ) );
+		}
+
+		/// <summary>The standard PDF face that stands for this font.</summary>
+		internal string GetStandardFaceName()
+		{
+			string name = ( this.Name ?? string.Empty ).ToLowerInvariant();
+			if ( name.Contains( "courier" ) || name.Contains( "mono" ) || name.Contains( "consolas" ) )
+				return this.Bold ? ( this.Italic ? "Courier-BoldOblique" : "Courier-Bold" ) : ( this.Italic ? "Courier-Oblique" : "Courier" );
+			if ( name.Contains( "times" ) || name.Contains( "serif" ) && !name.Contains( "sans" ) || name.Contains( "georgia" ) )
+				return this.Bold ? ( this.Italic ? "Times-BoldItalic" : "Times-Bold" ) : ( this.Italic ? "Times-Italic" : "Times-Roman" );
+			return this.Bold ? ( this.Italic ? "Helvetica-BoldOblique" : "Helvetica-Bold" ) : ( this.Italic ? "Helvetica-Oblique" : "Helvetica" );
+		}
+
+		/// <summary>Width in points of the character at this font's size (Helvetica metrics, approximated).</summary>
+		public float GetCharWidth( char ch )
+		{
+			float em;
+			if ( ch == ' ' || ch == 'i' || ch == 'l' || ch == 'j' || ch == '.' || ch == ',' || ch == '\'' || ch == '|' || ch == '!' || ch == ':' || ch == ';' )
+				em = 0.278f;
+			else if ( ch == 'm' || ch == 'w' || ch == 'M' || ch == 'W' || ch == '@' )
+				em = 0.833f;
+			else if ( ch == 'f' || ch == 't' || ch == 'r' || ch == '(' || ch == ')' || ch == '-' )
+				em = 0.333f;
+			else if ( char.IsUpper( ch ) )
+				em = 0.667f;
+			else
+				em = 0.556f;
+			if ( this.Bold )
+				em *= 1.05f;
+			return em * this.Size;
+		}
+	}
+}

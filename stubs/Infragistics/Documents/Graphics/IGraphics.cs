@@ -1,0 +1,39 @@
+// Stand-in for the missing rest of the control library: the drawing surface of the document engine.
+namespace Infragistics.Documents.Graphics
+{
+	/// <summary>
+	/// A drawing surface in points, origin at the top left: the current font, brush and pen are
+	/// set first, then text and shapes are drawn with them.
+	/// </summary>
+	public interface IGraphics
+	{
+		/// <summary>Font of DrawString.</summary>
+		Font Font { get; set; }
+		/// <summary>Brush of DrawString and FillRectangle.</summary>
+		Brush Brush { get; set; }
+		/// <summary>Pen of lines and outlines.</summary>
+		Pen Pen { get; set; }
+		/// <summary>The current transformation.</summary>
+		Matrix Transformation { get; }
+		/// <summary>Width of the character in the current font.</summary>
+		float GetCharWidth( char ch );
+		/// <summary>Saves font, brush, pen and transformation.</summary>
+		void SaveState();
+		/// <summary>Restores the last saved state.</summary>
+		void RestoreState();
+		/// <summary>Moves the origin.</summary>
+		void Translate( float dx, float dy );
+		/// <summary>Draws the text with its top left corner at the point.</summary>
+		void DrawString( float x, float y, string text );
+		/// <summary>Draws a line with the pen.</summary>
+		void DrawLine( float x1, float y1, float x2, float y2 );
+		/// <summary>Outlines a rectangle with the pen.</summary>
+		void DrawRectangle( float x, float y, float width, float height );
+		/// <summary>Fills a rectangle with the brush.</summary>
+		void FillRectangle( float x, float y, float width, float height );
+		/// <summary>Draws the image into the rectangle.</summary>
+		void DrawImage( Image image, float x, float y, float width, float height );
+		/// <summary>Ends drawing; the output is complete.</summary>
+		void Flush();
+	}
+}

@@ -1,0 +1,54 @@
+// Stand-in for the missing rest of the control library: base of the typed enumerators over the library's collections.
+using System;
+using System.Collections;
+
+namespace Infragistics.Shared
+{
+	/// <summary>Base of the typed enumerators over the library's collections; it walks a snapshot of the collection.</summary>
+	public abstract class DisposableObjectEnumeratorBase : IEnumerator, IDisposable
+	{
+		private object[] items;
+		private int index = -1;
+
+		/// <summary>Creates an enumerator over the collection.</summary>
+		protected DisposableObjectEnumeratorBase( IEnumerable collection )
+		{
+			ArrayList list = new ArrayList();
+			if ( collection != null )
+				foreach ( object item in collection )
+					list.Add( item );
+			this.items = list.ToArray();
+		}
+
+		/// <summary>The current item.</summary>
+		public object Current
+		{
+			get
+			{
+				if ( this.index < 0 || this.index >= this.items.Length )
+					throw new InvalidOperationException();
+				return this.items[ this.index ];
+			}
+		}
+
+		/// <summary>Moves to the next item.</summary>
+		public bool MoveNext()
+		{
+			if ( this.index < this.items.Length )
+				this.index++;
+			return this.index < this.items.Length;
+		}
+
+		/// <summary>Moves before the first item.</summary>
+		public void Reset()
+		{
+			this.index = -1;
+		}
+
+		/// <summary>Releases the snapshot.</summary>
+		public void Dispose()
+		{
+			this.items = new object[ 0 ];
+		}
+	}
+}

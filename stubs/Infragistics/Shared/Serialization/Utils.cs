@@ -1,0 +1,44 @@
+// Stand-in for the missing rest of the control library: helpers that read and write serialized properties.
+using System;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Infragistics.Shared.Serialization
+{
+	/// <summary>Helpers that read and write serialized properties.</summary>
+	public static class Utils
+	{
+		/// <summary>Adds a property value to the serialization info.</summary>
+		public static void SerializeProperty(SerializationInfo info, string name, object value)
+		{
+			info.AddValue(name, value);
+		}
+
+		/// <summary>Reads a serialized value as the given type; on failure returns the default.</summary>
+		public static object DeserializeProperty(SerializationEntry entry, Type type, object defaultValue)
+		{
+			object value = entry.Value;
+			if (value == null)
+				return defaultValue;
+			if (type == null || type.IsInstanceOfType(value))
+				return value;
+			try
+			{
+				if (type.IsEnum)
+				{
+					if (value is string)
+						return Enum.Parse(type, (string)value);
+					return Enum.ToObject(type, value);
+				}
+				TypeConverter converter = TypeDescriptor.GetConverter(type);
+				if (value is string && converter != null && converter.CanConvertFrom(typeof(string)))
+					return converter.ConvertFromInvariantString((string)value);
+				return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+			}
+			catch (Exception)
+			{
+				return defaultValue;
+			}
+		}
+	}
+}

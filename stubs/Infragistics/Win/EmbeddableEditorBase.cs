@@ -1,0 +1,256 @@
+// Stand-in for the missing rest of the control library: an editor that draws and edits values inside other controls.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// An editor that draws and edits the values of an owner (a grid cell, a tree node, a tool) through an embeddable UI element.
+	/// It keeps the element being edited and the edit value between entering and leaving edit mode.
+	/// </summary>
+	public abstract class EmbeddableEditorBase : IDisposable
+	{
+		private EmbeddableEditorOwnerBase defaultOwner;
+		private EmbeddableUIElementBase elementBeingEdited;
+		private object editValue;
+		private bool disposed;
+
+		/// <summary>Raised when the value changes while editing.</summary>
+		public event EventHandler ValueChanged;
+
+		/// <summary>Raised before edit mode is entered.</summary>
+		public event System.ComponentModel.CancelEventHandler BeforeEnterEditMode;
+
+		/// <summary>Raised after edit mode is entered.</summary>
+		public event EventHandler AfterEnterEditMode;
+
+		/// <summary>Raised after edit mode is left.</summary>
+		public event EventHandler AfterExitEditMode;
+
+		/// <summary>Creates the editor.</summary>
+		protected EmbeddableEditorBase()
+		{
+		}
+
+		/// <summary>Creates the editor with an owner used when none is given.</summary>
+		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
+		{
+			this.defaultOwner = defaultOwner;
+		}
+
+		/// <summary>The owner used when none is given.</summary>
+		public EmbeddableEditorOwnerBase DefaultOwner { get { return this.defaultOwner; } set { this.defaultOwner = value; } }
+
+		/// <summary>True while editing.</summary>
+		public bool IsInEditMode { get { return this.elementBeingEdited != null; } }
+
+		/// <summary>The element being edited, or null.</summary>
+		public EmbeddableUIElementBase ElementBeingEdited { get { return this.elementBeingEdited; } }
+
+		/// <summary>The owner of the element being edited.</summary>
+		public EmbeddableEditorOwnerBase ElementBeingEditedOwner { get { return this.elementBeingEdited != null ? this.elementBeingEdited.Owner : this.defaultOwner; } }
+
+		/// <summary>The owner of the element being edited.</summary>
+		protected EmbeddableEditorOwnerBase Owner { get { return this.ElementBeingEditedOwner; } }
+
+		/// <summary>The owner context of the element being edited.</summary>
+		protected object OwnerContext { get { return this.elementBeingEdited != null ? this.elementBeingEdited.OwnerContext : null; } }
+
+		/// <summary>The value being edited (the owner's value when not editing).</summary>
+		public virtual object Value
+		{
+			get
+			{
+				if (this.IsInEditMode)
+					return this.GetEditorValue();
+				EmbeddableEditorOwnerBase owner = this.ElementBeingEditedOwner;
+				return owner != null ? owner.GetValue(null) : null;
+			}
+			set
+			{
+				this.SetEditorValueInternal(value);
+			}
+		}
+
+		/// <summary>The edit value.</summary>
+		protected internal virtual object EditorValue { get { return this.editValue; } set { this.editValue = value; } }
+
+		/// <summary>The value while editing.</summary>
+		protected virtual object GetEditorValue() { return this.editValue; }
+
+		/// <summary>Sets the edit value and raises ValueChanged.</summary>
+		public virtual void SetEditorValueInternal(object newVal)
+		{
+			if (Equals(this.editValue, newVal))
+				return;
+			this.editValue = newVal;
+			this.RaiseValueChangedEvent();
+		}
+
+		/// <summary>Raises ValueChanged.</summary>
+		protected void RaiseValueChangedEvent()
+		{
+			EventHandler handler = this.ValueChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+			if (this.elementBeingEdited != null && this.elementBeingEdited.Owner != null)
+				this.elementBeingEdited.Owner.OnEditorValueChanged(this);
+		}
+
+		/// <summary>The text being edited.</summary>
+		public virtual string CurrentEditText { get { return this.editValue != null ? this.editValue.ToString() : string.Empty; } }
+
+		/// <summary>True if the value being edited is valid.</summary>
+		public virtual bool IsValid { get { return true; } }
+
+		/// <summary>True if the editor can take focus.</summary>
+		public virtual bool CanFocus { get { return false; } }
+
+		/// <summary>True if the editor has focus.</summary>
+		public virtual bool Focused { get { return false; } }
+
+		/// <summary>Gives the editor focus.</summary>
+		public virtual bool Focus() { return false; }
+
+		/// <summary>True if the editor can edit values of the type.</summary>
+		public virtual bool CanEditType(Type type) { return true; }
+
+		/// <summary>True if the editor can show values of the type.</summary>
+		public virtual bool CanRenderType(Type type) { return true; }
+
+		/// <summary>True if the key is handled by the editor.</summary>
+		public virtual bool IsInputKey(Keys keyData) { return false; }
+
+		/// <summary>A copy of the editor for another owner.</summary>
+		public abstract EmbeddableEditorBase Clone(EmbeddableEditorOwnerBase defaultOwner);
+
+		/// <summary>The element type the editor shows values with.</summary>
+		public abstract Type GetEmbeddableElementType();
+
+		/// <summary>The element that shows (and edits) a value of the owner under the parent element; reuses the previous element when it fits.</summary>
+		public abstract EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
+			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement);
+
+		/// <summary>The element that shows a value of the owner under the parent element.</summary>
+		public EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, EmbeddableUIElementBase previousElement)
+		{
+			return this.GetEmbeddableElement(parentElement, owner, ownerContext, false, false, true, false, previousElement);
+		}
+
+		/// <summary>The size the editor needs.</summary>
+		protected virtual Size GetSize(ref EditorSizeInfo sizeInfo) { return new Size(100, 20); }
+
+		/// <summary>The size the editor needs for a value of the owner.</summary>
+		public Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool includeBorders)
+		{
+			EditorSizeInfo info = new EditorSizeInfo();
+			info.Owner = owner;
+			info.OwnerContext = ownerContext;
+			info.Value = owner != null ? owner.GetValue(ownerContext) : null;
+			info.IncludeEditElements = includeEditElements;
+			info.IncludeBorders = includeBorders;
+			return this.GetSize(ref info);
+		}
+
+		/// <summary>Converts a value between the owner, the editor and the display.</summary>
+		protected virtual object GetAutoConvertedDestinationValue(ConversionDirection direction, object sourceVal, Type destinationType, out bool isValidConversion,
+			EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			isValidConversion = true;
+			if (sourceVal == null || destinationType == null || destinationType.IsInstanceOfType(sourceVal))
+				return sourceVal;
+			try
+			{
+				if (destinationType == typeof(string))
+					return sourceVal.ToString();
+				return Convert.ChangeType(sourceVal, destinationType);
+			}
+			catch (Exception)
+			{
+				isValidConversion = false;
+				return null;
+			}
+		}
+
+		/// <summary>Enters edit mode on the element; false if cancelled.</summary>
+		public bool EnterEditMode(EmbeddableUIElementBase element)
+		{
+			if (element == null || this.IsInEditMode)
+				return false;
+			bool cancel = false;
+			System.ComponentModel.CancelEventHandler before = this.BeforeEnterEditMode;
+			if (before != null)
+			{
+				System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+				before(this, e);
+				cancel = e.Cancel;
+			}
+			if (!cancel)
+				this.OnBeforeEnterEditMode(ref cancel);
+			if (cancel)
+				return false;
+			this.elementBeingEdited = element;
+			this.editValue = element.Owner != null ? element.Owner.GetValue(element.OwnerContext) : null;
+			this.OnAfterEnterEditMode();
+			EventHandler after = this.AfterEnterEditMode;
+			if (after != null)
+				after(this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>Leaves edit mode; false if cancelled.</summary>
+		public bool ExitEditMode(bool forceExit, bool applyChanges)
+		{
+			if (!this.IsInEditMode)
+				return true;
+			bool cancel = false;
+			this.OnBeforeExitEditMode(ref cancel, forceExit, applyChanges);
+			if (cancel && !forceExit)
+				return false;
+			EmbeddableUIElementBase element = this.elementBeingEdited;
+			this.elementBeingEdited = null;
+			this.OnAfterExitEditMode();
+			if (element.Owner != null)
+				element.Owner.OnLeaveEditor(this);
+			EventHandler after = this.AfterExitEditMode;
+			if (after != null)
+				after(this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>Called before edit mode; set cancel to stop it.</summary>
+		protected virtual void OnBeforeEnterEditMode(ref bool cancel) { }
+
+		/// <summary>Called after edit mode is entered.</summary>
+		protected virtual void OnAfterEnterEditMode() { }
+
+		/// <summary>Called before edit mode is left; set cancel to stay.</summary>
+		protected virtual void OnBeforeExitEditMode(ref bool cancel, bool forceExit, bool applyChanges) { }
+
+		/// <summary>Called after edit mode is left.</summary>
+		protected virtual void OnAfterExitEditMode() { }
+
+		/// <summary>Resolves the appearance of the owner's null text.</summary>
+		internal virtual void ResolveOwnerNullTextAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			if (owner != null)
+				owner.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.NullText, false, null);
+		}
+
+		/// <summary>Disposes the editor.</summary>
+		public void Dispose()
+		{
+			if (this.disposed)
+				return;
+			this.disposed = true;
+			this.OnDispose();
+		}
+
+		/// <summary>True once disposed.</summary>
+		public bool Disposed { get { return this.disposed; } }
+
+		/// <summary>Called once when disposed.</summary>
+		protected virtual void OnDispose() { }
+	}
+}

@@ -1,0 +1,122 @@
+// Stand-in for the missing rest of the control library: the owner of an embeddable editor, which supplies its value and settings.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The owner of an embeddable editor (a grid, tree, toolbar...): it supplies the value, appearance and settings for each owner context.</summary>
+	public abstract class EmbeddableEditorOwnerBase
+	{
+		/// <summary>Creates the owner.</summary>
+		protected EmbeddableEditorOwnerBase()
+		{
+		}
+
+		/// <summary>The value to edit or show for the context.</summary>
+		public abstract object GetValue(object ownerContext);
+
+		/// <summary>The control the editor is shown on.</summary>
+		public virtual Control GetControl(object ownerContext) { return null; }
+
+		/// <summary>The control used to marshal calls to the UI thread.</summary>
+		protected virtual Control GetMarshallingControl() { return this.GetControl(null); }
+
+		/// <summary>The type of the edited value.</summary>
+		public virtual Type GetDataType(object ownerContext) { object value = this.GetValue(ownerContext); return value != null ? value.GetType() : typeof(string); }
+
+		/// <summary>The context the editor keeps for the owner context.</summary>
+		public virtual object GetEditorContext(object ownerContext) { return null; }
+
+		/// <summary>Stores the editor's context for the owner context.</summary>
+		public virtual void SetEditorContext(object ownerContext, object editorContext) { }
+
+		/// <summary>The context handed to the application for the owner context.</summary>
+		public virtual object GetExternalContext(object ownerContext) { return ownerContext; }
+
+		/// <summary>True if the editor is enabled.</summary>
+		public virtual bool IsEnabled(object ownerContext) { Control c = this.GetControl(ownerContext); return c == null || c.Enabled; }
+
+		/// <summary>True if the value may not be changed.</summary>
+		public virtual bool IsReadOnly(object ownerContext) { return false; }
+
+		/// <summary>True if the text may span lines.</summary>
+		public virtual bool IsMultiLine(object ownerContext) { return false; }
+
+		/// <summary>True if text wraps.</summary>
+		public virtual bool WrapText(object ownerContext) { return this.IsMultiLine(ownerContext); }
+
+		/// <summary>True if the editor hot-tracks.</summary>
+		public virtual bool IsHotTrackingEnabled(object ownerContext) { return false; }
+
+		/// <summary>True if a click enters edit mode.</summary>
+		public virtual bool EnterEditModeOnClick(object ownerContext) { return false; }
+
+		/// <summary>True if the editor draws as active, false if not, default to let it decide.</summary>
+		public virtual DefaultableBoolean DrawAsActive(object ownerContext) { return DefaultableBoolean.Default; }
+
+		/// <summary>True if the focus rectangle is drawn.</summary>
+		public virtual bool ShouldDrawFocus(object ownerContext) { return false; }
+
+		/// <summary>True if the design surface hosts the owner.</summary>
+		public virtual bool DesignMode { get { return false; } }
+
+		/// <summary>The border style; false if the owner sets none.</summary>
+		public virtual bool GetBorderStyle(object ownerContext, out UIElementBorderStyle borderStyle) { borderStyle = UIElementBorderStyle.Default; return false; }
+
+		/// <summary>The text shown for a null value.</summary>
+		public virtual string GetNullText(object ownerContext) { return string.Empty; }
+
+		/// <summary>The format and format provider of the value; false if none.</summary>
+		public virtual bool GetFormatInfo(object ownerContext, out string format, out IFormatProvider provider) { format = null; provider = null; return false; }
+
+		/// <summary>The maximum text length; false if none.</summary>
+		public virtual bool GetMaxLength(object ownerContext, out int maxLength) { maxLength = 0; return false; }
+
+		/// <summary>The image list appearance images index into.</summary>
+		public virtual ImageList GetImageList(object ownerContext) { return null; }
+
+		/// <summary>The value list of the context, or null.</summary>
+		public virtual IValueList GetValueList(object ownerContext) { return null; }
+
+		/// <summary>Resolves the appearance of an editor area; false if the owner resolved nothing.</summary>
+		public virtual bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea)
+		{
+			Control control = this.GetControl(ownerContext);
+			if (control == null)
+				return false;
+			if ((requestedProps & AppearancePropFlags.ForeColor) != 0 && !appearance.HasPropertyBeenSet(AppearancePropFlags.ForeColor))
+				appearance.ForeColor = control.ForeColor;
+			if ((requestedProps & AppearancePropFlags.BackColor) != 0 && !appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
+				appearance.BackColor = control.BackColor;
+			return true;
+		}
+
+		/// <summary>Resolves the appearance of the editor's text area.</summary>
+		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking)
+		{
+			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, area, hotTracking, null);
+		}
+
+		/// <summary>Called when the editor loses focus.</summary>
+		public virtual void OnEditorLostFocus(EmbeddableEditorBase editor) { }
+
+		/// <summary>Called when the editor gets focus.</summary>
+		public virtual void OnEditorGotFocus(EmbeddableEditorBase editor) { }
+
+		/// <summary>Called when the user leaves the editor.</summary>
+		public virtual void OnLeaveEditor(EmbeddableEditorBase editor) { }
+
+		/// <summary>Called on a mouse down on the editor's element.</summary>
+		public virtual void OnEditorMouseDown(EmbeddableUIElementBase embeddableElem, EmbeddableMouseDownEventArgs e) { }
+
+		/// <summary>Called on a mouse up on the editor's element.</summary>
+		public virtual void OnEditorMouseUp(EmbeddableUIElementBase embeddableElem, EmbeddableMouseEventArgs e) { }
+
+		/// <summary>Called when the editor's value changed.</summary>
+		public virtual void OnEditorValueChanged(EmbeddableEditorBase editor) { }
+
+		/// <summary>Tells accessibility clients of an event.</summary>
+		public virtual void AccessibilityNotifyClients(object ownerContext, AccessibleEvents accEvent) { }
+	}
+}

@@ -1,0 +1,110 @@
+// Stand-in for the missing rest of the control library: the element an embeddable editor shows a value with.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The element an embeddable editor shows (and edits) a value of its owner with.</summary>
+	public abstract class EmbeddableUIElementBase : UIElement
+	{
+		private EmbeddableEditorOwnerBase owner;
+		private EmbeddableEditorBase editor;
+		private object ownerContext;
+		private bool includeEditElements;
+		private bool reserveSpaceForEditElements;
+		private bool drawOuterBorders;
+		private bool isToolTip;
+
+		/// <summary>Creates the element.</summary>
+		protected EmbeddableUIElementBase(UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext)
+			: base(parentElement)
+		{
+			this.owner = owner;
+			this.editor = editor;
+			this.ownerContext = ownerContext;
+		}
+
+		/// <summary>The owner.</summary>
+		public EmbeddableEditorOwnerBase Owner { get { return this.owner; } }
+
+		/// <summary>The editor.</summary>
+		public EmbeddableEditorBase Editor { get { return this.editor; } }
+
+		/// <summary>The owner context.</summary>
+		public object OwnerContext { get { return this.ownerContext; } }
+
+		/// <summary>True if the edit elements (buttons) are shown.</summary>
+		public bool IncludeEditElements { get { return this.includeEditElements; } }
+
+		/// <summary>True if space is kept for the edit elements.</summary>
+		public bool ReserveSpaceForEditElements { get { return this.reserveSpaceForEditElements; } }
+
+		/// <summary>True if the outer borders are drawn.</summary>
+		public bool DrawOuterBorders { get { return this.drawOuterBorders; } }
+
+		/// <summary>True if the element is in a tooltip.</summary>
+		public bool IsToolTip { get { return this.isToolTip; } }
+
+		/// <summary>True if the element shows the value being edited.</summary>
+		public bool IsInEditMode { get { return this.editor != null && this.editor.ElementBeingEdited == this; } }
+
+		/// <summary>The value shown.</summary>
+		public object Value { get { return this.owner != null ? this.owner.GetValue(this.ownerContext) : null; } }
+
+		/// <summary>Sets what the element shows.</summary>
+		public virtual void Initialize(EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
+		{
+			this.owner = owner;
+			this.editor = editor;
+			this.ownerContext = ownerContext;
+			this.includeEditElements = includeEditElements;
+			this.reserveSpaceForEditElements = reserveSpaceForEditElements;
+			this.drawOuterBorders = drawOuterBorders;
+			this.isToolTip = isToolTip;
+			this.DirtyChildElements(false);
+		}
+
+		/// <summary>The owner's border style, or none.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get
+			{
+				UIElementBorderStyle style;
+				if (this.drawOuterBorders && this.owner != null && this.owner.GetBorderStyle(this.ownerContext, out style))
+					return style;
+				return UIElementBorderStyle.None;
+			}
+		}
+
+		/// <summary>True if the element is enabled for its owner.</summary>
+		public override bool Enabled { get { return this.owner == null || this.owner.IsEnabled(this.ownerContext); } }
+
+		/// <summary>Resolves the owner's appearance of the text area.</summary>
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			if (this.owner != null)
+				this.owner.ResolveAppearance(this.ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Text, false, null);
+		}
+
+		/// <summary>Tells the owner of a mouse down.</summary>
+		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		{
+			if (this.owner != null)
+			{
+				EmbeddableMouseDownEventArgs args = new EmbeddableMouseDownEventArgs(e, false, adjustableArea);
+				this.owner.OnEditorMouseDown(this, args);
+				if (args.Cancel || args.EatMessage)
+					return true;
+			}
+			return base.OnMouseDown(e, adjustableArea, ref captureMouseForElement);
+		}
+
+		/// <summary>Tells the owner of a mouse up.</summary>
+		protected override bool OnMouseUp(MouseEventArgs e)
+		{
+			if (this.owner != null)
+				this.owner.OnEditorMouseUp(this, new EmbeddableMouseEventArgs(e, false));
+			return base.OnMouseUp(e);
+		}
+	}
+}

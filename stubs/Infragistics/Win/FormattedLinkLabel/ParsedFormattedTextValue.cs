@@ -1,0 +1,29 @@
+// Stand-in for the missing rest of the control library: formatted text read into plain text and links.
+using System.Collections.Generic;
+
+namespace Infragistics.Win.FormattedLinkLabel
+{
+	/// <summary>A formatted text, read into its plain text and links.</summary>
+	public class ParsedFormattedTextValue
+	{
+		private readonly List<FormattedText.Link> links = new List<FormattedText.Link>();
+
+		/// <summary>Reads a formatted text.</summary>
+		public ParsedFormattedTextValue(string value)
+		{
+			this.PlainText = FormattedText.Parse(value, this.links);
+		}
+
+		/// <summary>Gets the text without markup.</summary>
+		public string PlainText { get; private set; }
+
+		/// <summary>Gets whether the whole text is one link.</summary>
+		public bool IsLink
+		{
+			get { return this.links.Count == 1 && this.links[0].Start == 0 && this.links[0].Length == this.PlainText.Length; }
+		}
+
+		/// <summary>Gets whether the text contains a link.</summary>
+		public bool ContainsLink { get { return this.links.Count > 0; } }
+	}
+}

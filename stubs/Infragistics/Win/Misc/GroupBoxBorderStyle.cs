@@ -1,0 +1,38 @@
+// Stand-in for the missing rest of the control library: border styles of the group box.
+namespace Infragistics.Win.Misc
+{
+	/// <summary>Border styles of <see cref="UltraGroupBox"/>.</summary>
+	public enum GroupBoxBorderStyle
+	{
+		/// <summary>Default.</summary>
+		Default,
+		/// <summary>No border.</summary>
+		None,
+		/// <summary>Rectangle.</summary>
+		Rectangular,
+		/// <summary>Solid rectangle.</summary>
+		RectangularSolid,
+		/// <summary>Raised rectangle.</summary>
+		RectangularRaised,
+		/// <summary>Etched.</summary>
+		Etched,
+		/// <summary>Rounded.</summary>
+		Rounded,
+		/// <summary>Solid rounded.</summary>
+		RoundedSolid,
+		/// <summary>A line under the header.</summary>
+		HeaderLine,
+		/// <summary>Double solid rectangle.</summary>
+		RectangularDoubleSolid,
+		/// <summary>Double solid rounded.</summary>
+		RoundedDoubleSolid,
+		/// <summary>Double rectangle.</summary>
+		RectangularDouble,
+		/// <summary>Double rounded.</summary>
+		RoundedDouble,
+		/// <summary>Inset rectangle.</summary>
+		RectangularInset,
+		/// <summary>Inset rounded.</summary>
+		RoundedInset,
+	}
+}

@@ -1,0 +1,83 @@
+// Stand-in for the missing rest of the control library: a button that drops down a popup item, a WinForms Button.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+	/// <summary>
+	/// A button that shows its popup item (a popup control container's control, or the popup menu of
+	/// the provider named by <see cref="PopupItemKey"/>) when clicked; <see cref="CloseUp"/> follows.
+	/// </summary>
+	public class UltraDropDownButton : Button
+	{
+		private AppearanceBase appearance;
+
+		/// <summary>Raised when the dropped-down item is closed.</summary>
+		public event EventHandler CloseUp;
+
+		/// <summary>Raised before the item drops down.</summary>
+		public event EventHandler DroppingDown;
+
+		/// <summary>Gets or sets the appearance; its colours and image are applied to the button.</summary>
+		public AppearanceBase Appearance
+		{
+			get { if (this.appearance == null) ControlAppearance.Bind(this, ref this.appearance, new Infragistics.Win.Appearance()); return this.appearance; }
+			set { ControlAppearance.Bind(this, ref this.appearance, value); }
+		}
+
+		/// <summary>Gets or sets the item shown when the button drops down.</summary>
+		public object PopupItem { get; set; }
+
+		/// <summary>Gets or sets the key of the item, in <see cref="PopupItemProvider"/>, shown when the button drops down.</summary>
+		public string PopupItemKey { get; set; }
+
+		/// <summary>Gets or sets the component providing the item named by <see cref="PopupItemKey"/>.</summary>
+		public object PopupItemProvider { get; set; }
+
+		/// <summary>Gets or sets the display style.</summary>
+		public SplitButtonDisplayStyle Style { get; set; }
+
+		/// <summary>Gets or sets the size of the image.</summary>
+		public Size ImageSize { get; set; }
+
+		/// <summary>Gets or sets the draw filter.</summary>
+		public IUIElementDrawFilter DrawFilter { get; set; }
+
+		/// <summary>Drops the popup item down under the button.</summary>
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			this.DropDown();
+		}
+
+		/// <summary>Shows the popup item under the button.</summary>
+		public void DropDown()
+		{
+			if (this.DroppingDown != null)
+				this.DroppingDown(this, EventArgs.Empty);
+			UltraPopupControlContainer container = this.PopupItem as UltraPopupControlContainer;
+			if (container != null)
+			{
+				container.Closed -= this.OnPopupClosed;
+				container.Closed += this.OnPopupClosed;
+				container.Show(this, new Point(0, this.Height));
+				return;
+			}
+			Infragistics.Win.IPopupItemProvider provider = this.PopupItemProvider as Infragistics.Win.IPopupItemProvider;
+			Infragistics.Win.IPopupItem item = provider != null && !string.IsNullOrEmpty(this.PopupItemKey) ? provider.GetPopupItem(this.PopupItemKey) : this.PopupItem as Infragistics.Win.IPopupItem;
+			if (item != null)
+			{
+				item.ShowPopup(this.PointToScreen(new Point(0, this.Height)), this);
+				this.OnPopupClosed(this, EventArgs.Empty);
+			}
+		}
+
+		private void OnPopupClosed(object sender, EventArgs e)
+		{
+			if (this.CloseUp != null)
+				this.CloseUp(this, EventArgs.Empty);
+		}
+	}
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for the missing rest of the control library: the sizes of a Windows Live Messenger style desktop alert window.
+namespace Infragistics.Win.Misc.UltraWinDesktopAlert
+{
+	/// <summary>The sizes of a Windows Live Messenger style window.</summary>
+	internal class WindowsLiveMessengerMetrics : DesktopAlertMetricsBase
+	{
+		public WindowsLiveMessengerMetrics(UltraDesktopAlertWindowInfo info) : base(info) { }
+	}
+}

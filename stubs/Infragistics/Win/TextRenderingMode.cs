@@ -1,0 +1,14 @@
+// Stand-in for the missing rest of the control library: how text is rendered.
+namespace Infragistics.Win
+{
+	/// <summary>How text is rendered.</summary>
+	public enum TextRenderingMode
+	{
+		/// <summary>Default.</summary>
+		Default,
+		/// <summary>GDI.</summary>
+		GDI,
+		/// <summary>GDIPlus.</summary>
+		GDIPlus,
+	}
+}

@@ -1,0 +1,48 @@
+// Stand-in for the missing rest of the control library: the accessible object of a UI element.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The accessible object of a UI element.</summary>
+	public class UIElementAccessibleObject : AccessibleObject
+	{
+		private UIElement element;
+
+		/// <summary>Creates the accessible object of an element.</summary>
+		public UIElementAccessibleObject(UIElement element)
+		{
+			this.element = element;
+		}
+
+		/// <summary>The element.</summary>
+		public UIElement UIElement { get { return this.element; } }
+
+		/// <summary>The element's screen rectangle.</summary>
+		public override Rectangle Bounds
+		{
+			get
+			{
+				Control control = this.element != null ? this.element.Control : null;
+				return control != null && control.IsHandleCreated ? control.RectangleToScreen(this.element.Rect) : Rectangle.Empty;
+			}
+		}
+
+		/// <summary>The accessible object of the parent element or the control.</summary>
+		public override AccessibleObject Parent
+		{
+			get
+			{
+				if (this.element == null)
+					return null;
+				for (UIElement p = this.element.Parent; p != null; p = p.Parent)
+				{
+					if (p.IsAccessibleElement)
+						return p.AccessibilityInstance;
+				}
+				Control control = this.element.Control;
+				return control != null ? control.AccessibilityObject : null;
+			}
+		}
+	}
+}

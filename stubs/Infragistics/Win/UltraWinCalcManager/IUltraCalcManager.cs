@@ -1,0 +1,12 @@
+// Stand-in for the missing rest of the control library: the calculation manager as formulas and libraries see it.
+using Infragistics.Win.CalcEngine;
+
+namespace Infragistics.Win.UltraWinCalcManager
+{
+	/// <summary>The calculation manager as formulas and function libraries see it.</summary>
+	public interface IUltraCalcManager
+	{
+		/// <summary>The reference with the absolute name, or null.</summary>
+		IUltraCalcReference GetReference(string referenceName);
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for the missing rest of the control library: event data of UltraDataSource.RowAdded.
+using System;
+
+namespace Infragistics.Win.UltraWinDataSource
+{
+	/// <summary>
+	/// Event data of the RowAdded event: the row concerned.
+	/// </summary>
+	public class RowAddedEventArgs : EventArgs
+	{
+		private UltraDataRow row;
+
+		/// <summary>Creates the event data for the row.</summary>
+		public RowAddedEventArgs( UltraDataRow row )
+		{
+			this.row = row;
+		}
+
+		/// <summary>The row concerned.</summary>
+		public UltraDataRow Row { get { return this.row; } }
+	}
+}

@@ -1,0 +1,133 @@
+// Stand-in for the missing rest of the control library: a row of an UltraDataSource band.
+using System;
+using System.Collections.Generic;
+
+namespace Infragistics.Win.UltraWinDataSource
+{
+	/// <summary>
+	/// A row of a data source band: its cell values by column and its child rows in each child band.
+	/// </summary>
+	public class UltraDataRow
+	{
+		private UltraDataBand band;
+		private UltraDataRow parentRow;
+		internal UltraDataRowsCollection parentCollection;
+		private Dictionary<UltraDataColumn, object> values = new Dictionary<UltraDataColumn, object>();
+		private Dictionary<UltraDataBand, UltraDataRowsCollection> childRows = new Dictionary<UltraDataBand, UltraDataRowsCollection>();
+
+		internal UltraDataRow( UltraDataBand band, UltraDataRow parentRow )
+		{
+			this.band = band;
+			this.parentRow = parentRow;
+		}
+
+		/// <summary>The band of the row.</summary>
+		public UltraDataBand Band { get { return this.band; } }
+
+		/// <summary>The row above, or null for a root row.</summary>
+		public UltraDataRow ParentRow { get { return this.parentRow; } }
+
+		/// <summary>Position of the row in its collection, or -1 once removed.</summary>
+		public int Index { get { return this.parentCollection == null ? -1 : this.parentCollection.IndexOf( this ); } }
+
+		/// <summary>Free data of the caller.</summary>
+		public object Tag { get; set; }
+
+		/// <summary>The value in the column with the key.</summary>
+		public object GetCellValue( string key )
+		{
+			return this.GetCellValue( this.GetColumn( key ) );
+		}
+
+		/// <summary>The value in the column at the index.</summary>
+		public object GetCellValue( int columnIndex )
+		{
+			return this.GetCellValue( this.band.Columns[columnIndex] );
+		}
+
+		/// <summary>The value in the column; the column's default value when never set.</summary>
+		public object GetCellValue( UltraDataColumn column )
+		{
+			object value;
+			if ( this.values.TryGetValue( column, out value ) )
+				return value;
+			return column.DefaultValue;
+		}
+
+		/// <summary>Sets the value in the column with the key, raising the update events.</summary>
+		public void SetCellValue( string key, object value )
+		{
+			this.SetCellValue( this.GetColumn( key ), value, true );
+		}
+
+		/// <summary>Sets the value in the column with the key; fireNotifications raises the update events.</summary>
+		public void SetCellValue( string key, object value, bool fireNotifications )
+		{
+			this.SetCellValue( this.GetColumn( key ), value, fireNotifications );
+		}
+
+		/// <summary>Sets the value in the column at the index, raising the update events.</summary>
+		public void SetCellValue( int columnIndex, object value )
+		{
+			this.SetCellValue( this.band.Columns[columnIndex], value, true );
+		}
+
+		/// <summary>Sets the value in the column, raising the update events.</summary>
+		public void SetCellValue( UltraDataColumn column, object value )
+		{
+			this.SetCellValue( column, value, true );
+		}
+
+		/// <summary>Sets the value in the column; fireNotifications raises the update events (the updating one may cancel).</summary>
+		public void SetCellValue( UltraDataColumn column, object value, bool fireNotifications )
+		{
+			UltraDataSource ds = this.band.DataSource;
+
+			if ( fireNotifications && ds != null && !ds.OnCellDataUpdating( this, column, value ) )
+				return;
+
+			this.values[column] = value;
+
+			if ( fireNotifications && ds != null )
+				ds.OnCellDataUpdated( this, column );
+
+			if ( this.parentCollection != null )
+				this.parentCollection.NotifyItemChanged( this );
+		}
+
+		/// <summary>The rows of this row in the child band at the index.</summary>
+		public UltraDataRowsCollection GetChildRows( int childBandIndex )
+		{
+			return this.GetChildRows( this.band.ChildBands[childBandIndex] );
+		}
+
+		/// <summary>The rows of this row in the child band with the key.</summary>
+		public UltraDataRowsCollection GetChildRows( string childBandKey )
+		{
+			UltraDataBand child = this.band.ChildBands[childBandKey];
+			if ( child == null )
+				throw new ArgumentException( "No child band '" + childBandKey + "'." );
+			return this.GetChildRows( child );
+		}
+
+		/// <summary>The rows of this row in the child band.</summary>
+		public UltraDataRowsCollection GetChildRows( UltraDataBand childBand )
+		{
+			UltraDataRowsCollection rows;
+			if ( !this.childRows.TryGetValue( childBand, out rows ) )
+			{
+				rows = new UltraDataRowsCollection( this.band.DataSource, childBand, this );
+				this.childRows[childBand] = rows;
+			}
+			return rows;
+		}
+
+		private UltraDataColumn GetColumn( string key )
+		{
+			UltraDataColumn column = this.band.Columns[key];
+			if ( column == null )
+				throw new ArgumentException( "No column '" + key + "' in band '" + this.band.Key + "'." );
+			return column;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for the missing rest of the control library: the area at a side of the host that holds dockable windows.
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinDock
+{
+	/// <summary>The stand-in for the area at a side of the host that holds dockable windows.</summary>
+	public class WindowDockingArea : Panel
+	{
+		/// <summary>The dock manager this control belongs to.</summary>
+		public UltraDockManager Owner { get; set; }
+	}
+}

@@ -1,0 +1,311 @@
+// Stand-in for the missing rest of the control library: a combo editor, a WinForms ComboBox over a value list.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinEditors
+{
+	/// <summary>
+	/// A combo box whose items are the <see cref="ValueListItem"/>s of its <see cref="ValueList"/>;
+	/// <see cref="Value"/> is the data value of the selected item (or the typed text).
+	/// </summary>
+	public class UltraComboEditor : ComboBox, ISupportInitialize
+	{
+		private readonly EditorButtonsCollection buttonsRight = new EditorButtonsCollection();
+		private Infragistics.Win.ValueList valueList = new Infragistics.Win.ValueList();
+		private Infragistics.Win.DropDownStyle dropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+		private AppearanceBase appearance;
+		private bool syncing;
+
+		/// <summary>Creates an editor.</summary>
+		public UltraComboEditor()
+		{
+			EditorButtonStrip right = new EditorButtonStrip(this, this.buttonsRight, DockStyle.Right);
+			right.ButtonClick = b =>
+			{
+				if (this.EditorButtonClick != null)
+					this.EditorButtonClick(this, new EditorButtonEventArgs(b, this));
+			};
+		}
+
+		/// <summary>Raised when the value changes.</summary>
+		public event EventHandler ValueChanged;
+
+		/// <summary>Raised when the list closes.</summary>
+		public event EventHandler AfterCloseUp;
+
+		/// <summary>Raised when the editor gets the focus.</summary>
+		public event EventHandler AfterEnterEditMode;
+
+		/// <summary>Raised before the editor loses the focus.</summary>
+		public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+
+		/// <summary>Raised when the editor has lost the focus.</summary>
+		public event EventHandler AfterExitEditMode;
+
+		/// <summary>Raised when a button beside the text is clicked.</summary>
+		public event EditorButtonEventHandler EditorButtonClick;
+
+		/// <summary>Gets the buttons at the right of the text.</summary>
+		public EditorButtonsCollection ButtonsRight { get { return this.buttonsRight; } }
+
+		/// <summary>Gets or sets the value list that holds the items.</summary>
+		public Infragistics.Win.ValueList ValueList
+		{
+			get { return this.valueList; }
+			set { this.valueList = value ?? new Infragistics.Win.ValueList(); this.SyncItems(); }
+		}
+
+		/// <summary>Gets the items (those of <see cref="ValueList"/>).</summary>
+		public new Infragistics.Win.ValueListItemsCollection Items
+		{
+			get { return this.valueList.ValueListItems; }
+		}
+
+		/// <summary>Gets or sets the selected item.</summary>
+		public new Infragistics.Win.ValueListItem SelectedItem
+		{
+			get { this.SyncItems(); return base.SelectedItem as Infragistics.Win.ValueListItem; }
+			set { this.SyncItems(); base.SelectedItem = value; }
+		}
+
+		/// <summary>Gets or sets the index of the selected item.</summary>
+		public new int SelectedIndex
+		{
+			get { this.SyncItems(); return base.SelectedIndex; }
+			set { this.SyncItems(); base.SelectedIndex = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the value: the data value of the selected item, else the typed text (or null when
+		/// only list values are allowed). Setting it selects the item with that data value (or display text).
+		/// </summary>
+		public object Value
+		{
+			get
+			{
+				Infragistics.Win.ValueListItem item = this.SelectedItem;
+				if (item != null)
+					return item.DataValue;
+				if (this.dropDownStyle == Infragistics.Win.DropDownStyle.DropDownList || this.Text.Length == 0)
+					return null;
+				return this.Text;
+			}
+			set
+			{
+				this.SyncItems();
+				int index = this.IndexOfValue(value);
+				if (index >= 0)
+					base.SelectedIndex = index;
+				else
+				{
+					base.SelectedIndex = -1;
+					this.Text = value == null || value is DBNull ? string.Empty : value.ToString();
+				}
+			}
+		}
+
+		/// <summary>Gets or sets the drop-down style.</summary>
+		public new Infragistics.Win.DropDownStyle DropDownStyle
+		{
+			get { return this.dropDownStyle; }
+			set
+			{
+				this.dropDownStyle = value;
+				base.DropDownStyle = value == Infragistics.Win.DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
+			}
+		}
+
+		/// <summary>Gets or sets the auto-complete mode.</summary>
+		public new Infragistics.Win.AutoCompleteMode AutoCompleteMode { get; set; }
+
+		/// <summary>Gets or sets the appearance; its colours are applied to the editor.</summary>
+		public AppearanceBase Appearance
+		{
+			get { if (this.appearance == null) Infragistics.Win.Misc.ControlAppearance.Bind(this, ref this.appearance, new Infragistics.Win.Appearance()); return this.appearance; }
+			set { Infragistics.Win.Misc.ControlAppearance.Bind(this, ref this.appearance, value); }
+		}
+
+		/// <summary>Gets or sets when the drop-down button is shown.</summary>
+		public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
+
+		/// <summary>Gets or sets the width of the list; 0 means the editor's width.</summary>
+		public int DropDownListWidth
+		{
+			get { return this.DropDownWidth; }
+			set { if (value > 0) this.DropDownWidth = value; }
+		}
+
+		/// <summary>Gets or sets the draw filter.</summary>
+		public IUIElementDrawFilter DrawFilter { get; set; }
+
+		/// <summary>Gets or sets whether only list values may be entered.</summary>
+		public bool LimitToList { get; set; }
+
+		/// <summary>Gets or sets how many recently used items are kept.</summary>
+		public int MaxMRUItems { get; set; }
+
+		/// <summary>Gets or sets the text shown while the editor is empty.</summary>
+		public string NullText { get; set; } = string.Empty;
+
+		/// <summary>Gets or sets the appearance of the null text.</summary>
+		public AppearanceBase NullTextAppearance { get; set; }
+
+		/// <summary>Gets or sets whether the value may be empty.</summary>
+		public bool Nullable { get; set; } = true;
+
+		/// <summary>Gets or sets how the items are sorted.</summary>
+		public ValueListSortStyle SortStyle
+		{
+			get { return this.valueList.SortStyle; }
+			set { this.valueList.SortStyle = value; }
+		}
+
+		/// <summary>Gets or sets how the text is rendered.</summary>
+		public TextRenderingMode TextRenderingMode { get; set; }
+
+		/// <summary>Gets whether the editor is being edited (has the focus).</summary>
+		public bool IsInEditMode { get { return this.Focused; } }
+
+		/// <summary>Gets the editor (this control).</summary>
+		public UltraComboEditor Editor { get { return this; } }
+
+		/// <summary>Whether the text matches the display text of an item.</summary>
+		public bool IsItemInList()
+		{
+			return this.IsItemInList(this.Text);
+		}
+
+		/// <summary>Whether a text matches the display text of an item.</summary>
+		public bool IsItemInList(string text)
+		{
+			foreach (Infragistics.Win.ValueListItem item in this.Items)
+				if (string.Equals(item.DisplayText, text, StringComparison.CurrentCultureIgnoreCase))
+					return true;
+			return false;
+		}
+
+		/// <summary>Brings the combo box's own list in line with the value list's items.</summary>
+		private void SyncItems()
+		{
+			if (this.syncing)
+				return;
+			Infragistics.Win.ValueListItemsCollection items = this.valueList.ValueListItems;
+			bool same = base.Items.Count == items.Count;
+			for (int i = 0; same && i < items.Count; i++)
+				same = ReferenceEquals(base.Items[i], items[i]);
+			if (same)
+				return;
+			this.syncing = true;
+			try
+			{
+				object selected = base.SelectedItem;
+				string text = this.Text;
+				this.BeginUpdate();
+				base.Items.Clear();
+				foreach (Infragistics.Win.ValueListItem item in items)
+					base.Items.Add(item);
+				this.EndUpdate();
+				if (selected != null && base.Items.Contains(selected))
+					base.SelectedItem = selected;
+				else if (this.dropDownStyle != Infragistics.Win.DropDownStyle.DropDownList)
+					this.Text = text;
+			}
+			finally
+			{
+				this.syncing = false;
+			}
+		}
+
+		private int IndexOfValue(object value)
+		{
+			if (value == null)
+				return -1;
+			Infragistics.Win.ValueListItemsCollection items = this.valueList.ValueListItems;
+			for (int i = 0; i < items.Count; i++)
+				if (object.Equals(items[i].DataValue, value))
+					return i;
+			for (int i = 0; i < items.Count; i++)
+				if (value is string && string.Equals(items[i].DisplayText, (string)value, StringComparison.CurrentCultureIgnoreCase))
+					return i;
+			return -1;
+		}
+
+		/// <summary>Fills the list before it drops down.</summary>
+		protected override void OnDropDown(EventArgs e)
+		{
+			this.SyncItems();
+			base.OnDropDown(e);
+		}
+
+		/// <summary>Fills the list when the editor is created.</summary>
+		protected override void OnCreateControl()
+		{
+			this.SyncItems();
+			base.OnCreateControl();
+		}
+
+		/// <summary>Raises <see cref="AfterCloseUp"/>.</summary>
+		protected override void OnDropDownClosed(EventArgs e)
+		{
+			base.OnDropDownClosed(e);
+			if (this.AfterCloseUp != null)
+				this.AfterCloseUp(this, EventArgs.Empty);
+		}
+
+		/// <summary>Raises <see cref="ValueChanged"/>.</summary>
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			if (!this.syncing && this.ValueChanged != null)
+				this.ValueChanged(this, EventArgs.Empty);
+		}
+
+		/// <summary>Raises <see cref="ValueChanged"/> when typed text matches no item.</summary>
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			if (!this.syncing && base.SelectedIndex < 0 && this.ValueChanged != null)
+				this.ValueChanged(this, EventArgs.Empty);
+		}
+
+		/// <summary>Raises <see cref="AfterEnterEditMode"/>.</summary>
+		protected override void OnEnter(EventArgs e)
+		{
+			base.OnEnter(e);
+			if (this.AfterEnterEditMode != null)
+				this.AfterEnterEditMode(this, EventArgs.Empty);
+		}
+
+		/// <summary>Raises <see cref="BeforeExitEditMode"/>; a cancel keeps the focus.</summary>
+		protected override void OnValidating(CancelEventArgs e)
+		{
+			if (this.BeforeExitEditMode != null)
+			{
+				BeforeExitEditModeEventArgs args = new BeforeExitEditModeEventArgs(false, true);
+				this.BeforeExitEditMode(this, args);
+				if (args.Cancel)
+				{
+					e.Cancel = true;
+					return;
+				}
+			}
+			base.OnValidating(e);
+		}
+
+		/// <summary>Raises <see cref="AfterExitEditMode"/>.</summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			base.OnLeave(e);
+			if (this.AfterExitEditMode != null)
+				this.AfterExitEditMode(this, EventArgs.Empty);
+		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization: fills the list.</summary>
+		public void EndInit() { this.SyncItems(); }
+	}
+}

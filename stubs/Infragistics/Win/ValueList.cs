@@ -1,0 +1,75 @@
+// Stand-in for the missing rest of the control library: a list of data values with display texts, used by combo editors and grid columns.
+using System;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// A list of <see cref="ValueListItem"/>s (data values with display texts).
+	/// </summary>
+	public class ValueList : IValueList
+	{
+		private ValueListSortStyle sortStyle;
+
+		/// <summary>Creates an empty list.</summary>
+		public ValueList()
+		{
+			this.ValueListItems = new ValueListItemsCollection(this);
+		}
+
+		/// <summary>Creates an empty list (the number is a designer id).</summary>
+		public ValueList(int id) : this() { }
+
+		/// <summary>Gets or sets the key.</summary>
+		public string Key { get; set; }
+
+		/// <summary>Gets or sets custom data.</summary>
+		public object Tag { get; set; }
+
+		/// <summary>Gets the items.</summary>
+		public ValueListItemsCollection ValueListItems { get; private set; }
+
+		/// <summary>Gets or sets how the items are sorted by text.</summary>
+		public ValueListSortStyle SortStyle
+		{
+			get { return this.sortStyle; }
+			set { this.sortStyle = value; this.ValueListItems.Sort(); }
+		}
+
+		/// <summary>Gets or sets the most items shown in a drop-down.</summary>
+		public int MaxDropDownItems { get; set; } = 8;
+
+		/// <summary>Returns the first item with a data value, or null.</summary>
+		public ValueListItem FindByDataValue(object dataValue)
+		{
+			foreach (ValueListItem item in this.ValueListItems)
+				if (object.Equals(item.DataValue, dataValue))
+					return item;
+			return null;
+		}
+
+		/// <summary>Returns the text shown for a data value (and the item's index, or -1 with the value's own text).</summary>
+		public string GetText(object dataValue, ref int index)
+		{
+			ValueListItem item = this.FindByDataValue(dataValue);
+			index = item != null ? this.ValueListItems.IndexOf(item) : -1;
+			return item != null ? item.DisplayText : (dataValue == null ? string.Empty : dataValue.ToString());
+		}
+
+		/// <summary>Returns the data value of a display text (and the item's index, or -1 with null).</summary>
+		public object GetValue(string text, ref int index)
+		{
+			ValueListItem item = this.FindByDisplayText(text);
+			index = item != null ? this.ValueListItems.IndexOf(item) : -1;
+			return item != null ? item.DataValue : null;
+		}
+
+		/// <summary>Returns the first item with a display text (ignoring case), or null.</summary>
+		public ValueListItem FindByDisplayText(string displayText)
+		{
+			foreach (ValueListItem item in this.ValueListItems)
+				if (string.Equals(item.DisplayText, displayText, StringComparison.CurrentCultureIgnoreCase))
+					return item;
+			return null;
+		}
+	}
+}

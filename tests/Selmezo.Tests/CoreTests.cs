@@ -1,0 +1,105 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.CalcEngine;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    public class CoreTests
+    {
+        private static string Run(UltraCalcFunction function, params object[] args)
+        {
+            UltraCalcNumberStack stack = new UltraCalcNumberStack();
+            foreach (object arg in args)
+                stack.Push(new UltraCalcValue(arg));
+            function.PerformEvaluation(stack, args.Length);
+            return stack.Pop().ToString();
+        }
+
+        [Fact]
+        public void BaseConversionsUseTwosComplementAndPadding()
+        {
+            Assert.Equal("255", Run(new UltraCalcFunctionHex2Dec(), "FF"));
+            Assert.Equal("1111111111", Run(new UltraCalcFunctionDec2Bin(), -1));
+            Assert.Equal("-1", Run(new UltraCalcFunctionBin2Dec(), "1111111111"));
+            Assert.Equal("00FF", Run(new UltraCalcFunctionDec2Hex(), 255, 4));
+            Assert.Equal("#VALUE!", Run(new UltraCalcFunctionDec2Bin(), 512));
+        }
+
+        [Fact]
+        public void MergeKeepsTheFirstValueSetAndClearsResolvedFlags()
+        {
+            Infragistics.Win.Appearance specific = new Infragistics.Win.Appearance();
+            specific.BackColor = Color.Red;
+            Infragistics.Win.Appearance general = new Infragistics.Win.Appearance();
+            general.BackColor = Color.Blue;
+            general.ForeColor = Color.Green;
+
+            AppearanceData data = new AppearanceData();
+            AppearancePropFlags requested = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor;
+            specific.MergeData(ref data, ref requested);
+            Assert.Equal(AppearancePropFlags.ForeColor, requested);
+            general.MergeData(ref data, ref requested);
+
+            Assert.Equal(Color.Red, data.BackColor);
+            Assert.Equal(Color.Green, data.ForeColor);
+            Assert.Equal(AppearancePropFlags.None, requested);
+        }
+
+        private class Box : UIElement
+        {
+            public Box(UIElement parent) : base(parent) { }
+        }
+
+        private class Main : ControlUIElementBase
+        {
+            public Box Child;
+            public IUIElementDrawFilter Filter;
+            public Main(Control control) : base(control, null) { }
+            public override IUIElementDrawFilter DrawFilter { get { return this.Filter; } }
+            protected override void PositionChildElements()
+            {
+                this.ChildElements.Clear();
+                this.Child = new Box(this);
+                Rectangle r = this.Rect;
+                this.Child.Rect = new Rectangle(r.X + 10, r.Y + 10, 20, 20);
+                this.ChildElements.Add(this.Child);
+            }
+        }
+
+        private class Filter : IUIElementDrawFilter
+        {
+            public int Children;
+            public DrawPhase GetPhasesToFilter(ref UIElementDrawParams drawParams)
+            {
+                return drawParams.Element is Box ? DrawPhase.BeforeDrawBackColor : DrawPhase.None;
+            }
+            public bool DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams)
+            {
+                this.Children++;
+                return true;
+            }
+        }
+
+        [Fact]
+        public void MainElementPositionsDrawsThroughFilterAndHitTests()
+        {
+            using (Control control = new Control())
+            {
+                control.Size = new Size(100, 100);
+                Main main = new Main(control);
+                Filter filter = new Filter();
+                main.Filter = filter;
+                using (Bitmap bitmap = new Bitmap(100, 100))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    main.Draw(g, new Rectangle(0, 0, 100, 100));
+
+                Assert.Equal(1, filter.Children);
+                Assert.Same(main.Child, main.ElementFromPoint(new Point(15, 15)));
+                Assert.Same(main, main.ElementFromPoint(new Point(50, 50)));
+                Assert.Same(main, main.Child.GetAncestor(typeof(Main)));
+            }
+        }
+    }
+}
