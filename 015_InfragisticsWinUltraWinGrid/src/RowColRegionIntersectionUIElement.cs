@@ -10,9 +10,9 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-using ISCore = Infragistics.Shared.Serialization.ISerializationCore;
-using SerializableAttribute = Infragistics.Shared.Serialization.UltraSerializableAttribute;
-using SerializableVersionAttribute = Infragistics.Shared.Serialization.UltraSerializableVersionAttribute;
+//using ISCore = Infragistics.Shared.Serialization.ISerializationCore; // (unused aliases of types not in the stand-in)
+//using SerializableAttribute = Infragistics.Shared.Serialization.UltraSerializableAttribute;
+//using SerializableVersionAttribute = Infragistics.Shared.Serialization.UltraSerializableVersionAttribute;
 
 namespace Infragistics.Win.UltraWinGrid
 {

@@ -621,6 +621,20 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+        /// <summary>
+        /// Gets the settings of the outside calendar services, one per service; a service not
+        /// set up has <see cref="SyncMethod.NONE"/>.
+        /// </summary>
+        public static Dictionary<ExternalSync, ExternalSyncSettings> Sync
+        {
+            get { return m_sync; }
+        }
+
+        static Dictionary<ExternalSync, ExternalSyncSettings> m_sync = new Dictionary<ExternalSync, ExternalSyncSettings>
+        {
+            { ExternalSync.GOOGLE, new ExternalSyncSettings() }
+        };
+
         #endregion
 
         #region Names in the settings file

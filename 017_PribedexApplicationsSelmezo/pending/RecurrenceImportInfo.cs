@@ -56,7 +56,7 @@ namespace Pribedex.Applications.Selmezo
         public bool Snoozed { get; set; }
 
         /// <summary>Gets or sets the minutes from now the snooze still lasts.</summary>
-        public int SnoozeMinutes { get; set; }
+        public double SnoozeMinutes { get; set; }
 
         /// <summary>Gets or sets the occurrence's reminders.</summary>
         public ReminderSettings ReminderData { get; set; }

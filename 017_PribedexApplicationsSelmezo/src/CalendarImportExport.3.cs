@@ -4,6 +4,7 @@ using DDay.iCal;
 using Infragistics.Win.UltraWinSchedule;
 using ProtoBuf;
 using VueData = Pribedex.Applications.Selmezo.Data;
+using DayOfWeek = System.DayOfWeek;
 
 namespace Pribedex.Applications.Selmezo
 {

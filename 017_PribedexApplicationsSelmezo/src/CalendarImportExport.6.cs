@@ -50,7 +50,7 @@ namespace Pribedex.Applications.Selmezo
 			public List<RecurrenceVarianceInfo> variantOccurrences;
 			public ArrayList previousAppointments;
 			public List<Appointment> existingUpdatedAppointments;
-			public Dictionary<Appointment, EventData> variantReminders;
+			public List<RecurrenceVarianceReminderInfo> variantReminders;
 			public List<Appointment> appointments;
 
 			public int newRecurringEvents;

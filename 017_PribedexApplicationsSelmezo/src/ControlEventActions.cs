@@ -1062,7 +1062,7 @@ namespace Pribedex.Applications.Selmezo
                     // Extract from the checked items
                     //
                     if (ultraListViewAction.Items[KEY_POPUP].CheckState == CheckState.Checked &&
-                        Utilities.StringToTimespan(appointment.StartDateTime, controlEventActionPopupReminder.ActionTime, out timespan))
+                        Utilities.StringToTimespan(appointment.StartDateTime, controlEventActionPopupReminder.ActionTime, ref timespan))
                     {
                         // Fractional minutes are rounded by Convert.ToInt32, so 90 seconds gives
                         // 2.
@@ -1074,7 +1074,7 @@ namespace Pribedex.Applications.Selmezo
                     // Indeterminate (dismissed) items are not counted, because only Checked passes
                     // these tests.
                     if (ultraListViewAction.Items[KEY_ALERT].CheckState == CheckState.Checked &&
-                        Utilities.StringToTimespan(appointment.StartDateTime, controlEventActionDesktopAlert.ActionTime, out timespan))
+                        Utilities.StringToTimespan(appointment.StartDateTime, controlEventActionDesktopAlert.ActionTime, ref timespan))
                     {
                         interval = Convert.ToInt32(timespan.TotalMinutes);
                         if (interval > maxInterval)
@@ -1087,7 +1087,7 @@ namespace Pribedex.Applications.Selmezo
                     {
                         foreach (string emailTime in controlEventActionEmailReminder.ActionTimes)
                         {
-                            if (Utilities.StringToTimespan(appointment.StartDateTime, emailTime, out timespan))
+                            if (Utilities.StringToTimespan(appointment.StartDateTime, emailTime, ref timespan))
                             {
                                 interval = Convert.ToInt32(timespan.TotalMinutes);
                                 if (interval > maxInterval)
@@ -1103,7 +1103,7 @@ namespace Pribedex.Applications.Selmezo
                     {
                         foreach (string txtMsgTime in controlEventActionTextMessage.ActionTimes)
                         {
-                            if (Utilities.StringToTimespan(appointment.StartDateTime, txtMsgTime, out timespan))
+                            if (Utilities.StringToTimespan(appointment.StartDateTime, txtMsgTime, ref timespan))
                             {
                                 interval = Convert.ToInt32(timespan.TotalMinutes);
                                 if (interval > maxInterval)
@@ -1118,7 +1118,7 @@ namespace Pribedex.Applications.Selmezo
                     {
                         foreach (VoiceReminderTransmitWhen voiceTime in controlEventActionVoiceMessage.ActionTimes)
                         {
-                            if (Utilities.StringToTimespan(appointment.StartDateTime, voiceTime.When, out timespan))
+                            if (Utilities.StringToTimespan(appointment.StartDateTime, voiceTime.When, ref timespan))
                             {
                                 interval = Convert.ToInt32(timespan.TotalMinutes);
                                 if (interval > maxInterval)

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Pribedex.Win.Controls;
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -9,6 +9,7 @@ using DDay.iCal.Serialization.iCalendar;
 using Google.Apis.Calendar.v3.Data;
 using NodaTime;
 using Infragistics.Win.UltraWinSchedule;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 using System.Security.Cryptography;
 using Pribedex.Applications.Selmezo.Data;
 using Infragistics.Win;

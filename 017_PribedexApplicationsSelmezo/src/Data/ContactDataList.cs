@@ -39,5 +39,11 @@ namespace Pribedex.Applications.Selmezo.Data
         /// </summary>
         [ProtoMember(5)]
         public string LastViewedFileAs { get; set; } = "";
+
+        /// <summary>
+        /// Gets or sets the google sync time ticks.
+        /// </summary>
+        [ProtoMember(6)]
+        public long GoogleSyncTimeTicks { get; set; }
     }
 }

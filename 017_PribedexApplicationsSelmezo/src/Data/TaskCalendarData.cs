@@ -81,5 +81,11 @@ namespace Pribedex.Applications.Selmezo.Data
         /// </summary>
         [ProtoMember(12)]
         public SharedCalendarSettings Sharing { get; set; }
+
+        /// <summary>
+        /// Gets or sets the google sync.
+        /// </summary>
+        [ProtoMember(13)]
+        public GoogleSyncSettings GoogleSync { get; set; }
     }
 }

@@ -8,8 +8,8 @@ namespace Infragistics.Shared
 	{
 		private bool disposed;
 
-		/// <summary>Raised when the object is disposed.</summary>
-		public event EventHandler Disposed;
+		/// <summary>True once disposed.</summary>
+		public bool Disposed { get { return this.disposed; } }
 
 		/// <summary>True once disposed.</summary>
 		public bool IsDisposed { get { return this.disposed; } }
@@ -21,9 +21,6 @@ namespace Infragistics.Shared
 				return;
 			this.disposed = true;
 			this.OnDispose();
-			EventHandler handler = this.Disposed;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
 			GC.SuppressFinalize(this);
 		}
 

@@ -122,9 +122,15 @@ namespace Infragistics.Shared
 		/// <summary>Tells listeners that a property changed because of the given sub-object change.</summary>
 		protected virtual void NotifyPropChange(object propId, PropChangeInfo trigger)
 		{
+			this.OnObjectPropChanged(new PropChangeInfo(this, propId, trigger));
+		}
+
+		/// <summary>Tells listeners about the change of one of the object's properties.</summary>
+		protected virtual void OnObjectPropChanged(PropChangeInfo propChange)
+		{
 			SubObjectPropChangeEventHandler handler = this.subObjectPropChanged;
 			if (handler != null)
-				handler(new PropChangeInfo(this, propId, trigger));
+				handler(propChange);
 		}
 
 		/// <summary>Called when a hooked sub-object changes.</summary>

@@ -33,7 +33,7 @@ namespace Infragistics.Shared
 		public virtual bool IsReadOnly { get { return false; } }
 
 		/// <summary>The number of items.</summary>
-		public virtual int Count { get { return this.list == null ? 0 : this.list.Count; } }
+		public override int Count { get { return this.list == null ? 0 : this.list.Count; } }
 
 		/// <summary>The items as an array.</summary>
 		public virtual object[] All
@@ -151,7 +151,7 @@ namespace Infragistics.Shared
 		}
 
 		/// <summary>Enumerates the items.</summary>
-		public virtual IEnumerator GetEnumerator()
+		public override IEnumerator GetEnumerator()
 		{
 			return ((ArrayList)this.List.Clone()).GetEnumerator();
 		}

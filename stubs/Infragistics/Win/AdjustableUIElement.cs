@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// An element the user can drag (a splitter, a resizable border): a mouse down in its adjustable area starts the
 	/// adjustment, moves are kept within <see cref="GetAdjustmentRange"/>, and the mouse up applies the delta.
 	/// </summary>
-	public abstract class AdjustableUIElement : UIElement
+	public abstract partial class AdjustableUIElement : UIElement
 	{
 		private bool supportsLeftRight;
 		private bool supportsUpDown;
@@ -95,15 +95,7 @@ namespace Infragistics.Win
 			this.RaiseElementAdjusted(delta);
 		}
 
-		private void RaiseElementAdjusted(Point delta)
-		{
-			this.OnElementAdjustedCore(delta);
-		}
-
-		/// <summary>Raises the adjusted notification.</summary>
-		protected virtual void OnElementAdjustedCore(Point delta)
-		{
-		}
+		partial void RaiseElementAdjusted(Point delta);
 
 		/// <summary>Called when an adjustment starts.</summary>
 		protected virtual void OnElementAdjustmentStart(bool isUpDownAdjustment, bool initialUpDownAdjustmentPointInBottomBorder, bool isLeftRightAdjustment, bool initialLeftRightAdjustmentPointInRightBorder)

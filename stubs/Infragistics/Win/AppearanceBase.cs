@@ -36,6 +36,10 @@ namespace Infragistics.Win
 		[Browsable(false)]
 		public object Holder { get { return this.holder; } set { this.holder = value; } }
 
+		/// <summary>The collection that holds the appearance, or null.</summary>
+		[Browsable(false)]
+		public AppearancesCollection Collection { get { return this.PrimaryCollection as AppearancesCollection; } }
+
 		/// <summary>The id of the appearance in its collection (0 if none).</summary>
 		[Browsable(false)]
 		public int InternalID { get { return this.internalId; } }

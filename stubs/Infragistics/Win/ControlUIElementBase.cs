@@ -84,6 +84,9 @@ namespace Infragistics.Win
 		public UIElement LastElementEntered { get { return this.lastElementEntered; } }
 
 		/// <summary>The element holding mouse capture, or null.</summary>
+		public UIElement ElementWithMouseCapture { get { return this.captureElement; } }
+
+		/// <summary>The element holding mouse capture, or null.</summary>
 		public UIElement CaptureElement { get { return this.captureElement; } }
 
 		internal bool BeforePositionChildElements(UIElement element)

@@ -79,6 +79,26 @@ namespace Infragistics.Win
 			return color;
 		}
 
+		/// <summary>Draws the appearance's background image into the element's rectangle.</summary>
+		public static void DrawImageBackground(Graphics graphics, ref AppearanceData appearance, AlphaBlendMode alphaBlendMode, Rectangle invalidRect, UIElement element, object context)
+		{
+			if (graphics == null || element == null)
+				return;
+			Image image = appearance.GetImageBackground(element.Enabled);
+			if (image == null)
+				return;
+			Rectangle rect = element.Rect;
+			if (appearance.ImageBackgroundStyle == ImageBackgroundStyle.Tiled)
+			{
+				using (TextureBrush brush = new TextureBrush(image))
+					graphics.FillRectangle(brush, rect);
+			}
+			else if (appearance.ImageBackgroundStyle == ImageBackgroundStyle.Centered)
+				graphics.DrawImage(image, rect.X + (rect.Width - image.Width) / 2, rect.Y + (rect.Height - image.Height) / 2, image.Width, image.Height);
+			else
+				graphics.DrawImage(image, rect);
+		}
+
 		/// <summary>Draws borders in the style.</summary>
 		public static void DrawBorders(Graphics graphics, Rectangle rect, UIElementBorderStyle borderStyle, Color borderColor, Border3DSide sides)
 		{

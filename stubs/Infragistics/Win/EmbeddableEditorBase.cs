@@ -252,5 +252,53 @@ namespace Infragistics.Win
 
 		/// <summary>Called once when disposed.</summary>
 		protected virtual void OnDispose() { }
+
+		/// <summary>What an editor is measured for: the owner and context, the graphics and the limits.</summary>
+		public struct EditorSizeInfo
+		{
+			/// <summary>The owner.</summary>
+			public EmbeddableEditorOwnerBase Owner;
+			/// <summary>The owner context.</summary>
+			public object OwnerContext;
+			/// <summary>The value measured.</summary>
+			public object Value;
+			/// <summary>The graphics to measure with, or null.</summary>
+			public Graphics Graphics;
+			/// <summary>The widest the editor may be (0 = no limit).</summary>
+			public int MaxWidth;
+			/// <summary>The tallest the editor may be (0 = no limit).</summary>
+			public int MaxHeight;
+			/// <summary>True to measure the edit elements too.</summary>
+			public bool IncludeEditElements;
+			/// <summary>True to measure the borders too.</summary>
+			public bool IncludeBorders;
+		}
+
+		/// <summary>The accessible object of an editor's element.</summary>
+		public class EmbeddableEditorAccessibleObject : AccessibleObject
+		{
+			/// <summary>The accessible object of an editor's drop down button.</summary>
+			public class DropDownButtonAccessibleObject : AccessibleObject
+			{
+				private object owner;
+
+				/// <summary>Creates the accessible object.</summary>
+				public DropDownButtonAccessibleObject(object owner)
+				{
+					this.owner = owner;
+				}
+
+				/// <summary>A push button.</summary>
+				public override AccessibleRole Role { get { return AccessibleRole.PushButton; } }
+
+				/// <summary>The button's owner (element or editor).</summary>
+				public object Owner { get { return this.owner; } }
+			}
+		}
+
+		/// <summary>Converts an editor for the property grid (lists nothing special).</summary>
+		public class EmbeddableEditorControlConverter : System.ComponentModel.TypeConverter
+		{
+		}
 	}
 }

@@ -14,7 +14,10 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The value to edit or show for the context.</summary>
-		public abstract object GetValue(object ownerContext);
+		public virtual object GetValue(object ownerContext) { return null; }
+
+		/// <summary>Called before an editor enters edit mode on an element; false cancels.</summary>
+		protected virtual bool OnEditorBeforeEnterEditMode(EmbeddableEditorBase editor, EmbeddableUIElementBase element) { return true; }
 
 		/// <summary>The control the editor is shown on.</summary>
 		public virtual Control GetControl(object ownerContext) { return null; }

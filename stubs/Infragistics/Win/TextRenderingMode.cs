@@ -10,5 +10,15 @@ namespace Infragistics.Win
 		GDI,
 		/// <summary>GDIPlus.</summary>
 		GDIPlus,
+		/// <summary>ClearType.</summary>
+		ClearType,
+		/// <summary>ClearTypeGDIPlus.</summary>
+		ClearTypeGDIPlus,
+		/// <summary>ClearTypeGridFit.</summary>
+		ClearTypeGridFit,
+		/// <summary>GdiPlus.</summary>
+		GdiPlus,
+		/// <summary>SystemDefault.</summary>
+		SystemDefault,
 	}
 }

@@ -13,7 +13,8 @@ namespace Infragistics.Win
 	public abstract class UIElement : IDisposable
 	{
 		private UIElement parent;
-		private UIElementsCollection childElements;
+		/// <summary>The child elements (created on first use by <see cref="ChildElements"/>).</summary>
+		protected internal UIElementsCollection childElementsCollection;
 		private Rectangle rect;
 		private bool childElementsDirty = true;
 		private object primaryContext;
@@ -40,17 +41,17 @@ namespace Infragistics.Win
 		{
 			get
 			{
-				if (this.childElements == null)
-					this.childElements = new UIElementsCollection();
-				return this.childElements;
+				if (this.childElementsCollection == null)
+					this.childElementsCollection = new UIElementsCollection();
+				return this.childElementsCollection;
 			}
 		}
 
 		/// <summary>True if there are child elements.</summary>
-		public bool HasChildElements { get { return this.childElements != null && this.childElements.Count > 0; } }
+		public bool HasChildElements { get { return this.childElementsCollection != null && this.childElementsCollection.Count > 0; } }
 
 		/// <summary>The child elements as they were before; helpers reuse them while positioning.</summary>
-		protected UIElementsCollection ChildElementsInternal { get { return this.childElements; } }
+		protected UIElementsCollection ChildElementsInternal { get { return this.childElementsCollection; } }
 
 		/// <summary>The object this element stands for.</summary>
 		public object PrimaryContext
@@ -69,7 +70,7 @@ namespace Infragistics.Win
 					return;
 				if (this.rect.Size != value.Size)
 					this.childElementsDirty = true;
-				else if (this.childElements != null && !this.childElementsDirty)
+				else if (this.childElementsCollection != null && !this.childElementsDirty)
 				{
 					int dx = value.X - this.rect.X, dy = value.Y - this.rect.Y;
 					if (dx != 0 || dy != 0)
@@ -81,7 +82,7 @@ namespace Infragistics.Win
 
 		private void OffsetChildren(int dx, int dy)
 		{
-			foreach (UIElement child in this.childElements)
+			foreach (UIElement child in this.childElementsCollection)
 				child.Offset(dx, dy);
 		}
 
@@ -97,7 +98,7 @@ namespace Infragistics.Win
 			Rectangle r = this.rect;
 			r.Offset(deltaX, deltaY);
 			this.rect = r;
-			if (recursive && this.childElements != null)
+			if (recursive && this.childElementsCollection != null)
 				this.OffsetChildren(deltaX, deltaY);
 		}
 
@@ -211,9 +212,9 @@ namespace Infragistics.Win
 				if (this.HasContexts(contexts))
 					return this;
 			}
-			if (!this.ContinueDescendantSearch(type, contexts) || this.childElements == null)
+			if (!this.ContinueDescendantSearch(type, contexts) || this.childElementsCollection == null)
 				return null;
-			foreach (UIElement child in this.childElements)
+			foreach (UIElement child in this.childElementsCollection)
 			{
 				UIElement found = child.GetDescendant(type, contexts);
 				if (found != null)
@@ -344,9 +345,9 @@ namespace Infragistics.Win
 				if (controlElement != null)
 					controlElement.AfterPositionChildElements(this);
 			}
-			if (recursive && this.childElements != null)
+			if (recursive && this.childElementsCollection != null)
 			{
-				foreach (UIElement child in this.childElements)
+				foreach (UIElement child in this.childElementsCollection)
 				{
 					if (child != null)
 						child.VerifyChildElements(controlElement, true);
@@ -380,6 +381,7 @@ namespace Infragistics.Win
 		public virtual Border3DSide BorderSides
 		{
 			get { return Border3DSide.All; }
+			set { }
 		}
 
 		/// <summary>The application-style role of the element, or null.</summary>
@@ -468,11 +470,11 @@ namespace Infragistics.Win
 			this.VerifyChildElements(false);
 			if (!this.Contains(point, true))
 				return null;
-			if (this.childElements != null)
+			if (this.childElementsCollection != null)
 			{
-				for (int i = this.childElements.Count - 1; i >= 0; i--)
+				for (int i = this.childElementsCollection.Count - 1; i >= 0; i--)
 				{
-					UIElement child = this.childElements[i];
+					UIElement child = this.childElementsCollection[i];
 					if (child == null)
 						continue;
 					UIElement found = child.ElementFromPoint(point, ignoreClipping);
@@ -613,9 +615,9 @@ namespace Infragistics.Win
 		/// <summary>Draws the children.</summary>
 		protected virtual void DrawChildElements(ref UIElementDrawParams drawParams)
 		{
-			if (this.childElements == null)
+			if (this.childElementsCollection == null)
 				return;
-			foreach (UIElement child in this.childElements.ToArray())
+			foreach (UIElement child in this.childElementsCollection.ToArray())
 			{
 				if (child != null)
 					child.Draw(ref drawParams);
@@ -782,14 +784,14 @@ namespace Infragistics.Win
 				return;
 			this.disposed = true;
 			this.OnDispose();
-			if (this.childElements != null)
+			if (this.childElementsCollection != null)
 			{
-				foreach (UIElement child in this.childElements.ToArray())
+				foreach (UIElement child in this.childElementsCollection.ToArray())
 				{
 					if (child != null)
 						child.Dispose();
 				}
-				this.childElements.Clear();
+				this.childElementsCollection.Clear();
 			}
 		}
 

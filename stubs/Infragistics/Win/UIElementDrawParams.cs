@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win
 {
 	/// <summary>What an element draws with: the graphics, its resolved appearance, the area to redraw and helpers for plain drawing.</summary>
-	public struct UIElementDrawParams
+	public partial struct UIElementDrawParams
 	{
 		/// <summary>The resolved appearance of the element.</summary>
 		public AppearanceData AppearanceData;
@@ -149,6 +149,44 @@ namespace Infragistics.Win
 				this.graphics.DrawImage(image, rect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
 			else
 				this.graphics.DrawImage(image, rect);
+		}
+
+		/// <summary>Glyphs drawn with the system's control painting.</summary>
+		public enum ControlPaintGlyph
+		{
+			/// <summary>An unchecked check box.</summary>
+			UncheckedCheckBox,
+			/// <summary>A checked check box.</summary>
+			CheckedCheckBox,
+			/// <summary>An indeterminate check box.</summary>
+			MixedCheckBox,
+			/// <summary>A radio button.</summary>
+			RadioButton,
+		}
+
+		/// <summary>Draws a check box or radio button glyph.</summary>
+		public static void DrawControlPaintGlyph(Graphics graphics, ControlPaintGlyph glyph, Rectangle rect, ButtonState buttonState, short alphaLevel,
+			AlphaBlendMode alphaBlendMode, Rectangle invalidRect, ColorRenderMode colorRenderMode, bool flatMode)
+		{
+			if (graphics == null || rect.Width <= 0 || rect.Height <= 0)
+				return;
+			if (flatMode)
+				buttonState |= ButtonState.Flat;
+			switch (glyph)
+			{
+				case ControlPaintGlyph.CheckedCheckBox:
+					ControlPaint.DrawCheckBox(graphics, rect, buttonState | ButtonState.Checked);
+					break;
+				case ControlPaintGlyph.MixedCheckBox:
+					ControlPaint.DrawMixedCheckBox(graphics, rect, buttonState | ButtonState.Checked);
+					break;
+				case ControlPaintGlyph.RadioButton:
+					ControlPaint.DrawRadioButton(graphics, rect, buttonState);
+					break;
+				default:
+					ControlPaint.DrawCheckBox(graphics, rect, buttonState & ~ButtonState.Checked);
+					break;
+			}
 		}
 
 		/// <summary>Draws text into the rectangle with the resolved font, color and alignment.</summary>

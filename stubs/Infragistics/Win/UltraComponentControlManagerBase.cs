@@ -8,5 +8,17 @@ namespace Infragistics.Win
 	{
 		/// <summary>Creates the component.</summary>
 		protected UltraComponentControlManagerBase() { }
+
+		/// <summary>Redraws the managed controls.</summary>
+		protected virtual void InvalidateControls() { }
+
+		/// <summary>Makes the managed controls position their elements again.</summary>
+		protected virtual void DirtyChildElements() { }
+
+		/// <summary>Shows or hides the managed controls with the host.</summary>
+		protected virtual void ChangeControlsVisibleState() { }
+
+		/// <summary>Enables or disables the managed controls with the host.</summary>
+		protected virtual void ChangeControlsEnabledState() { }
 	}
 }

@@ -10,7 +10,7 @@ namespace Infragistics.Win
 	/// The base of the library's controls: it paints by drawing its main UI element (positioned to fill the client area)
 	/// and routes mouse input to the elements; it carries the draw and creation filters and the application-style role.
 	/// </summary>
-	public abstract class UltraControlBase : Control, IUltraControl, AppStyling.ISupportAppStyling
+	public abstract partial class UltraControlBase : Control, IUltraControl, AppStyling.ISupportAppStyling
 	{
 		private IUIElementDrawFilter drawFilter;
 		private IUIElementCreationFilter creationFilter;

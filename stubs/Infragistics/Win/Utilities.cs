@@ -10,6 +10,9 @@ namespace Infragistics.Win
 	/// <summary>Shared helpers of the controls: timers, mouse capture, focus, forms, drawing objects and a stable sort.</summary>
 	public static class Utilities
 	{
+		/// <summary>Depth of timer Enabled changes in progress.</summary>
+		internal static int inWinTimerSetEnabled;
+
 		/// <summary>True if asserting permissions is possible (always, here).</summary>
 		public static bool CanAssert { get { return true; } }
 

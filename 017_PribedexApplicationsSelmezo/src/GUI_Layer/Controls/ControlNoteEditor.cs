@@ -214,10 +214,10 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
         {
             Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton dateButton1 = new Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton();
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
-            this.ultraCalendarComboDate = new Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlCalendarCombo();
+            this.ultraCalendarComboDate = new Pribedex.Applications.Selmezo.ControlCalendarCombo();
             this.ultraCheckEditorPinToDate = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.panelBottom = new System.Windows.Forms.Panel();
-            this.controlFormattedTextEditor = new Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlFormattedTextEditor();
+            this.controlFormattedTextEditor = new Pribedex.Applications.Selmezo.ControlFormattedTextEditor();
             ((System.ComponentModel.ISupportInitialize)(this.ultraCalendarComboDate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraCheckEditorPinToDate)).BeginInit();
             this.panelBottom.SuspendLayout();
@@ -293,8 +293,8 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
         #endregion
 
         private System.ComponentModel.IContainer components;
-		private Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlFormattedTextEditor controlFormattedTextEditor;
-		private Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlCalendarCombo ultraCalendarComboDate;
+		private Pribedex.Applications.Selmezo.ControlFormattedTextEditor controlFormattedTextEditor;
+		private Pribedex.Applications.Selmezo.ControlCalendarCombo ultraCalendarComboDate;
 		private Infragistics.Win.UltraWinEditors.UltraCheckEditor ultraCheckEditorPinToDate;
 		private System.Windows.Forms.Panel panelBottom;
 

@@ -62,20 +62,23 @@ namespace Infragistics.Documents.Graphics
 			return this.Bold ? ( this.Italic ? "Helvetica-BoldOblique" : "Helvetica-Bold" ) : ( this.Italic ? "Helvetica-Oblique" : "Helvetica" );
 		}
 
-		/// <summary>Width in points of the character at this font's size (Helvetica metrics, approximated).</summary>
+		// Advance widths (thousandths of an em) of the standard Helvetica face, characters 32 to 126.
+		private static readonly short[] HelveticaWidths = new short[]
+		{
+			278, 278, 355, 556, 556, 889, 667, 191, 333, 333, 389, 584, 278, 333, 278, 278,
+			556, 556, 556, 556, 556, 556, 556, 556, 556, 556, 278, 278, 584, 584, 584, 556,
+			1015, 667, 667, 722, 722, 667, 611, 778, 722, 278, 500, 667, 556, 833, 722, 778,
+			667, 778, 722, 667, 611, 722, 667, 944, 667, 667, 611, 278, 278, 278, 469, 556,
+			333, 556, 556, 500, 556, 556, 278, 556, 556, 222, 222, 500, 222, 833, 556, 556,
+			556, 556, 333, 500, 278, 556, 500, 722, 500, 500, 500, 334, 260, 334, 584,
+		};
+
+		/// <summary>Width in points of the character at this font's size (Helvetica metrics; bold a little wider, monospaced faces 0.6 em).</summary>
 		public float GetCharWidth( char ch )
 		{
-			float em;
-			if ( ch == ' ' || ch == 'i' || ch == 'l' || ch == 'j' || ch == '.' || ch == ',' || ch == '\'' || ch == '|' || ch == '!' || ch == ':' || ch == ';' )
-				em = 0.278f;
-			else if ( ch == 'm' || ch == 'w' || ch == 'M' || ch == 'W' || ch == '@' )
-				em = 0.833f;
-			else if ( ch == 'f' || ch == 't' || ch == 'r' || ch == '(' || ch == ')' || ch == '-' )
-				em = 0.333f;
-			else if ( char.IsUpper( ch ) )
-				em = 0.667f;
-			else
-				em = 0.556f;
+			if ( this.GetStandardFaceName().StartsWith( "Courier" ) )
+				return 0.6f * this.Size;
+			float em = ch >= 32 && ch <= 126 ? HelveticaWidths[ch - 32] / 1000f : ( char.IsUpper( ch ) ? 0.667f : 0.556f );
 			if ( this.Bold )
 				em *= 1.05f;
 			return em * this.Size;

@@ -14,6 +14,18 @@ namespace Infragistics.Shared.Serialization
 			info.AddValue(name, value);
 		}
 
+		/// <summary>Adds an object property value (an image, a custom object) to the serialization info.</summary>
+		public static void SerializeObjectProperty(SerializationInfo info, string name, object value)
+		{
+			info.AddValue(name, value);
+		}
+
+		/// <summary>Reads a serialized object property value.</summary>
+		public static object DeserializeObjectProperty(SerializationEntry entry)
+		{
+			return entry.Value;
+		}
+
 		/// <summary>Reads a serialized value as the given type; on failure returns the default.</summary>
 		public static object DeserializeProperty(SerializationEntry entry, Type type, object defaultValue)
 		{

@@ -16,6 +16,14 @@ namespace Infragistics.Win.AppStyling
 			return defaultValue;
 		}
 
+		/// <summary>The cursor the element's role sets for the state, or the default.</summary>
+		public static System.Windows.Forms.Cursor GetCursor(UIElement element, RoleState roleState, System.Windows.Forms.Cursor defaultCursor)
+		{
+			UIRole role = element != null ? element.UIRole : null;
+			System.Windows.Forms.Cursor cursor = role != null ? role.GetCursor(roleState) : null;
+			return cursor ?? defaultCursor;
+		}
+
 		/// <summary>The component role of an editor owner, or null.</summary>
 		public static ComponentRole GetComponentRole(object owner, object ownerContext)
 		{

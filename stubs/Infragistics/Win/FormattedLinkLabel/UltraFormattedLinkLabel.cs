@@ -12,7 +12,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// A link label whose <see cref="Value"/> is formatted text: its &lt;a href&gt; elements become links,
 	/// and a click raises <see cref="LinkClicked"/> (then opens a web or mail link unless told not to).
 	/// </summary>
-	public class UltraFormattedLinkLabel : LinkLabel
+	public class UltraFormattedLinkLabel : LinkLabel, System.ComponentModel.ISupportInitialize
 	{
 		private object value;
 		private AppearanceBase appearance;
@@ -45,6 +45,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 			get { return base.Text; }
 			set { this.Value = value; }
 		}
+
+		/// <summary>Gets or sets the base of relative links.</summary>
+		public string BaseURL { get; set; }
 
 		/// <summary>Gets or sets how the value is read.</summary>
 		public TreatValueAs TreatValueAs { get; set; }
@@ -100,5 +103,11 @@ namespace Infragistics.Win.FormattedLinkLabel
 				catch (Exception) { }
 			}
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

@@ -7,7 +7,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// <summary>
 	/// A multiline text editor; <see cref="Value"/> is its text.
 	/// </summary>
-	public class UltraFormattedTextEditor : TextBox
+	public class UltraFormattedTextEditor : TextBox, System.ComponentModel.ISupportInitialize
 	{
 		private AppearanceBase appearance;
 
@@ -56,5 +56,11 @@ namespace Infragistics.Win.FormattedLinkLabel
 			if (this.ValueChanged != null)
 				this.ValueChanged(this, EventArgs.Empty);
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

@@ -34,5 +34,33 @@ namespace Infragistics.Win.Misc
 		RectangularInset,
 		/// <summary>Inset rounded.</summary>
 		RoundedInset,
+		/// <summary>Flat.</summary>
+		Flat,
+		/// <summary>GroupBoxSystem.</summary>
+		GroupBoxSystem,
+		/// <summary>HeaderInOfficeCompatiblePosition.</summary>
+		HeaderInOfficeCompatiblePosition,
+		/// <summary>IncludeHeader.</summary>
+		IncludeHeader,
+		/// <summary>Office2003TaskPane.</summary>
+		Office2003TaskPane,
+		/// <summary>Office2007Ribbon.</summary>
+		Office2007Ribbon,
+		/// <summary>RaisedInner.</summary>
+		RaisedInner,
+		/// <summary>Rectangle.</summary>
+		Rectangle,
+		/// <summary>RectangularBump.</summary>
+		RectangularBump,
+		/// <summary>Rounded4.</summary>
+		Rounded4,
+		/// <summary>RoundedCorners.</summary>
+		RoundedCorners,
+		/// <summary>RoundedFlat.</summary>
+		RoundedFlat,
+		/// <summary>RoundedSoftCompact.</summary>
+		RoundedSoftCompact,
+		/// <summary>RoundedSolid3D.</summary>
+		RoundedSolid3D,
 	}
 }

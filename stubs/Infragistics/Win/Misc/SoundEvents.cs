@@ -18,6 +18,10 @@ namespace Infragistics.Win.Misc
 		Start,
 		/// <summary>Windows exit.</summary>
 		Exit,
+		/// <summary>Windows start.</summary>
+		WindowsStart = Start,
+		/// <summary>Windows exit.</summary>
+		WindowsExit = Exit,
 		/// <summary>Asterisk (system sound name).</summary>
 		AsteriskSystemSound = Asterisk,
 		/// <summary>Exclamation (system sound name).</summary>

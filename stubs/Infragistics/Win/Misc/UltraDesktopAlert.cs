@@ -11,7 +11,7 @@ namespace Infragistics.Win.Misc
 	/// Shows desktop alert windows: each <see cref="Show(UltraDesktopAlertShowWindowInfo)"/> opens a small
 	/// top-most window at the edge of the screen, closed by its close button, by code or after a delay.
 	/// </summary>
-	public class UltraDesktopAlert : Component
+	public class UltraDesktopAlert : Component, System.ComponentModel.ISupportInitialize
 	{
 		private readonly DesktopAlertButtonsCollectionBase visibleAlertButtons = new DesktopAlertButtonsCollectionBase();
 		private AppearanceBase appearance;
@@ -101,7 +101,16 @@ namespace Infragistics.Win.Misc
 		public DesktopAlertButtonsCollectionBase VisibleAlertButtons { get { return this.visibleAlertButtons; } }
 
 		/// <summary>Gets the component's application-styling role.</summary>
-		public object ComponentRole { get { return null; } }
+		public object ComponentRole
+		{
+			get { if (this.componentRole == null) this.componentRole = new UltraDesktopAlertRole(this); return this.componentRole; }
+		}
+		private UltraDesktopAlertRole componentRole;
+
+		internal bool AllowMoveResolved
+		{
+			get { return this.AllowMove != DefaultableBoolean.False; }
+		}
 
 		internal DesktopAlertWindowInfoManager WindowInfoManager { get; private set; }
 
@@ -156,5 +165,11 @@ namespace Infragistics.Win.Misc
 				this.WindowInfoManager.CloseAll();
 			base.Dispose(disposing);
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

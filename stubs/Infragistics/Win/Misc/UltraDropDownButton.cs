@@ -9,7 +9,7 @@ namespace Infragistics.Win.Misc
 	/// A button that shows its popup item (a popup control container's control, or the popup menu of
 	/// the provider named by <see cref="PopupItemKey"/>) when clicked; <see cref="CloseUp"/> follows.
 	/// </summary>
-	public class UltraDropDownButton : Button
+	public class UltraDropDownButton : Button, System.ComponentModel.ISupportInitialize
 	{
 		private AppearanceBase appearance;
 
@@ -78,6 +78,11 @@ namespace Infragistics.Win.Misc
 			if (this.CloseUp != null)
 				this.CloseUp(this, EventArgs.Empty);
 		}
-	}
 
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
+	}
 }

@@ -35,6 +35,13 @@ namespace Infragistics.Win.Misc
 		/// <summary>Gets or sets the size of the image.</summary>
 		public Size ImageSize { get; set; }
 
+		/// <summary>Gets or sets the space between the border and the text: Width left and right, Height top and bottom.</summary>
+		public new Size Padding
+		{
+			get { return new Size(base.Padding.Left, base.Padding.Top); }
+			set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); }
+		}
+
 		/// <summary>Gets or sets how the text is rendered.</summary>
 		public TextRenderingMode TextRenderingMode { get; set; }
 

@@ -7,7 +7,7 @@ namespace Infragistics.Win.Misc
 	/// <summary>
 	/// A panel; child controls go into its <see cref="ClientArea"/>.
 	/// </summary>
-	public class UltraPanel : Panel
+	public class UltraPanel : Panel, System.ComponentModel.ISupportInitialize
 	{
 		private AppearanceBase appearance;
 
@@ -34,5 +34,11 @@ namespace Infragistics.Win.Misc
 			if (this.appearance != null)
 				ControlAppearance.Apply(this, this.appearance);
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

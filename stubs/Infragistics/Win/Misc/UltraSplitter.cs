@@ -7,7 +7,7 @@ namespace Infragistics.Win.Misc
 	/// <summary>
 	/// A splitter; when <see cref="Collapsed"/> the control it sizes is hidden.
 	/// </summary>
-	public class UltraSplitter : Splitter
+	public class UltraSplitter : Splitter, System.ComponentModel.ISupportInitialize
 	{
 		private bool collapsed;
 
@@ -59,5 +59,11 @@ namespace Infragistics.Win.Misc
 			}
 			return null;
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

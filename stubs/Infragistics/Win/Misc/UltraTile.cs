@@ -13,7 +13,7 @@ namespace Infragistics.Win.Misc
 		private readonly Panel header = new Panel();
 		private readonly Label caption = new Label();
 		private readonly Button closeButton = new Button();
-		private readonly ToolTip toolTip = new ToolTip();
+		private readonly System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
 		private readonly TileSettings settings = new TileSettings();
 		private Control control;
 

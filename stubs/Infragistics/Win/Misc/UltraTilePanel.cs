@@ -9,7 +9,7 @@ namespace Infragistics.Win.Misc
 	/// A scrolling panel laying out its <see cref="Tiles"/> in rows; a tile's close button hides it and
 	/// raises <see cref="TileClosed"/>.
 	/// </summary>
-	public class UltraTilePanel : FlowLayoutPanel
+	public class UltraTilePanel : FlowLayoutPanel, System.ComponentModel.ISupportInitialize
 	{
 		private readonly UltraTilesCollection tiles;
 		private readonly TileSettings tileSettings = new TileSettings();
@@ -40,5 +40,11 @@ namespace Infragistics.Win.Misc
 			if (this.TileClosed != null)
 				this.TileClosed(this, new TileClosedEventArgs(tile));
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

@@ -15,10 +15,38 @@ namespace Infragistics.Win.UltraWinDataSource
 		private Dictionary<UltraDataColumn, object> values = new Dictionary<UltraDataColumn, object>();
 		private Dictionary<UltraDataBand, UltraDataRowsCollection> childRows = new Dictionary<UltraDataBand, UltraDataRowsCollection>();
 
+		private object[] pendingValues;
+
 		internal UltraDataRow( UltraDataBand band, UltraDataRow parentRow )
 		{
 			this.band = band;
 			this.parentRow = parentRow;
+		}
+
+		/// <summary>
+		/// Creates a row not yet in a data source, with its values as column key and value pairs
+		/// (key, value, key, value, ...); they are set when the row is added to a rows collection.
+		/// </summary>
+		public UltraDataRow( object[] keyValuePairs )
+		{
+			this.pendingValues = keyValuePairs;
+		}
+
+		/// <summary>Joins the row to the band (for a row created on its own) and sets its pending values.</summary>
+		internal void Attach( UltraDataBand band, UltraDataRow parentRow )
+		{
+			this.band = band;
+			this.parentRow = parentRow;
+			if ( this.pendingValues != null )
+			{
+				for ( int i = 0; i + 1 < this.pendingValues.Length; i += 2 )
+				{
+					UltraDataColumn column = band.Columns[Convert.ToString( this.pendingValues[i] )];
+					if ( column != null )
+						this.values[column] = this.pendingValues[i + 1];
+				}
+				this.pendingValues = null;
+			}
 		}
 
 		/// <summary>The band of the row.</summary>

@@ -60,11 +60,26 @@ namespace Infragistics.Win.UltraWinDataSource
 			return this.Insert( this.list.Count, values, fireNotifications );
 		}
 
-		/// <summary>Adds one row for each value array.</summary>
-		public void AddRange( object[][] rows )
+		/// <summary>Adds the rows: each item is an UltraDataRow made on its own, or an array of values in column order.</summary>
+		public void AddRange( object[] rows )
 		{
-			foreach ( object[] values in rows )
-				this.Add( values );
+			foreach ( object item in rows )
+			{
+				UltraDataRow row = item as UltraDataRow;
+				if ( row == null )
+				{
+					this.Add( item as object[] );
+					continue;
+				}
+				if ( row.parentCollection != null )
+					throw new ArgumentException( "The row already belongs to a rows collection." );
+				row.Attach( this.band, this.parentRow );
+				row.parentCollection = this;
+				this.list.Add( row );
+				if ( this.dataSource != null )
+					this.dataSource.OnRowAdded( row );
+				this.OnListChanged( new ListChangedEventArgs( ListChangedType.ItemAdded, this.list.Count - 1 ) );
+			}
 		}
 
 		/// <summary>Inserts a row with default values at the index.</summary>

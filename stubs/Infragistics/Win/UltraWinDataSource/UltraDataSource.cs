@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinDataSource
 	/// A data source held in memory: a root band with columns, its rows, and child bands under each row.
 	/// Bound controls see the root rows as a bindable list.
 	/// </summary>
-	public class UltraDataSource : Component, IListSource
+	public class UltraDataSource : Component, IListSource, ISupportInitialize
 	{
 		private UltraDataBand band;
 		private UltraDataRowsCollection rows;
@@ -107,6 +107,18 @@ namespace Infragistics.Win.UltraWinDataSource
 		{
 			if ( this.CellDataUpdated != null )
 				this.CellDataUpdated( this, new CellDataUpdatedEventArgs( row, column ) );
+		}
+
+		/// <summary>Starts the designer's initialization: notifications are held until EndInit.</summary>
+		public void BeginInit()
+		{
+			this.SuspendBindingNotifications();
+		}
+
+		/// <summary>Ends the designer's initialization; bound controls reload the rows.</summary>
+		public void EndInit()
+		{
+			this.ResumeBindingNotifications( true );
 		}
 
 		bool IListSource.ContainsListCollection { get { return false; } }

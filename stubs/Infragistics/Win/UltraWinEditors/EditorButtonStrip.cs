@@ -57,6 +57,8 @@ namespace Infragistics.Win.UltraWinEditors
 					Button up = this.MakeButton("\u25B2", w, height / 2, b.Enabled);
 					Button down = this.MakeButton("\u25BC", w, height - height / 2, b.Enabled);
 					up.Dock = DockStyle.Top;
+					up.Tag = b;
+					down.Tag = b;
 					down.Dock = DockStyle.Fill;
 					up.Click += delegate { if (this.SpinClick != null) this.SpinClick(spin, SpinButtonItem.PreviousItem); };
 					down.Click += delegate { if (this.SpinClick != null) this.SpinClick(spin, SpinButtonItem.NextItem); };
@@ -74,6 +76,7 @@ namespace Infragistics.Win.UltraWinEditors
 					if (b.Appearance != null && b.Appearance.Image is Image)
 						button.Image = (Image)b.Appearance.Image;
 					button.Dock = DockStyle.Left;
+					button.Tag = b;
 					button.Click += delegate { this.OnClick(b); };
 					this.panel.Controls.Add(button);
 				}

@@ -47,6 +47,9 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Gets or sets whether application styling is used.</summary>
 		public bool UseAppStyling { get; set; } = true;
 
+		/// <summary>Gets or sets the name of the style library.</summary>
+		public string StyleLibraryName { get; set; } = string.Empty;
+
 		/// <summary>Gets or sets whether the operating system's themes are used.</summary>
 		public DefaultableBoolean UseOsThemes { get; set; }
 

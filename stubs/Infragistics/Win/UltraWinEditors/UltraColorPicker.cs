@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// A button showing a colour; a click opens a colour dialog, and the chosen colour becomes
 	/// <see cref="Color"/> (and <see cref="Value"/>).
 	/// </summary>
-	public class UltraColorPicker : Button
+	public class UltraColorPicker : Button, System.ComponentModel.ISupportInitialize
 	{
 		private Color color = Color.Empty;
 
@@ -72,5 +72,11 @@ namespace Infragistics.Win.UltraWinEditors
 				e.Graphics.FillRectangle(brush, swatch);
 			e.Graphics.DrawRectangle(SystemPens.ControlDark, swatch);
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

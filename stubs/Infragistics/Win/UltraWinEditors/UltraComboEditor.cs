@@ -165,6 +165,36 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Gets or sets how the text is rendered.</summary>
 		public TextRenderingMode TextRenderingMode { get; set; }
 
+		/// <summary>Gets or sets whether the list drops down when typing starts.</summary>
+		public bool AutoDropDown { get; set; }
+
+		/// <summary>Gets or sets whether the value cannot be changed (the list does not drop down, typing is ignored).</summary>
+		public bool ReadOnly { get; set; }
+
+		/// <summary>Ignores typing while read-only; drops the list down on typing when asked to.</summary>
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			if (this.ReadOnly)
+			{
+				e.Handled = true;
+				return;
+			}
+			if (this.AutoDropDown && !this.DroppedDown && !char.IsControl(e.KeyChar))
+				this.DroppedDown = true;
+			base.OnKeyPress(e);
+		}
+
+		/// <summary>Ignores deleting and arrow keys while read-only.</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if (this.ReadOnly && (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.F4))
+			{
+				e.Handled = true;
+				return;
+			}
+			base.OnKeyDown(e);
+		}
+
 		/// <summary>Gets whether the editor is being edited (has the focus).</summary>
 		public bool IsInEditMode { get { return this.Focused; } }
 
@@ -235,6 +265,11 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Fills the list before it drops down.</summary>
 		protected override void OnDropDown(EventArgs e)
 		{
+			if (this.ReadOnly)
+			{
+				this.BeginInvoke(new MethodInvoker(delegate { this.DroppedDown = false; }));
+				return;
+			}
 			this.SyncItems();
 			base.OnDropDown(e);
 		}

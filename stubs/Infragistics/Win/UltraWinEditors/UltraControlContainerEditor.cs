@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A component naming the control that edits a value and the control that renders it.
 	/// </summary>
-	public class UltraControlContainerEditor : Component
+	public class UltraControlContainerEditor : Component, System.ComponentModel.ISupportInitialize
 	{
 		/// <summary>Creates an editor.</summary>
 		public UltraControlContainerEditor() { }
@@ -26,5 +26,11 @@ namespace Infragistics.Win.UltraWinEditors
 
 		/// <summary>Gets or sets the name.</summary>
 		public string Name { get; set; }
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinEditors
 						this.Checked = false;
 					return;
 				}
-				base.Value = Convert.ToDateTime(value);
+				base.Value = this.Clamp(Convert.ToDateTime(value));
 				if (this.ShowCheckBox)
 					this.Checked = true;
 			}
@@ -41,7 +41,17 @@ namespace Infragistics.Win.UltraWinEditors
 		public System.DateTime DateTime
 		{
 			get { return base.Value; }
-			set { base.Value = value; }
+			set { base.Value = this.Clamp(value); }
+		}
+
+		/// <summary>Keeps a date within the dates the picker can show.</summary>
+		private System.DateTime Clamp(System.DateTime value)
+		{
+			if (value < this.MinDate)
+				return this.MinDate;
+			if (value > this.MaxDate)
+				return this.MaxDate;
+			return value;
 		}
 
 		/// <summary>Gets or sets whether the value may be cleared.</summary>

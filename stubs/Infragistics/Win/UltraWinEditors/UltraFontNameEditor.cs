@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A combo box listing the installed font families; <see cref="Value"/> is the chosen name.
 	/// </summary>
-	public class UltraFontNameEditor : ComboBox
+	public class UltraFontNameEditor : ComboBox, System.ComponentModel.ISupportInitialize
 	{
 		/// <summary>Raised when the value changes.</summary>
 		public event EventHandler ValueChanged;
@@ -39,5 +39,11 @@ namespace Infragistics.Win.UltraWinEditors
 			if (this.ValueChanged != null)
 				this.ValueChanged(this, EventArgs.Empty);
 		}
+
+		/// <summary>Starts initialization.</summary>
+		public void BeginInit() { }
+
+		/// <summary>Ends initialization.</summary>
+		public void EndInit() { }
 	}
 }

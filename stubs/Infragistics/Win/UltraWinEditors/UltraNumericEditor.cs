@@ -43,7 +43,15 @@ namespace Infragistics.Win.UltraWinEditors
 						this.Text = string.Empty;
 					return;
 				}
-				decimal v = Convert.ToDecimal(value);
+				decimal v;
+				if (value is IConvertible)
+					v = Convert.ToDecimal(value);
+				else if (!decimal.TryParse(value.ToString(), out v))
+				{
+					if (this.Nullable)
+						this.Text = string.Empty;
+					return;
+				}
 				base.Value = Math.Max(base.Minimum, Math.Min(base.Maximum, v));
 			}
 		}

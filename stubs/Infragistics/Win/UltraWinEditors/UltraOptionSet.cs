@@ -21,6 +21,12 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Raised when the checked item changes.</summary>
 		public event EventHandler ValueChanged;
 
+		/// <summary>Gets the value list holding the items.</summary>
+		public Infragistics.Win.ValueList ValueList
+		{
+			get { return this.valueList; }
+		}
+
 		/// <summary>Gets the items.</summary>
 		public Infragistics.Win.ValueListItemsCollection Items
 		{
@@ -33,7 +39,8 @@ namespace Infragistics.Win.UltraWinEditors
 			get { return this.checkedIndex < this.Items.Count ? this.checkedIndex : -1; }
 			set
 			{
-				if (value < -1 || value >= this.Items.Count)
+				// Designers set the index before adding the items, so an index past the items is kept.
+				if (value < -1)
 					value = -1;
 				if (value == this.checkedIndex)
 					return;

@@ -106,6 +106,22 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Gets whether the editor is being edited (has the focus).</summary>
 		public bool IsInEditMode { get { return this.Focused; } }
 
+		/// <summary>Gets or sets the name of the style library.</summary>
+		public string StyleLibraryName { get; set; } = string.Empty;
+
+		/// <summary>Gets the main element (with an element on each editor button).</summary>
+		public EditorControlUIElement UIElement
+		{
+			get
+			{
+				if (this.uiElement == null)
+					this.uiElement = new EditorControlUIElement(this);
+				this.uiElement.DirtyChildElements(false);
+				return this.uiElement;
+			}
+		}
+		private EditorControlUIElement uiElement;
+
 		/// <summary>Raises <see cref="ValueChanged"/> with the text change.</summary>
 		protected override void OnTextChanged(EventArgs e)
 		{

@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// The base of the grid controls: the data source and member the grid is bound to, and the
 	/// bound list and its item properties as the currency manager sees them.
 	/// </summary>
-	public abstract class UltraGridBase : UltraControlBase
+	public abstract partial class UltraGridBase : UltraControlBase
 	{
 		private object dataSource;
 		private string dataMember = string.Empty;
@@ -83,6 +83,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>True while the InitializeLayout event runs.</summary>
 		protected internal virtual bool InInitializeLayout { get { return false; } }
+
+		/// <summary>Whether an attached editor may use its mask settings.</summary>
+		protected virtual bool SupportsEditorWithMask { get { return false; } }
+
+		/// <summary>The empty tool tip that the grid's elements show their tips in.</summary>
+		protected internal virtual Infragistics.Win.ToolTip TooltipTool { get { return null; } }
 
 		/// <summary>What a header click does when the layout leaves it at Default.</summary>
 		internal virtual HeaderClickAction HeaderClickActionDefault { get { return HeaderClickAction.Select; } }

@@ -87,7 +87,8 @@ namespace Infragistics.Win.UltraWinGrid
 			float[] widths = new float[columns.Count];
 			for ( int c = 0; c < columns.Count; c++ )
 			{
-				widths[c] = g.MeasureString( columns[c].DisplayName, font ).Width + 8f;
+				using ( Font bold = new Font( font, FontStyle.Bold ) )
+				widths[c] = g.MeasureString( columns[c].DisplayName, bold ).Width + 8f;
 				for ( int r = 0; r < Math.Min( rowCount, 100 ); r++ )
 					widths[c] = Math.Max( widths[c], g.MeasureString( Text( columns[c], rows[r] ), font ).Width + 8f );
 			}

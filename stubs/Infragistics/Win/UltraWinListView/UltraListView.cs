@@ -153,6 +153,31 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>Gets or sets the draw filter.</summary>
 		public IUIElementDrawFilter DrawFilter { get; set; }
 
+		/// <summary>Gets the main element (with an element on each shown item).</summary>
+		public UltraListViewUIElement UIElement
+		{
+			get
+			{
+				if (this.uiElement == null)
+					this.uiElement = new UltraListViewUIElement(this);
+				this.uiElement.DirtyChildElements(false);
+				return this.uiElement;
+			}
+		}
+		private UltraListViewUIElement uiElement;
+
+		/// <summary>Returns the item at a point of the control, or null.</summary>
+		public UltraListViewItem ItemFromPoint(System.Drawing.Point point)
+		{
+			return this.GetItemAt(point.X, point.Y) as UltraListViewItem;
+		}
+
+		/// <summary>Returns the item at a point of the control, or null.</summary>
+		public UltraListViewItem ItemFromPoint(int x, int y)
+		{
+			return this.GetItemAt(x, y) as UltraListViewItem;
+		}
+
 		/// <summary>Re-creates the WinForms columns from the main and sub-item columns.</summary>
 		internal void OnColumnsChanged()
 		{

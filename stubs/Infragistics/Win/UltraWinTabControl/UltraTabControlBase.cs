@@ -45,6 +45,19 @@ namespace Infragistics.Win.UltraWinTabControl
 		/// <summary>Gets the tabs.</summary>
 		public UltraTabsCollection Tabs { get { return this.tabs; } }
 
+		/// <summary>Gets the tabs that are shown.</summary>
+		public System.Collections.Generic.List<UltraTab> VisibleTabs
+		{
+			get
+			{
+				List<UltraTab> visible = new List<UltraTab>();
+				foreach (UltraTab tab in this.tabs)
+					if (tab.Visible)
+						visible.Add(tab);
+				return visible;
+			}
+		}
+
 		/// <summary>Gets the controls shown on every tab.</summary>
 		public SharedControlsCollection SharedControls { get { return new SharedControlsCollection(this); } }
 

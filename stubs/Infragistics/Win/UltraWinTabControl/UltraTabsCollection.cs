@@ -25,6 +25,12 @@ namespace Infragistics.Win.UltraWinTabControl
 			get { return this.list.Find(t => string.Equals(t.Key, key, StringComparison.OrdinalIgnoreCase)); }
 		}
 
+		/// <summary>Gets the number of tabs shown.</summary>
+		public int VisibleTabsCount
+		{
+			get { int n = 0; foreach (UltraTab tab in this.list) if (tab.Visible) n++; return n; }
+		}
+
 		/// <summary>Whether a tab with the key exists.</summary>
 		public bool Exists(string key) { return this[key] != null; }
 

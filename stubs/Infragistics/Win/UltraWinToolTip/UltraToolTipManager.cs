@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinToolTip
 	/// </summary>
 	public class UltraToolTipManager : Component
 	{
-		private readonly ToolTip toolTip = new ToolTip();
+		private readonly System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
 		private readonly Dictionary<Control, UltraToolTipInfo> infos = new Dictionary<Control, UltraToolTipInfo>();
 		private Control shownFor;
 

@@ -10,6 +10,8 @@ namespace Infragistics.Documents.Report.Section
 		QuickText.IQuickText AddQuickText( string text );
 		/// <summary>Adds an image.</summary>
 		QuickImage.IQuickImage AddQuickImage( Infragistics.Documents.Graphics.Image image );
+		/// <summary>Adds a horizontal line across the content width.</summary>
+		IRule AddRule();
 		/// <summary>Adds a page of its own: content added after it starts on the next page.</summary>
 		ISectionPage AddPage();
 	}

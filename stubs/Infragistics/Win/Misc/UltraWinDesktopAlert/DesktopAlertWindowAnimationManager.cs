@@ -26,7 +26,7 @@ namespace Infragistics.Win.Misc.UltraWinDesktopAlert
 		public bool IsDisposed { get; private set; }
 
 		/// <summary>Gets the image of the window used while animating.</summary>
-		public Image WindowImage { get; private set; }
+		public Bitmap WindowImage { get; private set; }
 
 		/// <summary>Gets the offset of the window image while animating.</summary>
 		public Point WindowOriginOffset { get { return Point.Empty; } }

@@ -5,5 +5,11 @@ namespace Infragistics.Win.Misc.UltraWinDesktopAlert
 	internal class WindowsLiveMessengerMetrics : DesktopAlertMetricsBase
 	{
 		public WindowsLiveMessengerMetrics(UltraDesktopAlertWindowInfo info) : base(info) { }
+
+		/// <summary>The size of the caption area: the window's width by the caption height.</summary>
+		public System.Drawing.Size CaptionAreaSize
+		{
+			get { return new System.Drawing.Size(this.WindowSize.Width, this.CaptionHeight); }
+		}
 	}
 }

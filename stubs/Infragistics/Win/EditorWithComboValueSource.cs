@@ -1,0 +1,21 @@
+// Stand-in for the missing rest of the control library: the values of editor with combo value source.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win.UltraWinGrid;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// The values of editor with combo value source.
+	/// </summary>
+	public enum EditorWithComboValueSource
+	{
+		/// <summary>CheckedItemList.</summary>
+		CheckedItemList,
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the missing rest of the control library: the element drawing the text an editor displays.
+namespace Infragistics.Win
+{
+	/// <summary>The element drawing the text an editor displays.</summary>
+	public class EditorWithTextDisplayTextUIElement : UIElement
+	{
+		/// <summary>Creates the element.</summary>
+		public EditorWithTextDisplayTextUIElement(UIElement parent) : base(parent) { }
+	}
+}

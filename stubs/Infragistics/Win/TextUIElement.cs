@@ -1,0 +1,66 @@
+// Stand-in for the missing rest of the control library: an element that draws a text with its resolved appearance.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>An element that draws a text with its resolved font, color and alignment.</summary>
+	public class TextUIElement : UIElement
+	{
+		private string text;
+		private bool multiLine;
+		private bool wrapText;
+		private HAlign textHAlign = HAlign.Default;
+		private VAlign textVAlign = VAlign.Default;
+		private Padding padding;
+
+		/// <summary>Creates the element with a text.</summary>
+		public TextUIElement(UIElement parent, string text) : base(parent)
+		{
+			this.text = text;
+		}
+
+		/// <summary>The text.</summary>
+		public virtual string Text
+		{
+			get { return this.text; }
+			set { if (this.text != value) { this.text = value; this.Invalidate(); } }
+		}
+
+		/// <summary>True if the text may span lines.</summary>
+		public bool MultiLine { get { return this.multiLine; } set { this.multiLine = value; } }
+
+		/// <summary>True if the text wraps.</summary>
+		public bool WrapText { get { return this.wrapText; } set { this.wrapText = value; } }
+
+		/// <summary>Horizontal alignment that overrides the appearance (Default: use the appearance).</summary>
+		public HAlign TextHAlign { get { return this.textHAlign; } set { this.textHAlign = value; } }
+
+		/// <summary>Vertical alignment that overrides the appearance (Default: use the appearance).</summary>
+		public VAlign TextVAlign { get { return this.textVAlign; } set { this.textVAlign = value; } }
+
+		/// <summary>Space between the rectangle and the text.</summary>
+		public Padding Padding { get { return this.padding; } set { this.padding = value; } }
+
+		/// <summary>The rectangle inside the borders and padding.</summary>
+		public Rectangle RectInsidePadding
+		{
+			get
+			{
+				Rectangle r = this.RectInsideBorders;
+				return new Rectangle(r.X + this.padding.Left, r.Y + this.padding.Top,
+					System.Math.Max(0, r.Width - this.padding.Horizontal), System.Math.Max(0, r.Height - this.padding.Vertical));
+			}
+		}
+
+		/// <summary>Draws the text.</summary>
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			if (this.textHAlign != HAlign.Default)
+				drawParams.AppearanceData.TextHAlign = this.textHAlign;
+			if (this.textVAlign != VAlign.Default)
+				drawParams.AppearanceData.TextVAlign = this.textVAlign;
+			drawParams.DrawString(this.RectInsidePadding, this.Text, this.multiLine, this.wrapText);
+		}
+	}
+}

@@ -1,0 +1,19 @@
+// Stand-in for the missing rest of the control library: the grid's card view.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The grid's card view.
+	/// </summary>
+	public class CardView
+	{
+	}
+}

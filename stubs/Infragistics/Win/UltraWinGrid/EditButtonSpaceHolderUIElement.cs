@@ -1,0 +1,23 @@
+// Stand-in for the missing rest of the control library: the grid element of the edit button space holder.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The grid element of the edit button space holder.
+	/// </summary>
+	public class EditButtonSpaceHolderUIElement : UIElement
+	{
+		/// <summary>Creates the element under its parent.</summary>
+		public EditButtonSpaceHolderUIElement( UIElement parent ) : base( parent )
+		{
+		}
+	}
+}

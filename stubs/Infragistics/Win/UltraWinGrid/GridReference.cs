@@ -1,0 +1,19 @@
+// Stand-in for the missing rest of the control library: the formula reference of the grid.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The formula reference of the grid.
+	/// </summary>
+	public class GridReference
+	{
+	}
+}

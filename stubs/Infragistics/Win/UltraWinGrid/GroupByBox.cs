@@ -1,0 +1,23 @@
+// Stand-in for the missing rest of the control library: the group-by box above the grid where headers are dropped to group rows.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The group-by box above the grid where headers are dropped to group rows.
+	/// </summary>
+	public class GroupByBox : SubObjectBase
+	{
+		private bool hidden;
+
+		/// <summary>Whether the box is hidden.</summary>
+		public bool Hidden { get { return this.hidden; } set { if ( this.hidden != value ) { this.hidden = value; this.NotifyPropChange( PropertyIds.GroupByBox ); } } }
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for the missing rest of the control library: the grid element of the group by row connector.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The grid element of the group by row connector.
+	/// </summary>
+	public partial class GroupByRowConnectorUIElement : UIElement
+	{
+		/// <summary>Creates the element under its parent.</summary>
+		public GroupByRowConnectorUIElement( UIElement parent ) : base( parent )
+		{
+		}
+	}
+}

@@ -1,0 +1,27 @@
+// Stand-in for the missing rest of the control library: the values of sibling row.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The values of sibling row.
+	/// </summary>
+	public enum SiblingRow
+	{
+		/// <summary>First.</summary>
+		First,
+		/// <summary>Last.</summary>
+		Last,
+		/// <summary>Next.</summary>
+		Next,
+		/// <summary>Previous.</summary>
+		Previous,
+	}
+}

@@ -1,0 +1,24 @@
+// Stand-in for the missing rest of the control library: the look of a scroll bar: its view style and appearances.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+
+namespace Infragistics.Win.UltraWinScrollBar
+{
+	/// <summary>
+	/// The look of a scroll bar: its view style and appearances.
+	/// </summary>
+	public class ScrollBarLook : Infragistics.Shared.SubObjectBase
+	{
+		private ScrollBarViewStyle viewStyle;
+
+		/// <summary>The view style of the scroll bar.</summary>
+		public ScrollBarViewStyle ViewStyle { get { return this.viewStyle; } set { this.viewStyle = value; } }
+	}
+}

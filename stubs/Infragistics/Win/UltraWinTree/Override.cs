@@ -1,0 +1,59 @@
+// Stand-in for the missing rest of the control library: the settings of a tree, a level of nodes or a node.
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinTree
+{
+	/// <summary>Settings of the tree, a level or a node; a node's own settings win over the tree's.</summary>
+	public class Override : SubObjectBase
+	{
+		private Appearance nodeAppearance;
+		private Appearance activeNodeAppearance;
+		private Appearance selectedNodeAppearance;
+		private Appearance hotTrackingNodeAppearance;
+		private Appearance expandedNodeAppearance;
+
+		/// <summary>Creates empty settings.</summary>
+		public Override() { }
+
+		/// <summary>How nodes are drawn (check boxes among them).</summary>
+		public NodeStyle NodeStyle { get; set; }
+
+		/// <summary>How many nodes may be selected.</summary>
+		public SelectType SelectionType { get; set; }
+
+		/// <summary>When the expansion indicator is shown.</summary>
+		public ShowExpansionIndicator ShowExpansionIndicator { get; set; }
+
+		/// <summary>When node tooltips are shown.</summary>
+		public TipStyleNode TipStyleNode { get; set; }
+
+		/// <summary>Whether node texts may be edited.</summary>
+		public DefaultableBoolean LabelEdit { get; set; }
+
+		/// <summary>Whether the user may edit cells.</summary>
+		public AllowCellEdit AllowCellEdit { get; set; }
+
+		/// <summary>Whether nodes may be hot tracked.</summary>
+		public DefaultableBoolean HotTracking { get; set; }
+
+		/// <summary>The height of nodes, -1 for the default.</summary>
+		public int ItemHeight { get; set; } = -1;
+
+		/// <summary>The appearance of nodes.</summary>
+		public Appearance NodeAppearance { get { return this.nodeAppearance ?? (this.nodeAppearance = new Appearance()); } set { this.nodeAppearance = value; } }
+
+		/// <summary>The appearance of the active node.</summary>
+		public Appearance ActiveNodeAppearance { get { return this.activeNodeAppearance ?? (this.activeNodeAppearance = new Appearance()); } set { this.activeNodeAppearance = value; } }
+
+		/// <summary>The appearance of selected nodes.</summary>
+		public Appearance SelectedNodeAppearance { get { return this.selectedNodeAppearance; } set { this.selectedNodeAppearance = value; } }
+
+		/// <summary>The appearance of the node under the mouse.</summary>
+		public Appearance HotTrackingNodeAppearance { get { return this.hotTrackingNodeAppearance ?? (this.hotTrackingNodeAppearance = new Appearance()); } set { this.hotTrackingNodeAppearance = value; } }
+
+		/// <summary>The appearance of expanded nodes.</summary>
+		public Appearance ExpandedNodeAppearance { get { return this.expandedNodeAppearance ?? (this.expandedNodeAppearance = new Appearance()); } set { this.expandedNodeAppearance = value; } }
+
+		internal bool HasNodeAppearance { get { return this.nodeAppearance != null; } }
+	}
+}

@@ -1,0 +1,137 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    public class ToolbarTreeTests
+    {
+        private static ToolStripItem FindItem(Control area, string text)
+        {
+            foreach (Control c in area.Controls)
+            {
+                ToolStrip strip = c as ToolStrip;
+                if (strip == null)
+                    continue;
+                foreach (ToolStripItem item in strip.Items)
+                    if (item.Text == text)
+                        return item;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ClickOnToolbarItemRaisesToolClickWithKey()
+        {
+            using (Form form = new Form())
+            using (UltraToolbarsManager manager = new UltraToolbarsManager())
+            {
+                UltraToolbarsDockArea top = new UltraToolbarsDockArea();
+                top.DockedPosition = DockedPosition.Top;
+                ((ISupportInitialize)manager).BeginInit();
+                top.ToolbarsManager = manager;
+                form.Controls.Add(top);
+                manager.DockWithinContainer = form;
+
+                UltraToolbar toolbar = new UltraToolbar("Main");
+                ButtonTool instance = new ButtonTool("New");
+                toolbar.NonInheritedTools.AddRange(new ToolBase[] { instance });
+                manager.Toolbars.AddRange(new UltraToolbar[] { toolbar });
+                ButtonTool root = new ButtonTool("New");
+                root.SharedPropsInternal.Caption = "New item";
+                manager.Tools.AddRange(new ToolBase[] { root });
+                ((ISupportInitialize)manager).EndInit();
+
+                List<string> clicked = new List<string>();
+                manager.ToolClick += delegate(object sender, ToolClickEventArgs e) { clicked.Add(e.Tool.Key); };
+
+                ToolStripItem item = FindItem(top, "New item");
+                Assert.NotNull(item);
+                item.PerformClick();
+                Assert.Equal(new[] { "New" }, clicked);
+
+                // A disabled tool raises nothing.
+                manager.Tools["New"].SharedProps.Enabled = false;
+                item.PerformClick();
+                Assert.Single(clicked);
+            }
+        }
+
+        [Fact]
+        public void StateButtonsInOptionSetKeepOneChecked()
+        {
+            using (UltraToolbarsManager manager = new UltraToolbarsManager())
+            {
+                manager.OptionSets.Add(new OptionSet("View"));
+                StateButtonTool day = new StateButtonTool("Day");
+                StateButtonTool week = new StateButtonTool("Week");
+                day.OptionSetKey = "View";
+                week.OptionSetKey = "View";
+                manager.Tools.AddRange(new ToolBase[] { day, week });
+                List<string> clicked = new List<string>();
+                manager.ToolClick += delegate(object sender, ToolClickEventArgs e) { clicked.Add(e.Tool.Key + "=" + ((StateButtonTool)e.Tool).Checked); };
+
+                day.Checked = true;
+                week.Checked = true;
+
+                Assert.False(day.Checked);
+                Assert.True(week.Checked);
+                Assert.Equal(new[] { "Day=True", "Day=False", "Week=True" }, clicked);
+            }
+        }
+
+        [Fact]
+        public void TreeNodesExpandCheckAndSelectThroughTheTree()
+        {
+            using (UltraTree tree = new UltraTree())
+            {
+                UltraTreeNode parent = tree.Nodes.Add("cal", "Calendars");
+                UltraTreeNode home = parent.Nodes.Add("home", "Home");
+                UltraTreeNode work = parent.Nodes.Add("work", "Work");
+                List<string> events = new List<string>();
+                tree.AfterExpand += delegate(object s, NodeEventArgs e) { events.Add("expand " + e.TreeNode.Key); };
+                tree.BeforeCheck += delegate(object s, BeforeCheckEventArgs e) { e.Cancel = e.TreeNode == work; };
+                tree.AfterCheck += delegate(object s, NodeEventArgs e) { events.Add("check " + e.TreeNode.Key); };
+                tree.AfterSelect += delegate(object s, SelectEventArgs e) { events.Add("select " + e.NewSelections.Count); };
+
+                parent.Expanded = true;
+                home.CheckedState = CheckState.Checked;
+                work.CheckedState = CheckState.Checked;
+                home.Selected = true;
+                work.Selected = true;
+
+                Assert.Equal("Calendars\\Home", home.FullPath);
+                Assert.Equal(CheckState.Checked, home.CheckedState);
+                Assert.Equal(CheckState.Unchecked, work.CheckedState);
+                Assert.False(home.Selected);
+                Assert.True(work.Selected);
+                Assert.Same(work, tree.SelectedNodes[0]);
+                Assert.Single(tree.SelectedNodes);
+                Assert.Equal(new[] { "expand cal", "check home", "select 1", "select 1" }, events);
+            }
+        }
+
+        [Fact]
+        public void CancelledBeforeSelectKeepsTheSelection()
+        {
+            using (UltraTree tree = new UltraTree())
+            {
+                UltraTreeNode a = tree.Nodes.Add("a", "A");
+                UltraTreeNode b = tree.Nodes.Add("b", "B");
+                ISelectionManager manager = tree;
+                Assert.True(manager.SelectItem(a, true));
+                tree.BeforeSelect += delegate(object s, BeforeSelectEventArgs e) { e.Cancel = true; };
+
+                Assert.False(manager.SelectItem(b, true));
+
+                Assert.True(a.Selected);
+                Assert.False(b.Selected);
+                Assert.Same(a, tree.SelectedNodes[0]);
+            }
+        }
+    }
+}
