@@ -69,8 +69,10 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Gets the licence state. No key is made here: without a registered licence the copy is
-        /// an unregistered one, in its trial while the trial days last.
+        /// Gets the licence state. No key is made or accepted here, so the copy is an
+        /// unregistered one: a new install until the licence helper is set up, then in its trial
+        /// for the helper's trial days counted from the first day the state was asked for on this
+        /// machine, and an expired trial after that.
         /// </summary>
         public static LicenseStatusEnum GetLicenseStatus()
         {
@@ -78,7 +80,34 @@ namespace Pribedex.Applications.Selmezo
             {
                 return LicenseStatusEnum.LICENSE_UNREGISTERED_NEW_INSTALL;
             }
-            return LicenseStatusEnum.LICENSE_UNREGISTERED_ACTIVE_TRIAL;
+            return DateTime.Today < GetTrialStartDate().AddDays(LicenseUtil.TrialDayCount)
+                ? LicenseStatusEnum.LICENSE_UNREGISTERED_ACTIVE_TRIAL
+                : LicenseStatusEnum.LICENSE_UNREGISTERED_EXPIRED_TRIAL;
+        }
+
+        /// <summary>
+        /// Gets the first day the licence state was asked for on this machine, recording today
+        /// when none is recorded yet.
+        /// </summary>
+        private static DateTime GetTrialStartDate()
+        {
+            string folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Pribedex", "SelmeZo");
+            string file = System.IO.Path.Combine(folder, "trial.start");
+            long ticks;
+            if (System.IO.File.Exists(file) && long.TryParse(System.IO.File.ReadAllText(file).Trim(), out ticks) && ticks > 0 && ticks <= DateTime.Today.Ticks)
+            {
+                return new DateTime(ticks);
+            }
+            try
+            {
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.WriteAllText(file, DateTime.Today.Ticks.ToString());
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+            }
+            return DateTime.Today;
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace Pribedex.Applications.Selmezo
             return ultraComboEditorMailbox.Text;
         }
 
-        public async Task SetCurrentMailbox(string value)
+        public async System.Threading.Tasks.Task SetCurrentMailbox(string value)
         {
             // An empty name leaves the current selection alone. A null value throws here.
             if (value.Length > 0)
@@ -194,7 +194,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        private async Task PopulateSelectedNode()
+        private async System.Threading.Tasks.Task PopulateSelectedNode()
         {
         }
 

@@ -537,7 +537,7 @@ namespace Pribedex.Applications.Selmezo
         }
 
 
-        private async Task PrintContact()
+        private async System.Threading.Tasks.Task PrintContact()
         {
             if (ultraGridContacts.ActiveRow != null)
             {
@@ -560,29 +560,29 @@ namespace Pribedex.Applications.Selmezo
                     // The report file may still be in use when RunReport returns. The file is
                     // polled every 50 ms until it is ready and is then opened with its associated
                     // program. There is no time limit on this wait.
-                    var t1 = Task.Run(async () =>
+                    var t1 = System.Threading.Tasks.Task.Run(async () =>
                     {
 
                         while (!Utilities.IsFileReady(reportpath))
                         {
-                            await Task.Delay(50);
+                            await System.Threading.Tasks.Task.Delay(50);
                         }
                         System.Diagnostics.Process.Start(reportpath);
                     });
 
                     string backreportpath = m_mainForm.ReportManager.RunReport(this, ReportManager.ReportType.ContactCardBack, contacts, null, -1);
-                    var t2 = Task.Run(async () =>
+                    var t2 = System.Threading.Tasks.Task.Run(async () =>
                     {
                         while (!Utilities.IsFileReady(backreportpath))
                         {
-                            await Task.Delay(50);
+                            await System.Threading.Tasks.Task.Delay(50);
                         }
                         System.Diagnostics.Process.Start(backreportpath);
                     });
 
                     // The front and back cards are opened independently of each other, and this
                     // method completes only once both have been opened.
-                    await Task.WhenAll(t1, t2);
+                    await System.Threading.Tasks.Task.WhenAll(t1, t2);
                     return;
                 }
                 catch (System.Exception ex)

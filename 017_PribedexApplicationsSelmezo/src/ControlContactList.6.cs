@@ -19,8 +19,8 @@ namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlContactList : LocalizableControl
     {
-        private delegate void UpdateCustomFieldsDelegate();
-        public delegate void UpdateListDelegate();
+        // private delegate void UpdateCustomFieldsDelegate();  // declared in ControlContactList.4.cs
+        // public delegate void UpdateListDelegate();  // declared in ControlContactList.4.cs
 
         /// <summary>
         /// Static, so every instance of this panel shares one contact list, search text, work list
@@ -28,8 +28,8 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         static ContactList m_contacts = null;
         static string m_searchString = "";
-        private delegate void contacts_ContactAddedDelegate(object sender, ContactAddedEventArgs e);
-        private delegate void contacts_ContactModifiedDelegate(object sender, ContactModifiedEventArgs e);
+        // private delegate void contacts_ContactAddedDelegate(object sender, ContactAddedEventArgs e);  // declared in ControlContactList.3.cs
+        // private delegate void contacts_ContactModifiedDelegate(object sender, ContactModifiedEventArgs e);  // declared in ControlContactList.3.cs
         /// <summary>
         /// Created once at type load, so it is never null, but it is shared by all panels.
         /// </summary>
@@ -40,7 +40,7 @@ namespace Pribedex.Applications.Selmezo
         /// Prints whatever is selected at the moment of the call, and completes only after the
         /// print call has finished.
         /// </summary>
-        public async Task PrintSelectedContactsAsync()
+        public async System.Threading.Tasks.Task PrintSelectedContactsAsync()
         {
             await Utilities.PrintContactDetails(SelectedContacts);
         }

@@ -429,7 +429,7 @@ namespace Pribedex.Applications.Selmezo
 
 		#region SendEmail
 
-		public async Task SendEmail(Appointment previewAppointment)
+		public async System.Threading.Tasks.Task SendEmail(Appointment previewAppointment)
 		{
 		}
 

@@ -288,7 +288,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        public async Task SendTextMessage( Appointment previewAppointment)
+        public async System.Threading.Tasks.Task SendTextMessage( Appointment previewAppointment)
         {
             return;
         }

@@ -19,8 +19,8 @@ namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlEventList : LocalizableControl
     {
-        private static UltraCalendarInfo m_calendarInfo;
-        private static FormMain m_mainForm;
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.7.cs
+        // private static FormMain m_mainForm;  // declared in ControlEventList.7.cs
 
         /// <summary>
         /// Loads the saved layout, then reapplies fixed column and grid settings over it, so the

@@ -105,9 +105,9 @@ namespace Pribedex.Applications.Selmezo
         /// These three are static, so every instance of the list shares the calendar, synchronizer
         /// and main form that was set last.
         /// </summary>
-        private static UltraCalendarInfo m_calendarInfo;
-        private static CalendarSynchronizer m_synchronizer;
-        private static FormMain m_mainForm;
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.7.cs
+        // private static CalendarSynchronizer m_synchronizer;  // declared in ControlEventList.7.cs
+        // private static FormMain m_mainForm;  // declared in ControlEventList.7.cs
 
         private SortIndicator m_startEventsSortIndicator = SortIndicator.Ascending;
         private ButtonTool m_columnChooserTool;

@@ -7,6 +7,7 @@ using SpiceLogic.HtmlEditorControl.Common;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
 using Microsoft.Win32;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.Collections.Generic;

@@ -381,9 +381,9 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        static UltraCalendarInfo m_calendarInfo;
-        static FormMain m_mainForm;
-        static string m_searchStringNotes;
+        // static UltraCalendarInfo m_calendarInfo;  // declared in ControlNoteList.5.cs
+        // static FormMain m_mainForm;  // declared in ControlNoteList.5.cs
+        // static string m_searchStringNotes;  // declared in ControlNoteList.5.cs
 
         /// <summary>
         /// The method returns true when the note should be hidden. That is the case only when the

@@ -55,7 +55,7 @@ namespace Pribedex.Applications.Selmezo
     /// Static, so every ControlNoteList instance shares the calendar info last assigned through any
     /// of them.
     /// </summary>
-    static UltraCalendarInfo m_calendarInfo;
+    // static UltraCalendarInfo m_calendarInfo;  // declared in ControlNoteList.5.cs
 
     public FormMain MainForm
     {
@@ -399,8 +399,8 @@ namespace Pribedex.Applications.Selmezo
     bool m_clearSelections;
     bool m_openOnDoubleClick = true;
 
-    static FormMain m_mainForm;
-    static CalendarSynchronizer m_synchronizer;
+    // static FormMain m_mainForm;  // declared in ControlNoteList.5.cs
+    // static CalendarSynchronizer m_synchronizer;  // declared in ControlNoteList.5.cs
 
     public CalendarSynchronizer Synchronizer
     {

@@ -18,7 +18,7 @@ using NodaTime;
 namespace Pribedex.Applications.Selmezo {
 	public partial class ControlTaskList : LocalizableControl {
 
-		private static UltraCalendarInfo m_calendarInfo;
+		// private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.7.cs
 
 		#region InitializeBand
 

@@ -20,7 +20,7 @@ namespace Pribedex.Applications.Selmezo
 {
 	public partial class ControlTaskList : LocalizableControl
 	{
-		private static FormMain m_mainForm;
+		// private static FormMain m_mainForm;  // declared in ControlTaskList.7.cs
 
 		public void LoadLayoutTasks()
 		{

@@ -543,9 +543,9 @@ namespace Pribedex.Applications.Selmezo
 		}
 		#endregion
 
-		static UltraCalendarInfo m_calendarInfo;
-		static FormMain m_mainForm;
-		static List<ProcessingInProgressInfo> m_processingInProgress;
+		// static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.7.cs
+		// static FormMain m_mainForm;  // declared in ControlTaskList.7.cs
+		// static List<ProcessingInProgressInfo> m_processingInProgress;  // declared in ControlTaskList.7.cs
 
 		private void ControlTaskList_Enter(object sender, EventArgs e)
 		{

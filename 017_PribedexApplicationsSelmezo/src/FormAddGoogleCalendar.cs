@@ -166,7 +166,7 @@ namespace Pribedex.Applications.Selmezo
         }
 
         //------------------------------------------------------
-        private async Task InitializeCalendarList()
+        private async System.Threading.Tasks.Task InitializeCalendarList()
         {
             // The form can be closed before this runs, or while the account-switch handler is
             // awaiting. Touching disposed controls would throw.

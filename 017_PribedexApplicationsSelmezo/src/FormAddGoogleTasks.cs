@@ -110,7 +110,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        private async Task InitializeCalendarList()
+        private async System.Threading.Tasks.Task InitializeCalendarList()
         {
         }
 

@@ -353,7 +353,7 @@ namespace Pribedex.Applications.Selmezo     {
 		/// <summary>
 		/// Prints the contact
 		/// </summary>
-		private async Task Print()     {
+		private async System.Threading.Tasks.Task Print()     {
 		}
 
 		/// <summary>

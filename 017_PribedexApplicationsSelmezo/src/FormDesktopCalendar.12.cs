@@ -53,6 +53,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void FormDesktopCalendar_FormClosingDelegate( object sender, FormClosingEventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     /// <summary>
     /// The window is never disposed by a close request. It is only hidden, so the same instance and
     /// its state can be shown again later.
@@ -76,8 +77,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void FormDesktopCalendar_LoadDelegate(object sender, EventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
     private void FormDesktopCalendar_Load( object sender, EventArgs e )
     {
       try
@@ -93,8 +96,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void FormDesktopCalendar_MoveDelegate(object sender, EventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     private void FormDesktopCalendar_Move( object sender, EventArgs e )
     {
       try
@@ -110,8 +115,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void FormDesktopCalendar_ResizeDelegate(object sender, EventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     private void FormDesktopCalendar_Resize( object sender, EventArgs e )
     {
       try
@@ -127,8 +134,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void FormDesktopCalendar_ShownDelegate(object sender, EventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     private void FormDesktopCalendar_Shown( object sender, EventArgs e )
     {
       try
@@ -144,6 +153,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void FormDesktopCalendar_VisibleChangedDelegate(object sender, EventArgs e);
 
@@ -173,6 +183,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void calendarInfo_AfterAppointmentRemovedDelegate( object sender, EventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     private void calendarInfo_AfterAppointmentRemoved( object sender, EventArgs e )
     {
       try
@@ -185,8 +196,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void calendarInfo_AfterSelectedDateRangeChangeDelegate( object sender, EventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     /// <summary>
     /// A change of date range can leave a tooltip showing a stale day, and the title reflects the
     /// range. So the tooltip is hidden first and then the title is rebuilt.
@@ -208,8 +221,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void calendarInfo_CalendarInfoChangedDelegate( object sender, CalendarInfoChangedEventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     private void calendarInfo_CalendarInfoChanged( object sender, CalendarInfoChangedEventArgs e )
     {
       try
@@ -243,6 +258,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void controlDateNavigator_NavigateBackwardDelegate(object sender, EventArgs e);
     private void controlDateNavigator_NavigateBackward( object sender, EventArgs e )
@@ -315,6 +331,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void dayView_AppointmentsDraggingDelegate(object sender, AppointmentsDraggingEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
     /// <summary>
     /// Drag in progress: this flag makes timerWindowState_Tick skip its checks until a drop clears
     /// it.
@@ -337,8 +354,10 @@ namespace Pribedex.Applications.Selmezo
         throw;
       }
     }
+#endif
 
     private delegate void dayView_BeforeAppointmentEditedDelegate( object sender, CancelableAppointmentEventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
     private async void dayView_BeforeAppointmentEdited( object sender, CancelableAppointmentEventArgs e )
     {
       try
@@ -360,8 +379,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void dayView_BeforeAppointmentToolTipDisplayedDelegate(object sender, BeforeAppointmentToolTipDisplayedEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     private void dayView_BeforeAppointmentToolTipDisplayed( object sender, BeforeAppointmentToolTipDisplayedEventArgs e )
     {
       if ( Utilities.MainForm.InvokeRequired )
@@ -370,6 +391,7 @@ namespace Pribedex.Applications.Selmezo
       {
       }
     }
+#endif
 
     private delegate void dayView_KeyDownDelegate(object sender, KeyEventArgs e);
     /// <summary>
@@ -403,6 +425,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void dayView_MouseDownDelegate(object sender, MouseEventArgs e);
 
     private delegate void dayView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     /// <summary>
     /// Moving the pointer onto another element hides the current tooltip, so it cannot linger over
     /// the wrong item.
@@ -414,6 +437,7 @@ namespace Pribedex.Applications.Selmezo
       else if (FormMain.AllowLocalProcessing)
         HideTooltip();
     }
+#endif
 
     private delegate void monthView_AppointmentsDragDropDelegate(object sender, AppointmentsDragDropEventArgs e);
     private async void monthView_AppointmentsDragDrop(object sender, AppointmentsDragDropEventArgs e)
@@ -445,6 +469,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void monthView_AppointmentsDraggingDelegate(object sender, AppointmentsDraggingEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
     private void monthView_AppointmentsDragging(object sender, AppointmentsDraggingEventArgs e)
     {
       try
@@ -463,6 +488,7 @@ namespace Pribedex.Applications.Selmezo
         throw;
       }
     }
+#endif
 
     private delegate void monthView_BeforeAppointmentEditDelegate(object sender, BeforeAppointmentEditEventArgs e);
     private async void monthView_BeforeAppointmentEdit(object sender, BeforeAppointmentEditEventArgs e)
@@ -521,6 +547,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void monthView_MouseDownDelegate(object sender, MouseEventArgs e);
 
     private delegate void monthView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     private void monthView_MouseEnterElement( object sender, UIElementEventArgs e )
     {
       if ( Utilities.MainForm.InvokeRequired )
@@ -528,8 +555,10 @@ namespace Pribedex.Applications.Selmezo
       else if ( FormMain.AllowLocalProcessing )
             HideTooltip();
     }
+#endif
     
     private delegate void monthView_MoreActivityIndicatorClickedDelegate(object sender, MoreActivityIndicatorClickedEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     private void monthView_MoreActivityIndicatorClicked(object sender, MoreActivityIndicatorClickedEventArgs e)
     {
       try
@@ -542,6 +571,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void monthView_VisibleChangedDelegate(object sender, EventArgs e);
     /// <summary>
@@ -586,6 +616,7 @@ namespace Pribedex.Applications.Selmezo
     }
     
     private delegate void timerRefresh_TickDelegate(object sender, EventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     private void timerRefresh_Tick(object sender, EventArgs e)
     {
       try
@@ -598,6 +629,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void timerWindowState_TickDelegate(object sender, EventArgs e);
     /// <summary>
@@ -707,6 +739,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void ultraGridEvents_DoubleClickRowDelegate(object sender, DoubleClickRowEventArgs e);
 
     private delegate void ultraToolbarsManager_ToolClickDelegate(object sender, ToolClickEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_11  // this handler stands in FormDesktopCalendar.11.cs too; that copy is built
     /// <summary>
     /// Any toolbar click counts as user activity and resets the main form's idle time.
     /// </summary>
@@ -724,6 +757,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void ultraTrackBarOpacity_ValueChangedDelegate(object sender, EventArgs e);
 
@@ -757,6 +791,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void weekView_AppointmentsDraggingDelegate(object sender, AppointmentsDraggingEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     private void weekView_AppointmentsDragging(object sender, AppointmentsDraggingEventArgs e)
     {
       try
@@ -775,8 +810,10 @@ namespace Pribedex.Applications.Selmezo
         throw;
       }
     }
+#endif
 
     private delegate void weekView_BeforeAppointmentEditDelegate(object sender, BeforeAppointmentEditEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     private async void weekView_BeforeAppointmentEdit(object sender, BeforeAppointmentEditEventArgs e)
     {
       try
@@ -796,8 +833,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void weekView_BeforeAppointmentEditedDelegate( object sender, CancelableAppointmentEventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     private async void weekView_BeforeAppointmentEdited( object sender, CancelableAppointmentEventArgs e )
     {
       try
@@ -816,8 +855,10 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void weekView_BeforeAppointmentToolTipDisplayedDelegate(object sender, BeforeAppointmentToolTipDisplayedEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     private void weekView_BeforeAppointmentToolTipDisplayed( object sender, BeforeAppointmentToolTipDisplayedEventArgs e )
     {
       // In the week view, showing an appointment tooltip hides the form's own tooltip first, so
@@ -827,6 +868,7 @@ namespace Pribedex.Applications.Selmezo
         else if (FormMain.AllowLocalProcessing)
           HideTooltip();
     }
+#endif
 
     private delegate void weekView_BeforeNoteEditDelegate(object sender, BeforeNoteEditEventArgs e);
     private void weekView_BeforeNoteEdit( object sender, BeforeNoteEditEventArgs e )
@@ -866,6 +908,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void weekView_MouseDownDelegate(object sender, MouseEventArgs e);
 
     private delegate void weekView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
     private void weekView_MouseEnterElement( object sender, UIElementEventArgs e )
     {
       if ( Utilities.MainForm.InvokeRequired )
@@ -873,5 +916,6 @@ namespace Pribedex.Applications.Selmezo
       else if (FormMain.AllowLocalProcessing)
         HideTooltip();
     }
+#endif
   }
 }

@@ -19,24 +19,24 @@ namespace Pribedex.Applications.Selmezo
     {
         #region Private Delegates
 
-        private delegate void calendarInfo_AfterAppointmentAddedDelegate(object sender, AppointmentEventArgs e);
-        private delegate void calendarInfo_AfterAppointmentRemovedDelegate(object sender, EventArgs e);
-        private delegate void calendarInfo_AfterSelectedDateRangeChangeDelegate(object sender, EventArgs e);
-        private delegate void calendarInfo_CalendarInfoChangedDelegate(object sender, CalendarInfoChangedEventArgs e);
-        private delegate void timerWindowState_TickDelegate(object sender, EventArgs e);
-        private delegate void FormDesktopCalendar_ActivatedDelegate(object sender, EventArgs e);
-        private delegate void ultraTrackBarOpacity_ValueChangedDelegate(object sender, EventArgs e);
-        private delegate void FormDesktopCalendar_ResizeDelegate(object sender, EventArgs e);
-        private delegate void FormDesktopCalendar_MoveDelegate(object sender, EventArgs e);
-        private delegate void FormDesktopCalendar_FormClosingDelegate(object sender, FormClosingEventArgs e);
-        private delegate void ultraGridEvents_DoubleClickRowDelegate(object sender, DoubleClickRowEventArgs e);
-        private delegate void FormDesktopCalendar_ShownDelegate(object sender, EventArgs e);
-        private delegate void FormDesktopCalendar_VisibleChangedDelegate(object sender, EventArgs e);
-        private delegate void monthView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);
-        private delegate void monthView_KeyDownDelegate(object sender, KeyEventArgs e);
-        private delegate void monthView_MoreActivityIndicatorClickedDelegate(object sender, MoreActivityIndicatorClickedEventArgs e);
-        private delegate void monthView_MouseDownDelegate(object sender, MouseEventArgs e);
-        private delegate void monthView_WeekHeaderClickedDelegate(object sender, WeekHeaderClickedEventArgs e);
+        // private delegate void calendarInfo_AfterAppointmentAddedDelegate(object sender, AppointmentEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void calendarInfo_AfterAppointmentRemovedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void calendarInfo_AfterSelectedDateRangeChangeDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void calendarInfo_CalendarInfoChangedDelegate(object sender, CalendarInfoChangedEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void timerWindowState_TickDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void FormDesktopCalendar_ActivatedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void ultraTrackBarOpacity_ValueChangedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void FormDesktopCalendar_ResizeDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void FormDesktopCalendar_MoveDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void FormDesktopCalendar_FormClosingDelegate(object sender, FormClosingEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void ultraGridEvents_DoubleClickRowDelegate(object sender, DoubleClickRowEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void FormDesktopCalendar_ShownDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void FormDesktopCalendar_VisibleChangedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void monthView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void monthView_KeyDownDelegate(object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void monthView_MoreActivityIndicatorClickedDelegate(object sender, MoreActivityIndicatorClickedEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void monthView_MouseDownDelegate(object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void monthView_WeekHeaderClickedDelegate(object sender, WeekHeaderClickedEventArgs e);  // declared in FormDesktopCalendar.12.cs
 
         #endregion
 
@@ -205,6 +205,7 @@ namespace Pribedex.Applications.Selmezo
 				ErrorHandler.DisplayError(x);
 			}
 		}
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
 		void timerWindowState_Tick(object sender, EventArgs e)
 		{
 			if (Utilities.MainForm.InvokeRequired) { BeginInvoke(new timerWindowState_TickDelegate(timerWindowState_Tick), new object[] { sender, e }); return; }
@@ -220,12 +221,15 @@ namespace Pribedex.Applications.Selmezo
 
 			RefreshToolbarSpring();
 		}
+#endif
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
 		private void FormDesktopCalendar_Activated(object sender, EventArgs e)
 		{
 			if (Utilities.MainForm.InvokeRequired) { BeginInvoke(new FormDesktopCalendar_ActivatedDelegate(FormDesktopCalendar_Activated), new object[] { sender, e }); return; }
 
 			if (!FormMain.AllowLocalProcessing) return;
 		}
+#endif
 		private void ultraTrackBarOpacity_ValueChanged(object sender, EventArgs e)
 		{
 			try
@@ -379,6 +383,7 @@ namespace Pribedex.Applications.Selmezo
 
 			timerWindowState.Stop();
 		}
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_11  // this handler stands in FormDesktopCalendar.11.cs too; that copy is built
 		private async void ultraToolbarsManager_ToolClick(object sender, ToolClickEventArgs e)
 		{
 			// Events are suppressed for the whole click; the finally block saves settings and
@@ -446,6 +451,7 @@ namespace Pribedex.Applications.Selmezo
 				m_processEvents = true;
 			}
 		}
+#endif
 		private void ProcessMaximizeRestoreButton()
         {
             if (ProgramSettings.DesktopCalendarMaximized)
@@ -676,6 +682,7 @@ namespace Pribedex.Applications.Selmezo
 			{
 			}
 		}
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
 		private async void monthView_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (Utilities.MainForm.InvokeRequired) { BeginInvoke(new monthView_KeyDownDelegate(monthView_KeyDown), new object[] { sender, e }); return; }
@@ -687,6 +694,7 @@ namespace Pribedex.Applications.Selmezo
 				e.Handled = true;
 			}
 		}
+#endif
 		private void monthView_MoreActivityIndicatorClicked(object sender, MoreActivityIndicatorClickedEventArgs e)
 		{
 			try
@@ -748,6 +756,7 @@ namespace Pribedex.Applications.Selmezo
 				m_processEvents = true;
 			}
 		}
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
 		private void monthView_WeekHeaderClicked(object sender, WeekHeaderClickedEventArgs e)
 		{
 			try
@@ -763,6 +772,7 @@ namespace Pribedex.Applications.Selmezo
 				ErrorHandler.DisplayError(x);
 			}
 		}
+#endif
 		
 		#endregion
 	}

@@ -25,9 +25,9 @@ namespace Pribedex.Applications.Selmezo {
     /// Based on FormCalendar, this class handles setting up and displaying the UI elements that represent the
     /// desktop mode in-app calendar grid and handling button clicks on these elements.
     /// </summary>
-    public class FormDesktopCalendar : FormBorderlessBase {
+    public partial class FormDesktopCalendar : FormBorderlessBase {
         
-        private FormWeekView                    m_formWeekView;                                     // The week view
+        // private FormWeekView                    m_formWeekView;                                     // The week view  // declared in FormDesktopCalendar.cs
         private PopupMenuTool                   m_toolViewWeekViewSettings;                         // Tool for the Week View Settings popup menu
         private StateButtonTool                 m_toolViewWeekViewSettingsShowDaysInColumns;        // Show Days In Columns option
         private StateButtonTool                 m_toolViewWeekViewSettingsShowDaysInGrid;           // Show Days In Grid option

@@ -378,9 +378,11 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
         private void monthView_BeforeAppointmentEdit(object sender, BeforeAppointmentEditEventArgs e)
         {
         }
+#endif
 
 
         private void ultraGridEvents_Layout(object sender, LayoutEventArgs e)
@@ -442,6 +444,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
         private void monthView_AppointmentsDragDrop(object sender, AppointmentsDragDropEventArgs e)
         {
             try
@@ -463,6 +466,7 @@ namespace Pribedex.Applications.Selmezo
                 throw;
             }
         }
+#endif
 
 
         #endregion  // MonthViewMulti
@@ -497,6 +501,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
         /// <summary>
         /// async void: the awaits run one after another, so each appointment's EndDrag finishes
         /// before the next begins, but exceptions here are not caught by any caller.
@@ -513,6 +518,7 @@ namespace Pribedex.Applications.Selmezo
                     await m_mainForm.EndDrag(appointment);
             }
         }
+#endif
 
         private void dayView_BeforeAppointmentEdited(object sender, CancelableAppointmentEventArgs e)
         {

@@ -160,7 +160,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region dayView_MouseDownDelegate
 
-        private delegate void dayView_MouseDownDelegate(Object sender, MouseEventArgs e);
+        // private delegate void dayView_MouseDownDelegate(Object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion dayView_MouseDownDelegate
 
         #region dayView_MouseEnterElement
@@ -194,7 +194,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region dayView_MouseEnterElementDelegate
 
-        private delegate void dayView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);
+        // private delegate void dayView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion dayView_MouseEnterElementDelegate
 
         #region dayView_BeforeAppointmentToolTipDisplayed
@@ -221,11 +221,12 @@ namespace Pribedex.Applications.Selmezo
 
         #region dayView_BeforeAppointmentToolTipDisplayedDelegate
 
-        private delegate void dayView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);
+        // private delegate void dayView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion dayView_BeforeAppointmentToolTipDisplayedDelegate
 
         #region dayView_KeyDown
 
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
         /// <summary>
         /// Sends keys to the main form's key handler. When local processing is off or an
         /// Outlook-style list box is editing, the call is first moved to the UI thread if needed.
@@ -255,11 +256,12 @@ namespace Pribedex.Applications.Selmezo
                 ErrorHandler.DisplayError(ex);
             }
         }
+#endif
         #endregion dayView_KeyDown
 
         #region dayView_KeyDownDelegate
 
-        private delegate void dayView_KeyDownDelegate(Object sender, KeyEventArgs e);
+        // private delegate void dayView_KeyDownDelegate(Object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion dayView_KeyDownDelegate
 
         #endregion Day View
@@ -335,11 +337,12 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_AppointmentsDraggingDelegate
 
-        private delegate void weekView_AppointmentsDraggingDelegate(Object sender, AppointmentsDraggingEventArgs e);
+        // private delegate void weekView_AppointmentsDraggingDelegate(Object sender, AppointmentsDraggingEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion weekView_AppointmentsDraggingDelegate
 
         #region weekView_AppointmentsDragDrop
 
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
         /// <summary>
         /// Ends an appointment drag started in weekView_AppointmentsDragging.
         /// </summary>
@@ -361,6 +364,7 @@ namespace Pribedex.Applications.Selmezo
                 ErrorHandler.DisplayError(ex);
             }
         }
+#endif
         #endregion weekView_AppointmentsDragDrop
 
         #region weekView_BeforeAppointmentEdited
@@ -399,7 +403,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_BeforeAppointmentEditedDelegate
 
-        private delegate void weekView_BeforeAppointmentEditedDelegate(Object sender, CancelableAppointmentEventArgs e);
+        // private delegate void weekView_BeforeAppointmentEditedDelegate(Object sender, CancelableAppointmentEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion weekView_BeforeAppointmentEditedDelegate
 
         #region weekView_BeforeAppointmentEdit
@@ -438,7 +442,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_BeforeAppointmentEditDelegate
 
-        private delegate void weekView_BeforeAppointmentEditDelegate(Object sender, BeforeAppointmentEditEventArgs e);
+        // private delegate void weekView_BeforeAppointmentEditDelegate(Object sender, BeforeAppointmentEditEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion weekView_BeforeAppointmentEditDelegate
 
         #region weekView_MouseDown
@@ -612,7 +616,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_MouseDownDelegate
 
-        private delegate void weekView_MouseDownDelegate(Object sender, MouseEventArgs e);
+        // private delegate void weekView_MouseDownDelegate(Object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion weekView_MouseDownDelegate
 
         #region weekView_MouseEnterElement
@@ -651,7 +655,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_MouseEnterElementDelegate
 
-        private delegate void weekView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);
+        // private delegate void weekView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion weekView_MouseEnterElementDelegate
 
         #region weekView_BeforeAppointmentToolTipDisplayed
@@ -677,11 +681,12 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_BeforeAppointmentToolTipDisplayedDelegate
 
-        private delegate void weekView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);
+        // private delegate void weekView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion weekView_BeforeAppointmentToolTipDisplayedDelegate
 
         #region weekView_KeyDown
 
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
         /// <summary>
         /// The same key routing as dayView_KeyDown.
         /// </summary>
@@ -710,11 +715,12 @@ namespace Pribedex.Applications.Selmezo
                 ErrorHandler.DisplayError(ex);
             }
         }
+#endif
         #endregion weekView_KeyDown
 
         #region weekView_KeyDownDelegate
 
-        private delegate void weekView_KeyDownDelegate(Object sender, KeyEventArgs e);
+        // private delegate void weekView_KeyDownDelegate(Object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion weekView_KeyDownDelegate
 
         #region weekView_SettingsButtonClicked
@@ -1072,7 +1078,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region timerRefreshDelegate
 
-        private delegate void timerRefresh_TickDelegate(Object sender, EventArgs e);
+        // private delegate void timerRefresh_TickDelegate(Object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
         #endregion timerRefreshDelegate
 
         #region ultraDockManager_AfterDockChange

@@ -391,100 +391,100 @@ namespace Pribedex.Applications.Selmezo
         #region Week View Settings Tools
 
         //----Menu----//
-        private PopupMenuTool m_toolViewWeekViewSettings;
+        // private PopupMenuTool m_toolViewWeekViewSettings;  // declared in FormDesktopCalendar.7.cs
 
         //Week View Mode-----------------------------------//
-        private StateButtonTool m_toolViewWeekViewSettingsShowDaysInColumns;
-        private StateButtonTool m_toolViewWeekViewSettingsShowDaysInGrid;
+        // private StateButtonTool m_toolViewWeekViewSettingsShowDaysInColumns;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsShowDaysInGrid;  // declared in FormDesktopCalendar.7.cs
 
-        private const string KEY_VIEWWEEKVIEWSETTINGS = "Week View Settings";
+        // private const string KEY_VIEWWEEKVIEWSETTINGS = "Week View Settings";  // declared in FormDesktopCalendar.7.cs
         /// <summary>
         /// Columns and grid are the two week view layouts, each with its own key.
         /// </summary>
-        private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINCOLUMNS = "Show Days in Columns";
-        private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINGRID = "Show Days in Grid";
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINCOLUMNS = "Show Days in Columns";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINGRID = "Show Days in Grid";  // declared in FormDesktopCalendar.7.cs
 
         //Visible Week Days--------------------------------//
-        private StateButtonTool m_toolViewWeekViewSettingsEntireWeek;
-        private StateButtonTool m_toolViewWeekViewSettingsWeekdays;
-        private StateButtonTool m_toolViewWeekViewSettingsWorkDays;
+        // private StateButtonTool m_toolViewWeekViewSettingsEntireWeek;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsWeekdays;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsWorkDays;  // declared in FormDesktopCalendar.7.cs
 
         /// <summary>
         /// Entire week, weekdays and work days are the three choices for which days the week view
         /// shows.
         /// </summary>
-        private const string KEY_VIEWWEEKVIEWSETTINGSENTIREWEEK = "Entire Week";
-        private const string KEY_VIEWWEEKVIEWSETTINGSWEEKDAYS = "Weekdays";
-        private const string KEY_VIEWWEEKVIEWSETTINGSWORKDAYS = "Work Days";
+        // private const string KEY_VIEWWEEKVIEWSETTINGSENTIREWEEK = "Entire Week";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSWEEKDAYS = "Weekdays";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSWORKDAYS = "Work Days";  // declared in FormDesktopCalendar.7.cs
 
         //Time Slot Length---------------------------------//
-        private PopupMenuTool m_toolViewWeekViewSettingsTimeSlotLength;
+        // private PopupMenuTool m_toolViewWeekViewSettingsTimeSlotLength;  // declared in FormDesktopCalendar.7.cs
         /// <summary>
         /// Same set of lengths as the day view, each paired with a "Week View" key of the same
         /// minutes.
         /// </summary>
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength1;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength2;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength3;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength4;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength5;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength6;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength10;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength12;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength15;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength20;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength30;
-        private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength60;
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength1;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength2;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength3;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength4;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength5;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength6;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength10;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength12;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength15;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength20;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength30;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength60;  // declared in FormDesktopCalendar.7.cs
 
         /// <summary>
         /// Private, unlike the day view prefix, but the public keys built from it expose the full
         /// text anyway.
         /// </summary>
-        private const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH = "Week View Time Slot Length";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH1 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 1 Minute";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH2 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 2 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH3 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 3 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH4 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 4 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH5 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 5 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH6 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 6 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH10 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 10 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH12 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 12 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH15 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 15 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH20 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 20 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH30 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 30 Minutes";
-        public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH60 =
-            KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 60 Minutes";
+        // private const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH = "Week View Time Slot Length";  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH1 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 1 Minute";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH2 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 2 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH3 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 3 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH4 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 4 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH5 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 5 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH6 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 6 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH10 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 10 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH12 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 12 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH15 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 15 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH20 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 20 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH30 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 30 Minutes";
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH60 =  // declared in FormDesktopCalendar.7.cs
+            // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 60 Minutes";
 
         //--Combine Calendars------------------------------//
-        private StateButtonTool m_toolViewWeekViewSettingsOverlayModeEnabled;
+        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeEnabled;  // declared in FormDesktopCalendar.7.cs
         /// <summary>
         /// Matches the day view's three overlay choices, but with "Week View" keys so the two menus
         /// stay distinct.
         /// </summary>
-        private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByDate;
-        private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByCalendar;
+        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByDate;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByCalendar;  // declared in FormDesktopCalendar.7.cs
 
-        private const string KEY_VIEWWEEKVIEWSETTINGSCOMBINECALENDARS = "Week View Combine Calendars";
-        private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYDATE = "Week View Group By Date";
-        private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYCALENDAR = "Week View Group By Calendar";
+        // private const string KEY_VIEWWEEKVIEWSETTINGSCOMBINECALENDARS = "Week View Combine Calendars";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYDATE = "Week View Group By Date";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYCALENDAR = "Week View Group By Calendar";  // declared in FormDesktopCalendar.7.cs
 
         //--Display----------------------------------------//
-        private StateButtonTool m_toolViewWeekViewSettingsShowDescription;
-        private StateButtonTool m_toolViewWeekViewSettingsShowTimes;
+        // private StateButtonTool m_toolViewWeekViewSettingsShowDescription;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsShowTimes;  // declared in FormDesktopCalendar.7.cs
 
-        private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDESCRIPTIONS = "Week View Show Descriptions";
-        private const string KEY_VIEWWEEKVIEWSETTINGSSHOWTIMES = "Week View Show Times";
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDESCRIPTIONS = "Week View Show Descriptions";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWTIMES = "Week View Show Times";  // declared in FormDesktopCalendar.7.cs
 
         #endregion Week View Settings Tools
 
@@ -581,7 +581,7 @@ namespace Pribedex.Applications.Selmezo
         private Infragistics.Win.UltraWinEditors.UltraTrackBar ultraTrackBarOpacity;
         private ControlGrid ultraGridEvents;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSourceEvents;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager;
+        // private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager;  // declared in FormDesktopCalendar.7.cs
 
         #endregion Controls
 

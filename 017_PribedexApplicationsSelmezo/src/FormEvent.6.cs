@@ -460,7 +460,7 @@ namespace Pribedex.Applications.Selmezo
 		/// The title editor is focused first so the control being edited commits its value before
 		/// saving. The form closes only when the save succeeded and the event should close.
 		/// </summary>
-		async Task SaveAndClose()
+		async System.Threading.Tasks.Task SaveAndClose()
 		{
 			try
 			{
@@ -886,7 +886,7 @@ namespace Pribedex.Applications.Selmezo
 		}
 		#endregion Save
 		#region Delete
-		async Task Delete()
+		async System.Threading.Tasks.Task Delete()
 		{
 			try
 			{

@@ -221,7 +221,7 @@ namespace Pribedex.Applications.Selmezo
 		/// Unlike the other handlers, this returns a Task and rethrows after passing the error to
 		/// ErrorHandler.StackError, so the caller sees the failure.
 		/// </summary>
-		private async Task ControlAttendRequestActionEmail_PreviewClicked(object sender, EventArgs e)
+		private async System.Threading.Tasks.Task ControlAttendRequestActionEmail_PreviewClicked(object sender, EventArgs e)
 		{
 			try
 			{

@@ -83,7 +83,7 @@ namespace Pribedex.Applications.Selmezo
         }
         #endregion
         #region Methods
-        private async Task ImportMeeting(string filename, Infragistics.Win.UltraWinSchedule.UltraCalendarInfo calendarInfo, Infragistics.Win.UltraWinSchedule.Owner targetCalendar)
+        private async System.Threading.Tasks.Task ImportMeeting(string filename, Infragistics.Win.UltraWinSchedule.UltraCalendarInfo calendarInfo, Infragistics.Win.UltraWinSchedule.Owner targetCalendar)
         {
             List<Infragistics.Win.UltraWinSchedule.Appointment> appointments = new List<Infragistics.Win.UltraWinSchedule.Appointment>();
             // Imported appointments are collected into the list passed in; its count decides below

@@ -6,6 +6,8 @@ namespace Pribedex.Applications.Selmezo
     public enum RecipientModeType
     {
         EmailAndDistributionLists,
+        /// <summary>The name ControlRecipients uses for EmailAndDistributionLists.</summary>
+        All = EmailAndDistributionLists,
         EmailOnly,
         SMSOnly,
         VoiceOnly

@@ -47,6 +47,29 @@ namespace Selmezo.Tests
             Assert.Equal(AppearancePropFlags.None, requested);
         }
 
+        [Fact]
+        public void HolderLinksToCollectionAppearanceAndClonesOwnOne()
+        {
+            AppearancesCollection appearances = new AppearancesCollection((IImageListProvider)null);
+            Infragistics.Win.Appearance shared = appearances.Add("shared");
+            shared.BackColor = Color.Red;
+
+            AppearanceHolder holder = new AppearanceHolder();
+            holder.Collection = appearances;
+            Assert.False(holder.HasAppearance);
+            holder.Appearance = shared;
+            Assert.True(holder.HasAppearance);
+            Assert.IsType<LinkedAppearance>(holder.Appearance);
+            shared.BackColor = Color.Blue;
+            Assert.Equal(Color.Blue, holder.Appearance.BackColor);
+
+            AppearanceHolder own = new AppearanceHolder();
+            own.Appearance.ForeColor = Color.Green;
+            AppearanceHolder copy = own.Clone();
+            Assert.NotSame(own.Appearance, copy.Appearance);
+            Assert.Equal(Color.Green, copy.Appearance.ForeColor);
+        }
+
         private class Box : UIElement
         {
             public Box(UIElement parent) : base(parent) { }

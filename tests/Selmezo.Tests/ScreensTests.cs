@@ -42,6 +42,23 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void Gauge_AFailingPaintDoesNotEscape()
+        {
+            Control gauge = Create("ControlGauge");
+            if (gauge == null)
+                return;
+            using (gauge)
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(50, 50))
+            {
+                bool painted = false;
+                gauge.Size = new System.Drawing.Size(50, 50);
+                gauge.Paint += (sender, e) => { painted = true; throw new InvalidOperationException("paint"); };
+                gauge.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 50, 50));
+                Assert.True(painted);
+            }
+        }
+
+        [Fact]
         public void PopupReminder_WritesWhatItReadAndClearsTheDismissalWhenTheTimeChanges()
         {
             Control page = Create("ControlEventActionPopupReminder");

@@ -116,6 +116,20 @@ namespace Infragistics.Win
 			if ((requested & AppearancePropFlags.FontDataStrikeout) != 0 && this.strikeout != DefaultableBoolean.Default && target.strikeout == DefaultableBoolean.Default) target.strikeout = this.strikeout;
 		}
 
+		/// <summary>Sets over these settings every value the source sets.</summary>
+		public void Merge(FontData source)
+		{
+			if (source == null)
+				return;
+			if (source.name != null) this.name = source.name;
+			if (source.sizeInPoints != 0) this.sizeInPoints = source.sizeInPoints;
+			if (source.bold != DefaultableBoolean.Default) this.bold = source.bold;
+			if (source.italic != DefaultableBoolean.Default) this.italic = source.italic;
+			if (source.underline != DefaultableBoolean.Default) this.underline = source.underline;
+			if (source.strikeout != DefaultableBoolean.Default) this.strikeout = source.strikeout;
+			this.OnChanged();
+		}
+
 		/// <summary>A copy of the settings.</summary>
 		public FontData Clone()
 		{
@@ -144,6 +158,17 @@ namespace Infragistics.Win
 			{
 				return new Font(baseFont, style);
 			}
+		}
+
+		/// <summary>Creates the font these settings give on top of a base font, its size scaled; the caller disposes it.</summary>
+		public Font CreateFont(Font baseFont, float scalingFactor)
+		{
+			Font font = this.CreateFont(baseFont);
+			if (scalingFactor <= 0 || scalingFactor == 1f)
+				return font;
+			Font scaled = new Font(font.FontFamily, font.SizeInPoints * scalingFactor, font.Style, GraphicsUnit.Point);
+			font.Dispose();
+			return scaled;
 		}
 
 		private static FontStyle Apply(FontStyle style, FontStyle flag, DefaultableBoolean value)

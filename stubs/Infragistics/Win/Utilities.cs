@@ -129,6 +129,22 @@ namespace Infragistics.Win
 				SetActiveControl(container, null);
 		}
 
+		/// <summary>A copy of the screen area, or null if the screen cannot be read.</summary>
+		public static Bitmap CaptureScreen(Rectangle rect)
+		{
+			try
+			{
+				Bitmap bitmap = new Bitmap(Math.Max(1, rect.Width), Math.Max(1, rect.Height));
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.CopyFromScreen(rect.Location, Point.Empty, bitmap.Size);
+				return bitmap;
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+		}
+
 		/// <summary>The screen that holds most of the rectangle.</summary>
 		public static Screen ScreenFromRectangle(Rectangle rect) { return Screen.FromRectangle(rect); }
 

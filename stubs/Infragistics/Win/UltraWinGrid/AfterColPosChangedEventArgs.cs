@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's after col pos changed event.
 	/// </summary>
-	public class AfterColPosChangedEventArgs : EventArgs
+	public partial class AfterColPosChangedEventArgs : EventArgs
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's after row layout item resized event.
 	/// </summary>
-	public class AfterRowLayoutItemResizedEventArgs : EventArgs
+	public partial class AfterRowLayoutItemResizedEventArgs : EventArgs
 	{
 	}
 }

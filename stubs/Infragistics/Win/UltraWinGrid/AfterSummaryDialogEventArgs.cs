@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's after summary dialog event.
 	/// </summary>
-	public class AfterSummaryDialogEventArgs : EventArgs
+	public partial class AfterSummaryDialogEventArgs : EventArgs
 	{
 	}
 }

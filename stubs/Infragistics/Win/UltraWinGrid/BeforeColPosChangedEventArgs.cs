@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's before col pos changed event.
 	/// </summary>
-	public class BeforeColPosChangedEventArgs : CancelEventArgs
+	public partial class BeforeColPosChangedEventArgs : CancelEventArgs
 	{
 	}
 }

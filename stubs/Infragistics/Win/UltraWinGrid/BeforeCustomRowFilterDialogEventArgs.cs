@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's before custom row filter dialog event.
 	/// </summary>
-	public class BeforeCustomRowFilterDialogEventArgs : CancelEventArgs
+	public partial class BeforeCustomRowFilterDialogEventArgs : CancelEventArgs
 	{
 	}
 }

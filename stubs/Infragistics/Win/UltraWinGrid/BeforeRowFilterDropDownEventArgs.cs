@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's before row filter drop down event.
 	/// </summary>
-	public class BeforeRowFilterDropDownEventArgs : CancelEventArgs
+	public partial class BeforeRowFilterDropDownEventArgs : CancelEventArgs
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's before select change event.
 	/// </summary>
-	public class BeforeSelectChangeEventArgs : CancelEventArgs
+	public partial class BeforeSelectChangeEventArgs : CancelEventArgs
 	{
 	}
 }

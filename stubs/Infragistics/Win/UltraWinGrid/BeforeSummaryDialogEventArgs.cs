@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's before summary dialog event.
 	/// </summary>
-	public class BeforeSummaryDialogEventArgs : CancelEventArgs
+	public partial class BeforeSummaryDialogEventArgs : CancelEventArgs
 	{
 	}
 }

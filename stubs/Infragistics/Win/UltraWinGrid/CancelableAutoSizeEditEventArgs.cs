@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the event raised before a cell's edit area grows to fit its text.
 	/// </summary>
-	public class CancelableAutoSizeEditEventArgs : CancelEventArgs
+	public partial class CancelableAutoSizeEditEventArgs : CancelEventArgs
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's cancelable cell event.
 	/// </summary>
-	public class CancelableCellEventArgs : CancelEventArgs
+	public partial class CancelableCellEventArgs : CancelEventArgs
 	{
 	}
 }

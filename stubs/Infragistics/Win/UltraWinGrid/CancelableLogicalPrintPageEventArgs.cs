@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's cancelable logical print page event.
 	/// </summary>
-	public class CancelableLogicalPrintPageEventArgs : CancelEventArgs
+	public partial class CancelableLogicalPrintPageEventArgs : CancelEventArgs
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's cancelable print event.
 	/// </summary>
-	public class CancelablePrintEventArgs : CancelEventArgs
+	public partial class CancelablePrintEventArgs : CancelEventArgs
 	{
 	}
 }

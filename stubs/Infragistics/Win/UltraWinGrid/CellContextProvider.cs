@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's cell context provider.
 	/// </summary>
-	public class CellContextProvider
+	public partial class CellContextProvider
 	{
 	}
 }

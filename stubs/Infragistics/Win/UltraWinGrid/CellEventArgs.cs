@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The arguments of the grid's cell event.
 	/// </summary>
-	public class CellEventArgs : EventArgs
+	public partial class CellEventArgs : EventArgs
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The child bands (one for each child relation) of a row.
 	/// </summary>
-	public class ChildBandsCollection : IEnumerable<UltraGridChildBand>
+	public partial class ChildBandsCollection : IEnumerable<UltraGridChildBand>
 	{
 		private readonly List<UltraGridChildBand> items = new List<UltraGridChildBand>();
 

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The column filters of a band or rows collection.
 	/// </summary>
-	public class ColumnFiltersCollection : IEnumerable<ColumnFilter>
+	public partial class ColumnFiltersCollection : IEnumerable<ColumnFilter>
 	{
 		private readonly List<ColumnFilter> items = new List<ColumnFilter>();
 

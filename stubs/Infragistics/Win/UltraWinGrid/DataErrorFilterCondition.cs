@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's data error filter condition.
 	/// </summary>
-	public class DataErrorFilterCondition : FilterCondition
+	public partial class DataErrorFilterCondition : FilterCondition
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's grid event manager.
 	/// </summary>
-	public class GridEventManager
+	public partial class GridEventManager
 	{
 	}
 }

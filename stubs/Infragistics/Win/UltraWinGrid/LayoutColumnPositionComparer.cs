@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's layout column position comparer.
 	/// </summary>
-	public class LayoutColumnPositionComparer
+	public partial class LayoutColumnPositionComparer
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's layout group position comparer.
 	/// </summary>
-	public class LayoutGroupPositionComparer
+	public partial class LayoutGroupPositionComparer
 	{
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's summary layout item.
 	/// </summary>
-	public class SummaryLayoutItem
+	public partial class SummaryLayoutItem
 	{
 	}
 }

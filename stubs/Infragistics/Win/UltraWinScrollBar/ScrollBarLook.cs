@@ -18,6 +18,24 @@ namespace Infragistics.Win.UltraWinScrollBar
 	{
 		private ScrollBarViewStyle viewStyle;
 
+		/// <summary>The appearances the scroll bar's appearance settings are taken from.</summary>
+		internal Infragistics.Win.AppearancesCollection Appearances { get; private set; }
+
+		/// <summary>Gives the look the appearances its settings are taken from.</summary>
+		public void InitializeAppearances( Infragistics.Win.AppearancesCollection appearances )
+		{
+			this.Appearances = appearances;
+		}
+
+		/// <summary>A copy of the look.</summary>
+		public ScrollBarLook Clone()
+		{
+			ScrollBarLook copy = new ScrollBarLook();
+			copy.viewStyle = this.viewStyle;
+			copy.Appearances = this.Appearances;
+			return copy;
+		}
+
 		/// <summary>The view style of the scroll bar.</summary>
 		public ScrollBarViewStyle ViewStyle { get { return this.viewStyle; } set { this.viewStyle = value; } }
 	}

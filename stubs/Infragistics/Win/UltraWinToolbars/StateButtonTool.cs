@@ -15,6 +15,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Creates a state button tool with a key.</summary>
 		public StateButtonTool(string key) : base(key) { }
 
+		/// <summary>Creates a state button tool with a key, in the option set with the given key (empty for none).</summary>
+		public StateButtonTool(string key, string optionSetKey) : base(key) { this.optionSetKey = optionSetKey; }
+
 		/// <summary>How the state is shown in a menu.</summary>
 		public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }
 

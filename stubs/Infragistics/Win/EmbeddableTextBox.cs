@@ -1,0 +1,75 @@
+// Stand-in for the missing rest of the control library: the text box a text editor edits in.
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The text box a text editor shows over the element being edited.</summary>
+	public class EmbeddableTextBox : TextBox
+	{
+		private EditorWithText owningEditor;
+
+		/// <summary>Creates the text box of an editor.</summary>
+		public EmbeddableTextBox(EditorWithText owningEditor)
+		{
+			this.owningEditor = owningEditor;
+		}
+
+		/// <summary>The editor.</summary>
+		public EditorWithText OwningEditor { get { return this.owningEditor; } }
+
+		/// <summary>The element being edited, or null.</summary>
+		public EmbeddableUIElementBase OwningElement { get { return this.owningEditor != null ? this.owningEditor.ElementBeingEdited : null; } }
+
+		/// <summary>True if Enter is typed as a character (multi-line text that accepts Return).</summary>
+		protected bool ProcessEnterKeyAsChar { get { return this.Multiline && this.AcceptsReturn; } }
+
+		/// <summary>True if Tab is typed as a character.</summary>
+		protected bool ProcessTabKeyAsChar { get { return this.Multiline && this.AcceptsTab; } }
+
+		/// <summary>True if the form has an accept button.</summary>
+		protected bool OwningFormHasAcceptButton
+		{
+			get
+			{
+				Form form = this.FindForm();
+				return form != null && form.AcceptButton != null;
+			}
+		}
+
+		/// <summary>True when running with full trust.</summary>
+		internal virtual bool IsFullTrust { get { return true; } }
+
+		/// <summary>The key data (with modifiers) of a key message's WParam; false if none.</summary>
+		protected bool GetKeyDataFromIntPtr(IntPtr wParam, out Keys keyData)
+		{
+			keyData = (Keys)(int)(long)wParam | Control.ModifierKeys;
+			return ((Keys)(int)(long)wParam & Keys.KeyCode) != Keys.None;
+		}
+
+		/// <summary>True if the key should go through dialog key processing.</summary>
+		protected virtual bool ShouldProcessDialogKey(Keys keyData)
+		{
+			Keys key = keyData & Keys.KeyCode;
+			return key == Keys.Tab || key == Keys.Return || key == Keys.Escape;
+		}
+
+		/// <summary>Key event args for key data.</summary>
+		protected static KeyEventArgs CreateKeyEventArgs(Keys keyData)
+		{
+			return new KeyEventArgs(keyData);
+		}
+
+		/// <summary>Passes a message to the text box without raising text changes from it.</summary>
+		protected void CallBaseWndProcWithIgnoreTextChanged(ref Message m)
+		{
+			base.WndProc(ref m);
+		}
+
+		/// <summary>Sets the border style.</summary>
+		internal void SetBorderStyle(BorderStyle borderStyle)
+		{
+			this.BorderStyle = borderStyle;
+		}
+	}
+}
