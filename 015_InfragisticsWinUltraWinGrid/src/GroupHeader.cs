@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// Represents the header of a group.
 	/// </summary>
 	[ Serializable() ]
-	public sealed class GroupHeader : HeaderBase, ISerializable, Infragistics.Win.Layout.ILayoutChildItem, Infragistics.Win.Layout.ILayoutItem
+	public sealed partial class GroupHeader : HeaderBase, ISerializable, Infragistics.Win.Layout.ILayoutChildItem, Infragistics.Win.Layout.ILayoutItem
 	{
 		#region Private Members
 

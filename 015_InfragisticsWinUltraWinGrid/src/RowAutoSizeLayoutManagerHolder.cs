@@ -287,7 +287,7 @@ namespace Infragistics.Win.UltraWinGrid
 						}
 					}
 
-					this.rowLayoutManager = UltraGridBand.CreateGridBagLayoutManager( );
+					this.rowLayoutManager = band.CreateGridBagLayoutManager( );
 					Layout.GridBagLayoutManager bandLayoutManager = (Layout.GridBagLayoutManager)band.RowLayoutManager;
 
 					// create the grid bag layout from the band grid bag layout, with

@@ -1,4 +1,5 @@
 using System;
+using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 using System.Drawing;
 using System.Text;
 using System.IO;

@@ -120,6 +120,14 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
+        /// Gets the program's name as shown in message box titles.
+        /// </summary>
+        public static string GetProgramName()
+        {
+            return "SelmeZo";
+        }
+
+        /// <summary>
         /// Gets the time stamp put on changed items: the current time in UTC.
         /// </summary>
         public static DateTime GetCurrentTimestamp()

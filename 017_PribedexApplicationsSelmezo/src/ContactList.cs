@@ -997,7 +997,7 @@ namespace Pribedex.Applications.Selmezo
                             DateTime birthday = contactData.GetDate(DateType.Birthday);
                             if (birthday != DateTime.MinValue)
                             {
-                                using (AppointmentsSubsetCollection appts = Utilities.MainForm.CalendarInfo.GetAppointmentsInRange(birthday, birthday, Utilities.MainForm.CalendarInfo.Owners.All))
+                                using (AppointmentsSubsetCollection appts = Utilities.MainForm.CalendarInfo.GetAppointmentsInRange(birthday, birthday, (Owner[])Utilities.MainForm.CalendarInfo.Owners.All))
                                 using (AppointmentSubsetEnumerator asEnumerator = appts.GetEnumerator())
                                 {
                                     while (asEnumerator.MoveNext())
@@ -1028,7 +1028,7 @@ namespace Pribedex.Applications.Selmezo
                             {
                                 // Unlike the birthday search above, this subset collection is not
                                 // disposed; only its enumerator is.
-                                AppointmentsSubsetCollection appts = Utilities.MainForm.CalendarInfo.GetAppointmentsInRange(anniversary, anniversary, Utilities.MainForm.CalendarInfo.Owners.All);
+                                AppointmentsSubsetCollection appts = Utilities.MainForm.CalendarInfo.GetAppointmentsInRange(anniversary, anniversary, (Owner[])Utilities.MainForm.CalendarInfo.Owners.All);
                                 using (AppointmentSubsetEnumerator aEnumerator = appts.GetEnumerator())
                                 {
                                     while (aEnumerator.MoveNext())

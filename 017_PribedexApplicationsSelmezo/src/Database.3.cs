@@ -365,7 +365,7 @@ namespace Pribedex.Applications.Selmezo
                     {
                         if (rootAppt != null)
                         {
-                            using (AppointmentsSubsetCollection rootOccurrenceEvents = Utilities.CalendarInfo.GetAppointmentsInRange(remoteEvent.VarianceOriginalStart.Date, remoteEvent.VarianceOriginalStart.Date.AddDays(1).AddSeconds(-1), Utilities.CalendarInfo.Owners.All))
+                            using (AppointmentsSubsetCollection rootOccurrenceEvents = Utilities.CalendarInfo.GetAppointmentsInRange(remoteEvent.VarianceOriginalStart.Date, remoteEvent.VarianceOriginalStart.Date.AddDays(1).AddSeconds(-1), (Owner[])Utilities.CalendarInfo.Owners.All))
                             {
                                 foreach (Appointment rootOccurrenceEvent in rootOccurrenceEvents)
                                 {

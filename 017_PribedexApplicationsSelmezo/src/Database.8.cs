@@ -7,7 +7,7 @@ using NodaTime;
 using Pribedex.Applications.Selmezo.Data;
 using Pribedex.Applications.Selmezo.Properties;
 // using CalendarType = Pribedex.Applications.Selmezo.Data.CalendarType;
-using RecurrencePattern = Infragistics.Win.UltraWinSchedule.RecurrencePattern;
+// using RecurrencePattern = Infragistics.Win.UltraWinSchedule.RecurrencePattern;
 
 namespace Pribedex.Applications.Selmezo
 {

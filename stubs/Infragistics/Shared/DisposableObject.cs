@@ -11,6 +11,16 @@ namespace Infragistics.Shared
 		/// <summary>True once disposed.</summary>
 		public bool Disposed { get { return this.disposed; } }
 
+		/// <summary>Whether a type's assembly has the same public key as the library's (both unsigned counts as the same).</summary>
+		public static bool HasSamePublicKey(Type type)
+		{
+			if (type == null)
+				return false;
+			byte[] mine = typeof(DisposableObject).Assembly.GetName().GetPublicKeyToken() ?? new byte[0];
+			byte[] theirs = type.Assembly.GetName().GetPublicKeyToken() ?? new byte[0];
+			return System.Linq.Enumerable.SequenceEqual(mine, theirs);
+		}
+
 		/// <summary>True once disposed.</summary>
 		public bool IsDisposed { get { return this.disposed; } }
 

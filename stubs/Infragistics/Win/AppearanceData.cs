@@ -115,6 +115,16 @@ namespace Infragistics.Win
 		/// <summary>True if font settings were made.</summary>
 		public bool HasFontData { get { return this.fontData != null && !this.fontData.IsEmpty; } }
 
+		/// <summary>Whether the other appearance sets the same font (name, size, bold, italic, underline, strikeout).</summary>
+		public bool IsSameFont(ref AppearanceData other)
+		{
+			FontData a = this.HasFontData ? this.fontData : null, b = other.HasFontData ? other.fontData : null;
+			if (a == null || b == null)
+				return a == b;
+			return a.Name == b.Name && a.SizeInPoints == b.SizeInPoints && a.Bold == b.Bold && a.Italic == b.Italic
+				&& a.Underline == b.Underline && a.Strikeout == b.Strikeout;
+		}
+
 		/// <summary>The flags of every value that is set.</summary>
 		public AppearancePropFlags NonDefaultSettings
 		{

@@ -4,8 +4,11 @@ using System.ComponentModel;
 namespace Infragistics.Win
 {
 	/// <summary>The check box editor.</summary>
-	public class CheckEditor
+	public class CheckEditor : System.IDisposable
 	{
+		/// <summary>Releases the editor (it holds nothing to release).</summary>
+		public void Dispose() { }
+
 		/// <summary>Handles the event raised before the check state changes; a cancel keeps the state.</summary>
 		public delegate void BeforeCheckStateChangedHandler(object sender, CancelEventArgs e);
 	}

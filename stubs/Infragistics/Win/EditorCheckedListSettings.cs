@@ -20,5 +20,25 @@ namespace Infragistics.Win
 
 		/// <summary>Creates the settings from serialized data.</summary>
 		protected EditorCheckedListSettings( System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context ) { }
+
+		/// <summary>Where the editor's value comes from (the selected item, or the checked items).</summary>
+		public EditorWithComboValueSource EditorValueSource { get; set; }
+
+		/// <summary>The text between the checked items' texts (null: the culture's list separator).</summary>
+		public string ListSeparator { get; set; }
+
+		/// <summary>The list separator in use: the set one, else the culture's list separator followed by a space.</summary>
+		public string ListSeparatorResolved
+		{
+			get { return !string.IsNullOrEmpty( this.ListSeparator ) ? this.ListSeparator : System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator + " "; }
+		}
+
+		/// <summary>Writes the settings for serialization.</summary>
+		protected virtual void GetObjectData( System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context )
+		{
+			info.AddValue( "EditorValueSource", this.EditorValueSource );
+			if ( this.ListSeparator != null )
+				info.AddValue( "ListSeparator", this.ListSeparator );
+		}
 	}
 }

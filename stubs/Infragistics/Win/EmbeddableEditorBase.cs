@@ -28,6 +28,54 @@ namespace Infragistics.Win
 		/// <summary>Raised after edit mode is left.</summary>
 		public event EventHandler AfterExitEditMode;
 
+		/// <summary>Raised before edit mode is left; can cancel it.</summary>
+		public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+
+		/// <summary>Raised when a key goes down while editing.</summary>
+		public event System.Windows.Forms.KeyEventHandler KeyDown;
+
+		/// <summary>Raised when a key goes up while editing.</summary>
+		public event System.Windows.Forms.KeyEventHandler KeyUp;
+
+		/// <summary>Raised when a character is typed while editing.</summary>
+		public event System.Windows.Forms.KeyPressEventHandler KeyPress;
+
+		/// <summary>Raised before the editor's list drops down; can cancel it.</summary>
+		public event System.ComponentModel.CancelEventHandler BeforeDropDown;
+
+		/// <summary>Raised after the editor's list closes up.</summary>
+		public event EventHandler AfterCloseUp;
+
+		/// <summary>Raised when the selected text changes while editing.</summary>
+		public event EventHandler SelectionChanged;
+
+		/// <summary>Whether the editor has a list that drops down.</summary>
+		public virtual bool SupportsDropDown { get { return false; } }
+
+		/// <summary>Whether the editor's list is dropped down.</summary>
+		public virtual bool IsDroppedDown { get { return false; } }
+
+		/// <summary>Raises <see cref="BeforeExitEditMode"/>; true when it was cancelled.</summary>
+		protected bool RaiseBeforeExitEditMode(BeforeExitEditModeEventArgs e) { if (this.BeforeExitEditMode != null) this.BeforeExitEditMode(this, e); return e.Cancel; }
+
+		/// <summary>Raises <see cref="KeyDown"/>.</summary>
+		protected void RaiseKeyDown(System.Windows.Forms.KeyEventArgs e) { if (this.KeyDown != null) this.KeyDown(this, e); }
+
+		/// <summary>Raises <see cref="KeyUp"/>.</summary>
+		protected void RaiseKeyUp(System.Windows.Forms.KeyEventArgs e) { if (this.KeyUp != null) this.KeyUp(this, e); }
+
+		/// <summary>Raises <see cref="KeyPress"/>.</summary>
+		protected void RaiseKeyPress(System.Windows.Forms.KeyPressEventArgs e) { if (this.KeyPress != null) this.KeyPress(this, e); }
+
+		/// <summary>Raises <see cref="BeforeDropDown"/>; true when it was cancelled.</summary>
+		protected bool RaiseBeforeDropDown(System.ComponentModel.CancelEventArgs e) { if (this.BeforeDropDown != null) this.BeforeDropDown(this, e); return e.Cancel; }
+
+		/// <summary>Raises <see cref="AfterCloseUp"/>.</summary>
+		protected void RaiseAfterCloseUp() { if (this.AfterCloseUp != null) this.AfterCloseUp(this, EventArgs.Empty); }
+
+		/// <summary>Raises <see cref="SelectionChanged"/>.</summary>
+		protected void RaiseSelectionChanged() { if (this.SelectionChanged != null) this.SelectionChanged(this, EventArgs.Empty); }
+
 		/// <summary>Creates the editor.</summary>
 		protected EmbeddableEditorBase()
 		{
@@ -132,6 +180,13 @@ namespace Infragistics.Win
 		public abstract EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
 			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement);
 
+		/// <summary>The element that shows (and edits) a value of the owner under the parent element.</summary>
+		public EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
+			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, EmbeddableUIElementBase previousElement)
+		{
+			return this.GetEmbeddableElement(parentElement, owner, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, false, previousElement);
+		}
+
 		/// <summary>The element that shows a value of the owner under the parent element.</summary>
 		public EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, EmbeddableUIElementBase previousElement)
 		{
@@ -150,6 +205,19 @@ namespace Infragistics.Win
 			info.Value = owner != null ? owner.GetValue(ownerContext) : null;
 			info.IncludeEditElements = includeEditElements;
 			info.IncludeBorders = includeBorders;
+			return this.GetSize(ref info);
+		}
+
+		/// <summary>The size the editor needs for a value of the owner, at most the width.</summary>
+		public Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool includeEditElements, bool includeBorders, int maxWidth)
+		{
+			EditorSizeInfo info = new EditorSizeInfo();
+			info.Owner = owner;
+			info.OwnerContext = ownerContext;
+			info.Value = owner != null ? owner.GetValue(ownerContext) : null;
+			info.IncludeEditElements = includeEditElements && !valueOnly;
+			info.IncludeBorders = includeBorders;
+			info.MaxWidth = maxWidth;
 			return this.GetSize(ref info);
 		}
 

@@ -121,5 +121,23 @@ namespace Infragistics.Win
 
 		/// <summary>Tells accessibility clients of an event.</summary>
 		public virtual void AccessibilityNotifyClients(object ownerContext, AccessibleEvents accEvent) { }
+
+		/// <summary>Raised when the owner passes a key-down on to its editor.</summary>
+		public event KeyEventHandler KeyDown;
+
+		/// <summary>Raised when the owner passes a key-up on to its editor.</summary>
+		public event KeyEventHandler KeyUp;
+
+		/// <summary>Raised when the owner passes a typed character on to its editor.</summary>
+		public event KeyPressEventHandler KeyPress;
+
+		/// <summary>Passes a key-down on (raises <see cref="KeyDown"/>).</summary>
+		public virtual void RaiseKeyDown(KeyEventArgs e) { if (this.KeyDown != null) this.KeyDown(this, e); }
+
+		/// <summary>Passes a key-up on (raises <see cref="KeyUp"/>).</summary>
+		public virtual void RaiseKeyUp(KeyEventArgs e) { if (this.KeyUp != null) this.KeyUp(this, e); }
+
+		/// <summary>Passes a typed character on (raises <see cref="KeyPress"/>).</summary>
+		public virtual void RaiseKeyPress(KeyPressEventArgs e) { if (this.KeyPress != null) this.KeyPress(this, e); }
 	}
 }

@@ -23,5 +23,8 @@ namespace Infragistics.Win
 
 		/// <summary>Ends any drag or scroll in progress.</summary>
 		void OnCancelMode();
+
+		/// <summary>Whether the item can be moved to with the keyboard.</summary>
+		bool CanItemBeNavigatedTo(ISelectableItem selectableItem, bool shiftKeyDown, bool ctlKeyDown);
 	}
 }

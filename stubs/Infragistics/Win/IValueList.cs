@@ -9,5 +9,23 @@ namespace Infragistics.Win
 
 		/// <summary>The value of a text; the index of the item is returned through the ref parameter.</summary>
 		object GetValue(string text, ref int index);
+
+		/// <summary>The index of the selected item, -1 when none.</summary>
+		int SelectedItemIndex { get; set; }
+
+		/// <summary>Whether the list is dropped down.</summary>
+		bool IsDroppedDown { get; }
+
+		/// <summary>Makes the owner the list's current owner.</summary>
+		void Activate(IValueListOwner owner);
+
+		/// <summary>Drops the list down at the rectangle (screen coordinates) with an item selected.</summary>
+		void DropDown(System.Drawing.Rectangle rect, int selectedItemIndex, string editAreaText);
+
+		/// <summary>Closes the dropped-down list.</summary>
+		void CloseUp();
+
+		/// <summary>Selects the next (or previous) item.</summary>
+		void MoveNextItemPreviousItem(bool next);
 	}
 }

@@ -61,6 +61,9 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The element's rectangle in control coordinates.</summary>
+		protected internal Rectangle rectValue { get { return this.rect; } }
+
+		/// <summary>The element's bounds.</summary>
 		public Rectangle Rect
 		{
 			get { return this.rect; }
@@ -204,7 +207,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The first descendant (this one included) of the given type that has all the given contexts.</summary>
-		public virtual UIElement GetDescendant(Type type, object[] contexts)
+		public virtual UIElement GetDescendant(Type type, params object[] contexts)
 		{
 			this.VerifyChildElements(false);
 			if (type == null || type.IsInstanceOfType(this))
@@ -456,6 +459,15 @@ namespace Infragistics.Win
 		public bool PointInElement(Point point)
 		{
 			return this.Contains(point, false);
+		}
+
+		/// <summary>The innermost element at the point that can be resized or moved (an <see cref="AdjustableUIElement"/>), null when none.</summary>
+		public UIElement AdjustableElementFromPoint(Point point)
+		{
+			UIElement element = this.ElementFromPoint(point);
+			while (element != null && !(element is AdjustableUIElement))
+				element = element.Parent;
+			return element;
 		}
 
 		/// <summary>The deepest element (this one included) under the point, or null.</summary>

@@ -15,6 +15,25 @@ namespace Infragistics.Win
 			this.element = element;
 		}
 
+		/// <summary>Creates the accessible object of an element with a role and a name.</summary>
+		public UIElementAccessibleObject(UIElement element, AccessibleRole role, string name) : this(element)
+		{
+			this.role = role;
+			this.name = name;
+		}
+
+		private readonly AccessibleRole role = AccessibleRole.Default;
+		private readonly string name;
+
+		/// <summary>The role given at creation, else the base role.</summary>
+		public override AccessibleRole Role { get { return this.role != AccessibleRole.Default ? this.role : base.Role; } }
+
+		/// <summary>The name given at creation, else the base name.</summary>
+		public override string Name { get { return this.name ?? base.Name; } set { base.Name = value; } }
+
+		/// <summary>This accessible object (for derived objects that return themselves).</summary>
+		protected AccessibleObject AccessibleObject { get { return this; } }
+
 		/// <summary>The element.</summary>
 		public UIElement UIElement { get { return this.element; } }
 

@@ -54,6 +54,34 @@ namespace Infragistics.Win
 					this.list.Add((UIElement)o);
 		}
 
+		/// <summary>Adds the elements of another collection.</summary>
+		public void AddRange(UIElementsCollection elements)
+		{
+			if (elements != null)
+				this.list.AddRange(elements.list);
+		}
+
+		/// <summary>Inserts the elements of another collection at an index.</summary>
+		public void InsertRange(int index, UIElementsCollection elements)
+		{
+			if (elements != null)
+				this.list.InsertRange(index, elements.list);
+		}
+
+		/// <summary>Removes a range of elements.</summary>
+		public void RemoveRange(int index, int count)
+		{
+			this.list.RemoveRange(index, count);
+		}
+
+		/// <summary>Disposes the elements and empties the collection.</summary>
+		public void DisposeElements()
+		{
+			foreach (UIElement element in this.list.ToArray())
+				element.Dispose();
+			this.list.Clear();
+		}
+
 		/// <summary>Inserts an element.</summary>
 		public void Insert(int index, UIElement element)
 		{

@@ -19,6 +19,42 @@ namespace Infragistics.Win
 		/// <summary>Creates an empty list (the number is a designer id).</summary>
 		public ValueList(int id) : this() { }
 
+		/// <summary>The owner that last activated the list.</summary>
+		public IValueListOwner Owner { get; private set; }
+
+		/// <summary>The index of the selected item, -1 when none.</summary>
+		public int SelectedItemIndex { get; set; } = -1;
+
+		/// <summary>Whether the list is dropped down.</summary>
+		public bool IsDroppedDown { get; private set; }
+
+		/// <summary>Makes the owner the list's current owner.</summary>
+		public void Activate(IValueListOwner owner)
+		{
+			this.Owner = owner;
+		}
+
+		/// <summary>Drops the list down with an item selected.</summary>
+		public void DropDown(System.Drawing.Rectangle rect, int selectedItemIndex, string editAreaText)
+		{
+			this.SelectedItemIndex = selectedItemIndex;
+			this.IsDroppedDown = true;
+		}
+
+		/// <summary>Closes the dropped-down list.</summary>
+		public void CloseUp()
+		{
+			this.IsDroppedDown = false;
+		}
+
+		/// <summary>Selects the next (or previous) item.</summary>
+		public void MoveNextItemPreviousItem(bool next)
+		{
+			int count = this.ValueListItems != null ? this.ValueListItems.Count : 0;
+			if (count > 0)
+				this.SelectedItemIndex = System.Math.Max(0, System.Math.Min(count - 1, this.SelectedItemIndex + (next ? 1 : -1)));
+		}
+
 		/// <summary>Gets or sets the key.</summary>
 		public string Key { get; set; }
 

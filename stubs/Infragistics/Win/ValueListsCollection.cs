@@ -29,6 +29,20 @@ namespace Infragistics.Win
 		/// <summary>Removes all lists.</summary>
 		public void Clear() { this.items.Clear(); }
 
+		/// <summary>Gives the value lists the owner's appearances collection (they keep their own appearances here).</summary>
+		public void InitAppearances( object appearances ) { }
+
+		/// <summary>Connects the value lists' appearance holders to the owner's appearances (they keep their own appearances here).</summary>
+		public void InitAppearanceHolders() { }
+
+		/// <summary>Copies the value lists of another collection.</summary>
+		public void InitializeFrom( ValueListsCollection source )
+		{
+			this.items.Clear();
+			if ( source != null )
+				this.items.AddRange( source.items );
+		}
+
 		/// <summary>Enumerates the lists.</summary>
 		public IEnumerator<ValueList> GetEnumerator() { return this.items.GetEnumerator(); }
 

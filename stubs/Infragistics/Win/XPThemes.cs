@@ -10,6 +10,10 @@ namespace Infragistics.Win
 		/// <summary>True if the system supports themes (false: plain drawing is used).</summary>
 		public static bool ThemesSupported { get { return false; } }
 
+		/// <summary>The Explorer theme's parts.</summary>
+		public static ThemedExplorer Explorer { get { return explorer; } }
+		private static readonly ThemedExplorer explorer = new ThemedExplorer();
+
 		/// <summary>True if a theme is active.</summary>
 		public static bool IsThemeActive { get { return false; } }
 

@@ -19,6 +19,15 @@ namespace Infragistics.Win.Layout
 			this.Insets = new Insets();
 		}
 
+		/// <summary>Creates a constraint for a cell and span.</summary>
+		public GridBagConstraint(int originX, int originY, int spanX, int spanY) : this()
+		{
+			this.OriginX = originX;
+			this.OriginY = originY;
+			this.SpanX = spanX;
+			this.SpanY = spanY;
+		}
+
 		/// <summary>The column (-1: after the previous item).</summary>
 		public int OriginX { get; set; }
 		/// <summary>The row (-1: the previous item's row).</summary>

@@ -35,7 +35,11 @@ namespace Infragistics.Win.Layout
 			GridBagConstraint c;
 			if (item != null && this.constraints.TryGetValue(item, out c))
 				return c;
-			IGridBagConstraint provider = item as IGridBagConstraint;
+			object added = this.LayoutItems.GetConstraint(item);
+			c = added as GridBagConstraint;
+			if (c != null)
+				return c;
+			IGridBagConstraint provider = (added ?? item) as IGridBagConstraint;
 			return provider != null ? provider.GridBagConstraint : new GridBagConstraint();
 		}
 
@@ -101,6 +105,12 @@ namespace Infragistics.Win.Layout
 				if (dims.Exists(item))
 					container.PositionItem(item, dims[item].Bounds, containerContext);
 			}
+		}
+
+		/// <summary>The smallest size the items need together.</summary>
+		public Size CalculateMinimumSize(ILayoutContainer container, object containerContext)
+		{
+			return this.CalculatePreferredSize(container, containerContext);
 		}
 
 		/// <summary>The size the items would like together.</summary>

@@ -7,6 +7,9 @@ namespace Infragistics.Win.Layout
 		/// <summary>The group the item is in, or null.</summary>
 		ILayoutGroup AssociatedGroup { get; }
 
+		/// <summary>The group the item sits in (null: the top level).</summary>
+		ILayoutGroup ParentGroup { get; }
+
 		/// <summary>The group an item dropped on this one at the location goes into.</summary>
 		ILayoutGroup GetDropGroup(GridBagLayoutDragStrategy.DropLocation dropLocation);
 	}

@@ -7,10 +7,10 @@ namespace Infragistics.Win.Layout
 	/// <summary>The base of the layout managers: holds the items and places them in a container.</summary>
 	public abstract class LayoutManagerBase
 	{
-		private readonly List<ILayoutItem> items = new List<ILayoutItem>();
+		private readonly LayoutItemsCollection items = new LayoutItemsCollection();
 
-		/// <summary>The items.</summary>
-		public IList<ILayoutItem> LayoutItems { get { return this.items; } }
+		/// <summary>The items, each with its constraint.</summary>
+		public LayoutItemsCollection LayoutItems { get { return this.items; } }
 
 		/// <summary>Forgets cached sizes.</summary>
 		public virtual void InvalidateLayout() { }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The layout's column scroll regions.
 	/// </summary>
-	public partial class ColScrollRegionsCollection : IEnumerable<ColScrollRegion>
+	public partial class ColScrollRegionsCollection : SubObjectBase, IEnumerable<ColScrollRegion>
 	{
 		private readonly List<ColScrollRegion> items = new List<ColScrollRegion>();
 

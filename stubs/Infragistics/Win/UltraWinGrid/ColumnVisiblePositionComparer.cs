@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's column visible position comparer.
 	/// </summary>
-	public class ColumnVisiblePositionComparer
+	public partial class ColumnVisiblePositionComparer
 	{
 	}
 }

@@ -17,6 +17,16 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private bool hidden;
 
+		/// <summary>Whether the box is hidden, resolved.</summary>
+		internal bool HiddenResolved { get { return this.hidden; } }
+
+		/// <summary>Copies the settings of another group-by box.</summary>
+		internal void InitializeFrom( GroupByBox source, PropertyCategories categories )
+		{
+			if ( source != null )
+				this.Hidden = source.Hidden;
+		}
+
 		/// <summary>Whether the box is hidden.</summary>
 		public bool Hidden { get { return this.hidden; } set { if ( this.hidden != value ) { this.hidden = value; this.NotifyPropChange( PropertyIds.GroupByBox ); } } }
 	}

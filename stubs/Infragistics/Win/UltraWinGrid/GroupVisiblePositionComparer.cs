@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's group visible position comparer.
 	/// </summary>
-	public class GroupVisiblePositionComparer
+	public partial class GroupVisiblePositionComparer
 	{
 	}
 }

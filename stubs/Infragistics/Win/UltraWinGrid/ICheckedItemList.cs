@@ -15,5 +15,10 @@ namespace Infragistics.Win.UltraWinGrid
 	/// </summary>
 	public interface ICheckedItemList
 	{
+		/// <summary>The checked items' values.</summary>
+		object Value { get; set; }
+
+		/// <summary>The text of a list of values, joined by the separator.</summary>
+		string GetText( System.Collections.IList values, string listSeparator );
 	}
 }

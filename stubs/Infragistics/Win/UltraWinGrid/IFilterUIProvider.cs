@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The filter u i provider interface of the grid.
 	/// </summary>
-	public interface IFilterUIProvider
+	public partial interface IFilterUIProvider
 	{
 	}
 }

@@ -14,5 +14,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// </summary>
 	public interface ISelectionStrategyProvider
 	{
+		/// <summary>The strategy for selecting columns.</summary>
+		ISelectionStrategy SelectionStrategyColumn { get; }
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The layout's row scroll regions.
 	/// </summary>
-	public partial class RowScrollRegionsCollection : IEnumerable<RowScrollRegion>
+	public partial class RowScrollRegionsCollection : SubObjectBase, IEnumerable<RowScrollRegion>
 	{
 		private readonly List<RowScrollRegion> items = new List<RowScrollRegion>();
 

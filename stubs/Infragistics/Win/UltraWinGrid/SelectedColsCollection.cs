@@ -13,12 +13,12 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The selected column headers.
 	/// </summary>
-	public partial class SelectedColsCollection : IEnumerable<ColumnHeader>
+	public partial class SelectedColsCollection : DisposableObjectCollectionBase, IEnumerable<ColumnHeader>
 	{
 		private readonly List<ColumnHeader> items = new List<ColumnHeader>();
 
 		/// <summary>The number of items.</summary>
-		public int Count { get { return this.items.Count; } }
+		public override int Count { get { return this.items.Count; } }
 
 		/// <summary>The item at the index.</summary>
 		public ColumnHeader this[int index] { get { return this.items[index]; } }
@@ -39,8 +39,12 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool Contains( ColumnHeader item ) { return this.items.Contains( item ); }
 
 		/// <summary>Enumerates the items.</summary>
-		public IEnumerator<ColumnHeader> GetEnumerator() { return this.items.GetEnumerator(); }
+		IEnumerator<ColumnHeader> IEnumerable<ColumnHeader>.GetEnumerator() { return this.items.GetEnumerator(); }
 
-		IEnumerator IEnumerable.GetEnumerator() { return this.items.GetEnumerator(); }
+		/// <summary>Copies the columns to an array.</summary>
+		public override void CopyTo( Array array, int index ) { ((ICollection)this.items).CopyTo( array, index ); }
+
+		/// <summary>Enumerates the columns.</summary>
+		public override IEnumerator GetEnumerator() { return this.items.GetEnumerator(); }
 	}
 }

@@ -20,6 +20,18 @@ namespace Infragistics.Win.Xml.Schema
 		/// <summary>True if the schema names the value.</summary>
 		public bool FoundValue { get { return this.element != null; } }
 
+		/// <summary>The limits the schema element sets on its value (none read: an empty constraint).</summary>
+		public Infragistics.Win.ValueConstraint Constraint
+		{
+			get
+			{
+				if ( this.constraint == null )
+					this.constraint = new Infragistics.Win.ValueConstraint();
+				return this.constraint;
+			}
+		}
+		private Infragistics.Win.ValueConstraint constraint;
+
 		/// <summary>True if the schema gives the value a default.</summary>
 		public bool HasDefaultValue { get { return this.DefaultValue != null; } }
 
