@@ -603,7 +603,7 @@ namespace Infragistics.Win.UltraWinGrid {
 			this.logicalPageDimensions.Height++;
 
 			// Fix for partial printing of last page
-			if ( PrinterSettings.PrintRangeEnum.AllPages == this.PrintDocument.PrinterSettings.PrintRange)
+			if ( PrintRange.AllPages == this.PrintDocument.PrinterSettings.PrintRange)
 				return true;
 			else
 			{
@@ -811,7 +811,7 @@ namespace Infragistics.Win.UltraWinGrid {
 		/// </summary>
 		private void SetStartPage()
 		{
-			if ( PrinterSettings.PrintRangeEnum.AllPages == this.PrintDocument.PrinterSettings.PrintRange)
+			if ( PrintRange.AllPages == this.PrintDocument.PrinterSettings.PrintRange)
 				this.CurrentPrintingPage.Reset();
 			else
 				this.ConvertPhysicalToLogicalPage(
@@ -1325,7 +1325,7 @@ namespace Infragistics.Win.UltraWinGrid {
 			// Make sure the page numbers are displayed correctly when printing
 			// a range of pages.
 			//
-			if ( PrinterSettings.PrintRangeEnum.AllPages != this.PrintDocument.PrinterSettings.PrintRange 
+			if ( PrintRange.AllPages != this.PrintDocument.PrinterSettings.PrintRange 
 				&& this.PrintDocument.PrinterSettings.FromPage <= 0 )
 			{
 				this.PrintDocument.PrinterSettings.FromPage = 1;
@@ -1334,7 +1334,7 @@ namespace Infragistics.Win.UltraWinGrid {
 			// Check for the print document maximum page number to not exceed and make
 			// sure that there is the first logical info.
 			//
-			if ( ( PrinterSettings.PrintRangeEnum.AllPages != this.PrintDocument.PrinterSettings.PrintRange
+			if ( ( PrintRange.AllPages != this.PrintDocument.PrinterSettings.PrintRange
 				&& this.PrintDocument.PrinterSettings.FromPage > this.TotalNumberOfPages )
 				|| null == this.logicalPageList || null == this.logicalPageList[ 0 ] )
 			{
@@ -1457,7 +1457,7 @@ namespace Infragistics.Win.UltraWinGrid {
 		#region MorePages
 		private bool MorePages() 
 		{
-			if ( PrinterSettings.PrintRangeEnum.AllPages != this.PrintDocument.PrinterSettings.PrintRange)
+			if ( PrintRange.AllPages != this.PrintDocument.PrinterSettings.PrintRange)
 				return this.CurrentPrintingPageNumber <= this.PrintDocument.PrinterSettings.ToPage;
 			else
 				return true;

@@ -2245,7 +2245,7 @@ namespace Pribedex.Applications.Selmezo
             }
             get
             {
-                return string.Empty;
+                return m_databaseServerName;
             }
         }
         /// <summary>

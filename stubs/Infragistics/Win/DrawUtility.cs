@@ -44,6 +44,30 @@ namespace Infragistics.Win
 				(sides & Border3DSide.Right) != 0 ? w : 0, (sides & Border3DSide.Bottom) != 0 ? w : 0);
 		}
 
+		/// <summary>The border widths of the style on the given sides (flat mode draws the same widths here).</summary>
+		public static UIElementBorderWidths CalculateBorderWidths(UIElementBorderStyle borderStyle, Border3DSide sides, bool flatMode)
+		{
+			return CalculateBorderWidths(borderStyle, sides, (UIElement)null);
+		}
+
+		/// <summary>The size of a string drawn with the parameters (its width limited by the rectangle's width when set).</summary>
+		public static SizeF MeasureString(ref DrawStringParameters parameters)
+		{
+			Graphics g = parameters.Graphics;
+			string text = parameters.Text ?? string.Empty;
+			Font font = parameters.Font ?? Control.DefaultFont;
+			if (g == null)
+			{
+				Size size = parameters.Rect.Width > 0
+					? TextRenderer.MeasureText(text, font, new Size((int)parameters.Rect.Width, int.MaxValue), TextFormatFlags.WordBreak)
+					: TextRenderer.MeasureText(text, font);
+				return size;
+			}
+			return parameters.Rect.Width > 0
+				? g.MeasureString(text, font, (int)parameters.Rect.Width, parameters.Format)
+				: g.MeasureString(text, font, PointF.Empty, parameters.Format);
+		}
+
 		/// <summary>Fills a rectangle with the appearance's back color, its gradient when set.</summary>
 		public static void DrawBackColor(Control control, Graphics graphics, ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled, AlphaBlendMode alphaBlendMode)
 		{

@@ -543,6 +543,12 @@ namespace Infragistics.Win
 			AppearanceData.ResolveDefaults(ref appearance, requestedProps, this.Control);
 		}
 
+		/// <summary>Prints the element and its children (drawn as on screen).</summary>
+		public void Print(Graphics graphics, bool textNeedsClipping)
+		{
+			this.DrawElement(graphics, this.Rect, false, AlphaBlendMode.Disabled);
+		}
+
 		/// <summary>Draws the element and its children.</summary>
 		public void DrawElement(Graphics graphics, Rectangle invalidRectangle, bool doubleBuffer, AlphaBlendMode alphaBlendMode)
 		{

@@ -54,6 +54,18 @@ namespace Infragistics.Win
 					this.list.Add((UIElement)o);
 		}
 
+		/// <summary>The elements as an array list (a copy).</summary>
+		public static explicit operator ArrayList(UIElementsCollection elements)
+		{
+			return elements == null ? null : new ArrayListEx(elements);
+		}
+
+		/// <summary>The elements as an array list whose clearing clears the collection.</summary>
+		public static explicit operator ArrayListEx(UIElementsCollection elements)
+		{
+			return elements == null ? null : new ArrayListEx(elements);
+		}
+
 		/// <summary>Adds the elements of another collection.</summary>
 		public void AddRange(UIElementsCollection elements)
 		{

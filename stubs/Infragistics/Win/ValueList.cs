@@ -47,6 +47,15 @@ namespace Infragistics.Win
 			this.IsDroppedDown = false;
 		}
 
+		/// <summary>Moves the selection by the wheel's turn while the list is dropped down; true when it did.</summary>
+		public bool ProcessOnMouseWheel(System.Windows.Forms.MouseEventArgs e)
+		{
+			if (!this.IsDroppedDown || e == null || e.Delta == 0)
+				return false;
+			this.MoveNextItemPreviousItem(e.Delta < 0);
+			return true;
+		}
+
 		/// <summary>Selects the next (or previous) item.</summary>
 		public void MoveNextItemPreviousItem(bool next)
 		{

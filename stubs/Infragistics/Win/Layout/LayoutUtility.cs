@@ -17,7 +17,7 @@ namespace Infragistics.Win.Layout
 				ILayoutItem item = e as ILayoutItem;
 				if (item != null && layoutManager.LayoutItems.Contains(item))
 					return item;
-				item = e.GetContext(typeof(ILayoutItem)) as ILayoutItem;
+				item = e.GetContext(typeof(ILayoutItem), false) as ILayoutItem;
 				if (item != null && layoutManager.LayoutItems.Contains(item))
 					return item;
 			}

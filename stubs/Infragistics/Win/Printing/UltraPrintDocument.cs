@@ -22,6 +22,12 @@ namespace Infragistics.Win.Printing
 		/// <summary>Creates a document.</summary>
 		public UltraPrintDocument() { }
 
+		/// <summary>The page area left for the content: the margin bounds less the header and footer (none set here: the size given).</summary>
+		public Size CalculateAvailablePageSize(Size marginBoundsSize)
+		{
+			return marginBoundsSize;
+		}
+
 		/// <summary>Creates a document in a component container.</summary>
 		public UltraPrintDocument(IContainer container) { if (container != null) container.Add(this); }
 

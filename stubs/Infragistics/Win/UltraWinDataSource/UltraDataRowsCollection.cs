@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinDataSource
 	/// The rows of one band under one parent row (or the root rows). Bound controls see the band's
 	/// columns as properties of each row, and each child band as a list property.
 	/// </summary>
-	public class UltraDataRowsCollection : IBindingList, ITypedList
+	public class UltraDataRowsCollection : IBindingList, ITypedList, IUltraDataRowsCollection
 	{
 		private UltraDataSource dataSource;
 		private UltraDataBand band;

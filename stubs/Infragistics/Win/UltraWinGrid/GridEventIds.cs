@@ -59,5 +59,21 @@ namespace Infragistics.Win.UltraWinGrid
 		InitializeLogicalPrintPage,
 		/// <summary>OnSelectionDrag.</summary>
 		OnSelectionDrag,
+		/// <summary>InitializeRow.</summary>
+		InitializeRow,
+		/// <summary>AfterRowActivate.</summary>
+		AfterRowActivate,
+		/// <summary>CellChange.</summary>
+		CellChange,
+		/// <summary>AfterCellUpdate.</summary>
+		AfterCellUpdate,
+		/// <summary>DoubleClickRow.</summary>
+		DoubleClickRow,
+		/// <summary>ClickCell.</summary>
+		ClickCell,
+		/// <summary>BeforeSortChange.</summary>
+		BeforeSortChange,
+		/// <summary>AfterSortChange.</summary>
+		AfterSortChange,
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The provide row layout column info interface of the grid.
 	/// </summary>
-	public interface IProvideRowLayoutColumnInfo
+	public partial interface IProvideRowLayoutColumnInfo
 	{
 	}
 }

@@ -21,6 +21,15 @@ namespace Infragistics.Win.UltraWinScrollBar
 		/// <summary>The appearances the scroll bar's appearance settings are taken from.</summary>
 		internal Infragistics.Win.AppearancesCollection Appearances { get; private set; }
 
+		/// <summary>Creates the look.</summary>
+		public ScrollBarLook() { }
+
+		/// <summary>Creates the look with the appearances its settings are taken from.</summary>
+		public ScrollBarLook( Infragistics.Win.AppearancesCollection appearances )
+		{
+			this.Appearances = appearances;
+		}
+
 		/// <summary>Gives the look the appearances its settings are taken from.</summary>
 		public void InitializeAppearances( Infragistics.Win.AppearancesCollection appearances )
 		{

@@ -1,0 +1,6 @@
+// Stand-in for the missing rest of the control library: handler of the event raised before an appointment enters in-place editing.
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>Handler of the event raised before an appointment enters in-place editing.</summary>
+	public delegate void AppointmentEnteringEditModeHandler( object sender, AppointmentEnteringEditModeEventArgs e );
+}

@@ -1,0 +1,32 @@
+// Stand-in for the missing rest of the control library: arguments of the event raised after the user resized an appointment.
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>Arguments of the event raised after the user resized an appointment.</summary>
+	public class AppointmentResizedEventArgs : System.EventArgs
+	{
+		private Appointment mAppointment;
+		private AppointmentResizeType mResizeType;
+
+		/// <summary>Creates the arguments.</summary>
+		public AppointmentResizedEventArgs( Appointment appointment, AppointmentResizeType resizeType )
+		{
+			this.mAppointment = appointment;
+			this.mResizeType = resizeType;
+		}
+
+		/// <summary>The Appointment.</summary>
+		public Appointment Appointment
+		{
+			get { return this.mAppointment; }
+		}
+
+		/// <summary>The ResizeType.</summary>
+		public AppointmentResizeType ResizeType
+		{
+			get { return this.mResizeType; }
+		}
+	}
+}

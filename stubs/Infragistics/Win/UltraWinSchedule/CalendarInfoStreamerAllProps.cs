@@ -1,0 +1,69 @@
+// Stand-in for the missing rest of the control library: what UltraCalendarInfo.Save writes and Load reads (the saved settings and activities).
+using System;
+using System.Collections.Generic;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>The settings, owners, appointments, holidays and notes of a calendar info, as saved by Save and read by Load.</summary>
+	[Serializable]
+	internal class CalendarInfoStreamerAllProps
+	{
+		private int firstDayOfWeek;
+		private long logicalDayOffset;
+		private long logicalDayDuration;
+		private List<string[]> owners = new List<string[]>();
+		private List<byte[]> appointments = new List<byte[]>();
+		private List<object[]> holidays = new List<object[]>();
+		private List<object[]> notes = new List<object[]>();
+
+		internal CalendarInfoStreamerAllProps( UltraCalendarInfo calendarInfo, CalendarInfoCategories categories )
+		{
+			if ( ( categories & CalendarInfoCategories.General ) == 0 )
+				return;
+			this.firstDayOfWeek = (int)calendarInfo.FirstDayOfWeek;
+			this.logicalDayOffset = calendarInfo.LogicalDayOffset.Ticks;
+			this.logicalDayDuration = calendarInfo.LogicalDayDuration.Ticks;
+			for ( int i = 0; i < calendarInfo.Owners.Count; i++ )
+				this.owners.Add( new string[] { calendarInfo.Owners[ i ].Key, calendarInfo.Owners[ i ].Name } );
+			for ( int i = 0; i < calendarInfo.Appointments.Count; i++ )
+				this.appointments.Add( calendarInfo.Appointments[ i ].Save() );
+			for ( int i = 0; i < calendarInfo.Holidays.Count; i++ )
+			{
+				Holiday h = calendarInfo.Holidays[ i ];
+				this.holidays.Add( new object[] { h.StartDate, h.NumberOfDays, h.Name } );
+			}
+			for ( int i = 0; i < calendarInfo.Notes.Count; i++ )
+			{
+				Note n = calendarInfo.Notes[ i ];
+				this.notes.Add( new object[] { n.Date, n.Description, n.OwnerKey } );
+			}
+		}
+
+		/// <summary>Puts the saved settings and activities into the calendar info.</summary>
+		internal void ApplyTo( UltraCalendarInfo calendarInfo, CalendarInfoCategories categories )
+		{
+			if ( ( categories & CalendarInfoCategories.General ) == 0 )
+				return;
+			calendarInfo.FirstDayOfWeek = (FirstDayOfWeek)this.firstDayOfWeek;
+			calendarInfo.LogicalDayOffset = new TimeSpan( this.logicalDayOffset );
+			if ( this.logicalDayDuration > 0 )
+				calendarInfo.LogicalDayDuration = new TimeSpan( this.logicalDayDuration );
+			foreach ( string[] o in this.owners )
+				if ( !calendarInfo.Owners.Exists( o[ 0 ] ) )
+					calendarInfo.Owners.Add( o[ 0 ], o[ 1 ] );
+			calendarInfo.Appointments.Clear();
+			foreach ( byte[] a in this.appointments )
+				calendarInfo.Appointments.Add( Appointment.FromBytes( a ) );
+			calendarInfo.Holidays.Clear();
+			foreach ( object[] h in this.holidays )
+				calendarInfo.Holidays.Add( new Holiday( (DateTime)h[ 0 ], (int)h[ 1 ], (string)h[ 2 ] ) );
+			calendarInfo.Notes.Clear();
+			foreach ( object[] n in this.notes )
+			{
+				Note note = calendarInfo.Notes.Add( (DateTime)n[ 0 ], (string)n[ 1 ] );
+				if ( note != null )
+					note.OwnerKey = (string)n[ 2 ];
+			}
+		}
+	}
+}

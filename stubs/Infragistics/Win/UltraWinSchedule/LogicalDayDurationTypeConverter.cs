@@ -1,0 +1,11 @@
+// Stand-in for the missing rest of the control library: converts the logical day duration to and from text in the property grid.
+using System;
+using System.ComponentModel;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>Converts the logical day duration to and from text.</summary>
+	public class LogicalDayDurationTypeConverter : TimeSpanConverter
+	{
+	}
+}

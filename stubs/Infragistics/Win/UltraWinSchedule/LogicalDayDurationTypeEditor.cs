@@ -1,0 +1,11 @@
+// Stand-in for the missing rest of the control library: edits the logical day duration in the property grid.
+using System;
+using System.Drawing.Design;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>Edits the logical day duration (as text).</summary>
+	public class LogicalDayDurationTypeEditor : UITypeEditor
+	{
+	}
+}

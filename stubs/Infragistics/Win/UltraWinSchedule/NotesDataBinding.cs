@@ -1,0 +1,13 @@
+// Stand-in for the missing rest of the control library: the data source binding of the notes of a calendar info.
+using System;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>The data source binding of the notes of a calendar info (unbound by default).</summary>
+	public class NotesDataBinding : DataBindingsBase
+	{
+		internal NotesDataBinding( UltraCalendarInfo calendarInfo ) : base( calendarInfo )
+		{
+		}
+	}
+}
