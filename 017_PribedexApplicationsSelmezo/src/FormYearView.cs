@@ -99,7 +99,7 @@ namespace Pribedex.Applications.Selmezo
         {
             InitializeComponent();
 
-            this.controlYearView.YearViewControl.CreationFilter = new MonthViewSingleCreationFilter(false);
+            this.controlYearView.YearViewControl.CreationFilter = new MonthViewSingleCreationFilter(false, null);
             this.controlYearView.YearViewControl.Appearance.FontData.SizeInPoints = (float)ProgramSettings.YearViewFontSize;
             // Integer division: a font size of 10 gives 2 pixels of vertical padding, and sizes
             // below 4 give none.
@@ -121,7 +121,7 @@ namespace Pribedex.Applications.Selmezo
             if (ProgramSettings.ShowWeekNumbers)
             {
                 this.controlYearView.YearViewControl.WeekNumbersVisible = true;
-                this.controlYearView.YearViewControl.CreationFilter = new MonthViewSingleCreationFilter(false);
+                this.controlYearView.YearViewControl.CreationFilter = new MonthViewSingleCreationFilter(false, null);
             }
             else
             {

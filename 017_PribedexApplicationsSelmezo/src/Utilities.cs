@@ -11,10 +11,5 @@ namespace Pribedex.Applications.Selmezo
         /// Gets or sets the main window.
         /// </summary>
         public static FormMain MainForm { get; set; }
-
-        /// <summary>
-        /// Gets the program's undo stack (the undoable actions of all screens).
-        /// </summary>
-        public static UndoStack UndoStack { get; } = new UndoStack();
     }
 }

@@ -97,6 +97,24 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void RowsOfABoundDataTableReachTheGridRowsWithTheirCellValues()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Subject");
+            table.Columns.Add("Priority", typeof(int));
+            table.Rows.Add("Call the dentist", 2);
+            table.Rows.Add("Buy flowers", 1);
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = new Infragistics.Win.UltraWinGrid.UltraGrid())
+            {
+                grid.DataSource = table;
+
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("Buy flowers", grid.Rows[1].Cells["Subject"].Value);
+                Assert.Equal(2, grid.Rows[0].Cells["Priority"].Value);
+            }
+        }
+
+        [Fact]
         public void WorkbookIsSavedAsAnXlsxPackage()
         {
             Infragistics.Documents.Excel.Workbook workbook = new Infragistics.Documents.Excel.Workbook();

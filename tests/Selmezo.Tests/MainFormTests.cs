@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using Infragistics.Win.UltraWinSchedule;
 using Pribedex.Applications.Selmezo;
 using Xunit;
 
@@ -49,6 +51,75 @@ namespace Selmezo.Tests
                 Assert.False(form.IsMenuItemChecked("2 Weeks"));
                 // A key that is no state tool is ignored.
                 form.CheckMenuItem("No Such Tool");
+            }
+        }
+
+        private static List<Appointment> AppointmentsOf(FormMain form)
+        {
+            List<Appointment> appointments = new List<Appointment>();
+            foreach (Appointment appointment in form.CalendarInfo.Appointments)
+            {
+                appointments.Add(appointment);
+            }
+            return appointments;
+        }
+
+        [Fact]
+        public void CreateNewCalendar_ReachesCalendarInfoOwnersWithAUniqueName()
+        {
+            string name = "Cal " + Guid.NewGuid().ToString("N");
+            using (FormMain form = new FormMain())
+            {
+                Owner first = form.CreateNewCalendar(name, string.Empty, false, false, false);
+                Owner second = form.CreateNewCalendar(name, string.Empty, false, false, false);
+                try
+                {
+                    Assert.Contains(first, form.CalendarInfo.Owners);
+                    Assert.Same(first, form.GetCalendar(name.ToUpperInvariant()));
+                    Assert.Equal(name + " (2)", second.Name);
+                    Assert.Contains(first, form.VisibleCalendars);
+                }
+                finally
+                {
+                    form.DeleteCalendar(first, false, false);
+                    form.DeleteCalendar(second, false, false);
+                }
+            }
+        }
+
+        [Fact]
+        public void SavedCalendar_IsLoadedByTheNextMainForm()
+        {
+            string name = "Saved " + Guid.NewGuid().ToString("N");
+            using (FormMain first = new FormMain())
+            {
+                first.CreateNewCalendar(name, string.Empty, false, false, false);
+                first.SaveSettingsAndData();
+            }
+
+            using (FormMain second = new FormMain())
+            {
+                Owner calendar = second.GetCalendar(name);
+                Assert.NotNull(calendar);
+                second.DeleteCalendar(calendar, false, true);
+            }
+        }
+
+        [Fact]
+        public void DeleteCalendar_RemovesTheCalendarAndItsEvents()
+        {
+            using (FormMain form = new FormMain())
+            {
+                string name = "Del " + Guid.NewGuid().ToString("N");
+                Owner calendar = form.CreateNewCalendar(name, string.Empty, false, false, false);
+                Appointment appointment = form.CreateNewEvent(calendar);
+                form.CalendarInfo.Appointments.Add(appointment);
+                Assert.Contains(appointment, AppointmentsOf(form));
+
+                Assert.True(form.DeleteCalendar(calendar, false, false));
+
+                Assert.Null(form.GetCalendar(name));
+                Assert.DoesNotContain(appointment, AppointmentsOf(form));
             }
         }
 

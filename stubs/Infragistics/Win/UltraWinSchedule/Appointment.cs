@@ -187,6 +187,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 				return this.action;
 			}
+			set
+			{
+				if ( value != null && value != this.action )
+					this.Action.CopyFrom( value );
+			}
 		}
 
 		/// <summary>Relays a change of the action or reminder as a change of the appointment.</summary>

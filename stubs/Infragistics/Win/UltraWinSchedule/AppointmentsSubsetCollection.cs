@@ -122,6 +122,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.List.Remove( appointment );
 		}
 
+		/// <summary>Returns a typed enumerator over the appointments.</summary>
+		public new AppointmentSubsetEnumerator GetEnumerator()
+		{
+			return new AppointmentSubsetEnumerator( this );
+		}
+
 		IEnumerator<Appointment> IEnumerable<Appointment>.GetEnumerator()
 		{
 			foreach ( Appointment appt in this.List.ToArray() )

@@ -21,5 +21,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		MonthsOfYear = 32,
 		/// <summary>Weeks of the year.</summary>
 		WeeksOfYear = 64,
+		All = 127,
 	}
 }

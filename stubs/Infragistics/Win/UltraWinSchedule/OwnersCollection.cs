@@ -174,6 +174,38 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.NotifyPropChange( PropertyIds.Owner, propChange );
 		}
 
+		/// <summary>Returns a typed enumerator over the owners.</summary>
+		public new OwnerEnumerator GetEnumerator()
+		{
+			return new OwnerEnumerator( this );
+		}
+
+		/// <summary>Typed enumerator over the owners of the collection.</summary>
+		public class OwnerEnumerator : IEnumerator<Owner>
+		{
+			private readonly IEnumerator<Owner> inner;
+
+			/// <summary>Enumerates a snapshot of the collection.</summary>
+			public OwnerEnumerator( OwnersCollection collection )
+			{
+				this.inner = ( (IEnumerable<Owner>)collection ).GetEnumerator();
+			}
+
+			/// <summary>The current owner.</summary>
+			public Owner Current { get { return this.inner.Current; } }
+
+			object System.Collections.IEnumerator.Current { get { return this.inner.Current; } }
+
+			/// <summary>Moves to the next owner.</summary>
+			public bool MoveNext() { return this.inner.MoveNext(); }
+
+			/// <summary>Starts over.</summary>
+			public void Reset() { this.inner.Reset(); }
+
+			/// <summary>Releases the enumerator.</summary>
+			public void Dispose() { this.inner.Dispose(); }
+		}
+
 		IEnumerator<Owner> IEnumerable<Owner>.GetEnumerator()
 		{
 			foreach ( Owner owner in this.List.ToArray() )

@@ -279,6 +279,28 @@ namespace Infragistics.Win.UltraWinSchedule
 			return calendar.GetWeekOfYear( date, CalendarWeekRule.FirstDay, this.FirstDayOfWeekResolvedSystem );
 		}
 
+		/// <summary>The week number of the date.</summary>
+		public int GetWeekNumberForDate( DateTime date )
+		{
+			int year;
+			return this.GetWeekNumberForDate( date, out year );
+		}
+
+		/// <summary>Whether a visible appointment, holiday or note falls on the date.</summary>
+		public bool DoesDateRangeHaveVisibleActivity( DateTime date )
+		{
+			DateTime day = date.Date;
+			if ( this.GetAppointmentsInRange( day, day.AddDays( 1 ).AddTicks( -1 ) ).Count > 0 )
+				return true;
+			for ( int i = 0; i < this.Holidays.Count; i++ )
+				if ( this.Holidays[ i ].StartDate.Date <= day && this.Holidays[ i ].StartDate.Date.AddDays( Math.Max( 1, this.Holidays[ i ].NumberOfDays ) ) > day )
+					return true;
+			for ( int i = 0; i < this.Notes.Count; i++ )
+				if ( this.Notes[ i ].Date.Date == day )
+					return true;
+			return false;
+		}
+
 		#endregion // Active day and dates
 
 		#region Owner of dialogs and styling

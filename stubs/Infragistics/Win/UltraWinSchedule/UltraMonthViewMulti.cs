@@ -125,10 +125,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool OverrideFontSettings { get; set; }
 
 		/// <summary>Whether the month scroll buttons are shown.</summary>
-		public bool MonthScrollButtonsVisible { get; set; }
+		public DefaultableBoolean MonthScrollButtonsVisible { get; set; }
 
 		/// <summary>Whether the year scroll buttons are shown.</summary>
-		public bool YearScrollButtonsVisible { get; set; }
+		public DefaultableBoolean YearScrollButtonsVisible { get; set; }
 
 		/// <summary>Whether the days of the neighbouring months are shown.</summary>
 		public bool TrailingDaysVisible { get; set; }

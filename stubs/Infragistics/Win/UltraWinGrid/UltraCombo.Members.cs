@@ -15,6 +15,14 @@ namespace Infragistics.Win.UltraWinGrid
 	/// </summary>
 	partial class UltraCombo
 	{
+		/// <summary>Raises a combo event: the grid event of the same name, when the grid has one.</summary>
+		internal void FireEvent( ComboEventIds id, EventArgs e )
+		{
+			GridEventIds gridId;
+			if ( Enum.TryParse( id.ToString(), out gridId ) )
+				this.FireEvent( gridId, e );
+		}
+
 		/// <summary>Appearance (kept as set).</summary>
 		internal Infragistics.Win.AppearanceBase Appearance { get; set; }
 

@@ -623,7 +623,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>SortedColumns (kept as set).</summary>
-		internal SortedColumnsCollection SortedColumns { get { if ( this.sortedColumnsLazy == null ) this.sortedColumnsLazy = new SortedColumnsCollection( this ); return this.sortedColumnsLazy; } set { this.sortedColumnsLazy = value; } }
+		public SortedColumnsCollection SortedColumns { get { if ( this.sortedColumnsLazy == null ) this.sortedColumnsLazy = new SortedColumnsCollection( this ); return this.sortedColumnsLazy; } set { this.sortedColumnsLazy = value; } }
 		private SortedColumnsCollection sortedColumnsLazy;
 
 		/// <summary>SpecialRowSeparatorHeightResolved (kept as set).</summary>

@@ -397,7 +397,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>RowSpacingBeforeResolved (kept as set).</summary>
 		internal int RowSpacingBeforeResolved { get; set; }
 
-		/// <summary>Selected (kept as set).</summary>
+		/// <summary>Whether the row is selected; a change raises AfterSelectChange.</summary>
 		public bool Selected
 		{
 			get
@@ -418,10 +418,25 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>SetCellValue.</summary>
-		internal bool SetCellValue( object a0 = null, object a1 = null, object a2 = null, object a3 = null, object a4 = null )
+		/// <summary>Sets the value of the column's cell; true when it was set (false: the value didn't fit the column).</summary>
+		internal bool SetCellValue( UltraGridColumn column, object value, bool suppressErrorMessagePrompt, bool fireInitializeRow, bool fireDataChanged )
 		{
-			return default( bool );
+			if ( column == null )
+				return false;
+			try
+			{
+				this.Cells[column].Value = value;
+			}
+			catch ( Exception )
+			{
+				if ( !suppressErrorMessagePrompt )
+					throw;
+				return false;
+			}
+			UltraGridBase grid = this.GetGrid();
+			if ( fireInitializeRow && grid != null )
+				grid.FireEvent( GridEventIds.InitializeRow, new InitializeRowEventArgs( this, true ) );
+			return true;
 		}
 
 		/// <summary>SetElementClipSelfRect.</summary>

@@ -23,7 +23,10 @@ namespace Infragistics.Win.UltraWinGrid
 			get
 			{
 				if ( this.displayLayout == null )
+				{
 					this.displayLayout = new UltraGridLayout();
+					this.displayLayout.Grid = this;
+				}
 				return this.displayLayout;
 			}
 		}
