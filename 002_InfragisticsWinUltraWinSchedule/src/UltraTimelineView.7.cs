@@ -866,16 +866,16 @@ namespace Infragistics.Win.UltraWinSchedule
 		
 		#region ISelectionManager
 
-		System.Windows.Forms.Control Infragistics.Win.UltraWinSchedule.ISelectionManager.GetControl()
+		System.Windows.Forms.Control Infragistics.Win.ISelectionManager.GetControl()
 		{
 			return this;
 		}
 
-		void Infragistics.Win.UltraWinSchedule.ISelectionManager.ClearInitialSelection()
+		void Infragistics.Win.ISelectionManager.ClearInitialSelection()
 		{
 		}
 
-		Infragistics.Shared.ISelectableItem Infragistics.Win.UltraWinSchedule.ISelectionManager.GetPivotItem( Infragistics.Shared.ISelectableItem item )
+		Infragistics.Shared.ISelectableItem Infragistics.Win.ISelectionManager.GetPivotItem( Infragistics.Shared.ISelectableItem item )
 		{
 			// Time slot items map to the time slot pivot and activities to the activity pivot; any
 			// other item type has no pivot and gets null.
@@ -886,7 +886,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			return null;
 		}
 
-		void Infragistics.Win.UltraWinSchedule.ISelectionManager.EnterSnakingMode( Infragistics.Shared.ISelectableItem item )
+		void Infragistics.Win.ISelectionManager.EnterSnakingMode( Infragistics.Shared.ISelectableItem item )
 		{
 		}
 
@@ -895,7 +895,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// and reports true, so neither the pivot activity nor the active owner changes while
 		/// editing.
 		/// </summary>
-		bool Infragistics.Win.UltraWinSchedule.ISelectionManager.ActivateItem( Infragistics.Shared.ISelectableItem item )
+		bool Infragistics.Win.ISelectionManager.ActivateItem( Infragistics.Shared.ISelectableItem item )
 		{
 			if ( null != this.embeddableEditorManager && this.embeddableEditorManager.IsInEditMode( ) )
 				return true;
@@ -948,7 +948,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// Scrolls horizontally while a selection drag holds the mouse inside an edge zone, then
 		/// extends the selection to the time slot under the mouse.
 		/// </summary>
-		void Infragistics.Win.UltraWinSchedule.ISelectionManager.DoDragScrollHorizontal( int timerInterval )
+		void Infragistics.Win.ISelectionManager.DoDragScrollHorizontal( int timerInterval )
 		{
 			// get the manager
 			//
@@ -1015,7 +1015,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// Vertical drag scrolling applies only while an appointment is being dragged; a selection
 		/// drag alone returns here without scrolling.
 		/// </summary>
-		void Infragistics.Win.UltraWinSchedule.ISelectionManager.DoDragScrollVertical( int timerInterval )
+		void Infragistics.Win.ISelectionManager.DoDragScrollVertical( int timerInterval )
 		{
 			if ( ! ( this.appointmentDragManager != null && this.appointmentDragManager.IsDragging ) )
 				return;
@@ -1053,7 +1053,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// Tells the caller whether the mouse sits in a horizontal scroll zone; no zone is ever
 		/// reported while the selection manager cannot drag.
 		/// </summary>
-		bool Infragistics.Win.UltraWinSchedule.ISelectionManager.DoesDragNeedScrollHorizontal( Point mouseLocation, ref int timerInterval )
+		bool Infragistics.Win.ISelectionManager.DoesDragNeedScrollHorizontal( Point mouseLocation, ref int timerInterval )
 		{
 			SelectionManager mgr = this.SelectionManager;
 
@@ -1076,7 +1076,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// Mirrors the horizontal check, but it is gated on an active appointment drag instead of
 		/// on CanDrag.
 		/// </summary>
-		bool  Infragistics.Win.UltraWinSchedule.ISelectionManager.DoesDragNeedScrollVertical( Point mouseLocation, ref int timerInterval )
+		bool  Infragistics.Win.ISelectionManager.DoesDragNeedScrollVertical( Point mouseLocation, ref int timerInterval )
 		{
 			if ( ! ( this.appointmentDragManager != null && this.appointmentDragManager.IsDragging ) )
 				return false;

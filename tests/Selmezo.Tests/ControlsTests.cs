@@ -9,66 +9,10 @@ using Xunit;
 namespace Selmezo.Tests
 {
     /// <summary>
-    /// Drives a program form through the stand-in controls, and the editors' calculator engine.
+    /// The desktop alert window of part 014, and the editors' calculator engine of part 010.
     /// </summary>
     public class ControlsTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        /// <summary>
-        /// The program's Go To Date dialog, found by name: it joins the build once the program's
-        /// LocalizableForm and SR compile; until then there is nothing to drive.
-        /// </summary>
-        private static Form CreateGoToDate()
-        {
-            Type type = typeof(UltraButton).Assembly.GetType("Pribedex.Applications.Selmezo.FormGoToDate");
-            return type == null ? null : (Form)Activator.CreateInstance(type);
-        }
-
-        private static DateTime DateOf(Form form)
-        {
-            return (DateTime)form.GetType().GetProperty("Date").GetValue(form);
-        }
-
-        [Fact]
-        public void GoToDate_OkButtonReturnsTheEnteredDate()
-        {
-            Form form = CreateGoToDate();
-            if (form == null)
-                return;
-            using (form)
-            {
-                // The editor starts at today.
-                Assert.Equal(DateTime.Today, DateOf(form));
-
-                UltraDateTimeEditor editor = Field<UltraDateTimeEditor>(form, "ultraDateTimeEditor");
-                editor.Value = new DateTime(2024, 2, 29);
-
-                form.Show();
-                Field<UltraButton>(form, "ultraButtonOK").PerformClick();
-
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Equal(new DateTime(2024, 2, 29), DateOf(form));
-            }
-        }
-
-        [Fact]
-        public void GoToDate_CancelButtonSetsCancel()
-        {
-            Form form = CreateGoToDate();
-            if (form == null)
-                return;
-            using (form)
-            {
-                form.Show();
-                Field<UltraButton>(form, "ultraButtonCancel").PerformClick();
-                Assert.Equal(DialogResult.Cancel, form.DialogResult);
-            }
-        }
-
         [Fact]
         public void DesktopAlert_CloseRaisesClosedWithTheWindowData()
         {

@@ -124,6 +124,31 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void NewTaskCalendar_IsRemovedAgainByUndo()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Utilities.MainForm;
+                Utilities.MainForm = form;
+                try
+                {
+                    string name = "Tasks " + Guid.NewGuid().ToString("N");
+                    Owner calendar = form.CreateNewTaskCalendar(name, "New Task Calendar", false, false, true);
+                    Assert.Same(calendar, form.GetCalendar(name));
+                    Assert.Contains(calendar, form.CalendarInfo.Owners);
+
+                    form.Undo();
+
+                    Assert.Null(form.GetCalendar(name));
+                }
+                finally
+                {
+                    Utilities.MainForm = previous;
+                }
+            }
+        }
+
+        [Fact]
         public void AddCurrentProcessing_BlocksLocalProcessingUntilRemoved()
         {
             MethodBase method = MethodBase.GetCurrentMethod();

@@ -174,5 +174,23 @@ namespace Selmezo.Tests
             Assert.Contains("DTSTART;VALUE=DATE:20240304", text);
             Assert.Contains("RRULE:FREQ=WEEKLY;BYDAY=MO;COUNT=4", text);
         }
+
+        [Fact]
+        public void CalendarLookWeekOwnLookWinsOverWeekAppearance()
+        {
+            UltraCalendarLook look = new UltraCalendarLook();
+            look.GetWeekLook(10, 2024).Appearance.BackColor = System.Drawing.Color.Red;
+            look.WeekAppearance.BackColor = System.Drawing.Color.Blue;
+
+            Infragistics.Win.AppearanceData week10 = new Infragistics.Win.AppearanceData();
+            Infragistics.Win.AppearancePropFlags props10 = Infragistics.Win.AppearancePropFlags.BackColor;
+            look.ResolveWeekAppearance(null, 10, 2024, ref week10, ref props10);
+            Infragistics.Win.AppearanceData week11 = new Infragistics.Win.AppearanceData();
+            Infragistics.Win.AppearancePropFlags props11 = Infragistics.Win.AppearancePropFlags.BackColor;
+            look.ResolveWeekAppearance(null, 11, 2024, ref week11, ref props11);
+
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), week10.BackColor.ToArgb());
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), week11.BackColor.ToArgb());
+        }
     }
 }

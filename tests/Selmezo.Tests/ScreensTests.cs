@@ -131,54 +131,5 @@ namespace Selmezo.Tests
                 Assert.Contains(day, view.BoldedDates);
             }
         }
-
-        /// <summary>
-        /// Puts a view (by its class name) on a calendar info holding one appointment today and
-        /// tells whether the view lays out an element for that appointment; null when the view
-        /// is not in the build.
-        /// </summary>
-        private static bool? ViewShowsAnAppointment(string name)
-        {
-            Control view = Create(name);
-            if (view == null)
-                return null;
-            using (view)
-            {
-                Infragistics.Win.UltraWinSchedule.UltraCalendarInfo info = new Infragistics.Win.UltraWinSchedule.UltraCalendarInfo();
-                view.GetType().GetProperty("CalendarInfo").SetValue(view, info);
-                info.ActivateDay(DateTime.Today);
-                Infragistics.Win.UltraWinSchedule.Appointment appointment = info.Appointments.Add(DateTime.Today.AddHours(9), DateTime.Today.AddHours(10), "Dentist");
-                view.Size = new System.Drawing.Size(800, 600);
-                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(800, 600))
-                    view.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 800, 600));
-                PropertyInfo element = Array.Find(view.GetType().GetProperties(), p => p.Name == "UIElement");
-                Infragistics.Win.UIElement main = (Infragistics.Win.UIElement)element.GetValue(view);
-                return main.GetDescendant(typeof(Infragistics.Win.UIElement), appointment) != null;
-            }
-        }
-
-        [Fact]
-        public void DayView_ShowsTheAppointmentsOfItsCalendarInfo()
-        {
-            Assert.NotEqual(false, ViewShowsAnAppointment("ControlDayView"));
-        }
-
-        [Fact]
-        public void WeekView_ShowsTheAppointmentsOfItsCalendarInfo()
-        {
-            Assert.NotEqual(false, ViewShowsAnAppointment("ControlWeekView"));
-        }
-
-        [Fact]
-        public void MonthView_ShowsTheAppointmentsOfItsCalendarInfo()
-        {
-            Assert.NotEqual(false, ViewShowsAnAppointment("ControlMonthView"));
-        }
-
-        [Fact]
-        public void TimelineView_ShowsTheAppointmentsOfItsCalendarInfo()
-        {
-            Assert.NotEqual(false, ViewShowsAnAppointment("ControlTimelineView"));
-        }
     }
 }

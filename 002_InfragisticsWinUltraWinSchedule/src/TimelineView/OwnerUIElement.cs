@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 
 using Win = Infragistics.Win;
-using Infragistics.Win.Utilities;
+//using Infragistics.Win.Utilities;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using AppStyling = Infragistics.Win.AppStyling;
 using Infragistics.Shared;

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using System.Windows;
+//using System.Windows;
 using System.Windows.Forms;
 
 using Infragistics.Win;

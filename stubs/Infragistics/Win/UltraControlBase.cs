@@ -30,6 +30,10 @@ namespace Infragistics.Win
 		/// <summary>The main UI element.</summary>
 		protected abstract ControlUIElementBase ControlUIElement { get; }
 
+		/// <summary>The name of the style library the control is drawn with.</summary>
+		[DefaultValue("")]
+		public string StyleLibraryName { get; set; } = string.Empty;
+
 		/// <summary>The draw filter, or null.</summary>
 		[Browsable(false)]
 		[DefaultValue(null)]

@@ -7,7 +7,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>The selected appointments of a calendar info; a change raises the calendar info's BeforeSelectedAppointmentsChange and AfterSelectedAppointmentsChange events.</summary>
-	public class SelectedAppointmentsCollection : SubObjectsCollectionBase, IEnumerable<Appointment>
+	public class SelectedAppointmentsCollection : SelectedActivitiesCollectionBase, IEnumerable<Appointment>
 	{
 		private UltraCalendarInfo calendarInfo;
 

@@ -7,7 +7,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>The selected holidays of a calendar info; a change raises the calendar info's BeforeSelectedHolidaysChange and AfterSelectedHolidaysChange events.</summary>
-	public class SelectedHolidaysCollection : SubObjectsCollectionBase, IEnumerable<Holiday>
+	public class SelectedHolidaysCollection : SelectedActivitiesCollectionBase, IEnumerable<Holiday>
 	{
 		private UltraCalendarInfo calendarInfo;
 

@@ -7,7 +7,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>The selected notes of a calendar info; a change raises the calendar info's BeforeSelectedNotesChange and AfterSelectedNotesChange events.</summary>
-	public class SelectedNotesCollection : SubObjectsCollectionBase, IEnumerable<Note>
+	public class SelectedNotesCollection : SelectedActivitiesCollectionBase, IEnumerable<Note>
 	{
 		private UltraCalendarInfo calendarInfo;
 

@@ -142,8 +142,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Fills what is still requested for a day.</summary>
-		internal void ResolveRemainingDayAppearance(ref AppearanceData appData, ref AppearancePropFlags requestedProps)
+		internal void ResolveRemainingDayAppearance(ref AppearanceData appData, ref AppearancePropFlags requestedProps, bool selected, bool alternateMonth)
 		{
+			if (selected && this.HasSelectedDayAppearance)
+				this.SelectedDayAppearance.MergeData(ref appData, ref requestedProps);
+			if (alternateMonth && this.HasAlternateMonthDayAppearance)
+				this.AlternateMonthDayAppearance.MergeData(ref appData, ref requestedProps);
+			if (this.HasDayAppearance)
+				this.DayAppearance.MergeData(ref appData, ref requestedProps);
 			this.ResolveRemainingDefaults(ref appData, ref requestedProps);
 		}
 

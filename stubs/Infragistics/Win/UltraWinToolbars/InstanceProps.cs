@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public int MinWidth { get; set; }
 
 		/// <summary>Whether this instance takes the free room on its toolbar.</summary>
-		public bool Spring { get; set; }
+		public DefaultableBoolean Spring { get; set; }
 
 		/// <summary>The caption of this instance, when it differs from the shared one.</summary>
 		public string Caption { get; set; }

@@ -114,7 +114,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (tool.InstanceProps.IsFirstInGroup && strip.Items.Count > 0)
 					strip.Items.Add(new ToolStripSeparator());
 				ToolStripItem item = tool.GetItem(toolbar.IsMainMenuBar);
-				if (tool.InstanceProps.Spring || tool.SharedProps.Spring)
+				if (tool.InstanceProps.Spring == DefaultableBoolean.True || tool.SharedProps.Spring)
 					item.Overflow = ToolStripItemOverflow.Never;
 				strip.Items.Add(item);
 			}
