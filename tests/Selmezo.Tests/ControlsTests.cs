@@ -78,5 +78,18 @@ namespace Selmezo.Tests
             Push(engine, "=", CalculatorButtonType.OperatorPerformPendingCalculations);
             Assert.True(engine.HasErrorOccurred);
         }
+
+        [Fact]
+        public void NavigationBarImage_IsScaledOnlyWhenTheSizeDiffers()
+        {
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(32, 32))
+            {
+                NavigationBarImageUIElement element = new NavigationBarImageUIElement(null, image, new System.Drawing.Size(16, 16));
+                Assert.True(element.Scaled);
+                Assert.True(element.CenterImage);
+                element.Initialize(image, new System.Drawing.Size(32, 32));
+                Assert.False(element.Scaled);
+            }
+        }
     }
 }

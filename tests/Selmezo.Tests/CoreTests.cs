@@ -124,5 +124,28 @@ namespace Selmezo.Tests
                 Assert.Same(main, main.Child.GetAncestor(typeof(Main)));
             }
         }
+
+        [Fact]
+        public void NamedReferenceProxyResolvesItsOwnNameAndReportsNewValues()
+        {
+            var manager = new Infragistics.Win.UltraWinCalcManager.UltraCalcManager();
+            var names = new Infragistics.Win.UltraWinCalcManager.NamedReferencesCollection(manager);
+            var named = new Infragistics.Win.UltraWinCalcManager.NamedReference { Key = "Total" };
+            names.Add(named);
+            System.Type type = typeof(Infragistics.Win.UltraWinCalcManager.UltraCalcManager).Assembly.GetType("Infragistics.Win.UltraWinCalcManager.UltraCalcNamedReferenceProxy");
+            var proxy = (IUltraCalcReference)System.Activator.CreateInstance(type, manager, named);
+            int changes = 0;
+            manager.NamedReferenceResultChanged += delegate { changes++; };
+
+            UltraCalcValue value = new UltraCalcValue(5.0);
+            proxy.Value = value;
+            proxy.Value = value;
+            var create = type.GetMethod("CreateReference");
+
+            Assert.Equal(1, changes);
+            Assert.Equal("//Total", proxy.AbsoluteName);
+            Assert.Same(proxy, create.Invoke(proxy, new object[] { "//total/x" }));
+            Assert.True(((IUltraCalcReference)create.Invoke(proxy, new object[] { "//Other" })).Value.IsError);
+        }
     }
 }

@@ -131,5 +131,69 @@ namespace Selmezo.Tests
             Assert.Contains("xl/workbook.xml", zip);
             Assert.Contains("xl/worksheets/sheet1.xml", zip);
         }
+            [Fact]
+        public void QuickTextLinesKeptInAFileBufferAreDrawnWordByWord()
+        {
+            // Types of the report engine are internal: reached through reflection.
+            System.Reflection.Assembly asm = typeof(Infragistics.Documents.Graphics.IGraphics).Assembly;
+            Func<string, object[], object> make = (name, args) => Activator.CreateInstance(asm.GetType(name, true),
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, args, null);
+            Action<object, string, object> set = (o, name, v) => o.GetType().GetProperty(name).SetValue(o, v);
+            Func<object, string, object> get = (o, name) => o.GetType().GetProperty(name).GetValue(o);
+
+            object composition = make("Infragistics.Documents.Report.Projection.QuickText.QuickTextComposition",
+                new object[] { new Infragistics.Documents.Graphics.Font("Arial", 10f), null });
+            set(composition, "Width", 200f);
+            set(composition, "Height", 50f);
+            set(composition, "LineHeight", 12f);
+            composition.GetType().GetMethod("ResetScene").Invoke(composition, null);
+
+            object line = make("Infragistics.Documents.Report.QuickText.Line", new object[0]);
+            System.Collections.IList units = (System.Collections.IList)get(line, "Units");
+            foreach (string text in new[] { "Hello", " ", "World" })
+            {
+                object unit = make("Infragistics.Documents.Report.QuickText." + (text == " " ? "Space" : "Word"), new object[0]);
+                set(unit, "Width", text == " " ? 3f : 30f);
+                if (text != " ")
+                {
+                    foreach (char c in text) ((System.Collections.IList)get(unit, "Text")).Add(c);
+                }
+                units.Add(unit);
+            }
+            set(line, "ActiveCount", 3);
+            ((System.Collections.IList)get(composition, "Lines")).Add(line);
+
+            // Moves the lines into the buffer; they are read back when drawn.
+            composition.GetType().GetMethod("Attach").Invoke(composition,
+                new object[] { new Infragistics.Documents.Utils.FileBuffer() });
+
+            RecordingGraphics graphics = new RecordingGraphics();
+            composition.GetType().GetMethod("Draw").Invoke(composition, new object[] { graphics });
+
+            Assert.Equal(new[] { "Hello@0", "World@33" }, graphics.Strings.ToArray());
+            Assert.False((bool)get(composition, "Empty"));
+        }
+
+        private class RecordingGraphics : Infragistics.Documents.Graphics.IGraphics
+        {
+            public readonly System.Collections.Generic.List<string> Strings = new System.Collections.Generic.List<string>();
+            public Infragistics.Documents.Graphics.Font Font { get; set; }
+            public Infragistics.Documents.Graphics.Brush Brush { get; set; }
+            public Infragistics.Documents.Graphics.Pen Pen { get; set; }
+            public Infragistics.Documents.Graphics.Matrix Transformation { get { return new Infragistics.Documents.Graphics.Matrix(); } }
+            public float CharSpacing { get; set; }
+            public Infragistics.Documents.Graphics.Point TextPosition { get; set; }
+            public float GetCharWidth(char ch) { return 5f; }
+            public void SaveState() { }
+            public void RestoreState() { }
+            public void Translate(float dx, float dy) { }
+            public void DrawString(float x, float y, string text) { Strings.Add(text + "@" + x); }
+            public void DrawLine(float x1, float y1, float x2, float y2) { }
+            public void DrawRectangle(float x, float y, float width, float height) { }
+            public void FillRectangle(float x, float y, float width, float height) { }
+            public void DrawImage(Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height) { }
+            public void Flush() { }
+            public void DrawSpacing(float width) { }
+        }
     }
 }

@@ -258,6 +258,7 @@ namespace Infragistics.Win
 				this.OnBeforeEnterEditMode(ref cancel);
 			if (cancel)
 				return false;
+			element.OnBeforeEnterEditMode();
 			this.elementBeingEdited = element;
 			this.editValue = element.Owner != null ? element.Owner.GetValue(element.OwnerContext) : null;
 			this.OnAfterEnterEditMode();

@@ -16,6 +16,9 @@ namespace Infragistics.Win
 		/// <summary>The value to edit or show for the context.</summary>
 		public virtual object GetValue(object ownerContext) { return null; }
 
+		/// <summary>True if the owner maps the key to an action of its own (so the editor does not handle it); false by default.</summary>
+		public virtual bool IsKeyMapped(Keys keyData, EmbeddableUIElementBase element) { return false; }
+
 		/// <summary>Called before an editor enters edit mode on an element; false cancels.</summary>
 		protected virtual bool OnEditorBeforeEnterEditMode(EmbeddableEditorBase editor, EmbeddableUIElementBase element) { return true; }
 

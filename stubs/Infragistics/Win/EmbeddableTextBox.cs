@@ -9,6 +9,11 @@ namespace Infragistics.Win
 	{
 		private EditorWithText owningEditor;
 
+		/// <summary>Creates a text box not yet tied to an editor.</summary>
+		public EmbeddableTextBox() : this(null)
+		{
+		}
+
 		/// <summary>Creates the text box of an editor.</summary>
 		public EmbeddableTextBox(EditorWithText owningEditor)
 		{
@@ -39,6 +44,15 @@ namespace Infragistics.Win
 
 		/// <summary>True when running with full trust.</summary>
 		internal virtual bool IsFullTrust { get { return true; } }
+
+		/// <summary>True while a mouse down is being simulated to place the caret; false here.</summary>
+		protected virtual bool IsSimulatingMouseDown { get { return false; } }
+
+		/// <summary>True while text changes come from the box itself and are not edits; false here.</summary>
+		internal virtual bool IgnoreTextChanged { get { return false; } }
+
+		/// <summary>True while an input method composes text; false here.</summary>
+		internal virtual bool IsInIMEComposition { get { return false; } }
 
 		/// <summary>The key data (with modifiers) of a key message's WParam; false if none.</summary>
 		protected bool GetKeyDataFromIntPtr(IntPtr wParam, out Keys keyData)

@@ -46,7 +46,13 @@ namespace Infragistics.Win
 		public bool IsToolTip { get { return this.isToolTip; } }
 
 		/// <summary>True if the element shows the value being edited.</summary>
-		public bool IsInEditMode { get { return this.editor != null && this.editor.ElementBeingEdited == this; } }
+		public virtual bool IsInEditMode { get { return this.editor != null && this.editor.ElementBeingEdited == this; } }
+
+		/// <summary>True if the value shows whole in the element; true by default.</summary>
+		public virtual bool IsDataFullyVisible { get { return true; } }
+
+		/// <summary>Called on the element just before its editor enters edit mode on it.</summary>
+		internal virtual void OnBeforeEnterEditMode() { }
 
 		/// <summary>The value shown.</summary>
 		public object Value { get { return this.owner != null ? this.owner.GetValue(this.ownerContext) : null; } }

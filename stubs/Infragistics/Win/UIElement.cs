@@ -363,6 +363,11 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>Called before the element and its children are drawn.</summary>
+		protected virtual void OnBeforeDraw()
+		{
+		}
+
 		#endregion
 
 		#region State
@@ -370,8 +375,11 @@ namespace Infragistics.Win
 		/// <summary>True if the element reacts to input.</summary>
 		public virtual bool Enabled
 		{
-			get { return this.parent == null ? (this.Control == null || this.Control.Enabled) : this.parent.Enabled; }
+			get { return this.enabled && (this.parent == null ? (this.Control == null || this.Control.Enabled) : this.parent.Enabled); }
+			set { this.enabled = value; }
 		}
+
+		private bool enabled = true;
 
 		/// <summary>The border style drawn.</summary>
 		public virtual UIElementBorderStyle BorderStyle
@@ -559,6 +567,7 @@ namespace Infragistics.Win
 		/// <summary>Draws the element (all phases, with the control's draw filter) and its children.</summary>
 		protected internal virtual void Draw(ref UIElementDrawParams parentParams)
 		{
+			this.OnBeforeDraw();
 			this.VerifyChildElements(false);
 			if (this.rect.Width <= 0 || this.rect.Height <= 0)
 				return;

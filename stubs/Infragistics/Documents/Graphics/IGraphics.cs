@@ -35,5 +35,11 @@ namespace Infragistics.Documents.Graphics
 		void DrawImage( Image image, float x, float y, float width, float height );
 		/// <summary>Ends drawing; the output is complete.</summary>
 		void Flush();
+		/// <summary>Extra space between characters of DrawString.</summary>
+		float CharSpacing { get; set; }
+		/// <summary>Current text position.</summary>
+		Point TextPosition { get; set; }
+		/// <summary>Moves the text position right by the width (blank space in the text).</summary>
+		void DrawSpacing( float width );
 	}
 }

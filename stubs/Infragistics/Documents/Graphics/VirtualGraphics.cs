@@ -68,5 +68,16 @@ namespace Infragistics.Documents.Graphics
 		public void DrawImage( Image image, float x, float y, float width, float height ) { }
 		/// <summary>Nothing to end.</summary>
 		public void Flush() { }
+
+		/// <summary>Extra space between characters of DrawString.</summary>
+		public float CharSpacing { get; set; }
+		/// <summary>Current text position.</summary>
+		public Infragistics.Documents.Graphics.Point TextPosition { get; set; }
+		/// <summary>Moves the text position right by the width.</summary>
+		public void DrawSpacing( float width )
+		{
+			Infragistics.Documents.Graphics.Point p = this.TextPosition ?? new Infragistics.Documents.Graphics.Point( 0f, 0f );
+			this.TextPosition = new Infragistics.Documents.Graphics.Point( p.X + width, p.Y );
+		}
 	}
 }

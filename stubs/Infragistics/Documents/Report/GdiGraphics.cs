@@ -115,5 +115,16 @@ namespace Infragistics.Documents.Report
 			float[] m = this.transformation.Elements;
 			return m[1] * x + m[3] * y + m[5];
 		}
+
+		/// <summary>Extra space between characters of DrawString.</summary>
+		public float CharSpacing { get; set; }
+		/// <summary>Current text position.</summary>
+		public Infragistics.Documents.Graphics.Point TextPosition { get; set; }
+		/// <summary>Moves the text position right by the width.</summary>
+		public void DrawSpacing( float width )
+		{
+			Infragistics.Documents.Graphics.Point p = this.TextPosition ?? new Infragistics.Documents.Graphics.Point( 0f, 0f );
+			this.TextPosition = new Infragistics.Documents.Graphics.Point( p.X + width, p.Y );
+		}
 	}
 }

@@ -15,5 +15,8 @@ namespace Infragistics.Win.CalcEngine
 
 		/// <summary>The object the reference stands for.</summary>
 		object Context { get; }
+
+		/// <summary>The parent reference; null at the root.</summary>
+		IUltraCalcReference Parent { get; }
 	}
 }

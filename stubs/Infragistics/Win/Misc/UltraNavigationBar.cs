@@ -10,7 +10,7 @@ namespace Infragistics.Win.Misc
 	/// A bar showing the path from the root to the selected location as a row of buttons; clicking a
 	/// button selects that location and raises <see cref="SelectedLocationChanged"/>.
 	/// </summary>
-	public class UltraNavigationBar : Control
+	public class UltraNavigationBar : Control, ISubObjectOwner
 	{
 		private readonly UltraNavigationBarRootLocation rootLocation;
 		private UltraNavigationBarLocation selectedLocation;
@@ -45,6 +45,27 @@ namespace Infragistics.Win.Misc
 					this.SelectedLocationChanged(this, new SelectedLocationChangedEventArgs(location));
 			}
 		}
+
+		/// <summary>Gets the component's application-styling role.</summary>
+		public object ComponentRole
+		{
+			get { if (this.componentRole == null) this.componentRole = new UltraNavigationBarRole(this); return this.componentRole; }
+		}
+		private UltraNavigationBarRole componentRole;
+
+		/// <summary>Gets the manager that resolves the appearance of the bar's elements.</summary>
+		public NavigationBarAppearanceManager AppearanceManager
+		{
+			get { if (this.appearanceManager == null) this.appearanceManager = new NavigationBarAppearanceManager(this); return this.appearanceManager; }
+		}
+		private NavigationBarAppearanceManager appearanceManager;
+
+		/// <summary>Gets the locations visited before, newest first.</summary>
+		public NavigationBarPreviousLocationsCollection PreviousLocations
+		{
+			get { if (this.previousLocations == null) this.previousLocations = new NavigationBarPreviousLocationsCollection(this); return this.previousLocations; }
+		}
+		private NavigationBarPreviousLocationsCollection previousLocations;
 
 		/// <summary>Gets or sets the size of location images.</summary>
 		public Size ImageSize { get; set; }
@@ -89,5 +110,9 @@ namespace Infragistics.Win.Misc
 						this.SelectedLocation = path[i];
 			}
 		}
+
+		UltraNavigationBar ISubObjectOwner.NavigationBar { get { return this; } }
+
+		void ISubObjectOwner.DirtyLocationTextButtonMetrics() { this.Invalidate(); }
 	}
 }

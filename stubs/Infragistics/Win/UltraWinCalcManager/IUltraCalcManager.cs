@@ -8,5 +8,8 @@ namespace Infragistics.Win.UltraWinCalcManager
 	{
 		/// <summary>The reference with the absolute name, or null.</summary>
 		IUltraCalcReference GetReference(string referenceName);
+
+		/// <summary>Reports a formula error to the handlers and returns what they chose to show.</summary>
+		FormulaCalculationErrorEventArgs RaiseFormulaError(IUltraCalcReference reference, object errorValue, UltraCalcErrorValue errorInfo, System.Drawing.Icon errorIcon);
 	}
 }

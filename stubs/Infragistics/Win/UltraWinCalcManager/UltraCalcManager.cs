@@ -75,6 +75,55 @@ namespace Infragistics.Win.UltraWinCalcManager
 				this.references[reference.AbsoluteName] = reference;
 		}
 
+		/// <summary>Fires when a formula fails; handlers may change the text, icon and value shown.</summary>
+		public event EventHandler<FormulaCalculationErrorEventArgs> FormulaCalculationError;
+
+		/// <summary>Fires when the value of a named reference changes; the sender is the named reference.</summary>
+		public event EventHandler NamedReferenceResultChanged;
+
+		/// <summary>Fires when a control's property value is turned into a calc value.</summary>
+		public event EventHandler<ParseValueEventArgs> ParseValue;
+
+		/// <summary>Fires when a calc result is turned into a control's property value.</summary>
+		public event EventHandler<FormatValueEventArgs> FormatValue;
+
+		/// <summary>The icon shown beside a control whose formula fails; null uses the error provider's default.</summary>
+		public System.Drawing.Icon ErrorIcon { get; set; }
+
+		/// <summary>Fires the event with the id.</summary>
+		internal void FireEvent(CalcManagerEventIds id, EventArgs e)
+		{
+			switch (id)
+			{
+				case CalcManagerEventIds.ParseValue:
+					if (this.ParseValue != null)
+						this.ParseValue(this, (ParseValueEventArgs)e);
+					break;
+				case CalcManagerEventIds.FormatValue:
+					if (this.FormatValue != null)
+						this.FormatValue(this, (FormatValueEventArgs)e);
+					break;
+			}
+		}
+
+		/// <summary>Fires the formula error event and returns its data.</summary>
+		public FormulaCalculationErrorEventArgs RaiseFormulaError(IUltraCalcReference reference, object errorValue, UltraCalcErrorValue errorInfo, System.Drawing.Icon errorIcon)
+		{
+			FormulaCalculationErrorEventArgs e = new FormulaCalculationErrorEventArgs(reference, errorValue, errorInfo, errorIcon);
+			EventHandler<FormulaCalculationErrorEventArgs> handler = this.FormulaCalculationError;
+			if (handler != null)
+				handler(this, e);
+			return e;
+		}
+
+		/// <summary>Fires the result changed event for the named reference.</summary>
+		internal void RaiseNamedReferenceResultChanged(NamedReference namedReference)
+		{
+			EventHandler handler = this.NamedReferenceResultChanged;
+			if (handler != null)
+				handler(namedReference, EventArgs.Empty);
+		}
+
 		/// <summary>The reference with the absolute name, or null.</summary>
 		public IUltraCalcReference GetReference(string referenceName)
 		{

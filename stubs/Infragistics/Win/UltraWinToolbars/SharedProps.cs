@@ -23,6 +23,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The caption shown in the customizer.</summary>
 		public string CustomizerCaption { get; set; }
 
+		/// <summary>Any object the caller keeps with the tool.</summary>
+		public object Tag { get; set; }
+
 		/// <summary>The category of the tool.</summary>
 		public string Category { get; set; }
 

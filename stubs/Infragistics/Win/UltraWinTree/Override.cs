@@ -18,6 +18,12 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>How nodes are drawn (check boxes among them).</summary>
 		public NodeStyle NodeStyle { get; set; }
 
+		/// <summary>How nodes are sorted.</summary>
+		public SortType Sort { get; set; }
+
+		/// <summary>What double-clicking a node does.</summary>
+		public NodeDoubleClickAction NodeDoubleClickAction { get; set; }
+
 		/// <summary>How many nodes may be selected.</summary>
 		public SelectType SelectionType { get; set; }
 

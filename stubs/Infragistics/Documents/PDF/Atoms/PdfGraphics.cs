@@ -194,5 +194,16 @@ namespace Infragistics.Documents.PDF.Atoms
 		{
 			return Writer.Num( c.R / 255f ) + " " + Writer.Num( c.G / 255f ) + " " + Writer.Num( c.B / 255f );
 		}
+
+		/// <summary>Extra space between characters of DrawString.</summary>
+		public float CharSpacing { get; set; }
+		/// <summary>Current text position.</summary>
+		public Infragistics.Documents.Graphics.Point TextPosition { get; set; }
+		/// <summary>Moves the text position right by the width.</summary>
+		public void DrawSpacing( float width )
+		{
+			Infragistics.Documents.Graphics.Point p = this.TextPosition ?? new Infragistics.Documents.Graphics.Point( 0f, 0f );
+			this.TextPosition = new Infragistics.Documents.Graphics.Point( p.X + width, p.Y );
+		}
 	}
 }

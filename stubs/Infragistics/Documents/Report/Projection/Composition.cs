@@ -13,6 +13,11 @@ namespace Infragistics.Documents.Report.Projection
 		private List<Area> content = new List<Area>();
 		private Stack<Scene> savedScenes = new Stack<Scene>();
 
+		/// <summary>Creates an area with no page yet; its bounds are set by the element that lays it out.</summary>
+		public Composition()
+		{
+		}
+
 		/// <summary>Creates the region over the page's rectangle.</summary>
 		public Composition( ProjectionPage page, float left, float top, float width, float height )
 		{

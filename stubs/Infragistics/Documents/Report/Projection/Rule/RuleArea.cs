@@ -18,9 +18,10 @@ namespace Infragistics.Documents.Report.Projection.Rule
 		public override void Draw( IGraphics graphics )
 		{
 			Pen pen = this.rule.Pen;
-			float y = this.Top + pen.Width / 2f;
+			Point p = this.ClientToView( 0f, 0f );
+			float y = p.Y + pen.Width / 2f;
 			graphics.Pen = pen;
-			graphics.DrawLine( this.Left, y, this.Left + this.Width, y );
+			graphics.DrawLine( p.X, y, p.X + this.Width, y );
 		}
 	}
 }
