@@ -9,11 +9,8 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>The selected appointments of a calendar info; a change raises the calendar info's BeforeSelectedAppointmentsChange and AfterSelectedAppointmentsChange events.</summary>
 	public class SelectedAppointmentsCollection : SelectedActivitiesCollectionBase, IEnumerable<Appointment>
 	{
-		private UltraCalendarInfo calendarInfo;
-
-		internal SelectedAppointmentsCollection( UltraCalendarInfo calendarInfo )
+		internal SelectedAppointmentsCollection( UltraCalendarInfo calendarInfo ) : base( calendarInfo )
 		{
-			this.calendarInfo = calendarInfo;
 		}
 
 		/// <summary>The appointment at the index.</summary>
@@ -34,82 +31,41 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.List.Contains( item );
 		}
 
-		/// <summary>Selects a appointment.</summary>
+		/// <summary>Selects an appointment.</summary>
 		public void Add( Appointment item )
 		{
 			this.AddHelper( new SubObjectBase[] { item }, false );
 		}
 
-		/// <summary>Selects appointments, first clearing the selection when asked; returns false when cancelled.</summary>
-		internal bool AddHelper( SubObjectBase[] items, bool clearExistingSelection )
-		{
-			List<Appointment> next = new List<Appointment>();
-			if ( !clearExistingSelection )
-				foreach ( Appointment old in this.List )
-					next.Add( old );
-			foreach ( SubObjectBase sub in items )
-			{
-				Appointment item = sub as Appointment;
-				if ( item != null && !next.Contains( item ) )
-					next.Add( item );
-			}
-			return this.Apply( next );
-		}
-
-		/// <summary>Unselects a appointment.</summary>
+		/// <summary>Unselects an appointment.</summary>
 		public void Remove( Appointment item )
 		{
-			if ( !this.List.Contains( item ) )
-				return;
-			List<Appointment> next = new List<Appointment>();
-			foreach ( Appointment old in this.List )
-				if ( old != item )
-					next.Add( old );
-			this.Apply( next );
+			this.RemoveItem( item );
 		}
 
-		/// <summary>Unselects all.</summary>
-		public void Clear()
+		internal override bool Holds( SubObjectBase item )
 		{
-			if ( this.Count == 0 )
-				return;
-			this.Apply( new List<Appointment>() );
+			return item is Appointment;
 		}
 
-		private bool Apply( List<Appointment> next )
+		internal override bool FireBeforeChange( UltraCalendarInfo calendarInfo, List<ActivityBase> next )
 		{
-			if ( this.calendarInfo != null )
-			{
-				SelectedAppointmentsCollection proposed = new SelectedAppointmentsCollection( null );
-				foreach ( Appointment item in next )
-					proposed.List.Add( item );
-				BeforeSelectedAppointmentsEventArgs e = new BeforeSelectedAppointmentsEventArgs( proposed );
-				this.calendarInfo.FireBeforeSelectedAppointmentsChange( e );
-				if ( e.Cancel )
-					return false;
-			}
-			foreach ( Appointment old in this.List.ToArray() )
-				if ( !next.Contains( old ) )
-					old.SetSelectedFlag( false );
-			this.List.Clear();
-			foreach ( Appointment item in next )
-			{
-				item.SetSelectedFlag( true );
-				this.List.Add( item );
-			}
-			this.NotifyPropChange( PropertyIds.SelectedAppointments );
-			if ( this.calendarInfo != null )
-				this.calendarInfo.FireAfterSelectedAppointmentsChange( EventArgs.Empty );
-			return true;
+			SelectedAppointmentsCollection proposed = new SelectedAppointmentsCollection( null );
+			foreach ( ActivityBase item in next )
+				proposed.List.Add( item );
+			BeforeSelectedAppointmentsEventArgs e = new BeforeSelectedAppointmentsEventArgs( proposed );
+			calendarInfo.FireBeforeSelectedAppointmentsChange( e );
+			return e.Cancel;
 		}
 
-		/// <summary>Called by a appointment whose Selected property was set.</summary>
-		internal void OnItemSelectedChanged( Appointment item, bool selected )
+		internal override void FireAfterChange( UltraCalendarInfo calendarInfo )
 		{
-			if ( selected )
-				this.Add( item );
-			else
-				this.Remove( item );
+			calendarInfo.FireAfterSelectedAppointmentsChange( EventArgs.Empty );
+		}
+
+		internal override PropertyIds SelectionPropertyId
+		{
+			get { return PropertyIds.SelectedAppointments; }
 		}
 
 		IEnumerator<Appointment> IEnumerable<Appointment>.GetEnumerator()
