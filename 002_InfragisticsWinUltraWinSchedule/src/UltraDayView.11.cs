@@ -9,10 +9,10 @@ using System.Runtime.CompilerServices;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Infragistics.Win.UltraWinSchedule.WeekView;
-using Infragistics.Win.UltraWinSchedule.MonthView;
+//using Infragistics.Win.UltraWinSchedule.WeekView;
+//using Infragistics.Win.UltraWinSchedule.MonthView;
 using Infragistics.Win.UltraWinSchedule.TimelineView;
-using Infragistics.Win.UltraWinSchedule.ListView;
+//using Infragistics.Win.UltraWinSchedule.ListView;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinEditors;
 using System.Drawing.Design;

@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using System.Security.Permissions;
 using ToolTip = Infragistics.Win.ToolTip;
+using MoreActivityIndicator = Infragistics.Win.UltraWinSchedule.MonthViewSingle.MoreActivityIndicator;
 
 #endregion // Using directives
 

@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinSchedule
     using System.Security.Permissions;
     using System.Windows.Forms;
     using Infragistics.Shared;
+    using ToolTip = Infragistics.Win.ToolTip;
     using Infragistics.Win;
     using Infragistics.Win.AppStyling;
     using Infragistics.Win.Misc;
@@ -1286,7 +1287,7 @@ protected internal override bool IsDraggingOrResizingActivity
 
 		internal bool IsAppointmentGroupingInEffect
 		{
-			get { return this.GroupingStyle != GroupingStyle.None; }
+			get { return this.GroupingStyle != DayViewGroupingStyle.None; }
 		}
 
 		#endregion //IsAppointmentGroupingInEffect

@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinMaskedEdit;
 
 using Infragistics.Win.Misc;
+using SR = Infragistics.Shared.SR;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

@@ -11,14 +11,16 @@ using System.Runtime.InteropServices;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
+using SR = Infragistics.Shared.SR;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinMaskedEdit;
-using Infragistics.Win.UltraWinScheduleInternal;
+//using Infragistics.Win.UltraWinScheduleInternal;
 
 using Debug = System.Diagnostics.Debug;
+using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 
 #endregion
 
@@ -593,7 +595,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// element with an Owner context, that owner differs from the current one, and the
 			// element reports a SelectableItem. A click on owner areas with no selectable item
 			// never changes the owner.
-			if (this.ControlUIElement != null && (int)this.GroupingStyle != (int)GroupingStyle.None)
+			if (this.ControlUIElement != null && (int)this.GroupingStyle != (int)DayViewGroupingStyle.None)
 			{
 				Point theCursor = new Point(e.X, e.Y);
 				
@@ -1116,7 +1118,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						return false;
 
 					default:
-						return GroupingStyle.None != this.groupingStyle;
+						return DayViewGroupingStyle.None != this.groupingStyle;
 				}
 			}
 		}

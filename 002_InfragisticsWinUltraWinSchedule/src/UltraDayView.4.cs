@@ -12,6 +12,7 @@ using Infragistics.Win;
 
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinEditors;
+using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

@@ -492,7 +492,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (element.GetType() == typeof(AppointmentUIElement))
 				return ((AppointmentUIElement)element).Appointment;
 			else if (element.GetType() == typeof(AllDayEventUIElement))
-				return ((AllDayEventUIElement)element).AllDayEvent; // Return Allday appointment also
+				return ((AllDayEventUIElement)element).AllDayEvent as Appointment; // Return Allday appointment also
 
 			return null;
 		}

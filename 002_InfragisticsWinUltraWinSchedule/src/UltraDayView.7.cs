@@ -6,11 +6,12 @@ using System.Windows.Forms;
 
 using Infragistics.Win;
 
-using Infragistics.Win.UltraWinSchedule.Shared;
+//using Infragistics.Win.UltraWinSchedule.Shared;
 using Infragistics.Win.UltraWinSchedule.DayView;
 
 using Infragistics.Shared;
 using System.Security.Permissions;
+using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 
 #endregion // Using directives
 

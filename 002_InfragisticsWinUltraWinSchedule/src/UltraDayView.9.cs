@@ -12,8 +12,8 @@ namespace Infragistics.Win.UltraWinSchedule
     using Infragistics.Win;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinSchedule.DayView;
-    using dvAccInfo = Infragistics.Win.UltraWinSchedule.DayView.DayViewAccessibilityInfo;
-    using dvAccObject = Infragistics.Win.UltraWinSchedule.DayView.DayViewAccessibilityObject;
+    //using dvAccInfo = Infragistics.Win.UltraWinSchedule.DayView.DayViewAccessibilityInfo;
+    //using dvAccObject = Infragistics.Win.UltraWinSchedule.DayView.DayViewAccessibilityObject;
     using System.Collections.Generic;
     using Infragistics.Shared.Serialization;
     using Infragistics.Win.UltraWinSchedule.Serialization;

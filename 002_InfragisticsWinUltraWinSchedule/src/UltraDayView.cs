@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.Misc;
+using SR = Infragistics.Shared.SR;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinToolbars;

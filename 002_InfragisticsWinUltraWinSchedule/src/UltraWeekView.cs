@@ -1713,7 +1713,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // 
                     if ( null != this.CalendarInfo.ActiveDay
                         && Infragistics.Win.UltraWinSchedule.DayOfWeekEnum.Sunday == this.CalendarInfo.ActiveDay.DayOfWeek.DayOfTheWeek
-                        && Infragistics.Win.UltraWinSchedule.DayOfWeekEnum.Sunday == this.CalendarInfo.FirstDayOfWeekResolved )
+                        && Infragistics.Win.UltraWinSchedule.DayOfWeekEnum.Sunday == (DayOfWeekEnum)(int)this.CalendarInfo.FirstDayOfWeekResolved ) // both number the days from Sunday = 0
                     {
                         // When the week starts on Sunday and the active day is a Sunday, the week
                         // view shows the week before it. Sunday does not start the view, as

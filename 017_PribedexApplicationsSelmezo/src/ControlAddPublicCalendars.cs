@@ -233,11 +233,11 @@ namespace Pribedex.Applications.Selmezo
                             owner.Locked = true;
                             owner.Tag = new SerializableCalendarData(calendarData);
                             m_synchronizer.Subscribe(owner, false);
-                            this.ultraExplorerBar.ActiveItem.Settings.AppearancesSmall.Appearance.Image = Resources.add_public_calendar;
+                            this.ultraExplorerBar.ActiveItem.Settings.AppearancesSmall.Appearance.Image = Properties.Resources.add_public_calendar;
                             undoPoint.CalendarData = calendarData;
                             Utilities.UndoStack.EndEdit();
                             this.ultraButtonCalendar.Text = SR.GetString("REMOVE_CALENDAR");
-                            this.ultraButtonCalendar.Appearance.Image = Resources.deletecalendar_16x16_2;
+                            this.ultraButtonCalendar.Appearance.Image = Properties.Resources.deletecalendar_16x16_2;
                         }
                         else
                         {
@@ -321,7 +321,7 @@ namespace Pribedex.Applications.Selmezo
                                     if ((calendarData.Subscribe != null) && (calendarData.Subscribe.Source == struct2.URL))
                                     {
                                         this.ultraButtonCalendar.Text = SR.GetString("REMOVE_CALENDAR");
-                                        this.ultraButtonCalendar.Appearance.Image = Resources.deletecalendar_16x16_2;
+                                        this.ultraButtonCalendar.Appearance.Image = Properties.Resources.deletecalendar_16x16_2;
                                         flag = true;
                                         break;
                                     }
@@ -330,7 +330,7 @@ namespace Pribedex.Applications.Selmezo
                             if (!flag)
                             {
                                 this.ultraButtonCalendar.Text = SR.GetString("ADD_CALENDAR");
-                                this.ultraButtonCalendar.Appearance.Image = Resources.add_calendar;
+                                this.ultraButtonCalendar.Appearance.Image = Properties.Resources.add_calendar;
                             }
                             m_processEvents = true;
                         }
@@ -441,7 +441,7 @@ namespace Pribedex.Applications.Selmezo
                                     list3.Add(item);
                                     if (list.Contains(struct3.URL))
                                     {
-                                        item.Settings.AppearancesSmall.Appearance.Image = Resources.add_public_calendar;
+                                        item.Settings.AppearancesSmall.Appearance.Image = Properties.Resources.add_public_calendar;
                                     }
                                 }
                                 if (list3.Count > 0)

@@ -8,6 +8,7 @@ namespace Pribedex.Applications.Selmezo
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Day = Infragistics.Win.UltraWinSchedule.Day;
 
     public class ControlCalendarCombo : UltraCalendarCombo
     {

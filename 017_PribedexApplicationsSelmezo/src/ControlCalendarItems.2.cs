@@ -16,7 +16,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.SupportDialogs;
 using Infragistics.Win.UltraWinEditors;
 
-using Pribedex.Applications.Selmezo.Plugin;
+// using Pribedex.Applications.Selmezo.Plugin;
 
 #endregion // Using Directives
 

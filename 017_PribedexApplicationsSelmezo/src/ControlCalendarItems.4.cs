@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinTree;
 
 using Pribedex.Applications.Selmezo.Data;
 
+using SelectType = Infragistics.Win.UltraWinTree.SelectType;
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlCalendarItems : LocalizableControl
@@ -23,7 +24,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 if (!m_mainForm.IsDisposing)
                 {
-                    this.AddCurrentProcessing(MethodInfo.GetCurrentMethod());
+                    AddCurrentProcessing(MethodInfo.GetCurrentMethod());
                     if (m_calendarInfo == null)
                     {
                         m_calendarInfo = Utilities.MainForm.CalendarInfo;
@@ -367,7 +368,7 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
-                this.AddCurrentProcessing(MethodInfo.GetCurrentMethod());
+                AddCurrentProcessing(MethodInfo.GetCurrentMethod());
                 // Item values are cleared before Clear so that the removed items no longer
                 // reference the category objects.
                 foreach (UltraListViewItemBase item in this.ultraListViewCategories.Items)
@@ -429,14 +430,14 @@ namespace Pribedex.Applications.Selmezo
             {
                 ErrorHandler.DisplayError(error);
             }
-            finally { this.RemoveCurrentProcessing(MethodInfo.GetCurrentMethod()); }
+            finally { RemoveCurrentProcessing(MethodInfo.GetCurrentMethod()); }
         }
 
         public void UpdatePriorities()
         {
             try
             {
-                this.AddCurrentProcessing(MethodInfo.GetCurrentMethod());
+                AddCurrentProcessing(MethodInfo.GetCurrentMethod());
                 foreach (UltraListViewItemBase item in this.ultraListViewPriorities.Items)
                 {
                     Priority p = (Priority)item.Value;
@@ -475,14 +476,14 @@ namespace Pribedex.Applications.Selmezo
                 }
             }
             catch (Exception error) { ErrorHandler.DisplayError(error); }
-            finally { this.RemoveCurrentProcessing(MethodInfo.GetCurrentMethod()); }
+            finally { RemoveCurrentProcessing(MethodInfo.GetCurrentMethod()); }
         }
 
         public void UpdateLocations()
         {
             try
             {
-                this.AddCurrentProcessing(MethodInfo.GetCurrentMethod());
+                AddCurrentProcessing(MethodInfo.GetCurrentMethod());
                 foreach (UltraListViewItemBase item in this.ultraListViewLocations.Items)
                 {
                     EventLocation location = (EventLocation)item.Value;
@@ -526,7 +527,7 @@ namespace Pribedex.Applications.Selmezo
                 }
             }
             catch (Exception error) { ErrorHandler.DisplayError(error); }
-            finally { this.RemoveCurrentProcessing(MethodInfo.GetCurrentMethod()); }
+            finally { RemoveCurrentProcessing(MethodInfo.GetCurrentMethod()); }
          }
 
         #endregion

@@ -14,6 +14,7 @@ using Pribedex.Applications.Selmezo.Data;
 using Infragistics.Win.UltraWinEditors;
 using Pribedex.Applications.Selmezo.Properties;
 
+using Resources = Pribedex.Applications.Selmezo.Properties.Resources;
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlCalendarItems : LocalizableControl

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
-using Pribedex.Applications.Selmezo.Extensions;
+// using Pribedex.Applications.Selmezo.Extensions;
 using Infragistics.Win.UltraWinGrid;
-using Pribedex.Applications.Selmezo.UserControls;
+// using Pribedex.Applications.Selmezo.UserControls;
 using Pribedex.Applications.Selmezo.Properties;
 using System.Diagnostics;
 using System.IO;

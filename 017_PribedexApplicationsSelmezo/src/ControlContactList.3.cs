@@ -21,7 +21,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using System.Reflection;
 using Infragistics.Win.UltraWinTabControl;
-using static Pribedex.Applications.Selmezo.Data.DataObject;
+// using static Pribedex.Applications.Selmezo.Data.DataObject;
 #endregion
 namespace Pribedex.Applications.Selmezo
 {
@@ -692,7 +692,7 @@ namespace Pribedex.Applications.Selmezo
                 // Adds are ignored during a batch, while ProcessEvents is off, or during a
                 // database sync. In those cases the dirty flag is set so the owner knows the grid
                 // is stale and must rebuild it later, instead of adding rows one at a time.
-                if (this.m_contacts.BatchInProgress == false && this.ProcessEvents == true && Database.Instance.IsSyncing == false)
+                if (m_contacts.BatchInProgress == false && this.ProcessEvents == true && Database.Instance.IsSyncing == false)
                 {
                     if (e.Contact != null && m_excludeContactIds.Contains(e.Contact.UID) == false)
                     {

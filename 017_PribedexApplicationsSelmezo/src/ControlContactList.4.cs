@@ -16,6 +16,8 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+using AutoCompleteMode = Infragistics.Win.AutoCompleteMode;
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlContactList : LocalizableControl
@@ -660,7 +662,7 @@ namespace Pribedex.Applications.Selmezo
                         ContactData contact = (ContactData)row.GetCellValue(KEY_OBJECT);
 
                         // make sure email or mobile number is specified
-                        if (ProgramSettings.SMSAccountType == SMSAccountTypeEnum.Email)
+                        if (ProgramSettings.SMSAccountType == SMSAccountType.MOBILE_CARRIER)
                         {
                             if (contact.MobileSendToAddress.Length > 0 && Utilities.IsValidEmailAddress(contact.MobileSendToAddress))
                             {
@@ -681,7 +683,7 @@ namespace Pribedex.Applications.Selmezo
                 // the message names the field that the current account type needs.
                 if (contacts.Count == 0)
                 {
-                    if (ProgramSettings.SMSAccountType == SMSAccountTypeEnum.Email)
+                    if (ProgramSettings.SMSAccountType == SMSAccountType.MOBILE_CARRIER)
                     {
                         FormMessageBox.Show(this, SR.GetString("SEND_TO_ADDRESS_NOT_SPECIFIED_MESSAGE"), SR.GetString("UNABLE_TO_SEND_TEXT_MESSAGE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -764,7 +766,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 DialogResult result = FormMessageBox.Show(
                     this,
-                    SR.GetString("ERROR_TOOLBAR_MENU_2", e.Tool.Key),
+                    String.Format(SR.GetString("ERROR_TOOLBAR_MENU_2"), e.Tool.Key),
                     SR.GetString("TOOLBAR_MENU_ERROR"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
 

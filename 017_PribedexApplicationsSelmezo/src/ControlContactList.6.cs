@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Pribedex.Applications.Common;
+// using Pribedex.Applications.Common;
 using Pribedex.Applications.Selmezo.Data;
 using System.Threading.Tasks;
 using ETUtilities.Controllers;
@@ -11,9 +11,9 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Google.Apis.Calendar.v3.Data;
-using Event = Pribedex.Applications.Selmezo.Data.Event;
-using EventAttendee = Pribedex.Applications.Selmezo.Data.EventAttendee;
-using Contact = Pribedex.Applications.Selmezo.Data.Contact;
+// using Event = Pribedex.Applications.Selmezo.Data.Event;
+// using EventAttendee = Pribedex.Applications.Selmezo.Data.EventAttendee;
+// using Contact = Pribedex.Applications.Selmezo.Data.Contact;
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -210,8 +210,8 @@ namespace Pribedex.Applications.Selmezo {
 						memberCount = distributionList.RecipientEmailAddresses.Count;
 					} else {
 						foreach (string listId in distributionList.RecipientIds) {
-							Data.ContactData detailedContact = this.m_mainForm.Contacts.GetContactFromId(listId);
-							Data.ContactData simpleContact = this.m_mainForm.Contacts.GetContact(listId);
+							Data.ContactData detailedContact = m_mainForm.Contacts.GetContactFromId(listId);
+							Data.ContactData simpleContact = m_mainForm.Contacts.GetContact(listId);
 							// Either lookup is enough to count the member; when both find a
 							// contact, the address is taken from the one found by
 							// GetContactFromId.

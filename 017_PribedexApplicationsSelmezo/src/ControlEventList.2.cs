@@ -15,6 +15,8 @@ using System.IO;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo.Properties;
 
+using SelectType = Infragistics.Win.UltraWinGrid.SelectType;
+using Resources = Pribedex.Applications.Selmezo.Properties.Resources;
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlEventList : LocalizableControl

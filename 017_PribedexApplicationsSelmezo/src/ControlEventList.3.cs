@@ -535,13 +535,13 @@ namespace Pribedex.Applications.Selmezo
 						((AppointmentsSubsetCollection)appointments).Dispose();
 					}
 
-					this.RemoveCurrentProcessing(MethodBase.GetCurrentMethod());
+					RemoveCurrentProcessing(MethodBase.GetCurrentMethod());
 				}
 			}
 			catch (Exception e)
 			{
 				Cursor.Current = Cursors.Default;
-				this.RemoveCurrentProcessing(MethodBase.GetCurrentMethod());
+				RemoveCurrentProcessing(MethodBase.GetCurrentMethod());
 				ErrorHandler.StackError(e);
 				throw;
 			}
@@ -562,7 +562,7 @@ namespace Pribedex.Applications.Selmezo
 			{
 				foreach (Appointment appointment in m_eventGridRowCache.Keys)
 				{
-					if (!this.m_calendarInfo.Appointments.Contains(appointment))
+					if (!m_calendarInfo.Appointments.Contains(appointment))
 					{
 						appointment.Dispose();
 					}

@@ -19,7 +19,7 @@ using Infragistics.Win.Printing;
 
 using DDay.iCal;
 using System.Windows.Forms;
-using SystemColors = System.Windows.Forms.SystemColors;
+using SystemColors = System.Drawing.SystemColors;
 using System.Collections.Specialized;
 using System.Reflection;
 using Pribedex.Applications.Selmezo.Data;

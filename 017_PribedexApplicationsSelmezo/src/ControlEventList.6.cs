@@ -7,7 +7,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Pribedex.Applications.Selmezo.Data;
-using Pribedex.Applications.Selmezo.Exceptions;
+// using Pribedex.Applications.Selmezo.Exceptions;
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -7,8 +7,8 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Windows;
 using System.Windows.Forms;
-using Pribedex.Applications.Selmezo.HtmlEditor;
-using Pribedex.CalendarControl.Calendar;
+// using Pribedex.Applications.Selmezo.HtmlEditor;
+// using Pribedex.CalendarControl.Calendar;
 
 namespace Pribedex.Applications.Selmezo
 {

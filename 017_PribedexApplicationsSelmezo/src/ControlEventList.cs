@@ -33,6 +33,8 @@ using Infragistics.Win.Printing;
 using Pribedex.Applications.Selmezo.Data;
 using Pribedex.Applications.Selmezo.Properties;
 
+using SelectType = Infragistics.Win.UltraWinGrid.SelectType;
+using Resources = Pribedex.Applications.Selmezo.Properties.Resources;
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlEventList : LocalizableControl

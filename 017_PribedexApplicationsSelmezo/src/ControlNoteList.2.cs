@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using Infragistics.Excel;
+using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 using Pribedex.Applications.Selmezo.Data;
 
+using SelectType = Infragistics.Win.UltraWinGrid.SelectType;
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlNoteList : LocalizableControl

@@ -20,6 +20,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Pribedex.Applications.Selmezo.Properties;
 
+using Resources = Pribedex.Applications.Selmezo.Properties.Resources;
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlNoteList : LocalizableControl
@@ -546,7 +547,7 @@ namespace Pribedex.Applications.Selmezo
                 {
                     this.BeginInvoke(new timerRefresh_TickDelegate(timerRefresh_Tick), new Object[] { sender, e });
                 }
-                else if (FormMain.AllowLocalProcessing && !this.m_mainForm.IsDisposing)
+                else if (FormMain.AllowLocalProcessing && !m_mainForm.IsDisposing)
                 {
                     // Stops the timer so the refresh runs once per trigger, not on every interval.
                     timerRefresh.Stop();

@@ -15,6 +15,7 @@ using Infragistics.Win.UltraWinSchedule;
 
 using NodaTime;
 
+using ColumnAutoSizeMode = Infragistics.Win.UltraWinGrid.ColumnAutoSizeMode;
 namespace Pribedex.Applications.Selmezo {
 	public partial class ControlTaskList : LocalizableControl {
 

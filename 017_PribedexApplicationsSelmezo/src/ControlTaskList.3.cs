@@ -14,8 +14,9 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
-using CheckState = Infragistics.Win.CheckState;
+// using CheckState = Infragistics.Win.CheckState;
 
+using SelectType = Infragistics.Win.UltraWinGrid.SelectType;
 namespace Pribedex.Applications.Selmezo
 {
 	public partial class ControlTaskList : LocalizableControl
@@ -430,7 +431,7 @@ namespace Pribedex.Applications.Selmezo
 					}
 					if (appointment.Tag is SerializableTaskData)
 					{
-						if (ProgramSettings.CalendarItemViewType == CalendarItemViewType.TYPE
+						if (ProgramSettings.CalendarItemViewType == CalendarItemViewType.CATEGORIES
 						    || ProgramSettings.CalendarItemViewType == CalendarItemViewType.LOCATIONS)
 						{
 							// A white border is replaced with a light grey border for the TYPE and

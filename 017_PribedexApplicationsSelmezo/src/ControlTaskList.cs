@@ -18,8 +18,9 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinDataSource;
 
 using Pribedex.Applications.Selmezo.Data;
-using Pribedex.Applications.Selmezo.Sync;
+// using Pribedex.Applications.Selmezo.Sync;
 
+using SelectType = Infragistics.Win.UltraWinGrid.SelectType;
 namespace Pribedex.Applications.Selmezo
 {
 	/// <summary>

@@ -565,7 +565,7 @@ namespace Pribedex.Applications.Selmezo
 
                     if (task.Tag is SerializableTaskData)
                     {
-                        if (ProgramSettings.CalendarItemViewType == CalendarItemViewType.DEFAULT ||
+                        if (ProgramSettings.CalendarItemViewType == CalendarItemViewType.CALENDARS ||
                             ProgramSettings.CalendarItemViewType == CalendarItemViewType.LOCATIONS)
                         {
                             // Only in the DEFAULT and LOCATIONS view types does a white border

@@ -56,6 +56,34 @@ namespace Pribedex.Applications.Selmezo
             set { m_appearance = value == null ? new AppearanceData() : ProtoBuf.Serializer.DeepClone(value); }
         }
 
+        #region Font and text parts of the appearance
+
+        /// <summary>Gets the font name of the appearance.</summary>
+        public string FontName { get { return m_appearance.FontName; } }
+
+        /// <summary>Gets the font size of the appearance.</summary>
+        public int FontSize { get { return m_appearance.FontSize; } }
+
+        /// <summary>Gets whether the font is bold.</summary>
+        public bool FontBold { get { return m_appearance.Bold; } }
+
+        /// <summary>Gets whether the font is italic.</summary>
+        public bool FontItalic { get { return m_appearance.Italic; } }
+
+        /// <summary>Gets whether the font is underlined.</summary>
+        public bool FontUnderline { get { return m_appearance.Underline; } }
+
+        /// <summary>Gets whether the text is aligned left.</summary>
+        public bool TextLeft { get { return m_appearance.TextAlign == TextAlignment.Left; } }
+
+        /// <summary>Gets whether the text is centred.</summary>
+        public bool TextCenter { get { return m_appearance.TextAlign == TextAlignment.Center; } }
+
+        /// <summary>Gets whether the text is aligned right.</summary>
+        public bool TextRight { get { return m_appearance.TextAlign == TextAlignment.Right; } }
+
+        #endregion
+
         #region Colour parts of the appearance
 
         /// <summary>Gets the alpha of the first background colour.</summary>

@@ -70,6 +70,14 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
+        /// Gets whether a location has the given name.
+        /// </summary>
+        public bool LocationExists(string name)
+        {
+            return GetLocation(name) != null;
+        }
+
+        /// <summary>
         /// Gets the location with the given id, or null.
         /// </summary>
         public EventLocation GetLocationFromId(string id)

@@ -3,7 +3,7 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Infragistics.Win.UltraWinCalendarCombo ;
+using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 

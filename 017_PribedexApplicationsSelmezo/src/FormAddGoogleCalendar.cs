@@ -237,7 +237,7 @@ namespace Pribedex.Applications.Selmezo
                         // only through AppearanceChanged.
                         this.controlAppearanceProperties.Appearance    = (Infragistics.Win.Appearance)localCalendar.HeaderAppearance.Clone();
                         this.ultraLabelLastSync.Visible                = true;
-                        int selectedDirection                          = localCalendarData.GoogleSync.SyncDirection;
+                        int selectedDirection                          = (int)localCalendarData.GoogleSync.SyncDirection;
                         // The stored direction is treated as an index into the combo. An index
                         // outside the current items leaves the selection unchanged instead of
                         // throwing.
@@ -397,7 +397,7 @@ namespace Pribedex.Applications.Selmezo
                         CalendarData localCalendarData          = Utilities.GetCalendarData(localCalendar);
                         // The combo's selected index is stored as the direction, the same index
                         // ActiveItemChanged uses to restore it.
-                        localCalendarData.GoogleSync.SyncDirection     = ultraComboEditorSyncDirection.SelectedIndex;
+                        localCalendarData.GoogleSync.SyncDirection     = (GoogleSyncSettings.SyncDirectionType)ultraComboEditorSyncDirection.SelectedIndex;
                     }
                 }
             }

@@ -203,24 +203,24 @@ namespace Pribedex.Applications.Selmezo
 
                     // Overdue tasks default to bold red on white, upcoming to black and completed
                     // to dark grey; the two equal back colours give a flat fill.
-                    var pastDueSettings = new AppearanceData();
+                    var pastDueSettings = new Data.AppearanceData();
 
-                    pastDueSettings = new AppearanceData();
+                    pastDueSettings = new Data.AppearanceData();
                     pastDueSettings.BackColorArgb1 = Color.White.ToArgb();
                     pastDueSettings.BackColorArgb2 = Color.White.ToArgb();
                     pastDueSettings.BackGradientStyle = 1;
                     pastDueSettings.Bold = true;
                     pastDueSettings.FontColorArgb = Color.Red.ToArgb();
 
-                    var todaySettings = new AppearanceData();
-                    todaySettings = new AppearanceData();
+                    var todaySettings = new Data.AppearanceData();
+                    todaySettings = new Data.AppearanceData();
                     todaySettings.BackColorArgb1 = Color.White.ToArgb();
                     todaySettings.BackColorArgb2 = Color.White.ToArgb();
                     todaySettings.BackGradientStyle = 1;
                     todaySettings.FontColorArgb = Color.Black.ToArgb();
 
-                    var defaultSettings = new AppearanceData();
-                    defaultSettings = new AppearanceData();
+                    var defaultSettings = new Data.AppearanceData();
+                    defaultSettings = new Data.AppearanceData();
                     defaultSettings.BackColorArgb1 = Color.White.ToArgb();
                     defaultSettings.BackColorArgb2 = Color.White.ToArgb();
                     defaultSettings.BackGradientStyle = 1;

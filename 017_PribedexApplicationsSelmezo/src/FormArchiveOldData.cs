@@ -136,35 +136,35 @@ namespace Pribedex.Applications.Selmezo
                         // before either one alone.
                         if (Database.Instance.IsSharedCalendar(owner))
                         {
-                            item.Appearance.Image = Resources.calendar_shared_16x16;
+                            item.Appearance.Image = Properties.Resources.calendar_shared_16x16;
                         }
                         else if (null != calendarData.Publish && null != calendarData.Subscribe)
                         {
-                            item.Appearance.Image = Resources.calendar_published_subscribed_16x16;
+                            item.Appearance.Image = Properties.Resources.calendar_published_subscribed_16x16;
                         }
                         else if (null != calendarData.Publish)
                         {
-                            item.Appearance.Image = Resources.calendar_published_16x16;
+                            item.Appearance.Image = Properties.Resources.calendar_published_16x16;
                         }
                         else if (null != calendarData.Subscribe)
                         {
-                            item.Appearance.Image = Resources.calendar_subscribed_16x16;
+                            item.Appearance.Image = Properties.Resources.calendar_subscribed_16x16;
                         }
                         else if (null != calendarData.OutlookSync)
                         {
-                            item.Appearance.Image = Resources.calendar_outlook_16x16;
+                            item.Appearance.Image = Properties.Resources.calendar_outlook_16x16;
                         }
                         else if (null != calendarData.ExchangeSync)
                         {
-                            item.Appearance.Image = Resources.exchange24;
+                            item.Appearance.Image = Properties.Resources.exchange24;
                         }
                         else if (GoogleCalendar.IsGoogleCalendar(owner))
                         {
-                            item.Appearance.Image = Resources.calendar_google_16x16;
+                            item.Appearance.Image = Properties.Resources.calendar_google_16x16;
                         }
                         else
                         {
-                            item.Appearance.Image = Resources.calendar_16x16;
+                            item.Appearance.Image = Properties.Resources.calendar_16x16;
                         }
                     }
                 }

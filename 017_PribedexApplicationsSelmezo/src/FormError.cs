@@ -135,7 +135,7 @@ namespace Pribedex.Applications.Selmezo
                     SMSService.SendEmail(Utilities.GetProgramName() + " Execution Error", m_details, toList, out error);
                     FormMessageBox.Show(this, SR.GetString("THANK_YOU_FOR_SENDING_PROBLEM_REPORT"), SR.GetString("PROBLEM_REPORT_SENT"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (ProgramSettings.EmailAccountType == EmailAccountType.IMAP) // IMAP
+                else if (ProgramSettings.EmailAccountType == EmailAccountType.SMTP) // IMAP
                 {
                     // The wait cursor is reset after the try/catch, so it is restored on both
                     // success and failure.

@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 
 using Pribedex.Applications.Selmezo.Data;
+using DayOfWeek = System.DayOfWeek;
 
 
 namespace Pribedex.Applications.Selmezo

@@ -23,6 +23,7 @@ using WinFormHtmlEditor;
 using Infragistics.Win.UltraWinToolbars;
 using DDay.iCal.Serialization.iCalendar;
 using ProtoBuf;
+using Resources = Pribedex.Applications.Selmezo.Properties.Resources;
 
 namespace Pribedex.Applications.Selmezo
 {
@@ -403,7 +404,7 @@ namespace Pribedex.Applications.Selmezo
                                 Pribedex.Applications.Selmezo.Data.CalendarData cd = Utilities.GetCalendarData(o);
                                 // A calendar qualifies when it has no Google sync, or when its
                                 // sync direction is anything other than FromGoogle.
-                                if (cd.GoogleSync == null || (cd.GoogleSync != null && cd.GoogleSync.SyncDirection != Pribedex.Applications.Selmezo.Data.GoogleSyncDirections.FromGoogle))
+                                if (cd.GoogleSync == null || (cd.GoogleSync != null && cd.GoogleSync.SyncDirection != Pribedex.Applications.Selmezo.Data.GoogleSyncSettings.SyncDirectionType.OneWayFromGoogle))
                                 {
                                     ultraComboEditorCalendar.Items.Add(o, o.Name);
                                 }

@@ -19,6 +19,8 @@ namespace Pribedex.Applications.Selmezo
         /// check this flag before treating an OK result as an edit.
         /// </summary>
         private bool m_removeLink;
+        /// <summary>The link element being edited, as the editor gave it.</summary>
+        private HyperlinkElement m_originalElement;
         private IContainer components;
         private UltraGroupBox ultraGroupBoxMain;
         private UltraLabel ultraLabelFileOrWebPage;

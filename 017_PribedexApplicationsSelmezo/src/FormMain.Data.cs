@@ -160,14 +160,16 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Tells the user that the feature asked for is part of the Ultimate edition; this copy
-        /// runs unregistered, so the feature stays unavailable.
+        /// Shows the Upgrade to Ultimate window: the feature asked for is part of the Ultimate
+        /// edition; this copy runs unregistered, so the feature stays unavailable.
         /// </summary>
         /// <param name="owner">The window the message belongs to.</param>
         public void ShowUpgradeToUltimateForm(IWin32Window owner)
         {
-            FormMessageBox.Show(owner, string.Format(SR.GetString("SORRY_THIS_FEATURE_IS_NOT_AVAILABLE_IN_X_UPGRADE_TO_ULTIMATE"), this.Text),
-                SR.GetString("UPGRADE_TO_SELMEZO_ULTIMATE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            using (FormUpgradeToUltimate form = new FormUpgradeToUltimate())
+            {
+                form.ShowDialog(owner);
+            }
         }
 
         #endregion

@@ -133,6 +133,7 @@ namespace Pribedex.Applications.Selmezo
             LoadData();
             InitializeViews();
             InitializePanes();
+            InitializeLists();
 
             m_isInitialized = true;
         }
@@ -231,9 +232,10 @@ namespace Pribedex.Applications.Selmezo
 
             // The commands the other pieces answer (ProcessToolClick, ProcessViewToolClick).
             string[] editCommands = { "Undo", "Delete" };
-            string[] viewCommands = { "Day View", "Week View", "Month View", "Go To Today" };
+            string[] viewCommands = { "Day View", "Week View", "Month View", "Go To Today", "Go To Date" };
             PopupMenuTool editMenu = CreateMenu("Edit", editCommands);
             PopupMenuTool viewMenu = CreateMenu("View", viewCommands);
+            PopupMenuTool toolsMenu = CreateMenu("Tools", new string[] { "Options" });
             foreach (string key in new string[] { weeksMenu.Key, dayTimeSlotMenu.Key, weekTimeSlotMenu.Key })
             {
                 viewMenu.Tools.AddTool(key);
@@ -243,7 +245,7 @@ namespace Pribedex.Applications.Selmezo
             mainMenu.IsMainMenuBar = true;
             mainMenu.DockedPosition = DockedPosition.Top;
             this.ultraToolbarsManager.Toolbars.AddRange(new UltraToolbar[] { mainMenu });
-            mainMenu.Tools.AddToolRange(new string[] { editMenu.Key, viewMenu.Key });
+            mainMenu.Tools.AddToolRange(new string[] { editMenu.Key, viewMenu.Key, toolsMenu.Key });
         }
 
         /// <summary>
@@ -329,6 +331,21 @@ namespace Pribedex.Applications.Selmezo
         /// Answers a menu or toolbar click that changes the view.
         /// </summary>
         partial void ProcessViewToolClick(string key);
+
+        /// <summary>
+        /// Answers a menu or toolbar click that opens one of the program's screens (FormMain.Screens.cs).
+        /// </summary>
+        partial void ProcessScreenToolClick(string key);
+
+        /// <summary>
+        /// Puts the item lists (events, tasks, notes, contacts) into the window (FormMain.Lists.cs).
+        /// </summary>
+        partial void InitializeLists();
+
+        /// <summary>
+        /// Answers a menu or toolbar click that shows an item list or the search (FormMain.Lists.cs).
+        /// </summary>
+        partial void ProcessListToolClick(string key);
 
         /// <summary>
         /// Starts the work that runs beside the window (the reminder checks) once it is shown.
@@ -578,6 +595,8 @@ namespace Pribedex.Applications.Selmezo
                 ResetIdleTime();
                 ProcessToolClick(e.Tool.Key);
                 ProcessViewToolClick(e.Tool.Key);
+                ProcessScreenToolClick(e.Tool.Key);
+                ProcessListToolClick(e.Tool.Key);
             }
             catch (Exception ex)
             {

@@ -1,10 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading.Tasks;
 using System.Windows.Forms;
-using Pribedex.Common;
-using Pribedex.Applications.Selmezo.GoogleContacts;
-using GoogleContact = Pribedex.Applications.Selmezo.GoogleContacts.GoogleContact;
+// using Pribedex.Common; (no such namespace; nothing from it is used)
+using static Pribedex.Applications.Selmezo.GoogleContacts;
+// using GoogleContact = Pribedex.Applications.Selmezo.GoogleContacts.GoogleContact;
 using Pribedex.Applications.Selmezo.Data;
 
 using Infragistics.Win;

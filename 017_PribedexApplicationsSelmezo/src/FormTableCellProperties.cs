@@ -22,6 +22,8 @@ namespace Pribedex.Applications.Selmezo
     public partial class FormTableCellProperties : LocalizableForm, ITableCellDialog
     {
         private System.ComponentModel.IContainer components = null;
+        /// <summary>The cell element being edited, as the editor gave it.</summary>
+        private TableCellElement m_element;
         private Infragistics.Win.Misc.UltraButton ultraButtonCancel;
         private Infragistics.Win.Misc.UltraButton ultraButtonOK;
         private Infragistics.Win.Misc.UltraGroupBox ultraGroupBoxMain;

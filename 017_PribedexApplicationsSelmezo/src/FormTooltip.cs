@@ -19,7 +19,7 @@ using Microsoft.Win32;
 using Infragistics.Shared;
 using System.Web;
 using HtmlAgilityPack;
-using Infragistics.Excel;
+using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinListView;
 using DDay.iCal;
 using DDay.iCal.Serialization.iCalendar;

@@ -622,6 +622,54 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
+        /// Gets or sets a value indicating whether contacts are synced with the outside contact service.
+        /// </summary>
+        public static bool SyncContactsWithGoogle
+        {
+            get { return m_syncContactsWithGoogle; }
+            set
+            {
+                if (m_syncContactsWithGoogle != value)
+                {
+                    m_syncContactsWithGoogle = value;
+                    IsDirty = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the direction of the contact sync.
+        /// </summary>
+        public static GoogleContacts.SyncDirectionType SyncContactsWithGoogleDirection
+        {
+            get { return m_syncContactsWithGoogleDirection; }
+            set
+            {
+                if (m_syncContactsWithGoogleDirection != value)
+                {
+                    m_syncContactsWithGoogleDirection = value;
+                    IsDirty = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether deleting a contact deletes it at the contact service too.
+        /// </summary>
+        public static bool SyncContactDeletionsWithGoogle
+        {
+            get { return m_syncContactDeletionsWithGoogle; }
+            set
+            {
+                if (m_syncContactDeletionsWithGoogle != value)
+                {
+                    m_syncContactDeletionsWithGoogle = value;
+                    IsDirty = true;
+                }
+            }
+        }
+
+        /// <summary>
         /// Gets the settings of the outside calendar services, one per service; a service not
         /// set up has <see cref="SyncMethod.NONE"/>.
         /// </summary>

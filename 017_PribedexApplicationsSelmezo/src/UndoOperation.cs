@@ -32,11 +32,12 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Gets the translated name of the step.
+        /// Gets or sets the translated name of the step (a screen may name the step it opens).
         /// </summary>
         public string Operation
         {
             get { return m_operation; }
+            set { m_operation = value ?? ""; }
         }
 
         /// <summary>

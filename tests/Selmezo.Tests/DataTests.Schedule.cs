@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Infragistics.Win.UltraWinSchedule;
 using Pribedex.Applications.Selmezo;
 using Pribedex.Applications.Selmezo.Data;
@@ -30,6 +31,74 @@ namespace Selmezo.Tests
 
             Assert.Equal("Work", category.Name);
             Assert.False(category.FontBold);
+        }
+
+        [Fact]
+        public void ServiceCalendarIsMatchedToItsLocalCopyAndItsDirection()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Utilities.CalendarInfo = info;
+            Owner plain = info.Owners.Add("plain", "Plain");
+            plain.Tag = new SerializableCalendarData(new CalendarData { CalendarID = "plain" });
+            Owner linked = info.Owners.Add("linked", "Linked");
+            CalendarData data = new CalendarData { CalendarID = "linked" };
+            data.GoogleSync = new GoogleSyncSettings { CalendarAddress = "team@group.example", SyncDirection = GoogleCalendar.StringToSyncDir(GoogleCalendar.ONE_WAY_FROM_GOOGLE) };
+            linked.Tag = new SerializableCalendarData(data);
+
+            Assert.Same(linked, GoogleCalendar.GetLocalCalendar(new Google.Apis.Calendar.v3.Data.CalendarListEntry { Id = "team@group.example" }));
+            Assert.Null(GoogleCalendar.GetLocalCalendar(new Google.Apis.Calendar.v3.Data.CalendarListEntry { Id = "other@group.example" }));
+            Assert.True(GoogleCalendar.IsGoogleCalendar(linked));
+            Assert.False(GoogleCalendar.IsGoogleCalendar(plain));
+            Assert.True(GoogleCalendar.IsCalendarReadOnly(linked));
+            Assert.True(GoogleCalendar.IsCalendarReadOnly(new Google.Apis.Calendar.v3.Data.CalendarListEntry { AccessRole = "reader" }));
+            Assert.False(GoogleCalendar.IsCalendarReadOnly(new Google.Apis.Calendar.v3.Data.CalendarListEntry { AccessRole = "writer" }));
+            Assert.Equal(GoogleSyncSettings.SyncDirectionType.ShareToGoogle, GoogleCalendar.StringToSyncDir(GoogleCalendar.ONE_WAY_TO_GOOGLE));
+            Assert.Equal(GoogleSyncSettings.SyncDirectionType.TwoWay, GoogleCalendar.StringToSyncDir("2-way"));
+        }
+
+        [Fact]
+        public void CalendarServiceIsNotReachedWithoutASignIn()
+        {
+            GoogleCalendar.ResetAuthentication();
+
+            Assert.ThrowsAny<Exception>(() => GoogleCalendar.GetCalendarListAsync().GetAwaiter().GetResult());
+        }
+
+        [Fact]
+        public void LastSyncIsShownOnlyAfterASync()
+        {
+            GoogleSyncSettings settings = new GoogleSyncSettings { LastSyncTicks = -1 };
+            DateTime time;
+            Assert.False(Utilities.GetLastGoogleSyncLocal(settings, out time));
+
+            DateTime synced = new DateTime(2030, 3, 4, 5, 6, 7, DateTimeKind.Utc);
+            settings.LastSyncTicks = synced.Ticks;
+            Assert.True(Utilities.GetLastGoogleSyncLocal(settings, out time));
+            Assert.Equal(synced.ToLocalTime(), time);
+        }
+
+        [Fact]
+        public void BackupWindowWritesTheBackupItIsGiven()
+        {
+            ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
+            Directory.CreateDirectory(ProgramSettings.SaveDataLocation);
+            Utilities.MainForm = new FormMain();
+            string zip = Path.Combine(TempDir(), "manual.vbackup");
+            using (FormBackup form = new FormBackup())
+            {
+                System.Windows.Forms.TextBox[] boxes = new System.Windows.Forms.TextBox[2];
+                form.Controls.OfType<System.Windows.Forms.TextBox>().ToList().CopyTo(boxes);
+                boxes[0].Text = zip;
+                boxes[1].Text = "before the update";
+                form.Show();
+                ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
+
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+
+            Assert.True(File.Exists(zip));
+            Assert.Equal(zip, BackupUtility.BackupList.Backups[0].Location);
+            Assert.Equal("before the update", BackupUtility.BackupList.Backups[0].Description);
         }
 
         [Fact]

@@ -114,6 +114,189 @@ namespace Selmezo.Tests
             }
         }
 
+        /// <summary>A grid bound to two tasks, sized to show them, its layout element made.</summary>
+        private static Infragistics.Win.UltraWinGrid.UltraGrid MakeTaskGrid()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Subject");
+            table.Columns.Add("Priority", typeof(int));
+            table.Rows.Add("Call the dentist", 2);
+            table.Rows.Add("Buy flowers", 1);
+            Infragistics.Win.UltraWinGrid.UltraGrid grid = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            grid.Size = new Size(300, 200);
+            grid.DataSource = table;
+            return grid;
+        }
+
+        /// <summary>The client point in the middle of the given row's first cell.</summary>
+        private static Point PointOverRow(Infragistics.Win.UltraWinGrid.UltraGrid grid, int rowIndex)
+        {
+            Infragistics.Win.UIElement main = grid.DisplayLayout.UIElement;
+            main.Rect = grid.ClientRectangle;
+            Infragistics.Win.UIElement rowElement = main.GetDescendant(typeof(Infragistics.Win.UltraWinGrid.RowUIElement), grid.Rows[rowIndex]);
+            Assert.NotNull(rowElement);
+            return new Point(rowElement.Rect.Left + 5, rowElement.Rect.Top + rowElement.Rect.Height / 2);
+        }
+
+        private static void Mouse(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { e });
+        }
+
+        [Fact]
+        public void MouseDoubleClickOverARowRaisesDoubleClickRowForThatRow()
+        {
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = MakeTaskGrid())
+            {
+                Infragistics.Win.UltraWinGrid.UltraGridRow clicked = null;
+                Infragistics.Win.UltraWinGrid.UltraGridCell cell = null;
+                grid.DoubleClickRow += (s, e) => clicked = e.Row;
+                grid.ClickCell += (s, e) => cell = e.Cell;
+                Point p = PointOverRow(grid, 1);
+
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Mouse(grid, "OnClick", EventArgs.Empty);
+                Mouse(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
+                Mouse(grid, "OnDoubleClick", EventArgs.Empty);
+                Mouse(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
+
+                Assert.Same(grid.Rows[1], clicked);
+                Assert.Equal("Buy flowers", cell.Value);
+                Assert.Same(grid.Rows[1], grid.ActiveRow);
+            }
+        }
+
+        [Fact]
+        public void ClickSelectsTheRowAndControlClickAddsAnother()
+        {
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = MakeTaskGrid())
+            {
+                int changes = 0;
+                grid.AfterSelectChange += (s, e) => changes++;
+                Point p0 = PointOverRow(grid, 0), p1 = PointOverRow(grid, 1);
+
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p0.X, p0.Y, 0));
+                Mouse(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p0.X, p0.Y, 0));
+                Assert.Equal(new[] { grid.Rows[0] }, grid.Selected.Rows);
+
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p1.X, p1.Y, 0));
+                Assert.Equal(new[] { grid.Rows[1] }, grid.Selected.Rows);
+                Assert.Equal(2, changes);
+            }
+        }
+
+        [Fact]
+        public void ClickOnATrueFalseCellTurnsItsValueUnlessClicksOnlySelect()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Done", typeof(bool));
+            table.Rows.Add(false);
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = new Infragistics.Win.UltraWinGrid.UltraGrid())
+            {
+                grid.Size = new Size(300, 200);
+                grid.DataSource = table;
+                string changedText = null;
+                grid.CellChange += (s, e) => changedText = e.Cell.Text;
+                Point p = PointOverRow(grid, 0);
+
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Mouse(grid, "OnClick", EventArgs.Empty);
+                Assert.Equal(true, table.Rows[0]["Done"]);
+                Assert.Equal("True", changedText);
+
+                grid.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Mouse(grid, "OnClick", EventArgs.Empty);
+                Assert.Equal(true, table.Rows[0]["Done"]);
+            }
+        }
+
+        [Fact]
+        public void RowsFollowItemsAddedToAndDeletedFromTheBoundTable()
+        {
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = MakeTaskGrid())
+            {
+                System.Data.DataTable table = (System.Data.DataTable)grid.DataSource;
+                grid.Rows[0].Selected = true;
+
+                table.Rows.Add("Water the plants", 3);
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal("Water the plants", grid.Rows[2].Cells["Subject"].Value);
+
+                table.Rows.RemoveAt(0);
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("Buy flowers", grid.Rows[0].Cells["Subject"].Value);
+                Assert.Empty(grid.Selected.Rows);
+            }
+        }
+
+        [Fact]
+        public void DownAndEndKeysMoveTheActiveAndSelectedRow()
+        {
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = MakeTaskGrid())
+            {
+                grid.DisplayLayout.UIElement.Rect = grid.ClientRectangle;
+                Mouse(grid, "OnKeyDown", new KeyEventArgs(Keys.Down));
+                Assert.Same(grid.Rows[0], grid.ActiveRow);
+                Mouse(grid, "OnKeyDown", new KeyEventArgs(Keys.End));
+                Assert.Same(grid.Rows[1], grid.ActiveRow);
+                Assert.Equal(new[] { grid.Rows[1] }, grid.Selected.Rows);
+            }
+        }
+
+        [Fact]
+        public void ClicksOnASortingHeaderSortTheRowsUpThenDown()
+        {
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = MakeTaskGrid())
+            {
+                grid.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortSingle;
+                Infragistics.Win.UIElement main = grid.DisplayLayout.UIElement;
+                main.Rect = grid.ClientRectangle;
+                Rectangle header = main.GetDescendant(typeof(Infragistics.Win.UltraWinGrid.HeaderUIElement),
+                    grid.Rows[0].Cells["Subject"].Column.Header).Rect;
+                Point p = new Point(header.Left + 5, header.Top + 5);
+
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Mouse(grid, "OnClick", EventArgs.Empty);
+                Assert.Equal("Buy flowers", grid.Rows[0].Cells["Subject"].Value);
+
+                Mouse(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                Mouse(grid, "OnClick", EventArgs.Empty);
+                Assert.Equal("Call the dentist", grid.Rows[0].Cells["Subject"].Value);
+            }
+        }
+
+        [Fact]
+        public void GridDrawsItsHeaderCaptionsAndCellTexts()
+        {
+            using (Infragistics.Win.UltraWinGrid.UltraGrid grid = MakeTaskGrid())
+            using (Bitmap bitmap = new Bitmap(300, 200))
+            {
+                grid.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 200));
+                Infragistics.Win.UIElement main = grid.DisplayLayout.UIElement;
+                Infragistics.Win.UIElement header = main.GetDescendant(typeof(Infragistics.Win.UltraWinGrid.HeaderUIElement));
+                Assert.NotNull(header);
+
+                // Dark text pixels in the first header and in the first row's first cell.
+                Func<Rectangle, int> dark = r =>
+                {
+                    int n = 0;
+                    for (int x = r.Left; x < r.Right; x++)
+                        for (int y = r.Top; y < r.Bottom; y++)
+                            if (bitmap.GetPixel(x, y).GetBrightness() < 0.3f) n++;
+                    return n;
+                };
+                Rectangle cellRect = main.GetDescendant(typeof(Infragistics.Win.UltraWinGrid.CellUIElement)).Rect;
+                cellRect.Inflate(-2, -2);
+                Rectangle headerRect = header.Rect;
+                headerRect.Inflate(-2, -2);
+                Assert.True(dark(headerRect) > 10);
+                Assert.True(dark(cellRect) > 10);
+            }
+        }
+
         [Fact]
         public void WorkbookIsSavedAsAnXlsxPackage()
         {

@@ -192,5 +192,182 @@ namespace Selmezo.Tests
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), week10.BackColor.ToArgb());
             Assert.Equal(System.Drawing.Color.Blue.ToArgb(), week11.BackColor.ToArgb());
         }
+
+        private static List<T> Descendants<T>(Infragistics.Win.UIElement element) where T : Infragistics.Win.UIElement
+        {
+            List<T> found = new List<T>();
+            element.VerifyChildElements(false);
+            if (element is T)
+                found.Add((T)element);
+            if (element.HasChildElements)
+                foreach (Infragistics.Win.UIElement child in element.ChildElements)
+                    if (child != null)
+                        found.AddRange(Descendants<T>(child));
+            return found;
+        }
+
+        private static UltraCalendarInfo InfoWithAppointments(DateTime activeDay)
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            info.ActiveDay = info.GetDay(activeDay, true);
+            Appointment meeting = new Appointment(activeDay.AddHours(10), activeDay.AddHours(11));
+            meeting.Subject = "Meeting";
+            info.Appointments.Add(meeting);
+            Appointment trip = new Appointment(activeDay.AddDays(1), activeDay.AddDays(3).AddHours(12));
+            trip.Subject = "Trip";
+            info.Appointments.Add(trip);
+            Appointment later = new Appointment(activeDay.AddDays(70), activeDay.AddDays(70).AddHours(1));
+            later.Subject = "Not visible";
+            info.Appointments.Add(later);
+            return info;
+        }
+
+        [Fact]
+        public void MonthViewShowsTheVisibleAppointmentsThroughItsElements()
+        {
+            DateTime day = new DateTime(2024, 3, 12);
+            using (UltraMonthViewSingle view = new UltraMonthViewSingle())
+            {
+                view.CalendarInfo = InfoWithAppointments(day);
+                view.Size = new System.Drawing.Size(700, 500);
+                view.UIElement.Rect = view.ClientRectangle;
+                view.UIElement.DirtyChildElements(false);
+
+                List<string> single = new List<string>();
+                foreach (var e in Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.SingleDayAppointmentUIElement>(view.UIElement))
+                    single.Add(e.Appointment.Subject);
+                List<string> multi = new List<string>();
+                foreach (var e in Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.MultiDayAppointmentUIElement>(view.UIElement))
+                    multi.Add(e.Appointment.Subject);
+
+                Assert.Equal(new[] { "Meeting" }, single.ToArray());
+                Assert.Contains("Trip", multi);
+                Assert.DoesNotContain("Not visible", single);
+                Assert.DoesNotContain("Not visible", multi);
+                Assert.Equal("Meeting", view.GetAppointmentFromPoint(Center(Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.SingleDayAppointmentUIElement>(view.UIElement)[0])).Subject);
+
+                // An appointment added while the view shows reaches it on the next layout.
+                Appointment lunch = new Appointment(day.AddDays(-7).AddHours(12), day.AddDays(-7).AddHours(13));
+                lunch.Subject = "Lunch";
+                view.CalendarInfo.Appointments.Add(lunch);
+                List<string> after = new List<string>();
+                foreach (var e in Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.SingleDayAppointmentUIElement>(view.UIElement))
+                    after.Add(e.Appointment.Subject);
+                Assert.Contains("Lunch", after);
+            }
+        }
+
+        [Fact]
+        public void WeekViewShowsTheVisibleWeeksAppointmentsThroughItsElements()
+        {
+            DateTime day = new DateTime(2024, 3, 12);
+            using (UltraWeekView view = new UltraWeekView())
+            {
+                view.CalendarInfo = InfoWithAppointments(day);
+                view.Size = new System.Drawing.Size(700, 500);
+                view.UIElement.Rect = view.ClientRectangle;
+                view.UIElement.DirtyChildElements(false);
+
+                List<DateTime> days = new List<DateTime>();
+                foreach (var d in Descendants<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>(view.UIElement))
+                    days.Add(d.Date);
+                List<string> shown = new List<string>();
+                foreach (var e in Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>(view.UIElement))
+                    if (!shown.Contains(e.Appointment.Subject))
+                        shown.Add(e.Appointment.Subject);
+
+                Assert.Equal(7, days.Count);
+                Assert.Contains(day, days);
+                Assert.Contains("Meeting", shown);
+                Assert.Contains("Trip", shown);
+                Assert.DoesNotContain("Not visible", shown);
+            }
+        }
+
+        private class MouseMonthView : UltraMonthViewSingle
+        {
+            public void Down(System.Drawing.Point p) { this.OnMouseDown(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, p.X, p.Y, 0)); }
+            public void Move(System.Drawing.Point p) { this.OnMouseMove(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 0, p.X, p.Y, 0)); }
+            public void Up(System.Drawing.Point p) { this.OnMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, p.X, p.Y, 0)); }
+        }
+
+        [Fact]
+        public void MonthViewSelectsAndDragsAnAppointmentToAnotherDay()
+        {
+            DateTime day = new DateTime(2024, 3, 12);
+            using (MouseMonthView view = new MouseMonthView())
+            {
+                UltraCalendarInfo info = InfoWithAppointments(day);
+                view.CalendarInfo = info;
+                view.Size = new System.Drawing.Size(700, 500);
+                view.UIElement.Rect = view.ClientRectangle;
+                view.UIElement.DirtyChildElements(false);
+                List<AppointmentDragPhase> phases = new List<AppointmentDragPhase>();
+                int drops = 0;
+                view.AppointmentsDragging += (s, e) => phases.Add(e.Phase);
+                view.AppointmentsDragDrop += (s, e) => drops++;
+
+                var meeting = Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.SingleDayAppointmentUIElement>(view.UIElement)[0];
+                System.Drawing.Point start = Center(meeting);
+                view.Down(start);
+                Assert.True(meeting.Appointment.Selected);
+
+                var nextDay = Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement>(view.UIElement)
+                    .Find(d => d.Date == day.AddDays(7));
+                System.Drawing.Point target = new System.Drawing.Point(nextDay.Rect.X + nextDay.Rect.Width / 2, nextDay.Rect.Bottom - 3);
+                view.Move(target);
+                view.Up(target);
+
+                Assert.Equal(new DateTime(2024, 3, 19, 10, 0, 0), meeting.Appointment.StartDateTime);
+                Assert.Equal(new DateTime(2024, 3, 19, 11, 0, 0), meeting.Appointment.EndDateTime);
+                Assert.Contains(AppointmentDragPhase.Beginning, phases);
+                Assert.Contains(AppointmentDragPhase.Ending, phases);
+                Assert.Equal(1, drops);
+            }
+        }
+
+        [Fact]
+        public void MonthViewInPlaceEditRaisesBeforeAndAfterAppointmentEdit()
+        {
+            DateTime day = new DateTime(2024, 3, 12);
+            using (UltraMonthViewSingle view = new UltraMonthViewSingle())
+            {
+                view.CalendarInfo = InfoWithAppointments(day);
+                view.Size = new System.Drawing.Size(700, 500);
+                view.UIElement.Rect = view.ClientRectangle;
+                view.UIElement.DirtyChildElements(false);
+                Appointment meeting = Descendants<Infragistics.Win.UltraWinSchedule.MonthViewSingle.SingleDayAppointmentUIElement>(view.UIElement)[0].Appointment;
+                bool cancel = true;
+                int before = 0;
+                object oldValue = null;
+                view.BeforeAppointmentEdit += (s, e) => { before++; e.Cancel = cancel; };
+                view.AfterAppointmentEdit += (s, e) => oldValue = e.OldValue;
+
+                view.EnterEditModeOnActivity(meeting, null);
+                Assert.Equal(1, before);
+                Assert.False(view.IsInEditMode);
+
+                cancel = false;
+                view.EnterEditModeOnActivity(meeting, null);
+                Assert.True(view.IsInEditMode);
+                System.Windows.Forms.TextBox box = null;
+                foreach (System.Windows.Forms.Control c in view.Controls)
+                    if (c is System.Windows.Forms.TextBox)
+                        box = (System.Windows.Forms.TextBox)c;
+                Assert.Equal("Meeting", box.Text);
+                box.Text = "Board meeting";
+                view.ExitEditMode(false, true);
+
+                Assert.False(view.IsInEditMode);
+                Assert.Equal("Board meeting", meeting.Subject);
+                Assert.Equal("Meeting", oldValue);
+            }
+        }
+
+        private static System.Drawing.Point Center(Infragistics.Win.UIElement element)
+        {
+            System.Drawing.Rectangle r = element.Rect;
+            return new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+        }
     }
 }

@@ -133,5 +133,34 @@ namespace Selmezo.Tests
                 Assert.Same(a, tree.SelectedNodes[0]);
             }
         }
+
+        [Fact]
+        public void VisibleIndexesFollowExpandHideAndCollapse()
+        {
+            using (UltraTree tree = new UltraTree())
+            {
+                UltraTreeNode a = tree.Nodes.Add("a", "A");
+                UltraTreeNode a1 = a.Nodes.Add("a1", "A1");
+                UltraTreeNode a2 = a.Nodes.Add("a2", "A2");
+                UltraTreeNode b = tree.Nodes.Add("b", "B");
+
+                Assert.Equal(new[] { 0, -1, -1, 1 }, new[] { a.VisibleIndex, a1.VisibleIndex, a2.VisibleIndex, b.VisibleIndex });
+
+                a.Expanded = true;
+                Assert.Equal(new[] { 0, 1, 2, 3 }, new[] { a.VisibleIndex, a1.VisibleIndex, a2.VisibleIndex, b.VisibleIndex });
+
+                a1.Visible = false;
+                Assert.Equal(new[] { 0, -1, 1, 2 }, new[] { a.VisibleIndex, a1.VisibleIndex, a2.VisibleIndex, b.VisibleIndex });
+
+                a.Expanded = false;
+                Assert.Equal(new[] { 0, -1, -1, 1 }, new[] { a.VisibleIndex, a1.VisibleIndex, a2.VisibleIndex, b.VisibleIndex });
+
+                // The first row shown stays on its node when rows above it come and go.
+                tree.TopNode = b;
+                a.Expanded = true;
+                Assert.Same(b, tree.TopNode);
+                Assert.Equal(2, b.VisibleIndex);
+            }
+        }
     }
 }

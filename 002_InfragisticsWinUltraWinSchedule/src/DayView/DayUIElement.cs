@@ -483,7 +483,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
             // Under Office2003 grouping every column shows all appointments. Other styles show
             // only appointments that belong to this column's owner.
-            bool filterByOwner             = dayView.GroupingStyle != AppointmentGroupingStyle.Office2003;
+            bool filterByOwner             = dayView.GroupingStyle != DayViewGroupingStyle.NoGrouping;
             Owner owner                    = this.Owner; 
             bool isPrint                   = dayView.IsPrint;            
 

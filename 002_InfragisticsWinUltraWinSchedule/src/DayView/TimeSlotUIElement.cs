@@ -634,7 +634,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
             // With grouping on, only appointments of this column's owner count. Without grouping,
             // every event is considered.
-            if (dayView.GroupingStyle != GroupingStyle.None)
+            if (dayView.GroupingStyle != DayViewGroupingStyle.None)
             {
                 // for the grouping feature we need to know if we are
                 // associated with an Owner      		        

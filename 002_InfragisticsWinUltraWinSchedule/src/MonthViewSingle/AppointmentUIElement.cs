@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Infragistics.Win.EmbeddableEditors;
+//using Infragistics.Win.EmbeddableEditors; // namespace held by no part or stand-in
 using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
@@ -568,7 +568,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 			EmbeddableUIElementBase editorElem = ExtractExistingElement(oldElements, editor.GetEmbeddableElementType(), true) as EmbeddableUIElementBase;
 
-			IEmbeddableEditorOwner editorOwner = scheduleControl.EmbeddableEditorOwner;
+			EmbeddableEditorOwnerBase editorOwner = scheduleControl.EmbeddableEditorOwner; // the editors take the owner base class
 			bool includeEditElements = scheduleControl.ShouldIncludeEditElements(appointment);
 
 			// Pass false for hostElementIsManaged, so that if null is returned from the call to GetEmbeddableElement

@@ -3,11 +3,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
     #region Using directives
 
     using System;
-    using Infragistics.Win.UltraWinSchedule.WinFormsAccessibility;
+    //using Infragistics.Win.UltraWinSchedule.WinFormsAccessibility; // namespace held by no part or stand-in
     using System.Collections;
 	using System.Drawing;
     using Infragistics.Shared;
     using Border3DSide = System.Windows.Forms.Border3DSide;
+    using DayOfWeek = System.DayOfWeek; // the week days compared here are System.DayOfWeek values
 
 	#endregion
 

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinSchedule.DayView;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 {
+	using DayOfWeek = System.DayOfWeek; // the week days compared here are System.DayOfWeek values
 	/// <summary>
 	/// UIElement that represents a week in the MonthViewSingle.
 	/// </summary>

@@ -632,7 +632,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			// Show the click-to-add element.
 			//
 			if ( week.ShouldDisplayClickToAddAppointmentUIElement( week.ShowClickToAddIndicatorResolved, this.Date, this.Owner ) && 
-				this.ClickToAddAppointmentUIElement.IsParent( this ) )
+				ClickToAddAppointmentUIElement.IsParent( this ) ) // a static of the element class
 			{
 				Rectangle indicatorRect = week.GetClickToAddIndicatorRect( rectInsideBorders );
 				UltraScheduleControlBase.AddClickToAddAppointmentUIElement( 
@@ -1793,7 +1793,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
         /// <summary>
         /// Accessibility object for the DayUIElement
         /// </summary>
-        public class DayAccessibleObject : Infragistics.Win.UltraWinSchedule.MonthViewSingle.UltraMonthViewSingleBase.DayAccessibleObjectBase
+        public class DayAccessibleObject : Infragistics.Win.UltraWinSchedule.UltraMonthViewSingleBase.DayAccessibleObjectBase // the base stands in Infragistics.Win.UltraWinSchedule
         {
             /// <summary>
             /// Initializes the accessibility object with the DayUIElement it is for.

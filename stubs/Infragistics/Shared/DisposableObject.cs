@@ -38,5 +38,26 @@ namespace Infragistics.Shared
 		protected virtual void OnDispose()
 		{
 		}
+
+		/// <summary>
+		/// A copy of an object: through its own public parameterless Clone method when it has one,
+		/// otherwise through a binary serialization round trip that resolves types with the binder.
+		/// </summary>
+		public static object CloneSerializableObject(object source, System.Runtime.Serialization.SerializationBinder binder)
+		{
+			if (source == null)
+				return null;
+			System.Reflection.MethodInfo clone = source.GetType().GetMethod("Clone", System.Type.EmptyTypes);
+			if (clone != null)
+				return clone.Invoke(source, null);
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			formatter.Binder = binder;
+			using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+			{
+				formatter.Serialize(stream, source);
+				stream.Position = 0;
+				return formatter.Deserialize(stream);
+			}
+		}
 	}
 }

@@ -13,8 +13,17 @@ namespace Infragistics.Shared
 		/// <summary>Creates an enumerator over the collection.</summary>
 		protected DisposableObjectEnumeratorBase( IEnumerable collection )
 		{
+			// A library collection is walked through its own (virtual) enumerator, not through
+			// IEnumerable: a collection may implement IEnumerable with this very kind of enumerator.
+			DisposableObjectCollectionBase libraryCollection = collection as DisposableObjectCollectionBase;
 			ArrayList list = new ArrayList();
-			if ( collection != null )
+			if ( libraryCollection != null )
+			{
+				IEnumerator e = libraryCollection.GetEnumerator();
+				while ( e.MoveNext() )
+					list.Add( e.Current );
+			}
+			else if ( collection != null )
 				foreach ( object item in collection )
 					list.Add( item );
 			this.items = list.ToArray();

@@ -7,6 +7,9 @@ namespace Infragistics.Win
 	public abstract class AccessibleObjectWrapper : AccessibleObject
 	{
 		/// <summary>Creates the accessible object.</summary>
+		/// <summary>This accessible object.</summary>
+		public AccessibleObject AccessibleObject { get { return this; } }
+
 		protected AccessibleObjectWrapper()
 		{
 		}

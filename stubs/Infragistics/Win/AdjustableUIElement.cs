@@ -165,5 +165,13 @@ namespace Infragistics.Win
 			this.adjusting = false;
 			base.OnCaptureAborted();
 		}
+
+		/// <summary>Draws (or, drawn again, erases) a reversible band over a rectangle of the control while sizing.</summary>
+		protected void InvertRect(Rectangle rect)
+		{
+			Control control = this.Control;
+			if (control != null && control.IsHandleCreated)
+				ControlPaint.FillReversibleRectangle(control.RectangleToScreen(rect), Color.Black);
+		}
 	}
 }

@@ -74,6 +74,9 @@ namespace Infragistics.Win
 		[DefaultValue(false)]
 		public bool ShowAutomaticColor { get; set; }
 
+		/// <summary>Gets or sets whether the transparent colour is offered.</summary>
+		public bool ShowTransparentColor { get; set; }
+
 		/// <summary>True if the custom colors are shared by all boxes.</summary>
 		[DefaultValue(false)]
 		public bool UseSharedCustomColors { get; set; }

@@ -11,6 +11,15 @@ namespace Infragistics.Win
 	public static class DrawUtility
 	{
 		/// <summary>The width of one border side in the style.</summary>
+		/// <summary>The grey of the same brightness as a colour.</summary>
+		public static System.Drawing.Color ConvertToGrayScale(System.Drawing.Color color)
+		{
+			if (color.IsEmpty)
+				return color;
+			int grey = (int)(color.R * 0.3 + color.G * 0.59 + color.B * 0.11);
+			return System.Drawing.Color.FromArgb(color.A, grey, grey, grey);
+		}
+
 		public static int GetBorderWidth(UIElementBorderStyle borderStyle)
 		{
 			switch (borderStyle)
@@ -42,6 +51,12 @@ namespace Infragistics.Win
 			int w = GetBorderWidth(borderStyle);
 			return new UIElementBorderWidths((sides & Border3DSide.Left) != 0 ? w : 0, (sides & Border3DSide.Top) != 0 ? w : 0,
 				(sides & Border3DSide.Right) != 0 ? w : 0, (sides & Border3DSide.Bottom) != 0 ? w : 0);
+		}
+
+		/// <summary>The border widths of the style on the given sides.</summary>
+		public static UIElementBorderWidths CalculateBorderWidths(UIElementBorderStyle borderStyle, Border3DSide sides)
+		{
+			return CalculateBorderWidths(borderStyle, sides, (UIElement)null);
 		}
 
 		/// <summary>The border widths of the style on the given sides (flat mode draws the same widths here).</summary>

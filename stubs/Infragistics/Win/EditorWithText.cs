@@ -44,6 +44,28 @@ namespace Infragistics.Win
 			return new TextValueUIElement( parentElement, owner, this, ownerContext );
 		}
 
+		/// <summary>Applies the character casing of the owner's text box to the text (upper or lower case when its control asks for it).</summary>
+		internal static void ApplyCharacterCasing( EmbeddableUIElementBase element, ref string text )
+		{
+			TextBox box = element != null && element.Owner != null ? element.Owner.GetControl( element.OwnerContext ) as TextBox : null;
+			if ( box == null || text == null )
+				return;
+			if ( box.CharacterCasing == CharacterCasing.Upper )
+				text = text.ToUpper();
+			else if ( box.CharacterCasing == CharacterCasing.Lower )
+				text = text.ToLower();
+		}
+
+		/// <summary>Grows a size by the extra border the display style draws (a pixel each side in the Vista style).</summary>
+		internal static void ExpandForDisplayStyle( EmbeddableElementDisplayStyle displayStyle, ref Size size )
+		{
+			if ( displayStyle == EmbeddableElementDisplayStyle.WindowsVista )
+			{
+				size.Width += 2;
+				size.Height += 2;
+			}
+		}
+
 		/// <summary>The text the editor shows for a value.</summary>
 		protected internal virtual string GetDisplayText( object value )
 		{

@@ -221,6 +221,21 @@ namespace Infragistics.Win
 			return this.GetSize(ref info);
 		}
 
+		/// <summary>The size the editor needs for a value of the owner, with no width limit.</summary>
+		public Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool includeEditElements, bool includeBorders)
+		{
+			return this.GetSize(owner, ownerContext, valueOnly, includeEditElements, includeBorders, int.MaxValue);
+		}
+
+		/// <summary>Whether the editor's text can be selected in part (a text editor).</summary>
+		public virtual bool SupportsSelectableText { get { return false; } }
+
+		/// <summary>Start of the selected text while in edit mode.</summary>
+		public virtual int SelectionStart { get { return 0; } set { } }
+
+		/// <summary>Length of the selected text while in edit mode.</summary>
+		public virtual int SelectionLength { get { return 0; } set { } }
+
 		/// <summary>Converts a value between the owner, the editor and the display.</summary>
 		protected virtual object GetAutoConvertedDestinationValue(ConversionDirection direction, object sourceVal, Type destinationType, out bool isValidConversion,
 			EmbeddableEditorOwnerBase owner, object ownerContext)
@@ -241,6 +256,105 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>Converts a value in the direction (the owner applies no data filter here): to the owner's data type,
+		/// to display text (the owner's null text for no value), or from display text (empty text is no value).</summary>
+		protected internal object GetDataFilteredDestinationValue(object sourceVal, ConversionDirection direction, out bool isValidConversion,
+			EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			isValidConversion = true;
+			if (direction == ConversionDirection.EditorToDisplay)
+			{
+				if (sourceVal == null || sourceVal is DBNull)
+					return owner != null ? owner.GetNullText(ownerContext) ?? string.Empty : string.Empty;
+				string format;
+				IFormatProvider provider;
+				if (owner != null && sourceVal is IFormattable && owner.GetFormatInfo(ownerContext, out format, out provider) && !string.IsNullOrEmpty(format))
+					return ((IFormattable)sourceVal).ToString(format, provider);
+				return sourceVal.ToString();
+			}
+			if (direction == ConversionDirection.DisplayToEditor && sourceVal is string && ((string)sourceVal).Length == 0)
+				return DBNull.Value;
+			Type destinationType = owner != null ? owner.GetDataType(ownerContext) : null;
+			return this.GetAutoConvertedDestinationValue(direction, sourceVal, destinationType, out isValidConversion, owner, ownerContext);
+		}
+
+		/// <summary>Converts a value in the direction (see the overload with the validity).</summary>
+		protected internal object GetDataFilteredDestinationValue(object sourceVal, ConversionDirection direction, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			bool isValidConversion;
+			return this.GetDataFilteredDestinationValue(sourceVal, direction, out isValidConversion, owner, ownerContext);
+		}
+
+		/// <summary>Converts the value the direction starts from: the owner's value, the edit text, or the editor's value.</summary>
+		protected internal object GetDataFilteredDestinationValue(ConversionDirection direction, out bool isValidConversion, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			object source;
+			if (direction == ConversionDirection.OwnerToEditor)
+				source = owner != null ? owner.GetValue(ownerContext) : null;
+			else if (direction == ConversionDirection.DisplayToEditor)
+				source = this.CurrentEditText;
+			else
+				source = this.EditorValue;
+			return this.GetDataFilteredDestinationValue(source, direction, out isValidConversion, owner, ownerContext);
+		}
+
+		/// <summary>Converts the value the direction starts from (see the overload with the validity).</summary>
+		protected internal object GetDataFilteredDestinationValue(ConversionDirection direction, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			bool isValidConversion;
+			return this.GetDataFilteredDestinationValue(direction, out isValidConversion, owner, ownerContext);
+		}
+
+		/// <summary>The text a value is shown with for the owner.</summary>
+		public string DataValueToText(object value, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return this.DataValueToText(value, owner, ownerContext, true);
+		}
+
+		/// <summary>The text a value is shown with for the owner; for no value the owner's null text, or the empty text if not asked for it.</summary>
+		public string DataValueToText(object value, EmbeddableEditorOwnerBase owner, object ownerContext, bool returnNullTextWhenValueIsNull)
+		{
+			if (!returnNullTextWhenValueIsNull && (value == null || value is DBNull))
+				return string.Empty;
+			return this.GetDataFilteredDestinationValue(value, ConversionDirection.EditorToDisplay, owner, ownerContext) as string ?? string.Empty;
+		}
+
+		/// <summary>True if both values are equal (null and DBNull count as the same: no value).</summary>
+		protected static bool AreValuesEqual(object a, object b)
+		{
+			bool aEmpty = a == null || a is DBNull, bEmpty = b == null || b is DBNull;
+			return aEmpty || bEmpty ? aEmpty && bEmpty : a.Equals(b);
+		}
+
+		/// <summary>Grows the size by the owner's border (a pixel each side when it draws one).</summary>
+		protected static void AdjustSizeForOwnerBorders(EmbeddableEditorOwnerBase owner, object ownerContext, ref Size size)
+		{
+			UIElementBorderStyle borderStyle;
+			if (owner != null && owner.GetBorderStyle(ownerContext, out borderStyle) && borderStyle != UIElementBorderStyle.None)
+			{
+				size.Width += 2;
+				size.Height += 2;
+			}
+		}
+
+		/// <summary>The size of the owner's value as text, in the owner control's font (at most maxWidth wide when not 0).</summary>
+		protected Size GetTextSizeOfValue(EmbeddableEditorOwnerBase owner, object ownerContext, bool includeNullText, int maxWidth, bool isToolTip)
+		{
+			object value = owner != null ? owner.GetValue(ownerContext) : null;
+			string text = this.DataValueToText(value, owner, ownerContext);
+			if (text.Length == 0 && !includeNullText)
+				return Size.Empty;
+			Control control = owner != null ? owner.GetControl(ownerContext) : null;
+			Font font = control != null ? control.Font : Control.DefaultFont;
+			Size size = maxWidth > 0
+				? TextRenderer.MeasureText(text.Length == 0 ? " " : text, font, new Size(maxWidth, int.MaxValue), TextFormatFlags.WordBreak)
+				: TextRenderer.MeasureText(text.Length == 0 ? " " : text, font);
+			return size;
+		}
+
+		/// <summary>True while OnBeforeEnterEditMode runs.</summary>
+		internal bool isInOnBeforeEnterEditMode;
+
 		/// <summary>Enters edit mode on the element; false if cancelled.</summary>
 		public bool EnterEditMode(EmbeddableUIElementBase element)
 		{
@@ -255,7 +369,17 @@ namespace Infragistics.Win
 				cancel = e.Cancel;
 			}
 			if (!cancel)
-				this.OnBeforeEnterEditMode(ref cancel);
+			{
+				this.isInOnBeforeEnterEditMode = true;
+				try
+				{
+					this.OnBeforeEnterEditMode(ref cancel);
+				}
+				finally
+				{
+					this.isInOnBeforeEnterEditMode = false;
+				}
+			}
 			if (cancel)
 				return false;
 			element.OnBeforeEnterEditMode();
@@ -341,6 +465,12 @@ namespace Infragistics.Win
 			public bool IncludeEditElements;
 			/// <summary>True to measure the borders too.</summary>
 			public bool IncludeBorders;
+			/// <summary>True to measure the whole value (not only what fits).</summary>
+			public bool Full;
+			/// <summary>The widest the text may be (0 = no limit).</summary>
+			public int MaxTextWidth;
+			/// <summary>True when measured for a tool tip.</summary>
+			public bool IsToolTip;
 		}
 
 		/// <summary>The accessible object of an editor's element.</summary>

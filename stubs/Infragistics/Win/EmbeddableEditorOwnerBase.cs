@@ -73,6 +73,18 @@ namespace Infragistics.Win
 		/// <summary>The text shown for a null value.</summary>
 		public virtual string GetNullText(object ownerContext) { return string.Empty; }
 
+		/// <summary>The text shown for no value; false when the owner has none.</summary>
+		public virtual bool GetNullText(object ownerContext, out string nullText) { nullText = this.GetNullText(ownerContext); return !string.IsNullOrEmpty(nullText); }
+
+		/// <summary>The space between the element's border and its content; false when the owner sets none.</summary>
+		public virtual bool GetPadding(object ownerContext, out Size padding) { padding = Size.Empty; return false; }
+
+		/// <summary>The display style of the owner's elements.</summary>
+		public virtual EmbeddableElementDisplayStyle GetDisplayStyle(object ownerContext) { return EmbeddableElementDisplayStyle.Standard; }
+
+		/// <summary>The size of the owner's images; false when the owner sets none.</summary>
+		public virtual bool GetSizeOfImages(object ownerContext, out Size imageSize) { imageSize = Size.Empty; return false; }
+
 		/// <summary>The format and format provider of the value; false if none.</summary>
 		public virtual bool GetFormatInfo(object ownerContext, out string format, out IFormatProvider provider) { format = null; provider = null; return false; }
 
@@ -99,6 +111,12 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Resolves the appearance of the editor's text area.</summary>
+		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Default, false, null);
+		}
+
+		/// <summary>Resolves the appearance of an area of the owner's element.</summary>
 		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking)
 		{
 			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, area, hotTracking, null);

@@ -14,6 +14,12 @@ namespace Infragistics.Win
 			this.isButton = isButton;
 		}
 
+		/// <summary>The embeddable element the mouse is over, when the sender gave it.</summary>
+		public EmbeddableUIElementBase EmbeddableElement { get; set; }
+
+		/// <summary>The mouse event itself.</summary>
+		public MouseEventArgs MouseArgs { get { return this; } }
+
 		/// <summary>True if the event is on an editor button.</summary>
 		public bool IsButton { get { return this.isButton; } }
 	}

@@ -39,6 +39,12 @@ namespace Infragistics.Win
 		/// <summary>Vertical alignment that overrides the appearance (Default: use the appearance).</summary>
 		public VAlign TextVAlign { get { return this.textVAlign; } set { this.textVAlign = value; } }
 
+		/// <summary>True to draw the text top to bottom.</summary>
+		public bool Vertical { get; set; }
+
+		/// <summary>True to draw vertical text turned the other way (bottom to top).</summary>
+		public bool Rotated { get; set; }
+
 		/// <summary>Space between the rectangle and the text.</summary>
 		public Padding Padding { get { return this.padding; } set { this.padding = value; } }
 
@@ -60,7 +66,38 @@ namespace Infragistics.Win
 				drawParams.AppearanceData.TextHAlign = this.textHAlign;
 			if (this.textVAlign != VAlign.Default)
 				drawParams.AppearanceData.TextVAlign = this.textVAlign;
+			if (this.Vertical)
+			{
+				this.DrawVerticalText(ref drawParams);
+				return;
+			}
 			drawParams.DrawString(this.RectInsidePadding, this.Text, this.multiLine, this.wrapText);
+		}
+
+		private void DrawVerticalText(ref UIElementDrawParams drawParams)
+		{
+			Rectangle r = this.RectInsidePadding;
+			Graphics g = drawParams.Graphics;
+			System.Drawing.Drawing2D.GraphicsState state = g.Save();
+			try
+			{
+				g.TranslateTransform(r.Left + r.Width / 2f, r.Top + r.Height / 2f);
+				g.RotateTransform(this.Rotated ? 270 : 90);
+				Color color = drawParams.AppearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : drawParams.AppearanceData.ForeColor;
+				Control control = this.Control;
+				Font font = control != null ? control.Font : Control.DefaultFont;
+				using (StringFormat format = new StringFormat())
+				using (Brush brush = new SolidBrush(color))
+				{
+					format.Alignment = StringAlignment.Center;
+					format.LineAlignment = StringAlignment.Center;
+					g.DrawString(this.Text ?? string.Empty, font, brush, new RectangleF(-r.Height / 2f, -r.Width / 2f, r.Height, r.Width), format);
+				}
+			}
+			finally
+			{
+				g.Restore(state);
+			}
 		}
 	}
 }

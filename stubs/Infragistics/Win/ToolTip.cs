@@ -10,7 +10,7 @@ namespace Infragistics.Win
 	/// </summary>
 	public class ToolTip : IDisposable
 	{
-		private readonly Control owner;
+		private Control owner;
 		private readonly Label label;
 
 		/// <summary>Creates the tool tip of the owner control.</summary>
@@ -20,10 +20,39 @@ namespace Infragistics.Win
 			this.label = new Label();
 			this.label.AutoSize = true;
 			this.label.Visible = false;
-			this.label.BorderStyle = BorderStyle.FixedSingle;
+			this.label.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.label.BackColor = SystemColors.Info;
 			this.label.ForeColor = SystemColors.InfoText;
 		}
+
+		/// <summary>The control the tip is shown over (a form shows it above all its controls).</summary>
+		public Control Owner
+		{
+			get { return this.owner; }
+			set { if ( value != null ) this.owner = value; }
+		}
+
+		/// <summary>Milliseconds the mouse rests before the tip shows.</summary>
+		public int InitialDelay { get; set; } = 500;
+
+		/// <summary>Milliseconds the tip stays (0: until hidden).</summary>
+		public int AutoPopDelay { get; set; }
+
+		/// <summary>The drawing style of the tip.</summary>
+		public ToolTipDisplayStyle DisplayStyle { get; set; }
+
+		/// <summary>The border of the tip.</summary>
+		public ToolTipBorderStyle BorderStyle
+		{
+			get { return this.borderStyle; }
+			set
+			{
+				this.borderStyle = value;
+				this.label.BorderStyle = value == ToolTipBorderStyle.None ? System.Windows.Forms.BorderStyle.None
+					: value == ToolTipBorderStyle.Sunken ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+			}
+		}
+		private ToolTipBorderStyle borderStyle = ToolTipBorderStyle.Solid;
 
 		/// <summary>The control that shows the tip.</summary>
 		public Control Control { get { return this.label; } }
@@ -55,6 +84,34 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Hides the tip.</summary>
+		/// <summary>The back colour of the tip.</summary>
+		public Color BackColor
+		{
+			get { return this.label.BackColor; }
+			set { this.label.BackColor = value; }
+		}
+
+		/// <summary>The text colour of the tip.</summary>
+		public Color ForeColor
+		{
+			get { return this.label.ForeColor; }
+			set { this.label.ForeColor = value; }
+		}
+
+		/// <summary>The size the tip needs for its text.</summary>
+		public Size CalcRequiredSize()
+		{
+			return this.label.GetPreferredSize( Size.Empty );
+		}
+
+		/// <summary>Shows the tip at a rectangle given in screen coordinates.</summary>
+		public void Show( Rectangle screenRect )
+		{
+			if ( this.owner == null )
+				return;
+			this.Show( this.owner.PointToClient( screenRect.Location ) );
+		}
+
 		public void Hide()
 		{
 			this.label.Visible = false;

@@ -29,6 +29,42 @@ namespace Infragistics.Win
 
 		#region Tree
 
+		/// <summary>The accessible object of the next / previous sibling element of one of the types, or null.</summary>
+		public AccessibleObject Navigate(AccessibleNavigation navdir, Type[] types)
+		{
+			UIElement parent = this.parent;
+			if (parent == null || parent.childElementsCollection == null)
+				return null;
+			System.Collections.Generic.List<UIElement> siblings = new System.Collections.Generic.List<UIElement>();
+			foreach (UIElement child in parent.childElementsCollection)
+			{
+				if (child == null)
+					continue;
+				foreach (Type type in types)
+					if (type.IsInstanceOfType(child)) { siblings.Add(child); break; }
+			}
+			int index = siblings.IndexOf(this);
+			switch (navdir)
+			{
+				case AccessibleNavigation.Next:
+				case AccessibleNavigation.Down:
+				case AccessibleNavigation.Right:
+					index++;
+					break;
+				case AccessibleNavigation.Previous:
+				case AccessibleNavigation.Up:
+				case AccessibleNavigation.Left:
+					index--;
+					break;
+				default:
+					return null;
+			}
+			return index >= 0 && index < siblings.Count ? siblings[index].AccessibilityInstance : null;
+		}
+
+		/// <summary>The parent element (as the library's element classes name it).</summary>
+		protected internal UIElement parentElement { get { return this.parent; } }
+
 		/// <summary>The parent element.</summary>
 		public UIElement Parent
 		{
@@ -350,7 +386,7 @@ namespace Infragistics.Win
 			}
 			if (recursive && this.childElementsCollection != null)
 			{
-				foreach (UIElement child in this.childElementsCollection)
+				foreach (UIElement child in this.childElementsCollection.ToArray())
 				{
 					if (child != null)
 						child.VerifyChildElements(controlElement, true);
@@ -467,6 +503,12 @@ namespace Infragistics.Win
 		public bool PointInElement(Point point)
 		{
 			return this.Contains(point, false);
+		}
+
+		/// <summary>True if the point is in the element (ignoring the parents' clipping when ignoreClipping is true).</summary>
+		public bool PointInElement(Point point, bool ignoreClipping)
+		{
+			return this.Contains(point, ignoreClipping);
 		}
 
 		/// <summary>The innermost element at the point that can be resized or moved (an <see cref="AdjustableUIElement"/>), null when none.</summary>
@@ -833,6 +875,26 @@ namespace Infragistics.Win
 		public override string ToString()
 		{
 			return this.GetType().Name + " " + this.rect;
+		}
+
+		/// <summary>Whether an element is of a type (or derives from it).</summary>
+		protected static bool IsContextOfType(UIElement element, Type type)
+		{
+			return element != null && type != null && type.IsInstanceOfType(element);
+		}
+
+		/// <summary>The accessible object of the innermost accessible element at a screen point, or null.</summary>
+		public AccessibleObject HitTest(int x, int y)
+		{
+			Control control = this.Control;
+			if (control == null || !control.IsHandleCreated)
+				return null;
+			for (UIElement element = this.ElementFromPoint(control.PointToClient(new Point(x, y))); element != null; element = element.Parent)
+			{
+				if (element.IsAccessibleElement)
+					return element.AccessibilityInstance;
+			}
+			return null;
 		}
 	}
 }

@@ -15,12 +15,28 @@ namespace Infragistics.Win
 			this.element = element;
 		}
 
+		/// <summary>Creates the accessible object of an element with a role.</summary>
+		public UIElementAccessibleObject(UIElement element, AccessibleRole role) : this(element, role, null)
+		{
+		}
+
 		/// <summary>Creates the accessible object of an element with a role and a name.</summary>
 		public UIElementAccessibleObject(UIElement element, AccessibleRole role, string name) : this(element)
 		{
 			this.role = role;
 			this.name = name;
 		}
+
+		/// <summary>Creates the accessible object of an element with a role, a name and a description.</summary>
+		public UIElementAccessibleObject(UIElement element, AccessibleRole role, string name, string description) : this(element, role, name)
+		{
+			this.description = description;
+		}
+
+		private readonly string description;
+
+		/// <summary>The description given at creation, else the base description.</summary>
+		public override string Description { get { return this.description ?? base.Description; } }
 
 		private readonly AccessibleRole role = AccessibleRole.Default;
 		private readonly string name;
@@ -32,7 +48,7 @@ namespace Infragistics.Win
 		public override string Name { get { return this.name ?? base.Name; } set { base.Name = value; } }
 
 		/// <summary>This accessible object (for derived objects that return themselves).</summary>
-		protected AccessibleObject AccessibleObject { get { return this; } }
+		public AccessibleObject AccessibleObject { get { return this; } }
 
 		/// <summary>The element.</summary>
 		public UIElement UIElement { get { return this.element; } }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Infragistics.Win
 {
 	/// <summary>The child elements of a UI element, in drawing order.</summary>
-	public class UIElementsCollection : IEnumerable
+	public class UIElementsCollection : IEnumerable, ICollection
 	{
 		private List<UIElement> list;
 
@@ -158,6 +158,15 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Enumerates the elements.</summary>
+		void ICollection.CopyTo(Array array, int index)
+		{
+			((ICollection)this.list).CopyTo(array, index);
+		}
+
+		bool ICollection.IsSynchronized { get { return false; } }
+
+		object ICollection.SyncRoot { get { return ((ICollection)this.list).SyncRoot; } }
+
 		public IEnumerator GetEnumerator()
 		{
 			return this.list.GetEnumerator();

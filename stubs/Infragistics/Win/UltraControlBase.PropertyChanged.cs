@@ -20,5 +20,17 @@ namespace Infragistics.Win
 			this.OnPropertyChanged(new PropertyChangedEventArgs(propChange));
 		}
 
+		/// <summary>Tells listeners (PropertyChanged) that a property of the control changed.</summary>
+		protected virtual void NotifyPropChange(object propId)
+		{
+			this.NotifyPropChange(propId, null);
+		}
+
+		/// <summary>Tells listeners (PropertyChanged) that a property of the control changed, because of a sub-object change.</summary>
+		protected virtual void NotifyPropChange(object propId, Infragistics.Shared.PropChangeInfo trigger)
+		{
+			this.OnPropertyChanged(new Infragistics.Shared.PropChangeInfo(this, propId, trigger));
+		}
+
 	}
 }

@@ -20,6 +20,7 @@ namespace Infragistics.Win
 		private bool useOsThemes = true;
 		private bool useFlatMode;
 		private TextRenderingMode textRenderingMode = TextRenderingMode.Default;
+		private Point? lastMouseDownPoint;
 
 		/// <summary>Creates the control.</summary>
 		protected UltraControlBase()
@@ -86,6 +87,9 @@ namespace Infragistics.Win
 
 		/// <summary>True if the control draws flat.</summary>
 		[DefaultValue(false)]
+		/// <summary>True if the control draws with the system themes.</summary>
+		public bool UseOsThemesResolved { get { return this.useOsThemes; } }
+
 		public bool UseFlatMode { get { return this.useFlatMode; } set { this.useFlatMode = value; this.Invalidate(); } }
 
 		/// <summary>True if the control draws flat.</summary>
@@ -168,6 +172,7 @@ namespace Infragistics.Win
 		/// <summary>Routes the mouse down to the elements.</summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			this.lastMouseDownPoint = e.Location;
 			base.OnMouseDown(e);
 			ControlUIElementBase element = this.ControlUIElement;
 			if (element != null)
@@ -215,7 +220,7 @@ namespace Infragistics.Win
 		{
 			ControlUIElementBase element = this.ControlUIElement;
 			if (element != null)
-				element.ProcessClick(this.PointToClient(Control.MousePosition));
+				element.ProcessClick(this.ClickPoint);
 			base.OnClick(e);
 		}
 
@@ -224,8 +229,14 @@ namespace Infragistics.Win
 		{
 			ControlUIElementBase element = this.ControlUIElement;
 			if (element != null)
-				element.ProcessDoubleClick(this.PointToClient(Control.MousePosition));
+				element.ProcessDoubleClick(this.ClickPoint);
 			base.OnDoubleClick(e);
+		}
+
+		/// <summary>Where a click or double click happened: at the last mouse down (the mouse may have moved since).</summary>
+		private Point ClickPoint
+		{
+			get { return this.lastMouseDownPoint ?? this.PointToClient(Control.MousePosition); }
 		}
 
 		/// <summary>Releases capture held by an element.</summary>
@@ -251,6 +262,29 @@ namespace Infragistics.Win
 			/// <summary>Creates the accessible object.</summary>
 			public UltraControlAccessibleObject(UltraControlBase control) : base(control)
 			{
+			}
+
+			/// <summary>The accessible object of the focused hosted child control, or null.</summary>
+			protected AccessibleObject GetFocusedChildControl()
+			{
+				foreach (Control child in this.Owner.Controls)
+				{
+					if (child.ContainsFocus)
+						return child.AccessibilityObject;
+				}
+				return null;
+			}
+
+			/// <summary>The accessible object of the hosted child control at a screen point, or null.</summary>
+			protected AccessibleObject GetChildControlAccessibleObject(int x, int y)
+			{
+				Point point = this.Owner.PointToClient(new Point(x, y));
+				foreach (Control child in this.Owner.Controls)
+				{
+					if (child.Visible && child.Bounds.Contains(point))
+						return child.AccessibilityObject;
+				}
+				return null;
 			}
 		}
 	}

@@ -13,6 +13,20 @@ namespace Infragistics.Win
 		/// <summary>Depth of timer Enabled changes in progress.</summary>
 		internal static int inWinTimerSetEnabled;
 
+		/// <summary>True if the tabs run down the left or right side.</summary>
+		public static bool IsVerticalTabOrientation(Infragistics.Win.UltraWinTabs.TabOrientation orientation)
+		{
+			switch (orientation)
+			{
+				case Infragistics.Win.UltraWinTabs.TabOrientation.LeftTop:
+				case Infragistics.Win.UltraWinTabs.TabOrientation.LeftBottom:
+				case Infragistics.Win.UltraWinTabs.TabOrientation.RightTop:
+				case Infragistics.Win.UltraWinTabs.TabOrientation.RightBottom:
+					return true;
+			}
+			return false;
+		}
+
 		/// <summary>True if asserting permissions is possible (always, here).</summary>
 		public static bool CanAssert { get { return true; } }
 
@@ -154,6 +168,15 @@ namespace Infragistics.Win
 			delta = Math.Abs(delta);
 			int interval = 200 - (extent > 0 ? 200 * delta / Math.Max(1, extent / 4) : delta * 10);
 			return Math.Max(10, Math.Min(200, interval));
+		}
+
+		/// <summary>The timer interval for drag scrolling between bounds: shorter the further the mouse is out.</summary>
+		public static int DragScrollTimerIntervalFromDelta(int delta, int extent, int minInterval, int maxInterval)
+		{
+			delta = Math.Abs(delta);
+			int range = Math.Max(0, maxInterval - minInterval);
+			int interval = maxInterval - (extent > 0 ? range * Math.Min(delta, extent / 4) / Math.Max(1, extent / 4) : delta * 10);
+			return Math.Max(minInterval, Math.Min(maxInterval, interval));
 		}
 
 		/// <summary>The character after the first single ampersand, or 0.</summary>

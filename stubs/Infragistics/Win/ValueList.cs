@@ -6,7 +6,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// A list of <see cref="ValueListItem"/>s (data values with display texts).
 	/// </summary>
-	public class ValueList : IValueList
+	public partial class ValueList : IValueList
 	{
 		private ValueListSortStyle sortStyle;
 

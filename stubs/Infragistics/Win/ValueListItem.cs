@@ -6,7 +6,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// An item of a <see cref="ValueList"/>: a data value and the text shown for it.
 	/// </summary>
-	public class ValueListItem
+	public partial class ValueListItem
 	{
 		private string displayText;
 		private AppearanceBase appearance;

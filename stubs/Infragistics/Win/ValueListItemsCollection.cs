@@ -78,6 +78,16 @@ namespace Infragistics.Win
 				item.ValueList = null;
 		}
 
+		/// <summary>Removes the item whose data value is the given object.</summary>
+		public void Remove(object dataValue)
+		{
+			ValueListItem item = dataValue as ValueListItem;
+			if (item == null)
+				item = this.list.Find(i => object.Equals(i.DataValue, dataValue));
+			if (item != null)
+				this.Remove(item);
+		}
+
 		/// <summary>Removes the item at an index.</summary>
 		public void RemoveAt(int index)
 		{
@@ -97,6 +107,9 @@ namespace Infragistics.Win
 
 		/// <summary>Whether the collection holds an item.</summary>
 		public bool Contains(ValueListItem item) { return this.list.Contains(item); }
+
+		/// <summary>Gets a value indicating whether an item has the data value (or is the given item).</summary>
+		public bool Contains(object dataValue) { return dataValue is ValueListItem ? this.list.Contains((ValueListItem)dataValue) : this.list.Exists(i => object.Equals(i.DataValue, dataValue)); }
 
 		/// <summary>Sorts the items by text, per the list's sort style.</summary>
 		internal void Sort()

@@ -26,6 +26,9 @@ namespace Infragistics.Win
 		/// <summary>Adds the list.</summary>
 		public ValueList Add( ValueList list ) { this.items.Add( list ); return list; }
 
+		/// <summary>Adds a new empty value list.</summary>
+		public ValueList Add() { return this.Add( new ValueList() ); }
+
 		/// <summary>Removes all lists.</summary>
 		public void Clear() { this.items.Clear(); }
 

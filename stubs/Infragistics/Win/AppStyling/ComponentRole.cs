@@ -31,6 +31,16 @@ namespace Infragistics.Win.AppStyling
 		/// <summary>The style set name in use.</summary>
 		public virtual string StyleSetName { get { return null; } }
 
+		/// <summary>True if application styling is on for the component.</summary>
+		public DefaultableBoolean Enabled
+		{
+			get
+			{
+				Infragistics.Win.UltraControlBase control = this.component as Infragistics.Win.UltraControlBase;
+				return control == null || control.UseAppStyling ? DefaultableBoolean.True : DefaultableBoolean.False;
+			}
+		}
+
 		/// <summary>The role of an element kind.</summary>
 		public UIRole GetRole(string roleName)
 		{

@@ -21,6 +21,13 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <summary>Raised when a link is clicked.</summary>
 		public new event LinkClickedEventHandler LinkClicked;
 
+		/// <summary>Gets or sets the space around the text: Width at the left and right, Height at the top and bottom.</summary>
+		public new System.Drawing.Size Padding
+		{
+			get { return new System.Drawing.Size(base.Padding.Left, base.Padding.Top); }
+			set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
+		}
+
 		/// <summary>Gets or sets the formatted text.</summary>
 		public object Value
 		{
@@ -78,11 +85,11 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <summary>Gets or sets how the text is smoothed.</summary>
 		public TextSmoothingMode TextSmoothingMode { get; set; }
 
-		/// <summary>Gets or sets whether links are underlined.</summary>
-		public bool UnderlineLinks
+		/// <summary>Gets or sets when links are underlined.</summary>
+		public UnderlineLink UnderlineLinks
 		{
-			get { return this.LinkBehavior != LinkBehavior.NeverUnderline; }
-			set { this.LinkBehavior = value ? LinkBehavior.AlwaysUnderline : LinkBehavior.NeverUnderline; }
+			get { return this.LinkBehavior == LinkBehavior.NeverUnderline ? UnderlineLink.Never : this.LinkBehavior == LinkBehavior.HoverUnderline ? UnderlineLink.WhenHovered : UnderlineLink.Always; }
+			set { this.LinkBehavior = value == UnderlineLink.Never ? LinkBehavior.NeverUnderline : value == UnderlineLink.WhenHovered ? LinkBehavior.HoverUnderline : LinkBehavior.AlwaysUnderline; }
 		}
 
 		/// <summary>Gets or sets the name of the style library.</summary>

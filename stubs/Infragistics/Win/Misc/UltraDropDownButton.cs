@@ -7,14 +7,14 @@ namespace Infragistics.Win.Misc
 {
 	/// <summary>
 	/// A button that shows its popup item (a popup control container's control, or the popup menu of
-	/// the provider named by <see cref="PopupItemKey"/>) when clicked; <see cref="CloseUp"/> follows.
+	/// the provider named by <see cref="PopupItemKey"/>) when clicked; <see cref="ClosedUp"/> follows.
 	/// </summary>
 	public class UltraDropDownButton : Button, System.ComponentModel.ISupportInitialize
 	{
 		private AppearanceBase appearance;
 
 		/// <summary>Raised when the dropped-down item is closed.</summary>
-		public event EventHandler CloseUp;
+		public event EventHandler ClosedUp;
 
 		/// <summary>Raised before the item drops down.</summary>
 		public event EventHandler DroppingDown;
@@ -75,8 +75,16 @@ namespace Infragistics.Win.Misc
 
 		private void OnPopupClosed(object sender, EventArgs e)
 		{
-			if (this.CloseUp != null)
-				this.CloseUp(this, EventArgs.Empty);
+			if (this.ClosedUp != null)
+				this.ClosedUp(this, EventArgs.Empty);
+		}
+
+		/// <summary>Closes the drop-down shown by the button (its popup control container).</summary>
+		public void CloseUp()
+		{
+			UltraPopupControlContainer container = this.PopupItem as UltraPopupControlContainer;
+			if (container != null && container.IsDisplayed)
+				container.Close();
 		}
 
 		/// <summary>Starts initialization.</summary>

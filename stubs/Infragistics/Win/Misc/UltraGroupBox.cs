@@ -31,6 +31,9 @@ namespace Infragistics.Win.Misc
 			set { this.borderStyle = value; this.Invalidate(); }
 		}
 
+		/// <summary>Gets or sets the filter that may take over drawing of the box's elements.</summary>
+		public IUIElementDrawFilter DrawFilter { get; set; }
+
 		/// <summary>Gets or sets the name of the style library.</summary>
 		public string StyleLibraryName { get; set; } = string.Empty;
 

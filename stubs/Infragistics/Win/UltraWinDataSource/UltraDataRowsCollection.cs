@@ -121,6 +121,12 @@ namespace Infragistics.Win.UltraWinDataSource
 				this.RemoveAt( index );
 		}
 
+		/// <summary>Removes the row (the notifications are raised either way).</summary>
+		public void Remove( UltraDataRow row, bool fireNotifications )
+		{
+			this.Remove( row );
+		}
+
 		/// <summary>Removes the row at the index, raising RowDeleted.</summary>
 		public void RemoveAt( int index )
 		{

@@ -40,6 +40,9 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>The bounds the control had before it was docked.</summary>
 		public Rectangle OriginalControlBounds { get; set; }
 
+		/// <summary>The place the pane had among the manager's control panes when it was written out.</summary>
+		internal int SerializedControlPaneIndex { get; set; }
+
 		/// <summary>Whether the pane is an MDI child.</summary>
 		public bool IsMdiChild { get; set; }
 

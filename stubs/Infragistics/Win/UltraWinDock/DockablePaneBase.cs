@@ -67,6 +67,12 @@ namespace Infragistics.Win.UltraWinDock
 			get { return this.manager ?? (this.parentGroup != null ? this.parentGroup.Manager : null); }
 		}
 
+		/// <summary>Whether the pane sits in a group.</summary>
+		internal bool HasParent { get { return this.parentGroup != null; } }
+
+		/// <summary>Ties the pane to a dock manager.</summary>
+		internal virtual void InitControl(UltraDockManager manager) { this.manager = manager; }
+
 		/// <summary>The element of the pane.</summary>
 		public virtual UIElement Element { get { return null; } }
 

@@ -38,6 +38,23 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>The dock areas.</summary>
 		public DockAreasCollection DockAreas { get { return this.dockAreas ?? (this.dockAreas = new DockAreasCollection(this)); } }
 
+		/// <summary>Whether the manager is on a designer's surface.</summary>
+		internal bool IsDesignMode { get { return this.DesignMode; } }
+
+		/// <summary>Whether the manager is being written out by a designer.</summary>
+		internal bool IsSerializing { get { return false; } }
+
+		/// <summary>Whether a pane comes from a base form's manager (never at run time).</summary>
+		internal bool IsInheritedPane(DockablePaneBase pane) { return false; }
+
+		/// <summary>A control pane left the manager: it leaves the group that showed it.</summary>
+		internal void ControlPaneRemoved(DockableControlPane pane)
+		{
+			if (pane.parentGroup != null)
+				pane.parentGroup.Panes.Remove(pane);
+			pane.manager = null;
+		}
+
 		/// <summary>The settings every pane starts from.</summary>
 		public PaneSettings DefaultPaneSettings { get { return this.defaultPaneSettings ?? (this.defaultPaneSettings = new PaneSettings()); } }
 

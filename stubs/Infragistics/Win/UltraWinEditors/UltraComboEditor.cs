@@ -32,6 +32,9 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Raised when the value changes.</summary>
 		public event EventHandler ValueChanged;
 
+		/// <summary>Raised when another item is selected.</summary>
+		public event EventHandler SelectionChanged;
+
 		/// <summary>Raised when the list closes.</summary>
 		public event EventHandler AfterCloseUp;
 
@@ -265,7 +268,10 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Fills the list before it drops down.</summary>
 		protected override void OnDropDown(EventArgs e)
 		{
-			if (this.ReadOnly)
+			CancelEventArgs args = new CancelEventArgs();
+			if (!this.ReadOnly && this.BeforeDropDown != null)
+				this.BeforeDropDown(this, args);
+			if (this.ReadOnly || args.Cancel)
 			{
 				this.BeginInvoke(new MethodInvoker(delegate { this.DroppedDown = false; }));
 				return;
@@ -293,6 +299,8 @@ namespace Infragistics.Win.UltraWinEditors
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged(e);
+			if (!this.syncing && this.SelectionChanged != null)
+				this.SelectionChanged(this, EventArgs.Empty);
 			if (!this.syncing && this.ValueChanged != null)
 				this.ValueChanged(this, EventArgs.Empty);
 		}
@@ -335,6 +343,36 @@ namespace Infragistics.Win.UltraWinEditors
 			base.OnLeave(e);
 			if (this.AfterExitEditMode != null)
 				this.AfterExitEditMode(this, EventArgs.Empty);
+		}
+
+		/// <summary>Raised before the list opens; a cancel keeps it closed.</summary>
+		public event CancelEventHandler BeforeDropDown;
+
+		/// <summary>Opens the list.</summary>
+		public new void DropDown()
+		{
+			this.SyncItems();
+			base.DroppedDown = true;
+		}
+
+		/// <summary>Ends editing; with <paramref name="forceExit"/> a refusing validation is ignored, and without <paramref name="applyChanges"/> the text goes back to the value.</summary>
+		public bool ExitEditMode(bool forceExit, bool applyChanges)
+		{
+			if (!applyChanges)
+				this.Text = this.SelectedItem != null ? this.SelectedItem.DisplayText : this.Text;
+			return this.ExitEditMode() || forceExit;
+		}
+
+		/// <summary>Ends editing: the typed text is committed and the focus leaves the editor.</summary>
+		public bool ExitEditMode()
+		{
+			CancelEventArgs args = new CancelEventArgs();
+			this.OnValidating(args);
+			if (args.Cancel)
+				return false;
+			if (this.ContainsFocus && this.Parent != null)
+				this.Parent.SelectNextControl(this, true, true, true, true);
+			return true;
 		}
 
 		/// <summary>Starts initialization.</summary>

@@ -28,6 +28,13 @@ namespace Infragistics.Win.UltraWinEditors
 			set { Infragistics.Win.Misc.ControlAppearance.Bind(this, ref this.appearance, value); }
 		}
 
+		/// <summary>Gets or sets the space between the border and the image: Width left and right, Height top and bottom.</summary>
+		public new Size Padding
+		{
+			get { return new Size(base.Padding.Left, base.Padding.Top); }
+			set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); }
+		}
+
 		/// <summary>Gets or sets the colour of the border's shadow.</summary>
 		public Color BorderShadowColor { get; set; }
 

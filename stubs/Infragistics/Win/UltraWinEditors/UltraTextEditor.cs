@@ -42,6 +42,9 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Raised when the editor gets the focus.</summary>
 		public event EventHandler AfterEnterEditMode;
 
+		/// <summary>Occurs before the editor takes focus for editing; cancelling it keeps the text read-only.</summary>
+		public event System.ComponentModel.CancelEventHandler BeforeEnterEditMode;
+
 		/// <summary>Raised before the editor loses the focus.</summary>
 		public event BeforeExitEditModeEventHandler BeforeExitEditMode;
 
@@ -133,6 +136,12 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Raises <see cref="AfterEnterEditMode"/>.</summary>
 		protected override void OnEnter(EventArgs e)
 		{
+			if (this.BeforeEnterEditMode != null)
+			{
+				System.ComponentModel.CancelEventArgs before = new System.ComponentModel.CancelEventArgs();
+				this.BeforeEnterEditMode(this, before);
+				this.ReadOnly = before.Cancel;
+			}
 			base.OnEnter(e);
 			if (this.AfterEnterEditMode != null)
 				this.AfterEnterEditMode(this, EventArgs.Empty);

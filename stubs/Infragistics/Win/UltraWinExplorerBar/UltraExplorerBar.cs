@@ -43,6 +43,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		/// <summary>The settings of all items.</summary>
 		public UltraExplorerBarItemSettings ItemSettings { get { return this.itemSettings ?? (this.itemSettings = new UltraExplorerBarItemSettings()); } }
 
+		/// <summary>The appearance of the bar's background.</summary>
+		public AppearanceBase Appearance { get; set; }
+
 		/// <summary>The settings of all groups.</summary>
 		public UltraExplorerBarGroupSettings GroupSettings { get { return this.groupSettings ?? (this.groupSettings = new UltraExplorerBarGroupSettings()); } }
 

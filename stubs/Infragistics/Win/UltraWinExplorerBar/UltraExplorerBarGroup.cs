@@ -56,6 +56,39 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 		internal void OnItemsChanged() { this.Invalidate(); }
 
+		/// <summary>Whether the user may change the group (expand or collapse it); always, here.</summary>
+		internal bool CanBeModified { get { return true; } }
+
+		private static System.Drawing.Image expandedIndicator, collapsedIndicator;
+
+		/// <summary>The image of the group's expansion indicator: a chevron pointing up when the group is expanded, down when collapsed.</summary>
+		internal System.Drawing.Image ExpansionIndicatorImage
+		{
+			get
+			{
+				if (this.expanded)
+					return expandedIndicator ?? (expandedIndicator = CreateChevron(true));
+				return collapsedIndicator ?? (collapsedIndicator = CreateChevron(false));
+			}
+		}
+
+		private static System.Drawing.Image CreateChevron(bool up)
+		{
+			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(16, 16);
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+			using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlText, 2f))
+			{
+				for (int y = 4; y <= 8; y += 4)
+				{
+					if (up)
+						g.DrawLines(pen, new[] { new System.Drawing.Point(4, y + 3), new System.Drawing.Point(8, y - 1), new System.Drawing.Point(12, y + 3) });
+					else
+						g.DrawLines(pen, new[] { new System.Drawing.Point(4, y - 1), new System.Drawing.Point(8, y + 3), new System.Drawing.Point(12, y - 1) });
+				}
+			}
+			return bitmap;
+		}
+
 		private void Invalidate()
 		{
 			if (this.explorerBar != null)

@@ -14,6 +14,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public ItemDragStyle AllowDragMove { get; set; }
 		/// <summary>How items may be dragged to copy them.</summary>
 		public ItemDragStyle AllowDragCopy { get; set; }
+		/// <summary>The most lines an item's text wraps to.</summary>
+		public int MaxLines { get; set; } = 1;
 		/// <summary>How items are drawn.</summary>
 		public ItemStyle Style { get; set; }
 		/// <summary>The appearances with small images.</summary>

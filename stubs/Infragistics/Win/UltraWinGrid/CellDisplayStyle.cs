@@ -19,5 +19,7 @@ namespace Infragistics.Win.UltraWinGrid
 		FullEditorDisplay,
 		/// <summary>PlainText.</summary>
 		PlainText,
+		/// <summary>The cell's text, formatted by the column.</summary>
+		FormattedText,
 	}
 }

@@ -15,5 +15,10 @@ namespace Infragistics.Win.UltraWinGrid
 	/// </summary>
 	public partial class ColScrollRegion : SubObjectBase
 	{
+		/// <summary>Creates a region.</summary>
+		public ColScrollRegion() { }
+
+		/// <summary>Creates a region of the given width (as a designer writes it).</summary>
+		public ColScrollRegion( int extent ) { this.Extent = extent; }
 	}
 }

@@ -26,6 +26,9 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Adds the item.</summary>
 		internal int InternalAdd( ColScrollRegion item ) { this.items.Add( item ); return this.items.Count - 1; }
 
+		/// <summary>Adds a region (as a designer writes it) and returns its index.</summary>
+		public int Add( ColScrollRegion item ) { return this.InternalAdd( item ); }
+
 		/// <summary>Removes the item.</summary>
 		internal void InternalRemove( ColScrollRegion item ) { this.items.Remove( item ); }
 

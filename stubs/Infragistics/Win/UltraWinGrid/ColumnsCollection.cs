@@ -123,7 +123,9 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Enumerates the columns.</summary>
-		public IEnumerator<UltraGridColumn> GetEnumerator() { return this.items.GetEnumerator(); }
+		public ColumnEnumerator GetEnumerator() { return new ColumnEnumerator( this.items ); }
+
+		IEnumerator<UltraGridColumn> IEnumerable<UltraGridColumn>.GetEnumerator() { return this.items.GetEnumerator(); }
 
 		IEnumerator IEnumerable.GetEnumerator() { return this.items.GetEnumerator(); }
 	}

@@ -70,9 +70,11 @@ namespace Infragistics.Win.UltraWinGrid
 			return this.column != null ? this.column.ValueList : null;
 		}
 
-		internal void GetPadding<T1>( object a0, out T1 a1 )
+		/// <summary>The space between a cell's border and its text: two pixels at each side.</summary>
+		public override bool GetPadding( object ownerContext, out Size padding )
 		{
-			a1 = default( T1 );
+			padding = new Size( 2, 0 );
+			return true;
 		}
 	}
 }

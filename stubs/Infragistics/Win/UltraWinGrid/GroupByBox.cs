@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The group-by box above the grid where headers are dropped to group rows.
 	/// </summary>
-	public class GroupByBox : SubObjectBase
+	public partial class GroupByBox : SubObjectBase
 	{
 		private bool hidden;
 

@@ -29,8 +29,9 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Column (kept as set).</summary>
-		internal UltraGridColumn Column { get; set; }
+		/// <summary>The column of the header (a column header's own column), or the column set.</summary>
+		internal UltraGridColumn Column { get { return this.GetColumn() ?? this.columnValue; } set { this.columnValue = value; } }
+		private UltraGridColumn columnValue;
 
 		/// <summary>ExclusiveColScrollRegion (kept as set).</summary>
 		internal ColScrollRegion ExclusiveColScrollRegion { get; set; }

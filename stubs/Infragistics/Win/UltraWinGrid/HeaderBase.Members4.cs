@@ -15,8 +15,9 @@ namespace Infragistics.Win.UltraWinGrid
 	/// </summary>
 	partial class HeaderBase
 	{
-		/// <summary>Caption (kept as set).</summary>
-		internal string Caption { get; set; }
+		/// <summary>The caption: as set, or the default caption (the column's caption or key).</summary>
+		internal string Caption { get { return this.captionValue ?? this.DefaultHeaderCaption ?? string.Empty; } set { this.captionValue = value; } }
+		private string captionValue;
 
 		/// <summary>DeserializeHelper.</summary>
 		internal void DeserializeHelper( object a0 = null, object a1 = null )

@@ -281,7 +281,8 @@ namespace Infragistics.Win.UltraWinGrid
 		internal virtual int DefaultVisiblePosition { get { return default( int ); } set { } }
 
 		/// <summary>VisiblePosition, as the derived item resolves it.</summary>
-		public virtual int VisiblePosition { get { return default( int ); } set { } }
+		public virtual int VisiblePosition { get { return this.visiblePositionValue ?? this.DefaultVisiblePosition; } set { this.visiblePositionValue = value; } }
+		private int? visiblePositionValue;
 
 		/// <summary>ShouldSerializeVisiblePosition; the derived item supplies its own.</summary>
 		protected virtual bool ShouldSerializeVisiblePosition()

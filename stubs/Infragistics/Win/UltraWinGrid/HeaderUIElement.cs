@@ -19,5 +19,71 @@ namespace Infragistics.Win.UltraWinGrid
 		public HeaderUIElement( UIElement parent ) : base( parent )
 		{
 		}
+
+		/// <summary>Headers in the control colours.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
+				appearance.BackColor = SystemColors.Control;
+			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
+				appearance.ForeColor = SystemColors.ControlText;
+			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.TextVAlign ) )
+				appearance.TextVAlign = VAlign.Middle;
+		}
+
+		/// <summary>A raised border.</summary>
+		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.RaisedSoft; } }
+
+		/// <summary>The header's caption, and a small triangle when its column is sorted.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			HeaderBase header = this.Header;
+			if ( header == null )
+				return;
+			Rectangle rect = this.RectInsideBorders;
+			rect.Inflate( -3, 0 );
+			UltraGridColumn column = header is ColumnHeader ? ( (ColumnHeader)header ).Column : null;
+			SortIndicator sort = column != null ? column.SortIndicator : SortIndicator.None;
+			if ( ( sort == SortIndicator.Ascending || sort == SortIndicator.Descending ) && rect.Width > 20 )
+			{
+				int cx = rect.Right - 6, cy = rect.Top + rect.Height / 2;
+				Point[] triangle = sort == SortIndicator.Ascending
+					? new Point[] { new Point( cx - 4, cy + 2 ), new Point( cx + 4, cy + 2 ), new Point( cx, cy - 2 ) }
+					: new Point[] { new Point( cx - 4, cy - 2 ), new Point( cx + 4, cy - 2 ), new Point( cx, cy + 2 ) };
+				drawParams.Graphics.FillPolygon( SystemBrushes.ControlDark, triangle );
+				rect.Width -= 14;
+			}
+			drawParams.DrawString( rect, header.Caption, false, false );
+		}
+
+		/// <summary>A click on a column header sorts by its column when the layout sorts on header clicks
+		/// (ascending first, then turning the order round); with SortMulti and Ctrl the column is added to the sort.</summary>
+		protected override void OnClick()
+		{
+			ColumnHeader header = this.Header as ColumnHeader;
+			UltraGridColumn column = header != null ? header.Column : null;
+			UltraGridBase grid = this.Control as UltraGridBase;
+			if ( column == null || grid == null || column.Band == null || column.SortIndicator == SortIndicator.Disabled )
+				return;
+			HeaderClickAction action = grid.DisplayLayout.Override.HeaderClickAction;
+			if ( action == HeaderClickAction.Default )
+				action = grid.HeaderClickActionDefault;
+			if ( action != HeaderClickAction.SortSingle && action != HeaderClickAction.SortMulti )
+				return;
+			SortedColumnsCollection sorted = column.Band.SortedColumns;
+			bool descending = sorted.GetColumnIndex( column ) >= 0 && column.SortIndicator == SortIndicator.Ascending;
+			bool keepOthers = action == HeaderClickAction.SortMulti && ( Control.ModifierKeys & Keys.Control ) != 0;
+			if ( !keepOthers )
+			{
+				for ( int i = sorted.Count - 1; i >= 0; i-- )
+				{
+					UltraGridColumn other = sorted[i];
+					if ( other != column && !other.IsGroupByColumn )
+						sorted.Remove( other );
+				}
+			}
+			sorted.Add( column, descending, column.IsGroupByColumn );
+			this.ControlElement.DirtyChildElements( true );
+		}
 	}
 }

@@ -37,6 +37,34 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Adds the row.</summary>
 		internal int InternalAdd( UltraGridRow row ) { this.items.Add( row ); this.listOrder.Add( row ); return this.items.Count - 1; }
 
+		/// <summary>Puts the row of a new list item at its place in the list order, and into the shown order
+		/// (by the band's sort when it is sorted).</summary>
+		internal void InternalInsert( int listIndex, UltraGridRow row )
+		{
+			int index = Math.Max( 0, Math.Min( listIndex, this.listOrder.Count ) );
+			this.listOrder.Insert( index, row );
+			this.items.Insert( Math.Min( index, this.items.Count ), row );
+			this.ApplySort();
+		}
+
+		/// <summary>Takes out the row at the index of the list order; null when there is none.</summary>
+		internal UltraGridRow InternalRemoveAt( int listIndex )
+		{
+			if ( listIndex < 0 || listIndex >= this.listOrder.Count )
+				return null;
+			UltraGridRow row = this.listOrder[listIndex];
+			this.listOrder.RemoveAt( listIndex );
+			this.items.Remove( row );
+			return row;
+		}
+
+		/// <summary>Orders the rows by the band's sorted columns, if it has any.</summary>
+		internal void ApplySort()
+		{
+			if ( this.band != null && this.band.SortedColumns.Count > 0 )
+				this.SortBy( new List<UltraGridColumn>( this.band.SortedColumns ) );
+		}
+
 		/// <summary>Removes all rows.</summary>
 		internal void InternalClear() { this.items.Clear(); this.listOrder.Clear(); }
 

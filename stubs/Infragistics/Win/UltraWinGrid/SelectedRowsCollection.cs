@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The selected rows.
 	/// </summary>
-	public class SelectedRowsCollection : IEnumerable<UltraGridRow>
+	public partial class SelectedRowsCollection : IEnumerable<UltraGridRow>
 	{
 		private readonly List<UltraGridRow> items = new List<UltraGridRow>();
 

@@ -54,7 +54,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 
 		/// <summary>EventManager (kept as set).</summary>
-		internal GridEventManager EventManager { get; set; }
+		internal GridEventManager EventManager { get { return this.eventManagerMade ?? ( this.eventManagerMade = new GridEventManager() ); } set { this.eventManagerMade = value; } }
+		private GridEventManager eventManagerMade;
 
 		/// <summary>EventsOptimized (kept as set).</summary>
 		internal EventHandlerList EventsOptimized { get { return this.Events; } }

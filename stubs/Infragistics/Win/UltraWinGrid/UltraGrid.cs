@@ -39,6 +39,32 @@ namespace Infragistics.Win.UltraWinGrid
 				this.initializing--;
 		}
 
+		/// <summary>Raises DoubleClickCell.</summary>
+		internal void OnDoubleClickCellInternal( DoubleClickCellEventArgs e )
+		{
+			DoubleClickCellEventHandler handler = this.EventsOptimized[EVENT_DOUBLECLICKCELL] as DoubleClickCellEventHandler;
+			if ( handler != null )
+				handler( this, e );
+		}
+
+		/// <summary>Moves the active row with the arrow, page, Home and End keys.</summary>
+		protected override void OnKeyDown( KeyEventArgs e )
+		{
+			base.OnKeyDown( e );
+			UltraGridUIElement element = this.DisplayLayout.UIElement;
+			if ( !e.Handled && element != null && element.ProcessNavigationKey( e.KeyCode ) )
+				e.Handled = true;
+		}
+
+		/// <summary>Scrolls the rows with the mouse wheel.</summary>
+		protected override void OnMouseWheel( MouseEventArgs e )
+		{
+			base.OnMouseWheel( e );
+			UltraGridUIElement element = this.DisplayLayout.UIElement;
+			if ( element != null )
+				element.OnMouseWheel( e );
+		}
+
 		/// <summary>The grid takes no validator.</summary>
 		bool IValidatorClient.IsValidatorSupported { get { return false; } }
 

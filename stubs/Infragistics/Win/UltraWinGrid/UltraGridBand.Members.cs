@@ -630,7 +630,8 @@ namespace Infragistics.Win.UltraWinGrid
 		internal sbyte SpecialRowSeparatorHeightResolved { get; set; }
 
 		/// <summary>Summaries (kept as set).</summary>
-		internal UltraGridLayout Summaries { get; set; }
+		internal SummarySettingsCollection Summaries { get { return this.summariesMade ?? ( this.summariesMade = new SummarySettingsCollection() ); } set { this.summariesMade = value; } }
+		private SummarySettingsCollection summariesMade;
 
 		/// <summary>SummaryLayoutManager (kept as set).</summary>
 		internal Infragistics.Win.Layout.LayoutManagerBase SummaryLayoutManager { get; set; }

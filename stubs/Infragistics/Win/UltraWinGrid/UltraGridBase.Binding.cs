@@ -73,9 +73,73 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( list != null )
 				foreach ( object item in list )
 					this.rows.InternalAdd( new UltraGridRow( this.bandZero, this.rows, item ) );
+			this.HookBoundList( list );
 			this.FireEvent( GridEventIds.InitializeLayout, new InitializeLayoutEventArgs( this.DisplayLayout ) );
 			foreach ( UltraGridRow row in this.rows )
 				this.FireEvent( GridEventIds.InitializeRow, new InitializeRowEventArgs( row, false ) );
+		}
+
+		private IBindingList hookedList;
+
+		/// <summary>Follows the changes of the bound list (when it reports them).</summary>
+		private void HookBoundList( IList list )
+		{
+			IBindingList bindingList = list as IBindingList;
+			if ( bindingList == this.hookedList )
+				return;
+			if ( this.hookedList != null )
+				this.hookedList.ListChanged -= this.OnBoundListChanged;
+			this.hookedList = bindingList;
+			if ( bindingList != null )
+				bindingList.ListChanged += this.OnBoundListChanged;
+		}
+
+		/// <summary>Keeps the rows in step with the bound list: a row for an added item, none for a deleted one,
+		/// all rows made again (band and columns kept) when the list was reset or reordered.</summary>
+		private void OnBoundListChanged( object sender, ListChangedEventArgs e )
+		{
+			IList list = sender as IList;
+			if ( this.rows == null || list == null || this.IsDisposed )
+				return;
+			switch ( e.ListChangedType )
+			{
+				case ListChangedType.ItemChanged:
+					break;
+				case ListChangedType.ItemAdded:
+					if ( e.NewIndex < 0 || e.NewIndex >= list.Count )
+						goto default;
+					UltraGridRow added = new UltraGridRow( this.bandZero, this.rows, list[e.NewIndex] );
+					this.rows.InternalInsert( e.NewIndex, added );
+					this.FireEvent( GridEventIds.InitializeRow, new InitializeRowEventArgs( added, false ) );
+					break;
+				case ListChangedType.ItemDeleted:
+					UltraGridRow deleted = this.rows.InternalRemoveAt( e.NewIndex );
+					if ( deleted == null )
+						goto default;
+					this.ForgetRow( deleted );
+					break;
+				default:
+					foreach ( UltraGridRow row in this.rows )
+						this.ForgetRow( row );
+					this.rows.InternalClear();
+					foreach ( object item in list )
+						this.rows.InternalAdd( new UltraGridRow( this.bandZero, this.rows, item ) );
+					this.rows.ApplySort();
+					foreach ( UltraGridRow row in this.rows )
+						this.FireEvent( GridEventIds.InitializeRow, new InitializeRowEventArgs( row, false ) );
+					break;
+			}
+			this.Invalidate();
+		}
+
+		/// <summary>Drops a row that left the list from the selection and from being the active row.</summary>
+		private void ForgetRow( UltraGridRow row )
+		{
+			UltraGrid grid = this as UltraGrid;
+			if ( grid != null && grid.Selected.Rows.Contains( row ) )
+				grid.Selected.Rows.InternalRemove( row );
+			if ( this.ActiveRow == row )
+				this.ActiveRow = null;
 		}
 	}
 }

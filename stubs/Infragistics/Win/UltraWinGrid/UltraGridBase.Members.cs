@@ -58,10 +58,16 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>ControlForGridDisplay (kept as set).</summary>
 		internal System.Windows.Forms.Control ControlForGridDisplay { get; set; }
 
-		/// <summary>CreateRootElement.</summary>
-		internal Infragistics.Win.UIElement CreateRootElement( object a0 = null )
+		/// <summary>Creates the main element of the layout: the grid element of the UltraGrid (other grids draw no element tree).</summary>
+		internal Infragistics.Win.UIElement CreateRootElement( UltraGridLayout layout )
 		{
-			return default( Infragistics.Win.UIElement );
+			UltraGrid grid = this as UltraGrid;
+			if ( grid == null )
+				return null;
+			UltraGridUIElement element = new UltraGridUIElement( grid, layout );
+			element.Grid = grid;
+			element.Rect = grid.ClientRectangle;
+			return element;
 		}
 
 		/// <summary>DesignerChangeNotificationsDisabled (kept as set).</summary>

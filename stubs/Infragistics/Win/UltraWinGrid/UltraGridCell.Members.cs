@@ -24,8 +24,13 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>ActiveAppearance (kept as set).</summary>
 		internal Infragistics.Win.AppearanceBase ActiveAppearance { get; set; }
 
-		/// <summary>Appearance (kept as set).</summary>
-		internal Infragistics.Win.AppearanceBase Appearance { get; set; }
+		/// <summary>The appearance, made on first use.</summary>
+		internal Infragistics.Win.AppearanceBase Appearance
+		{
+			get { if ( this.appearanceValue == null ) this.appearanceValue = new Infragistics.Win.Appearance(); return this.appearanceValue; }
+			set { this.appearanceValue = value; }
+		}
+		private Infragistics.Win.AppearanceBase appearanceValue;
 
 		/// <summary>ButtonAppearance (kept as set).</summary>
 		internal Infragistics.Win.AppearanceBase ButtonAppearance { get; set; }
@@ -81,8 +86,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>HasActiveAppearance (kept as set).</summary>
 		internal bool HasActiveAppearance { get; set; }
 
-		/// <summary>HasAppearance (kept as set).</summary>
-		internal bool HasAppearance { get; set; }
+		/// <summary>Whether an appearance was made or given.</summary>
+		internal bool HasAppearance { get { return this.appearanceValue != null; } set { } }
 
 		/// <summary>HasButtonAppearance (kept as set).</summary>
 		internal bool HasButtonAppearance { get; set; }

@@ -131,6 +131,9 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>FirstItemInLevel (kept as set).</summary>
 		internal bool FirstItemInLevel { get; set; }
 
+		/// <summary>The format the cell values are shown with (a .NET format string).</summary>
+		public string Format { get; set; }
+
 		/// <summary>FormatInfo (kept as set).</summary>
 		internal System.IFormatProvider FormatInfo { get; set; }
 

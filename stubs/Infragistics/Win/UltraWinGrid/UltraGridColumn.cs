@@ -51,6 +51,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool Hidden { get; set; }
 
 		/// <summary>The header of the column.</summary>
-		public ColumnHeader Header { get { return this.header; } }
+		public ColumnHeader Header { get { if ( this.header == null ) this.header = new ColumnHeader( this ); return this.header; } }
 	}
 }

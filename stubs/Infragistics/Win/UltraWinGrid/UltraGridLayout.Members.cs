@@ -68,7 +68,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal bool AutoFitExtendLastColumn { get; set; }
 
 		/// <summary>Bands (kept as set).</summary>
-		internal BandsCollection Bands { get; set; }
+		internal BandsCollection Bands { get { return this.MadeBands; } }
 
 		/// <summary>BorderStyle (kept as set).</summary>
 		internal Infragistics.Win.UIElementBorderStyle BorderStyle { get; set; }
@@ -131,7 +131,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>EmptyRowSettings (kept as set).</summary>
-		internal EmptyRowSettings EmptyRowSettings { get; set; }
+		internal EmptyRowSettings EmptyRowSettings { get { return this.MadeEmptyRowSettings; } set { this.emptyRowSettingsMade = value; } }
 
 		/// <summary>FilterDropDownButtonImage (kept as set).</summary>
 		internal Image FilterDropDownButtonImage { get; set; }
@@ -164,10 +164,10 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Grid (kept as set).</summary>
-		internal UltraGridBase Grid { get; set; }
+		internal UltraGridBase Grid { get { return this.grid; } set { this.grid = value; } }
 
 		/// <summary>GroupByBox (kept as set).</summary>
-		internal GroupByBox GroupByBox { get; set; }
+		internal GroupByBox GroupByBox { get { return this.MadeGroupByBox; } set { this.groupByBoxMade = value; } }
 
 		/// <summary>HasAppearance (kept as set).</summary>
 		internal bool HasAppearance { get; set; }
@@ -252,7 +252,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Override (kept as set).</summary>
-		internal UltraGridOverride Override { get; set; }
+		public UltraGridOverride Override { get { return this.MadeOverride; } set { this.overrideMade = value; } }
 
 		/// <summary>OverrideOwner (kept as set).</summary>
 		internal bool OverrideOwner { get; set; }

@@ -11,11 +11,11 @@ using Infragistics.Win.Printing;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>
-	/// Prints a grid: the column captions, then the grid's bound rows as a table over as many pages
+	/// Prints a grid: the captions of the columns it shows, then the rows it shows (in its order) as a table over as many pages
 	/// as needed, between the document's header and footer. With FitWidthToPages set to 1 the
 	/// table is scaled down to the page width.
 	/// </summary>
-	public class UltraGridPrintDocument : UltraPrintDocument
+	public class UltraGridPrintDocument : UltraPrintDocument, System.Configuration.IPersistComponentSettings
 	{
 		private int nextRow;
 
@@ -41,6 +41,11 @@ namespace Infragistics.Win.UltraWinGrid
 		[DefaultValue( false )]
 		public bool SaveSettings { get; set; }
 
+		/// <summary>Forgets the saved page settings (the defaults apply again).</summary>
+		public void ResetComponentSettings()
+		{
+		}
+
 		/// <summary>Starts at the first row; loads the saved settings when asked to.</summary>
 		protected override void OnBeginPrint( PrintEventArgs e )
 		{
@@ -58,21 +63,17 @@ namespace Infragistics.Win.UltraWinGrid
 				this.SaveComponentSettings();
 		}
 
-		/// <summary>Prints the header and footer, then the rows that fit on the page.</summary>
+		/// <summary>Prints the header and footer, then the rows that fit on the page: the columns and rows the grid shows,
+		/// in its order, under the column captions.</summary>
 		protected override void OnPrintPage( PrintPageEventArgs e )
 		{
 			base.OnPrintPage( e );
 			if ( this.Grid == null )
 				return;
 
-			List<PropertyDescriptor> columns = new List<PropertyDescriptor>();
-			foreach ( PropertyDescriptor prop in this.Grid.GetBoundProperties() )
-			{
-				if ( !typeof( IList ).IsAssignableFrom( prop.PropertyType ) )
-					columns.Add( prop );
-			}
-			IList rows = this.Grid.GetBoundList();
-			int rowCount = rows == null ? 0 : rows.Count;
+			List<UltraGridColumn> columns = UltraGridUIElement.GetDisplayedColumns( this.Grid );
+			List<UltraGridRow> rows = UltraGridUIElement.GetDisplayedRows( this.Grid );
+			int rowCount = rows.Count;
 			if ( columns.Count == 0 )
 				return;
 
@@ -88,7 +89,7 @@ namespace Infragistics.Win.UltraWinGrid
 			for ( int c = 0; c < columns.Count; c++ )
 			{
 				using ( Font bold = new Font( font, FontStyle.Bold ) )
-				widths[c] = g.MeasureString( columns[c].DisplayName, bold ).Width + 8f;
+				widths[c] = g.MeasureString( columns[c].Header.Caption, bold ).Width + 8f;
 				for ( int r = 0; r < Math.Min( rowCount, 100 ); r++ )
 					widths[c] = Math.Max( widths[c], g.MeasureString( Text( columns[c], rows[r] ), font ).Width + 8f );
 			}
@@ -111,7 +112,7 @@ namespace Infragistics.Win.UltraWinGrid
 			e.HasMorePages = this.nextRow < rowCount;
 		}
 
-		private float DrawRow( System.Drawing.Graphics g, Font font, float[] widths, List<PropertyDescriptor> columns, object item, float y, bool header )
+		private float DrawRow( System.Drawing.Graphics g, Font font, float[] widths, List<UltraGridColumn> columns, UltraGridRow row, float y, bool header )
 		{
 			float x = 0f, height = font.GetHeight( g ) + 4f;
 			using ( Font bold = header ? new Font( font, FontStyle.Bold ) : null )
@@ -119,7 +120,7 @@ namespace Infragistics.Win.UltraWinGrid
 				for ( int c = 0; c < columns.Count; c++ )
 				{
 					RectangleF cell = new RectangleF( x, y, widths[c], height );
-					string text = header ? columns[c].DisplayName : Text( columns[c], item );
+					string text = header ? columns[c].Header.Caption : Text( columns[c], row );
 					g.DrawString( text, header ? bold : font, Brushes.Black, new RectangleF( cell.X + 4f, cell.Y + 2f, cell.Width - 8f, cell.Height - 2f ) );
 					g.DrawRectangle( Pens.Gray, cell.X, cell.Y, cell.Width, cell.Height );
 					x += widths[c];
@@ -128,10 +129,9 @@ namespace Infragistics.Win.UltraWinGrid
 			return y + height;
 		}
 
-		private static string Text( PropertyDescriptor column, object item )
+		private static string Text( UltraGridColumn column, UltraGridRow row )
 		{
-			object value = column.GetValue( item );
-			return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+			return row.GetCellText( column ) ?? string.Empty;
 		}
 	}
 }

@@ -50,8 +50,13 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>AllAncestorsExpanded (kept as set).</summary>
 		internal bool AllAncestorsExpanded { get; set; }
 
-		/// <summary>Appearance (kept as set).</summary>
-		internal Infragistics.Win.AppearanceBase Appearance { get; set; }
+		/// <summary>The appearance, made on first use.</summary>
+		internal Infragistics.Win.AppearanceBase Appearance
+		{
+			get { if ( this.appearanceValue == null ) this.appearanceValue = new Infragistics.Win.Appearance(); return this.appearanceValue; }
+			set { this.appearanceValue = value; }
+		}
+		private Infragistics.Win.AppearanceBase appearanceValue;
 
 		/// <summary>AreAllAncestorsCurrentRows (kept as set).</summary>
 		internal bool AreAllAncestorsCurrentRows { get; set; }
@@ -140,9 +145,22 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>GetCellText.</summary>
-		internal string GetCellText( object a0 = null )
+		internal string GetCellText( UltraGridColumn column )
 		{
-			return default( string );
+			object value = this.GetCellValue( column );
+			if ( value == null || value is DBNull )
+				return null;
+			if ( column.ValueList != null )
+			{
+				int index = -1;
+				string text = column.ValueList.GetText( value, ref index );
+				if ( text != null )
+					return text;
+			}
+			IFormattable formattable = value as IFormattable;
+			if ( formattable != null && !string.IsNullOrEmpty( column.Format ) )
+				return formattable.ToString( column.Format, column.FormatInfo );
+			return value.ToString();
 		}
 
 		/// <summary>GetCellValue.</summary>
@@ -229,8 +247,8 @@ namespace Infragistics.Win.UltraWinGrid
 			return default( UltraGridRow );
 		}
 
-		/// <summary>HasAppearance (kept as set).</summary>
-		internal bool HasAppearance { get; set; }
+		/// <summary>Whether an appearance was made or given.</summary>
+		internal bool HasAppearance { get { return this.appearanceValue != null; } set { } }
 
 		/// <summary>HasCellAppearance (kept as set).</summary>
 		internal bool HasCellAppearance { get; set; }

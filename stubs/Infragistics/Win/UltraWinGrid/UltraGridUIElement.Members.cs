@@ -18,10 +18,13 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Grid (kept as set).</summary>
 		internal UltraGrid Grid { get; set; }
 
-		/// <summary>InternalInitializeRect.</summary>
-		internal void InternalInitializeRect( object a0 = null )
+		/// <summary>Fits the element to the grid's client area, and lays the children out if asked.</summary>
+		internal void InternalInitializeRect( bool verify )
 		{
-			
+			if ( this.Control != null )
+				this.Rect = this.Control.ClientRectangle;
+			if ( verify )
+				this.VerifyChildElements( false );
 		}
 
 		/// <summary>inVerifyChildElements (kept as set).</summary>

@@ -11,16 +11,357 @@ using Infragistics.Win;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>
-	/// The grid's main element: the caption, group-by box and data area.
+	/// The grid's main element. Laid out plainly: a header element for each visible column of band zero,
+	/// then a row element for each visible root row from the scroll position on, holding a cell element for
+	/// each visible column. Mouse input over a row activates and selects it and raises the grid's click events.
 	/// </summary>
 	public partial class UltraGridUIElement : ControlUIElementBase
 	{
 		private readonly UltraGridLayout layout;
+		private int topRowIndex;
+		private VScrollBar scrollBar;
+		private UltraGridRow mouseDownRow;
 
 		/// <summary>Creates the element of the layout's grid.</summary>
 		public UltraGridUIElement( Control control, UltraGridLayout layout ) : base( control ) { this.layout = layout; }
 
 		/// <summary>The layout shown.</summary>
 		public UltraGridLayout Layout { get { return this.layout; } }
+
+		/// <summary>The grid shown.</summary>
+		private UltraGridBase GridBase { get { return this.Control as UltraGridBase; } }
+
+		/// <summary>A thin border round the grid.</summary>
+		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.Solid; } }
+
+		/// <summary>One pixel of border.</summary>
+		protected override int BorderWidth { get { return 1; } }
+
+		/// <summary>The rows shown, in order: the root rows that are neither hidden nor filtered out.</summary>
+		internal List<UltraGridRow> GetDisplayedRows()
+		{
+			return GetDisplayedRows( this.GridBase );
+		}
+
+		/// <summary>The rows the grid shows, in order: the root rows that are neither hidden nor filtered out.</summary>
+		internal static List<UltraGridRow> GetDisplayedRows( UltraGridBase grid )
+		{
+			List<UltraGridRow> rows = new List<UltraGridRow>();
+			if ( grid == null )
+				return rows;
+			foreach ( UltraGridRow row in grid.Rows )
+			{
+				if ( !row.Hidden && !row.HiddenResolved && !row.IsFilteredOut )
+					rows.Add( row );
+			}
+			return rows;
+		}
+
+		/// <summary>The visible columns of band zero, by visible position.</summary>
+		internal List<UltraGridColumn> GetDisplayedColumns()
+		{
+			return GetDisplayedColumns( this.GridBase );
+		}
+
+		/// <summary>The visible columns of the grid's band zero, by visible position.</summary>
+		internal static List<UltraGridColumn> GetDisplayedColumns( UltraGridBase grid )
+		{
+			List<UltraGridColumn> columns = new List<UltraGridColumn>();
+			if ( grid == null || grid.Rows.Count == 0 && grid.DataSource == null )
+				return columns;
+			UltraGridBand band = grid.BandZero;
+			if ( band == null )
+				return columns;
+			foreach ( UltraGridColumn column in band.Columns )
+			{
+				if ( !column.Hidden )
+					columns.Add( column );
+			}
+			Dictionary<UltraGridColumn, int> order = new Dictionary<UltraGridColumn, int>();
+			for ( int i = 0; i < columns.Count; i++ )
+				order[columns[i]] = i;
+			columns.Sort( delegate( UltraGridColumn a, UltraGridColumn b )
+			{
+				int r = a.Header.VisiblePosition.CompareTo( b.Header.VisiblePosition );
+				return r != 0 ? r : order[a].CompareTo( order[b] );
+			} );
+			return columns;
+		}
+
+		/// <summary>The height of the header and of each row: the font's line and some space.</summary>
+		internal int RowHeight
+		{
+			get
+			{
+				Control control = this.Control;
+				return ( control != null ? control.Font.Height : 13 ) + 6;
+			}
+		}
+
+		/// <summary>Index (among the displayed rows) of the first row shown.</summary>
+		internal int TopRowIndex
+		{
+			get { return this.topRowIndex; }
+			set
+			{
+				int v = Math.Max( 0, value );
+				if ( v == this.topRowIndex )
+					return;
+				this.topRowIndex = v;
+				this.DirtyChildElements( true );
+			}
+		}
+
+		/// <summary>Lays out the headers, then the rows from the scroll position on, and their cells.</summary>
+		protected override void PositionChildElements()
+		{
+			this.childElementsCollection = null;
+
+			Rectangle area = this.RectInsideBorders;
+			List<UltraGridColumn> columns = this.GetDisplayedColumns();
+			List<UltraGridRow> rows = this.GetDisplayedRows();
+			int height = this.RowHeight;
+			int rowsFit = Math.Max( 1, ( area.Height - height ) / height );
+
+			bool needScroll = rows.Count > rowsFit;
+			this.UpdateScrollBar( needScroll, rows.Count, rowsFit, area );
+			if ( needScroll )
+				area.Width -= SystemInformation.VerticalScrollBarWidth;
+			if ( this.topRowIndex > Math.Max( 0, rows.Count - rowsFit ) )
+				this.topRowIndex = Math.Max( 0, rows.Count - rowsFit );
+
+			int[] widths = this.GetColumnWidths( columns, area.Width );
+			if ( columns.Count == 0 )
+				return;
+
+			// Headers.
+			int x = area.Left;
+			for ( int i = 0; i < columns.Count; i++ )
+			{
+				HeaderUIElement header = new HeaderUIElement( this );
+				header.Header = columns[i].Header;
+				header.PrimaryContext = columns[i].Header;
+				header.Rect = new Rectangle( x, area.Top, widths[i], height );
+				this.ChildElements.Add( header );
+				x += widths[i];
+			}
+
+			// Rows.
+			int y = area.Top + height;
+			for ( int r = this.topRowIndex; r < rows.Count && y < area.Bottom; r++ )
+			{
+				UltraGridRow row = rows[r];
+				RowUIElement rowElement = new RowUIElement( this );
+				rowElement.Row = row;
+				( (RowUIElementBase)rowElement ).Row = row;
+				rowElement.PrimaryContext = row;
+				rowElement.Rect = new Rectangle( area.Left, y, Math.Min( x, area.Right ) - area.Left, height );
+				int cx = area.Left;
+				for ( int i = 0; i < columns.Count; i++ )
+				{
+					CellUIElement cell = new CellUIElement( rowElement, columns[i] );
+					cell.Row = row;
+					cell.Cell = row.Cells[columns[i]];
+					cell.PrimaryContext = cell.Cell;
+					cell.CellDisplayStyle = columns[i].DataType == typeof( bool ) ? CellDisplayStyle.FullEditorDisplay : CellDisplayStyle.FormattedText;
+					cell.Rect = new Rectangle( cx, y, widths[i], height );
+					rowElement.ChildElements.Add( cell );
+					cx += widths[i];
+				}
+				this.ChildElements.Add( rowElement );
+				y += height;
+			}
+		}
+
+		/// <summary>The widths of the columns: as set, or stretched to the width when the layout fits the columns.</summary>
+		private int[] GetColumnWidths( List<UltraGridColumn> columns, int available )
+		{
+			int[] widths = new int[columns.Count];
+			int total = 0;
+			for ( int i = 0; i < columns.Count; i++ )
+			{
+				widths[i] = Math.Max( 1, columns[i].Width );
+				total += widths[i];
+			}
+			if ( this.layout != null && this.layout.AutoFitStyle != AutoFitStyle.None && total > 0 && available > 0 )
+			{
+				int used = 0;
+				for ( int i = 0; i < widths.Length; i++ )
+				{
+					widths[i] = i == widths.Length - 1 ? available - used : Math.Max( 1, widths[i] * available / total );
+					used += widths[i];
+				}
+			}
+			return widths;
+		}
+
+		/// <summary>Shows the vertical scroll bar when the rows don't fit, and hides it when they do.</summary>
+		private void UpdateScrollBar( bool show, int rowCount, int rowsFit, Rectangle area )
+		{
+			Control control = this.Control;
+			if ( control == null || ( !show && this.scrollBar == null ) )
+				return;
+			if ( this.scrollBar == null )
+			{
+				this.scrollBar = new VScrollBar();
+				this.scrollBar.Scroll += delegate { this.TopRowIndex = this.scrollBar.Value; };
+				control.Controls.Add( this.scrollBar );
+			}
+			if ( show )
+			{
+				this.scrollBar.Bounds = new Rectangle( area.Right - SystemInformation.VerticalScrollBarWidth, area.Top,
+					SystemInformation.VerticalScrollBarWidth, area.Height );
+				this.scrollBar.Minimum = 0;
+				this.scrollBar.LargeChange = rowsFit;
+				this.scrollBar.SmallChange = 1;
+				this.scrollBar.Maximum = rowCount - 1;
+				this.scrollBar.Value = Math.Min( this.topRowIndex, Math.Max( 0, rowCount - rowsFit ) );
+			}
+			if ( this.scrollBar.Visible != show )
+				this.scrollBar.Visible = show;
+		}
+
+		/// <summary>Lays the elements out afresh each time: rows may have come or gone since the last time.</summary>
+		protected internal override void Draw( ref UIElementDrawParams parentParams )
+		{
+			this.DirtyChildElements( false );
+			base.Draw( ref parentParams );
+		}
+
+		/// <summary>Scrolls the rows by the wheel.</summary>
+		internal void OnMouseWheel( MouseEventArgs e )
+		{
+			int lines = Math.Max( 1, SystemInformation.MouseWheelScrollLines );
+			this.TopRowIndex = this.topRowIndex - Math.Sign( e.Delta ) * lines;
+		}
+
+		/// <summary>Moves the active row (and the selection) by a navigation key; false for other keys.</summary>
+		internal bool ProcessNavigationKey( Keys key )
+		{
+			UltraGrid grid = this.Control as UltraGrid;
+			List<UltraGridRow> rows = this.GetDisplayedRows();
+			if ( grid == null || rows.Count == 0 )
+				return false;
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.RowHeight ) / this.RowHeight );
+			int index = grid.ActiveRow != null ? rows.IndexOf( grid.ActiveRow ) : -1;
+			switch ( key )
+			{
+				case Keys.Up: index = Math.Max( 0, index - 1 ); break;
+				case Keys.Down: index = Math.Min( rows.Count - 1, index + 1 ); break;
+				case Keys.PageUp: index = Math.Max( 0, index - page ); break;
+				case Keys.PageDown: index = Math.Min( rows.Count - 1, index + page ); break;
+				case Keys.Home: index = 0; break;
+				case Keys.End: index = rows.Count - 1; break;
+				default: return false;
+			}
+			UltraGridRow row = rows[Math.Max( 0, index )];
+			ISelectionManager manager = grid;
+			bool changed = grid.Selected.Rows.Count != 1 || !grid.Selected.Rows.Contains( row );
+			manager.SelectItem( row, true );
+			manager.SetPivotItem( row, false );
+			grid.ActiveRow = row;
+			if ( changed )
+				grid.FireEvent( GridEventIds.AfterSelectChange, new AfterSelectChangeEventArgs( typeof( UltraGridRow ) ) );
+			int rowIndex = rows.IndexOf( row );
+			if ( rowIndex < this.topRowIndex )
+				this.TopRowIndex = rowIndex;
+			else if ( rowIndex >= this.topRowIndex + page )
+				this.TopRowIndex = rowIndex - page + 1;
+			this.Invalidate();
+			return true;
+		}
+
+		/// <summary>A mouse down on a row: makes it the active row and selects it (Ctrl toggles, Shift selects a range).</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			UIElement element = this.ElementFromPoint( e.Location );
+			UltraGridRow row = element != null ? element.GetContext( typeof( UltraGridRow ) ) as UltraGridRow : null;
+			UltraGridCell cell = element != null ? element.GetContext( typeof( UltraGridCell ) ) as UltraGridCell : null;
+			UltraGrid grid = this.Control as UltraGrid;
+			this.mouseDownRow = row;
+			if ( row == null || grid == null )
+				return false;
+			if ( grid.CanFocus && !grid.Focused )
+				grid.Focus();
+
+			Keys modifiers = Control.ModifierKeys;
+			ISelectionManager manager = grid;
+			bool changed;
+			if ( e.Button != MouseButtons.Left && grid.Selected.Rows.Contains( row ) )
+				changed = false;
+			else if ( ( modifiers & Keys.Control ) != 0 && e.Button == MouseButtons.Left )
+				changed = grid.Selected.Rows.Contains( row ) ? manager.UnselectItem( row, false ) : manager.SelectItem( row, false );
+			else if ( ( modifiers & Keys.Shift ) != 0 && e.Button == MouseButtons.Left && manager.GetPivotItem( row ) != null )
+			{
+				manager.SelectRange( row, true );
+				changed = true;
+			}
+			else
+			{
+				changed = grid.Selected.Rows.Count != 1 || !grid.Selected.Rows.Contains( row ) || grid.Selected.Cells.Count > 0;
+				manager.SelectItem( row, true );
+			}
+			if ( ( modifiers & Keys.Shift ) == 0 )
+				manager.SetPivotItem( row, false );
+
+			grid.ActiveRow = row;
+			if ( cell != null )
+			{
+				try
+				{
+					grid.ActiveCell = cell;
+				}
+				catch ( Exception )
+				{
+				}
+			}
+			if ( changed )
+				grid.FireEvent( GridEventIds.AfterSelectChange, new AfterSelectChangeEventArgs( typeof( UltraGridRow ) ) );
+			this.Invalidate();
+			return true;
+		}
+
+		/// <summary>Raises ClickCell for the clicked cell (after a mouse down on its row).</summary>
+		internal void OnCellClick( UltraGridCell cell )
+		{
+			UltraGridBase grid = this.GridBase;
+			if ( grid == null || cell == null || cell.Row != this.mouseDownRow )
+				return;
+			grid.FireEvent( GridEventIds.ClickCell, new ClickCellEventArgs( cell ) );
+			this.ToggleCheckBoxCell( cell );
+		}
+
+		/// <summary>A click on an editable true/false cell (one that a click edits, not only selects) turns its value round
+		/// (BeforeCellUpdate can cancel); CellChange is raised with the new value.</summary>
+		private void ToggleCheckBoxCell( UltraGridCell cell )
+		{
+			UltraGrid grid = this.Control as UltraGrid;
+			UltraGridColumn column = cell.Column;
+			if ( grid == null || column.DataType != typeof( bool ) || column.CellActivation != Activation.AllowEdit
+				|| cell.Row.Activation != Activation.AllowEdit || grid.DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False
+				|| ( column.PropertyDescriptor != null && column.PropertyDescriptor.IsReadOnly ) )
+				return;
+			CellClickAction action = column.CellClickAction != CellClickAction.Default ? column.CellClickAction : grid.DisplayLayout.Override.CellClickAction;
+			if ( action == CellClickAction.RowSelect || action == CellClickAction.CellSelect )
+				return;
+			object value = cell.Value;
+			bool newValue = !( value is bool && (bool)value );
+			if ( grid.OnBeforeCellUpdate( cell, newValue ) )
+				return;
+			cell.Value = newValue;
+			grid.FireEvent( GridEventIds.CellChange, new CellEventArgs( cell ) );
+			this.Invalidate();
+		}
+
+		/// <summary>Raises DoubleClickCell and DoubleClickRow for a double click on a row.</summary>
+		internal void OnRowDoubleClick( UltraGridRow row, UltraGridCell cell )
+		{
+			UltraGrid grid = this.Control as UltraGrid;
+			if ( grid == null || row == null )
+				return;
+			if ( cell != null )
+				grid.OnDoubleClickCellInternal( new DoubleClickCellEventArgs( cell ) );
+			grid.FireEvent( GridEventIds.DoubleClickRow, new DoubleClickRowEventArgs( row, cell != null ? RowArea.Cells : RowArea.Other ) );
+		}
 	}
 }

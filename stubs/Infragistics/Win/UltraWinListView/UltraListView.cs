@@ -172,6 +172,18 @@ namespace Infragistics.Win.UltraWinListView
 			return this.GetItemAt(point.X, point.Y) as UltraListViewItem;
 		}
 
+		/// <summary>Returns the item at a point of the control, or null; with <paramref name="ignoreItemBounds"/>, any point on the item's row counts.</summary>
+		public UltraListViewItem ItemFromPoint(System.Drawing.Point point, bool ignoreItemBounds)
+		{
+			UltraListViewItem item = this.ItemFromPoint(point);
+			if (item == null && ignoreItemBounds && this.Items.Count > 0)
+			{
+				System.Windows.Forms.ListViewItem row = this.GetItemAt(this.Items[0].Bounds.Left + 1, point.Y);
+				item = row as UltraListViewItem;
+			}
+			return item;
+		}
+
 		/// <summary>Returns the item at a point of the control, or null.</summary>
 		public UltraListViewItem ItemFromPoint(int x, int y)
 		{

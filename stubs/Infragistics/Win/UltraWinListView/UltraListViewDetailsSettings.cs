@@ -68,7 +68,7 @@ namespace Infragistics.Win.UltraWinListView
 		public AppearanceBase SubItemAppearance { get; set; }
 
 		/// <summary>Gets or sets whether sub-items are visible by default (tiles view).</summary>
-		public DefaultableBoolean SubItemsVisibleByDefault { get; set; }
+		public bool SubItemsVisibleByDefault { get; set; }
 
 		/// <summary>Gets or sets whether column headers are shown.</summary>
 		public bool ColumnHeadersVisible { get; set; } = true;

@@ -6,5 +6,8 @@ namespace Infragistics.Win.UltraWinListView
 	{
 		/// <summary>Creates the element.</summary>
 		public UltraListViewImageUIElement(UIElement parent) : base(parent) { }
+
+		/// <summary>The image the element draws (kept as set).</summary>
+		public System.Drawing.Image Image { get; set; }
 	}
 }

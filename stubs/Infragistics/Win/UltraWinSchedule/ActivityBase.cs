@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Base class of the activities shown by the schedule controls (appointments, holidays, notes).
 	/// </summary>
-	public abstract class ActivityBase : KeyedSubObjectBase
+	public abstract class ActivityBase : KeyedSubObjectBase, ISelectableItem, IEditableActivity, IActivity
 	{
 		#region Members
 
@@ -257,5 +257,46 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion // Methods
+
+		#region IActivity
+		DateTime IActivity.Start { get { return this.StartDateTime; } }
+		DateTime IActivity.End { get { return this.EndDateTime; } }
+		#endregion IActivity
+
+		#region ISelectableItem (the views select activities through their selection managers)
+		bool ISelectableItem.IsSelectable { get { return true; } }
+		bool ISelectableItem.IsSelected { get { return this.Selected; } }
+		bool ISelectableItem.IsDraggable { get { return !this.LockedResolved; } }
+		bool ISelectableItem.IsTabStop { get { return true; } }
+		#endregion ISelectableItem
+
+		#region IEditableActivity (the views edit an activity's text in place)
+		private UltraScheduleControlBase editModeControl;
+
+		/// <summary>The kind of activity.</summary>
+		public ActivityTypeEnum ActivityType
+		{
+			get { return this is Appointment ? ActivityTypeEnum.Appointment : this is Holiday ? ActivityTypeEnum.Holiday : ActivityTypeEnum.Note; }
+		}
+
+		/// <summary>The control the activity is being edited in, or null.</summary>
+		public UltraScheduleControlBase EditModeControl
+		{
+			get { return this.editModeControl; }
+			set { this.editModeControl = value; }
+		}
+
+		/// <summary>Whether the activity is being edited.</summary>
+		public bool IsInEditMode
+		{
+			get { return this.editModeControl != null; }
+		}
+
+		/// <summary>Whether the activity cannot be edited.</summary>
+		public bool IsReadOnly
+		{
+			get { return this.LockedResolved; }
+		}
+		#endregion IEditableActivity
 	}
 }

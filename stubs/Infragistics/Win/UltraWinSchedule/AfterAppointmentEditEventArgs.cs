@@ -20,5 +20,19 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.mAppointment; }
 		}
+
+		private object mOldValue;
+
+		/// <summary>Creates the arguments with the value the appointment's subject had before the edit.</summary>
+		public AfterAppointmentEditEventArgs( Appointment appointment, object oldValue ) : this( appointment )
+		{
+			this.mOldValue = oldValue;
+		}
+
+		/// <summary>The value (subject) before the edit.</summary>
+		public object OldValue
+		{
+			get { return this.mOldValue; }
+		}
 	}
 }

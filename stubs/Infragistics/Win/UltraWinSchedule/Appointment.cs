@@ -513,6 +513,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.reminder != null && this.reminder.Enabled;
 		}
 
+		/// <summary>Whether the appointment (or, with checkRoot, the recurring series it belongs to) has an enabled reminder.</summary>
+		internal bool GetHasReminder( bool checkRoot )
+		{
+			if ( this.GetHasReminder() )
+				return true;
+			return checkRoot && this.recurringAppointmentRoot != null && this.recurringAppointmentRoot != this && this.recurringAppointmentRoot.GetHasReminder();
+		}
+
 		/// <summary>Restarts the reminder check after a change.</summary>
 		internal void WakeReminder()
 		{
@@ -736,5 +744,34 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion // Methods
+
+		/// <summary>Merges the appointment's own appearance into the appearance being resolved.</summary>
+		internal void ResolveAppearance( ref Infragistics.Win.AppearanceData appearance, ref Infragistics.Win.AppearancePropFlags requestedProps )
+		{
+			if ( this.HasAppearance )
+				this.Appearance.MergeData( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Moves the appointment (keeping its length) so that it starts within the logical day of its start date.</summary>
+		internal void MoveIntoToLogicalDay()
+		{
+			UltraCalendarInfo calendarInfo = this.CalendarInfo;
+			if ( calendarInfo == null )
+				return;
+			DateTime dayStart, dayEnd;
+			if ( !calendarInfo.GetLogicalTimeSlotExtent( this.StartDateTime.Date, out dayStart, out dayEnd ) )
+				return;
+			TimeSpan shift = TimeSpan.Zero;
+			if ( this.StartDateTime < dayStart )
+				shift = dayStart - this.StartDateTime;
+			else if ( this.StartDateTime >= dayEnd )
+				shift = dayEnd.AddMinutes( -1 ) - this.StartDateTime;
+			if ( shift != TimeSpan.Zero )
+			{
+				TimeSpan duration = this.EndDateTime - this.StartDateTime;
+				this.StartDateTime = this.StartDateTime + shift;
+				this.EndDateTime = this.StartDateTime + duration;
+			}
+		}
 	}
 }

@@ -24,6 +24,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The ResizeType.</summary>
+		/// <summary>Set by handlers to put the appointment into in-place edit mode after the resize.</summary>
+		public bool EnterEditMode { get; set; }
+
 		public AppointmentResizeType ResizeType
 		{
 			get { return this.mResizeType; }

@@ -53,10 +53,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.mNewDateTime; }
 		}
 
-		private int selectionAction;
+		private AppointmentResizeSelectionAction selectionAction;
 
 		/// <summary>What happens to the selection (set by handlers).</summary>
-		public int SelectionAction
+		public AppointmentResizeSelectionAction SelectionAction
 		{
 			get { return this.selectionAction; }
 			set { this.selectionAction = value; }

@@ -52,5 +52,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.mIsCopy; }
 		}
+
+		/// <summary>Whether the selected appointments are cleared after the drop (Default: as the control decides).</summary>
+		public Infragistics.Win.DefaultableBoolean ClearSelectedAppointments { get; set; }
+
+		/// <summary>What the control does about the selection after the drop.</summary>
+		internal Infragistics.Win.DefaultableBoolean ClearSelectedAppointmentsActual
+		{
+			get { return this.ClearSelectedAppointments; }
+		}
 	}
 }

@@ -85,5 +85,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.allowOwnerChange; }
 			set { this.allowOwnerChange = value; }
 		}
+
+		/// <summary>The cursor shown while copying (null: the control's own).</summary>
+		public System.Windows.Forms.Cursor CopyCursor { get; set; }
+
+		/// <summary>The cursor shown while moving (null: the control's own).</summary>
+		public System.Windows.Forms.Cursor MoveCursor { get; set; }
 	}
 }

@@ -20,5 +20,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.mAppointment; }
 		}
+
+		/// <summary>The appointments about to be edited (the one appointment).</summary>
+		public ReadOnlyAppointmentsCollection Appointments
+		{
+			get { return ReadOnlyAppointmentsCollection.FromList( new Appointment[] { this.mAppointment } ); }
+		}
 	}
 }

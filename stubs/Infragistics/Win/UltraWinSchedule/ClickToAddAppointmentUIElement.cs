@@ -17,6 +17,17 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>The prompt shown now, if any.</summary>
 		internal static ClickToAddAppointmentUIElement Current { get { return current; } }
 
+		/// <summary>The transparency of the prompt (0 clear to 255 opaque).</summary>
+		internal const int ALPHA_LEVEL = 128;
+
+		/// <summary>The prompt element for a parent element: the current one moved there, or a new one.</summary>
+		internal static ClickToAddAppointmentUIElement GetInstance( UIElement parentElement, bool isAllDayEvent )
+		{
+			if ( current != null && !current.Disposed && current.Parent == parentElement )
+				return current;
+			return new ClickToAddAppointmentUIElement( parentElement );
+		}
+
 		/// <summary>Whether the element is the parent of the prompt shown now.</summary>
 		internal static bool IsParent(UIElement element)
 		{

@@ -5,7 +5,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>A day of the calendar info.</summary>
-	public class Day : SubObjectBase
+	public class Day : SubObjectBase, ISelectableItem
 	{
 		private Month month;
 		private DateTime date;
@@ -55,9 +55,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Which day of the week.</summary>
-		public System.DayOfWeek DayOfTheWeek
+		public DayOfWeekEnum DayOfTheWeek
 		{
-			get { return this.date.DayOfWeek; }
+			get { return (DayOfWeekEnum)this.date.DayOfWeek; }
 		}
 
 		/// <summary>Appearance of the day in the views.</summary>
@@ -160,6 +160,19 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.CalendarInfo != null ? this.CalendarInfo.GetNotesInRange( this.date, this.date ) : null; }
 		}
+
+		/// <summary>The day as selected in the alternate selected date ranges (the same day).</summary>
+		public ISelectableItem AlternateSelectableItem
+		{
+			get { return this; }
+		}
+
+		#region ISelectableItem (the views select days through their selection managers)
+		bool ISelectableItem.IsSelectable { get { return this.EnabledResolved; } }
+		bool ISelectableItem.IsSelected { get { return this.Selected; } }
+		bool ISelectableItem.IsDraggable { get { return false; } }
+		bool ISelectableItem.IsTabStop { get { return true; } }
+		#endregion ISelectableItem
 
 		/// <summary>Returns the date.</summary>
 		public override string ToString()

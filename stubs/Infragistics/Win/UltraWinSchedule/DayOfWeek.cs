@@ -25,9 +25,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Which day of the week.</summary>
-		public System.DayOfWeek DayOfTheWeek
+		public DayOfWeekEnum DayOfTheWeek
 		{
-			get { return this.dayOfTheWeek; }
+			get { return (DayOfWeekEnum)this.dayOfTheWeek; }
 		}
 
 		/// <summary>Whether the day is shown in the views.</summary>

@@ -10,6 +10,14 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		internal MonthsOfYearCollection()
 		{
+			for ( int i = 1; i <= 12; i++ )
+				this.InternalAdd( new MonthOfYear( i ) );
+		}
+
+		/// <summary>The month by number (1 to 12), or null.</summary>
+		public MonthOfYear this[ int month ]
+		{
+			get { return month >= 1 && month <= 12 ? (MonthOfYear)this.GetItem( month - 1 ) : null; }
 		}
 	}
 }

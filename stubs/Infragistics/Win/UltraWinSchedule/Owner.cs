@@ -151,6 +151,51 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		private Infragistics.Win.AppearanceBase selectedTimeSlotAppearance;
+		private Infragistics.Win.AppearanceBase workingHourTimeSlotAppearance;
+		private Infragistics.Win.AppearanceBase nonWorkingHourTimeSlotAppearance;
+
+		/// <summary>The owner's appearance of selected time slots in the day view.</summary>
+		public Infragistics.Win.AppearanceBase SelectedTimeSlotAppearance
+		{
+			get { return this.selectedTimeSlotAppearance ?? ( this.selectedTimeSlotAppearance = new Infragistics.Win.Appearance() ); }
+			set { this.selectedTimeSlotAppearance = value; }
+		}
+
+		/// <summary>Whether the owner has its own selected time slot appearance.</summary>
+		public bool HasSelectedTimeSlotAppearance
+		{
+			get { return this.selectedTimeSlotAppearance != null; }
+		}
+
+		/// <summary>The owner's appearance of time slots within the working hours.</summary>
+		public Infragistics.Win.AppearanceBase WorkingHourTimeSlotAppearance
+		{
+			get { return this.workingHourTimeSlotAppearance ?? ( this.workingHourTimeSlotAppearance = new Infragistics.Win.Appearance() ); }
+			set { this.workingHourTimeSlotAppearance = value; }
+		}
+
+		/// <summary>The owner's appearance of time slots outside the working hours.</summary>
+		public Infragistics.Win.AppearanceBase NonWorkingHourTimeSlotAppearance
+		{
+			get { return this.nonWorkingHourTimeSlotAppearance ?? ( this.nonWorkingHourTimeSlotAppearance = new Infragistics.Win.Appearance() ); }
+			set { this.nonWorkingHourTimeSlotAppearance = value; }
+		}
+
+		/// <summary>Merges the owner's working or non-working hour time slot appearance.</summary>
+		internal void ResolveTimeSlotAppearance( TimeSlot timeSlot, DateTime date, bool isWorkingHour, ref Infragistics.Win.AppearanceData appearance, ref Infragistics.Win.AppearancePropFlags requestedProps )
+		{
+			Infragistics.Win.AppearanceBase source = isWorkingHour ? this.workingHourTimeSlotAppearance : this.nonWorkingHourTimeSlotAppearance;
+			if ( source != null )
+				source.MergeData( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Whether a time slot of a date is in the owner's working hours.</summary>
+		public bool IsInWorkingHours( TimeSlot timeSlot, DateTime date )
+		{
+			return timeSlot != null && this.IsInWorkingHours( date.Date + timeSlot.StartTime.TimeOfDay );
+		}
+
 		/// <summary>Whether the time is in the owner's working hours.</summary>
 		public bool IsInWorkingHours( DateTime time )
 		{
@@ -211,6 +256,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Returns the name.</summary>
+		/// <summary>The owner's Office 2007 colour scheme: the default one (owners carry no colour of their own here).</summary>
+		internal Outlook2007ColorScheme GetResolvedOutlook2007ColorScheme( Outlook2007ColorSchemeCollection schemes )
+		{
+			return schemes.DefaultScheme;
+		}
+
 		public override string ToString()
 		{
 			return this.NameResolved;

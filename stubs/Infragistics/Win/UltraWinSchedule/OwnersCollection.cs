@@ -83,6 +83,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Adds an owner with a key.</summary>
+		/// <summary>At design time, gives an empty collection two sample owners to show.</summary>
+		internal void InitializeDesignTimeSampleOwners()
+		{
+			if ( this.Count > 0 )
+				return;
+			this.Add( "SampleOwner1", "Owner 1" );
+			this.Add( "SampleOwner2", "Owner 2" );
+		}
+
 		public Owner Add( string key )
 		{
 			return this.Add( key, key );

@@ -63,10 +63,27 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.Apply( new List<ActivityBase>() );
 		}
 
+		private IActivity[] lastSelection = new IActivity[0];
+
+		/// <summary>The selection before the last change.</summary>
+		internal IActivity[] LastSelection { get { return this.lastSelection; } }
+
+		/// <summary>The current selection.</summary>
+		internal IActivity[] CurrentSelection
+		{
+			get
+			{
+				IActivity[] items = new IActivity[ this.List.Count ];
+				this.List.CopyTo( items );
+				return items;
+			}
+		}
+
 		private bool Apply( List<ActivityBase> next )
 		{
 			if ( this.calendarInfo != null && this.FireBeforeChange( this.calendarInfo, next ) )
 				return false;
+			this.lastSelection = this.CurrentSelection;
 			foreach ( ActivityBase old in this.List.ToArray() )
 				if ( !next.Contains( old ) )
 					old.SetSelectedFlag( false );

@@ -32,7 +32,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			set
 			{
 				bool wasNull = this.isNull;
-				if ( value == null || value is DBNull )
+				if ( value == null || value is DBNull || ( value is string && ( (string)value ).Length == 0 ) )
 				{
 					this.isNull = true;
 					this.ShowCheckBox = this.AllowNull;
@@ -127,6 +127,70 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Ends initialization.</summary>
 		public void EndInit()
 		{
+		}
+
+		private CalendarComboMonthPopup monthPopup;
+
+		/// <summary>Gets the drop-down part, holding the month calendar.</summary>
+		public CalendarComboMonthPopup MonthPopupControl
+		{
+			get
+			{
+				if ( this.monthPopup == null )
+					this.monthPopup = new CalendarComboMonthPopup();
+				return this.monthPopup;
+			}
+		}
+
+		/// <summary>Gets the month calendar of the drop-down.</summary>
+		public Control MonthCalendarControl
+		{
+			get { return this.MonthPopupControl.MonthViewMulti; }
+		}
+
+		/// <summary>Gets or sets the number of months across and down the drop-down shows.</summary>
+		public Size MonthDimensions
+		{
+			get { return this.MonthPopupControl.MonthViewMulti.MonthDimensions; }
+			set { this.MonthPopupControl.MonthViewMulti.MonthDimensions = value; }
+		}
+
+		/// <summary>Gets or sets whether the drop-down shows the year scroll buttons.</summary>
+		public DefaultableBoolean YearScrollButtonsVisible
+		{
+			get { return this.MonthPopupControl.MonthViewMulti.YearScrollButtonsVisible; }
+			set { this.MonthPopupControl.MonthViewMulti.YearScrollButtonsVisible = value; }
+		}
+
+		/// <summary>Gets a value indicating whether the drop-down is open.</summary>
+		public bool DroppedDown { get; private set; }
+
+		/// <summary>Notes that the drop-down opened.</summary>
+		protected override void OnDropDown( EventArgs e )
+		{
+			this.DroppedDown = true;
+			base.OnDropDown( e );
+		}
+
+		/// <summary>Raised after the drop-down month calendar closes.</summary>
+		public event EventHandler AfterCloseUp;
+
+		/// <summary>Gets or sets the first month the drop-down shows.</summary>
+		public Month FirstMonth { get; set; }
+
+		/// <summary>Raises <see cref="AfterCloseUp"/> when the drop-down closes.</summary>
+		protected override void OnCloseUp( EventArgs e )
+		{
+			this.DroppedDown = false;
+			base.OnCloseUp( e );
+			this.OnAfterCloseUp( e );
+		}
+
+		/// <summary>Raises <see cref="AfterCloseUp"/>.</summary>
+		protected virtual void OnAfterCloseUp( EventArgs e )
+		{
+			if ( this.AfterCloseUp != null )
+				this.AfterCloseUp( this, e );
 		}
 
 		/// <summary>A change of the checked box clears or sets the value.</summary>

@@ -31,10 +31,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		private string styleSetName = string.Empty;
 		private DefaultableBoolean useAppStyling = DefaultableBoolean.Default;
 
-		private static readonly TimeSpan defaultLogicalDayDuration = TimeSpan.FromDays( 1 );
-		private static readonly TimeSpan defaultLogicalTimeSlotDuration = TimeSpan.FromDays( 1 );
-		private static readonly DateTime workDayStartTimeDefault = DateTime.MinValue.AddHours( 8 );
-		private static readonly DateTime workDayEndTimeDefault = DateTime.MinValue.AddHours( 17 );
+		internal static readonly TimeSpan defaultLogicalDayDuration = TimeSpan.FromDays( 1 );
+		internal static readonly TimeSpan defaultLogicalTimeSlotDuration = TimeSpan.FromDays( 1 );
+		internal static readonly DateTime workDayStartTimeDefault = DateTime.MinValue.AddHours( 8 );
+		internal static readonly DateTime workDayEndTimeDefault = DateTime.MinValue.AddHours( 17 );
 
 		private OwnersCollection owners;
 		private Day activeDay;
@@ -84,6 +84,117 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.InitializeStandIn();
 		}
 
+		/// <summary>Creates the default calendar info of a schedule control (the control keeps it in its own container).</summary>
+		internal UltraCalendarInfo( UltraScheduleControlBase control ) : this()
+		{
+		}
+
+		#region Month view support
+
+		private MonthsOfYearCollection monthsOfYear;
+		private int maxSelectedDays;
+		private int maxAlternateSelectedDays;
+		private SelectType selectTypeDay = SelectType.Default;
+		private SelectType alternateSelectTypeDay = SelectType.Default;
+
+		/// <summary>The names of the months of the year (1 to 12).</summary>
+		public MonthsOfYearCollection MonthsOfYear
+		{
+			get
+			{
+				if ( this.monthsOfYear == null )
+					this.monthsOfYear = new MonthsOfYearCollection();
+				return this.monthsOfYear;
+			}
+		}
+
+		/// <summary>True if the date is within MinDate and MaxDate and its day is enabled.</summary>
+		public bool IsDateEnabled( DateTime date )
+		{
+			return this.IsDateSelectable( date );
+		}
+
+		/// <summary>True if the date is outside MinDate and MaxDate or its day is disabled.</summary>
+		public bool IsDateDisabled( DateTime date )
+		{
+			return !this.IsDateEnabled( date );
+		}
+
+		private bool allowAllDayEvents = true;
+
+		/// <summary>Whether appointments can be all-day events (shown in the all-day area of the day view).</summary>
+		public bool AllowAllDayEvents
+		{
+			get { return this.allowAllDayEvents; }
+			set
+			{
+				if ( this.allowAllDayEvents == value )
+					return;
+				this.allowAllDayEvents = value;
+				this.FireCalendarInfoChangedEventHelper( null, PropertyIds.AllowAllDayEvents );
+			}
+		}
+
+		private SelectType selectTypeActivity = SelectType.Extended;
+
+		/// <summary>How activities are selected with the mouse in the views.</summary>
+		public SelectType SelectTypeActivity
+		{
+			get { return this.selectTypeActivity; }
+			set
+			{
+				if ( this.selectTypeActivity == value )
+					return;
+				this.selectTypeActivity = value;
+				this.FireCalendarInfoChangedEventHelper( null, PropertyIds.SelectTypeActivity );
+			}
+		}
+
+		/// <summary>The spell checker used while an appointment's subject is edited, or null.</summary>
+		public Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker SpellCheckerForAppointmentSubject { get; set; }
+
+		/// <summary>True if the date is the active day.</summary>
+		public bool IsDateActive( DateTime date )
+		{
+			return this.ActiveDay != null && this.ActiveDay.Date.Date == date.Date;
+		}
+
+		/// <summary>The most days that may be selected at once (0 for no limit).</summary>
+		public int MaxSelectedDays
+		{
+			get { return this.maxSelectedDays; }
+			set { this.maxSelectedDays = Math.Max( 0, value ); this.FireCalendarInfoChangedEventHelper( null, PropertyIds.MaxSelectedDays ); }
+		}
+
+		/// <summary>The most days that may be selected at once in the alternate selected date ranges (0 for no limit).</summary>
+		public int MaxAlternateSelectedDays
+		{
+			get { return this.maxAlternateSelectedDays; }
+			set { this.maxAlternateSelectedDays = Math.Max( 0, value ); }
+		}
+
+		/// <summary>How days are selected.</summary>
+		public SelectType SelectTypeDay
+		{
+			get { return this.selectTypeDay; }
+			set { this.selectTypeDay = value; }
+		}
+
+		/// <summary>How days are selected in the alternate selected date ranges.</summary>
+		public SelectType AlternateSelectTypeDay
+		{
+			get { return this.alternateSelectTypeDay; }
+			set { this.alternateSelectTypeDay = value; }
+		}
+
+		/// <summary>True if two date ranges share a moment (ends inclusive).</summary>
+		public static bool DoDateRangesIntersect( DateTime start1, DateTime end1, DateTime start2, DateTime end2 )
+		{
+			return start1 <= end2 && start2 <= end1;
+		}
+
+		#endregion Month view support
+
 		/// <summary>Creates a calendar info and adds it to the container.</summary>
 		public UltraCalendarInfo( IContainer container ) : this()
 		{
@@ -113,6 +224,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.selectedDateRanges.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.alternateSelectedDateRanges = new SelectedDateRanges( this, true );
 			this.daysOfWeek = new DaysOfWeekCollection();
+			this.daysOfWeek.CalendarInfo = this;
 			this.daysOfWeek.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			TimerServer.Register( this );
 		}
@@ -325,6 +437,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.useAppStyling; }
 			set { this.useAppStyling = value; }
 		}
+
+		/// <summary>Data the program keeps with the calendar info.</summary>
+		public object Tag { get; set; }
 
 		#endregion // Owner of dialogs and styling
 

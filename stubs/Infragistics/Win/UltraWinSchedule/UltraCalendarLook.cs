@@ -1,4 +1,5 @@
 // Stand-in for the missing rest of the control library: the rest of the calendar look component (its appearances, per-date looks and settings persistence).
+using System;
 using System.Configuration;
 using Infragistics.Shared;
 
@@ -84,6 +85,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Any object the program keeps with the look.</summary>
 		public object Tag { get; set; }
 
+		private Outlook2007ColorSchemeCollection outlook2007ColorSchemes;
+
+		/// <summary>The Office 2007 colour schemes (the default one and one per owner colour).</summary>
+		public Outlook2007ColorSchemeCollection Outlook2007ColorSchemes
+		{
+			get { return this.outlook2007ColorSchemes ?? ( this.outlook2007ColorSchemes = new Outlook2007ColorSchemeCollection() ); }
+		}
+
 		internal void ResetTag() { this.Tag = null; }
 
 		internal void ResetAppearances() { }
@@ -139,6 +148,59 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ((requestedProps & AppearancePropFlags.BorderColor) != 0)
 				appData.BorderColor = System.Drawing.SystemColors.ControlDark;
 			requestedProps &= ~(AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.BorderColor);
+		}
+
+		/// <summary>True where a calendar look is given (views use their look's settings then).</summary>
+		public static implicit operator bool(UltraCalendarLook look)
+		{
+			return !ReferenceEquals(look, null);
+		}
+
+		/// <summary>Resolves a day cell's appearance: the selected / active day appearances, the day's own and its day look, then the defaults given, then the look's remaining day defaults.</summary>
+		public void ResolveDayAppearance(UltraScheduleControlRoleBase componentRole, DateTime date, ref AppearanceData appData, ref AppearancePropFlags requestedProps,
+			bool selected, bool active, bool hotTracking, bool alternateMonth, UltraCalendarInfo calendarInfo, ref AppearanceData defaultAppData, Owner owner)
+		{
+			this.ResolveDayAppearanceCore(date, ref appData, ref requestedProps, selected, active, calendarInfo);
+			if (requestedProps == 0)
+				return;
+			AppearanceData.Merge(ref appData, ref defaultAppData, ref requestedProps);
+			this.ResolveRemainingDayAppearance(ref appData, ref requestedProps, selected, alternateMonth);
+		}
+
+		/// <summary>Resolves a day cell's appearance completely (without given defaults; the week view's form).</summary>
+		public void ResolveDayAppearance(UltraScheduleControlRoleBase componentRole, DateTime date, ref AppearanceData appData, ref AppearancePropFlags requestedProps,
+			bool selected, bool active, bool hotTracking, bool alternateMonth, UltraCalendarInfo calendarInfo, bool printing, Owner owner)
+		{
+			this.ResolveDayAppearance(componentRole, date, ref appData, ref requestedProps, selected, active, hotTracking, alternateMonth, calendarInfo);
+		}
+
+		/// <summary>Resolves a day cell's appearance completely (without given defaults).</summary>
+		public void ResolveDayAppearance(UltraScheduleControlRoleBase componentRole, DateTime date, ref AppearanceData appData, ref AppearancePropFlags requestedProps,
+			bool selected, bool active, bool hotTracking, bool alternateMonth, UltraCalendarInfo calendarInfo, bool isPrinting)
+		{
+			this.ResolveDayAppearance(componentRole, date, ref appData, ref requestedProps, selected, active, hotTracking, alternateMonth, calendarInfo);
+		}
+
+		/// <summary>Resolves the appearance of a day.</summary>
+		public void ResolveDayAppearance(UltraScheduleControlRoleBase componentRole, DateTime date, ref AppearanceData appData, ref AppearancePropFlags requestedProps,
+			bool selected, bool active, bool hotTracking, bool alternateMonth, UltraCalendarInfo calendarInfo)
+		{
+			this.ResolveDayAppearanceCore(date, ref appData, ref requestedProps, selected, active, calendarInfo);
+			this.ResolveRemainingDayAppearance(ref appData, ref requestedProps, selected, alternateMonth);
+		}
+
+		private void ResolveDayAppearanceCore(DateTime date, ref AppearanceData appData, ref AppearancePropFlags requestedProps, bool selected, bool active, UltraCalendarInfo calendarInfo)
+		{
+			if (selected && this.HasSelectedDayAppearance)
+				this.SelectedDayAppearance.MergeData(ref appData, ref requestedProps);
+			if (active && this.HasActiveDayAppearance)
+				this.ActiveDayAppearance.MergeData(ref appData, ref requestedProps);
+			Day day = calendarInfo != null ? calendarInfo.GetDay(date, false) : null;
+			if (day != null && day.HasAppearance)
+				day.Appearance.MergeData(ref appData, ref requestedProps);
+			DayLook dayLook = this.GetDayLook(date, false);
+			if (dayLook != null && dayLook.HasAppearance)
+				dayLook.Appearance.MergeData(ref appData, ref requestedProps);
 		}
 
 		/// <summary>Fills what is still requested for a day.</summary>

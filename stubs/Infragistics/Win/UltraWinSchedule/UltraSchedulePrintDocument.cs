@@ -8,6 +8,9 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private Bitmap measureBitmap;
 
+		/// <summary>How colours are printed (in colour, or as shades of grey).</summary>
+		public ColorRenderMode PrintColorStyle { get; set; }
+
 		/// <summary>A graphics object to measure text with while printing.</summary>
 		internal Graphics GetMeasurementGraphics()
 		{

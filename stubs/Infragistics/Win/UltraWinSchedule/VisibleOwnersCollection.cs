@@ -42,6 +42,24 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.Items[ index ]; }
 		}
 
+		/// <summary>Index of a visible owner, or -1.</summary>
+		public int IndexOf( Owner owner )
+		{
+			return this.Items.IndexOf( owner );
+		}
+
+		/// <summary>A number that changes whenever the set or order of the visible owners changes.</summary>
+		internal int Version
+		{
+			get
+			{
+				int version = 17;
+				foreach ( Owner owner in this.Items )
+					version = unchecked( version * 31 + owner.GetHashCode() );
+				return version;
+			}
+		}
+
 		/// <summary>The visible owners as an array.</summary>
 		public Owner[] All
 		{

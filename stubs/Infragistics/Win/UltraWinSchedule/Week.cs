@@ -5,7 +5,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>A week of the calendar info, by its number in the year.</summary>
-	public class Week : SubObjectBase
+	public class Week : SubObjectBase, ISelectableItem
 	{
 		private Year year;
 		private int weekNumber;
@@ -50,6 +50,37 @@ namespace Infragistics.Win.UltraWinSchedule
 				return start.AddDays( 7 * ( this.weekNumber - 1 ) );
 			}
 		}
+
+		/// <summary>The last day of the week.</summary>
+		public DateTime LastDate
+		{
+			get { return this.FirstDate.AddDays( 6 ); }
+		}
+
+		/// <summary>The appointments of the week (occurrences of recurring ones included).</summary>
+		public AppointmentsSubsetCollection Appointments
+		{
+			get
+			{
+				UltraCalendarInfo info = this.year.CalendarInfo;
+				if ( info == null )
+					return null;
+				return info.GetAppointmentsInRange( this.FirstDate, UltraCalendarInfo.ForceLatestTimeOfDay( this.LastDate ) );
+			}
+		}
+
+		/// <summary>The week as selected in the alternate selected date ranges (the same week).</summary>
+		public ISelectableItem AlternateSelectableItem
+		{
+			get { return this; }
+		}
+
+		#region ISelectableItem (the views select weeks through their selection managers)
+		bool ISelectableItem.IsSelectable { get { return true; } }
+		bool ISelectableItem.IsSelected { get { return false; } }
+		bool ISelectableItem.IsDraggable { get { return false; } }
+		bool ISelectableItem.IsTabStop { get { return false; } }
+		#endregion ISelectableItem
 
 		/// <summary>Returns the week number.</summary>
 		public override string ToString()

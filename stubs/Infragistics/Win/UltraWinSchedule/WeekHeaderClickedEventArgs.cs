@@ -16,6 +16,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The Week.</summary>
+		/// <summary>True to select the week's days after the click (handlers may change it).</summary>
+		public bool SelectWeek { get; set; }
+
 		public Week Week
 		{
 			get { return this.mWeek; }

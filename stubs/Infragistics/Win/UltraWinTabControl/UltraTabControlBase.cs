@@ -143,7 +143,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		public UIElementButtonStyle ScrollButtonStyle { get; set; }
 
 		/// <summary>Gets or sets the space before the first tab.</summary>
-		public int SpaceBeforeTabs { get; set; }
+		public DefaultableInteger SpaceBeforeTabs { get; set; } = DefaultableInteger.Default;
 
 		/// <summary>Gets or sets how the tabs are laid out.</summary>
 		public TabLayoutStyle TabLayoutStyle

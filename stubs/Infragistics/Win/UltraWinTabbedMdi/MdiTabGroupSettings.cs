@@ -9,6 +9,8 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 	{
 		/// <summary>Where the close button shows.</summary>
 		public TabCloseButtonLocation CloseButtonLocation { get; set; }
+		/// <summary>Where the tabs are placed (Default: the manager's, then at the top).</summary>
+		public TabOrientation TabOrientation { get; set; }
 		/// <summary>The padding of the tabs.</summary>
 		public Size TabPadding { get; set; }
 	}

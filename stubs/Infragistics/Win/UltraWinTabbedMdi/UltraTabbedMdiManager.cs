@@ -64,6 +64,73 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			}
 		}
 
+		private MdiTabGroupsCollection tabGroups;
+
+		/// <summary>The top-level tab groups.</summary>
+		public MdiTabGroupsCollection TabGroups { get { return this.tabGroups ?? (this.tabGroups = new MdiTabGroupsCollection(this, null)); } }
+
+		/// <summary>Whether any tab group exists.</summary>
+		public bool HasTabGroups { get { return this.tabGroups != null && this.tabGroups.Count > 0; } }
+
+		/// <summary>Whether a tab group holds nested groups.</summary>
+		internal bool HasNestedTabGroups
+		{
+			get
+			{
+				foreach (MdiTabGroup group in this.TabGroups.GetNestedTabGroups(false))
+					if (group.HasTabGroups)
+						return true;
+				return false;
+			}
+		}
+
+		/// <summary>Whether groups may be nested in groups.</summary>
+		internal bool AllowNestedTabGroupsResolved { get { return this.AllowNestedTabGroups == DefaultableBoolean.True; } }
+
+		/// <summary>Whether groups may be nested in groups.</summary>
+		public DefaultableBoolean AllowNestedTabGroups { get; set; }
+
+		/// <summary>How the top-level tab groups are laid out side by side.</summary>
+		public Orientation Orientation { get; set; } = Orientation.Horizontal;
+
+		/// <summary>The width of the splitters between tab groups.</summary>
+		public int SplitterWidth { get; set; } = 4;
+
+		/// <summary>The maximized tab group, or null.</summary>
+		public MdiTabGroup MaximizedTabGroup { get; set; }
+
+		/// <summary>What shows while a tab group is maximized.</summary>
+		public MaximizedMdiTabGroupDisplayStyle MaximizedTabGroupDisplayStyle { get; set; }
+
+		/// <summary>Whether a tab group is maximized.</summary>
+		internal bool IsActiveTabGroupMaximized { get { return this.MaximizedTabGroup != null; } }
+
+		/// <summary>Where the MDI client area starts within the MDI parent.</summary>
+		internal Point MdiClientLocation
+		{
+			get
+			{
+				if (this.mdiParent != null)
+					foreach (Control c in this.mdiParent.Controls)
+						if (c is MdiClient)
+							return c.Location;
+				return Point.Empty;
+			}
+		}
+
+		/// <summary>The pixels the groups of a parent (null: the top-level groups) share across their orientation.</summary>
+		internal int CalculateCommonExtent(MdiTabGroup parent)
+		{
+			if (parent != null)
+				return parent.Extent;
+			Size size = Size.Empty;
+			if (this.mdiParent != null)
+				foreach (Control c in this.mdiParent.Controls)
+					if (c is MdiClient)
+						size = c.ClientSize;
+			return this.Orientation == Orientation.Vertical ? size.Height : size.Width;
+		}
+
 		/// <summary>The tab of the active child, or null.</summary>
 		public MdiTab ActiveTab { get { return this.activeTab; } }
 

@@ -14,8 +14,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		private UltraToolbarsManager manager;
 		private DockedPosition dockedPosition = DockedPosition.Top;
 
-		/// <summary>Creates an empty dock area.</summary>
-		public UltraToolbarsDockArea() { }
+		/// <summary>Creates an empty dock area (its back colour may be transparent, as forms' designers set it).</summary>
+		public UltraToolbarsDockArea() { this.SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
 
 		/// <summary>The manager whose toolbars the area shows.</summary>
 		public UltraToolbarsManager ToolbarsManager

@@ -18,6 +18,11 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>How nodes are drawn (check boxes among them).</summary>
 		public NodeStyle NodeStyle { get; set; }
 
+		internal UltraTree control;
+
+		/// <summary>The tree the settings belong to (null until the tree or one of its nodes takes them).</summary>
+		public UltraTree Control { get { return this.control; } }
+
 		/// <summary>How nodes are sorted.</summary>
 		public SortType Sort { get; set; }
 

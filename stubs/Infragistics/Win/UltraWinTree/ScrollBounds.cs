@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>How far the tree scrolls.</summary>
-	public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
+	public enum ScrollBounds { Default, ScrollToLastItem, ScrollToFill }
 }

@@ -121,6 +121,9 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Brings nodes bound to data up to date (the nodes here are not bound).</summary>
 		internal void VerifyBoundNodes() { }
 
+		/// <summary>The node at an index, without bringing bound nodes up to date first.</summary>
+		internal UltraTreeNode GetNodeWithoutVerification(int index) { return (UltraTreeNode)this.GetItem(index); }
+
 		private void Forget(UltraTreeNode node)
 		{
 			if (this.tree != null)

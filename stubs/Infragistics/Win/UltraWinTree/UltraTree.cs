@@ -42,7 +42,7 @@ namespace Infragistics.Win.UltraWinTree
 		private Color nodeConnectorColor = Color.Empty;
 		private Override treeOverride;
 		private ArrayList visibleNodes;
-		private int topIndex;
+		private UltraTreeNode topNode;
 		private TextBox editBox;
 		private UltraTreeNode editNode;
 		private UltraTreeUIElement mainElement;
@@ -162,8 +162,8 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The settings of all nodes.</summary>
 		public Override Override
 		{
-			get { return this.treeOverride ?? (this.treeOverride = new Override()); }
-			set { this.treeOverride = value; this.Invalidate(); }
+			get { return this.treeOverride ?? (this.treeOverride = new Override { control = this }); }
+			set { this.treeOverride = value; if (value != null) value.control = this; this.Invalidate(); }
 		}
 
 		/// <summary>Whether settings are set for all nodes.</summary>
@@ -313,10 +313,102 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
+		/// <summary>The row of the first node shown.</summary>
+		private int topIndex
+		{
+			get
+			{
+				ArrayList list = this.VisibleNodesArray;
+				int index = this.topNode != null ? this.topNode.VisibleIndex : 0;
+				return index >= 0 && index < list.Count ? index : 0;
+			}
+			set
+			{
+				ArrayList list = this.VisibleNodesArray;
+				this.topNode = value >= 0 && value < list.Count ? (UltraTreeNode)list[value] : null;
+			}
+		}
+
 		/// <summary>Lays the rows out again after nodes changed.</summary>
 		internal void DirtyVisibleNodes()
 		{
 			this.visibleNodes = null;
+			this.Invalidate();
+		}
+
+		/// <summary>Whether a node row is selected over its whole width.</summary>
+		internal bool IsInFullRowSelectMode { get { return this.FullRowSelect; } }
+
+		/// <summary>The indent of each level of nodes.</summary>
+		internal int IndentResolved { get { return this.indent; } }
+
+		/// <summary>Whether the root nodes are indented too (when root lines show).</summary>
+		internal bool ShouldIndentRootLevel { get { return this.showRootLines; } }
+
+		/// <summary>The version of the vertical positions of the rows; raised each time the visible nodes are listed again.</summary>
+		internal int VerticalPositionVersion { get; set; }
+
+		/// <summary>How far the tree scrolls.</summary>
+		public ScrollBounds ScrollBounds { get; set; }
+
+		/// <summary>How far the tree scrolls, the default resolved (to the last item).</summary>
+		internal ScrollBounds ScrollBoundsResolved
+		{
+			get { return this.ScrollBounds == ScrollBounds.Default ? ScrollBounds.ScrollToLastItem : this.ScrollBounds; }
+		}
+
+		/// <summary>The view style, the default resolved (standard).</summary>
+		internal ViewStyle ViewStyleResolved
+		{
+			get { return this.ViewStyle == ViewStyle.Default ? ViewStyle.Standard : this.ViewStyle; }
+		}
+
+		/// <summary>Whether the standard view style is used.</summary>
+		internal bool IsViewStyleStandard { get { return this.ViewStyleResolved == ViewStyle.Standard; } }
+
+		/// <summary>The area of the tree that shows rows.</summary>
+		internal Rectangle ViewableArea { get { return this.ClientRectangle; } }
+
+		/// <summary>Whether every visible node fits in the viewable area at once.</summary>
+		internal bool AllVisibleNodesAreInView
+		{
+			get { return this.VisibleNodesArray.Count * this.RowHeight <= this.ViewableArea.Height; }
+		}
+
+		/// <summary>The first row shown.</summary>
+		public UltraTreeNode TopNode
+		{
+			get { return this.InternalTopNode; }
+			set
+			{
+				this.InternalTopNode = value;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The first row shown, set without scrolling checks.</summary>
+		internal UltraTreeNode InternalTopNode
+		{
+			get { return this.topNode; }
+			set { this.topNode = value; }
+		}
+
+		private ScrollbarControl scrollbarControl;
+
+		/// <summary>The scrolling of the rows.</summary>
+		internal ScrollbarControl ScrollbarControl
+		{
+			get { return this.scrollbarControl ?? (this.scrollbarControl = new ScrollbarControl(this)); }
+		}
+
+		/// <summary>Keeps the first row shown within the rows that exist and redraws.</summary>
+		internal void ClampTopIndex()
+		{
+			int rows = Math.Max(1, this.ViewableArea.Height / this.RowHeight);
+			int max = this.ScrollBoundsResolved == ScrollBounds.ScrollToFill
+				? Math.Max(0, this.VisibleNodesArray.Count - rows)
+				: Math.Max(0, this.VisibleNodesArray.Count - 1);
+			this.topIndex = Math.Max(0, Math.Min(max, this.topIndex));
 			this.Invalidate();
 		}
 
@@ -608,7 +700,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Drawing, mouse and keys
 
-		private int RowHeight { get { return Math.Max(this.Font.Height + 4, Math.Max(this.leftImagesSize.Height, 16) + 2); } }
+		internal int RowHeight { get { return Math.Max(this.Font.Height + 4, Math.Max(this.leftImagesSize.Height, 16) + 2); } }
 
 		private int NodeLeft(UltraTreeNode node)
 		{

@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>The look of the tree.</summary>
-	public enum UltraTreeDisplayStyle { Default, Standard, WindowsVista, Office }
+	public enum UltraTreeDisplayStyle { Default, Standard, WindowsVista, Office, Office2007 }
 }

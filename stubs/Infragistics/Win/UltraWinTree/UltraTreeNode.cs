@@ -112,7 +112,31 @@ namespace Infragistics.Win.UltraWinTree
 		public int VisibleIndex
 		{
 			get { return this.owningControl == null ? -1 : this.owningControl.VisibleNodesArray.IndexOf(this); }
+			internal set { this.visibleIndex = value; }
 		}
+
+		private int visibleIndex = -1;
+
+		/// <summary>Whether the node itself is shown (its own flag; the ancestors are looked at by the caller).</summary>
+		internal bool VisibleResolved { get { return this.visible; } }
+
+		/// <summary>The height of the node's row, with the space between rows.</summary>
+		internal int ItemHeightResolvedWithSpacing { get { return this.owningControl == null ? 0 : this.owningControl.RowHeight; } }
+
+		/// <summary>The size of the node's row.</summary>
+		internal Size Size { get { return this.bounds.Size; } }
+
+		/// <summary>The distance of the node from the left edge of the tree (its indent).</summary>
+		internal int OverallLeft { get { return this.owningControl == null ? 0 : this.Level * this.owningControl.Indent; } }
+
+		/// <summary>Whether column headers show above the node (the nodes here show no columns).</summary>
+		internal bool DisplaysHeaderArea { get { return false; } }
+
+		/// <summary>Whether column headers show above the node when the given row is the first shown.</summary>
+		internal bool DisplaysHeaderAreaHelper(int topVisibleIndex) { return false; }
+
+		/// <summary>The column set the node shows (none: the nodes here show text only).</summary>
+		public UltraTreeColumnSet DisplayColumnSetResolved { get { return null; } }
 
 		/// <summary>Whether the node and all its ancestors are expanded and shown.</summary>
 		public bool IsInView
@@ -359,7 +383,7 @@ namespace Infragistics.Win.UltraWinTree
 			get
 			{
 				if (this.nodeOverride == null)
-					this.nodeOverride = new Override();
+					this.nodeOverride = new Override { control = this.owningControl };
 				return this.nodeOverride;
 			}
 			set { this.nodeOverride = value; this.Invalidate(); }
@@ -403,6 +427,81 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>Lets the tree measure the node again.</summary>
+		/// <summary>Fills in the node's looks: its own appearance, then the selected or active node appearance, then the node appearance of the settings.</summary>
+		internal void ResolveAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			if (this.appearance != null)
+				this.appearance.MergeData(ref appearance, ref requestedProps);
+			for (UltraTreeNode n = this; n != null; n = n.parentNode)
+			{
+				if (!n.HasOverride)
+					continue;
+				if (this.selected && n.Override.SelectedNodeAppearance != null)
+					n.Override.SelectedNodeAppearance.MergeData(ref appearance, ref requestedProps);
+				if (this.IsActive)
+					n.Override.ActiveNodeAppearance.MergeData(ref appearance, ref requestedProps);
+				if (n.Override.HasNodeAppearance)
+					n.Override.NodeAppearance.MergeData(ref appearance, ref requestedProps);
+			}
+			if (this.owningControl != null)
+			{
+				Override treeOverride = this.owningControl.Override;
+				if (this.selected && treeOverride.SelectedNodeAppearance != null)
+					treeOverride.SelectedNodeAppearance.MergeData(ref appearance, ref requestedProps);
+				if (treeOverride.HasNodeAppearance)
+					treeOverride.NodeAppearance.MergeData(ref appearance, ref requestedProps);
+			}
+		}
+
+		private NodeStyle NodeStyleResolved
+		{
+			get { return this.owningControl != null ? this.owningControl.NodeStyleResolved(this) : (this.HasOverride ? this.Override.NodeStyle : NodeStyle.Standard); }
+		}
+
+		/// <summary>Whether the node shows a check box.</summary>
+		internal bool IsStyleCheckBox
+		{
+			get { NodeStyle style = this.NodeStyleResolved; return style == NodeStyle.CheckBox || style == NodeStyle.CheckBoxTriState; }
+		}
+
+		/// <summary>Whether the check box of the node has a third (indeterminate) state.</summary>
+		internal bool IsTriStateCheckBox { get { return this.NodeStyleResolved == NodeStyle.CheckBoxTriState; } }
+
+		/// <summary>Whether the node shows an option button.</summary>
+		internal bool IsStyleOptionButton { get { return this.NodeStyleResolved == NodeStyle.OptionButton; } }
+
+		/// <summary>Whether room for a check box is kept in front of the text when the node shows none (not here).</summary>
+		internal bool ReserveCheckBoxSpaceResolved { get { return false; } }
+
+		/// <summary>Does the double-click action of the node: toggles its expansion unless the settings say none.</summary>
+		internal void ProcessDoubleClick(bool adjustableArea)
+		{
+			NodeDoubleClickAction action = NodeDoubleClickAction.Default;
+			for (UltraTreeNode n = this; n != null && action == NodeDoubleClickAction.Default; n = n.parentNode)
+				if (n.HasOverride)
+					action = n.Override.NodeDoubleClickAction;
+			if (action == NodeDoubleClickAction.Default && this.owningControl != null)
+				action = this.owningControl.Override.NodeDoubleClickAction;
+			if ((action == NodeDoubleClickAction.Default || action == NodeDoubleClickAction.ToggleExpansion) && this.HasNodes)
+				this.Expanded = !this.Expanded;
+		}
+
+		private AccessibleObject accessibilityObject;
+
+		/// <summary>The accessible object of the node (its text, for screen readers).</summary>
+		internal AccessibleObject AccessibilityObject
+		{
+			get { return this.accessibilityObject ?? (this.accessibilityObject = new NodeTextAccessibleObject(this)); }
+		}
+
+		private sealed class NodeTextAccessibleObject : AccessibleObject
+		{
+			private readonly UltraTreeNode node;
+			internal NodeTextAccessibleObject(UltraTreeNode node) { this.node = node; }
+			public override string Name { get { return this.node.Text; } set { } }
+			public override AccessibleRole Role { get { return AccessibleRole.OutlineItem; } }
+		}
+
 		internal void RefreshMetrics() { this.Invalidate(); }
 
 		/// <summary>The element of the node; the tree draws its nodes itself.</summary>

@@ -8,5 +8,11 @@ namespace Infragistics.Win.UltraWinTree
 	{
 		/// <summary>Creates a column with a key.</summary>
 		public UltraTreeNodeColumn(string key) : base(key) { }
+
+		/// <summary>The type of the column's values.</summary>
+		public System.Type DataType { get; set; }
+
+		/// <summary>Whether the column holds child lists (a chaptered column) rather than values.</summary>
+		public bool IsChaptered { get; set; }
 	}
 }

@@ -9,6 +9,12 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Creates the role of a tree.</summary>
 		public UltraTreeRole(UltraTree tree) : base(tree) { }
 
+		/// <summary>The role of a part of the tree, by index.</summary>
+		public UIRole GetRole(int index)
+		{
+			return this.GetRole(((UltraTreeApplicationStylingRole)index).ToString());
+		}
+
 		/// <summary>The value the loaded style gives a property, or null when it gives none.</summary>
 		internal object GetPropertyValue(UltraTreeApplicationStylingCustomProperty property, object currentValue)
 		{

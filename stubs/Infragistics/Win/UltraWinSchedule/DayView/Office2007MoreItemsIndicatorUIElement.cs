@@ -20,6 +20,16 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			this.date = date;
 		}
 
+		/// <summary>Sets the direction and the day.</summary>
+		internal void Initialize(bool up, DateTime date)
+		{
+			this.up = up;
+			this.date = date;
+		}
+
+		/// <summary>The owner of the column the arrow is in, or null.</summary>
+		public Owner Owner { get { return this.GetContext(typeof(Owner), true) as Owner; } }
+
 		/// <summary>Whether the arrow points up.</summary>
 		public bool Up { get { return this.up; } }
 

@@ -1,0 +1,25 @@
+// Stand-in for the missing rest of the control library: a cell's text and its value before editing.
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>A cell's text and its value before editing.</summary>
+	partial class UltraGridCell
+	{
+		/// <summary>The cell's value as text (the column's format applied).</summary>
+		public string Text
+		{
+			get
+			{
+				object value = this.Value;
+				if ( value == null || value is System.DBNull )
+					return this.Column.NullText;
+				System.IFormattable formattable = value as System.IFormattable;
+				if ( formattable != null && !string.IsNullOrEmpty( this.Column.Format ) )
+					return formattable.ToString( this.Column.Format, null );
+				return value.ToString();
+			}
+		}
+
+		/// <summary>The cell's value before the edit in progress (its value when none is).</summary>
+		public object OriginalValue { get { return this.Value; } }
+	}
+}

@@ -1,0 +1,57 @@
+// Stand-in for the missing rest of the control library: the layout settings and helpers the program's list grids use.
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>The bands a form's designer adds, filters refreshed, and the scroll bounds.</summary>
+	partial class UltraGridLayout
+	{
+		private UltraGridOverride overrideMade;
+		private GroupByBox groupByBoxMade;
+		private EmptyRowSettings emptyRowSettingsMade;
+		private RowScrollRegionsCollection rowScrollRegionsMade;
+
+		/// <summary>The bands a form's designer adds (with their columns' settings).</summary>
+		public BandsSerializer BandsSerializer
+		{
+			get { return this.loadedBands ?? ( this.loadedBands = new BandsSerializer( this ) ); }
+		}
+
+		/// <summary>How far the rows can be scrolled.</summary>
+		public ScrollBounds ScrollBounds { get; set; }
+
+		/// <summary>Applies the column filters again to the rows (e.g. after the data changed).</summary>
+		public void RefreshFilters()
+		{
+			if ( this.Grid != null )
+				this.Grid.Invalidate();
+		}
+
+		/// <summary>The layout's override settings (made on first use).</summary>
+		private UltraGridOverride MadeOverride { get { return this.overrideMade ?? ( this.overrideMade = new UltraGridOverride() ); } }
+
+		/// <summary>The group-by box (made on first use).</summary>
+		private GroupByBox MadeGroupByBox { get { return this.groupByBoxMade ?? ( this.groupByBoxMade = new GroupByBox() ); } }
+
+		/// <summary>The empty row settings (made on first use).</summary>
+		private EmptyRowSettings MadeEmptyRowSettings { get { return this.emptyRowSettingsMade ?? ( this.emptyRowSettingsMade = new EmptyRowSettings() ); } }
+
+		/// <summary>
+		/// The layout's bands: band zero of the bound grid, then the bands the designer added whose
+		/// keys it doesn't have.
+		/// </summary>
+		private BandsCollection MadeBands
+		{
+			get
+			{
+				BandsCollection bands = new BandsCollection( this );
+				UltraGridBase grid = this.Grid;
+				if ( grid != null && grid.BandZero != null )
+					bands.InternalAdd( grid.BandZero );
+				if ( this.loadedBands != null )
+					foreach ( UltraGridBand band in this.loadedBands )
+						if ( bands.Count == 0 || bands[0].Key != band.Key )
+							bands.InternalAdd( band );
+				return bands;
+			}
+		}
+	}
+}

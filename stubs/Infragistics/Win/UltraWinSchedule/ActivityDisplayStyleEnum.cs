@@ -1,0 +1,21 @@
+// Stand-in for the missing rest of the control library: which kinds of activities a view shows.
+using System;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>Which kinds of activities a view shows.</summary>
+	[Flags]
+	public enum ActivityDisplayStyleEnum
+	{
+		/// <summary>No activities.</summary>
+		None = 0,
+		/// <summary>Appointments.</summary>
+		Appointments = 1,
+		/// <summary>Holidays.</summary>
+		Holidays = 2,
+		/// <summary>Notes.</summary>
+		Notes = 4,
+		/// <summary>All activities.</summary>
+		All = Appointments | Holidays | Notes,
+	}
+}

@@ -1,0 +1,26 @@
+// Stand-in for the missing rest of the control library: arguments of the event raised after the day view performed a key action.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>Arguments of the event raised after the day view performed a key action.</summary>
+	public class AfterDayViewPerformActionEventArgs : EventArgs
+	{
+		private UltraDayViewAction mAction;
+
+		/// <summary>Creates the arguments.</summary>
+		public AfterDayViewPerformActionEventArgs(UltraDayViewAction action)
+		{
+			this.mAction = action;
+		}
+
+		/// <summary>The Action.</summary>
+		public UltraDayViewAction Action
+		{
+			get { return this.mAction; }
+		}
+	}
+}

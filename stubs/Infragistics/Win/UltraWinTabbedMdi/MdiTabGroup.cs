@@ -1,0 +1,84 @@
+// Stand-in for the missing rest of the control library: a group of MDI tabs (or of nested groups).
+using System;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win.UltraWinTabs;
+
+namespace Infragistics.Win.UltraWinTabbedMdi
+{
+	/// <summary>
+	/// A group of MDI tabs, side by side with its sibling groups in the parent's orientation; it
+	/// takes <see cref="Extent"/> pixels of that direction, and may hold nested groups instead of tabs.
+	/// </summary>
+	public class MdiTabGroup : KeyedSubObjectBase
+	{
+		internal UltraTabbedMdiManager manager;
+		internal MdiTabGroup parent;
+		internal MdiTabGroupsCollection parentCollection;
+		private MdiTabGroupsCollection tabGroups;
+		private MdiTabGroupSettings settings;
+		private TabManager tabManager;
+
+		/// <summary>Creates a group.</summary>
+		public MdiTabGroup() { }
+
+		/// <summary>The manager of the group.</summary>
+		public UltraTabbedMdiManager Manager { get { return this.manager; } }
+
+		/// <summary>The group that holds this one, or null for a top-level group.</summary>
+		public MdiTabGroup Parent { get { return this.parent; } }
+
+		/// <summary>The collection that holds the group.</summary>
+		public MdiTabGroupsCollection ParentCollection { get { return this.parentCollection; } }
+
+		/// <summary>The nested groups.</summary>
+		public MdiTabGroupsCollection TabGroups
+		{
+			get { return this.tabGroups ?? (this.tabGroups = new MdiTabGroupsCollection(this.manager, this)); }
+		}
+
+		/// <summary>Whether the group holds nested groups.</summary>
+		public bool HasTabGroups { get { return this.tabGroups != null && this.tabGroups.Count > 0; } }
+
+		/// <summary>The pixels the group takes in the orientation of its parent.</summary>
+		public int Extent { get; set; }
+
+		/// <summary>The orientation the group and its siblings are laid out in.</summary>
+		public Orientation ParentOrientation
+		{
+			get
+			{
+				if (this.parent != null)
+					return this.parent.Orientation;
+				return this.manager != null ? this.manager.Orientation : Orientation.Horizontal;
+			}
+		}
+
+		/// <summary>The orientation of the nested groups: the other one than the group's own.</summary>
+		internal Orientation Orientation
+		{
+			get { return this.ParentOrientation == Orientation.Vertical ? Orientation.Horizontal : Orientation.Vertical; }
+		}
+
+		/// <summary>The settings of the group.</summary>
+		public MdiTabGroupSettings Settings { get { return this.settings ?? (this.settings = new MdiTabGroupSettings()); } }
+
+		/// <summary>The settings of the group, where unset taken from the manager's and then the defaults.</summary>
+		public MdiTabGroupSettings SettingsResolved
+		{
+			get
+			{
+				MdiTabGroupSettings resolved = new MdiTabGroupSettings();
+				MdiTabGroupSettings managerSettings = this.manager != null ? this.manager.TabGroupSettings : null;
+				TabOrientation orientation = this.settings != null ? this.settings.TabOrientation : TabOrientation.Default;
+				if (orientation == TabOrientation.Default && managerSettings != null)
+					orientation = managerSettings.TabOrientation;
+				resolved.TabOrientation = orientation == TabOrientation.Default ? TabOrientation.TopLeft : orientation;
+				return resolved;
+			}
+		}
+
+		/// <summary>The manager of the group's row of tabs.</summary>
+		internal TabManager TabManager { get { return this.tabManager ?? (this.tabManager = new TabManager()); } }
+	}
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// Appointments of the calendar info reach the day view's element tree after layout.
+    /// </summary>
+    public class DayViewTests
+    {
+        private static readonly DateTime Day = new DateTime(2025, 3, 12);
+
+        private static void Collect<T>(UIElement element, List<T> found) where T : UIElement
+        {
+            if (element is T)
+                found.Add((T)element);
+            foreach (UIElement child in element.ChildElements)
+                Collect(child, found);
+        }
+
+        private static List<T> LaidOut<T>(UIElement root) where T : UIElement
+        {
+            root.VerifyChildElements(true);
+            List<T> found = new List<T>();
+            Collect(root, found);
+            return found;
+        }
+
+        private static UltraDayView CreateDayView(UltraCalendarInfo info)
+        {
+            info.ActiveDay = info.GetDay(Day, true);
+            UltraDayView dayView = new UltraDayView();
+            dayView.CalendarInfo = info;
+            dayView.Size = new Size(500, 600);
+            return dayView;
+        }
+
+        [Fact]
+        public void AppointmentOfTheVisibleDayGetsAnAppointmentElement()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment meeting = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Meeting");
+            info.Appointments.Add(Day.AddDays(1).AddHours(9), Day.AddDays(1).AddHours(10), "Tomorrow");
+            UltraDayView dayView = CreateDayView(info);
+            dayView.FirstVisibleTimeSlot = dayView.TimeSlots[dayView.TimeSlots.GetTimeSlotFromTime(Day.AddHours(8))];
+
+            List<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement> shown =
+                LaidOut<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>(dayView.UIElement);
+
+            Assert.Single(shown);
+            Assert.Same(meeting, shown[0].Appointment);
+            Assert.True(shown[0].Rect.Height > 0);
+        }
+
+        [Fact]
+        public void PressOnAnAppointmentSelectsIt()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment meeting = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Meeting");
+            UltraDayView dayView = CreateDayView(info);
+            dayView.FirstVisibleTimeSlot = dayView.TimeSlots[dayView.TimeSlots.GetTimeSlotFromTime(Day.AddHours(8))];
+            Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement element =
+                LaidOut<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>(dayView.UIElement)[0];
+            Point middle = new Point(element.Rect.X + element.Rect.Width / 2, element.Rect.Y + element.Rect.Height / 2);
+
+            dayView.UIElement.ProcessMouseDown(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+            dayView.UIElement.ProcessMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+
+            Assert.Equal(1, info.SelectedAppointments.Count);
+            Assert.Same(meeting, info.SelectedAppointments[0]);
+        }
+
+        [Fact]
+        public void ClickOnAnAppointmentAsksBeforeEditingIt()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment meeting = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Meeting");
+            UltraDayView dayView = CreateDayView(info);
+            dayView.FirstVisibleTimeSlot = dayView.TimeSlots[dayView.TimeSlots.GetTimeSlotFromTime(Day.AddHours(8))];
+            Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement element =
+                LaidOut<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>(dayView.UIElement)[0];
+            Point middle = new Point(element.Rect.X + element.Rect.Width / 2, element.Rect.Y + element.Rect.Height / 2);
+            List<Appointment> edited = new List<Appointment>();
+            dayView.BeforeAppointmentEdited += (sender, e) => { edited.Add(e.Appointment); e.Cancel = true; };
+
+            dayView.UIElement.ProcessMouseDown(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+            dayView.UIElement.ProcessMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+
+            // The day view's own mouse-up rule starts in-place editing of a single clicked
+            // appointment; the handler cancels, so the appointment is not left in edit mode.
+            Assert.Equal(new[] { meeting }, edited);
+            Assert.False(meeting.IsInEditMode);
+        }
+
+        [Fact]
+        public void DayColumnShowsItsTimeSlotsFromTheFirstVisibleSlot()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            UltraDayView dayView = CreateDayView(info);
+            dayView.FirstVisibleTimeSlot = dayView.TimeSlots[dayView.TimeSlots.GetTimeSlotFromTime(Day.AddHours(7))];
+
+            List<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement> slots =
+                LaidOut<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>(dayView.UIElement);
+
+            Assert.NotEmpty(slots);
+            SelectableTimeSlot first = (SelectableTimeSlot)slots[0].SelectableItem;
+            Assert.Equal(new TimeSpan(7, 0, 0), first.StartDateTime.TimeOfDay);
+            Assert.Equal(Day, first.StartDateTime.Date);
+        }
+    }
+}
