@@ -273,7 +273,7 @@ namespace Pribedex.Applications.Selmezo
                                         else
                                         {
                                             parentNode = this.ultraTreeCalendars.Nodes.Add(owner, owner);
-                                            parentNode.AllowCellEdit = AllowCellEdit.None;
+                                            parentNode.AllowCellEdit = AllowCellEdit.Disabled;
                                             parentNode.Override.SelectionType = SelectType.None;
                                         }
                                         // Calendar nodes are keyed and tagged by calendar id. The

@@ -583,7 +583,7 @@ namespace Pribedex.Applications.Selmezo
                                     //Date
                                     ControlCalendarCombo dateEditor = new ControlCalendarCombo();
                                     dateEditor.TextRenderingMode = Infragistics.Win.TextRenderingMode.GdiPlus;
-                                    dateEditor.Format = cf.Format;
+                                    dateEditor.Format = DateTimePickerFormat.Custom; dateEditor.CustomFormat = cf.Format;
                                     try
                                     {
                                         dateEditor.Value = value;

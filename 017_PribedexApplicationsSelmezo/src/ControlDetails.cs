@@ -340,7 +340,7 @@ namespace Pribedex.Applications.Selmezo
             // RefreshDetails can be called from other threads. In that case it re-posts itself to
             // the main form's thread, because the browser and toolbar must only be touched on the
             // UI thread.
-            if (Utilities.MainForm.InvokeRequired)
+            if (Utilities.MainForm != null && Utilities.MainForm.InvokeRequired)
             {
                 Utilities.MainForm.BeginInvoke(new RefreshDetailsDelegate(RefreshDetails));
             }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Pribedex.Applications.Selmezo.Data;
 using Infragistics.Win.UltraWinSchedule;
+using TimeZoneInfo = System.TimeZoneInfo;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.IO;

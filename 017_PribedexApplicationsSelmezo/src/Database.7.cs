@@ -2,6 +2,7 @@ using System;
 using MySql.Data.MySqlClient;
 using System.Data;
 using Infragistics.Win.UltraWinSchedule;
+using TimeZoneInfo = System.TimeZoneInfo;
 using Pribedex.Applications.Selmezo.Data;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinListView;

@@ -290,7 +290,7 @@ namespace Pribedex.Applications.Selmezo
                                     // How the date number is coloured follows the view type chosen
                                     // in settings for calendar items: owner colour, categories,
                                     // locations, or priorities otherwise.
-                                    if (civt == CalendarItemViewType.OWNER_COLOR)
+                                    if (civt == CalendarItemViewType.CALENDARS)
                                     {
                                         if (apptMostImportant.Tag is SerializableEventData)
                                         {

@@ -20,6 +20,8 @@ using Pribedex.Applications.Selmezo.Data;
 
 #endregion // Using directives
 
+using ActivityResource = Infragistics.Win.UltraWinSchedule.Owner;
+
 namespace Pribedex.Applications.Selmezo
 {
 	/// <summary>
@@ -72,8 +74,8 @@ namespace Pribedex.Applications.Selmezo
 				}
 				else
 				{
-					dateTimeEditorStart.Format = DateTimePickerFormat.ShortDate;
-					dateTimeEditorEnd.Format = DateTimePickerFormat.ShortDate;
+					dateTimeEditorStart.Format = DateTimePickerFormat.Short;
+					dateTimeEditorEnd.Format = DateTimePickerFormat.Short;
 					dateTimeEditorStart.MaskInput = "{LOC}dddd, MMMM dd, yyyy";
 					dateTimeEditorEnd.MaskInput = "{LOC}dddd, MMMM dd, yyyy";
 					dateTimeEditorStart.MinDropDownItemsDisplayed = 9;
@@ -82,7 +84,7 @@ namespace Pribedex.Applications.Selmezo
 
 				// Index 1 of the all-day box means all day. Index 0 shows date and time with 12
 				// drop-down items. Other indexes show the date only with 9.
-				ButtonCommand_Click(sender, new MessageEventArgs(Messages.ALLDAY, imageComboBoxAllDay.SelectedIndex == 1));
+				ultraCheckEditorAllDay.Checked = imageComboBoxAllDay.SelectedIndex == 1;
 			}
 			catch (Exception ex) { ErrorHandler.DisplayError(ex); }
 		}
@@ -98,7 +100,7 @@ namespace Pribedex.Applications.Selmezo
 
 				if (imageComboBoxShowAs.SelectedIndex == 0)
 				{
-					textBoxShowAs.Text = (sender as ITextControl).Text;
+					textBoxShowAs.Text = (sender as Control).Text;
 
 					CalendarActivityIndicator indicator = SelectActivityIndicatorByShowAsDescription(textBoxShowAs.Text);
 					image = indicator.Image();
@@ -153,7 +155,7 @@ namespace Pribedex.Applications.Selmezo
 							extendedCalendarData.ReadData(sharingSettingsString);
 							// For new events, the main form's access description, when set, takes
 							// priority over the per-calendar text.
-							bool isNewEvent = (m_appointment == null || m_appointment.IsNew);
+							bool isNewEvent = (m_appointment == null || !m_isExistingAppointment);
 
 							if (isNewEvent && m_mainForm.MainFormCalendarAccessDescription.Length > 0)
 							{
@@ -161,11 +163,11 @@ namespace Pribedex.Applications.Selmezo
 							}
 							else
 							{
-								if (sharedCalendar && extendedCalendarData.AccessLevel == (int)CalendarAccessLevel.ReadWrite)
+								if (sharedCalendar && Database.Instance.IsOwnerOrContributor(calendar))
 								{
 									if (m_appointment != null)
 									{
-										if (m_appointment.IsNew)
+										if (!m_isExistingAppointment)
 										{
 											if (ProgramSettings.DefaultSharedCalendarPrivate)
 											{
@@ -184,7 +186,7 @@ namespace Pribedex.Applications.Selmezo
 												// An existing event counts as private only when the
 												// default-private setting is on and its owner email
 												// differs from the user's own email address.
-												if (ProgramSettings.DefaultSharedCalendarPrivate && extendedData.OwnerEmail != textBoxSettingsEmailAddress.Text)
+												if (ProgramSettings.DefaultSharedCalendarPrivate && !Database.Instance.IsOwner(calendar))
 												{
 													textBoxCalendarAccess.Text = SR.GetString("THIS_EXISTING_EVENT_IS_MARKED_AS_PRIVATE");
 												}
@@ -194,7 +196,7 @@ namespace Pribedex.Applications.Selmezo
 								}
 								else
 								{
-									string accessDescription = Utilities.GetCalendarAccessDescription(extendedCalendarData.AccessLevel);
+									string accessDescription = SR.GetString(Database.Instance.IsReader(calendar) ? "READER" : "CONTRIBUTOR");
 									textBoxCalendarAccess.Text = String.Format(SR.GetString("THIS_CALENDAR_IS_SHARED_01"), accessDescription);
 								}
 							}
@@ -391,7 +393,7 @@ namespace Pribedex.Applications.Selmezo
 			string path = textBoxAlertSoundPath.Text;
 			if (File.Exists(path))
 			{
-				Notifications.PlaySound(textBoxAlertSoundPath.Text, SpeakInterruptFlag.PurgeDueToSpeakRequest);
+				m_soundPlayer.SoundLocation = textBoxAlertSoundPath.Text; m_soundPlayer.Play();
 			}
 		}
 
@@ -714,7 +716,7 @@ namespace Pribedex.Applications.Selmezo
 
 							if (!m_locations.LocationExists(m_appointment.Location))
 							{
-								EventLocation location = new EventLocation(m_appointment.Location);
+								EventLocation location = new EventLocation { Name = m_appointment.Location };
 								m_locations.AddLocation(location);
 							}
 
@@ -985,7 +987,7 @@ namespace Pribedex.Applications.Selmezo
 					}
 					else
 					{
-						MeetingAttendee attendee = new MeetingAttendee(resource.Text, resource.Key);
+						MeetingAttendee attendee = new MeetingAttendee(resource.Name, resource.Key);
 
 						row = ultraGridAttendees.DisplayLayout.Bands[0].AddNew();
 						row.Cells[0].DataValue = attendee;
@@ -999,7 +1001,7 @@ namespace Pribedex.Applications.Selmezo
 			else
 			{
 				// A valid email address was not provided
-				FormMessageBox.Show(this, SR.GetString("THIS_EMAIL_IS_NOT_VALID_2", email), SR.GetString("INVALID_EMAIL_ADDRESS"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				FormMessageBox.Show(this, String.Format(SR.GetString("THIS_EMAIL_IS_NOT_VALID_2"), email), SR.GetString("INVALID_EMAIL_ADDRESS"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 		#endregion AddMeetingAttendee.

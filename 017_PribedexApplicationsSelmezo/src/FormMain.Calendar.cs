@@ -225,11 +225,18 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Gets the event calendar new events go to: the one named in the settings, else the first.
+        /// Gets or sets the event calendar new events go to: the one named in the settings, else the first.
         /// </summary>
         public Owner DefaultCalendar
         {
             get { return GetDefaultCalendar<SerializableCalendarData>(false); }
+            set
+            {
+                if (value != null)
+                {
+                    SetSelectedCalendarName(value.Name);
+                }
+            }
         }
 
         /// <summary>
@@ -317,7 +324,12 @@ namespace Pribedex.Applications.Selmezo
         {
             CalendarData data = new CalendarData();
             data.CalendarID = Guid.NewGuid().ToString();
-            return AddCalendar(name, new SerializableCalendarData(data), data.CalendarID, makeDefault);
+            Owner calendar = AddCalendar(name, new SerializableCalendarData(data), data.CalendarID, makeDefault);
+            if (addUndo && !string.IsNullOrEmpty(undoText))
+            {
+                AddNewCalendarUndo(data, undoText);
+            }
+            return calendar;
         }
 
         /// <summary>
@@ -850,6 +862,8 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         public void GoToDate(DateTime date)
         {
+            // The views follow the selected day (week and year views) and the active day.
+            m_calendarInfo.SelectedDateRanges.Add(date.Date, true);
             m_calendarInfo.ActiveDay = m_calendarInfo.GetDay(date.Date, true);
             m_firstDisplayedDate = date.Date;
             m_lastDisplayedDate = date.Date;

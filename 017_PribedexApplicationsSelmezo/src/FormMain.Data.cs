@@ -160,17 +160,26 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Shows the Upgrade to Ultimate window: the feature asked for is part of the Ultimate
-        /// edition; this copy runs unregistered, so the feature stays unavailable.
+        /// Tells the user that the feature asked for is part of the Ultimate edition (the Upgrade
+        /// to Ultimate window, FormMain.Screens.cs, else a message); this copy runs unregistered,
+        /// so the feature stays unavailable.
         /// </summary>
         /// <param name="owner">The window the message belongs to.</param>
         public void ShowUpgradeToUltimateForm(IWin32Window owner)
         {
-            using (FormUpgradeToUltimate form = new FormUpgradeToUltimate())
+            bool shown = false;
+            ShowUpgradeToUltimateScreen(owner, ref shown);
+            if (!shown)
             {
-                form.ShowDialog(owner);
+                FormMessageBox.Show(owner, string.Format(SR.GetString("SORRY_THIS_FEATURE_IS_NOT_AVAILABLE_IN_X_UPGRADE_TO_ULTIMATE"), this.Text),
+                    SR.GetString("UPGRADE_TO_SELMEZO_ULTIMATE"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
+
+        /// <summary>
+        /// Shows the Upgrade to Ultimate window (FormMain.Screens.cs) and sets shown.
+        /// </summary>
+        partial void ShowUpgradeToUltimateScreen(IWin32Window owner, ref bool shown);
 
         #endregion
     }

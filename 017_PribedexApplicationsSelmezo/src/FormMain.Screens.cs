@@ -21,6 +21,9 @@ namespace Pribedex.Applications.Selmezo
                 case "Options":
                     ShowOptionsScreen();
                     break;
+                case "Custom Fields":
+                    ShowCustomFields();
+                    break;
             }
         }
 
@@ -73,6 +76,26 @@ namespace Pribedex.Applications.Selmezo
         /// Opens the options window (FormMain.Options.cs, once the window is in the build).
         /// </summary>
         partial void ShowOptionsScreen();
+
+        partial void ShowUpgradeToUltimateScreen(IWin32Window owner, ref bool shown)
+        {
+            using (FormUpgradeToUltimate form = new FormUpgradeToUltimate())
+            {
+                form.ShowDialog(owner);
+            }
+            shown = true;
+        }
+
+        /// <summary>
+        /// Opens the custom field editor of events, tasks, notes and contacts.
+        /// </summary>
+        public void ShowCustomFields()
+        {
+            using (FormCustomFields form = new FormCustomFields())
+            {
+                form.ShowDialog(this);
+            }
+        }
 
         /// <summary>
         /// Asks for a date and shows it in the views.

@@ -13,7 +13,14 @@ namespace Pribedex.Applications.Selmezo
 
         partial void AddNewCalendarUndo(object calendarData, string undoText)
         {
-            if (calendarData is TaskCalendarData)
+            if (calendarData is CalendarData)
+            {
+                UndoNewCalendar undo = new UndoNewCalendar(undoText);
+                undo.CalendarData = (CalendarData)calendarData;
+                Utilities.UndoStack.BeginEdit(undo);
+                Utilities.UndoStack.EndEdit();
+            }
+            else if (calendarData is TaskCalendarData)
             {
                 UndoNewTaskCalendar undo = new UndoNewTaskCalendar(undoText);
                 undo.CalendarData = (TaskCalendarData)calendarData;

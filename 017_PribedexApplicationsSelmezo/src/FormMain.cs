@@ -133,6 +133,7 @@ namespace Pribedex.Applications.Selmezo
             LoadData();
             InitializeViews();
             InitializePanes();
+            InitializeCalendarList();
             InitializeLists();
 
             m_isInitialized = true;
@@ -232,10 +233,10 @@ namespace Pribedex.Applications.Selmezo
 
             // The commands the other pieces answer (ProcessToolClick, ProcessViewToolClick).
             string[] editCommands = { "Undo", "Delete" };
-            string[] viewCommands = { "Day View", "Week View", "Month View", "Go To Today", "Go To Date" };
+            string[] viewCommands = { "Day View", "Week View", "Month View", "Year View", "Timeline View", "Go To Today", "Go To Date" };
             PopupMenuTool editMenu = CreateMenu("Edit", editCommands);
             PopupMenuTool viewMenu = CreateMenu("View", viewCommands);
-            PopupMenuTool toolsMenu = CreateMenu("Tools", new string[] { "Options" });
+            PopupMenuTool toolsMenu = CreateMenu("Tools", new string[] { "Options", "Custom Fields" });
             foreach (string key in new string[] { weeksMenu.Key, dayTimeSlotMenu.Key, weekTimeSlotMenu.Key })
             {
                 viewMenu.Tools.AddTool(key);
@@ -316,6 +317,11 @@ namespace Pribedex.Applications.Selmezo
         /// Puts the side panes (the calendar list, the details pane) into the window.
         /// </summary>
         partial void InitializePanes();
+
+        /// <summary>
+        /// Puts the calendar list pane into the window (FormMain.Panes.cs).
+        /// </summary>
+        partial void InitializeCalendarList();
 
         /// <summary>
         /// Adds the number of calendar items to the status bar text.

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
+using DayOfWeek = System.DayOfWeek;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 

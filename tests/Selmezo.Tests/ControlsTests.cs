@@ -91,5 +91,22 @@ namespace Selmezo.Tests
                 Assert.False(element.Scaled);
             }
         }
+
+        [Fact]
+        public void GoToDateForm_TheDateEnteredInTheEditorIsReturnedWhenOkIsClicked()
+        {
+            // The program's Go To Date window driven through the library's editor and button.
+            using (Pribedex.Applications.Selmezo.FormGoToDate form = new Pribedex.Applications.Selmezo.FormGoToDate())
+            {
+                form.Show();
+                DateTime wanted = new DateTime(2027, 3, 15);
+                UltraDateTimeEditor editor = (UltraDateTimeEditor)form.Controls.Find("ultraDateTimeEditor", true)[0];
+                editor.Value = wanted;
+                ((UltraButton)form.Controls.Find("ultraButtonOK", true)[0]).PerformClick();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(wanted, form.Date);
+            }
+        }
     }
 }

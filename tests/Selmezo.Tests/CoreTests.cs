@@ -147,5 +147,26 @@ namespace Selmezo.Tests
             Assert.Same(proxy, create.Invoke(proxy, new object[] { "//total/x" }));
             Assert.True(((IUltraCalcReference)create.Invoke(proxy, new object[] { "//Other" })).Value.IsError);
         }
+
+        [Fact]
+        public void ControlContainerEditorSetsTheValuePropertyOfItsRenderingControlAndElseItsText()
+        {
+            // Reached through reflection: the editor of part 003 joins the build with its host stand-ins.
+            System.Type type = typeof(EmbeddableEditorBase).Assembly.GetType("Infragistics.Win.ControlContainerEditor", true);
+            object editor = System.Activator.CreateInstance(type);
+            System.Reflection.PropertyInfo rendererValue = type.GetProperty("RendererValue",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            System.Reflection.PropertyInfo renderingControl = type.GetProperty("RenderingControl");
+
+            NumericUpDown numeric = new NumericUpDown();
+            renderingControl.SetValue(editor, numeric);
+            rendererValue.SetValue(editor, "7");
+            Assert.Equal(7m, numeric.Value);
+
+            TextBox text = new TextBox();
+            renderingControl.SetValue(editor, text);
+            rendererValue.SetValue(editor, 12);
+            Assert.Equal("12", text.Text);
+        }
     }
 }

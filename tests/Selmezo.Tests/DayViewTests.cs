@@ -96,6 +96,63 @@ namespace Selmezo.Tests
             Assert.False(meeting.IsInEditMode);
         }
 
+        private static void Mouse(UltraDayView dayView, System.Windows.Forms.MouseButtons button, Point at, int step)
+        {
+            System.Windows.Forms.MouseEventArgs e = new System.Windows.Forms.MouseEventArgs(button, 1, at.X, at.Y, 0);
+            if (step == 0)
+                dayView.UIElement.ProcessMouseDown(e);
+            else if (step == 1)
+                dayView.UIElement.ProcessMouseMove(e);
+            else
+                dayView.UIElement.ProcessMouseUp(e);
+        }
+
+        [Fact]
+        public void PressOnTheBottomEdgeStartsAResizeThatRaisesTheResizeEvents()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment meeting = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Meeting");
+            UltraDayView dayView = CreateDayView(info);
+            dayView.FirstVisibleTimeSlot = dayView.TimeSlots[dayView.TimeSlots.GetTimeSlotFromTime(Day.AddHours(8))];
+            Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement element =
+                LaidOut<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>(dayView.UIElement)[0];
+            List<string> raised = new List<string>();
+            dayView.AppointmentResizing += (sender, e) => raised.Add("Resizing");
+            dayView.AppointmentResized += (sender, e) => raised.Add("Resized");
+            int slotHeight = element.Rect.Height / 4;
+            Point bottom = new Point(element.Rect.X + element.Rect.Width / 2, element.Rect.Bottom - 2);
+
+            // The selection strategy reads the real mouse buttons while moving, so without a
+            // pressed button the move does not change the end; press and release still run the
+            // day view's resize start and end.
+            Mouse(dayView, System.Windows.Forms.MouseButtons.Left, bottom, 0);
+            Mouse(dayView, System.Windows.Forms.MouseButtons.Left, new Point(bottom.X, bottom.Y + 2 * slotHeight), 1);
+            Mouse(dayView, System.Windows.Forms.MouseButtons.Left, new Point(bottom.X, bottom.Y + 2 * slotHeight), 2);
+
+            Assert.Contains("Resizing", raised);
+            Assert.Equal("Resized", raised[raised.Count - 1]);
+            Assert.Equal(Day.AddHours(10), meeting.EndDateTime);
+            Assert.Equal(Day.AddHours(9), meeting.StartDateTime);
+        }
+
+        [Fact]
+        public void DeleteActionAsksBeforeDeletingTheSelectedAppointments()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment meeting = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Meeting");
+            Appointment other = info.Appointments.Add(Day.AddHours(12), Day.AddHours(13), "Other");
+            UltraDayView dayView = CreateDayView(info);
+            info.SelectedAppointments.Add(meeting);
+            int asked = 0;
+            dayView.BeforeAppointmentsDeleted += (sender, e) => { asked++; e.DisplayPromptMsg = false; };
+
+            dayView.PerformAction(UltraDayViewAction.DeleteSelectedAppointments);
+
+            Assert.Equal(1, asked);
+            Assert.False(info.Appointments.Contains(meeting));
+            Assert.True(info.Appointments.Contains(other));
+        }
+
         [Fact]
         public void DayColumnShowsItsTimeSlotsFromTheFirstVisibleSlot()
         {

@@ -1,26 +1,19 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
+using Pribedex.Applications.Selmezo;
 using Pribedex.Applications.Selmezo.Data;
 using Xunit;
 
 namespace Selmezo.Tests
 {
     /// <summary>
-    /// Drives the program's own screen controls: the page browser and the reminder action pages.
-    /// A control is found by name; it joins the build once what it rests on (the program's
-    /// LocalizableControl, SR, Utilities and settings) compiles, and until then there is nothing
-    /// to drive.
+    /// Drives the program's own screens and screen controls.
     /// </summary>
     public class ScreensTests
     {
-        private static Control Create(string name)
-        {
-            Type type = typeof(UltraButton).Assembly.GetType("Pribedex.Applications.Selmezo." + name);
-            return type == null ? null : (Control)Activator.CreateInstance(type);
-        }
-
         private static object Call(object owner, string method, params object[] args)
         {
             return owner.GetType().GetMethod(method).Invoke(owner, args);
@@ -29,9 +22,7 @@ namespace Selmezo.Tests
         [Fact]
         public void WebBrowser_ZoomIsKeptAndHasAFloor()
         {
-            Control browser = Create("ControlWebBrowser");
-            if (browser == null)
-                return;
+            Control browser = new ControlWebBrowser();
             using (browser)
             {
                 Call(browser, "Zoom", 130);
@@ -44,9 +35,7 @@ namespace Selmezo.Tests
         [Fact]
         public void Gauge_AFailingPaintDoesNotEscape()
         {
-            Control gauge = Create("ControlGauge");
-            if (gauge == null)
-                return;
+            Control gauge = new ControlGauge();
             using (gauge)
             using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(50, 50))
             {
@@ -61,9 +50,7 @@ namespace Selmezo.Tests
         [Fact]
         public void PopupReminder_WritesWhatItReadAndClearsTheDismissalWhenTheTimeChanges()
         {
-            Control page = Create("ControlEventActionPopupReminder");
-            if (page == null)
-                return;
+            Control page = new ControlEventActionPopupReminder();
             using (page)
             {
                 ReminderSettings read = new ReminderSettings();
@@ -90,9 +77,7 @@ namespace Selmezo.Tests
         [Fact]
         public void DesktopAlert_WithoutSettingsWritesTheDefaults()
         {
-            Control page = Create("ControlEventActionDesktopAlert");
-            if (page == null)
-                return;
+            Control page = new ControlEventActionDesktopAlert();
             using (page)
             {
                 Call(page, "ReadActionData", new ReminderSettings());
@@ -118,9 +103,7 @@ namespace Selmezo.Tests
         [Fact]
         public void MultiMonthView_ShowsTheDaysThatHaveAppointmentsInBold()
         {
-            Control control = Create("ControlMultiMonthView");
-            if (control == null)
-                return;
+            Control control = new ControlMultiMonthView();
             using (control)
             {
                 Infragistics.Win.UltraWinSchedule.UltraMonthViewMulti view = (Infragistics.Win.UltraWinSchedule.UltraMonthViewMulti)control;
@@ -129,6 +112,195 @@ namespace Selmezo.Tests
                 DateTime day = DateTime.Today.AddDays(3);
                 info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Dentist");
                 Assert.Contains(day, view.BoldedDates);
+            }
+        }
+
+        private static Control Find(Control parent, string name)
+        {
+            Control[] found = parent.Controls.Find(name, true);
+            Assert.NotEmpty(found);
+            return found[0];
+        }
+
+        private static ToolStripItem FindMenuItem(ToolStripItemCollection items, string text)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Text == text)
+                    return item;
+                ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+                ToolStripItem inner = dropDown == null ? null : FindMenuItem(dropDown.DropDownItems, text);
+                if (inner != null)
+                    return inner;
+            }
+            return null;
+        }
+
+        private static ToolStripItem FindMenuItem(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                ToolStripItem item = control is ToolStrip ? FindMenuItem(((ToolStrip)control).Items, text) : FindMenuItem(control, text);
+                if (item != null)
+                    return item;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void GoToDate_TheEnteredDateIsReturnedWhenOkIsClicked()
+        {
+            using (FormGoToDate form = new FormGoToDate())
+            {
+                form.Show();
+                DateTime wanted = new DateTime(2027, 3, 15);
+                ((DateTimePicker)Find(form, "ultraDateTimeEditor")).Value = wanted;
+                ((Button)Find(form, "ultraButtonOK")).PerformClick();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(wanted, form.Date);
+            }
+        }
+
+        [Fact]
+        public void GoToDate_FromTheMainWindowsViewMenuShowsTheChosenDay()
+        {
+            using (FormMain main = new FormMain())
+            using (Timer timer = new Timer())
+            {
+                DateTime wanted = new DateTime(2027, 5, 20);
+                int ticks = 0;
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    FormGoToDate dialog = Application.OpenForms.OfType<FormGoToDate>().FirstOrDefault();
+                    if (dialog != null && dialog.Visible)
+                    {
+                        timer.Stop();
+                        ((DateTimePicker)Find(dialog, "ultraDateTimeEditor")).Value = wanted;
+                        ((Button)Find(dialog, "ultraButtonOK")).PerformClick();
+                    }
+                    else if (++ticks > 200)
+                    {
+                        timer.Stop();
+                    }
+                };
+                timer.Start();
+
+                // The View menu fills its items as it opens.
+                ToolStripDropDownItem viewMenu = (ToolStripDropDownItem)FindMenuItem(main, "View");
+                viewMenu.ShowDropDown();
+                ToolStripItem item = FindMenuItem(viewMenu.DropDownItems, "Go To Date");
+                viewMenu.HideDropDown();
+                Assert.NotNull(item);
+                item.PerformClick();
+
+                Assert.Equal(wanted, main.CalendarInfo.ActiveDay.Date);
+            }
+        }
+
+        [Fact]
+        public void NewCustomField_TheTypedNameAndChosenTypeMakeTheField()
+        {
+            using (FormNewCustomField form = new FormNewCustomField(new CustomFieldList()))
+            {
+                form.Show();
+                Find(form, "ultraTextEditorFieldName").Text = "  Shoe size ";
+                ((Infragistics.Win.UltraWinEditors.UltraComboEditor)Find(form, "ultraComboEditorFieldType")).Value = "Integer";
+                ((Button)Find(form, "ultraButtonOK")).PerformClick();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("Shoe size", form.CustomField.Name);
+                Assert.Equal(CustomFieldTypeEnum.Integer, form.CustomField.Type);
+                Assert.False(string.IsNullOrEmpty(form.CustomField.UID));
+            }
+        }
+
+        [Fact]
+        public void UpgradeToUltimate_OpensFromTheMainWindowAndClosesWithItsButton()
+        {
+            using (FormMain main = new FormMain())
+            using (Timer timer = new Timer())
+            {
+                bool shown = false;
+                int ticks = 0;
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    FormUpgradeToUltimate dialog = Application.OpenForms.OfType<FormUpgradeToUltimate>().FirstOrDefault();
+                    if (dialog != null && dialog.Visible)
+                    {
+                        timer.Stop();
+                        shown = true;
+                        ((Button)Find(dialog, "ultraButtonClose")).PerformClick();
+                    }
+                    else if (++ticks > 200)
+                    {
+                        timer.Stop();
+                    }
+                };
+                timer.Start();
+
+                main.ShowUpgradeToUltimateForm(main);
+
+                Assert.True(shown);
+                Assert.Empty(Application.OpenForms.OfType<FormUpgradeToUltimate>());
+            }
+        }
+
+        [Fact]
+        public void AboutLite_AnUnregisteredCopyStaysUnregistered()
+        {
+            using (FormAboutLite form = new FormAboutLite(null, FormAboutLite.UpgradeType.TO_ULTIMATE))
+            {
+                Assert.Contains("unregistered", Find(form, "ultraLabelLicense").Text);
+                Assert.Contains("Ultimate", form.Text);
+                Assert.NotEqual(LicenseStatusEnum.LICENSE_REGISTERED, Utilities.GetLicenseStatus());
+            }
+        }
+
+        [Fact]
+        public void CustomFields_OpensFromTheToolsMenuAndOkKeepsTheColumnCount()
+        {
+            int columns = ProgramSettings.NumberCustomFieldColumnsOnEventEditor;
+            using (FormMain main = new FormMain())
+            using (Timer timer = new Timer())
+            {
+                bool shown = false;
+                int ticks = 0;
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    FormCustomFields dialog = Application.OpenForms.OfType<FormCustomFields>().FirstOrDefault();
+                    if (dialog != null && dialog.Visible)
+                    {
+                        timer.Stop();
+                        shown = true;
+                        ((Infragistics.Win.UltraWinEditors.UltraNumericEditor)Find(dialog, "ultraNumericEditorColumnsEvent")).Value = columns == 3 ? 2 : 3;
+                        ((Button)Find(dialog, "ultraButtonOK")).PerformClick();
+                    }
+                    else if (++ticks > 200)
+                    {
+                        timer.Stop();
+                    }
+                };
+                timer.Start();
+
+                try
+                {
+                    ToolStripDropDownItem toolsMenu = (ToolStripDropDownItem)FindMenuItem(main, "Tools");
+                    toolsMenu.ShowDropDown();
+                    ToolStripItem item = FindMenuItem(toolsMenu.DropDownItems, "Custom Fields");
+                    toolsMenu.HideDropDown();
+                    item.PerformClick();
+
+                    Assert.True(shown);
+                    Assert.Equal(columns == 3 ? 2 : 3, ProgramSettings.NumberCustomFieldColumnsOnEventEditor);
+                }
+                finally
+                {
+                    ProgramSettings.NumberCustomFieldColumnsOnEventEditor = columns;
+                }
             }
         }
     }

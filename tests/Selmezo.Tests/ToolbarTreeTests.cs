@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
@@ -160,6 +162,78 @@ namespace Selmezo.Tests
                 a.Expanded = true;
                 Assert.Same(b, tree.TopNode);
                 Assert.Equal(2, b.VisibleIndex);
+            }
+        }
+
+        [Fact]
+        public void DockedControlPanesAreFoundByControlAndLeaveTheirAreaWhenRemoved()
+        {
+            using (UltraDockManager manager = new UltraDockManager())
+            {
+                TextBox notes = new TextBox();
+                ListBox list = new ListBox();
+                DockableControlPane notesPane = new DockableControlPane("notes", "Notes", notes);
+                DockableControlPane listPane = new DockableControlPane("list", "List", list);
+                DockAreaPane area = new DockAreaPane(DockedLocation.DockedLeft);
+                area.Panes.AddRange(new DockablePaneBase[] { notesPane, listPane });
+                manager.DockAreas.Add(area);
+
+                Assert.Equal(2, manager.ControlPanes.Count);
+                Assert.Same(listPane, manager.ControlPanes[list]);
+                Assert.Same(notesPane, manager.ControlPanes["notes"]);
+                Assert.Same(manager, notesPane.Manager);
+
+                // A pane already held keeps its place and is not added twice.
+                Assert.Equal(0, manager.ControlPanes.Add(notesPane));
+                Assert.Equal(2, manager.ControlPanes.Count);
+
+                manager.ControlPanes.Remove(notes);
+                Assert.False(manager.ControlPanes.Contains(notes));
+                Assert.Single(area.Panes);
+                Assert.Null(notesPane.Manager);
+            }
+        }
+
+        [Fact]
+        public void NodesEnumerateInOrderThroughTheNodeEnumerator()
+        {
+            using (UltraTree tree = new UltraTree())
+            {
+                tree.Nodes.Add("a", "A");
+                tree.Nodes.Add("b", "B");
+                List<string> keys = new List<string>();
+                NodeEnumerator e = tree.Nodes.GetEnumerator();
+                while (e.MoveNext())
+                    keys.Add(e.Current.Key);
+                Assert.Equal(new[] { "a", "b" }, keys);
+            }
+        }
+
+        [Fact]
+        public void NodeElementLaysOutIndentCheckBoxAndText()
+        {
+            using (UltraTree tree = new UltraTree())
+            {
+                tree.Override.NodeStyle = NodeStyle.CheckBox;
+                UltraTreeNode parent = tree.Nodes.Add("p", "Parent");
+                UltraTreeNode child = parent.Nodes.Add("c", "Child");
+                child.CheckedState = CheckState.Checked;
+                UltraTreeUIElement main = new UltraTreeUIElement(tree);
+                main.Rect = new Rectangle(0, 0, 200, 100);
+                TreeNodeUIElement element = new TreeNodeUIElement(main);
+                element.PrimaryContext = child;
+                element.Rect = new Rectangle(0, 0, 200, 20);
+                element.VerifyChildElements();
+
+                UIElement indent = element.GetDescendant(typeof(PreNodeAreaUIElement));
+                NodeCheckBoxUIElement box = (NodeCheckBoxUIElement)element.GetDescendant(typeof(NodeCheckBoxUIElement));
+                NodeSelectableAreaUIElement text = (NodeSelectableAreaUIElement)element.GetDescendant(typeof(NodeSelectableAreaUIElement));
+                Assert.Equal(tree.Indent, indent.Rect.Width);
+                Assert.Equal(CheckState.Checked, box.CheckState);
+                Assert.Equal(tree.Indent + 2, box.Rect.X);
+                Assert.Same(child, text.Node);
+                Assert.Equal(tree.Indent + box.Rect.Width + 3, text.Rect.X);
+                Assert.Equal(200, text.Rect.Right);
             }
         }
     }

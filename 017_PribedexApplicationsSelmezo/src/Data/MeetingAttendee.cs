@@ -10,6 +10,15 @@ namespace Pribedex.Applications.Selmezo.Data
     [ProtoContract]
     public class MeetingAttendee
     {
+        /// <summary>Creates an attendee with no name or address (for the serializer).</summary>
+        public MeetingAttendee() { }
+
+        /// <summary>Creates an attendee known by an e-mail address only.</summary>
+        public MeetingAttendee(string emailAddress) { Name = emailAddress; EmailAddress = emailAddress; }
+
+        /// <summary>Creates an attendee with a name and an e-mail address.</summary>
+        public MeetingAttendee(string name, string emailAddress) { Name = name; EmailAddress = emailAddress; }
+
         /// <summary>
         /// Gets or sets the name.
         /// </summary>

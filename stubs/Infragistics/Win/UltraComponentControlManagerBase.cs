@@ -4,7 +4,7 @@ using System.ComponentModel;
 namespace Infragistics.Win
 {
 	/// <summary>The base of the components that manage controls on a form.</summary>
-	public abstract class UltraComponentControlManagerBase : Component
+	public abstract class UltraComponentControlManagerBase : UltraStylableComponent
 	{
 		/// <summary>Creates the component.</summary>
 		protected UltraComponentControlManagerBase() { }

@@ -22,7 +22,6 @@ namespace Infragistics.Win.UltraWinDataSource
 			this.columns = new UltraDataColumnsCollection( this );
 			this.childBands = new UltraDataBandsCollection( this );
 			this.AllowAdd = true;
-			this.AllowDelete = true;
 		}
 
 		/// <summary>The band's key.</summary>
@@ -43,8 +42,14 @@ namespace Infragistics.Win.UltraWinDataSource
 		/// <summary>Whether bound controls may add rows.</summary>
 		public bool AllowAdd { get; set; }
 
-		/// <summary>Whether bound controls may delete rows.</summary>
-		public bool AllowDelete { get; set; }
+		/// <summary>Whether bound controls may delete rows; Default takes the data source's setting.</summary>
+		public DefaultableBoolean AllowDelete { get; set; }
+
+		/// <summary>Whether bound controls may delete rows, the data source's setting applied for Default.</summary>
+		internal bool AllowDeleteResolved
+		{
+			get { return this.AllowDelete == DefaultableBoolean.Default ? this.dataSource == null || this.dataSource.AllowDelete : this.AllowDelete == DefaultableBoolean.True; }
+		}
 
 		/// <summary>Position of the band among its siblings (0 for the root band).</summary>
 		public int Index { get { return this.parentBand == null ? 0 : this.parentBand.ChildBands.IndexOf( this ); } }

@@ -226,7 +226,7 @@ namespace Infragistics.Win.UltraWinDataSource
 
 		bool IBindingList.AllowNew { get { return this.band.AllowAdd; } }
 		bool IBindingList.AllowEdit { get { return true; } }
-		bool IBindingList.AllowRemove { get { return this.band.AllowDelete; } }
+		bool IBindingList.AllowRemove { get { return this.band.AllowDeleteResolved; } }
 		bool IBindingList.SupportsChangeNotification { get { return true; } }
 		bool IBindingList.SupportsSearching { get { return false; } }
 		bool IBindingList.SupportsSorting { get { return false; } }

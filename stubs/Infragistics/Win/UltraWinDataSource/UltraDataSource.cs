@@ -39,7 +39,8 @@ namespace Infragistics.Win.UltraWinDataSource
 		public bool AllowAdd { get { return this.band.AllowAdd; } set { this.band.AllowAdd = value; } }
 
 		/// <summary>Whether bound controls may delete rows of the root band.</summary>
-		public bool AllowDelete { get { return this.band.AllowDelete; } set { this.band.AllowDelete = value; } }
+		public bool AllowDelete { get { return this.allowDelete; } set { this.allowDelete = value; } }
+		private bool allowDelete = true;
 
 		/// <summary>Kept for callers that set it; values given to rows are kept as they are.</summary>
 		public bool SynchronizeWithImportedObject { get; set; }

@@ -17,7 +17,9 @@ namespace Infragistics.Win.UltraWinDock
 		public int Add(DockAreaPane area)
 		{
 			area.manager = this.manager;
-			return this.InternalAdd(area);
+			int index = this.InternalAdd(area);
+			this.manager.RegisterControlPanes(area);
+			return index;
 		}
 
 		/// <summary>Adds areas.</summary>

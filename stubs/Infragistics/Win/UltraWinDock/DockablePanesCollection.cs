@@ -21,7 +21,11 @@ namespace Infragistics.Win.UltraWinDock
 		public int Add(DockablePaneBase pane)
 		{
 			pane.parentGroup = this.owner;
-			return this.InternalAdd(pane);
+			int index = this.InternalAdd(pane);
+			UltraDockManager manager = this.owner.Manager;
+			if (manager != null)
+				manager.RegisterControlPanes(pane);
+			return index;
 		}
 
 		/// <summary>Adds panes.</summary>

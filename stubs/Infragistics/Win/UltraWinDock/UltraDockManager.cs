@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinDock
 	{
 		private DockAreasCollection dockAreas;
 		private PaneSettings defaultPaneSettings;
+		private DockableControlPanesCollection controlPanes;
 
 		/// <summary>Creates a dock manager.</summary>
 		public UltraDockManager() { }
@@ -37,6 +38,32 @@ namespace Infragistics.Win.UltraWinDock
 
 		/// <summary>The dock areas.</summary>
 		public DockAreasCollection DockAreas { get { return this.dockAreas ?? (this.dockAreas = new DockAreasCollection(this)); } }
+
+		/// <summary>The panes that show a control, in whichever dock area they sit.</summary>
+		public DockableControlPanesCollection ControlPanes
+		{
+			get
+			{
+				if (this.controlPanes == null)
+				{
+					this.controlPanes = new DockableControlPanesCollection();
+					this.controlPanes.InitControl(this);
+				}
+				return this.controlPanes;
+			}
+		}
+
+		/// <summary>Takes the control panes of a pane (or of the groups under it) into <see cref="ControlPanes"/>.</summary>
+		internal void RegisterControlPanes(DockablePaneBase pane)
+		{
+			DockableControlPane controlPane = pane as DockableControlPane;
+			if (controlPane != null)
+				this.ControlPanes.Add(controlPane);
+			DockableGroupPane group = pane as DockableGroupPane;
+			if (group != null)
+				foreach (DockablePaneBase child in group.Panes)
+					this.RegisterControlPanes(child);
+		}
 
 		/// <summary>Whether the manager is on a designer's surface.</summary>
 		internal bool IsDesignMode { get { return this.DesignMode; } }

@@ -77,6 +77,9 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Gets or sets the input mask.</summary>
 		public string MaskInput { get; set; }
 
+		/// <summary>Gets or sets the least number of items the drop-down shows (kept as set).</summary>
+		public int MinDropDownItemsDisplayed { get; set; }
+
 		/// <summary>Gets or sets the prompt character.</summary>
 		public char PromptChar { get; set; }
 

@@ -37,13 +37,19 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>The cell's colours: selected rows in the highlight colours, then the cell's and the row's own appearance, then the window colours.</summary>
+		/// <summary>The cell's appearance: selected rows in the layout's selected-row appearance or the highlight colours, then
+		/// the cell's, the row's and the column's own appearance, then the layout's cell and row appearance, then the window colours.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			UltraGridRow row = this.Row;
 			UltraGridCell cell = this.Cell;
+			UltraGridColumn column = this.Column;
+			UltraGridBase grid = this.Control as UltraGridBase;
+			UltraGridOverride layoutOverride = grid != null ? grid.DisplayLayout.Override : null;
 			if ( row != null && row.Selected )
 			{
+				if ( layoutOverride != null )
+					layoutOverride.SelectedRowAppearance.MergeData( ref appearance, ref requestedProps );
 				if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
 					appearance.BackColor = SystemColors.Highlight;
 				if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
@@ -53,6 +59,13 @@ namespace Infragistics.Win.UltraWinGrid
 				cell.Appearance.MergeData( ref appearance, ref requestedProps );
 			if ( row != null && row.HasAppearance )
 				row.Appearance.MergeData( ref appearance, ref requestedProps );
+			if ( column != null )
+				column.CellAppearance.MergeData( ref appearance, ref requestedProps );
+			if ( layoutOverride != null )
+			{
+				layoutOverride.CellAppearance.MergeData( ref appearance, ref requestedProps );
+				layoutOverride.RowAppearance.MergeData( ref appearance, ref requestedProps );
+			}
 			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
 				appearance.BackColor = SystemColors.Window;
 			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )

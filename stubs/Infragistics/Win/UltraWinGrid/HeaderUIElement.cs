@@ -20,9 +20,12 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 		}
 
-		/// <summary>Headers in the control colours.</summary>
+		/// <summary>Headers in the layout's header appearance, else in the control colours.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
+			UltraGridBase grid = this.Control as UltraGridBase;
+			if ( grid != null )
+				grid.DisplayLayout.Override.HeaderAppearance.MergeData( ref appearance, ref requestedProps );
 			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
 				appearance.BackColor = SystemColors.Control;
 			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
@@ -31,8 +34,8 @@ namespace Infragistics.Win.UltraWinGrid
 				appearance.TextVAlign = VAlign.Middle;
 		}
 
-		/// <summary>A raised border.</summary>
-		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.RaisedSoft; } }
+		/// <summary>A thin border (the 3D borders of Mono's control painting fill the element over its back colour).</summary>
+		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.Solid; } }
 
 		/// <summary>The header's caption, and a small triangle when its column is sorted.</summary>
 		protected override void DrawForeground( ref UIElementDrawParams drawParams )

@@ -32,6 +32,14 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Removes all items.</summary>
 		internal void InternalClear() { this.items.Clear(); }
 
+		/// <summary>Unselects all cells.</summary>
+		public void Clear()
+		{
+			foreach ( UltraGridCell cell in this.items )
+				cell.Selected = false;
+			this.items.Clear();
+		}
+
 		/// <summary>The index of the item, or -1.</summary>
 		public int IndexOf( UltraGridCell item ) { return this.items.IndexOf( item ); }
 

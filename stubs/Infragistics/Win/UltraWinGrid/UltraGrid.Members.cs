@@ -32,7 +32,8 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>ActiveRowScrollRegion (kept as set).</summary>
-		internal RowScrollRegion ActiveRowScrollRegion { get; set; }
+		internal RowScrollRegion ActiveRowScrollRegion { get { return this.activeRowScrollRegionMade ?? ( this.activeRowScrollRegionMade = new RowScrollRegion() ); } set { this.activeRowScrollRegionMade = value; } }
+		private RowScrollRegion activeRowScrollRegionMade;
 
 		/// <summary>ColumnChooser_OnDragStart.</summary>
 		internal void ColumnChooser_OnDragStart(  )

@@ -128,7 +128,8 @@ namespace Infragistics.Win.UltraWinGrid
 		internal bool ColHeadersVisibleInSeparateAreaResolved { get; set; }
 
 		/// <summary>ColumnFilters (kept as set).</summary>
-		internal ColumnFiltersCollection ColumnFilters { get; set; }
+		internal ColumnFiltersCollection ColumnFilters { get { return this.columnFiltersMade ?? ( this.columnFiltersMade = new ColumnFiltersCollection() ); } set { this.columnFiltersMade = value; } }
+		private ColumnFiltersCollection columnFiltersMade;
 
 		/// <summary>ColumnHeaderTextOrientationResolved (kept as set).</summary>
 		internal TextOrientationInfo ColumnHeaderTextOrientationResolved { get; set; }

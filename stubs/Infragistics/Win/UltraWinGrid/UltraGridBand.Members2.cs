@@ -38,5 +38,20 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>lastAddedRowAddedThroughGrid (kept as set).</summary>
 		internal bool lastAddedRowAddedThroughGrid { get; set; }
+	
+
+		/// <summary>Adds a new item to the grid's bound list (when it allows new items) and returns its row, or null.</summary>
+		public UltraGridRow AddNew()
+		{
+			UltraGridBase grid = this.Layout == null ? null : this.Layout.Grid;
+			System.ComponentModel.IBindingList list = grid == null ? null : grid.GetBoundList() as System.ComponentModel.IBindingList;
+			if ( list == null || !list.AllowNew )
+				return null;
+			object item = list.AddNew();
+			foreach ( UltraGridRow row in grid.Rows )
+				if ( row.ListObject == item )
+					return row;
+			return null;
+		}
 	}
 }

@@ -37,6 +37,9 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( this.activeRowValue == value )
 					return;
 				this.activeRowValue = value;
+				UltraGridUIElement element = this.DisplayLayout.HasUIElement ? this.DisplayLayout.UIElement : null;
+				if ( element != null )
+					element.EnsureRowVisible( value );
 				if ( value != null )
 					this.FireEvent( GridEventIds.AfterRowActivate, EventArgs.Empty );
 			}

@@ -20,5 +20,21 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			return default( bool );
 		}
+
+		/// <summary>Makes the cell the active one.</summary>
+		/// <returns>False (the activation was not cancelled).</returns>
+		public bool Activate()
+		{
+			this.IsActiveCell = true;
+			return false;
+		}
+	
+
+		/// <summary>The cell's value as the data source holds it (the same as Value here).</summary>
+		public object DataValue
+		{
+			get { return this.Value; }
+			set { this.Value = value; }
+		}
 	}
 }

@@ -26,8 +26,8 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>AutoFitStyle (kept as set).</summary>
-		internal AutoFitStyle AutoFitStyle { get; set; }
+		/// <summary>Whether the columns are stretched to fill the grid's width (the layout's own setting, also saved and loaded).</summary>
+		internal AutoFitStyle AutoFitStyle { get { return this.autoFitStyle; } set { this.autoFitStyle = value; } }
 
 		/// <summary>BandsOverallExtent (kept as set).</summary>
 		internal double BandsOverallExtent { get; set; }

@@ -26,5 +26,11 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			
 		}
+
+		/// <summary>Where summaries of group-by rows show (kept as set).</summary>
+		public GroupBySummaryDisplayStyle GroupBySummaryDisplayStyle { get; set; }
+
+		/// <summary>Whether a tip shows the row while scrolling (kept as set).</summary>
+		public TipStyle TipStyleScroll { get; set; }
 	}
 }

@@ -173,7 +173,8 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>The widths of the columns: as set, or stretched to the width when the layout fits the columns.</summary>
+		/// <summary>The widths of the columns: as set; the last one stretched to the grid's width (ExtendLastColumn) or all of them
+		/// scaled to it (ResizeAllColumns) when the layout fits the columns.</summary>
 		private int[] GetColumnWidths( List<UltraGridColumn> columns, int available )
 		{
 			int[] widths = new int[columns.Count];
@@ -183,7 +184,9 @@ namespace Infragistics.Win.UltraWinGrid
 				widths[i] = Math.Max( 1, columns[i].Width );
 				total += widths[i];
 			}
-			if ( this.layout != null && this.layout.AutoFitStyle != AutoFitStyle.None && total > 0 && available > 0 )
+			if ( this.layout != null && this.layout.AutoFitStyle == AutoFitStyle.ExtendLastColumn && widths.Length > 0 && total < available )
+				widths[widths.Length - 1] += available - total;
+			else if ( this.layout != null && this.layout.AutoFitStyle == AutoFitStyle.ResizeAllColumns && total > 0 && available > 0 )
 			{
 				int used = 0;
 				for ( int i = 0; i < widths.Length; i++ )
@@ -235,6 +238,21 @@ namespace Infragistics.Win.UltraWinGrid
 			this.TopRowIndex = this.topRowIndex - Math.Sign( e.Delta ) * lines;
 		}
 
+		/// <summary>Scrolls the rows so that the row is shown (if it is one of the shown rows), and redraws.</summary>
+		internal void EnsureRowVisible( UltraGridRow row )
+		{
+			if ( this.Rect.Height <= 0 )
+				return;
+			List<UltraGridRow> rows = this.GetDisplayedRows();
+			int index = row != null ? rows.IndexOf( row ) : -1;
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.RowHeight ) / this.RowHeight );
+			if ( index >= 0 && index < this.topRowIndex )
+				this.TopRowIndex = index;
+			else if ( index >= this.topRowIndex + page )
+				this.TopRowIndex = index - page + 1;
+			this.Invalidate();
+		}
+
 		/// <summary>Moves the active row (and the selection) by a navigation key; false for other keys.</summary>
 		internal bool ProcessNavigationKey( Keys key )
 		{
@@ -262,12 +280,7 @@ namespace Infragistics.Win.UltraWinGrid
 			grid.ActiveRow = row;
 			if ( changed )
 				grid.FireEvent( GridEventIds.AfterSelectChange, new AfterSelectChangeEventArgs( typeof( UltraGridRow ) ) );
-			int rowIndex = rows.IndexOf( row );
-			if ( rowIndex < this.topRowIndex )
-				this.TopRowIndex = rowIndex;
-			else if ( rowIndex >= this.topRowIndex + page )
-				this.TopRowIndex = rowIndex - page + 1;
-			this.Invalidate();
+			this.EnsureRowVisible( row );
 			return true;
 		}
 

@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// An item of <see cref="UltraListView"/>: its <see cref="Value"/> is shown in the main column, its
 	/// <see cref="SubItems"/> in the sub-item columns.
 	/// </summary>
-	public class UltraListViewItem : ListViewItem
+	public class UltraListViewItem : UltraListViewItemBase
 	{
 		private object value;
 		private AppearanceBase appearance;
@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinListView
 		}
 
 		/// <summary>Gets or sets the value, shown in the main column.</summary>
-		public object Value
+		public override object Value
 		{
 			get { return this.value; }
 			set { this.value = value; this.Text = value == null ? string.Empty : value.ToString(); }

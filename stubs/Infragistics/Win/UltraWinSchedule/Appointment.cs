@@ -95,6 +95,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>The text shown for the appointment (its subject).</summary>
+		public string Text
+		{
+			get { return this.Subject; }
+		}
+
 		/// <summary>The start of the appointment.</summary>
 		public override DateTime StartDateTime
 		{
@@ -597,6 +603,22 @@ namespace Infragistics.Win.UltraWinSchedule
 					w.Write( this.reminder.DialogText == null ? string.Empty : this.reminder.DialogText );
 				}
 				w.Write( this.DataKey == null ? string.Empty : this.DataKey.ToString() );
+				// The tag goes along when it can be serialized (the program keeps its item data there).
+				byte[] tag = null;
+				if ( this.Tag != null && this.Tag.GetType().IsSerializable )
+				{
+					using ( MemoryStream tagStream = new MemoryStream() )
+					{
+						new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize( tagStream, this.Tag );
+						tag = tagStream.ToArray();
+					}
+				}
+				w.Write( tag != null );
+				if ( tag != null )
+				{
+					w.Write( tag.Length );
+					w.Write( tag );
+				}
 				w.Flush();
 				return stream.ToArray();
 			}
@@ -647,6 +669,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				string dataKey = r.ReadString();
 				if ( dataKey.Length > 0 )
 					a.DataKey = dataKey;
+				if ( r.BaseStream.Position < r.BaseStream.Length && r.ReadBoolean() )
+				{
+					byte[] tag = r.ReadBytes( r.ReadInt32() );
+					using ( MemoryStream tagStream = new MemoryStream( tag ) )
+						a.Tag = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( tagStream );
+				}
 				return a;
 			}
 		}

@@ -22,14 +22,16 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>
 		/// The width the start (isEnd false) or end time text needs within the available width, 0 when it is not shown:
-		/// the end time only for multi-day appointments, and neither when it would take more than half the width.
+		/// the end time only for multi-day appointments (or when the view's AppointmentEndTimeVisible is on), and neither when it would take more than half the width.
 		/// displayAsTime is always false (times are shown as text, not as clock images).
 		/// </summary>
 		internal static int GetWidth(Control control, Appointment appointment, int availableWidth, ref AppearanceData appearance, bool isEnd, out string text, out bool displayAsTime)
 		{
 			displayAsTime = false;
 			text = string.Empty;
-			if (appointment == null || appointment.AllDayEvent || (isEnd && !appointment.IsMultiDay))
+			UltraMonthViewSingleBase view = control as UltraMonthViewSingleBase;
+			bool endTimeShown = appointment != null && (appointment.IsMultiDay || (view != null && view.AppointmentEndTimeVisible));
+			if (appointment == null || appointment.AllDayEvent || (isEnd && !endTimeShown))
 				return 0;
 			DateTime time = isEnd ? appointment.EndDateTime : appointment.StartDateTime;
 			text = time.ToShortTimeString();

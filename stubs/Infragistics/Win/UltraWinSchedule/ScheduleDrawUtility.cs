@@ -18,15 +18,18 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Space added to the height of all-day events in the day view in the Office 2007 style.</summary>
 		internal const int OFFICE2007_DAYVIEW_ALLDAYEVENT_HEIGHT_PADDING = 4;
 
-		/// <summary>Lays out the text of a day header in the Office 2007 style: the day text, centred.</summary>
+		/// <summary>Lays out the text of a day header in the Office 2007 style: the day's own text, else its date, centred.</summary>
 		internal static void PositionChildElementsOffice2007DayHeader(UIElement header, UIElementsCollection oldElements, System.DateTime date, Owner owner, string dayText)
 		{
+			if (string.IsNullOrEmpty(dayText))
+				dayText = header.Rect.Width >= 120 ? date.ToString("dddd, d MMMM") : date.ToString("ddd d");
 			TextUIElement text = UIElement.ExtractExistingElement(oldElements, typeof(TextUIElement), true) as TextUIElement;
 			if (text == null)
 				text = new TextUIElement(header, dayText);
 			else
 				text.Text = dayText;
 			text.Rect = header.RectInsideBorders;
+			text.TextHAlign = HAlign.Center;
 			header.ChildElements.Add(text);
 		}
 

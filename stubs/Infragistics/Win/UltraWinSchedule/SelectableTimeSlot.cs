@@ -25,7 +25,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			this.dayView = dayView;
 			this.startDateTime = startDateTime;
-			this.endDateTime = endDateTime;
+			// The slot's last minute: a time slot element ends at second 59 of it.
+			this.endDateTime = endDateTime.AddSeconds( -endDateTime.Second );
 			this.type = type;
 			this.overallPosition = overallPosition;
 			this.owner = owner;

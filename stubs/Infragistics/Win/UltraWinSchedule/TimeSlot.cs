@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.startTime; }
 		}
 
-		/// <summary>End of the slot.</summary>
+		/// <summary>The last minute of the slot (a 9:00 slot of 30 minutes ends at 9:29).</summary>
 		public DateTime EndTime
 		{
 			get { return this.endTime; }
@@ -44,7 +44,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Length of the slot.</summary>
 		public TimeSpan TimeSpanned
 		{
-			get { return this.endTime - this.startTime; }
+			get { return this.endTime - this.startTime + TimeSpan.FromMinutes( 1 ); }
 		}
 
 		/// <summary>Index of the slot in the day.</summary>
@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool ContainsTime( int hour, int minute )
 		{
 			TimeSpan time = new TimeSpan( hour, minute, 0 );
-			return time >= this.startTime.TimeOfDay && ( time < this.endTime.TimeOfDay || this.endTime.TimeOfDay == TimeSpan.Zero );
+			return time >= this.startTime.TimeOfDay && time <= this.endTime.TimeOfDay;
 		}
 
 		/// <summary>Whether an appointment of an owner (any owner when null) overlaps the slot on a date.</summary>

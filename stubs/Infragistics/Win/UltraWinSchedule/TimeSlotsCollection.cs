@@ -32,7 +32,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			int count = ( 24 * 60 ) / minutes;
 			DateTime start = DateTime.MinValue.Date;
 			for ( int i = 0; i < count; i++ )
-				this.InternalAdd( new TimeSlot( this.dayView, i, start.AddMinutes( i * minutes ), start.AddMinutes( ( i + 1 ) * minutes ) ) );
+				this.InternalAdd( new TimeSlot( this.dayView, i, start.AddMinutes( i * minutes ), start.AddMinutes( ( i + 1 ) * minutes - 1 ) ) );
 		}
 
 		/// <summary>Number of time slots in a day.</summary>

@@ -360,13 +360,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The first day of the week, Default resolved from the current culture.</summary>
-		public FirstDayOfWeek FirstDayOfWeekResolved
+		public DayOfWeekEnum FirstDayOfWeekResolved
 		{
 			get
 			{
 				if ( this.firstDayOfWeek != FirstDayOfWeek.Default )
-					return this.firstDayOfWeek;
-				return (FirstDayOfWeek)(int)CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+					return (DayOfWeekEnum)(int)this.firstDayOfWeek;
+				return (DayOfWeekEnum)(int)CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 			}
 		}
 
@@ -979,5 +979,18 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Raised for AfterAlternateSelectedDateRangeChange.</summary>
 		public event System.EventHandler AfterAlternateSelectedDateRangeChange;
 		#endregion // Events
+
+		private ResourcesCollection resources;
+
+		/// <summary>The owners used as resources (rooms, equipment) that meetings book.</summary>
+		public ResourcesCollection Resources
+		{
+			get
+			{
+				if ( this.resources == null )
+					this.resources = new ResourcesCollection( this.Owners );
+				return this.resources;
+			}
+		}
 	}
 }

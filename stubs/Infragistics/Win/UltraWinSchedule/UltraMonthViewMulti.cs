@@ -134,7 +134,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool TrailingDaysVisible { get; set; }
 
 		/// <summary>Padding of the month headers.</summary>
-		public int MonthHeaderPadding { get; set; }
+		public Size MonthHeaderPadding { get; set; }
 
 		/// <summary>Raised before the view scrolls to another first month.</summary>
 		public event BeforeMonthScrollEventHandler BeforeMonthScroll;

@@ -49,7 +49,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		private DayDisplayStyleEnum dayDisplayStyle = DayDisplayStyleEnum.Auto;
 		private UIElementBorderStyle borderStyleDay = UIElementBorderStyle.Default;
 		private bool hideMoreActivityIndicator;
-		private bool showClickToAddIndicator;
+		private DefaultableBoolean showClickToAddIndicator = DefaultableBoolean.Default;
+		private AppearanceBase appearance;
+		private int maximumOwnersInView;
+		private OwnerNavigationStyle ownerNavigationStyle = OwnerNavigationStyle.Scrolling;
+		private OwnerDisplayStyle ownerDisplayStyle = OwnerDisplayStyle.Merged;
+		private TimeDisplayStyleEnum timeDisplayStyle = TimeDisplayStyleEnum.StartAtTopOfCell;
+		private bool appointmentEndTimeVisible;
 		private EditorWithText editor;
 		private ActivityEditorOwner editorOwner;
 		private TextBox editTextBox;
@@ -441,12 +447,76 @@ namespace Infragistics.Win.UltraWinSchedule
 			set { this.hideMoreActivityIndicator = value; this.DirtyControlChildElements(true); }
 		}
 
-		/// <summary>True to show the "click to add" indicator in a hovered day.</summary>
-		[DefaultValue(false)]
-		public bool ShowClickToAddIndicator
+		/// <summary>Whether the "click to add" indicator is shown in a hovered day (Default: in the Office 2007 view style).</summary>
+		[DefaultValue(DefaultableBoolean.Default)]
+		public DefaultableBoolean ShowClickToAddIndicator
 		{
 			get { return this.showClickToAddIndicator; }
 			set { this.showClickToAddIndicator = value; }
+		}
+
+		/// <summary>The appearance of the control's background (merged under the resolved colours).</summary>
+		[Browsable(false)]
+		public AppearanceBase Appearance
+		{
+			get { return this.appearance; }
+			set { this.appearance = value; this.DirtyControlChildElements(true); }
+		}
+
+		/// <summary>The most owners shown side by side when the view groups by owner (0: no limit).</summary>
+		[DefaultValue(0)]
+		public int MaximumOwnersInView
+		{
+			get { return this.maximumOwnersInView; }
+			set { this.maximumOwnersInView = Math.Max(0, value); this.DirtyControlChildElements(true); }
+		}
+
+		/// <summary>Resets MaximumOwnersInView to no limit.</summary>
+		public void ResetMaximumOwnersInView()
+		{
+			this.MaximumOwnersInView = 0;
+		}
+
+		/// <summary>How more owners than fit are shown when the view groups by owner.</summary>
+		[DefaultValue(OwnerNavigationStyle.Scrolling)]
+		public OwnerNavigationStyle OwnerNavigationStyle
+		{
+			get { return this.ownerNavigationStyle; }
+			set { this.ownerNavigationStyle = value; this.DirtyControlChildElements(true); }
+		}
+
+		/// <summary>Whether the owners' activities are shown together or each owner apart.</summary>
+		[DefaultValue(OwnerDisplayStyle.Merged)]
+		public OwnerDisplayStyle OwnerDisplayStyle
+		{
+			get { return this.ownerDisplayStyle; }
+			set { this.ownerDisplayStyle = value; this.DirtyControlChildElements(true); }
+		}
+
+		/// <summary>
+		/// Brings an owner into view. The stand-in lays out all visible owners at once, so a visible
+		/// owner is always in view; the view is only redrawn.
+		/// </summary>
+		public void EnsureOwnerInView(Owner owner, bool scrollToTop)
+		{
+			if (owner != null && owner.Visible)
+				this.DirtyControlChildElements(true);
+		}
+
+		/// <summary>How appointment times are written.</summary>
+		[DefaultValue(TimeDisplayStyleEnum.StartAtTopOfCell)]
+		public TimeDisplayStyleEnum TimeDisplayStyle
+		{
+			get { return this.timeDisplayStyle; }
+			set { this.timeDisplayStyle = value; this.DirtyControlChildElements(true); }
+		}
+
+		/// <summary>True to write the end time of single-day appointments too.</summary>
+		[DefaultValue(false)]
+		public bool AppointmentEndTimeVisible
+		{
+			get { return this.appointmentEndTimeVisible; }
+			set { this.appointmentEndTimeVisible = value; this.DirtyControlChildElements(true); }
 		}
 
 		/// <summary>True if an activity's text is drawn and edited through the control's own text editor (always here).</summary>
@@ -456,7 +526,17 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>True if the "click to add" indicator is shown.</summary>
-		internal bool ShowClickToAddIndicatorResolved { get { return this.showClickToAddIndicator && !this.IsPrint; } }
+		internal bool ShowClickToAddIndicatorResolved
+		{
+			get
+			{
+				if (this.IsPrint)
+					return false;
+				if (this.showClickToAddIndicator == DefaultableBoolean.Default)
+					return this.ViewStyleResolved == ViewStyle.Office2007;
+				return this.showClickToAddIndicator == DefaultableBoolean.True;
+			}
+		}
 
 		/// <summary>The rectangle of the "click to add" indicator within a day's rectangle.</summary>
 		internal Rectangle GetClickToAddIndicatorRect(Rectangle rect)

@@ -55,7 +55,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Text shown in the day's header instead of the date, when set.</summary>
 		public string Text
 		{
-			get { return this.text; }
+			get { return this.text ?? string.Empty; }
 			set { this.text = value; }
 		}
 

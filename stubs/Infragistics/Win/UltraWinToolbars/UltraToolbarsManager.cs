@@ -227,8 +227,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The style library used.</summary>
 		public string StyleLibraryName { get; set; }
 
-		/// <summary>The appearance of the toolbars.</summary>
-		public Appearance Appearance { get; set; }
+		/// <summary>The appearance of the toolbars (made on first use, so callers can set its colors).</summary>
+		public Appearance Appearance
+		{
+			get { if (this.toolbarsAppearance == null) this.toolbarsAppearance = new Appearance(); return this.toolbarsAppearance; }
+			set { this.toolbarsAppearance = value; }
+		}
+		private Appearance toolbarsAppearance;
 
 		/// <summary>The filter that draws elements its own way.</summary>
 		public IUIElementDrawFilter DrawFilter { get; set; }

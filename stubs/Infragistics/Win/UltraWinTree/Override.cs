@@ -6,10 +6,10 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>Settings of the tree, a level or a node; a node's own settings win over the tree's.</summary>
 	public class Override : SubObjectBase
 	{
-		private Appearance nodeAppearance;
-		private Appearance activeNodeAppearance;
-		private Appearance selectedNodeAppearance;
-		private Appearance hotTrackingNodeAppearance;
+		private AppearanceBase nodeAppearance;
+		private AppearanceBase activeNodeAppearance;
+		private AppearanceBase selectedNodeAppearance;
+		private AppearanceBase hotTrackingNodeAppearance;
 		private Appearance expandedNodeAppearance;
 
 		/// <summary>Creates empty settings.</summary>
@@ -51,16 +51,16 @@ namespace Infragistics.Win.UltraWinTree
 		public int ItemHeight { get; set; } = -1;
 
 		/// <summary>The appearance of nodes.</summary>
-		public Appearance NodeAppearance { get { return this.nodeAppearance ?? (this.nodeAppearance = new Appearance()); } set { this.nodeAppearance = value; } }
+		public AppearanceBase NodeAppearance { get { return this.nodeAppearance ?? (this.nodeAppearance = new Appearance()); } set { this.nodeAppearance = value; } }
 
 		/// <summary>The appearance of the active node.</summary>
-		public Appearance ActiveNodeAppearance { get { return this.activeNodeAppearance ?? (this.activeNodeAppearance = new Appearance()); } set { this.activeNodeAppearance = value; } }
+		public AppearanceBase ActiveNodeAppearance { get { return this.activeNodeAppearance ?? (this.activeNodeAppearance = new Appearance()); } set { this.activeNodeAppearance = value; } }
 
 		/// <summary>The appearance of selected nodes.</summary>
-		public Appearance SelectedNodeAppearance { get { return this.selectedNodeAppearance; } set { this.selectedNodeAppearance = value; } }
+		public AppearanceBase SelectedNodeAppearance { get { return this.selectedNodeAppearance; } set { this.selectedNodeAppearance = value; } }
 
 		/// <summary>The appearance of the node under the mouse.</summary>
-		public Appearance HotTrackingNodeAppearance { get { return this.hotTrackingNodeAppearance ?? (this.hotTrackingNodeAppearance = new Appearance()); } set { this.hotTrackingNodeAppearance = value; } }
+		public AppearanceBase HotTrackingNodeAppearance { get { return this.hotTrackingNodeAppearance ?? (this.hotTrackingNodeAppearance = new Appearance()); } set { this.hotTrackingNodeAppearance = value; } }
 
 		/// <summary>The appearance of expanded nodes.</summary>
 		public Appearance ExpandedNodeAppearance { get { return this.expandedNodeAppearance ?? (this.expandedNodeAppearance = new Appearance()); } set { this.expandedNodeAppearance = value; } }

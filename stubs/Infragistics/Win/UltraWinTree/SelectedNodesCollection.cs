@@ -104,5 +104,8 @@ namespace Infragistics.Win.UltraWinTree
 				path.Insert(0, n.Index);
 			return path;
 		}
+
+		/// <summary>An enumerator over the nodes.</summary>
+		public new NodeEnumerator GetEnumerator() { return new NodeEnumerator(this); }
 	}
 }

@@ -115,6 +115,9 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The index of a node, or -1.</summary>
 		public int IndexOf(UltraTreeNode node) { return base.IndexOf((object)node); }
 
+		/// <summary>An enumerator over the nodes.</summary>
+		public new NodeEnumerator GetEnumerator() { return new NodeEnumerator(this); }
+
 		/// <summary>Whether a node is in the collection.</summary>
 		public bool Contains(UltraTreeNode node) { return this.IndexOf(node) >= 0; }
 

@@ -41,7 +41,7 @@ namespace Infragistics.Win.UltraWinTree
 		private Color expansionIndicatorColor = defaultExpansionIndicatorColor;
 		private Color nodeConnectorColor = Color.Empty;
 		private Override treeOverride;
-		private ArrayList visibleNodes;
+		private VisibleNodesManager visibleNodesManager;
 		private UltraTreeNode topNode;
 		private TextBox editBox;
 		private UltraTreeNode editNode;
@@ -224,12 +224,12 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
-		/// <summary>The selection type that applies to a node.</summary>
+		/// <summary>The selection type that applies to a node: its own setting (a group node that can't be
+		/// selected keeps its children selectable), else its level's, else the tree's.</summary>
 		internal SelectType SelectionTypeResolved(UltraTreeNode node)
 		{
-			for (UltraTreeNode n = node; n != null; n = n.Parent)
-				if (n.HasOverride && n.Override.SelectionType != SelectType.Default)
-					return n.Override.SelectionType;
+			if (node.HasOverride && node.Override.SelectionType != SelectType.Default)
+				return node.Override.SelectionType;
 			if (this.nodeLevelOverrides != null)
 			{
 				Override level = this.nodeLevelOverrides.GetIfAllocated(node.Level);
@@ -288,28 +288,19 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>The nodes shown, in order, for the rows of the tree.</summary>
-		internal ArrayList VisibleNodesArray
+		internal ArrayList VisibleNodesArray { get { return this.VisibleNodesManager.VisibleNodes; } }
+
+		/// <summary>Keeps the list of the nodes shown, one a row, and each node's place in it.</summary>
+		internal VisibleNodesManager VisibleNodesManager
 		{
 			get
 			{
-				if (this.visibleNodes == null)
+				if (this.visibleNodesManager == null)
 				{
-					this.visibleNodes = new ArrayList();
-					AddVisible(this.visibleNodes, this.Nodes);
+					this.visibleNodesManager = new VisibleNodesManager(this);
+					this.visibleNodesManager.IsDirty = true;
 				}
-				return this.visibleNodes;
-			}
-		}
-
-		private static void AddVisible(ArrayList list, TreeNodesCollection nodes)
-		{
-			foreach (UltraTreeNode node in nodes)
-			{
-				if (!node.Visible)
-					continue;
-				list.Add(node);
-				if (node.Expanded && node.HasNodes)
-					AddVisible(list, node.Nodes);
+				return this.visibleNodesManager;
 			}
 		}
 
@@ -332,7 +323,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Lays the rows out again after nodes changed.</summary>
 		internal void DirtyVisibleNodes()
 		{
-			this.visibleNodes = null;
+			this.VisibleNodesManager.IsDirty = true;
 			this.Invalidate();
 		}
 

@@ -111,7 +111,14 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The index of the node among the nodes shown, or -1.</summary>
 		public int VisibleIndex
 		{
-			get { return this.owningControl == null ? -1 : this.owningControl.VisibleNodesArray.IndexOf(this); }
+			get
+			{
+				if (this.owningControl == null)
+					return -1;
+				// Listing the visible nodes again (when they changed) gives every node its place.
+				System.Collections.ArrayList list = this.owningControl.VisibleNodesArray;
+				return this.visibleIndex >= 0 && this.visibleIndex < list.Count && list[this.visibleIndex] == this ? this.visibleIndex : -1;
+			}
 			internal set { this.visibleIndex = value; }
 		}
 
@@ -225,7 +232,8 @@ namespace Infragistics.Win.UltraWinTree
 				this.expanded = value;
 				if (tree != null)
 				{
-					tree.DirtyVisibleNodes();
+					tree.VisibleNodesManager.ProcessExpandedStateChanged(this, value);
+					tree.Invalidate();
 					tree.FireEvent(value ? TreeEventIds.AfterExpand : TreeEventIds.AfterCollapse, new NodeEventArgs(this));
 				}
 			}
@@ -331,9 +339,15 @@ namespace Infragistics.Win.UltraWinTree
 			get { return this.visible; }
 			set
 			{
+				if (this.visible == value)
+					return;
 				this.visible = value;
 				if (this.owningControl != null)
-					this.owningControl.DirtyVisibleNodes();
+				{
+					if (!this.owningControl.VisibleNodesManager.ProcessVisibleStateChanged(this, value))
+						this.owningControl.DirtyVisibleNodes();
+					this.owningControl.Invalidate();
+				}
 			}
 		}
 

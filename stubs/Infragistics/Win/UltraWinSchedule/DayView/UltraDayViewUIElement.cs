@@ -47,8 +47,19 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			if ( main == null )
 				main = new MainUIElement( this );
 			main.Rect = this.RectInsideBorders;
-			main.DirtyChildElements( false );
+			DirtyDescendants( main );
 			this.ChildElements.Add( main );
+		}
+
+		/// <summary>Marks an element and all its reused descendants to be laid out again (the day view relays out as a whole).</summary>
+		private static void DirtyDescendants( UIElement element )
+		{
+			element.DirtyChildElements( false );
+			foreach ( UIElement child in element.ChildElements.ToArray() )
+			{
+				if ( child != null )
+					DirtyDescendants( child );
+			}
 		}
 
 		#region Mouse routing to the selection strategy

@@ -62,9 +62,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			}
 		}
 
-		/// <summary>The control's back colour.</summary>
+		/// <summary>The control's Appearance, then its back colour.</summary>
 		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
+			UltraMonthViewSingleBase view = this.Control as UltraMonthViewSingleBase;
+			if (view != null && view.Appearance != null)
+				view.Appearance.MergeData(ref appearance, ref requestedProps);
 			if ((requestedProps & AppearancePropFlags.BackColor) != 0)
 			{
 				appearance.BackColor = this.Control.BackColor;

@@ -1,0 +1,204 @@
+using System;
+using System.IO;
+using System.Net;
+using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo.Data;
+
+namespace Pribedex.Applications.Selmezo
+{
+    /// <summary>
+    /// The operations of the synchronizer on calendars.
+    /// </summary>
+    public partial class CalendarSynchronizer
+    {
+        /// <summary>
+        /// Handles a change of the progress of the running operation.
+        /// </summary>
+        public delegate void CurrentPercentCompleteChangeEventHandler(object sender, SynchronizerEventArgs e);
+
+        /// <summary>
+        /// Occurs when the progress of the running operation changes.
+        /// </summary>
+        public event CurrentPercentCompleteChangeEventHandler CurrentPercentCompleteChangeEvent;
+
+        /// <summary>
+        /// Gets the progress of the running operation, 0 to 100.
+        /// </summary>
+        public int CurrentPercentComplete { get; private set; }
+
+        /// <summary>
+        /// Sets the progress and raises <see cref="CurrentPercentCompleteChangeEvent"/>.
+        /// </summary>
+        protected void ReportProgress(CalendarSynchronizerJobType jobType, int percent, string message)
+        {
+            this.CurrentPercentComplete = Math.Max(0, Math.Min(100, percent));
+            CurrentPercentCompleteChangeEvent?.Invoke(this, new SynchronizerEventArgs(jobType, this.CurrentPercentComplete, message));
+        }
+
+        /// <summary>
+        /// Writes a calendar to its publish destination (a file path, or a web or FTP address)
+        /// as an iCalendar file, and notes when it was tried and done.
+        /// </summary>
+        /// <param name="calendar">The calendar.</param>
+        /// <param name="suppressErrors">True to report no error to the user.</param>
+        /// <returns>True when published.</returns>
+        public bool Publish(Owner calendar, bool suppressErrors)
+        {
+            CalendarData data = Utilities.GetCalendarData(calendar);
+            if (data == null || data.Publish == null || string.IsNullOrEmpty(data.Publish.Destination))
+            {
+                return false;
+            }
+            PublishSettings settings = data.Publish;
+            settings.LastAttempted = DateTime.Now.ToString();
+            ReportProgress(CalendarSynchronizerJobType.PUBLISH, 0, calendar.Name);
+            try
+            {
+                Uri uri;
+                bool remote = Uri.TryCreate(settings.Destination, UriKind.Absolute, out uri) && !uri.IsFile;
+                string file = remote ? Path.Combine(Path.GetTempPath(), "Selmezo_" + Guid.NewGuid().ToString("N") + ".ics") : settings.Destination;
+                CalendarImportExport.ExportICalendar(Utilities.CalendarInfo, calendar, file, settings.IncludeReminders,
+                    settings.IncludeAppearance, settings.ExcludeOlderEvents, suppressErrors).Wait();
+                if (remote)
+                {
+                    using (WebClient client = new WebClient())
+                    {
+                        client.Credentials = GetCredentials(settings.Authentication);
+                        client.UploadFile(uri, uri.Scheme.StartsWith("ftp", StringComparison.OrdinalIgnoreCase) ? WebRequestMethods.Ftp.UploadFile : "PUT", file);
+                    }
+                    File.Delete(file);
+                }
+                settings.LastCompleted = DateTime.Now.ToString();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                if (!suppressErrors)
+                {
+                    ErrorHandler.DisplayError(ex);
+                }
+                return false;
+            }
+            finally
+            {
+                ReportProgress(CalendarSynchronizerJobType.PUBLISH, 100, calendar.Name);
+            }
+        }
+
+        /// <summary>
+        /// Reads a calendar's subscribed source (a file path, or a web or FTP address) into the
+        /// calendar, and notes when it was tried and done.
+        /// </summary>
+        /// <param name="calendar">The calendar.</param>
+        /// <param name="suppressErrors">True to report no error to the user.</param>
+        /// <returns>True when read.</returns>
+        public bool Subscribe(Owner calendar, bool suppressErrors)
+        {
+            CalendarData data = Utilities.GetCalendarData(calendar);
+            if (data == null || data.Subscribe == null || string.IsNullOrEmpty(data.Subscribe.Source))
+            {
+                return false;
+            }
+            SubscribeSettings settings = data.Subscribe;
+            settings.LastAttempted = DateTime.Now.ToString();
+            ReportProgress(CalendarSynchronizerJobType.SUBSCRIBE, 0, calendar.Name);
+            string file = settings.Source;
+            bool downloaded = false;
+            try
+            {
+                Uri uri;
+                string source = settings.Source.StartsWith("webcal://", StringComparison.OrdinalIgnoreCase) ? "http://" + settings.Source.Substring(9) : settings.Source;
+                if (Uri.TryCreate(source, UriKind.Absolute, out uri) && !uri.IsFile)
+                {
+                    file = Path.Combine(Path.GetTempPath(), "Selmezo_" + Guid.NewGuid().ToString("N") + ".ics");
+                    using (WebClient client = new WebClient())
+                    {
+                        client.Credentials = GetCredentials(settings.Authentication);
+                        client.DownloadFile(uri, file);
+                    }
+                    downloaded = true;
+                }
+                CalendarImportExport.ImportICalendar(Utilities.CalendarInfo, calendar, null, file, false, settings.IncludeReminders,
+                    settings.IncludeAppearance, false, false, data.Visible, settings.ExcludeOlderEvents, suppressErrors).Wait();
+                settings.LastCompleted = DateTime.Now.ToString();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                if (!suppressErrors)
+                {
+                    ErrorHandler.DisplayError(ex);
+                }
+                return false;
+            }
+            finally
+            {
+                if (downloaded && File.Exists(file))
+                {
+                    File.Delete(file);
+                }
+                ReportProgress(CalendarSynchronizerJobType.SUBSCRIBE, 100, calendar.Name);
+            }
+        }
+
+        /// <summary>
+        /// Syncs a calendar with the outside calendar service it is linked to. No such service
+        /// can be reached from here, so only the attempt is noted and false is returned.
+        /// </summary>
+        public bool SyncWithGoogle(Owner calendar)
+        {
+            CalendarData data = Utilities.GetCalendarData(calendar);
+            if (data == null || data.GoogleSync == null)
+            {
+                return false;
+            }
+            ReportProgress(CalendarSynchronizerJobType.GOOGLE_SYNC, 0, calendar.Name);
+            ReportProgress(CalendarSynchronizerJobType.GOOGLE_SYNC, 100, calendar.Name);
+            return false;
+        }
+
+        private static ICredentials GetCredentials(AuthenticationSettings authentication)
+        {
+            if (authentication == null || string.IsNullOrEmpty(authentication.Username))
+            {
+                return CredentialCache.DefaultCredentials;
+            }
+            string password = Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(authentication.EncryptedPassword,
+                Utilities.LicenseUtil == null ? "" : Utilities.LicenseUtil.SystemKey, false);
+            return new NetworkCredential(authentication.Username, password);
+        }
+    }
+
+    /// <summary>
+    /// Data of the progress event of the <see cref="CalendarSynchronizer"/>.
+    /// </summary>
+    public class SynchronizerEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Initializes a new instance with the progress and what is being done.
+        /// </summary>
+        public SynchronizerEventArgs(CalendarSynchronizerJobType jobType, int percentComplete, string message)
+        {
+            this.JobType = jobType;
+            this.CurrentPercentComplete = percentComplete;
+            this.Message = message ?? "";
+        }
+
+        /// <summary>
+        /// Gets the kind of operation running.
+        /// </summary>
+        public CalendarSynchronizerJobType JobType { get; private set; }
+
+        /// <summary>
+        /// Gets the progress, 0 to 100.
+        /// </summary>
+        public int CurrentPercentComplete { get; private set; }
+
+        /// <summary>
+        /// Gets what is being done.
+        /// </summary>
+        public string Message { get; private set; }
+    }
+}

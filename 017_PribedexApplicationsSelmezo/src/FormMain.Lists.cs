@@ -1,0 +1,204 @@
+using System;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+
+namespace Pribedex.Applications.Selmezo
+{
+    /// <summary>
+    /// The main window's item lists: the event, task, note and contact lists, child windows of the
+    /// main window that show its calendar data and contacts, and the commands that show them and
+    /// the search.
+    /// </summary>
+    public partial class FormMain
+    {
+        #region Fields
+
+        private FormEventListView m_formEventListView = null;
+        private FormTaskListView m_formTaskListView = null;
+        private FormNoteListView m_formNoteListView = null;
+        private FormContactListView m_formContactListView = null;
+        private ReportManager m_reportManager = new ReportManager();
+
+        /// <summary>The commands of the Lists menu.</summary>
+        private static readonly string[] LIST_COMMANDS = { "Event List", "Task List", "Note List", "Contact List", "Search" };
+
+        #endregion
+
+        #region Joining pieces
+
+        partial void InitializeLists()
+        {
+            try
+            {
+                // The task list builds its tree from a cache that these handlers drop when tasks change.
+                //X m_calendarInfo.AfterAppointmentAdded += TaskRoot.CalendarInfo_AfterAppointmentAdded;
+                //X m_calendarInfo.CalendarInfoChanged += TaskRoot.CalendarInfo_CalendarInfoChanged;
+
+                m_formEventListView = new FormEventListView();
+                m_formEventListView.ListView.MainForm = this;
+                m_formEventListView.ListView.Synchronizer = this.Synchronizer;
+                m_formEventListView.ListView.CalendarInfo = m_calendarInfo;
+                ShowListWindow(m_formEventListView);
+                m_formEventListView.ListView.Initialize();
+
+                m_formTaskListView = new FormTaskListView();
+                m_formTaskListView.ListView.MainForm = this;
+                m_formTaskListView.ListView.Synchronizer = this.Synchronizer;
+                m_formTaskListView.ListView.CalendarInfo = m_calendarInfo;
+                ShowListWindow(m_formTaskListView);
+                m_formTaskListView.ListView.Initialize();
+
+                m_formNoteListView = new FormNoteListView();
+                m_formNoteListView.ListView.MainForm = this;
+                m_formNoteListView.ListView.Synchronizer = this.Synchronizer;
+                m_formNoteListView.ListView.CalendarInfo = m_calendarInfo;
+                ShowListWindow(m_formNoteListView);
+                m_formNoteListView.ListView.Initialize();
+
+                // The contact list takes its contacts from Utilities.MainForm when it is made, and
+                // the program sets that only once this window is built.
+                FormMain previousMainForm = Utilities.MainForm;
+                Utilities.MainForm = this;
+                try
+                {
+                    m_formContactListView = new FormContactListView();
+                }
+                finally
+                {
+                    Utilities.MainForm = previousMainForm;
+                }
+                m_formContactListView.ListViewContacts.MainForm = this;
+                m_formContactListView.ListViewDistributions.MainForm = this;
+                m_formContactListView.ListViewDistributions.Contacts = m_contacts;
+                m_formContactListView.ListViewDistributions.Synchronizer = this.Synchronizer;
+                ShowListWindow(m_formContactListView);
+                m_formContactListView.ListViewContacts.Initialize();
+
+                // The lists fill themselves once their processing is switched on.
+                m_formEventListView.ListView.ProcessEvents = true;
+                m_formTaskListView.ListView.ProcessEvents = true;
+                m_formNoteListView.ListView.ProcessEvents = true;
+                m_formContactListView.ListViewContacts.ProcessEvents = true;
+
+                PopupMenuTool listsMenu = CreateMenu("Lists", LIST_COMMANDS);
+                this.ultraToolbarsManager.Toolbars["MainMenu"].Tools.AddTool(listsMenu.Key);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayCriticalError(ex);
+            }
+        }
+
+        partial void ProcessListToolClick(string key)
+        {
+            switch (key)
+            {
+                case "Event List":
+                    ShowList(m_formEventListView);
+                    break;
+                case "Task List":
+                    ShowList(m_formTaskListView);
+                    break;
+                case "Note List":
+                    ShowList(m_formNoteListView);
+                    break;
+                case "Contact List":
+                    ShowList(m_formContactListView);
+                    break;
+                case "Search":
+                    Search();
+                    break;
+            }
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>Gets the event list window.</summary>
+        public FormEventListView EventListView
+        {
+            get { return m_formEventListView; }
+        }
+
+        /// <summary>Gets the task list window.</summary>
+        public FormTaskListView TaskListView
+        {
+            get { return m_formTaskListView; }
+        }
+
+        /// <summary>Gets the note list window.</summary>
+        public FormNoteListView NoteListView
+        {
+            get { return m_formNoteListView; }
+        }
+
+        /// <summary>Gets the maker of the printable reports (contact cards).</summary>
+        public ReportManager ReportManager
+        {
+            get { return m_reportManager; }
+        }
+
+        /// <summary>Gets the contact list window (with its distribution lists).</summary>
+        public FormContactListView ContactListView
+        {
+            get { return m_formContactListView; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Opens the search window.
+        /// </summary>
+        public void Search()
+        {
+            FormSearchPro search = new FormSearchPro(this, string.Empty);
+            search.Show(this);
+        }
+
+        /// <summary>
+        /// Clears the search history of the lists after the user agreed; true when it was cleared.
+        /// </summary>
+        public bool ResetSearchHistory()
+        {
+            if (MessageBox.Show(this, "Clear the search history?", Application.ProductName,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return false;
+            }
+            m_formEventListView.ListView.ResetSearchHistory();
+            m_formTaskListView.ListView.ResetSearchHistory();
+            m_formNoteListView.ListView.ResetSearchHistory();
+            m_formContactListView.ListViewContacts.ResetSearchHistory();
+            return true;
+        }
+
+        /// <summary>
+        /// Makes a list window a maximized child window of the main window, behind the views.
+        /// </summary>
+        private void ShowListWindow(Form listWindow)
+        {
+            listWindow.MdiParent = this;
+            listWindow.WindowState = FormWindowState.Maximized;
+            listWindow.Show();
+            listWindow.SendToBack();
+        }
+
+        /// <summary>
+        /// Brings a list window to the front.
+        /// </summary>
+        private void ShowList(Form listWindow)
+        {
+            if (listWindow != null)
+            {
+                listWindow.Show();
+                listWindow.BringToFront();
+                listWindow.Activate();
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinSchedule;
+
+namespace Pribedex.Applications.Selmezo
+{
+    /// <summary>
+    /// The main window's calendar views: the day, week, month, year and timeline views, child
+    /// windows of the main window that show its calendar data; the View menu brings one to the front.
+    /// </summary>
+    public partial class FormMain
+    {
+        #region Fields
+
+        private FormDayView m_formDayView = null;
+        private FormWeekView m_formWeekView = null;
+        private FormMonthView m_formMonthView = null;
+
+        /// <summary>The view windows by the key of the View menu command that shows them.</summary>
+        private System.Collections.Generic.Dictionary<string, Form> m_views = new System.Collections.Generic.Dictionary<string, Form>();
+
+        #endregion
+
+        /// <summary>Makes the year view (FormMain.YearView.cs) when that piece is built.</summary>
+        partial void InitializeYearView();
+
+        /// <summary>Makes the timeline view (FormMain.TimelineView.cs) when that piece is built.</summary>
+        partial void InitializeTimelineView();
+
+        /// <summary>Gets the displayed dates of the year view when it is the active view.</summary>
+        partial void GetYearViewDisplayedDates(ref DateTime first, ref DateTime last);
+
+        /// <summary>Gets the displayed dates of the timeline view when it is the active view.</summary>
+        partial void GetTimelineViewDisplayedDates(ref DateTime first, ref DateTime last);
+
+        /// <summary>
+        /// Shows a view window as a maximized child of the main window on its calendar data, and
+        /// keeps it under the View menu command that brings it to the front.
+        /// </summary>
+        private void AddView(string key, Form view)
+        {
+            view.MdiParent = this;
+            view.WindowState = FormWindowState.Maximized;
+            view.Show();
+            m_views[key] = view;
+        }
+
+        #region Joining pieces
+
+        partial void InitializeViews()
+        {
+            try
+            {
+                // The views and their draw filters reach the main window through these while they
+                // are being made, before Program sets Utilities.MainForm.
+                Utilities.MainForm = this;
+                WeekViewDrawFilter.MainForm = this;
+                MonthViewMultiDrawFilter.MainForm = this;
+                DayViewDrawFilter.MainForm = this;
+                DesktopAlertDrawFilter.MainForm = this;
+
+                m_formDayView = new FormDayView();
+                m_formDayView.CalendarInfo = m_calendarInfo;
+                AddView("Day View", m_formDayView);
+
+                m_formWeekView = new FormWeekView();
+                m_formWeekView.CalendarInfo = m_calendarInfo;
+                AddView("Week View", m_formWeekView);
+
+                m_formMonthView = new FormMonthView();
+                m_formMonthView.CalendarInfo = m_calendarInfo;
+                AddView("Month View", m_formMonthView);
+
+                InitializeYearView();
+                InitializeTimelineView();
+
+                // The view that was active when the program last closed comes to the front, now
+                // and again once the main window is shown.
+                Form activeView = m_formMonthView;
+                if (ProgramSettings.DayViewIsActive)
+                {
+                    activeView = m_formDayView;
+                }
+                else if (ProgramSettings.WeekViewIsActive)
+                {
+                    activeView = m_formWeekView;
+                }
+                ShowView(activeView);
+                this.Shown += delegate { ShowView(activeView); };
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayCriticalError(ex);
+            }
+        }
+
+        partial void ProcessViewToolClick(string key)
+        {
+            Form view;
+            if (m_views.TryGetValue(key, out view))
+            {
+                ShowView(view);
+            }
+        }
+
+        /// <summary>
+        /// Brings a view to the front of the main window and makes it the active view (also
+        /// before the main window is shown).
+        /// </summary>
+        private void ShowView(Form view)
+        {
+            view.BringToFront();
+            view.Activate();
+        }
+
+        partial void GetDisplayedDates(ref DateTime first, ref DateTime last)
+        {
+            if (this.IsDayViewActive)
+            {
+                first = m_formDayView.FirstDisplayedDate;
+                last = m_formDayView.LastDisplayedDate;
+            }
+            else if (this.IsWeekViewActive)
+            {
+                first = m_formWeekView.FirstDisplayedDate;
+                last = m_formWeekView.LastDisplayedDate;
+            }
+            else if (this.IsMonthViewActive)
+            {
+                first = m_formMonthView.FirstDisplayedDate;
+                last = m_formMonthView.LastDisplayedDate;
+            }
+            else
+            {
+                GetYearViewDisplayedDates(ref first, ref last);
+                GetTimelineViewDisplayedDates(ref first, ref last);
+            }
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the day view window.
+        /// </summary>
+        public FormDayView DayView
+        {
+            get { return m_formDayView; }
+        }
+
+        /// <summary>
+        /// Gets the week view window.
+        /// </summary>
+        public FormWeekView WeekView
+        {
+            get { return m_formWeekView; }
+        }
+
+        /// <summary>
+        /// Gets the month view window.
+        /// </summary>
+        public FormMonthView MonthView
+        {
+            get { return m_formMonthView; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the day view is the active view.
+        /// </summary>
+        public bool IsDayViewActive
+        {
+            get { return m_formDayView != null && this.ActiveMdiChild == m_formDayView; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the week view is the active view.
+        /// </summary>
+        public bool IsWeekViewActive
+        {
+            get { return m_formWeekView != null && this.ActiveMdiChild == m_formWeekView; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the month view is the active view.
+        /// </summary>
+        public bool IsMonthViewActive
+        {
+            get { return m_formMonthView != null && this.ActiveMdiChild == m_formMonthView; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Shows one day in the day view (e.g. from the "more" indicator of a crowded day).
+        /// </summary>
+        /// <param name="day">The day.</param>
+        public void ShowDay(Infragistics.Win.UltraWinSchedule.Day day)
+        {
+            GoToDate(day.Date);
+            if (m_formDayView != null)
+            {
+                ShowView(m_formDayView);
+            }
+        }
+
+        #endregion
+    }
+}
