@@ -271,7 +271,8 @@ namespace Pribedex.Applications.Selmezo
 
             // Turns off the click sound for navigations in the browser control for the whole
             // process, not only for this control.
-            CoInternetSetFeatureEnabled(FEATURE_DISABLE_NAVIGATION_SOUNDS, SET_FEATURE_ON_PROCESS, true);
+            try { CoInternetSetFeatureEnabled(FEATURE_DISABLE_NAVIGATION_SOUNDS, SET_FEATURE_ON_PROCESS, true); }
+            catch (DllNotFoundException) { }   // no urlmon.dll (and no navigation sounds) off Windows
 
             ((StateButtonTool)ultraToolbarsManager.Tools["Filter"]).Checked = ProgramSettings.DetailsPaneIsFiltered;
         }

@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.Misc;
 
 using Pribedex.Applications.Selmezo.Data;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace Pribedex.Applications.Selmezo
 {
@@ -218,7 +219,7 @@ namespace Pribedex.Applications.Selmezo
 						// get the outline and nothing else.
 						switch (ProgramSettings.CalendarItemViewType)
 						{
-							case CalendarItemViewType.CALENDAR:
+							case CalendarItemViewType.CALENDARS:
 								{
 									if (!(item.Tag is SerializableTaskData))
 									{
@@ -555,7 +556,7 @@ namespace Pribedex.Applications.Selmezo
 								{
 									switch (appointmentView)
 									{
-										case (CalendarItemViewType.CALENDAR):
+										case (CalendarItemViewType.CALENDARS):
 											// In calendar mode only events colour the header.
 											// Tasks and notes leave the weekday colour in place.
 											if (item1.Tag != null && item1.Tag is SerializableEventData)

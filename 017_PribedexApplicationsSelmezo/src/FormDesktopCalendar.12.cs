@@ -17,13 +17,14 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
-using Pribedex.Applications.Selmezo.OutlookAppointments;
+// using Pribedex.Applications.Selmezo.OutlookAppointments;  // no file holds this namespace and no type of it is used
 
 namespace Pribedex.Applications.Selmezo
 {
   public partial class FormDesktopCalendar : FormBorderlessBase
   {
     private delegate void FormDesktopCalendar_ActivatedDelegate( object sender, EventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     /// <summary>
     /// Runs each time the window gains focus. It marks the window active and refreshes its
     /// activation state, but only while FormMain allows local processing.
@@ -51,6 +52,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void FormDesktopCalendar_FormClosingDelegate( object sender, FormClosingEventArgs e );
 #if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
@@ -163,6 +165,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void calendarInfo_AfterAppointmentAddedDelegate( object sender, AppointmentEventArgs e );
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     /// <summary>
     /// A newly added appointment is passed to the main form to be marked modified, so it is picked
     /// up like any edited item.
@@ -181,6 +184,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void calendarInfo_AfterAppointmentRemovedDelegate( object sender, EventArgs e );
 #if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
@@ -491,6 +495,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void monthView_BeforeAppointmentEditDelegate(object sender, BeforeAppointmentEditEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
     private async void monthView_BeforeAppointmentEdit(object sender, BeforeAppointmentEditEventArgs e)
     {
       try
@@ -510,6 +515,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void monthView_BeforeNoteEditDelegate(object sender, BeforeNoteEditEventArgs e);
     private void monthView_BeforeNoteEdit( object sender, BeforeNoteEditEventArgs e )
@@ -574,6 +580,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void monthView_VisibleChangedDelegate(object sender, EventArgs e);
+#if UNUSED_OTHER_VERSION  // not called anywhere; it uses members of another version that no file holds
     /// <summary>
     /// The month view is scrolled each time its visibility changes.
     /// </summary>
@@ -584,8 +591,10 @@ namespace Pribedex.Applications.Selmezo
       else
         m_monthView.ScrollUpDown();
     }
+#endif
 
     private delegate void monthView_WeekHeaderClickedDelegate(object sender, WeekHeaderClickedEventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     /// <summary>
     /// Clicking a week header selects that week.
     /// </summary>
@@ -614,6 +623,7 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
     
     private delegate void timerRefresh_TickDelegate(object sender, EventArgs e);
 #if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
@@ -632,6 +642,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void timerWindowState_TickDelegate(object sender, EventArgs e);
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
     /// <summary>
     /// Periodically refreshes the window's activation state.
     /// </summary>
@@ -664,9 +675,11 @@ namespace Pribedex.Applications.Selmezo
         ErrorHandler.DisplayError( error );
       }
     }
+#endif
 
     private delegate void ultraGridEvents_AfterSelectChangeDelegate(object sender, AfterSelectChangeEventArgs e);
 
+#if UNUSED_OTHER_VERSION  // not called anywhere; it uses members of another version that no file holds
     /// <summary>
     /// Returns true when the grid's active row holds an activity that starts or stops inside the
     /// day-view range containing the active date. Both bounds are inclusive. For example, with a
@@ -695,7 +708,9 @@ namespace Pribedex.Applications.Selmezo
       else
         return false;
     }
+#endif
     
+#if UNUSED_OTHER_VERSION  // not called anywhere; it uses members of another version that no file holds
     /// <summary>
     /// If the active row's activity already falls inside the displayed range, nothing changes.
     /// Otherwise the grid moves to the earliest activity that starts at or after the active date.
@@ -735,6 +750,7 @@ namespace Pribedex.Applications.Selmezo
         }
       }
     }
+#endif
 
     private delegate void ultraGridEvents_DoubleClickRowDelegate(object sender, DoubleClickRowEventArgs e);
 

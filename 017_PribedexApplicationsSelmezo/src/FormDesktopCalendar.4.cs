@@ -63,8 +63,8 @@ namespace Pribedex.Applications.Selmezo
             {
                 // Activating and then deactivating the navigation row makes the mini month control
                 // redraw its current-date marking without moving the visible months.
-                ultraMonthViewMulti.PerformAction(MonthViewMultiAction.MonthNavigationRowActivate);
-                ultraMonthViewMulti.PerformAction(MonthViewMultiAction.MonthNavigationRowDeactivate);
+                ultraMonthViewMulti.PerformAction(Infragistics.Win.UltraWinSchedule.MonthViewMultiAction.MonthNavigationRowActivate);
+                ultraMonthViewMulti.PerformAction(Infragistics.Win.UltraWinSchedule.MonthViewMultiAction.MonthNavigationRowDeactivate);
             }
             catch (Exception ex)
             {

@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 #endregion
 
@@ -205,7 +206,6 @@ namespace Pribedex.Applications.Selmezo
 				ErrorHandler.DisplayError(x);
 			}
 		}
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
 		void timerWindowState_Tick(object sender, EventArgs e)
 		{
 			if (Utilities.MainForm.InvokeRequired) { BeginInvoke(new timerWindowState_TickDelegate(timerWindowState_Tick), new object[] { sender, e }); return; }
@@ -221,15 +221,12 @@ namespace Pribedex.Applications.Selmezo
 
 			RefreshToolbarSpring();
 		}
-#endif
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
 		private void FormDesktopCalendar_Activated(object sender, EventArgs e)
 		{
 			if (Utilities.MainForm.InvokeRequired) { BeginInvoke(new FormDesktopCalendar_ActivatedDelegate(FormDesktopCalendar_Activated), new object[] { sender, e }); return; }
 
 			if (!FormMain.AllowLocalProcessing) return;
 		}
-#endif
 		private void ultraTrackBarOpacity_ValueChanged(object sender, EventArgs e)
 		{
 			try
@@ -756,7 +753,6 @@ namespace Pribedex.Applications.Selmezo
 				m_processEvents = true;
 			}
 		}
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
 		private void monthView_WeekHeaderClicked(object sender, WeekHeaderClickedEventArgs e)
 		{
 			try
@@ -772,7 +768,6 @@ namespace Pribedex.Applications.Selmezo
 				ErrorHandler.DisplayError(x);
 			}
 		}
-#endif
 		
 		#endregion
 	}

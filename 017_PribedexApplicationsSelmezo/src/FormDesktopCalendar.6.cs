@@ -27,7 +27,7 @@ namespace Pribedex.Applications.Selmezo
                 {
                     retVal = new PopupMenuTool(KEY_VIEWDAYVIEWSETTINGS);
                     retVal.SharedProps.Category = "View";
-                    retVal.SharedProps.AppearancesSmall.Appearance.Image = Resources.day_view_settings;
+                    retVal.SharedProps.AppearancesSmall.Appearance.Image = Properties.Resources.day_view_settings;
                     ultraToolbarsManager.Tools.Add(retVal);
                     // The option set is created before the loop because each day button looks it
                     // up by this name; with the false argument, checking one day count unchecks

@@ -30,7 +30,7 @@ using HtmlAgilityPack;
 using System.Runtime.CompilerServices;
 using Google.Apis.Util;
 using NodaTime;
-using Pribedex.Applications.Selmezo.Service.SyncResults;
+// using Pribedex.Applications.Selmezo.Service.SyncResults;  // no file holds this namespace and no type of it is used
 
 
 
@@ -378,11 +378,9 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
         private void monthView_BeforeAppointmentEdit(object sender, BeforeAppointmentEditEventArgs e)
         {
         }
-#endif
 
 
         private void ultraGridEvents_Layout(object sender, LayoutEventArgs e)

@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace Pribedex.Applications.Selmezo
 {
@@ -924,7 +925,7 @@ namespace Pribedex.Applications.Selmezo
                                     if (include)
                                     {
                                         UltraDataRow row = null;
-                                        Guid apptId = Utilities.GetItemId(appointment);
+                                        string apptId = Utilities.GetItemId(appointment);
 
                                         if (row == null)
                                         {

@@ -18,15 +18,16 @@ using Google.Apis.Calendar.v3.Data;
 using Google.Apis.Tasks.v1.Data;
 using Infragistics.Win.UltraWinTree;
 using Pribedex.Applications.Selmezo.Data;
-using Pribedex.Applications.Selmezo.Google;
-using Pribedex.Applications.Selmezo.CalDav;
+// using Pribedex.Applications.Selmezo.Google;  // no file holds this namespace and no type of it is used
+// using Pribedex.Applications.Selmezo.CalDav;  // no file holds this namespace and no type of it is used
 using System.Xml.Serialization;
 using HtmlAgilityPack;
 using System.Data.SqlClient;
 using DDay.iCal;
 using System.Security.Cryptography;
-using Pribedex.Applications.Selmezo.Microsoft;
-using Pribedex.Applications.Selmezo.MSTasks;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
+// using Pribedex.Applications.Selmezo.Microsoft;  // no file holds this namespace and no type of it is used
+// using Pribedex.Applications.Selmezo.MSTasks;  // no file holds this namespace and no type of it is used
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 using Infragistics.Win.AppStyling;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -31,8 +31,8 @@ namespace Pribedex.Applications.Selmezo
             try
             {
                 // The task list builds its tree from a cache that these handlers drop when tasks change.
-                //X m_calendarInfo.AfterAppointmentAdded += TaskRoot.CalendarInfo_AfterAppointmentAdded;
-                //X m_calendarInfo.CalendarInfoChanged += TaskRoot.CalendarInfo_CalendarInfoChanged;
+                m_calendarInfo.AfterAppointmentAdded += TaskRoot.CalendarInfo_AfterAppointmentAdded;
+                m_calendarInfo.CalendarInfoChanged += TaskRoot.CalendarInfo_CalendarInfoChanged;
 
                 m_formEventListView = new FormEventListView();
                 m_formEventListView.ListView.MainForm = this;

@@ -12,7 +12,7 @@ namespace Selmezo.Tests
     /// <summary>
     /// The pieces the event and task editors rest on.
     /// </summary>
-    public class EditorsTests
+    public partial class EditorsTests
     {
         [Fact]
         public void DurationEditor_KeepsALengthThroughItsText()

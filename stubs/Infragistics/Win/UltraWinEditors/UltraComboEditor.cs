@@ -309,7 +309,9 @@ namespace Infragistics.Win.UltraWinEditors
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);
-			if (!this.syncing && base.SelectedIndex < 0 && this.ValueChanged != null)
+			// Text that is not the selected item's (typed or set) changes the value; the list may keep
+			// its old selection then.
+			if (!this.syncing && (base.SelectedIndex < 0 || !string.Equals(this.GetItemText(base.SelectedItem), this.Text)) && this.ValueChanged != null)
 				this.ValueChanged(this, EventArgs.Empty);
 		}
 

@@ -32,5 +32,17 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>Whether a tip shows the row while scrolling (kept as set).</summary>
 		public TipStyle TipStyleScroll { get; set; }
+
+		/// <summary>How fixed rows are shown (kept as set).</summary>
+		public FixedRowIndicator FixedRowIndicator { get; set; }
+
+		/// <summary>The appearance of the connectors between group-by rows (kept as set).</summary>
+		public AppearanceBase GroupByRowConnectorAppearance { get; set; }
+
+		/// <summary>When group-by rows show expansion buttons (kept as set).</summary>
+		public GroupByRowExpansionStyle GroupByRowExpansionStyle { get; set; }
+
+		/// <summary>The appearance of summary values in group-by rows (kept as set).</summary>
+		public AppearanceBase GroupBySummaryValueAppearance { get; set; }
 	}
 }

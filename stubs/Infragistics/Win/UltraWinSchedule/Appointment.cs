@@ -607,10 +607,17 @@ namespace Infragistics.Win.UltraWinSchedule
 				byte[] tag = null;
 				if ( this.Tag != null && this.Tag.GetType().IsSerializable )
 				{
-					using ( MemoryStream tagStream = new MemoryStream() )
+					try
 					{
-						new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize( tagStream, this.Tag );
-						tag = tagStream.ToArray();
+						using ( MemoryStream tagStream = new MemoryStream() )
+						{
+							new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize( tagStream, this.Tag );
+							tag = tagStream.ToArray();
+						}
+					}
+					catch ( System.Runtime.Serialization.SerializationException )
+					{
+						tag = null;
 					}
 				}
 				w.Write( tag != null );

@@ -18,5 +18,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		OwnerWithinDate = 2,
 		/// <summary>A column per owner within each time slot.</summary>
 		OwnerWithinTimeSlot = 3,
+		Single = 0,
+		Overlap = 0,
+		ByDay = 1,
+		Date = 1,
 	}
 }

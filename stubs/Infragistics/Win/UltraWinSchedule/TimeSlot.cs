@@ -71,6 +71,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>Scrolls the day view so the slot shows (as its first visible slot when forced); true when it scrolled.</summary>
+		public bool EnsureVisible( bool forceIntoFirstTimeSlot )
+		{
+			if ( this.dayView == null || this.index < 0 )
+				return false;
+			return this.dayView.EnsureTimeSlotVisible( this.index, forceIntoFirstTimeSlot );
+		}
+
 		/// <summary>Whether a time of day falls in the slot.</summary>
 		public bool ContainsTime( int hour, int minute )
 		{

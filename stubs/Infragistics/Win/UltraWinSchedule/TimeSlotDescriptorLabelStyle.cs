@@ -17,5 +17,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		HourOnly = 2,
 		/// <summary>TimeRangeOnly.</summary>
 		TimeRangeOnly = 3,
+		ShortTime = 4,
 	}
 }

@@ -57,6 +57,27 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>The shown date as text, also before the box has a window (then formatted here); empty when cleared.</summary>
+		public override string Text
+		{
+			get
+			{
+				if ( this.isNull )
+					return string.Empty;
+				string text = base.Text;
+				if ( !string.IsNullOrEmpty( text ) )
+					return text;
+				switch ( this.Format )
+				{
+					case DateTimePickerFormat.Long: return base.Value.ToLongDateString();
+					case DateTimePickerFormat.Time: return base.Value.ToLongTimeString();
+					case DateTimePickerFormat.Custom: return string.IsNullOrEmpty( this.CustomFormat ) ? base.Value.ToString() : base.Value.ToString( this.CustomFormat );
+					default: return base.Value.ToShortDateString();
+				}
+			}
+			set { base.Text = value; }
+		}
+
 		/// <summary>Whether the box can be cleared.</summary>
 		public bool AllowNull { get; set; }
 

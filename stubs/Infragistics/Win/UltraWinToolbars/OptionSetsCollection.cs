@@ -43,6 +43,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Adds a new set with the key.</summary>
 		public OptionSet Add(string key) { OptionSet set = new OptionSet(key); this.list.Add(set); return set; }
 
+		/// <summary>Adds a new set with the key; whether all its tools may be unchecked.</summary>
+		public OptionSet Add(bool allowAllUp, string key) { OptionSet set = this.Add(key); set.AllowAllUp = allowAllUp; return set; }
+
 		/// <summary>Removes all sets.</summary>
 		public void Clear() { this.list.Clear(); }
 

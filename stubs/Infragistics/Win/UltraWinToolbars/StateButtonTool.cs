@@ -39,6 +39,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					return null;
 				return manager.OptionSets[setKey];
 			}
+			set { this.OptionSetKey = value != null ? value.Key : null; }
 		}
 
 		/// <summary>Whether the tool is checked; setting it raises ToolClick when the state changes.</summary>

@@ -207,7 +207,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public int ShowFullMenusDelay { get; set; }
 
 		/// <summary>Whether menus always show all their tools.</summary>
-		public bool AlwaysShowMenusExpanded { get; set; }
+		public DefaultableBoolean AlwaysShowMenusExpanded { get; set; }
 
 		/// <summary>Whether the quick customize button is shown.</summary>
 		public bool ShowQuickCustomizeButton { get; set; }
