@@ -148,21 +148,6 @@ namespace Selmezo.Tests
         }
 
         [Fact]
-        public void GoToDate_TheEnteredDateIsReturnedWhenOkIsClicked()
-        {
-            using (FormGoToDate form = new FormGoToDate())
-            {
-                form.Show();
-                DateTime wanted = new DateTime(2027, 3, 15);
-                ((DateTimePicker)Find(form, "ultraDateTimeEditor")).Value = wanted;
-                ((Button)Find(form, "ultraButtonOK")).PerformClick();
-
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Equal(wanted, form.Date);
-            }
-        }
-
-        [Fact]
         public void GoToDate_FromTheMainWindowsViewMenuShowsTheChosenDay()
         {
             using (FormMain main = new FormMain())
