@@ -55,18 +55,7 @@ namespace Pribedex.Applications.Selmezo
                 ShowListWindow(m_formNoteListView);
                 m_formNoteListView.ListView.Initialize();
 
-                // The contact list takes its contacts from Utilities.MainForm when it is made, and
-                // the program sets that only once this window is built.
-                FormMain previousMainForm = Utilities.MainForm;
-                Utilities.MainForm = this;
-                try
-                {
-                    m_formContactListView = new FormContactListView();
-                }
-                finally
-                {
-                    Utilities.MainForm = previousMainForm;
-                }
+                m_formContactListView = new FormContactListView();
                 m_formContactListView.ListViewContacts.MainForm = this;
                 m_formContactListView.ListViewDistributions.MainForm = this;
                 m_formContactListView.ListViewDistributions.Contacts = m_contacts;

@@ -51,9 +51,7 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
-                // The views and their draw filters reach the main window through these while they
-                // are being made, before Program sets Utilities.MainForm.
-                Utilities.MainForm = this;
+                // The views' draw filters reach the main window through these while they are made.
                 WeekViewDrawFilter.MainForm = this;
                 MonthViewMultiDrawFilter.MainForm = this;
                 DayViewDrawFilter.MainForm = this;

@@ -122,6 +122,8 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         public FormMain()
         {
+            // The pieces built below reach the main window through Utilities.MainForm.
+            Utilities.MainForm = this;
             InitializeComponent();
 
             m_synchronizationContext = SynchronizationContext.Current;
