@@ -357,26 +357,13 @@ namespace Selmezo.Tests
             Assert.False((bool)get(composition, "Empty"));
         }
 
-        private class RecordingGraphics : Infragistics.Documents.Graphics.IGraphics
+        /// <summary>A measuring surface that records the strings drawn and gives every character a width of 5.</summary>
+        private class RecordingGraphics : Infragistics.Documents.Graphics.VirtualGraphics, Infragistics.Documents.Graphics.IGraphics
         {
             public readonly System.Collections.Generic.List<string> Strings = new System.Collections.Generic.List<string>();
-            public Infragistics.Documents.Graphics.Font Font { get; set; }
-            public Infragistics.Documents.Graphics.Brush Brush { get; set; }
-            public Infragistics.Documents.Graphics.Pen Pen { get; set; }
-            public Infragistics.Documents.Graphics.Matrix Transformation { get { return new Infragistics.Documents.Graphics.Matrix(); } }
-            public float CharSpacing { get; set; }
-            public Infragistics.Documents.Graphics.Point TextPosition { get; set; }
-            public float GetCharWidth(char ch) { return 5f; }
-            public void SaveState() { }
-            public void RestoreState() { }
-            public void Translate(float dx, float dy) { }
-            public void DrawString(float x, float y, string text) { Strings.Add(text + "@" + x); }
-            public void DrawLine(float x1, float y1, float x2, float y2) { }
-            public void DrawRectangle(float x, float y, float width, float height) { }
-            public void FillRectangle(float x, float y, float width, float height) { }
-            public void DrawImage(Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height) { }
-            public void Flush() { }
-            public void DrawSpacing(float width) { }
+            public RecordingGraphics() : base(null) { }
+            public new float GetCharWidth(char ch) { return 5f; }
+            public new void DrawString(float x, float y, string text) { Strings.Add(text + "@" + x); }
         }
     }
 }

@@ -3,13 +3,14 @@ namespace Infragistics.Documents.Report.Projection.Text
 	using System;
 
 	using Graphics;
-	using Report.Text;
-	using Report.Text.Blocks;
-	using Report.Targets;
+	using Infragistics.Documents.Report.Text;
+	using Infragistics.Documents.Report.Text.Blocks;
+	using Infragistics.Documents.Report.Targets;
+	using Image = Infragistics.Documents.Report.Text.Blocks.Image;
 
 	internal class TextComposition : Composition
 	{
-		private Report.Text.Text _text;
+		private Infragistics.Documents.Report.Text.Text _text;
 
 		private LineCollection _lines;
 
@@ -24,7 +25,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 
 		private Utils.IMarker _marker;
 
-		public TextComposition(Report.Text.Text text)
+		public TextComposition(Infragistics.Documents.Report.Text.Text text)
 		{
 			_text = text;
 			_lines = new LineCollection();
@@ -59,7 +60,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 
 			Area.DrawBackground(graphics, _x, _y, _width, _height, _background);
 
-			Report.Text.Hyperlink hyperlink = null;
+			Infragistics.Documents.Report.Text.Hyperlink hyperlink = null;
 			Style style = null;
 
 			float x =  _x + _scene.Left;

@@ -41,5 +41,37 @@ namespace Infragistics.Documents.Graphics
 		Point TextPosition { get; set; }
 		/// <summary>Moves the text position right by the width (blank space in the text).</summary>
 		void DrawSpacing( float width );
+		FontMetrics FontMetrics { get; }
+		void DrawString( string text );
+		bool HyperlinkStarted { get; }
+		void StartHyperlink( string reference );
+		void StartHyperlink( int pageIndex, float x, float y );
+		void EndHyperlink();
+		void AddHyperlinkArea( float x, float y, float width, float height );
+		void PauseHyperlink();
+		void ResumeHyperlink();
+		bool AlternateFill { get; set; }
+		void SaveClip( float x, float y, float width, float height );
+		void RestoreClip();
+		void Transform( Matrix matrix );
+		void DrawRectangle( float x, float y, float width, float height, PaintMode mode );
+		void DrawRoundedRect( float x, float y, float width, float height, float cornerWidth, float cornerHeight, PaintMode mode );
+		void DrawLines( Point[] points );
+		void DrawPolygon( Point[] points, PaintMode mode );
+		void DrawEllipse( float x, float y, float width, float height, PaintMode mode );
+		void DrawArc( float x, float y, float width, float height, float startAngle, float sweepAngle, PaintMode mode );
+		void DrawPie( float x, float y, float width, float height, float startAngle, float sweepAngle, PaintMode mode );
+		void DrawChord( float x, float y, float width, float height, float startAngle, float sweepAngle, PaintMode mode );
+		void DrawCurve( Point[] points, float tension );
+		void DrawClosedCurve( Point[] points, float tension, PaintMode mode );
+		void DrawBezier( float x1, float y1, float x2, float y2, float x3, float y3, float x4, float y4 );
+		void DrawBeziers( Point[] points, PaintMode mode );
+		void StartShape( PaintMode mode );
+		void MoveTo( float x, float y );
+		void LineTo( float x, float y );
+		void CurveTo( float x1, float y1, float x2, float y2, float x3, float y3 );
+		void ClosePath();
+		void EndShape();
+		void DrawImage( Image image, float x, float y, float width, float height, Color transparent, float opacity );
 	}
 }

@@ -16,17 +16,24 @@ namespace Infragistics.Documents.Report
 		/// <summary>The panel that positions the element, or null when it flows.</summary>
 		protected LayoutPanel _panel;
 
-		private Report report;
+		/// <summary>The report.</summary>
+		protected Report _report;
 
 		/// <summary>Creates the element of the report.</summary>
 		protected Element( Report report )
 		{
-			this.report = report;
+			this._report = report;
 			this._state = MeasureState.Start;
 		}
 
 		/// <summary>The report.</summary>
-		public Report Report { get { return this.report; } }
+		public Report Report { get { return this._report; } }
+
+		/// <summary>The narrowest and widest width the element takes in the composition; by default all of its scene.</summary>
+		public virtual Bounds GetBounds( Projection.Composition composition, IGraphics graphics )
+		{
+			return new Bounds( 0f, composition.Scene.Width );
+		}
 
 		/// <summary>The kind of element.</summary>
 		public abstract ElementType Type { get; }

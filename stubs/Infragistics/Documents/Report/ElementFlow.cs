@@ -40,5 +40,11 @@ namespace Infragistics.Documents.Report
 					context.NewPage();
 			}
 		}
+
+		/// <summary>Appends the element's plain text.</summary>
+		public override void AppendText( System.Text.StringBuilder sb )
+		{
+			this.element.Process( new Collectors.TextCollector( sb ) );
+		}
 	}
 }

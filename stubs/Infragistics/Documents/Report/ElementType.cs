@@ -14,5 +14,9 @@ namespace Infragistics.Documents.Report
 		QuickTable,
 		/// <summary>Quick table row.</summary>
 		QuickTableRow,
+		/// <summary>Quick table cell.</summary>
+		QuickTableCell,
+		/// <summary>Table cell.</summary>
+		TableCell,
 	}
 }

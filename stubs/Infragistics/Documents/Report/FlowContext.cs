@@ -33,6 +33,8 @@ namespace Infragistics.Documents.Report
 		public float ContentHeight { get { return this.PageHeight - 2 * this.Margin; } }
 		/// <summary>Current vertical position.</summary>
 		public float Y { get; set; }
+		/// <summary>Number of the flow's first page.</summary>
+		public int FirstPageNumber { get; set; }
 		/// <summary>Pages started so far.</summary>
 		public int PageCount { get { return this.pageCount; } }
 		/// <summary>True when nothing is on the current page yet.</summary>
@@ -44,6 +46,7 @@ namespace Infragistics.Documents.Report
 			this.page = new Projection.ProjectionPage( this.PageWidth, this.PageHeight );
 			this.projection.Pages.Add( this.page );
 			this.pageCount++;
+			this.page.Number = this.FirstPageNumber + this.pageCount - 1;
 			this.Y = this.Margin;
 		}
 

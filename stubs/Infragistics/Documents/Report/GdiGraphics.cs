@@ -126,5 +126,148 @@ namespace Infragistics.Documents.Report
 			Infragistics.Documents.Graphics.Point p = this.TextPosition ?? new Infragistics.Documents.Graphics.Point( 0f, 0f );
 			this.TextPosition = new Infragistics.Documents.Graphics.Point( p.X + width, p.Y );
 		}
+
+		/// <summary>The vertical measures of the current font.</summary>
+		public Infragistics.Documents.Graphics.FontMetrics FontMetrics { get { return new Infragistics.Documents.Graphics.FontMetrics( this.Font ); } }
+
+		/// <summary>Draws the text at the text position and moves the position past it.</summary>
+		public void DrawString( string text )
+		{
+			Infragistics.Documents.Graphics.Point p = this.TextPosition ?? new Infragistics.Documents.Graphics.Point( 0f, 0f );
+			this.DrawString( p.X, p.Y, text );
+			float width = 0f;
+			foreach ( char ch in text ?? string.Empty )
+				width += this.GetCharWidth( ch ) + this.CharSpacing;
+			this.TextPosition = new Infragistics.Documents.Graphics.Point( p.X + width, p.Y );
+		}
+
+		/// <summary>True between StartHyperlink and EndHyperlink.</summary>
+		public bool HyperlinkStarted { get; private set; }
+		/// <summary>Starts a link to the address; paper has nothing to click.</summary>
+		public void StartHyperlink( string reference ) { this.HyperlinkStarted = true; }
+		/// <summary>Starts a link to a place on a page; paper has nothing to click.</summary>
+		public void StartHyperlink( int pageIndex, float x, float y ) { this.HyperlinkStarted = true; }
+		/// <summary>Ends the link.</summary>
+		public void EndHyperlink() { this.HyperlinkStarted = false; }
+		/// <summary>An area of the link; paper has nothing to click.</summary>
+		public void AddHyperlinkArea( float x, float y, float width, float height ) { }
+
+		/// <summary>Paints a rectangle.</summary>
+		public void DrawRectangle( float x, float y, float width, float height, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Rectangle( this, x, y, width, height, mode ); }
+		/// <summary>Paints a rectangle with rounded corners.</summary>
+		public void DrawRoundedRect( float x, float y, float width, float height, float cornerWidth, float cornerHeight, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.RoundedRect( this, x, y, width, height, cornerWidth, cornerHeight, mode ); }
+		/// <summary>Draws connected lines.</summary>
+		public void DrawLines( Infragistics.Documents.Graphics.Point[] points ) { Infragistics.Documents.Graphics.ShapePath.Lines( this, points, false, Infragistics.Documents.Graphics.PaintMode.Stroke ); }
+		/// <summary>Paints a polygon.</summary>
+		public void DrawPolygon( Infragistics.Documents.Graphics.Point[] points, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Lines( this, points, true, mode ); }
+		/// <summary>Paints an ellipse.</summary>
+		public void DrawEllipse( float x, float y, float width, float height, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Ellipse( this, x, y, width, height, mode ); }
+		/// <summary>Paints an arc.</summary>
+		public void DrawArc( float x, float y, float width, float height, float startAngle, float sweepAngle, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Arc( this, x, y, width, height, startAngle, sweepAngle, false, false, mode ); }
+		/// <summary>Paints a pie.</summary>
+		public void DrawPie( float x, float y, float width, float height, float startAngle, float sweepAngle, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Arc( this, x, y, width, height, startAngle, sweepAngle, true, false, mode ); }
+		/// <summary>Paints a chord.</summary>
+		public void DrawChord( float x, float y, float width, float height, float startAngle, float sweepAngle, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Arc( this, x, y, width, height, startAngle, sweepAngle, false, true, mode ); }
+		/// <summary>Draws a cardinal curve through the points.</summary>
+		public void DrawCurve( Infragistics.Documents.Graphics.Point[] points, float tension ) { Infragistics.Documents.Graphics.ShapePath.Curve( this, points, tension, false, Infragistics.Documents.Graphics.PaintMode.Stroke ); }
+		/// <summary>Paints a closed cardinal curve through the points.</summary>
+		public void DrawClosedCurve( Infragistics.Documents.Graphics.Point[] points, float tension, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Curve( this, points, tension, true, mode ); }
+		/// <summary>Draws a Bézier curve.</summary>
+		public void DrawBezier( float x1, float y1, float x2, float y2, float x3, float y3, float x4, float y4 ) { Infragistics.Documents.Graphics.ShapePath.Beziers( this, new Infragistics.Documents.Graphics.Point[] { new Infragistics.Documents.Graphics.Point( x1, y1 ), new Infragistics.Documents.Graphics.Point( x2, y2 ), new Infragistics.Documents.Graphics.Point( x3, y3 ), new Infragistics.Documents.Graphics.Point( x4, y4 ) }, Infragistics.Documents.Graphics.PaintMode.Stroke ); }
+		/// <summary>Paints Bézier segments.</summary>
+		public void DrawBeziers( Infragistics.Documents.Graphics.Point[] points, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Beziers( this, points, mode ); }
+		/// <summary>Moves the origin and axes by the matrix.</summary>
+		public void Transform( Infragistics.Documents.Graphics.Matrix matrix ) { this.transformation.Multiply( matrix, Infragistics.Documents.Graphics.MatrixOrder.Prepend ); }
+		/// <summary>True to fill by the even-odd rule, false by the non-zero rule.</summary>
+		public bool AlternateFill { get; set; }
+
+		private System.Drawing.Drawing2D.GraphicsPath path;
+		private Infragistics.Documents.Graphics.PaintMode pathMode;
+		private PointF pathPoint;
+		private System.Collections.Generic.Stack<System.Drawing.Region> clips = new System.Collections.Generic.Stack<System.Drawing.Region>();
+
+		/// <summary>Pauses the link; paper has nothing to click.</summary>
+		public void PauseHyperlink() { }
+		/// <summary>Resumes the link.</summary>
+		public void ResumeHyperlink() { }
+
+		/// <summary>Limits drawing to the rectangle until RestoreClip.</summary>
+		public void SaveClip( float x, float y, float width, float height )
+		{
+			this.clips.Push( this.g.Clip );
+			this.g.SetClip( new RectangleF( this.X( x, y ), this.Y( x, y ), width, height ), System.Drawing.Drawing2D.CombineMode.Intersect );
+		}
+
+		/// <summary>Ends the last clipping.</summary>
+		public void RestoreClip()
+		{
+			if ( this.clips.Count > 0 )
+				this.g.Clip = this.clips.Pop();
+		}
+
+		/// <summary>Starts a path painted as the mode says at EndShape.</summary>
+		public void StartShape( Infragistics.Documents.Graphics.PaintMode mode )
+		{
+			this.path = new System.Drawing.Drawing2D.GraphicsPath( this.AlternateFill ? System.Drawing.Drawing2D.FillMode.Alternate : System.Drawing.Drawing2D.FillMode.Winding );
+			this.pathMode = mode;
+		}
+
+		/// <summary>Starts a figure at the point.</summary>
+		public void MoveTo( float x, float y )
+		{
+			this.path.StartFigure();
+			this.pathPoint = new PointF( this.X( x, y ), this.Y( x, y ) );
+		}
+
+		/// <summary>Adds a line to the point.</summary>
+		public void LineTo( float x, float y )
+		{
+			PointF p = new PointF( this.X( x, y ), this.Y( x, y ) );
+			this.path.AddLine( this.pathPoint, p );
+			this.pathPoint = p;
+		}
+
+		/// <summary>Adds a Bézier curve to the last point.</summary>
+		public void CurveTo( float x1, float y1, float x2, float y2, float x3, float y3 )
+		{
+			PointF p = new PointF( this.X( x3, y3 ), this.Y( x3, y3 ) );
+			this.path.AddBezier( this.pathPoint, new PointF( this.X( x1, y1 ), this.Y( x1, y1 ) ), new PointF( this.X( x2, y2 ), this.Y( x2, y2 ) ), p );
+			this.pathPoint = p;
+		}
+
+		/// <summary>Closes the figure.</summary>
+		public void ClosePath() { this.path.CloseFigure(); }
+
+		/// <summary>Fills and/or outlines the path.</summary>
+		public void EndShape()
+		{
+			if ( this.pathMode != Infragistics.Documents.Graphics.PaintMode.Stroke )
+				using ( SolidBrush brush = new SolidBrush( ToColor( this.Brush ) ) )
+					this.g.FillPath( brush, this.path );
+			if ( this.pathMode != Infragistics.Documents.Graphics.PaintMode.Fill )
+				using ( System.Drawing.Pen pen = this.MakePen() )
+					this.g.DrawPath( pen, this.path );
+			this.path.Dispose();
+			this.path = null;
+		}
+
+		/// <summary>Draws the image with the colour left out (when given) and the opacity.</summary>
+		public void DrawImage( Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height, Infragistics.Documents.Graphics.Color transparent, float opacity )
+		{
+			using ( System.Drawing.Imaging.ImageAttributes attributes = new System.Drawing.Imaging.ImageAttributes() )
+			{
+				if ( transparent != null )
+				{
+					System.Drawing.Color key = System.Drawing.Color.FromArgb( transparent.R, transparent.G, transparent.B );
+					attributes.SetColorKey( key, key );
+				}
+				System.Drawing.Imaging.ColorMatrix matrix = new System.Drawing.Imaging.ColorMatrix();
+				matrix.Matrix33 = opacity;
+				attributes.SetColorMatrix( matrix );
+				RectangleF r = new RectangleF( this.X( x, y ), this.Y( x, y ), width, height );
+				this.g.DrawImage( image.Bitmap, new System.Drawing.PointF[] { r.Location, new PointF( r.Right, r.Top ), new PointF( r.Left, r.Bottom ) },
+					new RectangleF( 0, 0, image.Bitmap.Width, image.Bitmap.Height ), GraphicsUnit.Pixel, attributes );
+			}
+		}
 	}
 }

@@ -79,6 +79,13 @@ namespace Infragistics.Documents.PDF.Atoms
 			this.ops.Append( "BT /" ).Append( name ).Append( ' ' ).Append( Writer.Num( size ) ).Append( " Tf " )
 				.Append( Writer.Num( this.X( x, y ) ) ).Append( ' ' ).Append( Writer.Num( this.Y( x, y ) - size * 0.8f ) ).Append( " Td " )
 				.Append( Writer.LiteralString( text ) ).Append( " Tj ET\n" );
+			if ( this.linkAction != null )
+			{
+				float width = 0f;
+				foreach ( char ch in text )
+					width += this.GetCharWidth( ch );
+				this.AddHyperlinkArea( x, y, width, size );
+			}
 		}
 
 		/// <summary>Draws a line.</summary>
@@ -136,6 +143,7 @@ namespace Infragistics.Documents.PDF.Atoms
 			}
 			AppendRefs( sb, "XObject", this.xobjects );
 			AppendRefs( sb, "Pattern", this.patterns );
+			AppendRefs( sb, "ExtGState", this.extGStates );
 			return sb.Append( " >>" ).ToString();
 		}
 
@@ -204,6 +212,186 @@ namespace Infragistics.Documents.PDF.Atoms
 		{
 			Infragistics.Documents.Graphics.Point p = this.TextPosition ?? new Infragistics.Documents.Graphics.Point( 0f, 0f );
 			this.TextPosition = new Infragistics.Documents.Graphics.Point( p.X + width, p.Y );
+		}
+
+		/// <summary>The vertical measures of the current font.</summary>
+		public FontMetrics FontMetrics { get { return new FontMetrics( this.Font ); } }
+
+		/// <summary>Draws the text at the text position and moves the position past it.</summary>
+		public void DrawString( string text )
+		{
+			Infragistics.Documents.Graphics.Point p = this.TextPosition ?? new Infragistics.Documents.Graphics.Point( 0f, 0f );
+			this.DrawString( p.X, p.Y, text );
+			float width = 0f;
+			foreach ( char ch in text ?? string.Empty )
+				width += this.GetCharWidth( ch ) + this.CharSpacing;
+			this.TextPosition = new Infragistics.Documents.Graphics.Point( p.X + width, p.Y );
+		}
+
+		private string linkAction;
+		private List<string> annotations = new List<string>();
+
+		/// <summary>True between StartHyperlink and EndHyperlink.</summary>
+		public bool HyperlinkStarted { get { return this.linkAction != null; } }
+
+		/// <summary>Starts a link to the address: areas added until EndHyperlink open it.</summary>
+		public void StartHyperlink( string reference )
+		{
+			this.linkAction = "/A << /S /URI /URI " + Writer.LiteralString( reference ?? string.Empty ) + " >>";
+		}
+
+		/// <summary>Starts a link to a place (points from the top left) on the page of the index.</summary>
+		public void StartHyperlink( int pageIndex, float x, float y )
+		{
+			PdfPageCollection pages = this.page.Document != null ? this.page.Document.Pages : null;
+			if ( pages == null || pageIndex < 0 || pageIndex >= pages.Count )
+			{
+				this.linkAction = "/Border [0 0 0]";
+				return;
+			}
+			PdfPage target = pages[pageIndex];
+			this.linkAction = "/Dest [" + target.Id + " 0 R /XYZ " + Writer.Num( x ) + " " + Writer.Num( target.Height - y ) + " 0]";
+		}
+
+		/// <summary>Ends the link.</summary>
+		public void EndHyperlink()
+		{
+			this.linkAction = null;
+		}
+
+		/// <summary>Makes the rectangle a clickable area of the current link.</summary>
+		public void AddHyperlinkArea( float x, float y, float width, float height )
+		{
+			if ( this.linkAction == null )
+				return;
+			float x1 = this.X( x, y ), y1 = this.Y( x, y ), x2 = this.X( x + width, y + height ), y2 = this.Y( x + width, y + height );
+			this.annotations.Add( "<< /Type /Annot /Subtype /Link /Border [0 0 0] /Rect [" + P( System.Math.Min( x1, x2 ), System.Math.Min( y1, y2 ) ) + " "
+				+ P( System.Math.Max( x1, x2 ), System.Math.Max( y1, y2 ) ) + "] " + this.linkAction + " >>" );
+		}
+
+		/// <summary>The page's link annotations, or null when it has none.</summary>
+		internal string GetAnnotations()
+		{
+			return this.annotations.Count == 0 ? null : "[" + string.Join( " ", this.annotations.ToArray() ) + "]";
+		}
+
+		/// <summary>Paints a rectangle.</summary>
+		public void DrawRectangle( float x, float y, float width, float height, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Rectangle( this, x, y, width, height, mode ); }
+		/// <summary>Paints a rectangle with rounded corners.</summary>
+		public void DrawRoundedRect( float x, float y, float width, float height, float cornerWidth, float cornerHeight, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.RoundedRect( this, x, y, width, height, cornerWidth, cornerHeight, mode ); }
+		/// <summary>Draws connected lines.</summary>
+		public void DrawLines( Infragistics.Documents.Graphics.Point[] points ) { Infragistics.Documents.Graphics.ShapePath.Lines( this, points, false, Infragistics.Documents.Graphics.PaintMode.Stroke ); }
+		/// <summary>Paints a polygon.</summary>
+		public void DrawPolygon( Infragistics.Documents.Graphics.Point[] points, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Lines( this, points, true, mode ); }
+		/// <summary>Paints an ellipse.</summary>
+		public void DrawEllipse( float x, float y, float width, float height, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Ellipse( this, x, y, width, height, mode ); }
+		/// <summary>Paints an arc.</summary>
+		public void DrawArc( float x, float y, float width, float height, float startAngle, float sweepAngle, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Arc( this, x, y, width, height, startAngle, sweepAngle, false, false, mode ); }
+		/// <summary>Paints a pie.</summary>
+		public void DrawPie( float x, float y, float width, float height, float startAngle, float sweepAngle, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Arc( this, x, y, width, height, startAngle, sweepAngle, true, false, mode ); }
+		/// <summary>Paints a chord.</summary>
+		public void DrawChord( float x, float y, float width, float height, float startAngle, float sweepAngle, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Arc( this, x, y, width, height, startAngle, sweepAngle, false, true, mode ); }
+		/// <summary>Draws a cardinal curve through the points.</summary>
+		public void DrawCurve( Infragistics.Documents.Graphics.Point[] points, float tension ) { Infragistics.Documents.Graphics.ShapePath.Curve( this, points, tension, false, Infragistics.Documents.Graphics.PaintMode.Stroke ); }
+		/// <summary>Paints a closed cardinal curve through the points.</summary>
+		public void DrawClosedCurve( Infragistics.Documents.Graphics.Point[] points, float tension, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Curve( this, points, tension, true, mode ); }
+		/// <summary>Draws a Bézier curve.</summary>
+		public void DrawBezier( float x1, float y1, float x2, float y2, float x3, float y3, float x4, float y4 ) { Infragistics.Documents.Graphics.ShapePath.Beziers( this, new Infragistics.Documents.Graphics.Point[] { new Infragistics.Documents.Graphics.Point( x1, y1 ), new Infragistics.Documents.Graphics.Point( x2, y2 ), new Infragistics.Documents.Graphics.Point( x3, y3 ), new Infragistics.Documents.Graphics.Point( x4, y4 ) }, Infragistics.Documents.Graphics.PaintMode.Stroke ); }
+		/// <summary>Paints Bézier segments.</summary>
+		public void DrawBeziers( Infragistics.Documents.Graphics.Point[] points, Infragistics.Documents.Graphics.PaintMode mode ) { Infragistics.Documents.Graphics.ShapePath.Beziers( this, points, mode ); }
+		/// <summary>Moves the origin and axes by the matrix.</summary>
+		public void Transform( Infragistics.Documents.Graphics.Matrix matrix ) { this.transformation.Multiply( matrix, Infragistics.Documents.Graphics.MatrixOrder.Prepend ); }
+		/// <summary>True to fill by the even-odd rule, false by the non-zero rule.</summary>
+		public bool AlternateFill { get; set; }
+
+		private Infragistics.Documents.Graphics.PaintMode pathMode;
+		private string pausedLinkAction;
+		private Dictionary<string, IObject> extGStates = new Dictionary<string, IObject>();
+
+		/// <summary>Pauses the link: areas added until ResumeHyperlink are not clickable.</summary>
+		public void PauseHyperlink()
+		{
+			this.pausedLinkAction = this.linkAction;
+			this.linkAction = null;
+		}
+
+		/// <summary>Resumes the paused link.</summary>
+		public void ResumeHyperlink()
+		{
+			if ( this.pausedLinkAction != null )
+				this.linkAction = this.pausedLinkAction;
+			this.pausedLinkAction = null;
+		}
+
+		/// <summary>Limits drawing to the rectangle until RestoreClip.</summary>
+		public void SaveClip( float x, float y, float width, float height )
+		{
+			this.ops.Append( "q " ).Append( this.Rect( x, y, width, height ) ).Append( " re W n\n" );
+		}
+
+		/// <summary>Ends the last clipping.</summary>
+		public void RestoreClip()
+		{
+			this.ops.Append( "Q\n" );
+		}
+
+		/// <summary>Starts a path painted as the mode says at EndShape.</summary>
+		public void StartShape( Infragistics.Documents.Graphics.PaintMode mode )
+		{
+			this.pathMode = mode;
+			if ( mode != Infragistics.Documents.Graphics.PaintMode.Fill )
+				this.SetStroke();
+			if ( mode != Infragistics.Documents.Graphics.PaintMode.Stroke )
+				this.SetFill( this.Brush );
+		}
+
+		/// <summary>Starts a figure at the point.</summary>
+		public void MoveTo( float x, float y ) { this.ops.Append( P( this.X( x, y ), this.Y( x, y ) ) ).Append( " m\n" ); }
+		/// <summary>Adds a line to the point.</summary>
+		public void LineTo( float x, float y ) { this.ops.Append( P( this.X( x, y ), this.Y( x, y ) ) ).Append( " l\n" ); }
+
+		/// <summary>Adds a Bézier curve.</summary>
+		public void CurveTo( float x1, float y1, float x2, float y2, float x3, float y3 )
+		{
+			this.ops.Append( P( this.X( x1, y1 ), this.Y( x1, y1 ) ) ).Append( ' ' ).Append( P( this.X( x2, y2 ), this.Y( x2, y2 ) ) ).Append( ' ' )
+				.Append( P( this.X( x3, y3 ), this.Y( x3, y3 ) ) ).Append( " c\n" );
+		}
+
+		/// <summary>Closes the figure.</summary>
+		public void ClosePath() { this.ops.Append( "h\n" ); }
+
+		/// <summary>Fills and/or outlines the path.</summary>
+		public void EndShape()
+		{
+			string even = this.AlternateFill ? "*" : "";
+			switch ( this.pathMode )
+			{
+				case Infragistics.Documents.Graphics.PaintMode.Fill:
+					this.ops.Append( "f" ).Append( even ).Append( '\n' );
+					break;
+				case Infragistics.Documents.Graphics.PaintMode.FillStroke:
+					this.ops.Append( "B" ).Append( even ).Append( '\n' );
+					break;
+				default:
+					this.ops.Append( "S\n" );
+					break;
+			}
+		}
+
+		/// <summary>Draws the image with the opacity (the transparent colour is not keyed out in the file).</summary>
+		public void DrawImage( Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height, Infragistics.Documents.Graphics.Color transparent, float opacity )
+		{
+			if ( opacity >= 1f )
+			{
+				this.DrawImage( image, x, y, width, height );
+				return;
+			}
+			ExtGState state = this.page.Document.GetExtGState( 1f, opacity < 0f ? 0f : opacity );
+			string name = "GS" + state.Id.ToString( CultureInfo.InvariantCulture );
+			this.extGStates[name] = state;
+			this.ops.Append( "q /" ).Append( name ).Append( " gs\n" );
+			this.DrawImage( image, x, y, width, height );
+			this.ops.Append( "Q\n" );
 		}
 	}
 }

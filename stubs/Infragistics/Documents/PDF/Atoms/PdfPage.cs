@@ -38,8 +38,10 @@ namespace Infragistics.Documents.PDF.Atoms
 		/// <summary>Writes the page dictionary.</summary>
 		protected override void WriteBody( Writer writer )
 		{
+			string annotations = this.graphics.GetAnnotations();
 			writer.Write( "<< /Type /Page /Parent " + Ref( this.parent ) + " /MediaBox [0 0 " + Writer.Num( this.width ) + " " + Writer.Num( this.height ) + "]"
-				+ " /Resources " + this.graphics.GetResources() + " /Contents " + Ref( this.content ) + " >>" );
+				+ " /Resources " + this.graphics.GetResources() + " /Contents " + Ref( this.content )
+				+ ( annotations != null ? " /Annots " + annotations : "" ) + " >>" );
 		}
 	}
 }

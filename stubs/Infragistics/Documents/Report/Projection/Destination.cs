@@ -13,10 +13,10 @@ namespace Infragistics.Documents.Report.Projection
 		}
 
 		/// <summary>The page.</summary>
-		public ProjectionPage Page { get; private set; }
+		public ProjectionPage Page { get; set; }
 		/// <summary>X in points.</summary>
-		public float X { get; private set; }
+		public float X { get; set; }
 		/// <summary>Y in points from the top.</summary>
-		public float Y { get; private set; }
+		public float Y { get; set; }
 	}
 }

@@ -12,6 +12,10 @@ namespace Infragistics.Documents.Report.Section
 		QuickImage.IQuickImage AddQuickImage( Infragistics.Documents.Graphics.Image image );
 		/// <summary>Adds a horizontal line across the content width.</summary>
 		IRule AddRule();
+		/// <summary>Adds a formatted text.</summary>
+		Text.IText AddText();
+		/// <summary>Adds a table of fixed-width columns.</summary>
+		QuickTable.IQuickTable AddQuickTable();
 		/// <summary>Adds a page of its own: content added after it starts on the next page.</summary>
 		ISectionPage AddPage();
 	}

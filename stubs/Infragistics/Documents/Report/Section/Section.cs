@@ -76,6 +76,24 @@ namespace Infragistics.Documents.Report.Section
 			return rule;
 		}
 
+		/// <summary>Adds a text.</summary>
+		public Text.IText AddText()
+		{
+			Text.Text text = new Text.Text( this.report );
+			text.InitializeParent( this );
+			this.items.Add( new ElementFlow( text ) );
+			return text;
+		}
+
+		/// <summary>Adds a quick table.</summary>
+		public QuickTable.IQuickTable AddQuickTable()
+		{
+			QuickTable.QuickTable table = new QuickTable.QuickTable( this.report );
+			table.InitializeParent( this );
+			this.items.Add( new ElementFlow( table ) );
+			return table;
+		}
+
 		/// <summary>Adds a page of its own.</summary>
 		public ISectionPage AddPage()
 		{
@@ -93,6 +111,7 @@ namespace Infragistics.Documents.Report.Section
 		public void Measure( Projection.Projection projection, IGraphics graphics )
 		{
 			FlowContext context = new FlowContext( projection, this.PageWidth, this.PageHeight, this.Margin );
+			context.FirstPageNumber = this.FirstPageNumber;
 			foreach ( FlowElement item in this.items )
 				item.Layout( context );
 			if ( context.PageCount == 0 )

@@ -1,0 +1,8 @@
+// Stand-in for the missing rest of the control library: f of report text.rames in order
+namespace Infragistics.Documents.Report.Text.Blocks
+{
+	/// <summary>Frames in order.</summary>
+	internal class FrameCollection : System.Collections.Generic.List<Frame>
+	{
+	}
+}
