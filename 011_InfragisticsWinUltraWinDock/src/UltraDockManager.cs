@@ -12,9 +12,9 @@ using System.Runtime.Serialization;
 using System.ComponentModel.Design;
 using Infragistics.Win.UltraWinDock;
 using System.Security.Permissions;
-using Infragistics.Win.UltraWinDock.Design;
+//using Infragistics.Win.UltraWinDock.Design; // (namespace not in the library stand-in; nothing of it is used)
 using Infragistics.Shared;
-using Infragistics.Win.IGControls;
+//using Infragistics.Win.IGControls; // (namespace not in the library stand-in; nothing of it is used)
 using System.Configuration;
 
 
@@ -904,7 +904,7 @@ namespace Infragistics.Win.UltraWinDock
             }
 
             // The trigger is the innermost property change that caused this notification.
-            System.Enum trigger = propChangeInfo.FindTrigger( (object)null ).PropId;
+            System.Enum trigger = propChangeInfo.FindTrigger( (object)null ).PropId as System.Enum;
 			
 			if (trigger is PropertyIds && (PropertyIds)trigger == PropertyIds.Pinned)
             {

@@ -236,5 +236,53 @@ namespace Selmezo.Tests
                 Assert.Equal(200, text.Rect.Right);
             }
         }
+
+        [Fact]
+        public void DockManagerHidesAndDisablesItsDockingAreasWithItself()
+        {
+            using (Form host = new Form())
+            using (UltraDockManager manager = new UltraDockManager())
+            {
+                WindowDockingArea area = new WindowDockingArea();
+                area.Owner = manager;
+                area.Dock = DockStyle.Left;
+                host.Controls.Add(area);
+                manager.HostControl = host;
+                host.ShowInTaskbar = false;
+                host.Show();
+                Assert.True(area.Visible);
+
+                manager.Enabled = false;
+                Assert.False(area.Enabled);
+                manager.Enabled = true;
+                Assert.True(area.Enabled);
+
+                // A docking area that shows no dock area goes when the manager hides.
+                manager.Visible = false;
+                Assert.False(area.Visible);
+            }
+        }
+
+        [Fact]
+        public void TabbedMdiManagerResetPutsItsSettingsBack()
+        {
+            using (Infragistics.Win.UltraWinTabbedMdi.UltraTabbedMdiManager manager = new Infragistics.Win.UltraWinTabbedMdi.UltraTabbedMdiManager())
+            {
+                manager.SplitterWidth = 10;
+                manager.MaxTabGroups = 3;
+                manager.AllowMaximize = true;
+                manager.Orientation = Orientation.Vertical;
+                manager.BorderStyle = Infragistics.Win.UltraWinTabbedMdi.MdiClientBorderStyle.None;
+
+                manager.ResetComponentSettings();
+
+                Assert.Equal(4, manager.SplitterWidth);
+                Assert.Equal(0, manager.MaxTabGroups);
+                Assert.False(manager.AllowMaximize);
+                Assert.Equal(Orientation.Horizontal, manager.Orientation);
+                Assert.Equal(Infragistics.Win.UltraWinTabbedMdi.MdiClientBorderStyle.Solid, manager.BorderStyle);
+                Assert.True(manager.Enabled);
+            }
+        }
     }
 }

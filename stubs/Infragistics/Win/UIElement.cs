@@ -624,6 +624,7 @@ namespace Infragistics.Win
 
 			Graphics g = drawParams.Graphics;
 			System.Drawing.Drawing2D.GraphicsState state = g.Save();
+			this.isDrawing = true;
 			try
 			{
 				if (this.ClipSelf)
@@ -669,9 +670,15 @@ namespace Infragistics.Win
 			}
 			finally
 			{
+				this.isDrawing = false;
 				g.Restore(state);
 			}
 		}
+
+		private bool isDrawing;
+
+		/// <summary>True while the element draws itself and its children.</summary>
+		public bool IsDrawing { get { return this.isDrawing; } }
 
 		private bool RunFilter(IUIElementDrawFilter filter, DrawPhase phases, DrawPhase phase, ref UIElementDrawParams drawParams)
 		{

@@ -1,5 +1,7 @@
 // Stand-in for the missing rest of the control library: a dock area of the dock manager.
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinDock
 {
@@ -17,5 +19,40 @@ namespace Infragistics.Win.UltraWinDock
 
 		/// <summary>The id of the area this one is docked before.</summary>
 		public Guid DockedBefore { get; set; }
+
+		private Size unfilledSize;
+
+		/// <summary>The docking area control that shows the area.</summary>
+		internal Control Container { get; set; }
+
+		/// <summary>The size the area had before it filled the host (its own size if none was kept).</summary>
+		internal Size UnfilledSize
+		{
+			get { return this.unfilledSize.IsEmpty ? this.Size : this.unfilledSize; }
+			set { this.unfilledSize = value; }
+		}
+
+		/// <summary>Forgets the size kept from before the area filled the host.</summary>
+		internal void ResetUnfilledSize() { this.unfilledSize = Size.Empty; }
+
+		/// <summary>Lays out the area's control again, so new settings apply to it.</summary>
+		internal void ResumeLayout()
+		{
+			if (this.Container != null && !this.Container.IsDisposed)
+				this.Container.PerformLayout();
+		}
+
+		/// <summary>The dock style of a docked location.</summary>
+		internal static DockStyle DockedLocationToDockStyle(DockedLocation location)
+		{
+			switch (location)
+			{
+				case DockedLocation.DockedLeft: return DockStyle.Left;
+				case DockedLocation.DockedRight: return DockStyle.Right;
+				case DockedLocation.DockedTop: return DockStyle.Top;
+				case DockedLocation.DockedBottom: return DockStyle.Bottom;
+				default: return DockStyle.None;
+			}
+		}
 	}
 }

@@ -29,6 +29,9 @@ namespace Infragistics.Win.UltraWinDock
 				this.Add(area);
 		}
 
+		/// <summary>Removes an area.</summary>
+		public void Remove(DockAreaPane area) { this.InternalRemove(area); }
+
 		/// <summary>Removes all areas.</summary>
 		public void Clear() { this.InternalClear(); }
 	}

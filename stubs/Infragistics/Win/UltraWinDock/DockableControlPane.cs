@@ -52,6 +52,62 @@ namespace Infragistics.Win.UltraWinDock
 			get { return this.control == null ? null : this.control.Parent as DockableWindow; }
 		}
 
+		private Control container;
+		private bool isInView;
+
+		/// <summary>The control that holds the pane's control: the one set by the manager, else the dockable window.</summary>
+		internal Control Container
+		{
+			get { return this.container ?? this.DockableWindow; }
+			set { this.container = value; }
+		}
+
+		/// <summary>Whether the pane's control can be seen (the pane and its groups open, the manager visible).</summary>
+		internal bool IsInView { get { return this.isInView; } }
+
+		/// <summary>Works out again whether the pane's control can be seen.</summary>
+		internal void VerifyIsInViewState()
+		{
+			UltraDockManager manager = this.Manager;
+			this.isInView = this.IsVisible && (manager == null || manager.Visible);
+		}
+
+		/// <summary>Whether the pane is the manager's active pane.</summary>
+		public override bool IsActive { get { return this.Manager != null && this.Manager.ActivePane == this; } }
+
+		/// <summary>Shows the pane, makes it the manager's active pane and gives its control focus.</summary>
+		public override void Activate()
+		{
+			base.Activate();
+			if (this.Manager != null)
+				this.Manager.ActivePane = this;
+			if (this.control != null && this.control.CanFocus)
+				this.control.Focus();
+		}
+
+		/// <summary>MDI child panes are always pinned (a document does not slide out).</summary>
+		internal void InitializePinnedState(bool isMdiChild)
+		{
+			if (isMdiChild || this.IsMdiChild)
+				this.Pinned = true;
+		}
+
+		/// <summary>Docks a floating or undocked pane back at its side, and shows it when asked.</summary>
+		public void Dock(bool show)
+		{
+			this.DockedState = DockedState.Docked;
+			if (show)
+				this.Closed = false;
+		}
+
+		/// <summary>Draws the pane's container again.</summary>
+		internal void DirtyUIElement()
+		{
+			Control c = this.Container;
+			if (c != null && !c.IsDisposed)
+				c.Invalidate(true);
+		}
+
 		/// <summary>The element of the pane (that of its window).</summary>
 		public override UIElement Element { get { return null; } }
 

@@ -85,6 +85,45 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>Called when the pane is closed or shown.</summary>
 		protected virtual void OnClosedChanged() { }
 
+		/// <summary>Whether the pane is docked but not pinned (it slides out from its side).</summary>
+		internal bool IsUnpinned { get { return !this.Pinned && this.DockedState == DockedState.Docked; } }
+
+		/// <summary>Whether the InitializePane event was raised for the pane.</summary>
+		internal bool IsInitialized { get; set; }
+
+		/// <summary>Whether the manager made the pane itself (not the form's code).</summary>
+		internal bool AutomaticallyGenerated { get; set; }
+
+		/// <summary>The dock area the pane sits in (itself for a dock area), or null.</summary>
+		internal DockAreaPane DockAreaPane
+		{
+			get
+			{
+				for (DockablePaneBase pane = this; pane != null; pane = pane.parentGroup)
+					if (pane is DockAreaPane)
+						return (DockAreaPane)pane;
+				return null;
+			}
+		}
+
+		/// <summary>Whether a group that holds the pane is closed.</summary>
+		internal bool IsAncestorClosed
+		{
+			get
+			{
+				for (DockableGroupPane group = this.parentGroup; group != null; group = group.parentGroup)
+					if (group.Closed)
+						return true;
+				return false;
+			}
+		}
+
+		/// <summary>Whether the pane is (or holds) the manager's active pane.</summary>
+		public virtual bool IsActive { get { return false; } }
+
+		/// <summary>Shows the pane and makes it the active one.</summary>
+		public virtual void Activate() { this.Closed = false; }
+
 		/// <summary>Called when the caption changes.</summary>
 		protected virtual void OnTextChanged() { }
 	}

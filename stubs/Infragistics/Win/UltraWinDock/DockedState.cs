@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinDock
 {
 	/// <summary>whether a pane is docked or floating.</summary>
-	public enum DockedState { Docked, Floating }
+	public enum DockedState { Docked, Floating, Undocked }
 }

@@ -1,8 +1,10 @@
 // Stand-in for the missing rest of the control library: the settings of a pane.
+using Infragistics.Shared;
+
 namespace Infragistics.Win.UltraWinDock
 {
 	/// <summary>The settings of a pane (or the defaults of all panes).</summary>
-	public class PaneSettings
+	public class PaneSettings : SubObjectBase
 	{
 		private Appearance appearance;
 

@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinTabbedMdi
 {
 	/// <summary>The border of the MDI client area.</summary>
-	public enum MdiClientBorderStyle { Default, None, Single, Inset }
+	public enum MdiClientBorderStyle { Default, None, Single, Inset, Solid }
 }

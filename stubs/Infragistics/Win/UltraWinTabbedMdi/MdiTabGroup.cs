@@ -74,8 +74,40 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				if (orientation == TabOrientation.Default && managerSettings != null)
 					orientation = managerSettings.TabOrientation;
 				resolved.TabOrientation = orientation == TabOrientation.Default ? TabOrientation.TopLeft : orientation;
+				resolved.AllowDrop = (this.settings == null || this.settings.AllowDrop) && (managerSettings == null || managerSettings.AllowDrop);
 				return resolved;
 			}
+		}
+
+		private MdiTabsCollection tabs;
+
+		/// <summary>The tabs of the group.</summary>
+		public MdiTabsCollection Tabs { get { return this.tabs ?? (this.tabs = new MdiTabsCollection()); } }
+
+		/// <summary>The place of the group among its siblings, or -1 once it left them.</summary>
+		public int Index { get { return this.parentCollection != null ? this.parentCollection.IndexOf(this) : -1; } }
+
+		/// <summary>Whether the group is shrunk to its splitter (while another group is maximized).</summary>
+		public bool IsMinimized { get; internal set; }
+
+		/// <summary>Sets the extent without any other work.</summary>
+		internal void InitializeExtent(int extent) { this.Extent = extent; }
+
+		/// <summary>The group holding tabs before this one, in the order of all leaf groups, or null.</summary>
+		public MdiTabGroup PreviousLeafTabGroup { get { return this.LeafNeighbour(-1); } }
+
+		/// <summary>The group holding tabs after this one, in the order of all leaf groups, or null.</summary>
+		public MdiTabGroup NextLeafTabGroup { get { return this.LeafNeighbour(1); } }
+
+		private MdiTabGroup LeafNeighbour(int step)
+		{
+			if (this.manager == null)
+				return null;
+			System.Collections.Generic.List<MdiTabGroup> leaves = new System.Collections.Generic.List<MdiTabGroup>(this.manager.TabGroups.GetNestedTabGroups(true));
+			int index = leaves.IndexOf(this);
+			if (index < 0 || index + step < 0 || index + step >= leaves.Count)
+				return null;
+			return leaves[index + step];
 		}
 
 		/// <summary>The manager of the group's row of tabs.</summary>

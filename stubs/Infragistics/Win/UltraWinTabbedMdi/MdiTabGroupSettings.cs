@@ -13,5 +13,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		public TabOrientation TabOrientation { get; set; }
 		/// <summary>The padding of the tabs.</summary>
 		public Size TabPadding { get; set; }
+		/// <summary>Whether tabs may be dropped on the group.</summary>
+		public bool AllowDrop { get; set; } = true;
 	}
 }

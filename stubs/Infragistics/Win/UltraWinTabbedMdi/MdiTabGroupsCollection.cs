@@ -38,6 +38,13 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			group.parent = null;
 		}
 
+		/// <summary>Takes all groups out.</summary>
+		internal void Clear()
+		{
+			foreach (MdiTabGroup group in (object[])this.All)
+				this.Remove(group);
+		}
+
 		/// <summary>The groups and, when asked, all the groups nested in them (parents before their children).</summary>
 		internal IEnumerable<MdiTabGroup> GetNestedTabGroups(bool leafGroupsOnly)
 		{

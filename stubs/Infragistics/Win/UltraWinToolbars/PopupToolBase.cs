@@ -1,10 +1,11 @@
 // Stand-in for the missing rest of the control library: the base of tools that open a popup.
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
 	/// <summary>A tool that opens a popup; BeforeToolDropdown is raised before it opens.</summary>
-	public abstract class PopupToolBase : ToolBase
+	public abstract class PopupToolBase : ToolBase, IKeyTipProvider, IKeyTipContainer
 	{
 		/// <summary>Creates a popup tool with a key.</summary>
 		protected PopupToolBase(string key) : base(key) { }
@@ -25,5 +26,94 @@ namespace Infragistics.Win.UltraWinToolbars
 			manager.OnBeforeToolDropdown(e);
 			return !e.Cancel;
 		}
+
+		#region Key tips
+
+		/// <summary>The key tip of the drop-down part of a split (segmented) button.</summary>
+		public string KeyTipForSegmentedButton { get; set; }
+
+		/// <summary>The key tip of the tool.</summary>
+		public string KeyTip { get; set; }
+
+		/// <summary>The caption shown (the key when no caption is set).</summary>
+		internal string CaptionResolved { get { return this.SharedProps.Caption ?? this.Key; } }
+
+		/// <summary>Whether the tool shows as a split button (a drop-down part beside its button part).</summary>
+		internal bool DisplayDropDownArrowSegmented
+		{
+			get
+			{
+				foreach (ToolStripItem item in this.items)
+					if (item is ToolStripSplitButton && item.Visible)
+						return true;
+				return false;
+			}
+		}
+
+		/// <summary>Opens the popup of a shown item of the tool (after BeforeToolDropdown); true when it opened.</summary>
+		internal bool DropDownOnKeyTipActivation(IKeyTipProvider provider)
+		{
+			foreach (ToolStripItem item in this.items)
+			{
+				ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+				if (dropDown == null || !dropDown.Visible || !dropDown.Enabled)
+					continue;
+				if (!this.OnBeforeDropdown(dropDown.Owner))
+					return false;
+				dropDown.ShowDropDown();
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>Where the key tip of the drop-down part goes: under the middle of the shown item, on screen.</summary>
+		internal void GetKeyTipForSegmentedButtonLocationInfo(out Point location, out ContentAlignment alignment)
+		{
+			alignment = ContentAlignment.TopCenter;
+			location = Point.Empty;
+			foreach (ToolStripItem item in this.items)
+			{
+				if (item.Owner == null || !item.Visible)
+					continue;
+				Rectangle bounds = item.Bounds;
+				location = item.Owner.PointToScreen(new Point(bounds.Left + bounds.Width / 2, bounds.Bottom));
+				return;
+			}
+		}
+
+		bool IKeyTipProvider.Activate() { return this.DropDownOnKeyTipActivation(this); }
+
+		bool IKeyTipProvider.Equals(IKeyTipProvider provider) { return this == provider; }
+
+		ContentAlignment IKeyTipProvider.Alignment { get { return ContentAlignment.TopCenter; } }
+
+		string IKeyTipProvider.AutoGeneratePrefix { get { return null; } }
+
+		string IKeyTipProvider.Caption { get { return this.CaptionResolved; } }
+
+		bool IKeyTipProvider.DeactivateParentContainersOnActivate { get { return false; } }
+
+		IKeyTipContainer IKeyTipProvider.GetContainer() { return this; }
+
+		bool IKeyTipProvider.IsEnabled { get { return this.EnabledResolved; } }
+
+		bool IKeyTipProvider.IsVisible { get { return this.VisibleResolved && this.UIElement != null; } }
+
+		string IKeyTipProvider.KeyTipValue { get { return this.KeyTip; } }
+
+		Point IKeyTipProvider.Location
+		{
+			get
+			{
+				foreach (ToolStripItem item in this.items)
+					if (item.Owner != null && item.Visible)
+						return item.Owner.PointToScreen(new Point(item.Bounds.Left + item.Bounds.Width / 2, item.Bounds.Bottom));
+				return Point.Empty;
+			}
+		}
+
+		char IKeyTipProvider.Mnemonic { get { return Infragistics.Win.Utilities.GetFirstMnemonicChar(this.CaptionResolved); } }
+
+		#endregion
 	}
 }

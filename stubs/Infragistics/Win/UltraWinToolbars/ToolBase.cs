@@ -96,6 +96,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		/// <summary>The tool instance on display for this one (the stand-in merges no MDI child toolbars, so itself).</summary>
+		internal ToolBase ToolBeingDisplayed { get { return this; } }
+
+		/// <summary>The MDI child's tool this one stands for after a merge; the stand-in merges none, so null.</summary>
+		internal ToolBase UnderlyingTool { get { return null; } }
+
+		/// <summary>Hooks the displayed instance to its underlying tool and returns the tool hooked before; with no merged tools, nothing is hooked (null).</summary>
+		internal ToolBase AttachToUnderlyingTool() { return this.UnderlyingTool; }
+
+		/// <summary>The element that draws the tool; the stand-in's tools draw as tool strip items, so null.</summary>
+		internal UIElement UIElement { get { return null; } }
+
 		/// <summary>Whether this tool is the root tool in the manager's Tools.</summary>
 		public bool IsRootTool { get { return this.owner == null; } }
 

@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// The toolbars manager: holds the root tools and the toolbars, shows the toolbars in its dock
 	/// areas, raises ToolClick with the clicked tool, and opens popup menus.
 	/// </summary>
-	public partial class UltraToolbarsManager : UltraComponentControlManagerBase, ISupportInitialize
+	public partial class UltraToolbarsManager : UltraComponentControlManagerBase, ISupportInitialize, System.Configuration.IPersistComponentSettings
 	{
 		private ToolsCollection tools;
 		private ToolbarsCollection toolbars;
@@ -243,6 +243,15 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		/// <summary>The key the settings are saved under.</summary>
 		public string SettingsKey { get; set; }
+
+		/// <summary>Loads the saved layout of the toolbars (the stand-in keeps none, so the designed layout stays).</summary>
+		public void LoadComponentSettings() { }
+
+		/// <summary>Forgets the saved layout (the stand-in keeps none).</summary>
+		public void ResetComponentSettings() { }
+
+		/// <summary>Saves the layout of the toolbars (the stand-in keeps none).</summary>
+		public void SaveComponentSettings() { }
 
 		/// <summary>Whether the toolbars are shown.</summary>
 		public bool Visible
