@@ -109,7 +109,10 @@ namespace Pribedex.Applications.Selmezo
                 return;
             }
 
-            WebProxy proxy = new WebProxy(ProgramSettings.ProxyServer, (int)ProgramSettings.ProxyPort);
+            // The server may be typed with its scheme ("http://proxy"), as the settings page's test
+            // takes it, or without.
+            string server = ProgramSettings.ProxyServer.Contains("://") ? ProgramSettings.ProxyServer : "http://" + ProgramSettings.ProxyServer;
+            WebProxy proxy = new WebProxy(new UriBuilder(server) { Port = (int)ProgramSettings.ProxyPort }.Uri);
             if (ProgramSettings.ProxyAuthenticationFlag)
             {
                 proxy.Credentials = new NetworkCredential(ProgramSettings.ProxyUsername,

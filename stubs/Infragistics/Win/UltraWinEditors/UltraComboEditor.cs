@@ -109,6 +109,13 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 		}
 
+		/// <summary>Gets or sets the text; in a drop-down list, setting it selects the item with that text.</summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set { this.SyncItems(); base.Text = value; }
+		}
+
 		/// <summary>Gets or sets the drop-down style.</summary>
 		public new Infragistics.Win.DropDownStyle DropDownStyle
 		{
@@ -355,6 +362,27 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			this.SyncItems();
 			base.DroppedDown = true;
+		}
+
+		/// <summary>Closes the list.</summary>
+		public void CloseUp()
+		{
+			base.DroppedDown = false;
+		}
+
+		/// <summary>Gets the items whose check box is checked.</summary>
+		public System.Collections.Generic.List<Infragistics.Win.ValueListItem> CheckedItems
+		{
+			get
+			{
+				System.Collections.Generic.List<Infragistics.Win.ValueListItem> items = new System.Collections.Generic.List<Infragistics.Win.ValueListItem>();
+				foreach (Infragistics.Win.ValueListItem item in this.Items)
+				{
+					if (item.CheckState == CheckState.Checked)
+						items.Add(item);
+				}
+				return items;
+			}
 		}
 
 		/// <summary>Ends editing; with <paramref name="forceExit"/> a refusing validation is ignored, and without <paramref name="applyChanges"/> the text goes back to the value.</summary>
