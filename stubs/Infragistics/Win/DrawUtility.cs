@@ -83,6 +83,12 @@ namespace Infragistics.Win
 				: g.MeasureString(text, font, PointF.Empty, parameters.Format);
 		}
 
+		/// <summary>Fills a rectangle with the appearance's back color (as the overload without the application style context).</summary>
+		public static void DrawBackColor(Control control, Graphics graphics, ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled, AlphaBlendMode alphaBlendMode, object appContext)
+		{
+			DrawBackColor(control, graphics, ref appearance, rect, invalidRect, enabled, alphaBlendMode);
+		}
+
 		/// <summary>Fills a rectangle with the appearance's back color, its gradient when set.</summary>
 		public static void DrawBackColor(Control control, Graphics graphics, ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled, AlphaBlendMode alphaBlendMode)
 		{
@@ -214,6 +220,12 @@ namespace Infragistics.Win
 		public static SizeF MeasureString(Graphics graphics, string text, Font font, StringFormat format)
 		{
 			return graphics.MeasureString(text ?? string.Empty, font, int.MaxValue, format);
+		}
+
+		/// <summary>Measures text on one line, for an editor's owner.</summary>
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return graphics.MeasureString(text ?? string.Empty, font);
 		}
 
 		/// <summary>Measures text wrapped at a width, for an owner.</summary>

@@ -122,6 +122,73 @@ namespace Infragistics.Win
 			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, area, hotTracking, null);
 		}
 
+		/// <summary>True if the editor shows its own cursor (an I-beam over editable text).</summary>
+		public virtual bool UseDefaultEditorCursor(object ownerContext) { return true; }
+
+		/// <summary>True if the value must be picked from the value list (no typing).</summary>
+		public virtual bool MustSelectFromList(object ownerContext) { return false; }
+
+		/// <summary>The color drawn transparent in images (Color.Transparent: none).</summary>
+		public virtual Color GetImageTransparentColor(object ownerContext) { return Color.Transparent; }
+
+		/// <summary>True if an ampersand in the text underlines the next character.</summary>
+		public virtual bool ShowHotkeyPrefix(object ownerContext) { return false; }
+
+		/// <summary>True if the owner keeps the editor in edit mode all the time.</summary>
+		public virtual bool IsEditorAlwaysInEditMode(EmbeddableEditorBase editor) { return false; }
+
+		/// <summary>Whether an overflow indicator is shown when the text does not fit, whether it shows a tool tip, and its image (null: the editor's default).</summary>
+		public virtual void ShouldShowOverflowIndicator(object ownerContext, out bool autoCreate, out bool toolTipEnabled, out Image image)
+		{
+			autoCreate = false;
+			toolTipEnabled = false;
+			image = null;
+		}
+
+		/// <summary>True if the element is not redrawn when the mouse enters or leaves it.</summary>
+		public virtual bool SuppressEnterLeaveInvalidation(object ownerContext) { return false; }
+
+		/// <summary>A graphics to measure with (the control's, or a screen-compatible one); give it back with <see cref="ReleaseCachedGraphics"/>.</summary>
+		public virtual Graphics GetCachedGraphics(object ownerContext)
+		{
+			Control control = this.GetControl(ownerContext);
+			if (control != null && control.IsHandleCreated)
+				return control.CreateGraphics();
+			return Graphics.FromImage(measureBitmap);
+		}
+
+		private static readonly Bitmap measureBitmap = new Bitmap(1, 1);
+
+		/// <summary>Gives back a graphics from <see cref="GetCachedGraphics"/>.</summary>
+		public virtual void ReleaseCachedGraphics(Graphics graphics)
+		{
+			if (graphics != null)
+				graphics.Dispose();
+		}
+
+		/// <summary>The spell checker of the context, or null.</summary>
+		public virtual Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker GetSpellChecker(object ownerContext) { return null; }
+
+		/// <summary>True if the value may be empty (null or DBNull).</summary>
+		public virtual bool IsNullable(object ownerContext) { return true; }
+
+		/// <summary>The smallest value allowed, or null.</summary>
+		public virtual object GetMinValue(object ownerContext) { return null; }
+
+		/// <summary>The largest value allowed, or null.</summary>
+		public virtual object GetMaxValue(object ownerContext) { return null; }
+
+		/// <summary>How far a drop-down is moved from the element's bottom edge.</summary>
+		public virtual Size GetDropDownListOffset(object ownerContext) { return Size.Empty; }
+
+		/// <summary>The mask of the value and how its literals and prompts are kept; false when the owner sets no mask.</summary>
+		public virtual bool GetMaskInfo(object ownerContext, out string mask, out Infragistics.Win.UltraWinMaskedEdit.MaskMode dataMode, out Infragistics.Win.UltraWinMaskedEdit.MaskMode displayMode, out Infragistics.Win.UltraWinMaskedEdit.MaskMode clipMode)
+		{
+			mask = null;
+			dataMode = displayMode = clipMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.Raw;
+			return false;
+		}
+
 		/// <summary>Called when the editor loses focus.</summary>
 		public virtual void OnEditorLostFocus(EmbeddableEditorBase editor) { }
 

@@ -14,6 +14,14 @@ namespace Infragistics.Win
 			this.adjustableArea = adjustableArea;
 		}
 
+		/// <summary>Creates the args for a mouse down on an embeddable element; eatMessage is the message's first eaten state.</summary>
+		public EmbeddableMouseDownEventArgs(EmbeddableUIElementBase embeddableElement, bool isButton, MouseEventArgs e, bool adjustableArea, bool eatMessage)
+			: this(e, isButton, adjustableArea)
+		{
+			this.EmbeddableElement = embeddableElement;
+			this.EatMessage = eatMessage;
+		}
+
 		/// <summary>True if the mouse went down in the adjustable area.</summary>
 		public bool AdjustableArea { get { return this.adjustableArea; } }
 
@@ -25,5 +33,11 @@ namespace Infragistics.Win
 
 		/// <summary>True if the mouse down was eaten.</summary>
 		public bool EatMessage { get; set; }
+
+		/// <summary>True if the parent element also gets the mouse down.</summary>
+		public bool NotifyParentElement { get; set; } = true;
+
+		/// <summary>The part of the element the mouse went down on.</summary>
+		public EmbeddableClickEventArgs.EmbeddableElementType ElementType { get; set; } = EmbeddableClickEventArgs.EmbeddableElementType.Text;
 	}
 }

@@ -105,6 +105,50 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Shows the tip at a rectangle given in screen coordinates.</summary>
+		/// <summary>Whether the application style colours the tip.</summary>
+		public bool UseAppStyling { get; set; } = true;
+
+		/// <summary>The image the tip shows.</summary>
+		public ToolTipImage ToolTipImage { get; set; }
+
+		/// <summary>The image shown when ToolTipImage is Custom; with no text the tip shows this image alone.</summary>
+		public Image CustomToolTipImage
+		{
+			get { return this.label.Image; }
+			set
+			{
+				this.label.Image = value;
+				this.label.ImageAlign = ContentAlignment.MiddleLeft;
+				if ( value != null && string.IsNullOrEmpty( this.label.Text ) )
+				{
+					this.label.AutoSize = false;
+					this.label.Size = value.Size;
+				}
+				else
+					this.label.AutoSize = true;
+			}
+		}
+
+		/// <summary>Sets the space between the tip's border and its content.</summary>
+		public void SetMargin( int left, int top, int right, int bottom )
+		{
+			this.label.Padding = new Padding( left, top, right, bottom );
+		}
+
+		/// <summary>Shows the tip over a screen rectangle, its text wrapped at maxWidth (0: no wrapping).</summary>
+		public void Show( Rectangle screenRect, int maxWidth, bool wrapText, bool adjustToScreen, bool autoPopUp, Rectangle exclusionRect, bool showAboveExclusionRect, bool allowOverlapOnExclusionRect )
+		{
+			this.label.MaximumSize = maxWidth > 0 && wrapText ? new Size( maxWidth, 0 ) : Size.Empty;
+			this.Show( screenRect );
+		}
+
+		/// <summary>Shows the tip over a screen rectangle.</summary>
+		public void Show( Rectangle screenRect, bool autoPopUp )
+		{
+			this.Show( screenRect );
+		}
+
+		/// <summary>Shows the tip over a screen rectangle.</summary>
 		public void Show( Rectangle screenRect )
 		{
 			if ( this.owner == null )

@@ -599,6 +599,12 @@ namespace Infragistics.Win
 			this.DrawElement(graphics, this.Rect, false, AlphaBlendMode.Disabled);
 		}
 
+		/// <summary>Draws the element and its children (as DrawElement).</summary>
+		public void Draw(Graphics graphics, Rectangle invalidRectangle, bool doubleBuffer, AlphaBlendMode alphaBlendMode)
+		{
+			this.DrawElement(graphics, invalidRectangle, doubleBuffer, alphaBlendMode);
+		}
+
 		/// <summary>Draws the element and its children.</summary>
 		public void DrawElement(Graphics graphics, Rectangle invalidRectangle, bool doubleBuffer, AlphaBlendMode alphaBlendMode)
 		{

@@ -9,6 +9,16 @@ namespace Infragistics.Shared.Serialization
 	public static class Utils
 	{
 		/// <summary>Adds a property value to the serialization info.</summary>
+		/// <summary>Whether a value can be saved by the serializer: a primitive, string, enum or a serializable type.</summary>
+		public static bool IsSafelySerializable(object value)
+		{
+			if (value == null)
+				return true;
+			Type type = value.GetType();
+			return type.IsPrimitive || type.IsEnum || value is string || value is decimal || value is DateTime || value is TimeSpan || type.IsSerializable;
+		}
+
+		/// <summary>Adds a property value to the serialized data.</summary>
 		public static void SerializeProperty(SerializationInfo info, string name, object value)
 		{
 			info.AddValue(name, value);

@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinExplorerBar
 {
 	/// <summary>how items are drawn.</summary>
-	public enum ItemStyle { Default, Button, StateButton, Label, FilledSingleColumn, MultiLine, CheckBox }
+	public enum ItemStyle { Default, Button, StateButton, Label, FilledSingleColumn, MultiLine, CheckBox, Separator }
 }

@@ -18,5 +18,11 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public GroupStyle Style { get; set; }
 		/// <summary>The height of the group's container, -1 for the default.</summary>
 		public int ContainerHeight { get; set; } = -1;
+		/// <summary>Whether the navigation pane options may hide the group.</summary>
+		public DefaultableBoolean NavigationAllowHide { get; set; }
+		/// <summary>Whether the group shows its header.</summary>
+		public DefaultableBoolean HeaderVisible { get; set; }
+		/// <summary>The space between the item area's border and its items.</summary>
+		public Margins ItemAreaInnerMargins { get; } = new Margins();
 	}
 }

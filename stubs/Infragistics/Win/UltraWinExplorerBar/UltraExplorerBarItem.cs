@@ -62,6 +62,41 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			}
 		}
 
+		/// <summary>The settings that apply to the item.</summary>
+		internal ItemSettingsResolved SettingsResolved { get { return new ItemSettingsResolved(this); } }
+
+		/// <summary>The row of the item in its group.</summary>
+		internal int VirtualRow { get { return this.Index; } }
+
+		/// <summary>The place of the item in its group's item area.</summary>
+		internal System.Drawing.Rectangle VirtualRect
+		{
+			get
+			{
+				UltraExplorerBar bar = this.ExplorerBar;
+				if (bar == null)
+					return System.Drawing.Rectangle.Empty;
+				int width = System.Math.Max(0, bar.ClientSize.Width - bar.MarginsResolved.Left - bar.MarginsResolved.Right);
+				return new System.Drawing.Rectangle(0, this.Index * bar.ItemHeight, width, bar.ItemHeight);
+			}
+		}
+
+		/// <summary>The element of the item, or null when it is not shown.</summary>
+		internal UIElement UIElement
+		{
+			get
+			{
+				UltraExplorerBar bar = this.ExplorerBar;
+				return bar == null || bar.UIElement == null ? null : bar.UIElement.GetDescendant(typeof(ItemUIElementBase), this);
+			}
+		}
+
+		/// <summary>Whether the item is where a dragged item would be dropped.</summary>
+		internal bool IsDropHighlightItem { get { return this.ExplorerBar != null && this.ExplorerBar.ItemDragDropInfo.DropItem == this; } }
+
+		/// <summary>Whether the item may be activated.</summary>
+		internal bool IsActivateable { get { return this.EnabledResolved; } }
+
 		private void Invalidate()
 		{
 			if (this.ExplorerBar != null)

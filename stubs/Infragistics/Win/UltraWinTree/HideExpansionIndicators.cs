@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>When expansion indicators are hidden.</summary>
-	public enum HideExpansionIndicators { Default, Never, Always, OnMouseLeave }
+	public enum HideExpansionIndicators { Default, Never, Always, OnMouseLeave, OnLostFocus, OnLostFocusAndNotMouseOver }
 }

@@ -15,6 +15,9 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Ties the element to a node.</summary>
 		internal void InitializeNode(UltraTreeNode node) { this.PrimaryContext = node; }
 
+		/// <summary>Whether the element is drawn into a tool tip rather than on the tree.</summary>
+		internal bool IsToolTipElement { get; set; }
+
 		/// <summary>The node of the element.</summary>
 		public UltraTreeNode Node { get { return this.PrimaryContext as UltraTreeNode; } }
 

@@ -29,6 +29,12 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>What double-clicking a node does.</summary>
 		public NodeDoubleClickAction NodeDoubleClickAction { get; set; }
 
+		/// <summary>What a click on a node's cell does.</summary>
+		public CellClickAction CellClickAction { get; set; }
+
+		/// <summary>Whether the cell click action is set here.</summary>
+		internal bool ShouldSerializeCellClickAction() { return this.CellClickAction != CellClickAction.Default; }
+
 		/// <summary>How many nodes may be selected.</summary>
 		public SelectType SelectionType { get; set; }
 

@@ -6,6 +6,7 @@ namespace Infragistics.Win.UltraWinTree
 	{
 		HideSelection, ImageList, LeftImagesSize, RightImagesSize, Indent, PathSeparator, Scrollable,
 		ShowLines, ShowRootLines, ExpansionIndicatorColor, NodeConnectorColor, Nodes, Override, Text,
-		Expanded, CheckedState, Enabled, Visible, Appearance, NodeLevelOverrides, ColumnSettings
+		Expanded, CheckedState, Enabled, Visible, Appearance, NodeLevelOverrides, ColumnSettings,
+		Value, AllowCellEdit
 	}
 }

@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>The scrollbars of the tree.</summary>
-	public enum Scrollbar { Default, Show, ShowIfNeeded, Hide }
+	public enum Scrollbar { Default, Show, ShowIfNeeded, Hide, ShowVertical, ShowVerticalIfNeeded }
 }

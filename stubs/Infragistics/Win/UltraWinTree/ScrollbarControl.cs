@@ -18,6 +18,18 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The horizontal scroll position (the rows do not scroll sideways here).</summary>
 		internal int HScrollPosition { get; set; }
 
+		/// <summary>The range of the horizontal scrolling (none here: 0 to 0).</summary>
+		internal ScrollRange HorizontalScroll { get; } = new ScrollRange();
+
+		/// <summary>The least and greatest scroll position.</summary>
+		internal class ScrollRange
+		{
+			/// <summary>The least position.</summary>
+			public int Minimum { get; set; }
+			/// <summary>The greatest position.</summary>
+			public int Maximum { get; set; }
+		}
+
 		/// <summary>Marks the horizontal scrolling as needing a new range.</summary>
 		internal void SetHScrollbarDirty(bool dirty) { this.hDirty = dirty; }
 

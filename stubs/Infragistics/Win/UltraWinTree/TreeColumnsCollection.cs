@@ -8,6 +8,15 @@ namespace Infragistics.Win.UltraWinTree
 	public class TreeColumnsCollection : KeyedSubObjectsCollectionBase
 	{
 		/// <summary>The column at an index.</summary>
+		internal UltraTreeColumnSet columnSet;
+
+		/// <summary>Creates the columns of a column set.</summary>
+		internal TreeColumnsCollection(UltraTreeColumnSet columnSet) { this.columnSet = columnSet; }
+
+		/// <summary>Creates a collection of columns of no column set.</summary>
+		public TreeColumnsCollection() { }
+
+		/// <summary>The column at a position.</summary>
 		public UltraTreeNodeColumn this[int index] { get { return (UltraTreeNodeColumn)this.GetItem(index); } }
 
 		/// <summary>The column with a key, or null.</summary>
@@ -18,6 +27,9 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if (column == null)
 				throw new ArgumentNullException("column");
+			column.columnSet = this.columnSet;
+			if (this.columnSet != null)
+				this.columnSet.ColumnsCollectionVersion++;
 			return this.InternalAdd(column);
 		}
 	}

@@ -6,6 +6,8 @@ namespace Infragistics.Win.UltraWinTree
 	{
 		BeforeSelect, AfterSelect, BeforeExpand, AfterExpand, BeforeCollapse, AfterCollapse,
 		BeforeCheck, AfterCheck, BeforeActivate, AfterActivate, BeforeLabelEdit, AfterLabelEdit,
-		BeforeCellExitEditMode, SelectionDragStart, InitializeDataNode
+		BeforeCellExitEditMode, SelectionDragStart, InitializeDataNode,
+		DataError, BeforeNodeUpdate, AfterNodeUpdate, BeforeNodeCancelUpdate, AfterNodeCancelUpdate,
+		BeforeCellEnterEditMode, AfterCellEnterEditMode, AfterCellExitEditMode
 	}
 }

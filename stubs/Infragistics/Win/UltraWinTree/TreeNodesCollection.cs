@@ -124,6 +124,48 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Brings nodes bound to data up to date (the nodes here are not bound).</summary>
 		internal void VerifyBoundNodes() { }
 
+		private Override nodesOverride;
+
+		/// <summary>The settings of the nodes of this collection.</summary>
+		public Override Override
+		{
+			get { return this.nodesOverride ?? (this.nodesOverride = new Override { control = this.tree }); }
+			set { this.nodesOverride = value; }
+		}
+
+		/// <summary>Whether settings are set for the nodes of this collection.</summary>
+		internal bool HasOverride { get { return this.nodesOverride != null; } }
+
+		/// <summary>The list the nodes come from when the collection is bound to data (none: the nodes are added in code).</summary>
+		internal IList DataList { get { return null; } }
+
+		/// <summary>The nodes in the order of the bound list's objects (none: the collection is not bound).</summary>
+		internal IList BoundNodeList { get { return null; } }
+
+		/// <summary>Raised each time the bound list changes, so nodes fetch their list objects again.</summary>
+		internal int dataListVersion;
+
+		/// <summary>The member of the data source the collection is bound to.</summary>
+		internal string dataMember = string.Empty;
+
+		/// <summary>Whether the collection is bound to a list.</summary>
+		internal bool IsBound { get { return this.DataList != null; } }
+
+		/// <summary>How many nodes the collection holds, without filling it from a list.</summary>
+		internal int ListCount { get { return this.Count; } }
+
+		/// <summary>The last node of the collection that is shown, or null.</summary>
+		internal UltraTreeNode LastVisibleNode
+		{
+			get
+			{
+				for (int i = this.Count - 1; i >= 0; i--)
+					if (this[i].Visible)
+						return this[i];
+				return null;
+			}
+		}
+
 		/// <summary>The node at an index, without bringing bound nodes up to date first.</summary>
 		internal UltraTreeNode GetNodeWithoutVerification(int index) { return (UltraTreeNode)this.GetItem(index); }
 

@@ -16,8 +16,6 @@ namespace Infragistics.Win.UltraWinTree
 	public partial class UltraTree : UltraControlBase, IUltraLicensedComponent, ISelectionManager, ISupportInitialize, ITreeDesignInfo, System.Configuration.IPersistComponentSettings, ISilentTextBoxOwner, IValidatorClient, IScrollableControl
 	{
 		internal const int DEFAULT_INDENT = 16;
-		private static readonly Color defaultExpansionIndicatorColor = Color.Empty;
-		private static readonly Color defaultNodeConnectorColor = SystemColors.ControlDark;
 
 		private TreeNodesCollection nodes;
 		private SelectedNodesCollection selectedNodes;
@@ -320,6 +318,20 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
+		/// <summary>Scrolls so that a node's row is shown.</summary>
+		internal void EnsureRowShown(UltraTreeNode node)
+		{
+			int index = node.VisibleIndex;
+			if (index < 0)
+				return;
+			int rows = Math.Max(1, this.ClientSize.Height / this.RowHeight);
+			if (index < this.topIndex)
+				this.topIndex = index;
+			else if (index >= this.topIndex + rows)
+				this.topIndex = index - rows + 1;
+			this.Invalidate();
+		}
+
 		/// <summary>Lays the rows out again after nodes changed.</summary>
 		internal void DirtyVisibleNodes()
 		{
@@ -341,12 +353,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		/// <summary>How far the tree scrolls.</summary>
 		public ScrollBounds ScrollBounds { get; set; }
-
-		/// <summary>How far the tree scrolls, the default resolved (to the last item).</summary>
-		internal ScrollBounds ScrollBoundsResolved
-		{
-			get { return this.ScrollBounds == ScrollBounds.Default ? ScrollBounds.ScrollToLastItem : this.ScrollBounds; }
-		}
 
 		/// <summary>The view style, the default resolved (standard).</summary>
 		internal ViewStyle ViewStyleResolved
@@ -507,12 +513,12 @@ namespace Infragistics.Win.UltraWinTree
 		private bool ShouldSerializeScrollBounds() { return false; }
 		private bool ShouldSerializeSelectionBehavior() { return false; }
 		private bool ShouldSerializeIncludeCollapsedDescendantsOnRangeSelection() { return this.IncludeCollapsedDescendantsOnRangeSelection != DefaultableBoolean.Default; }
-		private bool ShouldSerializeExpansionIndicatorImageExpanded() { return false; }
-		private bool ShouldSerializeExpansionIndicatorImageCollapsed() { return false; }
-		private bool ShouldSerializeExpansionIndicatorImageExpandedHotTracked() { return false; }
-		private bool ShouldSerializeExpansionIndicatorImageCollapsedHotTracked() { return false; }
-		private bool ShouldSerializeExpansionIndicatorPadding() { return false; }
-		private bool ShouldSerializeExpansionIndicatorSize() { return false; }
+		private bool ShouldSerializeExpansionIndicatorImageExpanded() { return this.ExpansionIndicatorImageExpanded != null; }
+		private bool ShouldSerializeExpansionIndicatorImageCollapsed() { return this.ExpansionIndicatorImageCollapsed != null; }
+		private bool ShouldSerializeExpansionIndicatorImageExpandedHotTracked() { return this.ExpansionIndicatorImageExpandedHotTracked != null; }
+		private bool ShouldSerializeExpansionIndicatorImageCollapsedHotTracked() { return this.ExpansionIndicatorImageCollapsedHotTracked != null; }
+		private bool ShouldSerializeExpansionIndicatorPadding() { return this.expansionIndicatorPadding != -1; }
+		private bool ShouldSerializeExpansionIndicatorSize() { return this.expansionIndicatorSize != UltraTree.defaultExpansionIndicatorSize; }
 		private bool ShouldSerializeSaveSettingsFormat() { return false; }
 		private bool ShouldSerializeSettingsKey() { return false; }
 		private bool ShouldSerializeSaveSettings() { return false; }
@@ -597,6 +603,247 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion
 
+		#region Looks, animation and editing state the second piece reads
+
+		private UltraTreeNode.BringIntoViewInfo pendingBringIntoViewInfo;
+		private int horizontalScrollPositionTarget = int.MinValue;
+		private Timer horizontalScrollAnimationTimer;
+		private Timer expansionIndicatorAnimationTimer;
+		private System.Collections.Generic.List<ExpansionIndicatorUIElement> expansionIndicatorUIElementList;
+		private int expansionIndicatorAlpha = 255;
+		private int expansionIndicatorAlphaTarget = 255;
+		/// <summary>The step by which the expansion indicators fade out.</summary>
+		private const int autoDragScrollThreshold = 20;
+		private int borderStyleNodeVersion;
+		private bool isMouseOverControl;
+		private KeyMessageType keyMessageType;
+		internal UltraTreeNode showingTipForNode;
+		private System.Collections.Generic.Dictionary<CachedBitmapIndex, Image> cachedBitmaps;
+		private int expansionIndicatorPadding = -1;
+		private Size expansionIndicatorSize = UltraTree.defaultExpansionIndicatorSize;
+
+		/// <summary>The look of the tree, the default resolved (standard).</summary>
+		internal UltraTreeDisplayStyle DisplayStyleResolved
+		{
+			get { return this.DisplayStyle == UltraTreeDisplayStyle.Default ? UltraTreeDisplayStyle.Standard : this.DisplayStyle; }
+		}
+
+		/// <summary>The image of a collapsed node's expansion indicator (null draws the plus box).</summary>
+		public Image ExpansionIndicatorImageCollapsed { get; set; }
+
+		/// <summary>The image of an expanded node's expansion indicator (null draws the minus box).</summary>
+		public Image ExpansionIndicatorImageExpanded { get; set; }
+
+		/// <summary>The image of a collapsed node's expansion indicator under the mouse.</summary>
+		public Image ExpansionIndicatorImageCollapsedHotTracked { get; set; }
+
+		/// <summary>The image of an expanded node's expansion indicator under the mouse.</summary>
+		public Image ExpansionIndicatorImageExpandedHotTracked { get; set; }
+
+		/// <summary>The space around the expansion indicators; -1 for the default.</summary>
+		public int ExpansionIndicatorPadding
+		{
+			get { return this.expansionIndicatorPadding; }
+			set { this.expansionIndicatorPadding = value; this.BumpMetricsVersion(); }
+		}
+
+		/// <summary>The size of the expansion indicators; -1 in a dimension for the default.</summary>
+		public Size ExpansionIndicatorSize
+		{
+			get { return this.expansionIndicatorSize; }
+			set { this.expansionIndicatorSize = value; this.BumpMetricsVersion(); }
+		}
+
+		/// <summary>A drawn image of the tree (the triangles of the Windows Vista look), made once.</summary>
+		internal Image GetCachedBitmap(CachedBitmapIndex index)
+		{
+			if (this.cachedBitmaps == null)
+				this.cachedBitmaps = new System.Collections.Generic.Dictionary<CachedBitmapIndex, Image>();
+			Image image;
+			if (this.cachedBitmaps.TryGetValue(index, out image))
+				return image;
+			bool expanded = index == CachedBitmapIndex.WindowsVistaExpansionIndicatorExpanded || index == CachedBitmapIndex.WindowsVistaExpansionIndicatorExpandedHotTracked;
+			bool hot = index == CachedBitmapIndex.WindowsVistaExpansionIndicatorCollapsedHotTracked || index == CachedBitmapIndex.WindowsVistaExpansionIndicatorExpandedHotTracked;
+			Bitmap bitmap = new Bitmap(11, 16);
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+				Point[] points = expanded
+					? new[] { new Point(8, 5), new Point(8, 11), new Point(2, 11) }
+					: new[] { new Point(3, 3), new Point(8, 8), new Point(3, 13) };
+				Color color = hot ? Color.FromArgb(28, 196, 247) : Color.FromArgb(expanded ? 38 : 166, expanded ? 38 : 166, expanded ? 38 : 166);
+				using (Pen pen = new Pen(color))
+				{
+					if (expanded)
+						using (Brush brush = new SolidBrush(color))
+							g.FillPolygon(brush, points);
+					g.DrawPolygon(pen, points);
+				}
+			}
+			this.cachedBitmaps[index] = bitmap;
+			return bitmap;
+		}
+
+		/// <summary>Redraws the expansion indicators after the mouse or focus moved.</summary>
+		private void RefreshExpansionIndicators() { this.Invalidate(); }
+
+		/// <summary>Redraws the expansion indicators while they fade.</summary>
+		private void InvalidateExpansionIndicators()
+		{
+			if (this.expansionIndicatorUIElementList != null)
+				foreach (ExpansionIndicatorUIElement element in this.expansionIndicatorUIElementList)
+					element.Invalidate();
+			this.Invalidate();
+		}
+
+		/// <summary>Stops the fading of the expansion indicators.</summary>
+		private void StopExpansionIndicatorAlphaAnimationTimer()
+		{
+			if (this.expansionIndicatorAnimationTimer != null)
+				this.expansionIndicatorAnimationTimer.Stop();
+			if (this.expansionIndicatorUIElementList != null)
+				this.expansionIndicatorUIElementList.Clear();
+		}
+
+		/// <summary>Stops the sideways scrolling animation.</summary>
+		private void StopHorizontalScrollAnimationTimer()
+		{
+			if (this.horizontalScrollAnimationTimer != null)
+				this.horizontalScrollAnimationTimer.Stop();
+			this.horizontalScrollPositionTarget = int.MinValue;
+		}
+
+		private bool inBeginEdit;
+		private bool inEndEdit;
+
+		/// <summary>Whether a node is being put into edit mode.</summary>
+		internal bool InBeginEdit { get { return this.inBeginEdit; } }
+
+		/// <summary>Whether edit mode is being ended.</summary>
+		internal bool InEndEdit { get { return this.inEndEdit; } }
+
+		/// <summary>Puts a node's text into edit mode.</summary>
+		internal bool BeginEdit(UltraTreeNode node) { return this.BeginEdit(node, true, true); }
+
+		/// <summary>Puts a node's text into edit mode (activating it first); false when it did not start.</summary>
+		internal bool BeginEdit(UltraTreeNode node, bool activate, bool focus)
+		{
+			if (node == null || this.inBeginEdit)
+				return false;
+			this.inBeginEdit = true;
+			try
+			{
+				if (activate && !this.SetActiveNode(node))
+					return false;
+				this.BeginNodeEdit(node);
+				return node.IsEditing;
+			}
+			finally
+			{
+				this.inBeginEdit = false;
+			}
+		}
+
+		/// <summary>Ends editing a node's text, keeping or dropping the edit.</summary>
+		internal void EndEdit(UltraTreeNode node, bool cancel)
+		{
+			if (this.inEndEdit || node == null || !node.IsEditing)
+				return;
+			this.inEndEdit = true;
+			try
+			{
+				this.EndNodeEdit(cancel);
+			}
+			finally
+			{
+				this.inEndEdit = false;
+			}
+		}
+
+		private int boundRootDescendantCount;
+
+		/// <summary>How many nodes under the root come from a bound list (none unless a data source fills the tree).</summary>
+		internal int BoundRootDescendantCount { get { return this.boundRootDescendantCount; } }
+
+		/// <summary>Counts one more bound node under the root.</summary>
+		internal void IncrementBoundRootDescendantCount() { this.boundRootDescendantCount++; }
+
+		/// <summary>Counts bound nodes under the root that left.</summary>
+		internal void DecrementBoundRootDescendantCount(int count) { this.boundRootDescendantCount = Math.Max(0, this.boundRootDescendantCount - count); }
+
+		private UltraTreeNodeColumn activeCellColumn;
+		private int nextNodeIndex;
+		private ToolTip nodeToolTip;
+		private UltraTreeNode hotTrackedNode;
+
+		/// <summary>The column of the active cell of the active node, or null.</summary>
+		internal UltraTreeNodeColumn ActiveCellColumn { get { return this.activeCellColumn; } }
+
+		/// <summary>Whether a cell is in edit mode (cells are not edited in place here).</summary>
+		internal bool IsCellInEditMode { get { return false; } }
+
+		/// <summary>Makes a node's cell the active cell (activating the node); false when the node did not become active.</summary>
+		internal bool SetActiveCellHelper(UltraTreeNode node, UltraTreeNodeColumn column)
+		{
+			if (!this.SetActiveNode(node))
+				return false;
+			this.activeCellColumn = column;
+			this.Invalidate();
+			return true;
+		}
+
+		/// <summary>Whether a node's cell is the active cell.</summary>
+		internal bool IsActiveCell(UltraTreeNode node, UltraTreeNodeColumn column)
+		{
+			return node != null && node == this.activeNode && column == this.activeCellColumn;
+		}
+
+		/// <summary>Gives the tree the focus; whether it has it.</summary>
+		internal bool SetFocus() { return this.Focus() || this.Focused; }
+
+		/// <summary>Whether settings were made for a level of nodes.</summary>
+		internal bool HasNodeLevelOverride(int level)
+		{
+			return this.nodeLevelOverrides != null && this.nodeLevelOverrides.GetIfAllocated(level) != null;
+		}
+
+		/// <summary>The number for the default text of the next new node.</summary>
+		internal int GetNextNodeIndexAndIncrement() { return ++this.nextNodeIndex; }
+
+		/// <summary>The tool tip that shows a node's text in full.</summary>
+		internal ToolTip ToolTip { get { return this.nodeToolTip ?? (this.nodeToolTip = new ToolTip(this)); } }
+
+		/// <summary>The tool tip that shows a node's text in full.</summary>
+		internal ToolTip toolTip { get { return this.ToolTip; } }
+
+		/// <summary>The box a node's text is edited in, or null.</summary>
+		internal TextBox EditBox { get { return this.editBox; } }
+
+		/// <summary>The node under the mouse, or null.</summary>
+		internal UltraTreeNode HotTrackedNode { get { return this.hotTrackedNode; } }
+
+		/// <summary>Selects a node: adding it to the selection, extending the selection from the pivot to it, or alone.</summary>
+		internal void SelectNode(UltraTreeNode node, bool extend, bool add)
+		{
+			ISelectionManager manager = this;
+			if (extend && this.pivotItem != null && this.IsExtendedSelect)
+				manager.SelectRange(node, !add);
+			else
+			{
+				manager.SelectItem(node, !(add && this.IsExtendedSelect));
+				manager.SetPivotItem(node, false);
+			}
+		}
+
+		/// <summary>Makes a node the active node; false when it was cancelled.</summary>
+		internal bool SetActiveNode(UltraTreeNode node)
+		{
+			this.ActiveNode = node;
+			return this.activeNode == node;
+		}
+
+		#endregion
+
 		#region Key owner and validator
 
 		void ISilentTextBoxOwner.OnKeyDown(KeyEventArgs e) { this.OnKeyDown(e); }
@@ -606,8 +853,6 @@ namespace Infragistics.Win.UltraWinTree
 		void ISilentTextBoxOwner.OnKeyUp(KeyEventArgs e) { this.OnKeyUp(e); }
 
 		bool ISilentTextBoxOwner.ShouldProcessDialogKey(Keys keyData) { return !this.IsInputKey(keyData); }
-
-		bool IValidatorClient.IsValidatorSupported { get { return false; } }
 
 		#endregion
 
@@ -841,10 +1086,18 @@ namespace Infragistics.Win.UltraWinTree
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
+			this.hotTrackedNode = this.GetNodeFromPoint(e.Location);
 			if (this.dragBox.IsEmpty || (e.Button & MouseButtons.Left) == 0 || this.dragBox.Contains(e.Location))
 				return;
 			this.dragBox = Rectangle.Empty;
 			this.FireEvent(TreeEventIds.SelectionDragStart, EventArgs.Empty);
+		}
+
+		/// <summary>Forgets the node under the mouse when the mouse leaves.</summary>
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			this.hotTrackedNode = null;
+			base.OnMouseLeave(e);
 		}
 
 		/// <summary>Ends a possible drag.</summary>

@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>The tree properties an application style may set.</summary>
-	public enum UltraTreeApplicationStylingCustomProperty { ExpansionIndicatorColor, NodeConnectorColor }
+	public enum UltraTreeApplicationStylingCustomProperty { ExpansionIndicatorColor, NodeConnectorColor, ExpansionIndicatorImageCollapsed, ExpansionIndicatorImageExpanded, ExpansionIndicatorImageCollapsedHotTracked, ExpansionIndicatorImageExpandedHotTracked, ExpansionIndicatorPadding, ExpansionIndicatorSize, HideExpansionIndicators }
 }

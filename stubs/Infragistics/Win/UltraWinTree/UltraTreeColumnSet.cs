@@ -26,7 +26,51 @@ namespace Infragistics.Win.UltraWinTree
 		private TreeColumnsCollection columns;
 
 		/// <summary>The columns of the set.</summary>
-		public TreeColumnsCollection Columns { get { return this.columns ?? (this.columns = new TreeColumnsCollection()); } }
+		public TreeColumnsCollection Columns { get { return this.columns ?? (this.columns = new TreeColumnsCollection(this)); } }
+
+		/// <summary>Raised each time a column is added, so nodes can bring their cell values up to date.</summary>
+		internal int ColumnsCollectionVersion { get; set; }
+
+		/// <summary>The columns shown.</summary>
+		public VisibleColumnsCollection VisibleColumns { get { return new VisibleColumnsCollection(this); } }
+
+		/// <summary>Where the column labels show and how.</summary>
+		public UltraTreeColumnSetSettings SettingsResolved { get { return this.settings ?? (this.settings = new UltraTreeColumnSetSettings()); } }
+
+		private UltraTreeColumnSetSettings settings;
+
+		/// <summary>Matches the columns of this set to the columns of a set that holds the data.</summary>
+		internal ColumnSetDataColumnCache DataColumnCache { get { return new ColumnSetDataColumnCache(this); } }
+
+		/// <summary>Sorts the nodes that show this column set again (the tree lays its rows out again).</summary>
+		internal void DirtySortForAssociatedNodesCollections(UltraTree tree)
+		{
+			if (tree != null)
+				tree.DirtyVisibleNodes();
+		}
+
+		/// <summary>Matches the columns of one set to the columns of a set that holds the data.</summary>
+		internal class ColumnSetDataColumnCache
+		{
+			private readonly UltraTreeColumnSet displaySet;
+
+			internal ColumnSetDataColumnCache(UltraTreeColumnSet displaySet) { this.displaySet = displaySet; }
+
+			/// <summary>The data column a shown column shows: the same column, else by key, else by position.</summary>
+			internal UltraTreeNodeColumn DataColumnFromDisplayColumn(UltraTreeColumnSet dataSet, UltraTreeNodeColumn displayColumn)
+			{
+				if (dataSet == null || displayColumn == null)
+					return null;
+				if (dataSet == this.displaySet || dataSet.Columns.Contains(displayColumn))
+					return displayColumn;
+				if (!string.IsNullOrEmpty(displayColumn.MapToColumn) && dataSet.Columns.Exists(displayColumn.MapToColumn))
+					return dataSet.Columns[displayColumn.MapToColumn];
+				if (!string.IsNullOrEmpty(displayColumn.Key) && dataSet.Columns.Exists(displayColumn.Key))
+					return dataSet.Columns[displayColumn.Key];
+				int index = displayColumn.Index;
+				return index >= 0 && index < dataSet.Columns.Count ? dataSet.Columns[index] : null;
+			}
+		}
 
 		/// <summary>Whether the set came from before initialization.</summary>
 		public bool Inherited { get; set; }

@@ -1,5 +1,7 @@
 // Stand-in for the missing rest of the control library: the node of a tree: text, child nodes, expansion, check state and selection.
 using System;
+using System.Collections;
+using System.Runtime.Serialization;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Shared;
@@ -10,7 +12,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// A node of a tree. Expanding, checking and selecting a node raise the tree's Before and After
 	/// events; selection goes through the tree's selection manager.
 	/// </summary>
-	public partial class UltraTreeNode : KeyedSubObjectBase, ISelectableItem
+	public partial class UltraTreeNode : KeyedSubObjectBase, ISelectableItem, ISerializable, ICloneable, IComparable, IDeserializationCallback
 	{
 		internal UltraTree owningControl;
 		internal UltraTreeNode parentNode;
@@ -141,9 +143,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		/// <summary>Whether column headers show above the node when the given row is the first shown.</summary>
 		internal bool DisplaysHeaderAreaHelper(int topVisibleIndex) { return false; }
-
-		/// <summary>The column set the node shows (none: the nodes here show text only).</summary>
-		public UltraTreeColumnSet DisplayColumnSetResolved { get { return null; } }
 
 		/// <summary>Whether the node and all its ancestors are expanded and shown.</summary>
 		public bool IsInView
@@ -317,6 +316,8 @@ namespace Infragistics.Win.UltraWinTree
 			if (!this.EnabledResolved || !this.visible || this.owningControl == null)
 				return false;
 			SelectType type = this.owningControl.SelectionTypeResolved(this);
+			this.cachedCanBeSelected = type == SelectType.None ? CanBeSelectedType.None
+				: type == SelectType.Extended || type == SelectType.ExtendedAutoDrag ? CanBeSelectedType.Extended : CanBeSelectedType.Single;
 			return type != SelectType.None;
 		}
 
@@ -387,6 +388,38 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal void SetEditing(bool value) { this.isEditing = value; }
 
+		/// <summary>Expands the ancestors and scrolls the node's row into view.</summary>
+		internal void BringIntoViewHelper(bool includeChildNodes, bool includeHorizontal)
+		{
+			this.BringIntoViewHelper(includeChildNodes, includeHorizontal, true, false);
+		}
+
+		/// <summary>Expands the ancestors and scrolls the node's row into view when asked to.</summary>
+		internal void BringIntoViewHelper(bool includeChildNodes, bool includeHorizontal, bool includeVertical, bool leftOnly)
+		{
+			this.BringIntoView();
+			if (includeVertical && this.owningControl != null)
+				this.owningControl.EnsureRowShown(this);
+		}
+
+		/// <summary>The editor of the node's text; null: the tree edits the text in a text box of its own.</summary>
+		internal EmbeddableEditorBase EditorResolved { get { return null; } }
+
+		/// <summary>The state an editor keeps for the node.</summary>
+		internal object EditorContext { get; set; }
+
+		/// <summary>The text drawn for the node.</summary>
+		internal string TextToRender { get { return this.text; } }
+
+		/// <summary>Whether the node's text wraps (it shows on one line here).</summary>
+		internal bool MultilineResolved { get { return false; } }
+
+		/// <summary>The looks of the node while its text is edited: its own looks.</summary>
+		internal void ResolveLabelEditAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			this.ResolveAppearance(ref appearance, ref requestedProps);
+		}
+
 		#endregion
 
 		#region Looks
@@ -404,9 +437,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		internal bool HasOverride { get { return this.nodeOverride != null; } }
-
-		/// <summary>Whether the user may edit the node's text.</summary>
-		public AllowCellEdit AllowCellEdit { get; set; }
 
 		/// <summary>The appearance of the node.</summary>
 		public Appearance Appearance
@@ -505,26 +535,245 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The accessible object of the node (its text, for screen readers).</summary>
 		internal AccessibleObject AccessibilityObject
 		{
-			get { return this.accessibilityObject ?? (this.accessibilityObject = new NodeTextAccessibleObject(this)); }
-		}
-
-		private sealed class NodeTextAccessibleObject : AccessibleObject
-		{
-			private readonly UltraTreeNode node;
-			internal NodeTextAccessibleObject(UltraTreeNode node) { this.node = node; }
-			public override string Name { get { return this.node.Text; } set { } }
-			public override AccessibleRole Role { get { return AccessibleRole.OutlineItem; } }
+			get { return this.accessibilityObject ?? (this.accessibilityObject = new NodeAccessibleObject(this)); }
 		}
 
 		internal void RefreshMetrics() { this.Invalidate(); }
 
 		/// <summary>The element of the node; the tree draws its nodes itself.</summary>
-		internal UIElement UIElement { get { return null; } }
+		internal TreeNodeUIElement UIElement { get { return null; } }
 
 		private void Invalidate()
 		{
 			if (this.owningControl != null)
 				this.owningControl.Invalidate();
+		}
+
+		#endregion
+
+		#region Cells, columns and binding
+
+		private CanBeSelectedType cachedCanBeSelected;
+		private Hashtable changedBoundCellsHash;
+		private Hashtable cellValues;
+		private Hashtable pendingCellValues;
+		private int boundRootDescendantCount;
+		private object listObject;
+		private AllowCellEdit allowCellEdit;
+		private PropertyDescriptorInfo propertyDescriptorInfo;
+		private ColumnSetLayoutManager.LayoutPositionCalculator layoutPositionCalculator;
+		private int verifiedDataListVersion = -1;
+		private object sparseArrayOwnerData;
+		private bool isBandNode;
+		private int columnsCollectionVersion = -1;
+		private int index = -1;
+		private Size constrainedTextSize;
+		private UltraTreeNodeCellsCollection cells;
+
+		/// <summary>The parent node.</summary>
+		private UltraTreeNode parent { get { return this.parentNode; } }
+
+		/// <summary>The column set of a node: the tree's first column set, when the tree has column sets.</summary>
+		internal UltraTreeColumnSet GetColumnSet(NodeColumnRelationship relationship)
+		{
+			if (this.owningControl == null || !this.owningControl.ColumnSettings.HasColumnSets)
+				return null;
+			return this.owningControl.ColumnSettings.ColumnSets[0];
+		}
+
+		/// <summary>Whether the node shows cells (a column set, in a view style other than the standard one).</summary>
+		internal bool ShowColumnsResolved
+		{
+			get { return this.owningControl != null && !this.owningControl.IsViewStyleStandard && this.DisplayColumnSetResolved != null; }
+		}
+
+		/// <summary>The columns of the node's data.</summary>
+		internal TreeColumnsCollection DataColumns
+		{
+			get
+			{
+				UltraTreeColumnSet set = this.DataColumnSetResolved;
+				return set != null ? set.Columns : new TreeColumnsCollection();
+			}
+		}
+
+		/// <summary>The cells of the node.</summary>
+		public UltraTreeNodeCellsCollection Cells { get { return this.cells ?? (this.cells = new UltraTreeNodeCellsCollection(this)); } }
+
+		/// <summary>The kept cell values, one entry for each data column.</summary>
+		internal Hashtable CellValues
+		{
+			get
+			{
+				if (this.cellValues == null)
+					this.cellValues = this.NewColumnTable();
+				else
+					this.VerifyCachedCellValues();
+				return this.cellValues;
+			}
+		}
+
+		/// <summary>The cell values set but not yet committed, one entry for each data column.</summary>
+		internal Hashtable PendingCellValues
+		{
+			get
+			{
+				if (this.pendingCellValues == null)
+					this.pendingCellValues = this.NewColumnTable();
+				else
+					this.VerifyCachedCellValues();
+				return this.pendingCellValues;
+			}
+		}
+
+		private Hashtable NewColumnTable()
+		{
+			TreeColumnsCollection columns = this.DataColumns;
+			Hashtable table = new Hashtable(columns.Count);
+			for (int i = 0; i < columns.Count; i++)
+				table[columns[i]] = null;
+			return table;
+		}
+
+		/// <summary>Drops the cell values not yet committed.</summary>
+		internal void ResetPendingCellValues()
+		{
+			if (this.pendingCellValues == null)
+				return;
+			foreach (object key in new ArrayList(this.pendingCellValues.Keys))
+				this.pendingCellValues[key] = null;
+		}
+
+		/// <summary>Whether the node's list object is bound (its collection is bound to a list).</summary>
+		internal bool IsBound() { return this.parentCollection != null && this.parentCollection.IsBound; }
+
+		/// <summary>The distance of the node's row from the left edge of its root level.</summary>
+		internal int Indentation { get { return this.owningControl == null ? 0 : this.Level * this.owningControl.IndentResolved; } }
+
+		/// <summary>Whether the child node collection was made.</summary>
+		internal bool HasNodesCollectionBeenCreated { get { return this.nodes != null; } }
+
+		/// <summary>The next row's node, or null (skipping disabled nodes when asked).</summary>
+		internal UltraTreeNode GetNextVisibleNode(bool enabledOnly) { return this.GetVisibleNodeFrom(1, enabledOnly); }
+
+		/// <summary>The previous row's node, or null (skipping disabled nodes when asked).</summary>
+		internal UltraTreeNode GetPrevVisibleNode(bool enabledOnly) { return this.GetVisibleNodeFrom(-1, enabledOnly); }
+
+		private UltraTreeNode GetVisibleNodeFrom(int step, bool enabledOnly)
+		{
+			int i = this.VisibleIndex;
+			if (i < 0)
+				return null;
+			ArrayList list = this.owningControl.VisibleNodesArray;
+			for (i += step; i >= 0 && i < list.Count; i += step)
+			{
+				UltraTreeNode node = (UltraTreeNode)list[i];
+				if (!enabledOnly || node.EnabledResolved)
+					return node;
+			}
+			return null;
+		}
+
+		/// <summary>Adds the heights of the rows of the node's shown descendants.</summary>
+		internal void CalcAllDescendantsHeight(ref int height)
+		{
+			if (!this.expanded || this.nodes == null)
+				return;
+			foreach (UltraTreeNode child in this.nodes)
+			{
+				if (!child.Visible)
+					continue;
+				height += child.ItemHeightResolvedWithSpacing;
+				child.CalcAllDescendantsHeight(ref height);
+			}
+		}
+
+		/// <summary>Whether the mouse is over the node.</summary>
+		internal bool IsHotTracking { get { return this.owningControl != null && this.owningControl.HotTrackedNode == this; } }
+
+		/// <summary>The first, last, next or previous node among the node's siblings, or null.</summary>
+		internal UltraTreeNode GetSibling(NodePosition position)
+		{
+			TreeNodesCollection siblings = this.parentCollection;
+			if (siblings == null || siblings.Count == 0)
+				return null;
+			int i = siblings.IndexOf(this);
+			switch (position)
+			{
+				case NodePosition.First: return siblings[0];
+				case NodePosition.Last: return siblings[siblings.Count - 1];
+				case NodePosition.Previous: return i > 0 ? siblings[i - 1] : null;
+				default: return i >= 0 && i + 1 < siblings.Count ? siblings[i + 1] : null;
+			}
+		}
+
+		/// <summary>The accessible object of the box the node's text is edited in, or null.</summary>
+		internal AccessibleObject EditorAccessibilityObject
+		{
+			get { return this.isEditing && this.owningControl != null && this.owningControl.EditBox != null ? this.owningControl.EditBox.AccessibilityObject : null; }
+		}
+
+		/// <summary>The rectangle of the node's text.</summary>
+		internal Rectangle TextRectangle { get; set; }
+
+		#endregion
+
+		#region Copying, ordering and saving
+
+		/// <summary>Creates a node from saved data.</summary>
+		protected UltraTreeNode(SerializationInfo info, StreamingContext context) : base((string)info.GetValue("Key", typeof(string)))
+		{
+			this.text = info.GetString("Text") ?? string.Empty;
+			this.expanded = info.GetBoolean("Expanded");
+			this.checkedState = (CheckState)info.GetInt32("CheckedState");
+			this.enabled = info.GetBoolean("Enabled");
+			this.visible = info.GetBoolean("Visible");
+			UltraTreeNode[] children = (UltraTreeNode[])info.GetValue("Nodes", typeof(UltraTreeNode[]));
+			if (children != null)
+				foreach (UltraTreeNode child in children)
+					this.Nodes.Add(child);
+		}
+
+		/// <summary>Saves the node's key, text, state and child nodes.</summary>
+		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			info.AddValue("Key", this.Key);
+			info.AddValue("Text", this.text);
+			info.AddValue("Expanded", this.expanded);
+			info.AddValue("CheckedState", (int)this.checkedState);
+			info.AddValue("Enabled", this.enabled);
+			info.AddValue("Visible", this.visible);
+			UltraTreeNode[] children = new UltraTreeNode[this.nodes == null ? 0 : this.nodes.Count];
+			for (int i = 0; i < children.Length; i++)
+				children[i] = this.nodes[i];
+			info.AddValue("Nodes", children, typeof(UltraTreeNode[]));
+		}
+
+		/// <summary>Called when the saved nodes were all read back.</summary>
+		void IDeserializationCallback.OnDeserialization(object sender) { }
+
+		/// <summary>Orders nodes by their text.</summary>
+		int IComparable.CompareTo(object obj)
+		{
+			UltraTreeNode other = obj as UltraTreeNode;
+			return other == null ? 1 : string.Compare(this.text, other.text, StringComparison.CurrentCulture);
+		}
+
+		/// <summary>A copy of the node: its key, text, state, settings and a copy of each child node.</summary>
+		object ICloneable.Clone()
+		{
+			UltraTreeNode copy = new UltraTreeNode(this.Key, this.text);
+			copy.expanded = this.expanded;
+			copy.checkedState = this.checkedState;
+			copy.enabled = this.enabled;
+			copy.visible = this.visible;
+			copy.nodeOverride = this.nodeOverride;
+			copy.appearance = this.appearance;
+			copy.Tag = this.Tag;
+			if (this.nodes != null)
+				foreach (UltraTreeNode child in this.nodes)
+					copy.Nodes.Add((UltraTreeNode)((ICloneable)child).Clone());
+			return copy;
 		}
 
 		#endregion

@@ -14,5 +14,8 @@ namespace Infragistics.Win.UltraWinTree
 
 		/// <summary>The column of the cell.</summary>
 		public UltraTreeNodeColumn Column { get { return this.GetContext(typeof(UltraTreeNodeColumn), true) as UltraTreeNodeColumn; } }
+
+		/// <summary>The data column the cell shows.</summary>
+		internal UltraTreeNodeColumn DataColumn { get { return this.Node == null ? this.Column : this.Node.GetDataColumnFromDisplayColumn(this.Column); } }
 	}
 }

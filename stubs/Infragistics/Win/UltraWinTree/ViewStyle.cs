@@ -2,5 +2,5 @@
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>The view style of the tree.</summary>
-	public enum ViewStyle { Default, Standard, OutlookExpress, FreeForm, Grid }
+	public enum ViewStyle { Default, Standard, OutlookExpress, FreeForm, Grid, MultiBand }
 }
