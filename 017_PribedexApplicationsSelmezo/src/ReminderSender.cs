@@ -679,8 +679,270 @@ namespace Pribedex.Applications.Selmezo
         public async Task<bool> SendTextMessage(string body, List<ContactData> recipients)
         {
             bool success = false;
-
+            try
+            {
+                success = await SendTextMessage(recipients, false, null, delegate(int maxChars) { return body; });
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
+        }
+
+        /// <summary>
+        /// This method sends a text message about an item (null for none) to the recipients, and to the creator when asked:
+        /// through the SMS and voice service for that account type, otherwise by email to the recipients' gateway addresses.
+        /// The body is built for the account's maximum message length.
+        /// </summary>
+        async Task<bool> SendTextMessage(List<ContactData> recipients, bool sendToCreator, Appointment appointment, Func<int, string> getBody)
+        {
+            int maxChars;
+            if (ProgramSettings.SMSAccountType == SMSAccountType.SMS_VOICE_SERVICE)
+            {
+                // no message: only the maximum length is wanted from the recipient list
+                UpdateTextMessageTo(null, recipients, sendToCreator, out maxChars);
+
+                List<string> phoneNumbers = new List<string>();
+                if (sendToCreator && ProgramSettings.SMSPhoneNumber.Length > 0)
+                {
+                    phoneNumbers.Add(ProgramSettings.SMSPhoneNumber);
+                }
+                foreach (ContactData contact in recipients)
+                {
+                    string mobile = contact.GetPhoneNumber(PhoneType.Mobile);
+                    if (mobile.Length > 0 && !phoneNumbers.Contains(mobile))
+                    {
+                        phoneNumbers.Add(mobile);
+                    }
+                }
+                if (phoneNumbers.Count == 0)
+                {
+                    return false;
+                }
+
+                string body = getBody(maxChars);
+                string response = "";
+                bool sent = await System.Threading.Tasks.Task.Run(() => SMSService.SendTextMessage(body, phoneNumbers, out response));
+                OnServiceMessageSent(sent, response, appointment, null, Client_SmsReminderMessageSent);
+                return sent;
+            }
+
+            MimeMessage message = new MimeMessage();
+            message.From.Add(new MailboxAddress(ProgramSettings.EmailName, ProgramSettings.EmailAddress));
+            UpdateTextMessageTo(message, recipients, sendToCreator, out maxChars);
+            if (message.To.Count == 0)
+            {
+                return false;
+            }
+            message.Body = new TextPart("plain") { Text = getBody(maxChars) };
+            return await SendMessage(message, appointment, Client_SmsReminderMessageSent);
+        }
+
+        /// <summary>
+        /// This method sends a message with the email settings: through the web service for a web account, otherwise
+        /// through the SMTP server of the settings. The item travels in the client's Tag to the sent handler.
+        /// </summary>
+        async Task<bool> SendMessage(MimeMessage message, Appointment appointment, EventHandler<MessageSentEventArgs> messageSent)
+        {
+            if (ProgramSettings.EmailAccountType == EmailAccountType.WEB)
+            {
+                List<string> addresses = new List<string>();
+                foreach (InternetAddressList list in new InternetAddressList[] { message.To, message.Cc, message.Bcc })
+                {
+                    foreach (MailboxAddress mailbox in list.Mailboxes)
+                    {
+                        addresses.Add(mailbox.Address);
+                    }
+                }
+                string body = message.TextBody ?? Utilities.HtmlToPlainText(message.HtmlBody);
+                string response = "";
+                bool sent = await System.Threading.Tasks.Task.Run(() => SMSService.SendEmail(message.Subject, body, addresses, out response));
+                OnServiceMessageSent(sent, response, appointment, message, messageSent);
+                return sent;
+            }
+
+            using (SmtpClientEx client = new SmtpClientEx())
+            {
+                client.Tag = appointment;
+                client.Timeout = 30000;
+                client.AuthenticationMechanisms.Remove("XOAUTH2");
+                client.MessageSent += messageSent;
+
+                int port = ProgramSettings.EmailServerPort == 0 ? 25 : (int)ProgramSettings.EmailServerPort;
+                MailKit.Security.SecureSocketOptions security = ProgramSettings.EmailUseSSL
+                    ? (port == 465 ? MailKit.Security.SecureSocketOptions.SslOnConnect : MailKit.Security.SecureSocketOptions.StartTls)
+                    : MailKit.Security.SecureSocketOptions.StartTlsWhenAvailable;
+                await client.ConnectAsync(ProgramSettings.EmailServerName, port, security);
+
+                // a login is only tried where the server offers one
+                if (ProgramSettings.EmailAuthenticationRequired && (client.Capabilities & MailKit.Net.Smtp.SmtpCapabilities.Authentication) != 0)
+                {
+                    await client.AuthenticateAsync(ProgramSettings.EmailUsername, Encryption.EncryptDecrypt(ProgramSettings.EmailEncryptedPassword, Utilities.LicenseUtil.SystemKey, false));
+                }
+                await client.SendAsync(message);
+                await client.DisconnectAsync(true);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// After the SMS and voice service has taken a message: a sent message goes to the sent handler as from an SMTP
+        /// client; for a message refused for want of credits the user is told once.
+        /// </summary>
+        void OnServiceMessageSent(bool sent, string response, Appointment appointment, MimeMessage message, EventHandler<MessageSentEventArgs> messageSent)
+        {
+            if (sent)
+            {
+                using (SmtpClientEx client = new SmtpClientEx())
+                {
+                    client.Tag = appointment;
+                    messageSent(client, new MessageSentEventArgs(message ?? new MimeMessage(), response));
+                }
+            }
+            else if (!m_insufficientCreditsWarningShown && response.Length > 0 &&
+                response == SR.GetString("INSUFFICIENT_ACCOUNT_BALANCE_PLEASE_PURCHASE_MORE_CREDITS_AND_TRY_AGAIN"))
+            {
+                m_insufficientCreditsWarningShown = true;
+                Utilities.MainForm.SynchronizationContext.Post(new System.Threading.SendOrPostCallback(delegate(object o)
+                {
+                    FormMessageBox.Show(Utilities.MainForm, response, Utilities.GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }), 0);
+            }
+        }
+
+        /// <summary>
+        /// This method builds the basic info of an event for an email: title, when and where.
+        /// </summary>
+        string GetEmailSummaryForEvent(Appointment appointment)
+        {
+            string summary = GetEmailTitleForEvent(appointment) + "\n";
+            if (appointment.AllDayEvent && appointment.StartDateTime.Date == appointment.EndDateTime.Date)
+            {
+                summary += Utilities.GetFormattedDateTimeString(appointment.StartDateTime, true, false) + "\n";
+            }
+            else
+            {
+                summary += SR.GetString("START_LABEL") + " " + Utilities.GetFormattedDateTimeString(appointment.StartDateTime, appointment.AllDayEvent, false) + "\n";
+                summary += SR.GetString("END_LABEL") + " " + Utilities.GetFormattedDateTimeString(appointment.EndDateTime, appointment.AllDayEvent, false) + "\n";
+            }
+            if (appointment.Location.Length > 0)
+            {
+                summary += appointment.Location + "\n";
+            }
+            return summary;
+        }
+
+        /// <summary>
+        /// returns the title of an event, with its occurrence number where the event (or its series) shows one
+        /// </summary>
+        string GetEmailTitleForEvent(Appointment appointment)
+        {
+            EventData eventData = Utilities.GetEventData(appointment);
+            bool showOccurrenceNum = eventData != null && eventData.ShowOccurrenceNumber;
+            if (!showOccurrenceNum && appointment.RecurringAppointmentRoot != null)
+            {
+                EventData rootEventData = Utilities.GetEventData(appointment.RecurringAppointmentRoot);
+                showOccurrenceNum = rootEventData != null && rootEventData.ShowOccurrenceNumber;
+            }
+            return showOccurrenceNum ? appointment.Subject + Utilities.GetOccurrenceString(appointment) : appointment.Subject;
+        }
+
+        /// <summary>
+        /// This method mails an email reminder about an item to the reminder's recipients (hidden from each other with BCC),
+        /// holding the basic info and/or the description, as HTML or plain text after the reminder's format ("Auto Detect"
+        /// follows the description), with the item's files attached when asked.
+        /// </summary>
+        async Task<bool> SendEmailReminder(TransmitReminderSettings reminder, Appointment appointment, string title, string summary,
+            string description, bool descriptionIsHtml, List<string> files)
+        {
+            MimeMessage message = new MimeMessage();
+            message.From.Add(new MailboxAddress(ProgramSettings.EmailName, ProgramSettings.EmailAddress));
+            foreach (string address in Utilities.MainForm.Contacts.ResolveRecipientEmailAddresses(reminder))
+            {
+                if (Utilities.IsValidEmailAddress(address))
+                {
+                    (reminder.UseBCC ? message.Bcc : message.To).Add(MailboxAddress.Parse(address.Trim()));
+                }
+            }
+            if (message.To.Count == 0 && message.Bcc.Count == 0)
+            {
+                return false;
+            }
+            message.Subject = title;
+
+            bool html = reminder.EmailFormat == "HTML" || (reminder.EmailFormat != "Plain Text" && descriptionIsHtml);
+            string text = "";
+            if (!reminder.SendDescriptionOnly)
+            {
+                text = html ? System.Net.WebUtility.HtmlEncode(summary).Replace("\n", "<br>\n") : summary;
+            }
+            if (!reminder.SendSummaryOnly && description.Length > 0)
+            {
+                if (html)
+                {
+                    text += "<br>\n" + (descriptionIsHtml ? description : System.Net.WebUtility.HtmlEncode(description).Replace("\n", "<br>\n"));
+                }
+                else
+                {
+                    text += "\n" + Utilities.HtmlToPlainText(description);
+                }
+            }
+
+            BodyBuilder builder = new BodyBuilder();
+            if (html)
+            {
+                builder.HtmlBody = text;
+            }
+            else
+            {
+                builder.TextBody = text;
+            }
+            if (reminder.AttachFiles && ProgramSettings.EmailAccountType != EmailAccountType.WEB)
+            {
+                foreach (string file in files)
+                {
+                    if (File.Exists(file))
+                    {
+                        builder.Attachments.Add(file);
+                    }
+                }
+            }
+            message.Body = builder.ToMessageBody();
+            return await SendMessage(message, appointment, Client_EmailReminderMessageSent);
+        }
+
+        /// <summary>
+        /// This method mails a meeting message about an event (its basic info and description) to the given addresses,
+        /// copied to the cc addresses, with an optional reply-to address.
+        /// </summary>
+        async Task<bool> SendMeetingMessage(string subject, Appointment appointment, List<string> emailAddressesTo, List<string> emailAddressesCC, string replyTo)
+        {
+            MimeMessage message = new MimeMessage();
+            message.From.Add(new MailboxAddress(ProgramSettings.EmailName, ProgramSettings.EmailAddress));
+            if (Utilities.IsValidEmailAddress(replyTo))
+            {
+                message.ReplyTo.Add(MailboxAddress.Parse(replyTo.Trim()));
+            }
+            foreach (string address in emailAddressesTo)
+            {
+                if (Utilities.IsValidEmailAddress(address)) message.To.Add(MailboxAddress.Parse(address.Trim()));
+            }
+            foreach (string address in emailAddressesCC)
+            {
+                if (Utilities.IsValidEmailAddress(address)) message.Cc.Add(MailboxAddress.Parse(address.Trim()));
+            }
+            if (message.To.Count == 0 && message.Cc.Count == 0)
+            {
+                return false;
+            }
+            message.Subject = subject;
+
+            string text = GetEmailSummaryForEvent(appointment);
+            EventData eventData = Utilities.GetEventData(appointment);
+            if (eventData != null && eventData.Description.Length > 0)
+            {
+                text += "\n" + Utilities.HtmlToPlainText(eventData.Description);
+            }
+            message.Body = new TextPart("plain") { Text = text };
+            return await SendMessage(message, appointment, Client_NoReminderMessageSent);
         }
 
         /// <summary>
@@ -688,9 +950,8 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         public async Task<bool> SendMeetingRequest(Appointment appointment, MeetingRequestData meetingRequest, string replyTo, bool newRequest)
         {
-            bool success = false;
-
-            return success;
+            return await SendMeetingRequest(appointment, Utilities.MainForm.Contacts.ResolveRequiredEmailAddresses(meetingRequest),
+                Utilities.MainForm.Contacts.ResolveOptionalEmailAddresses(meetingRequest), replyTo, newRequest);
         }
         /// <summary>
         /// sends a meeting request for the specified event/task, to the specified contacts
@@ -699,18 +960,28 @@ namespace Pribedex.Applications.Selmezo
         {
             bool success = false;
 
-            // The error box is posted to the UI thread, since this may run off it, and is skipped
-            // if the item was deleted in the meantime.
-            Utilities.MainForm.SynchronizationContext.Post(new System.Threading.SendOrPostCallback(delegate(object o)
+            // The request goes out as a plain message with the event's details; it carries no iCalendar attachment.
+            try
             {
-                //if the task/event is not deleted
-                if (!appointment.Disposed && !appointment.IsRemoved)
+                success = await SendMeetingMessage(appointment.Subject, appointment, emailAddressesTo, emailAddressesCC, replyTo);
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
+
+            if (!success)
+            {
+                // The error box is posted to the UI thread, since this may run off it, and is skipped
+                // if the item was deleted in the meantime.
+                Utilities.MainForm.SynchronizationContext.Post(new System.Threading.SendOrPostCallback(delegate(object o)
                 {
-                    //if error sending invites, display a message to the user
-                    FormMessageBox.Show(Utilities.MainForm, string.Format(SR.GetString("ERROR_SENDING_MEETING_REQUEST"), appointment.Subject),
-                        SR.GetString("ERROR_SENDING_MEETING"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-            }), 0);
+                    //if the task/event is not deleted
+                    if (!appointment.Disposed && !appointment.IsRemoved)
+                    {
+                        //if error sending invites, display a message to the user
+                        FormMessageBox.Show(Utilities.MainForm, string.Format(SR.GetString("ERROR_SENDING_MEETING_REQUEST"), appointment.Subject),
+                            SR.GetString("ERROR_SENDING_MEETING"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }), 0);
+            }
             return success;
         }
         /// <summary>
@@ -719,7 +990,24 @@ namespace Pribedex.Applications.Selmezo
         public async Task<bool> SendMeetingResponse(Appointment appointment, ICSMeetingResponseType response)
         {
             bool success = false;
+            try
+            {
+                // the answer goes to the organizer's reply-to address, or else to the organizer
+                MeetingRequestData request = Utilities.GetEventData(appointment).MeetingRequest;
+                string organizer = request.ReplyTo.Length > 0 ? request.ReplyTo : request.OrganizerEmail;
 
+                string label = SR.GetString("ACCEPTED_LABEL_");
+                if (response == ICSMeetingResponseType.TENTATIVE)
+                {
+                    label = SR.GetString("TENTATIVE_LABEL_");
+                }
+                else if (response == ICSMeetingResponseType.DECLINED)
+                {
+                    label = SR.GetString("DECLINED_LABEL_");
+                }
+                success = await SendMeetingMessage(label + appointment.Subject, appointment, new List<string> { organizer }, new List<string>(), "");
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
         }
         /// <summary>
@@ -728,7 +1016,13 @@ namespace Pribedex.Applications.Selmezo
         public async Task<bool> SendMeetingCancellation(MeetingRequestData meetingData, Appointment appointment)
         {
             bool success = false;
-
+            try
+            {
+                success = await SendMeetingMessage(SR.GetString("CANCELLED_LABEL_") + appointment.Subject, appointment,
+                    Utilities.MainForm.Contacts.ResolveRequiredEmailAddresses(meetingData),
+                    Utilities.MainForm.Contacts.ResolveOptionalEmailAddresses(meetingData), meetingData.ReplyTo);
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
         }
 
@@ -738,7 +1032,13 @@ namespace Pribedex.Applications.Selmezo
         public async Task<bool> SendEmailReminderForEvent(TransmitReminderSettings reminder, Appointment appointment)
         {
             bool success = false;
-
+            try
+            {
+                EventData eventData = Utilities.GetEventData(appointment);
+                success = await SendEmailReminder(reminder, appointment, GetEmailTitleForEvent(appointment), GetEmailSummaryForEvent(appointment),
+                    eventData.Description, eventData.DescriptionIsHTML, eventData.FileLinks);
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
         }
         /// <summary>
@@ -747,7 +1047,18 @@ namespace Pribedex.Applications.Selmezo
         public async Task<bool> SendEmailReminderForTask(TransmitReminderSettings reminder, Appointment task)
         {
             bool success = false;
-
+            try
+            {
+                TaskData taskData = Utilities.GetTaskData(task);
+                string summary = task.Subject + "\n";
+                if (task.StartDateTime.Year > 1)
+                {
+                    summary += String.Format(SR.GetString("DUE_X"), task.EndDateTime.ToShortDateString()) + "\n";
+                }
+                success = await SendEmailReminder(reminder, task, task.Subject, summary,
+                    taskData.Details, taskData.Details.IndexOf('<') >= 0, taskData.FileLinks);
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
         }
 
@@ -757,7 +1068,13 @@ namespace Pribedex.Applications.Selmezo
         public async Task<bool> SendTextMessageReminderForEvent(List<ContactData> recipients, Appointment appointment)
         {
             bool success = false;
-
+            try
+            {
+                EventData eventData = Utilities.GetEventData(appointment);
+                success = await SendTextMessage(recipients, eventData.Reminder.TextMessage.TransmitToCreator, appointment,
+                    delegate(int maxChars) { return GetTextReminderBodyForEvent(appointment, eventData, maxChars); });
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
         }
         /// <summary>
@@ -766,7 +1083,13 @@ namespace Pribedex.Applications.Selmezo
         public async Task<bool> SendTextMessageReminderForTask(List<ContactData> recipients, Appointment task)
         {
             bool success = false;
-
+            try
+            {
+                TaskData taskData = Utilities.GetTaskData(task);
+                success = await SendTextMessage(recipients, taskData.Reminder.TextMessage.TransmitToCreator, task,
+                    delegate(int maxChars) { return GetTextReminderBodyForTask(task, taskData, maxChars); });
+            }
+            catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
         }
 
