@@ -277,13 +277,56 @@ namespace Pribedex.Applications.Selmezo
 			return dt;
 		}
 
+        /// <summary>
+        /// Returns the field with the UID from the data type's list, or null when the list holds
+        /// none (or the data type has no list).
+        /// </summary>
         public CustomField GetCustomField( DataType dataType, string fieldId )
         {
+            CustomFieldList fields = GetFieldList( dataType );
+            if ( fields != null )
+            {
+                foreach ( CustomField field in fields.Fields )
+                {
+                    if ( field.UID == fieldId )
+                    {
+                        return field;
+                    }
+                }
+            }
             return null;
         }
 
+        /// <summary>
+        /// Removes the field with the UID from the data type's list and raises CustomFieldRemoved;
+        /// an unknown UID changes nothing.
+        /// </summary>
         public void DeleteCustomField( DataType dataType , string fieldId )
         {
+            CustomField field = GetCustomField( dataType, fieldId );
+            if ( field != null )
+            {
+                GetFieldList( dataType ).Fields.Remove( field );
+                if ( CustomFieldRemoved != null )
+                {
+                    CustomFieldRemoved( this, new CustomFieldEventArgs( field, dataType ) );
+                }
+            }
+        }
+
+        /// <summary>
+        /// The list of the data type's fields, or null for a data type without custom fields.
+        /// </summary>
+        private CustomFieldList GetFieldList( DataType dataType )
+        {
+            switch ( dataType )
+            {
+                case DataType.DATA_CONTACT: return ContactFields;
+                case DataType.DATA_EVENT: return EventFields;
+                case DataType.DATA_NOTE: return NoteFields;
+                case DataType.DATA_TASK: return TaskFields;
+                default: return null;
+            }
         }
 
         /// <summary>

@@ -63,8 +63,26 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+        /// <summary>
+        /// Takes the chosen field as the one to delete (<see cref="DeletedFieldId"/>) and closes
+        /// the dialog with OK.
+        /// </summary>
         private void ultraButtonOK_Click(object sender, EventArgs e)
         {
+            try
+            {
+                CustomField field = this.ultraComboEditorFieldName.Value as CustomField;
+                if (field != null)
+                {
+                    m_deletedFieldId = field.UID;
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    this.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         private void FormDeleteCustomField_Load(object sender, EventArgs e)

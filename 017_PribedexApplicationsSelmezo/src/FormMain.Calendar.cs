@@ -645,7 +645,8 @@ namespace Pribedex.Applications.Selmezo
                     {
                         continue;
                     }
-                    appointment.Dispose();
+                    // Removing it from the calendar disposes it too.
+                    Utilities.DeleteAppointment(appointment, m_calendarInfo);
                     deleted++;
                 }
                 UpdateVisibleAppointments(true);

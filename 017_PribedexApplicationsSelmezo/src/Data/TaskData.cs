@@ -23,20 +23,23 @@ namespace Pribedex.Applications.Selmezo.Data
         }
 
         /// <summary>
-        /// Values of <see cref="DateType"/>.
+        /// How a task's start or due date is set. The task editor writes one name of each pair
+        /// and reads the other (None/NoDate, Date/DateOnly, Task/Offset, Subtasks/FirstSubtask),
+        /// so each pair is one value; Unspecified, the value of data stored without it, has the
+        /// editor read the dates from the task itself.
         /// </summary>
         public enum DateType
         {
+            Unspecified,
             None,
             Date,
-            DateOnly,
             DateTime,
-            Offset,
             Task,
-            FirstSubtask,
             Subtasks,
-            NoDate,
-            Unspecified
+            NoDate = None,
+            DateOnly = Date,
+            Offset = Task,
+            FirstSubtask = Subtasks
         }
 
         /// <summary>
