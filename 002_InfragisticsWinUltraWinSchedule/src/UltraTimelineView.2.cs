@@ -466,7 +466,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.columnHeaderImageSize;
 
 				if ( !imageSize.HasValue )
-					return this.DefaultImageSize;
+					return DefaultImageSize;
 
 				if ( imageSize.HasValue )
 				{
@@ -1295,7 +1295,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.ownerHeaderImageSize;
 
 				if ( !imageSize.HasValue )
-					return this.DefaultImageSize;
+					return DefaultImageSize;
 
 				if ( imageSize.HasValue )
 				{

@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using AppEnum = System.Enum;
+using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

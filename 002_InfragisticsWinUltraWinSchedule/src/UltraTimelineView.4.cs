@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinSchedule
     using Infragistics.Win.UIActionNotification;
     using Infragistics.Win.UltraWinSchedule.Timeline.UIActionNotification;
     using System.ComponentModel;
+    using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 
 
 
@@ -640,7 +641,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                             switch (interval.DateNavigationButtonVisibilityResolved)
                             {
-                                case TimelineViewDateNavigationButtonVisibility.ShowOnFirstAndLastHeader:
+                                case DateTimeIntervalDateNavigationButtonVisibility.ShowOnFirstAndLastHeader:
                                     // A second button is reserved only when this header, at the
                                     // ideal primary width, would run wider than the visible area
                                     // minus one button. In that case the first and last headers
@@ -652,7 +653,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                                     break;
 
-                                case TimelineViewDateNavigationButtonVisibility.ShowOnAllHeaders:
+                                case DateTimeIntervalDateNavigationButtonVisibility.ShowOnAllHeaders:
                                     intervalWidth += navigationWidth;
                                     break;
                             }
@@ -802,7 +803,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 // portions of two dates, then the resulting value should be the logical 
                 // day for the current date. Otherwise we can be "bouncing" back and forth 
                 // across two dates.
-                if ( result != null && (int)interval.TimeScaleResolution >= (int)TimelineViewTimeScaleResolution.CurrentLogicalDay &&
+                if ( result != null && (int)interval.TimeScaleResolution >= (int)TimeScaleResolution.CurrentLogicalDay &&
                     buttonAction == TimelineViewDateNavigationButtonAction.ScrollByInterval )
                 {
                     DateTime logicalStart = result.Value, logicalEnd = result.Value;

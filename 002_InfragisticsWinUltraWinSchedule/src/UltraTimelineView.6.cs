@@ -386,7 +386,7 @@ namespace Infragistics.Win.UltraWinSchedule
                                 // ending at a partial second still covers its last slot.
                                 DateTime end = ActivityBase.Ceiling(this.selectedDateTimeRange.EndDateTime);
 
-                                TimeSpan fullResolution = this.PrimaryInterval.TimeScaleResolution;
+                                TimeScaleResolution fullResolution = this.PrimaryInterval.TimeScaleResolution;
 
                                 Appointment newAppointment = new Appointment(start, end);
 
@@ -580,8 +580,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
                 case UltraTimelineViewAction.ScrollHorizontalForward:
                 case UltraTimelineViewAction.ScrollHorizontalBackward:
+                case UltraTimelineViewAction.ScrollForwardOneInterval:
+                case UltraTimelineViewAction.ScrollBackwardOneInterval:
                     {
-                        bool next = actionCode == UltraTimelineViewAction.ScrollHorizontalForward;
+                        bool next = actionCode == UltraTimelineViewAction.ScrollHorizontalForward || actionCode == UltraTimelineViewAction.ScrollForwardOneInterval;
 
 						ScrollEventType st = next ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement;
 
@@ -980,7 +982,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 out allActivitiesFit, out activityMap, out columnRowCount, out overlapLevelCount ) )
 				return false;
 
-            ActivityPositioningCalculator.ActivityPositioningHelper pos = null;
+            ActivityPositioningCalculator.ActivityPositioningHelper pos;
             // An activity missing from the layout, for example one filtered out by minimum
             // duration or visibility, leaves the element null and returns false.
             if ( activityMap.TryGetValue( activity, out pos ) )

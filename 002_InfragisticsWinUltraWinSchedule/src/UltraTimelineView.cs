@@ -404,12 +404,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		Size ITimelineControl.ColumnHeaderTextPadding
 		{
-			get { return this.ColumnHeaderTextPadding; }
+			get { return ColumnHeaderTextPadding; }
 		}
 
 		Size ITimelineControl.HeaderImagePadding
 		{
-			get { return this.HeaderImagePadding; }
+			get { return HeaderImagePadding; }
 		}
 
 		/// <summary>
@@ -770,7 +770,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			set
 			{
 				if ( this.SetAppearance( UltraTimelineView.AppearanceIndex, value ) )
-					this.NotifyPropChange( Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification.TimelineViewPropertyIds.Appearance );
+					this.NotifyPropChange( TimelineViewPropertyIds.Appearance );
 			}
 		}
 

@@ -755,24 +755,24 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
                     this.cachedActivityHeight = TimelineViewMetrics.GetActivityHeight(control, Size.Empty, appDataTemp, (UIElementBorderStyle)13);
 
                     AppointmentDisplaySettings displaySettings = this.control.AppointmentDisplaySettings;
-                    if (displaySettings.BarColorIndicatorVisibility != IndicatorVisibility.Hidden)
+                    if (displaySettings.BarColorIndicatorVisibility != TimelineViewBarColorIndicatorVisibility.Hidden)
                     {
                         // The color bar is stacked onto the text height, while each indicator
                         // below only raises the height to at least its own size.
                         this.cachedActivityHeight = this.cachedActivityHeight + this.BarColorIndicatorHeight;
                     }
 
-                    if (displaySettings.DateTimeContinuationIndicatorVisibility != IndicatorVisibility.Hidden)
+                    if (displaySettings.DateTimeContinuationIndicatorVisibility != TimelineViewDateTimeContinuationIndicatorVisibility.Hidden)
                     {
                         this.cachedActivityHeight = Math.Max(this.cachedActivityHeight.Value, AppointmentDisplaySettings.DateTimeContinuationIndicatorSize.Height);
                     }
 
-                    if (displaySettings.ReminderIndicatorVisibility != IndicatorVisibility.Hidden)
+                    if (displaySettings.ReminderIndicatorVisibility != TimelineViewReminderIndicatorVisibility.Hidden)
                     {
                         this.cachedActivityHeight = Math.Max(this.cachedActivityHeight.Value, AppointmentDisplaySettings.ReminderIndicatorSize.Height);
                     }
 
-                    if (displaySettings.RecurrenceIndicatorVisibility != IndicatorVisibility.Hidden)
+                    if (displaySettings.RecurrenceIndicatorVisibility != TimelineViewRecurrenceIndicatorVisibility.Hidden)
                     {
                         this.cachedActivityHeight = Math.Max(this.cachedActivityHeight.Value, AppointmentDisplaySettings.RecurrenceIndicatorSize.Height);
                     }
@@ -901,7 +901,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
             get
             {
                 AppointmentDisplaySettings displaySettings = this.control.AppointmentDisplaySettings;
-                if (displaySettings.BarColorIndicatorVisibility == IndicatorVisibility.Hidden)
+                if (displaySettings.BarColorIndicatorVisibility == TimelineViewBarColorIndicatorVisibility.Hidden)
                 {
                     return 0;
                 }

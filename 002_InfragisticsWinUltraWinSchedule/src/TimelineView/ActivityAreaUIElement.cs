@@ -62,13 +62,13 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			// matches ActiveOwner in separate mode.
 			Owner ownerToControlState = this.Owner;
 
-			RoleState state = RoleState.Normal;
+			AppStyling.RoleState state = AppStyling.RoleState.Normal;
 			// Only separate mode shows one row per owner, so only there does the active owner's
 			// row get the Selected state.
 			if (TimelineViewOwnerGroupingStyle.Separate == tlv.OwnerGroupingStyleResolved)
 			{
 				if (ownerToControlState == tlv.ActiveOwner)
-					state |= RoleState.Selected;
+					state |= AppStyling.RoleState.Selected;
 			}
 			
 			tlv.AppearanceManager.ResolveOwnerActivityAreaAppearance(
@@ -236,8 +236,8 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			DateTime rangeEnd;
 			sm.GetVisibleDateTimeRange(out rangeStart, out rangeEnd);
 
-			TimelineAppointmentVisibility appointmentVisibility = tlv.AppointmentVisibilityResolved;
-			TimelineHolidayVisibility holidayVisibility = tlv.HolidayVisibility;
+			TimelineViewAppointmentVisibility appointmentVisibility = tlv.AppointmentVisibilityResolved;
+			TimelineViewHolidayVisibility holidayVisibility = tlv.HolidayVisibility;
 			Owner ownerToDisplay = this.Owner;
 
 			List<ActivityBase> activityList = ActivityPositioningCalculator.GetActivities(

@@ -1137,7 +1137,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
                 // Day or coarser time scales create all-day appointments and keep the slot end as
                 // it is; finer scales round the end with ActivityBase.Ceiling.
-                bool allDay = (int)luv.PrimaryInterval.TimeScaleResolution >= (int)TimeInterval.Day;
+                bool allDay = (int)luv.PrimaryInterval.TimeScaleResolution >= (int)TimeScaleResolution.Day;
                 DateTime eTime = allDay ? endTime : ActivityBase.Ceiling(this.endTime);
 
                 // Enforce the minimum duration and set the end time accordingly.

@@ -30,6 +30,15 @@ namespace Infragistics.Shared
 			return this.allEventsEnabled && ( eventIndex < 0 || eventIndex >= this.disabled.Length || !this.disabled[ eventIndex ] );
 		}
 
+		/// <summary>Whether all of some event ids are enabled.</summary>
+		protected bool IsEnabled( int[] eventIndexes )
+		{
+			foreach ( int eventIndex in eventIndexes )
+				if ( !this.IsEnabled( eventIndex ) )
+					return false;
+			return true;
+		}
+
 		/// <summary>Turns an event id on or off.</summary>
 		protected void SetEnabled( int eventIndex, bool enabled )
 		{

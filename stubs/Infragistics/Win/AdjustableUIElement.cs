@@ -14,6 +14,12 @@ namespace Infragistics.Win
 		private bool supportsLeftRight;
 		private bool supportsUpDown;
 		private bool adjusting;
+
+		/// <summary>Whether the current up/down adjustment started in the bottom border.</summary>
+		protected bool initialUpDownAdjustmentPointInBottomBorder;
+
+		/// <summary>Whether the current left/right adjustment started in the right border.</summary>
+		protected bool initialLeftRightAdjustmentPointInRightBorder;
 		private Point startPoint;
 		private Point delta;
 		private UIElementAdjustmentRangeParams range;
@@ -124,7 +130,9 @@ namespace Infragistics.Win
 			this.startPoint = e.Location;
 			this.delta = Point.Empty;
 			this.GetAdjustmentRange(e.Location, out this.range);
-			this.OnElementAdjustmentStart(ud, e.Y >= this.Rect.Bottom - 3, lr, e.X >= this.Rect.Right - 3);
+			this.initialUpDownAdjustmentPointInBottomBorder = e.Y >= this.Rect.Bottom - 3;
+			this.initialLeftRightAdjustmentPointInRightBorder = e.X >= this.Rect.Right - 3;
+			this.OnElementAdjustmentStart(ud, this.initialUpDownAdjustmentPointInBottomBorder, lr, this.initialLeftRightAdjustmentPointInRightBorder);
 			captureMouseForElement = this;
 			return true;
 		}

@@ -30,6 +30,9 @@ namespace Infragistics.Win
 		/// <summary>True while the mouse is over the element.</summary>
 		public bool IsMouseOver { get { return this.mouseOver; } }
 
+		/// <summary>Whether the mouse button is down and the mouse is over the button.</summary>
+		public bool IsMouseDownAndOver { get { return this.mouseDown && this.mouseOver; } }
+
 		/// <summary>The button state from the mouse.</summary>
 		public virtual UIElementButtonState ButtonState
 		{

@@ -347,6 +347,9 @@ namespace Infragistics.Win
 		/// <summary>True if the children must be positioned again.</summary>
 		public bool ChildElementsDirty { get { return this.childElementsDirty; } }
 
+		/// <summary>True if the children must be positioned again (settable by derived elements).</summary>
+		protected internal bool childElementsCollectionDirty { get { return this.childElementsDirty; } set { this.childElementsDirty = value; } }
+
 		/// <summary>Marks the children to be positioned again and redraws.</summary>
 		public void DirtyChildElements()
 		{
@@ -455,6 +458,9 @@ namespace Infragistics.Win
 
 		/// <summary>The tooltip text of the element.</summary>
 		public virtual string ToolTipText { get { return null; } }
+
+		/// <summary>The item that supplies the element's tooltip, if any.</summary>
+		public IToolTipItem ToolTipItem { get; set; }
 
 		/// <summary>The region of the element, or null for its rectangle.</summary>
 		public virtual Region Region { get { return null; } }
@@ -685,6 +691,9 @@ namespace Infragistics.Win
 
 		/// <summary>True while the element draws itself and its children.</summary>
 		public bool IsDrawing { get { return this.isDrawing; } }
+
+		/// <summary>True if text is drawn with GDI+ (Graphics.DrawString), as the plain drawing here does.</summary>
+		protected virtual bool UseGdiPlus { get { return true; } }
 
 		private bool RunFilter(IUIElementDrawFilter filter, DrawPhase phases, DrawPhase phase, ref UIElementDrawParams drawParams)
 		{

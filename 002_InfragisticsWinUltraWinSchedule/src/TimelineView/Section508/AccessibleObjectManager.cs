@@ -285,7 +285,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.Section508
 			UIElement mainElement = control.UIElement;
 
 			// get the headers and the owners
-			OwnersCollection visibleOwners = control.VisibleOwners;
+			VisibleOwnersCollection visibleOwners = control.VisibleOwners;
 
 			// The capacity is only a size hint: one element when owners are merged, otherwise the
 			// number of owners in view.

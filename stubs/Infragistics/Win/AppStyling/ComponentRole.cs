@@ -41,6 +41,12 @@ namespace Infragistics.Win.AppStyling
 			}
 		}
 
+		/// <summary>The role of an element kind given by its numeric id (the id's text names the role).</summary>
+		public UIRole GetRole(int roleId)
+		{
+			return this.GetRole(roleId.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
+
 		/// <summary>The role of an element kind.</summary>
 		public UIRole GetRole(string roleName)
 		{

@@ -54,5 +54,17 @@ namespace Infragistics.Win.UIActionNotification
 		AbortAdjustment,
 		/// <summary>TimelineView.</summary>
 		TimelineView,
+		/// <summary>TimelineView_NavigateDateNavigation_ButtonClick.</summary>
+		TimelineView_NavigateDateNavigation_ButtonClick,
+		/// <summary>TimelineView_NavigateDateNavigation_DoDefaultAction.</summary>
+		TimelineView_NavigateDateNavigation_DoDefaultAction,
+		/// <summary>TimelineView_ResizeOwner_Begin.</summary>
+		TimelineView_ResizeOwner_Begin,
+		/// <summary>TimelineView_ResizeOwner_Continue.</summary>
+		TimelineView_ResizeOwner_Continue,
+		/// <summary>TimelineView_ResizeOwner_End.</summary>
+		TimelineView_ResizeOwner_End,
+		/// <summary>TimelineView_ResizeOwner_Cancel.</summary>
+		TimelineView_ResizeOwner_Cancel,
 	}
 }

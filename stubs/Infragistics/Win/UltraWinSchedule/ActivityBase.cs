@@ -298,5 +298,88 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.LockedResolved; }
 		}
 		#endregion IEditableActivity
+
+		#region Timeline helpers
+
+		/// <summary>The start of the activity.</summary>
+		public DateTime Start { get { return this.StartDateTime; } }
+
+		/// <summary>The end of the activity.</summary>
+		public DateTime End { get { return this.EndDateTime; } }
+
+		/// <summary>The length of the activity.</summary>
+		public TimeSpan Span { get { return this.EndDateTime.Subtract( this.StartDateTime ); } }
+
+		/// <summary>Whether the activity covers whole days (Default when the kind of activity does not say).</summary>
+		public virtual Infragistics.Win.DefaultableBoolean IsAllDayEvent { get { return Infragistics.Win.DefaultableBoolean.Default; } }
+
+		/// <summary>The selection collection of the calendar info that holds activities of this kind.</summary>
+		internal SelectedActivitiesCollectionBase GetSelectionCollection( UltraCalendarInfo calendarInfo )
+		{
+			if ( calendarInfo == null )
+				return null;
+			if ( this is Appointment )
+				return calendarInfo.SelectedAppointments;
+			if ( this is Holiday )
+				return calendarInfo.SelectedHolidays;
+			if ( this is Note )
+				return calendarInfo.SelectedNotes;
+			return null;
+		}
+
+		/// <summary>A date without its seconds.</summary>
+		internal static DateTime Floor( DateTime date )
+		{
+			return new DateTime( date.Ticks - date.Ticks % TimeSpan.TicksPerMinute, date.Kind );
+		}
+
+		/// <summary>A span without its seconds.</summary>
+		internal static TimeSpan Floor( TimeSpan span )
+		{
+			return new TimeSpan( span.Ticks - span.Ticks % TimeSpan.TicksPerMinute );
+		}
+
+		/// <summary>A date rounded up to the next whole minute when it has seconds (an end such as 10:14:59 becomes 10:15).</summary>
+		internal static DateTime Ceiling( DateTime date )
+		{
+			long rest = date.Ticks % TimeSpan.TicksPerMinute;
+			if ( rest == 0 || date.Ticks > DateTime.MaxValue.Ticks - TimeSpan.TicksPerMinute )
+				return date;
+			return new DateTime( date.Ticks - rest + TimeSpan.TicksPerMinute, date.Kind );
+		}
+
+		/// <summary>A span rounded up to the next whole minute when it has seconds.</summary>
+		internal static TimeSpan Ceiling( TimeSpan span )
+		{
+			long rest = span.Ticks % TimeSpan.TicksPerMinute;
+			return rest == 0 ? span : new TimeSpan( span.Ticks - rest + TimeSpan.TicksPerMinute );
+		}
+
+		/// <summary>Takes one second off a span.</summary>
+		internal static void SubtractOneSecond( ref TimeSpan span )
+		{
+			span = span.Subtract( TimeSpan.FromSeconds( 1 ) );
+		}
+
+		/// <summary>Orders activities by start, longer ones first when they start together.</summary>
+		internal class SortComparer : System.Collections.Generic.IComparer<ActivityBase>
+		{
+			/// <summary>Compares two activities.</summary>
+			public int Compare( ActivityBase x, ActivityBase y )
+			{
+				if ( x == y )
+					return 0;
+				if ( x == null )
+					return -1;
+				if ( y == null )
+					return 1;
+				int result = x.StartDateTime.CompareTo( y.StartDateTime );
+				if ( result == 0 )
+					result = y.EndDateTime.CompareTo( x.EndDateTime );
+				return result;
+			}
+		}
+
+		#endregion // Timeline helpers
 	}
 }

@@ -148,9 +148,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Same as AllDayEvent.</summary>
-		public bool IsAllDayEvent
+		public override Infragistics.Win.DefaultableBoolean IsAllDayEvent
 		{
-			get { return this.allDayEvent; }
+			get { return this.allDayEvent ? Infragistics.Win.DefaultableBoolean.True : Infragistics.Win.DefaultableBoolean.False; }
 		}
 
 		/// <summary>Where the appointment takes place.</summary>
@@ -215,6 +215,18 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.barColor = value;
 				this.NotifyPropChange( PropertyIds.BarColor );
 			}
+		}
+
+		/// <summary>The colour of the appointment's bar in a view style; empty (transparent) when none is set.</summary>
+		internal System.Drawing.Color GetResolvedBarColor( ViewStyle viewStyle )
+		{
+			return this.barColor;
+		}
+
+		/// <summary>The application styling state of the appointment: selected when it is selected.</summary>
+		internal Infragistics.Win.AppStyling.RoleState RoleState
+		{
+			get { return this.Selected ? Infragistics.Win.AppStyling.RoleState.Selected : Infragistics.Win.AppStyling.RoleState.Normal; }
 		}
 
 		/// <summary>The reminder of the appointment (made on first use).</summary>

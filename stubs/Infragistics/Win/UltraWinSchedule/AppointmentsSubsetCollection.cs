@@ -122,6 +122,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.List.Remove( appointment );
 		}
 
+		/// <summary>Takes an appointment out of this subset (not out of the calendar info).</summary>
+		public void Remove( Appointment appointment )
+		{
+			this.InternalRemove( appointment );
+		}
+
 		/// <summary>Returns a typed enumerator over the appointments.</summary>
 		public new AppointmentSubsetEnumerator GetEnumerator()
 		{

@@ -71,5 +71,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			return this.name;
 		}
+
+		/// <summary>A holiday covers whole days.</summary>
+		public override Infragistics.Win.DefaultableBoolean IsAllDayEvent { get { return Infragistics.Win.DefaultableBoolean.True; } }
 	}
 }

@@ -196,6 +196,18 @@ namespace Infragistics.Win.UltraWinSchedule
 			return timeSlot != null && this.IsInWorkingHours( date.Date + timeSlot.StartTime.TimeOfDay );
 		}
 
+		/// <summary>Whether a span of a day (from start to end time of day) lies in the owner's working hours; with observeTime false only the work day counts.</summary>
+		internal bool IsInWorkingHours( DateTime date, TimeSpan startTime, TimeSpan endTime, bool observeTime )
+		{
+			if ( this.calendarInfo == null || !this.calendarInfo.GetResolvedIsWorkDay( date.DayOfWeek, this ) )
+				return false;
+			if ( !observeTime )
+				return true;
+			DateTime start, end;
+			this.calendarInfo.GetResolvedWorkDayTimes( date.DayOfWeek, this, false, out start, out end );
+			return startTime >= start.TimeOfDay && endTime <= end.TimeOfDay.Add( TimeSpan.FromSeconds( 1 ) );
+		}
+
 		/// <summary>Whether the time is in the owner's working hours.</summary>
 		public bool IsInWorkingHours( DateTime time )
 		{

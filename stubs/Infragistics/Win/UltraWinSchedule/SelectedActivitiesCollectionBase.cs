@@ -43,6 +43,17 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.Apply( next );
 		}
 
+		/// <summary>Unselects some items.</summary>
+		internal void RemoveHelper( SubObjectBase[] items )
+		{
+			List<ActivityBase> next = new List<ActivityBase>( this.List.Count );
+			foreach ( ActivityBase old in this.List )
+				if ( Array.IndexOf( items, old ) < 0 )
+					next.Add( old );
+			if ( next.Count != this.List.Count )
+				this.Apply( next );
+		}
+
 		/// <summary>Unselects an item.</summary>
 		internal void RemoveItem( ActivityBase item )
 		{

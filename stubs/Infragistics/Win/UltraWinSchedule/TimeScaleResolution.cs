@@ -8,6 +8,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		Minute,
 		/// <summary>Hour.</summary>
 		Hour,
+		/// <summary>The current logical day.</summary>
+		CurrentLogicalDay,
 		/// <summary>Day.</summary>
 		Day,
 		/// <summary>Week.</summary>

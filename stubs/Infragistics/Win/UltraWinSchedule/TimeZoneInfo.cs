@@ -51,6 +51,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Returns the display name.</summary>
+		/// <summary>A time in this zone: a UTC time (or, for another kind, a local time) converted to the zone.</summary>
+		public DateTime ToLocalTime( DateTime time, DateTimeKind kind )
+		{
+			DateTime utc = kind == DateTimeKind.Utc
+				? DateTime.SpecifyKind( time, DateTimeKind.Utc )
+				: System.TimeZoneInfo.ConvertTimeToUtc( DateTime.SpecifyKind( time, DateTimeKind.Unspecified ), System.TimeZoneInfo.Local );
+			return DateTime.SpecifyKind( System.TimeZoneInfo.ConvertTimeFromUtc( utc, this.zone ), DateTimeKind.Unspecified );
+		}
+
 		public override string ToString()
 		{
 			return this.zone.DisplayName;

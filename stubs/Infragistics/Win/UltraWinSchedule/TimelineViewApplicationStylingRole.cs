@@ -19,5 +19,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		TimelineViewColumnHeaderDateNavigationButton = 3,
 		/// <summary>TimelineViewRowLabel.</summary>
 		TimelineViewRowLabel = 4,
+		/// <summary>TimelineViewColumnHeaderDays.</summary>
+		TimelineViewColumnHeaderDays = 5,
 	}
 }

@@ -108,5 +108,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		Visible,
 		/// <summary>WorkingHourAppearance.</summary>
 		WorkingHourAppearance,
+		/// <summary>LabelText.</summary>
+		LabelText,
+		/// <summary>HeaderAppearance.</summary>
+		HeaderAppearance,
+		/// <summary>DateNavigationButtonVisibility.</summary>
+		DateNavigationButtonVisibility,
+		/// <summary>DateNavigationButtonAction.</summary>
+		DateNavigationButtonAction,
 	}
 }

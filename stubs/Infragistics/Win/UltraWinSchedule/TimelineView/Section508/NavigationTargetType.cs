@@ -4,7 +4,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Infragistics.Win.UltraWinSchedule
+namespace Infragistics.Win.UltraWinSchedule.TimelineView.Section508
 {
 	/// <summary>What keyboard navigation of the timeline view moves to.</summary>
 	public enum NavigationTargetType

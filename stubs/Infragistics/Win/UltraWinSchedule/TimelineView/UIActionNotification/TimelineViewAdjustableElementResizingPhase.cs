@@ -4,7 +4,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Infragistics.Win.UltraWinSchedule
+namespace Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification
 {
 	/// <summary>The phases of a resize of a column or row of the timeline view.</summary>
 	public enum TimelineViewAdjustableElementResizingPhase

@@ -1,0 +1,161 @@
+// Stand-in for the missing rest of the control library: the in-place editing of an appointment's subject in a timeline view.
+using System;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UIActionNotification;
+
+namespace Infragistics.Win.UltraWinSchedule.TimelineView
+{
+	/// <summary>
+	/// The in-place editing of an appointment's subject in a timeline view: entering raises
+	/// AppointmentEnteringEditMode (cancelable) and AppointmentEditModeEntered and puts the
+	/// appointment element's editor into edit mode; exiting raises AppointmentExitingEditMode,
+	/// stores the edited text as the subject when the changes are applied, and raises
+	/// AppointmentEditModeExited. Enter in the editor keeps the text, Escape drops it.
+	/// </summary>
+	internal class EmbeddableEditorManager : IDisposable
+	{
+		private readonly UltraTimelineView control;
+		private Appointment editModeActivity;
+		private EmbeddableEditorBase editor;
+		private Appointment lastSelectedAppointment;
+		private EmbeddableEditorBase hookedEditor;
+
+		/// <summary>Creates the manager of a timeline view.</summary>
+		internal EmbeddableEditorManager( UltraTimelineView control )
+		{
+			this.control = control;
+		}
+
+		/// <summary>The appointment being edited, or null.</summary>
+		internal Appointment EditModeActivity { get { return this.editModeActivity; } }
+
+		/// <summary>The appointment selected last (edited on a later click).</summary>
+		internal Appointment LastSelectedAppointment { get { return this.lastSelectedAppointment; } }
+
+		/// <summary>Whether an appointment is being edited.</summary>
+		internal bool IsInEditMode() { return this.editModeActivity != null; }
+
+		/// <summary>Whether an appointment is the one being edited.</summary>
+		internal bool IsInEditMode( Appointment appointment ) { return appointment != null && this.editModeActivity == appointment; }
+
+		/// <summary>Remembers the appointment selected last.</summary>
+		internal void SetLastSelectedAppointment( Appointment appointment ) { this.lastSelectedAppointment = appointment; }
+
+		/// <summary>Whether an appointment may be edited: it is not locked and nothing is being edited.</summary>
+		internal bool CanEnterEditMode( Appointment appointment )
+		{
+			return appointment != null && !appointment.LockedResolved && this.editModeActivity == null;
+		}
+
+		/// <summary>Starts editing an appointment's subject in its editor element.</summary>
+		internal bool EnterEditMode( Appointment appointment, EmbeddableUIElementBase element, bool selectAll, UIAction action )
+		{
+			return this.EnterEditMode( appointment, element, selectAll, action, false );
+		}
+
+		/// <summary>Starts editing an appointment's subject in its editor element; false if a handler cancels or the editor refuses.</summary>
+		internal bool EnterEditMode( Appointment appointment, EmbeddableUIElementBase element, bool selectAll, UIAction action, bool isAutoCreateAppointment )
+		{
+			if ( appointment == null || element == null || this.editModeActivity != null )
+				return false;
+
+			AppointmentEnteringEditModeEventArgs entering = new AppointmentEnteringEditModeEventArgs( appointment );
+			this.control.EventManager.FireEvent( TimelineViewEventIds.AppointmentEnteringEditMode, entering );
+			if ( entering.Cancel )
+				return false;
+
+			EmbeddableEditorBase editor = element.Editor;
+			this.editModeActivity = appointment;
+			this.editor = editor;
+			if ( editor == null || !editor.EnterEditMode( element ) )
+			{
+				this.editModeActivity = null;
+				this.editor = null;
+				return false;
+			}
+
+			this.HookEditorEvents( editor, false );
+			this.control.EventManager.FireEvent( TimelineViewEventIds.AppointmentEditModeEntered, new AppointmentEditModeEnteredEventArgs( appointment ) );
+			return true;
+		}
+
+		/// <summary>Ends editing; with applyChanges the edited text becomes the subject. False if a handler cancels (unless forced).</summary>
+		internal bool ExitEditMode( bool forceExit, bool applyChanges )
+		{
+			Appointment appointment = this.editModeActivity;
+			if ( appointment == null )
+				return true;
+
+			EmbeddableEditorBase editor = this.editor;
+			string oldValue = appointment.Subject ?? string.Empty;
+			string newValue = editor != null ? editor.CurrentEditText : oldValue;
+
+			AppointmentExitingEditModeEventArgs exiting = new AppointmentExitingEditModeEventArgs( appointment, oldValue, newValue, applyChanges );
+			this.control.EventManager.FireEvent( TimelineViewEventIds.AppointmentExitingEditMode, exiting );
+			if ( exiting.Cancel && !forceExit )
+				return false;
+
+			this.editModeActivity = null;
+			this.editor = null;
+			this.HookEditorEvents( editor, true );
+			if ( editor != null && editor.IsInEditMode )
+				editor.ExitEditMode( true, exiting.ApplyChanges );
+
+			if ( exiting.ApplyChanges && !string.Equals( exiting.NewValue, oldValue ) )
+				appointment.Subject = exiting.NewValue;
+
+			this.control.EventManager.FireEvent( TimelineViewEventIds.AppointmentEditModeExited, new AppointmentEditModeExitedEventArgs( appointment ) );
+			if ( this.control.UIElement != null )
+				this.control.UIElement.DirtyChildElements( true );
+			return true;
+		}
+
+		/// <summary>A click outside the edited appointment ends editing and keeps the text.</summary>
+		internal void OnControlMouseDown( MouseEventArgs e )
+		{
+			if ( this.editModeActivity == null || this.control.UIElement == null )
+				return;
+			UIElement element = this.control.UIElement.ElementFromPoint( new System.Drawing.Point( e.X, e.Y ) );
+			AppointmentUIElement appointmentElement = element != null ? element.GetAncestor( typeof( AppointmentUIElement ) ) as AppointmentUIElement ?? element as AppointmentUIElement : null;
+			if ( appointmentElement == null || appointmentElement.Appointment != this.editModeActivity )
+				this.ExitEditMode( false, true );
+		}
+
+		/// <summary>Hooks (or, with forceRemove, unhooks) the editor's keys: Enter keeps the text, Escape drops it.</summary>
+		internal void HookEditorEvents( EmbeddableEditorBase editor, bool forceRemove )
+		{
+			if ( this.hookedEditor != null )
+			{
+				this.hookedEditor.KeyDown -= new KeyEventHandler( this.OnEditorKeyDown );
+				this.hookedEditor = null;
+			}
+			if ( forceRemove || editor == null )
+				return;
+			editor.KeyDown += new KeyEventHandler( this.OnEditorKeyDown );
+			this.hookedEditor = editor;
+		}
+
+		private void OnEditorKeyDown( object sender, KeyEventArgs e )
+		{
+			if ( e.KeyCode == Keys.Enter )
+			{
+				e.Handled = true;
+				this.ExitEditMode( false, true );
+			}
+			else if ( e.KeyCode == Keys.Escape )
+			{
+				e.Handled = true;
+				this.ExitEditMode( true, false );
+			}
+		}
+
+		/// <summary>Ends editing without keeping the text and lets go of the editor.</summary>
+		public void Dispose()
+		{
+			if ( this.editModeActivity != null )
+				this.ExitEditMode( true, false );
+			this.HookEditorEvents( null, true );
+		}
+	}
+}

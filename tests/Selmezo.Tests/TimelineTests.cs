@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+using TimelineAppointmentElement = Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// The timeline view: appointments of the calendar info reach its element tree, and its
+    /// visible range follows scrolling by the primary interval.
+    /// </summary>
+    public class TimelineTests
+    {
+        private static readonly DateTime Day = new DateTime(2025, 3, 12);
+
+        private static void Collect<T>(UIElement element, List<T> found) where T : UIElement
+        {
+            if (element is T)
+                found.Add((T)element);
+            foreach (UIElement child in element.ChildElements)
+                Collect(child, found);
+        }
+
+        private static List<T> LaidOut<T>(UIElement root) where T : UIElement
+        {
+            root.VerifyChildElements(true);
+            List<T> found = new List<T>();
+            Collect(root, found);
+            return found;
+        }
+
+        private static UltraTimelineView CreateTimeline(UltraCalendarInfo info)
+        {
+            UltraTimelineView view = new UltraTimelineView();
+            view.CalendarInfo = info;
+            view.PrimaryInterval = new TimeInterval(1, TimeIntervalUnits.Hours);
+            view.Size = new Size(900, 400);
+            view.EnsureDateTimeVisible(Day.AddHours(8));
+            return view;
+        }
+
+        [Fact]
+        public void AppointmentsInTheVisibleRangeGetAppointmentElements()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment morning = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Morning");
+            Appointment noon = info.Appointments.Add(Day.AddHours(12), Day.AddHours(13), "Noon");
+            info.Appointments.Add(Day.AddDays(5).AddHours(9), Day.AddDays(5).AddHours(10), "Next week");
+            UltraTimelineView view = CreateTimeline(info);
+
+            List<TimelineAppointmentElement> shown = LaidOut<TimelineAppointmentElement>(view.UIElement);
+
+            Assert.Equal(2, shown.Count);
+            Assert.Contains(shown, e => e.Appointment == morning);
+            Assert.Contains(shown, e => e.Appointment == noon);
+            Assert.All(shown, e => Assert.True(e.Rect.Width > 0 && e.Rect.Height > 0));
+            TimelineAppointmentElement morningElement = shown.Find(e => e.Appointment == morning);
+            TimelineAppointmentElement noonElement = shown.Find(e => e.Appointment == noon);
+            Assert.True(morningElement.Rect.Left < noonElement.Rect.Left);
+        }
+
+        [Fact]
+        public void ScrollingForwardOneIntervalMovesTheVisibleRangeByThePrimaryInterval()
+        {
+            UltraTimelineView view = CreateTimeline(new UltraCalendarInfo());
+            view.UIElement.VerifyChildElements(true);
+            DateTime before = view.VisibleDateTimeRange.StartDateTime;
+
+            Assert.True(view.PerformAction(UltraTimelineViewAction.ScrollForwardOneInterval));
+            Assert.Equal(before.AddHours(1), view.VisibleDateTimeRange.StartDateTime);
+
+            Assert.True(view.PerformAction(UltraTimelineViewAction.ScrollBackwardOneInterval));
+            Assert.Equal(before, view.VisibleDateTimeRange.StartDateTime);
+        }
+
+        [Fact]
+        public void ColumnHeadersShowTheirColumnsAndRaiseColumnHeaderInitializing()
+        {
+            UltraTimelineView view = CreateTimeline(new UltraCalendarInfo());
+            List<DateTime> initialized = new List<DateTime>();
+            view.ColumnHeaderInitializing += (sender, e) => initialized.Add(e.DateTimeRange.StartDateTime);
+
+            List<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement> headers =
+                LaidOut<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement>(view.UIElement);
+
+            Assert.NotEmpty(headers);
+            Assert.Equal(headers.Count, initialized.Count);
+            DateTimeRange visible = view.VisibleDateTimeRange;
+            Assert.Contains(headers, h => h.StartTime == visible.StartDateTime);
+            Assert.All(headers, h => Assert.True(h.EndTime > h.StartTime && h.Rect.Width > 0));
+        }
+
+        [Fact]
+        public void ClickOnATimeSlotSelectsItsRange()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            UltraTimelineView view = CreateTimeline(info);
+            SelectedDateTimeRangeChangedEventArgs changed = null;
+            view.SelectedDateTimeRangeChanged += (sender, e) => changed = e;
+            Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement slot =
+                LaidOut<Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement>(view.UIElement)
+                    .Find(e => e.DateTimeRange.StartDateTime == Day.AddHours(10));
+            Assert.NotNull(slot);
+            Point middle = new Point(slot.Rect.X + slot.Rect.Width / 2, slot.Rect.Y + slot.Rect.Height / 2);
+
+            ((ControlUIElementBase)view.UIElement).ProcessMouseDown(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+            ((ControlUIElementBase)view.UIElement).ProcessMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+
+            Assert.NotNull(view.SelectedDateTimeRange);
+            Assert.Equal(Day.AddHours(10), view.SelectedDateTimeRange.StartDateTime);
+            Assert.True(view.SelectedDateTimeRange.EndDateTime < Day.AddHours(11));
+            Assert.NotNull(changed);
+        }
+
+        [Fact]
+        public void ClickOnAnAppointmentSelectsItInTheCalendarInfo()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Morning");
+            Appointment noon = info.Appointments.Add(Day.AddHours(12), Day.AddHours(14), "Noon");
+            UltraTimelineView view = CreateTimeline(info);
+            TimelineAppointmentElement element = LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == noon);
+            Point middle = new Point(element.Rect.X + element.Rect.Width / 2, element.Rect.Y + element.Rect.Height / 2);
+
+            ((ControlUIElementBase)view.UIElement).ProcessMouseDown(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+            ((ControlUIElementBase)view.UIElement).ProcessMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, middle.X, middle.Y, 0));
+
+            Assert.Equal(1, info.SelectedAppointments.Count);
+            Assert.Same(noon, info.SelectedAppointments[0]);
+        }
+    }
+}
