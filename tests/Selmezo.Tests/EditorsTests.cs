@@ -46,6 +46,22 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ContactRepeatingData_KeepsEachValueUnderItsType()
+        {
+            using (Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlContactRepeatingData list = new Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlContactRepeatingData())
+            {
+                list.AddValue("Work", "555-0100");
+                list.AddValue("Mobile", "555-0199");
+
+                Assert.Equal(2, list.NumberOfRows);
+                Assert.Equal("Mobile", list.GetValueType(1));
+                Assert.Equal("555-0199", list.GetValue(1));
+                Assert.Equal("555-0100", list.FindValue("Work"));
+                Assert.Null(list.FindValue("Home"));
+            }
+        }
+
+        [Fact]
         public void Conflicts_OverlappingTimedEventsConflictButAllDayAndTouchingOnesDoNot()
         {
             using (UltraCalendarInfo calendarInfo = new UltraCalendarInfo())

@@ -218,7 +218,7 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
             ultraGrid.DisplayLayout.MaxRowScrollRegions = 1;
             ultraGrid.DisplayLayout.Override.AllowColSizing = AllowColSizing.Default;
             // The Type column is limited to the combo's list items.
-            this.ultraGrid.DisplayLayout.Bands[0].Columns[COL_KEY_TYPE].Style = ColumnStyle.DropDownList;
+            this.ultraGrid.DisplayLayout.Bands[0].Columns[COL_KEY_TYPE].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
         }
 
         protected override void InitializeStrings()

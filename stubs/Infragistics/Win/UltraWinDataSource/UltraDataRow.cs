@@ -61,6 +61,13 @@ namespace Infragistics.Win.UltraWinDataSource
 		/// <summary>Free data of the caller.</summary>
 		public object Tag { get; set; }
 
+		/// <summary>Gets or sets the value in the column with the key.</summary>
+		public object this[ string key ]
+		{
+			get { return this.GetCellValue( key ); }
+			set { this.SetCellValue( key, value ); }
+		}
+
 		/// <summary>The value in the column with the key.</summary>
 		public object GetCellValue( string key )
 		{

@@ -2,27 +2,28 @@
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>clipboard operations on several cells</summary>
+	[System.Flags]
 	public enum AllowMultiCellOperation
 	{
 		/// <summary>Default.</summary>
-		Default,
+		Default = 0,
 		/// <summary>None.</summary>
-		None,
+		None = 1,
 		/// <summary>Copy.</summary>
-		Copy,
+		Copy = 2,
 		/// <summary>CopyWithHeaders.</summary>
-		CopyWithHeaders,
+		CopyWithHeaders = 4,
 		/// <summary>Cut.</summary>
-		Cut,
+		Cut = 8,
 		/// <summary>Delete.</summary>
-		Delete,
+		Delete = 16,
 		/// <summary>Paste.</summary>
-		Paste,
+		Paste = 32,
 		/// <summary>Undo.</summary>
-		Undo,
+		Undo = 64,
 		/// <summary>Redo.</summary>
-		Redo,
+		Redo = 128,
 		/// <summary>All.</summary>
-		All,
+		All = Copy | CopyWithHeaders | Cut | Delete | Paste | Undo | Redo,
 	}
 }

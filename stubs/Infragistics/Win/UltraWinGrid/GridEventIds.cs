@@ -75,5 +75,9 @@ namespace Infragistics.Win.UltraWinGrid
 		BeforeSortChange,
 		/// <summary>AfterSortChange.</summary>
 		AfterSortChange,
+		/// <summary>ClickCellButton.</summary>
+		ClickCellButton,
+		/// <summary>AfterPerformAction.</summary>
+		AfterPerformAction,
 	}
 }

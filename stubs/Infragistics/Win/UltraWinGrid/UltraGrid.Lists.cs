@@ -46,7 +46,10 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Performs a keyboard action of the grid (e.g. leave edit mode); true when it was performed.</summary>
 		public bool PerformAction( UltraGridAction action )
 		{
-			return this.DisplayLayout.PerformAction( action, false, false );
+			bool performed = this.DisplayLayout.PerformAction( action, false, false );
+			if ( performed )
+				this.FireEvent( GridEventIds.AfterPerformAction, new AfterUltraGridPerformActionEventArgs( action ) );
+			return performed;
 		}
 
 		/// <summary>Raises <see cref="AfterRowFilterChanged"/>.</summary>

@@ -85,8 +85,14 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>IsPrinting (kept as set).</summary>
 		internal bool IsPrinting { get; set; }
 
-		/// <summary>KeyActionMappings (kept as set).</summary>
-		internal KeyActionMappingsBase KeyActionMappings { get; set; }
+		/// <summary>KeyActionMappings (kept as set; a grid starts with an empty <see cref="GridKeyActionMappings"/>).</summary>
+		internal KeyActionMappingsBase KeyActionMappings
+		{
+			get { return this.keyActionMappings ?? ( this.keyActionMappings = new GridKeyActionMappings() ); }
+			set { this.keyActionMappings = value; }
+		}
+
+		private KeyActionMappingsBase keyActionMappings;
 
 		/// <summary>NotifyPropChange.</summary>
 		internal void NotifyPropChange( object a0 = null )

@@ -68,6 +68,12 @@ namespace Infragistics.Win.UltraWinGrid
 				UltraGridColumn column = this.bandZero.Columns.Add( property.Name );
 				column.PropertyDescriptor = property;
 			}
+			// the unbound columns the designer added to the band of the same key (e.g. button columns) join it
+			foreach ( UltraGridBand designed in this.DisplayLayout.BandsSerializer )
+				if ( designed.Key == this.bandZero.Key )
+					foreach ( UltraGridColumn column in designed.Columns )
+						if ( column.PropertyDescriptor == null && !this.bandZero.Columns.Exists( column.Key ) )
+							this.bandZero.Columns.InternalAdd( column );
 			this.rows = new RowsCollection( this.bandZero, null );
 			IList list = this.GetBoundList();
 			if ( list != null )

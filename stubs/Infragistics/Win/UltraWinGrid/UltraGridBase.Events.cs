@@ -123,6 +123,27 @@ namespace Infragistics.Win.UltraWinGrid
 			remove { this.RemoveGridHandler( GridEventIds.BeforeSortChange, value ); }
 		}
 
+		/// <summary>Raised after rows were deleted.</summary>
+		public event EventHandler AfterRowsDeleted
+		{
+			add { this.AddGridHandler( GridEventIds.AfterRowsDeleted, value ); }
+			remove { this.RemoveGridHandler( GridEventIds.AfterRowsDeleted, value ); }
+		}
+
+		/// <summary>Raised when the button of a cell (of a column that shows buttons) is clicked.</summary>
+		public event CellEventHandler ClickCellButton
+		{
+			add { this.AddGridHandler( GridEventIds.ClickCellButton, value ); }
+			remove { this.RemoveGridHandler( GridEventIds.ClickCellButton, value ); }
+		}
+
+		/// <summary>Raised after a keyboard action was performed.</summary>
+		public event AfterUltraGridPerformActionEventHandler AfterPerformAction
+		{
+			add { this.AddGridHandler( GridEventIds.AfterPerformAction, value ); }
+			remove { this.RemoveGridHandler( GridEventIds.AfterPerformAction, value ); }
+		}
+
 		/// <summary>Raised when a band's sort changed.</summary>
 		public event BandEventHandler AfterSortChange
 		{

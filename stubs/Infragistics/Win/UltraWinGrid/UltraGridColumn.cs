@@ -21,6 +21,12 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Creates the column with the key.</summary>
 		public UltraGridColumn( string key ) : base( key ) { }
 
+		/// <summary>Creates an unbound column with the key (the designer gives its index among the unbound columns).</summary>
+		public UltraGridColumn( string key, int index ) : base( key ) { }
+
+		/// <summary>Gets or sets when the cells show their button.</summary>
+		public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+
 		/// <summary>The band of the column.</summary>
 		public UltraGridBand Band { get { return this.band; } }
 

@@ -593,8 +593,14 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>TabNavigation (kept as set).</summary>
 		internal TabNavigation TabNavigation { get; set; }
 
-		/// <summary>ValueLists (kept as set).</summary>
-		internal ValueListsCollection ValueLists { get; set; }
+		/// <summary>ValueLists (kept as set; an empty collection until set).</summary>
+		internal ValueListsCollection ValueLists
+		{
+			get { return this.valueLists ?? ( this.valueLists = new ValueListsCollection() ); }
+			set { this.valueLists = value; }
+		}
+
+		private ValueListsCollection valueLists;
 
 		/// <summary>ViewStyle (kept as set).</summary>
 		internal object ViewStyle { get; set; }

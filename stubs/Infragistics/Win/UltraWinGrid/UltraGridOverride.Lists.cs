@@ -45,6 +45,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public AllowColSizing AllowColSizing { get; set; }
 		/// <summary>How columns can be swapped.</summary>
 		public AllowColSwapping AllowColSwapping { get; set; }
+		/// <summary>Which clipboard operations work on several cells (flags).</summary>
+		public AllowMultiCellOperation AllowMultiCellOperations { get; set; }
 		/// <summary>Whether rows can be deleted.</summary>
 		public DefaultableBoolean AllowDelete { get; set; }
 		/// <summary>Whether rows can be grouped by a column.</summary>

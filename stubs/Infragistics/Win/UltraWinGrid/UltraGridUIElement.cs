@@ -341,6 +341,9 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( grid == null || cell == null || cell.Row != this.mouseDownRow )
 				return;
 			grid.FireEvent( GridEventIds.ClickCell, new ClickCellEventArgs( cell ) );
+			if ( cell.Column.Style == ColumnStyle.Button || cell.Column.Style == ColumnStyle.EditButton
+				|| ( cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Default && cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Never ) )
+				grid.FireEvent( GridEventIds.ClickCellButton, new CellEventArgs( cell ) );
 			this.ToggleCheckBoxCell( cell );
 		}
 
