@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 UltraToolbarBase left = systemMenuToolbar;
                 if (left != null)
                 {
-                    sizeResolved = left.UseLargeImagesResolved ? UltraToolbarsManager.ImageSizeLarge : UltraToolbarsManager.ImageSizeSmall;
+                    sizeResolved = left.UseLargeImagesResolved ? this.ImageSizeLarge : this.ImageSizeSmall;
                 }
                 else
                 {

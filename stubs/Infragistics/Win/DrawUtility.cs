@@ -183,6 +183,59 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Moves a rectangle horizontally inside another by the alignment.</summary>
+		/// <summary>Draws the rounded border of an Office 2007 ribbon button in its state (none while it is neither hot nor pressed nor checked).</summary>
+		public static void DrawOffice2007RibbonButtonBorders(ref UIElementDrawParams drawParams, UIElementButtonState state, bool enabled, Corners roundedCorners)
+		{
+			if (state == UIElementButtonState.Normal || !enabled)
+				return;
+			DrawRoundedButtonBorder(ref drawParams, Office2007ColorTable.Colors.ButtonBorderOuter, roundedCorners);
+		}
+
+		/// <summary>Draws the rounded border of a scenic ribbon button in its state (none while it is neither hot nor pressed nor checked).</summary>
+		public static void DrawScenicRibbonButtonBorders(ref UIElementDrawParams drawParams, UIElementButtonState state, Corners roundedCorners)
+		{
+			if (state == UIElementButtonState.Normal)
+				return;
+			DrawRoundedButtonBorder(ref drawParams, ScenicRibbonColorTable.Colors.ButtonBorderColor, roundedCorners);
+		}
+
+		/// <summary>Draws the rounded border of a Windows Vista toolbar button.</summary>
+		public static void DrawWindowsVistaToolbarButtonBorders(ref UIElementDrawParams drawParams, Corners roundedCorners)
+		{
+			DrawRoundedButtonBorder(ref drawParams, SystemColors.ControlDark, roundedCorners);
+		}
+
+		private static void DrawRoundedButtonBorder(ref UIElementDrawParams drawParams, Color color, Corners roundedCorners)
+		{
+			Rectangle r = drawParams.Element.Rect;
+			r.Width--;
+			r.Height--;
+			using (Pen pen = new Pen(color))
+			using (System.Drawing.Drawing2D.GraphicsPath path = RoundedPath(r, roundedCorners, 2))
+				drawParams.Graphics.DrawPath(pen, path);
+		}
+
+		/// <summary>The region inside a border of the style with the corners rounded (a rectangle for square styles).</summary>
+		public static Region CreateBorderRegion(Rectangle rect, UIElementBorderStyle borderStyle, Corners roundedCorners)
+		{
+			if (borderStyle != UIElementBorderStyle.RoundedRectangle4 && borderStyle != UIElementBorderStyle.Rounded4)
+				return new Region(rect);
+			using (System.Drawing.Drawing2D.GraphicsPath path = RoundedPath(rect, roundedCorners, 2))
+				return new Region(path);
+		}
+
+		private static System.Drawing.Drawing2D.GraphicsPath RoundedPath(Rectangle r, Corners corners, int radius)
+		{
+			System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
+			int d = radius * 2;
+			if ((corners & Corners.UpperLeft) != 0) path.AddArc(r.Left, r.Top, d, d, 180, 90); else path.AddLine(r.Left, r.Top, r.Left, r.Top);
+			if ((corners & Corners.UpperRight) != 0) path.AddArc(r.Right - d, r.Top, d, d, 270, 90); else path.AddLine(r.Right, r.Top, r.Right, r.Top);
+			if ((corners & Corners.LowerRight) != 0) path.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90); else path.AddLine(r.Right, r.Bottom, r.Right, r.Bottom);
+			if ((corners & Corners.LowerLeft) != 0) path.AddArc(r.Left, r.Bottom - d, d, d, 90, 90); else path.AddLine(r.Left, r.Bottom, r.Left, r.Bottom);
+			path.CloseFigure();
+			return path;
+		}
+
 		public static void AdjustHAlign(HAlign hAlign, ref Rectangle rect, Rectangle containerRect)
 		{
 			switch (hAlign)

@@ -7,6 +7,9 @@ namespace Infragistics.Win
 	/// <summary>An element that draws a text with its resolved font, color and alignment.</summary>
 	public class TextUIElement : UIElement
 	{
+		/// <summary>How an ampersand in the text shows (as a mnemonic underline, hidden or as is).</summary>
+		public System.Drawing.Text.HotkeyPrefix HotkeyPrefix { get; set; }
+
 		private string text;
 		private bool multiLine;
 		private bool wrapText;

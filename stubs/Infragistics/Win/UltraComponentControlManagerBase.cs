@@ -9,6 +9,21 @@ namespace Infragistics.Win
 		/// <summary>Creates the component.</summary>
 		protected UltraComponentControlManagerBase() { }
 
+		private int updateCount;
+
+		/// <summary>Whether an update is under way (between BeginUpdate and EndUpdate).</summary>
+		protected bool IsUpdating { get { return this.updateCount > 0; } }
+
+		/// <summary>Holds back redrawing until the matching EndUpdate.</summary>
+		protected void BeginUpdate() { this.updateCount++; }
+
+		/// <summary>Ends an update; the last one redraws the controls.</summary>
+		protected void EndUpdate()
+		{
+			if (this.updateCount > 0 && --this.updateCount == 0)
+				this.InvalidateControls();
+		}
+
 		/// <summary>Redraws the managed controls.</summary>
 		protected virtual void InvalidateControls() { }
 

@@ -14,6 +14,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		private readonly List<NavigationHistoryItem> forward = new List<NavigationHistoryItem>();
 		private NavigationToolbarSettings settings;
 
+		/// <summary>Whether the navigation toolbar shows the MDI child's history (merged).</summary>
+		internal NavigationToolbar MergedChildToolbar { get; private set; }
+
+		/// <summary>Takes the MDI child's navigation toolbar as the one whose history shows.</summary>
+		internal void MergeMdiChildToolbar(NavigationToolbar child) { this.MergedChildToolbar = child; }
+
 		internal NavigationToolbar(UltraToolbarsManager manager) : base("NavigationToolbar") { this.manager = manager; }
 
 		/// <summary>The item shown now, or null.</summary>

@@ -10,6 +10,22 @@ namespace Infragistics.Win.UltraWinToolbars
 		private ToolsCollection tools;
 		private ToolbarSettings settings;
 
+		/// <summary>Whether the child's menu of the same key takes this menu's place (an MDI merge).</summary>
+		internal bool IsReplacedByMdiChildMenu { get; set; }
+
+		/// <summary>Whether the menu is the parent's copy of an MDI child's menu.</summary>
+		internal bool IsMdiChildMenu { get; set; }
+
+		/// <summary>The parent's copy of this (MDI child's) menu: same key and caption, with this menu's tools.</summary>
+		internal PopupMenuTool CreateMenuForMdiMerge()
+		{
+			PopupMenuTool copy = new PopupMenuTool(this.Key);
+			copy.SharedProps.Caption = this.SharedProps.Caption;
+			foreach (ToolBase tool in this.Tools)
+				copy.Tools.Add((ToolBase)tool.Clone());
+			return copy;
+		}
+
 		/// <summary>Creates a popup menu tool with a key.</summary>
 		public PopupMenuTool(string key) : base(key) { }
 

@@ -35,6 +35,33 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The key tip of the tool.</summary>
 		public string KeyTip { get; set; }
 
+		/// <summary>Whether the popup is being opened.</summary>
+		internal bool IsOpening { get; set; }
+
+		/// <summary>Whether the tool's button part is checked (a segmented state button; never here).</summary>
+		internal bool Checked { get { return false; } }
+
+		/// <summary>Whether the button is pressed: while its popup is open.</summary>
+		internal bool IsPressed { get { return this.IsOpen; } }
+
+		/// <summary>How the drop-down arrow shows: segmented when the tool shows as a split button.</summary>
+		internal DropDownArrowStyle DropDownArrowStyleResolved
+		{
+			get { return this.DisplayDropDownArrowSegmented ? DropDownArrowStyle.Segmented : DropDownArrowStyle.Standard; }
+		}
+
+		/// <summary>Whether the drop-down arrow has a part of its own.</summary>
+		internal bool IsSegmentedDropDownArrowStyle
+		{
+			get { DropDownArrowStyle style = this.DropDownArrowStyleResolved; return style == DropDownArrowStyle.Segmented || style == DropDownArrowStyle.SegmentedStateButton; }
+		}
+
+		/// <summary>The size of the drop-down arrow (larger with large images).</summary>
+		internal ArrowUIElement.ArrowSize ArrowSize
+		{
+			get { return this.UseLargeImagesOnToolbarResolved ? ArrowUIElement.ArrowSize.Normal : ArrowUIElement.ArrowSize.Small; }
+		}
+
 		/// <summary>The caption shown (the key when no caption is set).</summary>
 		internal string CaptionResolved { get { return this.SharedProps.Caption ?? this.Key; } }
 

@@ -8,6 +8,17 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class SharedProps
 	{
 		internal readonly List<ToolBase> tools = new List<ToolBase>();
+
+		/// <summary>How the tool merges with the MDI parent's tool of the same key.</summary>
+		public MenuMergeType MergeType { get; set; }
+
+		/// <summary>Sets the root tool the props belong to (an MDI merge placeholder is its own root): the tool shares them.</summary>
+		internal void InternalSetRootTool(ToolBase tool)
+		{
+			if (tool != null && !this.tools.Contains(tool))
+				this.tools.Add(tool);
+		}
+
 		private string caption;
 		private bool enabled = true;
 		private bool visible = true;

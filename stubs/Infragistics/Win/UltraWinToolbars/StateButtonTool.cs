@@ -42,6 +42,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			set { this.OptionSetKey = value != null ? value.Key : null; }
 		}
 
+		/// <summary>How the state button shows on a toolbar.</summary>
+		public StateButtonToolbarDisplayStyle ToolbarDisplayStyle { get; set; }
+
 		/// <summary>Whether the tool is checked; setting it raises ToolClick when the state changes.</summary>
 		public bool Checked
 		{

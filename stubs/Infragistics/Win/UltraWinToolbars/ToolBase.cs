@@ -99,8 +99,89 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The tool instance on display for this one (the stand-in merges no MDI child toolbars, so itself).</summary>
 		internal ToolBase ToolBeingDisplayed { get { return this; } }
 
-		/// <summary>The MDI child's tool this one stands for after a merge; the stand-in merges none, so null.</summary>
-		internal ToolBase UnderlyingTool { get { return null; } }
+		private ToolBase underlyingTool;
+
+		/// <summary>The MDI child's tool this one stands for after a merge, or null.</summary>
+		internal ToolBase UnderlyingTool { get { return this.underlyingTool; } }
+
+		/// <summary>Sets the MDI child's tool this one stands for (null: none).</summary>
+		internal void InternalSetUnderlyingTool(ToolBase tool) { this.underlyingTool = tool; }
+
+		/// <summary>Whether an MDI child's merge hides the tool.</summary>
+		internal bool IsHiddenByMdiMerge { get; set; }
+
+		/// <summary>Whether the tool stays hidden by every merge (replaced by the child's tool).</summary>
+		internal bool AlwaysHiddenByMdiMerge { get; set; }
+
+		/// <summary>Whether the tool draws as active (it is the manager's active tool).</summary>
+		internal bool DrawAsActive { get { return this.manager != null && this.manager.ActiveTool == this; } }
+
+		/// <summary>The tool as a popup tool, or null.</summary>
+		internal PopupToolBase PopupTool { get { return this as PopupToolBase; } }
+
+		/// <summary>The look of the tool's button: by the manager's style (ribbon buttons only on a shown ribbon).</summary>
+		internal UIElementButtonStyle ButtonStyle
+		{
+			get
+			{
+				UltraToolbarsManager mgr = this.ToolbarsManager;
+				if (mgr != null && mgr.HasRibbon && mgr.StyleResolved == ToolbarStyle.ScenicRibbon)
+					return UIElementButtonStyle.ScenicRibbonButton;
+				if (mgr != null && mgr.HasRibbon && mgr.StyleResolved == ToolbarStyle.Office2007)
+					return UIElementButtonStyle.Office2007RibbonButton;
+				return UIElementButtonStyle.Default;
+			}
+		}
+
+		/// <summary>How an ampersand in the caption shows: as a mnemonic underline.</summary>
+		internal System.Drawing.Text.HotkeyPrefix HotkeyPrefix { get { return System.Drawing.Text.HotkeyPrefix.Show; } }
+
+		/// <summary>Whether the toolbar of the tool shows large images.</summary>
+		internal bool UseLargeImagesOnToolbarResolved
+		{
+			get { UltraToolbarBase toolbar = this.owner as UltraToolbarBase; return toolbar != null && toolbar.UseLargeImagesResolved; }
+		}
+
+		/// <summary>Whether the tool shows as a large ribbon button (never: the stand-in shows no ribbon groups).</summary>
+		internal bool IsLargeRibbonTool { get { return false; } }
+
+		/// <summary>The caption of a large ribbon button split over two lines, or null when the tool is none.</summary>
+		internal LargeRibbonButtonTextInfoCache LargeRibbonButtonTextInfo { get { return null; } }
+
+		/// <summary>Whether the tool is the manager's active tool.</summary>
+		internal bool IsActiveTool { get { return this.DrawAsActive; } }
+
+		/// <summary>Resolves the tool's appearance (its shared appearance, then the defaults).</summary>
+		internal void ResolveAppearance(bool isMenu, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool isActive, bool isPressed, object info)
+		{
+			Appearance own = this.SharedProps.AppearancesSmall.Appearance;
+			if (own != null)
+				own.MergeData(ref appearance, ref requestedProps);
+		}
+
+		/// <summary>The part and state of a ribbon button an appearance is resolved for.</summary>
+		internal class ResolveAppearanceRibbonButtonInfo
+		{
+			internal readonly UIElementButtonType ButtonType;
+			internal readonly UIElementButtonState ButtonState;
+
+			internal ResolveAppearanceRibbonButtonInfo(UIElementButtonType buttonType, UIElementButtonState buttonState)
+			{
+				this.ButtonType = buttonType;
+				this.ButtonState = buttonState;
+			}
+		}
+
+		/// <summary>The caption of a large ribbon button split over two lines, with the lines' sizes.</summary>
+		internal class LargeRibbonButtonTextInfoCache
+		{
+			internal int LineCount;
+			internal string Line1, Line2;
+			internal System.Drawing.Size Line1Size, Line2Size, TotalTextSize;
+		}
+
+		/// <summary>Hides the tool's tool tip (the tool strip shows and hides its own).</summary>
+		internal void HideToolTip() { }
 
 		/// <summary>Hooks the displayed instance to its underlying tool and returns the tool hooked before; with no merged tools, nothing is hooked (null).</summary>
 		internal ToolBase AttachToUnderlyingTool() { return this.UnderlyingTool; }

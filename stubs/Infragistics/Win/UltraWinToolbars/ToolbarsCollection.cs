@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Infragistics.Win.UltraWinToolbars
 {
 	/// <summary>The toolbars of a toolbars manager, found by index or key.</summary>
-	public class ToolbarsCollection : IEnumerable
+	public class ToolbarsCollection : IEnumerable, IEnumerable<UltraToolbar>
 	{
 		private readonly List<UltraToolbar> list = new List<UltraToolbar>();
 		private readonly UltraToolbarsManager manager;
@@ -49,6 +49,24 @@ namespace Infragistics.Win.UltraWinToolbars
 			return this.list.Count - 1;
 		}
 
+		/// <summary>The index of the toolbar with the key, or -1.</summary>
+		public int IndexOf(string key)
+		{
+			for (int i = 0; i < this.list.Count; i++)
+				if (string.Equals(this.list[i].Key, key, StringComparison.OrdinalIgnoreCase))
+					return i;
+			return -1;
+		}
+
+		/// <summary>Adds a toolbar made by the manager (an MDI merge copy), showing it unless asked not to.</summary>
+		internal void InternalAdd(UltraToolbar toolbar, bool dirty)
+		{
+			toolbar.manager = this.manager;
+			this.list.Add(toolbar);
+			if (dirty)
+				this.manager.DirtyToolbars();
+		}
+
 		/// <summary>Adds a new toolbar with the key.</summary>
 		public UltraToolbar Add(string key)
 		{
@@ -80,5 +98,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		/// <summary>Enumerates the toolbars.</summary>
 		public IEnumerator GetEnumerator() { return this.list.GetEnumerator(); }
+
+		IEnumerator<UltraToolbar> IEnumerable<UltraToolbar>.GetEnumerator() { return this.list.GetEnumerator(); }
 	}
 }

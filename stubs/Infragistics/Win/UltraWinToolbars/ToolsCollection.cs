@@ -59,6 +59,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			return this.list.Count - 1;
 		}
 
+		/// <summary>Adds a tool made by the manager (an MDI merge placeholder).</summary>
+		internal void InternalAdd(ToolBase tool) { this.Add(tool); }
+
+		/// <summary>A copy of the tools as a list.</summary>
+		internal List<ToolBase> CloneIntoList() { return new List<ToolBase>(this.list); }
+
 		/// <summary>Adds tools.</summary>
 		public void AddRange(ToolBase[] tools)
 		{

@@ -40,5 +40,70 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		/// <summary>Whether the toolbar is listed in the toolbar list.</summary>
 		public bool ShowInToolbarList { get; set; } = true;
+
+		private UltraToolbar underlyingToolbar;
+
+		/// <summary>The kind of toolbar.</summary>
+		public ToolbarType ToolbarType { get { return ToolbarType.Normal; } }
+
+		/// <summary>Whether the toolbar is the parent's copy of a merged MDI child's toolbar.</summary>
+		internal bool IsMdiMergeToolbar { get; set; }
+
+		/// <summary>Whether an MDI child's merge hides the toolbar.</summary>
+		internal bool IsHiddenByMdiMerge { get; set; }
+
+		/// <summary>Whether the toolbar waits to be docked for the first time.</summary>
+		internal bool InitialDockPending { get; set; }
+
+		/// <summary>The MDI child's toolbar this copy stands for, or null.</summary>
+		internal UltraToolbar UnderlyingToolbar { get { return this.underlyingToolbar; } }
+
+		/// <summary>Sets the MDI child's toolbar this copy stands for; the copy shows its tools.</summary>
+		internal void InternalSetUnderlyingToolbar(UltraToolbar toolbar)
+		{
+			this.underlyingToolbar = toolbar;
+			if (this.IsMdiMergeToolbar)
+			{
+				this.Tools.Clear();
+				if (toolbar != null)
+					foreach (ToolBase tool in toolbar.Tools)
+						this.Tools.Add((ToolBase)tool.Clone());
+			}
+		}
+
+		/// <summary>Shares the settings of another toolbar (an MDI merge copy shows as the child's).</summary>
+		internal void InternalSetToolbarSettings(ToolbarSettings settings) { this.InternalSetSettings(settings); }
+
+		/// <summary>The task pane toolbar whose header this toolbar is, or null.</summary>
+		internal UltraTaskPaneToolbar OwningTaskPaneToolbar { get; set; }
+
+		/// <summary>Whether the toolbar shows: visible and not hidden by an MDI merge.</summary>
+		internal bool VisibleResolved { get { return this.Visible && !this.IsHiddenByMdiMerge; } }
+
+		/// <summary>The type of the element that draws the toolbar.</summary>
+		internal System.Type UIElementType { get { return typeof(UIElement); } }
+
+		/// <summary>Before a merge, the toolbar's merged state is cleared.</summary>
+		internal void OnBeforeMdiMerge()
+		{
+			if (this.IsMdiMergeToolbar)
+				this.IsHiddenByMdiMerge = true;
+		}
+
+		/// <summary>A copy of the toolbar (key, place and copies of its tools).</summary>
+		public UltraToolbar Clone()
+		{
+			UltraToolbar copy = new UltraToolbar(this.Key);
+			copy.Text = this.Text;
+			copy.dockedPosition = this.dockedPosition;
+			copy.DockedRow = this.DockedRow;
+			copy.DockedColumn = this.DockedColumn;
+			copy.IsMainMenuBar = this.IsMainMenuBar;
+			copy.FloatingLocation = this.FloatingLocation;
+			copy.FloatingSize = this.FloatingSize;
+			foreach (ToolBase tool in this.Tools)
+				copy.Tools.Add((ToolBase)tool.Clone());
+			return copy;
+		}
 	}
 }

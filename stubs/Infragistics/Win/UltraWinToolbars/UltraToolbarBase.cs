@@ -50,6 +50,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		/// <summary>Shares another toolbar's settings.</summary>
+		internal void InternalSetSettings(ToolbarSettings settings) { this.settings = settings; }
+
+		/// <summary>The element that draws the toolbar; the stand-in's toolbars draw as tool strips, so null.</summary>
+		internal UIElement UIElement { get { return null; } }
+
 		/// <summary>The settings as they apply.</summary>
 		public ToolbarSettings SettingsResolved { get { return this.Settings; } }
 

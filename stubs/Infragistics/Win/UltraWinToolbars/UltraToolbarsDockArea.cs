@@ -59,6 +59,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The style library used.</summary>
 		public string StyleLibraryName { get; set; }
 
+		/// <summary>Draws the dock area's frame again (the stand-in's dock areas have no frame of their own: the whole area).</summary>
+		internal void InvalidateNonClientAreas() { this.Invalidate(); }
+
+		/// <summary>Draws the dock area again after its elements changed.</summary>
+		internal void DirtyChildElements() { this.Invalidate(); }
+
 		/// <summary>Shows the toolbars of the manager docked at this side.</summary>
 		internal void Rebuild()
 		{
