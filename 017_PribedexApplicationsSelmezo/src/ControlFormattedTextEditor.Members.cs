@@ -152,6 +152,29 @@ namespace Pribedex.Applications.Selmezo
         private bool m_readOnly;
 
         /// <summary>
+        /// Gets or sets the formatted text, as the HTML of the editor's body.
+        /// </summary>
+        public override string Text
+        {
+            get { return winFormHtmlEditor != null ? winFormHtmlEditor.BodyHtml : base.Text; }
+            set
+            {
+                if (winFormHtmlEditor != null)
+                    winFormHtmlEditor.BodyHtml = value ?? "";
+                else
+                    base.Text = value;
+            }
+        }
+
+        /// <summary>
+        /// Puts the caret into the editor.
+        /// </summary>
+        public void EnterEditMode()
+        {
+            winFormHtmlEditor.Focus();
+        }
+
+        /// <summary>
         /// Inserts the current date and time (general short format) at the caret.
         /// </summary>
         private void InsertDateAndTime()

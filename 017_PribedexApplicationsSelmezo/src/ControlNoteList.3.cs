@@ -305,7 +305,7 @@ namespace Pribedex.Applications.Selmezo
                             gridColumn.Header.Caption = field.Name;
                             gridColumn.Format = field.Format;
                             gridColumn.CellActivation = Activation.ActivateOnly;
-                            gridColumn.CellClickAction = CellClickAction.RowSelect;
+                            gridColumn.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
                             // New custom columns start out hidden unless their UID is listed in
                             // the saved visible-column setting.
                             gridColumn.Hidden = !ProgramSettings.NoteListVisibleColumnNames.Contains(field.UID);

@@ -9,7 +9,7 @@ namespace Pribedex.Applications.Selmezo
         private bool m_processEvents = true;
         public override string Text
         {
-            get { return this.controlFormattedTextEditor.Text; }
+            get { return this.controlFormattedTextEditor != null ? this.controlFormattedTextEditor.Text : base.Text; }
             set
             {
                 try

@@ -543,7 +543,7 @@ namespace Pribedex.Applications.Selmezo
                 EventData eventData = Utilities.CreateEventData(m_appointment);
 			    this.controlEventActions.WriteActionData(m_appointment, eventData);
                 m_appointment.Tag = new SerializableEventData(eventData);
-				f.AddReminder(m_appointment, Reminder.ReminderLimitType.Dismissable);
+				f.AddReminder(m_appointment, 0); // reminder 0; no ReminderLimitType in this build
                 f.PreviewAppointment = m_appointment;
 				f.ShowDialog (this);
 				f.Dispose();

@@ -425,7 +425,7 @@ namespace Pribedex.Applications.Selmezo     {
 							Appointment found = null;
 							// Only appointments on the birthday date itself, in all calendars, are
 							// searched. Removed appointments are skipped.
-							using (AppointmentsSubsetCollection dates = m_mainForm.CalendarInfo.GetAppointmentsInRange(birthdayDate, birthdayDate, m_mainForm.CalendarInfo.Owners.All))
+							using (AppointmentsSubsetCollection dates = m_mainForm.CalendarInfo.GetAppointmentsInRange(birthdayDate, birthdayDate, (Owner[])m_mainForm.CalendarInfo.Owners.All))
 							{
 								foreach (Appointment date in dates)
 								{
@@ -549,7 +549,7 @@ namespace Pribedex.Applications.Selmezo     {
 								strAnniversay = String.Format(SR.GetString("X_ANNIVERSARY"), controlContactEditor.FirstName);
 							bool newEvent = true;
 							Appointment found = null;
-							using (AppointmentsSubsetCollection dates = m_mainForm.CalendarInfo.GetAppointmentsInRange(anniversaryDate, anniversaryDate, m_mainForm.CalendarInfo.Owners.All))
+							using (AppointmentsSubsetCollection dates = m_mainForm.CalendarInfo.GetAppointmentsInRange(anniversaryDate, anniversaryDate, (Owner[])m_mainForm.CalendarInfo.Owners.All))
 							{
 								foreach (Appointment date in dates)
 								{

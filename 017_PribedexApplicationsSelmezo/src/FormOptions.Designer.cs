@@ -757,6 +757,12 @@ namespace Pribedex.Applications.Selmezo
             this.ultraTabControl.Tabs.Add("Proxy Settings", "Proxy Settings");
             this.ultraTabControl.Tabs.Add("Email Settings", "Email Settings");
             this.ultraTabControl.Tabs.Add("Text Messaging", "Text Messaging");
+            // Each tab gets its own page that its rows of controls are placed on.
+            foreach (UltraTab tab in this.ultraTabControl.Tabs)
+            {
+                if (tab.TabPage == null)
+                    tab.TabPage = new UltraTabPageControl();
+            }
             int y;
             y = 8;
             y = AddRow(this.ultraTabControl.Tabs["Program"].TabPage, y, this.ultraCheckEditorRunAtStartup);

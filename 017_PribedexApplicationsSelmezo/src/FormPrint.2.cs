@@ -68,8 +68,8 @@ namespace Pribedex.Applications.Selmezo
                             case PrintStyleType.DAILY:
                                 // Only the time part of these parsed values is used. Today's date
                                 // is just a carrier for the combo text.
-                                Pribedex.Applications.Selmezo.Data.Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorDailyStartTime.Text, ref startTime, false);
-                                Pribedex.Applications.Selmezo.Data.Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorDailyEndTime.Text, ref endTime, false);
+                                Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorDailyStartTime.Text, ref startTime, false);
+                                Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorDailyEndTime.Text, ref endTime, false);
                                 ultraSchedulePrintDocument.TemplateDayView = m_mainForm.DayView.DayView;
                                 ultraSchedulePrintDocument.PrintRange = SchedulePrintRange.SpecifiedDateRange;
                                 ultraSchedulePrintDocument.StartDate = m_startDate;
@@ -298,8 +298,8 @@ namespace Pribedex.Applications.Selmezo
                                 ultraSchedulePrintDocument.StartDate = m_startDate;
                                 ultraSchedulePrintDocument.EndDate = m_endDate;
 
-                                Pribedex.Applications.Selmezo.Data.Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorWeeklyStartTime.Text, ref startTime, false);
-                                Pribedex.Applications.Selmezo.Data.Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorWeeklyEndTime.Text, ref endTime, false);
+                                Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorWeeklyStartTime.Text, ref startTime, false);
+                                Utilities.StringToDateTime(System.DateTime.Today.ToShortDateString(), ultraComboEditorWeeklyEndTime.Text, ref endTime, false);
                                 ultraSchedulePrintDocument.StartTime = startTime.TimeOfDay;
 
                                 // This uses the same end-of-day rule as the daily style: an end

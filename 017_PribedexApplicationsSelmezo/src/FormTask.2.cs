@@ -105,8 +105,107 @@ namespace Pribedex.Applications.Selmezo
 			}
 		}
 
-		private void UpdateTask (Appointment task, bool previewMode)
+		/// <summary>
+		/// Writes the editor's fields into a task: title, details, dates, status and percent
+		/// complete, calendar, categories, priority, repetition, parent, files, links, custom
+		/// fields and reminder actions. The task's data is a copy of its old data with the
+		/// edits, so a preview task (a scratch appointment for an e-mail, a print out or a
+		/// reminder preview) never shares the edited task's data.
+		/// </summary>
+		/// <param name="task">The task written to.</param>
+		/// <param name="previewMode">True for a scratch task: its calendar is left as set, and nothing else in the calendar changes.</param>
+		private void UpdateTask(Appointment task, bool previewMode)
 		{
+			try
+			{
+				Data.TaskData original = Utilities.GetTaskData(task) ?? Utilities.GetTaskData(m_task);
+				Data.TaskData data = original != null ? ProtoBuf.Serializer.DeepClone(original) : new Data.TaskData();
+				if (data.UID.Length == 0)
+					data.UID = Guid.NewGuid().ToString();
+
+				task.Subject = ultraTextEditorTitle.Text.Trim();
+				data.Details = controlTextEditorDescription.Text;
+				task.Description = Utilities.HtmlToPlainText(controlTextEditorDescription.Text);
+
+				// Calendar: a real save moves the task to the chosen task calendar.
+				if (!previewMode)
+				{
+					Owner calendar = GetCurrentCalendar();
+					if (calendar != null && task.Owner != calendar)
+						task.Owner = calendar;
+				}
+
+				// Status and percent complete; the completion time is kept from the first save as completed.
+				string status = ultraComboEditorStatus.Value == null ? "Not started" : ultraComboEditorStatus.Value.ToString();
+				switch (status)
+				{
+					case "In progress": data.CurrentStatus = Data.TaskData.StatusType.InProgress; break;
+					case "Waiting": data.CurrentStatus = Data.TaskData.StatusType.Waiting; break;
+					case "Deferred": data.CurrentStatus = Data.TaskData.StatusType.Deferred; break;
+					case "Completed": data.CurrentStatus = Data.TaskData.StatusType.Completed; break;
+					default: data.CurrentStatus = Data.TaskData.StatusType.NotStarted; break;
+				}
+				data.PercentComplete = Convert.ToInt32(ultraNumericEditorPercentComplete.Value);
+				bool completed = data.CurrentStatus == Data.TaskData.StatusType.Completed;
+				if (completed && !data.Completed)
+					data.CompletedDateTicks = DateTime.Now.Ticks;
+				data.Completed = completed;
+
+				// Start and due dates.
+				UpdateTaskStartDue(task, data);
+
+				// Categories: the checked items.
+				data.Categories.Clear();
+				foreach (ValueListItem item in ultraComboEditorCategories.CheckedItems)
+				{
+					string name = item.DataValue.ToString().Trim();
+					if (name.Length > 0)
+						data.Categories.Add(name);
+				}
+
+				if (controlPriorityCombo.SelectedPriority != null)
+					data.Priority = controlPriorityCombo.SelectedPriority.ID;
+
+				// Repetition.
+				if (ultraCheckEditorRepeats.Checked)
+				{
+					Data.TaskRepeatData repeat = new Data.TaskRepeatData();
+					repeat.RepeatValue = Convert.ToInt32(ultraNumericEditorRepeat.Value);
+					switch (ultraComboEditorRepeat.Value == null ? "" : ultraComboEditorRepeat.Value.ToString())
+					{
+						case "weeks": repeat.RepeatType = Data.TaskRepeatData.RepeatValueType.Weeks; break;
+						case "months": repeat.RepeatType = Data.TaskRepeatData.RepeatValueType.Months; break;
+						case "years": repeat.RepeatType = Data.TaskRepeatData.RepeatValueType.Years; break;
+						default: repeat.RepeatType = Data.TaskRepeatData.RepeatValueType.Days; break;
+					}
+					// Index 0 counts the next due date from completion (see UpdateControls).
+					repeat.CalculateUsingCompletionDate = ultraComboEditorNextDueDate.SelectedIndex == 0;
+					data.Repeat = repeat;
+				}
+				else
+				{
+					data.Repeat = null;
+				}
+
+				data.ParentId = ultraTextEditorParent.Tag as string ?? "";
+				data.FileLinks = new List<string>(controlFileList.Filenames);
+				data.ItemLinks = ProtoBuf.Serializer.DeepClone(controlItemLinks.LinkData);
+				data.Locked = m_locked;
+				controlCustomData.Save(data.CustomData);
+				if (original == null || data.Creator.Length == 0)
+					data.Creator = Utilities.GetCurrentUsername(task.Owner);
+
+				// Reminder and program actions.
+				controlEventActions.WriteActionData(task, data);
+
+				data.TimeStampTicks = Utilities.GetCurrentTimestamp().Ticks;
+				task.Tag = new Data.SerializableTaskData(data);
+			}
+			catch (Exception ex)
+			{
+				ErrorHandler.StackError(ex);
+				throw;
+			}
 		}
 
 		void UpdateTaskStartDue (Appointment task, Data.TaskData data)
@@ -531,8 +630,58 @@ namespace Pribedex.Applications.Selmezo
 			}
 		}
 
+		/// <summary>
+		/// Fills the editor from the task defaults that Save As Defaults stored in the default
+		/// task calendar (see SaveDefaults): status, start and due kinds, floating, repetition,
+		/// categories, priority, reminder and run-program action. The title, details, calendar,
+		/// parent, files and links stay as they are; the dates keep the current start, with the
+		/// default duration for a timed task.
+		/// </summary>
 		void LoadDefaults()
 		{
+			try
+			{
+				Data.TaskCalendarData taskCalendarData = Utilities.GetTaskCalendarData (m_mainForm.DefaultTaskCalendar);
+				if (taskCalendarData == null || taskCalendarData.DefaultTaskSettings == null)
+					return;
+
+				// A scratch task carries the defaults into the controls, as when the calendar
+				// changes (ultraComboEditorCalendar_ValueChanged); it keeps this task's id and parent.
+				Data.TaskData defaults = ProtoBuf.Serializer.DeepClone (taskCalendarData.DefaultTaskSettings);
+				defaults.UID = Utilities.GetTaskData (m_task).UID;
+				defaults.ParentId = ultraTextEditorParent.Tag as string ?? "";
+
+				DateTime start = DateTime.Today;
+				GetStartDateTime (ref start);
+				if (taskCalendarData.DefaultAllDay)
+					start = start.Date;
+				DateTime end = taskCalendarData.DefaultAllDay ? start : start + new TimeSpan (taskCalendarData.DefaultDurationTicks);
+
+				Appointment defaultTask = new Appointment (start, end);
+				defaultTask.Owner = m_task.Owner;
+				defaultTask.AllDayEvent = taskCalendarData.DefaultAllDay;
+				defaultTask.Tag = new Data.SerializableTaskData (defaults);
+				if (taskCalendarData.DefaultRunProgram != null)
+				{
+					defaultTask.Action.Enabled = true;
+					defaultTask.Action.Command = taskCalendarData.DefaultRunProgram.Command;
+					defaultTask.Action.Parameters = taskCalendarData.DefaultRunProgram.Parameters;
+				}
+
+				// Control changes made while the defaults are applied count as one edit.
+				m_initialized = false;
+				UpdateControls (defaultTask);
+				defaultTask.Dispose();
+				m_initialized = true;
+				m_dirtyFlag = true;
+				UpdateFormTitle();
+			}
+			catch (Exception ex)
+			{
+				m_initialized = true;
+				ErrorHandler.StackError (ex);
+				throw;
+			}
 		}
 
 		void BrowseForParentTask()
@@ -605,16 +754,92 @@ namespace Pribedex.Applications.Selmezo
 			}
 		}
 
+		/// <summary>
+		/// Opens the parent task (the task whose id the parent field holds) in a task editor of its own.
+		/// </summary>
 		void OpenParentTask()
 		{
+			try
+			{
+				OpenTask (ultraTextEditorParent.Tag as string);
+			}
+			catch (Exception ex)
+			{
+				ErrorHandler.StackError (ex);
+				throw;
+			}
 		}
 		
+		/// <summary>
+		/// Opens the preceding task (the task whose id the preceding-task field holds) in a task editor of its own.
+		/// </summary>
 		void OpenPrecedingTask()
 		{
+			try
+			{
+				OpenTask (ultraTextEditorPrecedingTask.Tag as string);
+			}
+			catch (Exception ex)
+			{
+				ErrorHandler.StackError (ex);
+				throw;
+			}
 		}
 
+		/// <summary>
+		/// Opens the task with the id in a task editor over this one; nothing happens when no
+		/// task has the id.
+		/// </summary>
+		void OpenTask (string taskId)
+		{
+			Appointment task = Utilities.GetAppointmentFromId (taskId);
+			if (task != null)
+			{
+				using (FormTask editor = new FormTask (m_mainForm, task, true))
+				{
+					editor.ShowDialog (this);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Saves the edits into the task: an existing task as one undo step, a new task is added
+		/// to the calendar. The main window then shows the task with its calendar's look and
+		/// checks its reminders again.
+		/// </summary>
 		void Save()
 		{
+			try
+			{
+				UndoOperation undo = null;
+				if (m_isExistingTask)
+				{
+					undo = new UndoEditTask(m_task);
+					Utilities.UndoStack.BeginEdit(undo);
+				}
+
+				UpdateTask(m_task, false);
+
+				if (!m_isExistingTask)
+				{
+					m_calendarInfo.Appointments.Add(m_task);
+					m_isExistingTask = true;
+				}
+
+				if (undo != null)
+					Utilities.UndoStack.EndEdit();
+
+				m_dirtyFlag = false;
+				m_mainForm.UpdateAppointmentAppearance(m_task);
+				m_mainForm.CloseRemindersAfterRescheduling(m_task);
+				UpdateFormTitle();
+			}
+			catch (Exception ex)
+			{
+				if (m_isExistingTask)
+					Utilities.UndoStack.CancelEdit();
+				ErrorHandler.DisplayError(ex);
+			}
 		}
 
 		private void ultraCheckEditorRepeats_CheckedChanged(object sender, System.EventArgs e)

@@ -149,8 +149,29 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        private void Delete()
+        /// <summary>
+        /// Deletes the task through the main window, as the event editor does (the user confirms
+        /// first); a locked task or a task locked in this editor is kept. The editor closes once
+        /// the task is deleted.
+        /// </summary>
+        private async void Delete()
         {
+            try
+            {
+                if (!m_locked && !m_task.Locked)
+                {
+                    int deletedCount = await m_mainForm.DeleteEvents(new Appointment[] { m_task }, true, true);
+                    if (deletedCount > 0)
+                    {
+                        m_dirtyFlag = false;
+                        Close();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         private void ultraTextEditorTitle_KeyDown(object sender, KeyEventArgs e)
@@ -247,7 +268,66 @@ namespace Pribedex.Applications.Selmezo
 
         private async void ultraToolbarsManager_ToolClick(object sender, ToolClickEventArgs e)
         {
-            
+            // The toolbar commands, as in the event editor; errors are shown, not thrown out of
+            // this async void handler.
+            try
+            {
+                switch (e.Tool.Key)
+                {
+                    case "Save and Close":
+                        Save();
+                        Close();
+                        break;
+                    case "Save":
+                        Save();
+                        break;
+                    case "Delete":
+                        Delete();
+                        break;
+                    case "Print":
+                        await OnPrintOut(sender, e);
+                        break;
+                    case "Email":
+                        Email();
+                        break;
+                    case TOOL_LOCK:
+                        ToggleLock();
+                        break;
+                    case "Load From Defaults":
+                        LoadDefaults();
+                        break;
+                    case "Save As Defaults":
+                        SaveDefaults();
+                        break;
+                    case "Help":
+                        Help();
+                        break;
+                    case "Close":
+                        Close();
+                        break;
+                    // The parent and preceding task menus (FormTask.Designer.cs).
+                    case "Open Parent Task":
+                        OpenParentTask();
+                        break;
+                    case "Change Parent Task":
+                        BrowseForParentTask();
+                        break;
+                    case "Remove Parent Task":
+                        ultraTextEditorParent.Text = "";
+                        ultraTextEditorParent.Tag = null;
+                        break;
+                    case "Open Preceding Task":
+                        OpenPrecedingTask();
+                        break;
+                    case "Change Preceding Task":
+                        BrowseForPrecedingTask();
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
         
         private void controlEventActions_RunProgramPreviewCommanded(object sender, EventArgs e)

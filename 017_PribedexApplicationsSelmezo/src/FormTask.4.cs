@@ -333,12 +333,46 @@ namespace Pribedex.Applications.Selmezo
                 }
             }
 
+        /// <summary>
+        /// Subtasks point at their parent by its id, so a new task is saved (and so given its id
+        /// and put in the calendar) before a subtask is added to it.
+        /// </summary>
         private void controlChildTasks_AddChildCommanded(object sender, EventArgs e)
             {
+            try
+                {
+                if (!m_isExistingTask)
+                    {
+                    Save();
+                    }
+                }
+            catch (Exception ex)
+                {
+                ErrorHandler.DisplayError(ex);
+                }
             }
     
+        /// <summary>
+        /// The subtasks changed (the list is already refreshed): the Related tab is bold while
+        /// the task has a parent or subtasks.
+        /// </summary>
         private void controlChildTasks_ChildTasksChanged(object sender, EventArgs e)
             {
+            try
+                {
+                if (ultraTextEditorParent.Text.Length > 0 || controlChildTasks.HasChildTasks)
+                    {
+                    ultraTabControl.Tabs["RELATED"].Appearance.FontData.Bold = DefaultableBoolean.True;
+                    }
+                else
+                    {
+                    ultraTabControl.Tabs["RELATED"].Appearance.FontData.Bold = DefaultableBoolean.False;
+                    }
+                }
+            catch (Exception ex)
+                {
+                ErrorHandler.DisplayError(ex);
+                }
             }
 
    

@@ -23,6 +23,22 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
+        /// Gets the known carriers, each with the gateway template "number@domain".
+        /// </summary>
+        public List<MobileCarrier> Carriers
+        {
+            get
+            {
+                List<MobileCarrier> carriers = new List<MobileCarrier>();
+                foreach (KeyValuePair<string, string> carrier in this)
+                {
+                    carriers.Add(new MobileCarrier(carrier.Key, "number@" + carrier.Value));
+                }
+                return carriers;
+            }
+        }
+
+        /// <summary>
         /// Gets the gateway address of a phone number at a carrier; empty when the carrier is not
         /// known.
         /// </summary>

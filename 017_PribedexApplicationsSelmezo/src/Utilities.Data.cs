@@ -149,9 +149,12 @@ namespace Pribedex.Applications.Selmezo
         public static void Wait(int milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            // Only the main window's thread pumps its messages; a worker (the reminder checker) just sleeps.
+            bool uiThread = MainForm != null && MainForm.IsHandleCreated ? !MainForm.InvokeRequired : !System.Threading.Thread.CurrentThread.IsBackground;
             while (DateTime.Now < end)
             {
-                System.Windows.Forms.Application.DoEvents();
+                if (uiThread)
+                    System.Windows.Forms.Application.DoEvents();
                 System.Threading.Thread.Sleep(Math.Max(0, Math.Min(50, (int)(end - DateTime.Now).TotalMilliseconds)));
             }
         }
@@ -162,6 +165,19 @@ namespace Pribedex.Applications.Selmezo
         public static bool EventDataIsDifferent(EventData a, EventData b)
         {
             return EventDataToString(a) != EventDataToString(b);
+        }
+
+        /// <summary>
+        /// Compares two contacts field by field (by their saved form); a contact without link
+        /// data and one with empty link data are the same.
+        /// </summary>
+        public static bool ContactDataIsDifferent(ContactData a, ContactData b)
+        {
+            ContactData x = ProtoBuf.Serializer.DeepClone(a);
+            ContactData y = ProtoBuf.Serializer.DeepClone(b);
+            x.ItemLinks = x.ItemLinks ?? new ItemLinkData();
+            y.ItemLinks = y.ItemLinks ?? new ItemLinkData();
+            return ProtoToString(x) != ProtoToString(y);
         }
 
         /// <summary>

@@ -166,6 +166,35 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
+        /// Gets the body of an e-mail about a task: the item name and title, its start and due dates when set, then its details (as plain text when asked).
+        /// </summary>
+        public static string GetTaskEmailBody(Appointment task, string itemName, bool plainText)
+        {
+            TaskData data = GetTaskData(task);
+            StringBuilder text = new StringBuilder(itemName + ": " + task.Subject);
+            if (task.StartDateTime.Year > 1)
+                text.Append("\n").Append(SR.GetString("START_DATE")).Append(": ").Append(GetFormattedDateTimeString(task.StartDateTime, task.AllDayEvent, false));
+            if (task.EndDateTime.Year > 1)
+                text.Append("\n").Append(SR.GetString("DUE_DATE")).Append(": ").Append(GetFormattedDateTimeString(task.EndDateTime, task.AllDayEvent, false));
+            string details = data != null ? data.Details : task.Description;
+            if (!string.IsNullOrEmpty(details))
+                text.Append("\n\n").Append(plainText ? HtmlToPlainText(details) : details);
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// Gets the files attached to a task or an event (none for other items).
+        /// </summary>
+        public static List<string> GetAttachedFiles(Appointment appointment)
+        {
+            TaskData task = GetTaskData(appointment);
+            if (task != null)
+                return new List<string>(task.FileLinks);
+            EventData data = appointment.Tag is SerializableEventData ? GetEventData(appointment) : null;
+            return data != null ? new List<string>(data.FileLinks) : new List<string>();
+        }
+
+        /// <summary>
         /// Prints the details of the contacts (name, e-mail addresses, phone numbers), one block a
         /// contact, on the default printer.
         /// </summary>

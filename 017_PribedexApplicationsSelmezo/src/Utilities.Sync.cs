@@ -24,5 +24,22 @@ namespace Pribedex.Applications.Selmezo
             time = new DateTime(settings.LastSyncTicks, DateTimeKind.Utc).ToLocalTime();
             return true;
         }
+
+        /// <summary>
+        /// Clears the outside service ids of a calendar's events once the calendar no longer syncs
+        /// with that service, so a later sync takes them as new items.
+        /// </summary>
+        public static void CleanupSyncIds(Infragistics.Win.UltraWinSchedule.Owner calendar)
+        {
+            CalendarData data = GetCalendarData(calendar);
+            if (data == null || data.GoogleSync != null)
+                return;
+            foreach (Infragistics.Win.UltraWinSchedule.Appointment appointment in calendar.CalendarInfo.Appointments)
+            {
+                EventData eventData = appointment.Owner == calendar && appointment.Tag is SerializableEventData ? GetEventData(appointment) : null;
+                if (eventData != null)
+                    eventData.GoogleId = "";
+            }
+        }
     }
 }

@@ -168,5 +168,75 @@ namespace Selmezo.Tests
             rendererValue.SetValue(editor, 12);
             Assert.Equal("12", text.Text);
         }
+
+        private class TextOwner : EmbeddableEditorOwnerBase
+        {
+            public Control Host;
+            public object Value = "Hello";
+            public Image Image;
+            public override object GetValue(object ownerContext) { return this.Value; }
+            public override Control GetControl(object ownerContext) { return this.Host; }
+            public override bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea)
+            {
+                if (this.Image != null && (requestedProps & AppearancePropFlags.Image) != 0)
+                {
+                    appearance.Image = this.Image;
+                    appearance.ImageHAlign = HAlign.Left;
+                    requestedProps &= ~(AppearancePropFlags.Image | AppearancePropFlags.ImageHAlign);
+                }
+                return base.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, area, hotTracking, customArea);
+            }
+        }
+
+        private class Host : ControlUIElementBase
+        {
+            public Host(Control control) : base(control, null) { }
+        }
+
+        [Fact]
+        public void EditorWithTextElementPlacesTextBesideItsImageAndTheTextBoxWhileEditing()
+        {
+            using (Control control = new Control())
+            using (Bitmap image = new Bitmap(16, 16))
+            {
+                control.Size = new Size(200, 50);
+                TextOwner owner = new TextOwner { Host = control, Image = image };
+                EditorWithText editor = new EditorWithText(owner);
+                Host host = new Host(control);
+                host.Rect = new Rectangle(0, 0, 200, 50);
+                // Created by name: the element of part 003 joins the build with its stand-ins.
+                System.Type type = typeof(EditorWithText).Assembly.GetType("Infragistics.Win.EditorWithTextUIElement", true);
+                EmbeddableUIElementBase element = (EmbeddableUIElementBase)System.Activator.CreateInstance(type,
+                    host, owner, editor, null, true, true, true, false);
+                host.ChildElements.Add(element);
+                element.Rect = new Rectangle(10, 10, 100, 20);
+
+                element.VerifyChildElements();
+                ImageUIElement picture = (ImageUIElement)element.GetDescendant(typeof(ImageUIElement));
+                EditorWithTextDisplayTextUIElement text = (EditorWithTextDisplayTextUIElement)element.GetDescendant(typeof(EditorWithTextDisplayTextUIElement));
+                // The image sits a pixel in from the left; the text starts a pixel after it and takes the rest less that padding.
+                Assert.Equal(11, picture.Rect.X);
+                Assert.Equal(16, picture.Rect.Width);
+                Assert.Equal("Hello", text.Text);
+                Assert.Equal(new Rectangle(28, 10, 82, 20), text.Rect);
+
+                // In edit mode the text box takes the text's place, 2 pixels further in, and the text element goes.
+                Assert.True(editor.EnterEditMode(element));
+                element.VerifyChildElements();
+                Assert.Null(element.GetDescendant(typeof(EditorWithTextDisplayTextUIElement)));
+                Assert.Same(control, editor.TextBox.Parent);
+                Assert.True(editor.TextBox.Visible);
+                Assert.Equal("Hello", editor.TextBox.Text);
+                Assert.Equal(31, editor.TextBox.Left);
+                Assert.Equal(79, editor.TextBox.Width);
+
+                editor.TextBox.Text = "World";
+                Assert.Equal("World", editor.CurrentEditText);
+                Assert.True(editor.ExitEditMode(true, false));
+                Assert.False(editor.TextBox.Visible);
+                element.VerifyChildElements();
+                Assert.Equal("Hello", ((EditorWithTextDisplayTextUIElement)element.GetDescendant(typeof(EditorWithTextDisplayTextUIElement))).Text);
+            }
+        }
     }
 }

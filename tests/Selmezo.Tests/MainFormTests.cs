@@ -157,5 +157,203 @@ namespace Selmezo.Tests
             FormMain.RemoveCurrentProcessing(method);
             Assert.True(FormMain.AllowLocalProcessing);
         }
+            /// <summary>
+        /// Lets the window's timers run (the lists refresh on a timer) until the condition holds
+        /// or five seconds passed.
+        /// </summary>
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!condition() && DateTime.Now < until)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// Gets the items (the hidden object column) of the rows a list's grid shows.
+        /// </summary>
+        private static List<object> GridItems(System.Windows.Forms.Control list, string objectColumn)
+        {
+            Infragistics.Win.UltraWinGrid.UltraGridBase grid = FindGrid(list);
+            List<object> items = new List<object>();
+            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in grid.Rows)
+            {
+                items.Add(row.GetCellValue(objectColumn));
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Gets the list's grid (its designer field).
+        /// </summary>
+        private static Infragistics.Win.UltraWinGrid.UltraGridBase FindGrid(System.Windows.Forms.Control list)
+        {
+            foreach (FieldInfo field in list.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                if (typeof(Infragistics.Win.UltraWinGrid.UltraGridBase).IsAssignableFrom(field.FieldType))
+                {
+                    return (Infragistics.Win.UltraWinGrid.UltraGridBase)field.GetValue(list);
+                }
+            }
+            return null;
+        }
+
+        private static Appointment AddEventToday(FormMain form, Owner calendar, string subject)
+        {
+            Appointment appointment = form.CreateNewEvent(calendar);
+            appointment.Subject = subject;
+            appointment.StartDateTime = DateTime.Today.AddHours(10);
+            appointment.EndDateTime = DateTime.Today.AddHours(11);
+            form.CalendarInfo.Appointments.Add(appointment);
+            return appointment;
+        }
+
+        [Fact]
+        public void EventList_ShowsAnAppointmentAddedToTheCalendar()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Utilities.MainForm;
+                Utilities.MainForm = form;
+                Owner calendar = form.CreateNewCalendar("List " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    Appointment appointment = AddEventToday(form, calendar, "Dentist " + Guid.NewGuid().ToString("N"));
+                    ControlEventList list = form.EventListView.ListView;
+
+                    list.ForceRefreshEventList(false, false);
+
+                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(appointment)));
+                }
+                finally
+                {
+                    form.DeleteCalendar(calendar, false, false);
+                    Utilities.MainForm = previous;
+                }
+            }
+        }
+        [Fact]
+        public void NoteList_ShowsANoteAddedToANoteCalendar()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Utilities.MainForm;
+                Utilities.MainForm = form;
+                Owner calendar = form.CreateNewNoteCalendar("Notes " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    Appointment note = new Appointment(DateTime.Today.AddHours(9), DateTime.Today.AddHours(10));
+                    note.Subject = "Shopping " + Guid.NewGuid().ToString("N");
+                    note.Owner = calendar;
+                    note.Tag = new Pribedex.Applications.Selmezo.Data.SerializableNoteData(new Pribedex.Applications.Selmezo.Data.NoteData());
+                    form.CalendarInfo.Appointments.Add(note);
+                    ControlNoteList list = form.NoteListView.ListView;
+
+                    list.ForceRefreshNoteList(false);
+
+                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(note)));
+                }
+                finally
+                {
+                    form.DeleteCalendar(calendar, false, false);
+                    Utilities.MainForm = previous;
+                }
+            }
+        }
+
+        [Fact]
+        public void ContactList_ShowsAContactAddedToTheContacts()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Utilities.MainForm;
+                Utilities.MainForm = form;
+                Pribedex.Applications.Selmezo.Data.ContactData contact = ContactList.CreateNewContact();
+                contact.FileAs = "Zed " + Guid.NewGuid().ToString("N");
+                try
+                {
+                    form.Contacts.AddContact(contact);
+                    ControlContactList list = form.ContactListView.ListViewContacts;
+
+                    Assert.True(WaitFor(() => GridItems(list, "ContactData").Contains(contact)));
+                }
+                finally
+                {
+                    form.Contacts.DeleteContact(contact.FileAs, false);
+                    Utilities.MainForm = previous;
+                }
+            }
+        }
+
+        [Fact]
+        public void EventSearch_ListsOnlyTheEventsWhoseTitleHoldsTheText()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Utilities.MainForm;
+                Utilities.MainForm = form;
+                Owner calendar = form.CreateNewCalendar("Search " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    string word = Guid.NewGuid().ToString("N");
+                    Appointment match = AddEventToday(form, calendar, "Dentist " + word);
+                    Appointment other = AddEventToday(form, calendar, "Lunch");
+                    ControlEventList list = form.EventListView.ListView;
+
+                    list.Search(word, "Any text field", "Events");
+
+                    List<object> items = GridItems(list, "Object");
+                    Assert.Contains(match, items);
+                    Assert.DoesNotContain(other, items);
+                }
+                finally
+                {
+                    form.DeleteCalendar(calendar, false, false);
+                    Utilities.MainForm = previous;
+                }
+            }
+        }
+        private static Appointment AddTaskToday(FormMain form, Owner calendar, string subject)
+        {
+            Appointment task = new Appointment(DateTime.Today.AddHours(9), DateTime.Today.AddHours(10));
+            task.Subject = subject;
+            task.Owner = calendar;
+            Pribedex.Applications.Selmezo.Data.TaskData data = new Pribedex.Applications.Selmezo.Data.TaskData();
+            data.UID = Guid.NewGuid().ToString();
+            task.Tag = new Pribedex.Applications.Selmezo.Data.SerializableTaskData(data);
+            form.CalendarInfo.Appointments.Add(task);
+            return task;
+        }
+
+        [Fact]
+        public void TaskList_ShowsATaskAddedAfterTheListWasFilled()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Utilities.MainForm;
+                Utilities.MainForm = form;
+                Owner calendar = form.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    ControlTaskList list = form.TaskListView.ListView;
+                    Appointment first = AddTaskToday(form, calendar, "Call " + Guid.NewGuid().ToString("N"));
+                    list.ForceRefreshTaskList(false);
+                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(first)));
+
+                    Appointment second = AddTaskToday(form, calendar, "Write " + Guid.NewGuid().ToString("N"));
+                    list.ForceRefreshTaskList(false);
+
+                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(second)));
+                }
+                finally
+                {
+                    form.DeleteCalendar(calendar, false, false);
+                    Utilities.MainForm = previous;
+                }
+            }
+        }
     }
 }

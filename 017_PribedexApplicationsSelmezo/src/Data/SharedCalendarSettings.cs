@@ -51,9 +51,9 @@ namespace Pribedex.Applications.Selmezo.Data
         public AllowItemDeletionType AllowItemDeletionBy { get; set; }
 
         /// <summary>
-        /// Gets or sets the external sync enabled on computer.
+        /// Gets or sets the name of the computer on which the external sync runs.
         /// </summary>
         [ProtoMember(6)]
-        public bool ExternalSyncEnabledOnComputer { get; set; }
+        public string ExternalSyncEnabledOnComputer { get; set; } = "";
     }
 }

@@ -52,8 +52,75 @@ namespace Infragistics.Win
 		/// <summary>Whether the editor has a list that drops down.</summary>
 		public virtual bool SupportsDropDown { get { return false; } }
 
-		/// <summary>Whether the editor's list is dropped down.</summary>
-		public virtual bool IsDroppedDown { get { return false; } }
+		private bool isDroppedDown;
+
+		/// <summary>Whether the editor's list is dropped down (set by <see cref="DropDown"/>, cleared by <see cref="CloseUp"/>).</summary>
+		public virtual bool IsDroppedDown { get { return this.isDroppedDown; } }
+
+		/// <summary>Drops the editor's list down while editing; false when the editor has none, is not editing, is dropped down already, or <see cref="BeforeDropDown"/> cancelled.</summary>
+		public bool DropDown()
+		{
+			if (!this.SupportsDropDown || !this.IsInEditMode || this.IsDroppedDown)
+				return false;
+			if (this.RaiseBeforeDropDown(new System.ComponentModel.CancelEventArgs()))
+				return false;
+			this.isDroppedDown = this.DoDropDown();
+			return this.isDroppedDown;
+		}
+
+		/// <summary>Closes the dropped-down list and raises <see cref="AfterCloseUp"/>.</summary>
+		public void CloseUp()
+		{
+			if (!this.IsDroppedDown)
+				return;
+			this.DoCloseUp();
+			this.isDroppedDown = false;
+			this.RaiseAfterCloseUp();
+		}
+
+		/// <summary>Shows the editor's list; true when it is shown. The editor has none here (false).</summary>
+		protected virtual bool DoDropDown() { return false; }
+
+		/// <summary>Hides the editor's list.</summary>
+		protected virtual void DoCloseUp() { }
+
+		/// <summary>True while <see cref="EnterEditMode"/> runs.</summary>
+		public bool IsEnteringEditMode { get { return this.isEnteringEditMode; } }
+		private bool isEnteringEditMode;
+
+		/// <summary>Gives a tool tip element the tool tip colors (info back and fore color) for what is asked and not yet set.</summary>
+		internal static void ApplyToolTipAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps, UIElement element)
+		{
+			if ((requestedProps & AppearancePropFlags.BackColor) != 0)
+			{
+				appearance.BackColor = SystemColors.Info;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			if ((requestedProps & AppearancePropFlags.ForeColor) != 0)
+			{
+				appearance.ForeColor = SystemColors.InfoText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+		}
+
+		/// <summary>Merges what a display style draws differently: the non-standard styles draw a control-dark border.</summary>
+		internal static void MergeDisplayStyleAppearance(EmbeddableElementDisplayStyle displayStyle, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, UIElement element)
+		{
+			if (displayStyle == EmbeddableElementDisplayStyle.Standard || displayStyle == EmbeddableElementDisplayStyle.Default)
+				return;
+			if ((requestedProps & AppearancePropFlags.BorderColor) != 0)
+			{
+				appearance.BorderColor = SystemColors.ControlDark;
+				requestedProps &= ~AppearancePropFlags.BorderColor;
+			}
+		}
+
+		/// <summary>Merges the theme's edit area colors; nothing is merged, as no system theme is used (see <see cref="XPThemes.ThemesSupported"/>).</summary>
+		internal static void MergeThemedEditAreaAppearance(UIElement element, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			if (!XPThemes.ThemesSupported)
+				return;
+		}
 
 		/// <summary>Raises <see cref="BeforeExitEditMode"/>; true when it was cancelled.</summary>
 		protected bool RaiseBeforeExitEditMode(BeforeExitEditModeEventArgs e) { if (this.BeforeExitEditMode != null) this.BeforeExitEditMode(this, e); return e.Cancel; }
@@ -236,6 +303,17 @@ namespace Infragistics.Win
 		/// <summary>Length of the selected text while in edit mode.</summary>
 		public virtual int SelectionLength { get { return 0; } set { } }
 
+		/// <summary>The selected part of the edit text while in edit mode.</summary>
+		public virtual string SelectedText
+		{
+			get
+			{
+				string text = this.CurrentEditText ?? string.Empty;
+				int start = Math.Max( 0, Math.Min( this.SelectionStart, text.Length ) );
+				return text.Substring( start, Math.Max( 0, Math.Min( this.SelectionLength, text.Length - start ) ) );
+			}
+		}
+
 		/// <summary>Converts a value between the owner, the editor and the display.</summary>
 		protected virtual object GetAutoConvertedDestinationValue(ConversionDirection direction, object sourceVal, Type destinationType, out bool isValidConversion,
 			EmbeddableEditorOwnerBase owner, object ownerContext)
@@ -360,6 +438,19 @@ namespace Infragistics.Win
 		{
 			if (element == null || this.IsInEditMode)
 				return false;
+			this.isEnteringEditMode = true;
+			try
+			{
+				return this.EnterEditModeCore(element);
+			}
+			finally
+			{
+				this.isEnteringEditMode = false;
+			}
+		}
+
+		private bool EnterEditModeCore(EmbeddableUIElementBase element)
+		{
 			bool cancel = false;
 			System.ComponentModel.CancelEventHandler before = this.BeforeEnterEditMode;
 			if (before != null)
@@ -368,23 +459,26 @@ namespace Infragistics.Win
 				before(this, e);
 				cancel = e.Cancel;
 			}
-			if (!cancel)
-			{
-				this.isInOnBeforeEnterEditMode = true;
-				try
-				{
-					this.OnBeforeEnterEditMode(ref cancel);
-				}
-				finally
-				{
-					this.isInOnBeforeEnterEditMode = false;
-				}
-			}
 			if (cancel)
 				return false;
+			// The element counts as being edited while OnBeforeEnterEditMode runs, so the editor can set itself up on it.
 			element.OnBeforeEnterEditMode();
 			this.elementBeingEdited = element;
 			this.editValue = element.Owner != null ? element.Owner.GetValue(element.OwnerContext) : null;
+			this.isInOnBeforeEnterEditMode = true;
+			try
+			{
+				this.OnBeforeEnterEditMode(ref cancel);
+			}
+			finally
+			{
+				this.isInOnBeforeEnterEditMode = false;
+			}
+			if (cancel)
+			{
+				this.elementBeingEdited = null;
+				return false;
+			}
 			this.OnAfterEnterEditMode();
 			EventHandler after = this.AfterEnterEditMode;
 			if (after != null)

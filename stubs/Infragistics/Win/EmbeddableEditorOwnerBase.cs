@@ -169,18 +169,6 @@ namespace Infragistics.Win
 		/// <summary>The spell checker of the context, or null.</summary>
 		public virtual Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker GetSpellChecker(object ownerContext) { return null; }
 
-		/// <summary>True if the value may be empty (null or DBNull).</summary>
-		public virtual bool IsNullable(object ownerContext) { return true; }
-
-		/// <summary>The smallest value allowed, or null.</summary>
-		public virtual object GetMinValue(object ownerContext) { return null; }
-
-		/// <summary>The largest value allowed, or null.</summary>
-		public virtual object GetMaxValue(object ownerContext) { return null; }
-
-		/// <summary>How far a drop-down is moved from the element's bottom edge.</summary>
-		public virtual Size GetDropDownListOffset(object ownerContext) { return Size.Empty; }
-
 		/// <summary>The mask of the value and how its literals and prompts are kept; false when the owner sets no mask.</summary>
 		public virtual bool GetMaskInfo(object ownerContext, out string mask, out Infragistics.Win.UltraWinMaskedEdit.MaskMode dataMode, out Infragistics.Win.UltraWinMaskedEdit.MaskMode displayMode, out Infragistics.Win.UltraWinMaskedEdit.MaskMode clipMode)
 		{

@@ -1,5 +1,6 @@
 // Stand-in for the missing rest of the control library: the text box a text editor edits in.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win
@@ -78,6 +79,94 @@ namespace Infragistics.Win
 		protected void CallBaseWndProcWithIgnoreTextChanged(ref Message m)
 		{
 			base.WndProc(ref m);
+		}
+
+		private AutoSizeEditInfo autoSizeEditInfo;
+
+		/// <summary>The grow-while-typing settings of the edit.</summary>
+		internal AutoSizeEditInfo AutoSizeEditInfo
+		{
+			get
+			{
+				if (this.autoSizeEditInfo == null)
+					this.autoSizeEditInfo = new AutoSizeEditInfo(this);
+				return this.autoSizeEditInfo;
+			}
+		}
+
+		/// <summary>True while leaving the text box must not end the edit (for example while a drop-down has the focus).</summary>
+		public bool DisableOwnerOnLeaveNotification { get; set; }
+
+		/// <summary>Takes the font, colors and text alignment of the element being edited.</summary>
+		internal void ApplyAppearance()
+		{
+			EmbeddableUIElementBase element = this.OwningElement;
+			if (element == null)
+				return;
+			AppearanceData appearance = new AppearanceData();
+			AppearancePropFlags flags = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.FontData | AppearancePropFlags.TextHAlign;
+			element.ResolveAppearance(ref appearance, ref flags);
+			Color back = appearance.BackColor;
+			if (!back.IsEmpty && back.A == 255)
+				this.BackColor = back;
+			if (!appearance.ForeColor.IsEmpty)
+				this.ForeColor = appearance.ForeColor;
+			Control control = element.Owner != null ? element.Owner.GetControl(element.OwnerContext) : null;
+			if (control != null)
+			{
+				Font font = appearance.CreateFont(control.Font);
+				if (font != null)
+					this.Font = font;
+			}
+			this.TextAlign = appearance.TextHAlign == HAlign.Center ? HorizontalAlignment.Center
+				: appearance.TextHAlign == HAlign.Right ? HorizontalAlignment.Right : HorizontalAlignment.Left;
+			this.BorderStyle = BorderStyle.None;
+			this.Multiline = element.Owner != null && element.Owner.IsMultiLine(element.OwnerContext);
+		}
+
+		/// <summary>Puts the text box on the owner's control at the rectangle and shows it.</summary>
+		internal void PositionControl(System.Drawing.Rectangle rect)
+		{
+			EmbeddableUIElementBase element = this.OwningElement;
+			Control control = element != null && element.Owner != null ? element.Owner.GetControl(element.OwnerContext) : null;
+			if (control != null && this.Parent != control)
+				control.Controls.Add(this);
+			this.Bounds = rect;
+			if (!this.Visible)
+			{
+				this.Visible = true;
+				this.BringToFront();
+				this.Focus();
+			}
+		}
+
+		/// <summary>Tells a listening editor that the text changed.</summary>
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			IEmbeddableTextBoxListener listener = this.owningEditor as IEmbeddableTextBoxListener;
+			if (listener != null && this.OwningElement != null)
+				listener.OnTextChanged();
+		}
+
+		/// <summary>Tells a listening editor of the key.</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			IEmbeddableTextBoxListener listener = this.owningEditor as IEmbeddableTextBoxListener;
+			if (listener != null && !e.Handled)
+				listener.OnKeyDown(e);
+		}
+
+		/// <summary>Tells a listening editor that the focus left; ends the edit unless that is turned off.</summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			base.OnLeave(e);
+			IEmbeddableTextBoxListener listener = this.owningEditor as IEmbeddableTextBoxListener;
+			if (listener != null)
+				listener.OnLeave();
+			if (!this.DisableOwnerOnLeaveNotification && this.owningEditor != null && this.owningEditor.IsInEditMode)
+				this.owningEditor.ExitEditMode(false, true);
 		}
 
 		/// <summary>Sets the border style.</summary>

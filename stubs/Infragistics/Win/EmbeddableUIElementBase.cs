@@ -97,12 +97,57 @@ namespace Infragistics.Win
 		{
 			if (this.owner != null)
 			{
-				EmbeddableMouseDownEventArgs args = new EmbeddableMouseDownEventArgs(e, false, adjustableArea);
-				this.owner.OnEditorMouseDown(this, args);
-				if (args.Cancel || args.EatMessage)
+				EmbeddableMouseDownEventArgs args = new EmbeddableMouseDownEventArgs(this.HighestLevelEmbeddableElement, false, e, adjustableArea, false);
+				if (this.OnMouseDown(args, adjustableArea, ref captureMouseForElement))
 					return true;
 			}
 			return base.OnMouseDown(e, adjustableArea, ref captureMouseForElement);
+		}
+
+		/// <summary>Tells the owner of a mouse down; true (the message is eaten) when the owner cancelled or ate it.</summary>
+		protected virtual bool OnMouseDown(EmbeddableMouseDownEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		{
+			if (this.owner == null)
+				return false;
+			this.owner.OnEditorMouseDown(this, e);
+			if (e.Cancel)
+				e.EatMessage = true;
+			return e.EatMessage;
+		}
+
+		/// <summary>The outermost embeddable element this element is part of (itself when no ancestor is embeddable).</summary>
+		public EmbeddableUIElementBase HighestLevelEmbeddableElement
+		{
+			get
+			{
+				EmbeddableUIElementBase highest = this;
+				for (UIElement e = this.Parent; e != null; e = e.Parent)
+				{
+					EmbeddableUIElementBase embeddable = e as EmbeddableUIElementBase;
+					if (embeddable != null)
+						highest = embeddable;
+				}
+				return highest;
+			}
+		}
+
+		private bool isHotTracking;
+
+		/// <summary>True while the mouse is over the element and the owner hot-tracks.</summary>
+		public bool IsHotTracking { get { return this.isHotTracking && this.owner != null && this.owner.IsHotTrackingEnabled(this.ownerContext); } }
+
+		/// <summary>Notes that the mouse is over the element.</summary>
+		protected override void OnMouseEnter()
+		{
+			this.isHotTracking = true;
+			base.OnMouseEnter();
+		}
+
+		/// <summary>Notes that the mouse left the element.</summary>
+		protected override void OnMouseLeave()
+		{
+			this.isHotTracking = false;
+			base.OnMouseLeave();
 		}
 
 		/// <summary>Tells the owner of a mouse up.</summary>

@@ -27,5 +27,20 @@ namespace Infragistics.Win
 
 		/// <summary>Selects the next (or previous) item.</summary>
 		void MoveNextItemPreviousItem(bool next);
+
+		/// <summary>The data value of the item at the index (null when out of range).</summary>
+		object GetValue(int index);
+
+		/// <summary>The number of items.</summary>
+		int ItemCount { get; }
+
+		/// <summary>True if the items show their text.</summary>
+		bool ShouldDisplayText { get; }
+
+		/// <summary>True if the items show their image.</summary>
+		bool ShouldDisplayImage { get; }
+
+		/// <summary>Merges the appearance of the item at the index (for the component role) into what is asked and not yet set.</summary>
+		void ResolveItemAppearance(int index, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, Infragistics.Win.AppStyling.ComponentRole componentRole);
 	}
 }

@@ -124,7 +124,12 @@ namespace Infragistics.Win
 			return this.owner.SortStyle == ValueListSortStyle.Descending ? -r : r;
 		}
 
+		/// <summary>Gets the value list that owns the items.</summary>
+		public ValueList ValueList { get { return this.owner; } }
+
 		/// <summary>Enumerates the items.</summary>
-		public IEnumerator GetEnumerator() { return this.list.ToArray().GetEnumerator(); }
+		public IEnumerator<ValueListItem> GetEnumerator() { return ((IEnumerable<ValueListItem>)this.list.ToArray()).GetEnumerator(); }
+
+		IEnumerator IEnumerable.GetEnumerator() { return this.GetEnumerator(); }
 	}
 }

@@ -14,6 +14,10 @@ namespace Infragistics.Win
 		public static ThemedExplorer Explorer { get { return explorer; } }
 		private static readonly ThemedExplorer explorer = new ThemedExplorer();
 
+		/// <summary>The edit box theme's parts.</summary>
+		public static ThemedEdit Edit { get { return edit; } }
+		private static readonly ThemedEdit edit = new ThemedEdit();
+
 		/// <summary>True if a theme is active.</summary>
 		public static bool IsThemeActive { get { return false; } }
 

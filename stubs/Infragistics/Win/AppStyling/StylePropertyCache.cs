@@ -39,6 +39,31 @@ namespace Infragistics.Win.AppStyling
 		{
 			Array.Clear( this.values, 0, this.values.Length );
 			Array.Clear( this.cached, 0, this.cached.Length );
+			this.ownerValues.Clear();
+		}
+
+		/// <summary>The properties an editor caches for each owner.</summary>
+		public enum PropertyIds
+		{
+			/// <summary>The image of a text editor's overflow indicator.</summary>
+			OverflowIndicatorImage,
+		}
+
+		private readonly System.Collections.Generic.Dictionary<System.Collections.Generic.KeyValuePair<object, PropertyIds>, object> ownerValues =
+			new System.Collections.Generic.Dictionary<System.Collections.Generic.KeyValuePair<object, PropertyIds>, object>();
+
+		/// <summary>The value cached for the owner's property; false when none is.</summary>
+		public bool GetCachedProperty( Infragistics.Win.EmbeddableEditorOwnerBase owner, object ownerContext, PropertyIds property, out object value )
+		{
+			return this.ownerValues.TryGetValue( new System.Collections.Generic.KeyValuePair<object, PropertyIds>( owner, property ), out value );
+		}
+
+		/// <summary>Caches and returns the owner's property value: the value, or the default value when the value is the unset value (or null).</summary>
+		public object CachePropertyValue( Infragistics.Win.EmbeddableEditorOwnerBase owner, object ownerContext, PropertyIds property, object value, object unsetValue, object defaultValue )
+		{
+			object resolved = value == null || object.Equals( value, unsetValue ) ? defaultValue : value;
+			this.ownerValues[new System.Collections.Generic.KeyValuePair<object, PropertyIds>( owner, property )] = resolved;
+			return resolved;
 		}
 	}
 }

@@ -11,5 +11,16 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			this.Initialize(owner, editor, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
 		}
+
+		/// <summary>Creates the elements of the editor's buttons in the rectangle and takes their room from it; the editors here keep no
+		/// editor buttons of their own (a control's drop-down or spin buttons are its own elements), so none are made.</summary>
+		protected virtual System.Collections.ICollection CreateButtonElements(ref System.Drawing.Rectangle rect, bool includeEditElements,
+			EmbeddableElementDisplayStyle displayStyle, System.Drawing.Rectangle availableRect, UIElementsCollection existingElements)
+		{
+			return null;
+		}
+
+		/// <summary>The pen (ink) input provider of the owner's control, or null (none is used).</summary>
+		protected IInkProvider InkProvider { get { return null; } }
 	}
 }

@@ -15,9 +15,10 @@ namespace Infragistics.Win.UltraWinEditors
 		private readonly TrackBarTickmarkSettings tickmarkSettingsMajor = new TrackBarTickmarkSettings();
 		private readonly TrackBarTickmarkSettings tickmarkSettingsMinor = new TrackBarTickmarkSettings();
 
-		/// <summary>Creates a track bar without ticks.</summary>
+		/// <summary>Creates a track bar without ticks; its back colour may be transparent.</summary>
 		public UltraTrackBar()
 		{
+			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			this.TickStyle = TickStyle.None;
 		}
 

@@ -31,6 +31,20 @@ namespace Infragistics.Win.UltraWinListView
 					this.subItems["#" + i].Value = subItemValues[i];
 		}
 
+		private bool visible = true;
+
+		/// <summary>Gets or sets whether the item is listed; a hidden item stays in the items (found by its key) but is taken off the list.</summary>
+		public bool Visible
+		{
+			get { return this.visible; }
+			set
+			{
+				this.visible = value;
+				if (!value && this.ListView != null)
+					this.ListView.Items.Remove(this);
+			}
+		}
+
 		/// <summary>Gets or sets the key.</summary>
 		public string Key
 		{

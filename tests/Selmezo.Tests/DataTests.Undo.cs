@@ -1,5 +1,5 @@
 // Undo of a calendar edit through UndoEditCalendar: rename to DataTests.Undo.cs once UndoEditCalendar.cs
-// builds (it waits on FormMain.ControlCalendarItems of FormMain.Panes.cs, i.e. on ControlCalendarItems).
+// builds (it lands with the desktop-calendar cycle: FormMain.Panes.cs, ControlCalendarItems).
 using System;
 using Infragistics.Win.UltraWinSchedule;
 using Pribedex.Applications.Selmezo;
