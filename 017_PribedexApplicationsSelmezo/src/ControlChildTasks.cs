@@ -306,10 +306,68 @@ namespace Pribedex.Applications.Selmezo
                 throw ex;
 			}
 		}
+		/// <summary>
+		/// Opens the task editor on a new task of the root task's calendar, a subtask of the root;
+		/// once it is saved the list shows it.
+		/// </summary>
 		private void AddNewChild()
-		{}
+		{
+			try
+			{
+				Appointment root = controlTasksChildren.RootTask;
+
+				TaskData t = new TaskData();
+				t.UID = Guid.NewGuid().ToString();
+				t.ParentId = Utilities.GetTaskData(root).UID;
+
+				Appointment task = new Appointment(DateTime.MinValue, DateTime.MinValue);
+				task.Owner = root.Owner;
+				task.Tag = new SerializableTaskData(t);
+
+				using(FormTask editor = new FormTask(Utilities.MainForm, task, false))
+				{
+					editor.ShowDialog(this);
+				}
+				controlTasksChildren.RefreshList();
+
+				// the task is in the calendar only once it was saved
+				if(Utilities.MainForm.CalendarInfo.Appointments.IndexOf(task) >= 0 && ChildTasksChanged != null)
+					ChildTasksChanged(this, null);
+			}
+			catch(Exception ex)
+			{
+				ErrorHandler.StackError(ex);
+				throw ex;
+			}
+		}
+		/// <summary>
+		/// Makes the selected subtask a task of its own again.
+		/// </summary>
 		private void RemoveChild()
-		{}
+		{
+			try
+			{
+				Appointment task = controlTasksChildren.SelectedTask;
+				if(task == null)
+					return;
+
+				TaskData t = Utilities.GetTaskData(task);
+				t.ParentId				= "";
+				t.SequenceNumber		= t.SequenceNumber+1;
+				t.TimeStampTicks		= Utilities.GetCurrentTimestamp().Ticks;
+
+				task.Tag = new SerializableTaskData(t);
+				controlTasksChildren.RefreshList();
+
+				if(ChildTasksChanged != null)
+					ChildTasksChanged(this, null);
+			}
+			catch(Exception ex)
+			{
+				ErrorHandler.StackError(ex);
+				throw ex;
+			}
+		}
 
 		private void controlTasksChildren_AfterSelectChanged(object sender, EventArgs e)
 		{

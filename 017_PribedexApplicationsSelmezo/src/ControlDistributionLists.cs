@@ -391,6 +391,22 @@ namespace Pribedex.Applications.Selmezo {
 			}
 		}
 		private void ultraGridDistributionLists_DoubleClickRow(object sender, DoubleClickRowEventArgs e) {
+			try {
+				if (e.Row.GetCellValue("Distribution List Name") != null && e.Row.GetCellValue("Distribution List Name") != System.DBNull.Value) {
+					DistributionList distributionList = m_mainForm.Contacts.GetDistributionList(e.Row.GetCellValue("Distribution List Name").ToString());
+					if (distributionList != null) {
+						// The editor reads the main window from its own static field.
+						FormDistributionListEditor.MainForm = m_mainForm;
+						using (FormDistributionListEditor editor = new FormDistributionListEditor(distributionList)) {
+							editor.ShowDialog(this);
+						}
+						// The list may have been renamed or its members changed.
+						this.UpdateDistributionLists();
+					}
+				}
+			} catch (Exception ex) {
+				ErrorHandler.DisplayError(ex);
+			}
 		}
 		private void ultraGridDistributionLists_AfterSelectChange(object sender, AfterSelectChangeEventArgs e) {
 			try {

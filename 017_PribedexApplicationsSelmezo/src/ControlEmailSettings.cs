@@ -177,7 +177,7 @@ namespace Pribedex.Applications.Selmezo
             try
             {
                 await TestSmtpAsync();
-                ultraLabelStatus.Text = SR.IsInitialized ? SR.GetString("SUCCESS") : "Success";
+                ultraLabelStatus.Text = SR.GetString("SUCCESS").Length > 0 ? SR.GetString("SUCCESS") : "Success";
             }
             catch (Exception ex)
             {

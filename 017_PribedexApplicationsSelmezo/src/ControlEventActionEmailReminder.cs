@@ -25,6 +25,7 @@ namespace Pribedex.Applications.Selmezo
 		private static FormMain m_mainForm = null;
 		private bool m_initialized = true;
 		private List<string> m_defaultRecipientIds = new List<string>();
+		private int m_sendId = 0;
 
 		#endregion Variables
 
@@ -429,12 +430,68 @@ namespace Pribedex.Applications.Selmezo
 
 		#region SendEmail
 
+		/// <summary>
+		/// Sends the reminder now, with the settings shown in this control, about the event or task:
+		/// as a meeting request when asked (events only), otherwise as an email reminder. The status
+		/// line tells whether it went out.
+		/// </summary>
 		public async System.Threading.Tasks.Task SendEmail(Appointment previewAppointment)
 		{
+			ReminderSettings reminderData = new ReminderSettings();
+			WriteActionData(reminderData);
+			if(reminderData.Email == null || previewAppointment == null)
+			{
+				return;
+			}
+			if(m_mainForm == null)
+			{
+				m_mainForm = Utilities.MainForm;
+			}
+
+			int sendId = ++m_sendId;
+			ultraLabelEmailStatus.Visible = false;
+			ultraButtonSendEmail.Enabled = false;
+			ReminderSender reminderSender = new ReminderSender();
+			reminderSender.SendEmailCompleted += reminderSender_SendEmailCompleted;
+			bool sent = false;
+			try
+			{
+				if(Utilities.GetTaskData(previewAppointment) != null)
+				{
+					sent = await reminderSender.SendEmailReminderForTask(reminderData.Email, previewAppointment);
+				}
+				else if(reminderData.Email.SendAsMeetingRequest)
+				{
+					sent = await reminderSender.SendMeetingRequest(previewAppointment, Utilities.MainForm.Contacts.ResolveRecipientEmailAddresses(reminderData.Email),
+						new List<string>(), ProgramSettings.EmailAddress, true);
+				}
+				else
+				{
+					sent = await reminderSender.SendEmailReminderForEvent(reminderData.Email, previewAppointment);
+				}
+			}
+			finally
+			{
+				reminderSender.SendEmailCompleted -= reminderSender_SendEmailCompleted;
+			}
+
+			// a cancelled or newer send leaves the status to that one
+			if(sendId == m_sendId)
+			{
+				UpdateSendEnabled();
+				ultraLabelEmailStatus.Text = SR.GetString(sent ? "EMAIL_REMINDER_SENT" : "FAILED_CHECK_SETTINGS");
+				ultraLabelEmailStatus.Visible = true;
+			}
 		}
 
+		/// <summary>
+		/// Stops waiting for the email being sent: its result is no longer shown.
+		/// </summary>
 		public void CancelEmail()
 		{
+			m_sendId++;
+			ultraLabelEmailStatus.Visible = false;
+			UpdateSendEnabled();
 		}
 
 		/// <summary>
@@ -690,9 +747,19 @@ namespace Pribedex.Applications.Selmezo
 		}
 		#endregion EventHandlers
 
+		/// <summary>
+		/// Sets the Send button's enabled state for the recipients the list loaded with.
+		/// </summary>
 		private void controlRecipients_Load(object sender, EventArgs e)
 		{
-
+			try
+			{
+				UpdateSendEnabled();
+			}
+			catch(Exception ex)
+			{
+				ErrorHandler.DisplayError(ex);
+			}
 		}
 
 		#region Dispose

@@ -288,13 +288,78 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+        /// <summary>
+        /// Sends the text message reminder now to the recipients shown in this control, about the
+        /// event or task. While it is sent the button reads "Abort"; the status line tells whether
+        /// it went out.
+        /// </summary>
         public async System.Threading.Tasks.Task SendTextMessage( Appointment previewAppointment)
         {
-            return;
+            if ( null == previewAppointment )
+            {
+                return;
+            }
+            if ( null == m_mainForm )
+            {
+                m_mainForm = Utilities.MainForm;
+            }
+
+            controlRecipients.ExitEditMode();
+            List<ContactData> recipients = new List<ContactData>();
+            foreach ( object recipient in controlRecipients.Recipients )
+            {
+                if ( recipient is ContactData )
+                {
+                    recipients.Add( (ContactData)recipient );
+                }
+            }
+
+            int sendId = ++m_sendId;
+            if ( 0 == m_sendsRunning++ )
+            {
+                m_sendButtonText = ultraButtonSendTextMsg.Text;
+            }
+            ultraButtonSendTextMsg.Text = SR.GetString( "ABORT" );
+            ultraLabelTextMessageStatus.Visible = false;
+
+            ReminderSender reminderSender = new ReminderSender();
+            bool sent;
+            if ( null != Utilities.GetTaskData( previewAppointment ) )
+            {
+                sent = await reminderSender.SendTextMessageReminderForTask( recipients, previewAppointment );
+            }
+            else
+            {
+                sent = await reminderSender.SendTextMessageReminderForEvent( recipients, previewAppointment );
+            }
+
+            m_sendsRunning--;
+
+            // a cancelled or newer send leaves the button and status to that one
+            if ( sendId == m_sendId )
+            {
+                ultraButtonSendTextMsg.Text = m_sendButtonText;
+                if ( sent )
+                {
+                    reminderSender_SendTextMessageCompleted( reminderSender, null );
+                }
+                else
+                {
+                    ultraLabelTextMessageStatus.Text = SR.GetString( "FAILED_CHECK_SETTINGS" );
+                }
+                ultraLabelTextMessageStatus.Visible = true;
+            }
         }
 
+        /// <summary>
+        /// Stops waiting for the text message being sent: the button reads "Send Now" again and the
+        /// result is no longer shown.
+        /// </summary>
         public void CancelTextMessage()
         {
+            m_sendId++;
+            ultraButtonSendTextMsg.Text = m_sendButtonText;
+            ultraLabelTextMessageStatus.Visible = false;
         }
 
 
@@ -419,5 +484,8 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         private             bool    m_initialized       = true;
         private             List<string> m_defaultRecipientIds = new List<string>();
+        private             int     m_sendId            = 0;
+        private             int     m_sendsRunning      = 0;
+        private             string  m_sendButtonText    = "";
     }
 }

@@ -271,9 +271,50 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+        /// <summary>
+        /// Phones the recipients now with the voice reminder about the event or task, said after the
+        /// template shown in this control. The status line tells whether the calls went out.
+        /// </summary>
         public void SendVoiceMessage(Infragistics.Win.UltraWinSchedule.Appointment previewAppointment)
         {
+            if (previewAppointment == null)
+                return;
 
+            this.controlRecipients.ExitEditMode();
+            ReminderSender reminderSender = new ReminderSender();
+            bool sent = false;
+            string response = "";
+            Cursor.Current = Cursors.WaitCursor;
+            try
+            {
+                foreach (Object recipientInfo in controlRecipients.Recipients)
+                {
+                    // as saved: only phone numbers are called
+                    if (!(recipientInfo is String))
+                        continue;
+                    String phoneNumber = recipientInfo.ToString();
+                    ContactData contact = Utilities.MainForm.Contacts.GetContactFromPhoneNumber(phoneNumber);
+                    String body = ReminderSender.GetVoiceReminderBodyForContact(controlVoiceReminderTemplate.TemplateText, contact, previewAppointment);
+                    sent = reminderSender.SendVoiceMessage(body, phoneNumber, out response);
+                    if (!sent)
+                        break;
+                }
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
+
+            this.ultraLabelVoiceMessageStatus.Visible = true;
+            if (sent)
+            {
+                DateTime now = DateTime.Now;
+                this.ultraLabelVoiceMessageStatus.Text = String.Format(SR.GetString("VOICE_REMINDER_PHONED_ON_DATE_AT_TIME"), now.ToLongDateString(), Utilities.GetShortTimeString(now));
+            }
+            else
+            {
+                this.ultraLabelVoiceMessageStatus.Text = response.Length > 0 ? response : SR.GetString("FAILED_CHECK_SETTINGS");
+            }
         }
 
 

@@ -662,12 +662,43 @@ namespace Pribedex.Applications.Selmezo
 
 		public void RefreshEvent(Appointment appointment)
 		{
+			try
+			{
+				// Only an event that already has a row is refreshed; a new event waits for the
+				// next list refresh.
+				if (appointment != null && m_eventDataRowCache.ContainsKey(appointment))
+				{
+					this.RefreshEvent(appointment, Utilities.GetEventData(appointment), m_eventDataRowCache[appointment], true);
+				}
+			}
+			catch (Exception e)
+			{
+				ErrorHandler.StackError(e);
+				throw;
+			}
 		}
 
 		private void RefreshEvent(Appointment appointment, EventData eventData, UltraDataRow row, Boolean refreshGrouping)
 		{
 			try
 			{
+				row.SetCellValue(COL_TYPE, "Event", false);
+				row.SetCellValue(COL_COMPLETED, eventData.Completed, false);
+				row.SetCellValue(COL_TITLE, appointment.Subject, false);
+				row.SetCellValue(COL_LOCATION, appointment.Location, false);
+				row.SetCellValue(COL_CALENDAR, appointment.Owner != null ? appointment.Owner.Name : "", false);
+				row.SetCellValue(COL_START, new SortableDateTime(appointment.StartDateTime, appointment.AllDayEvent), false);
+				row.SetCellValue(COL_END, new SortableDateTime(appointment.EndDateTime, appointment.AllDayEvent), false);
+				row.SetCellValue(COL_DURATION, Utilities.GetDurationString(appointment.StartDateTime, appointment.EndDateTime), false);
+				row.SetCellValue(COL_CATEGORY, Utilities.CategoriesToString(eventData.Categories), false);
+				row.SetCellValue(COL_PRIORITY, m_mainForm.Priorities.GetPriority(eventData.Priority), false);
+				row.SetCellValue(COL_DESCRIPTION, appointment.Description, false);
+				row.SetCellValue(COL_SORTABLE_DATE, appointment.StartDateTime, false);
+
+				if (refreshGrouping)
+				{
+					this.RefreshGrouping();
+				}
 			}
 			catch (Exception e)
 			{

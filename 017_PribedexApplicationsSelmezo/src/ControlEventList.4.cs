@@ -627,7 +627,23 @@ namespace Pribedex.Applications.Selmezo
         }
 
         private void ultraGridEvents_InitializeLayout(object sender, InitializeLayoutEventArgs e)
-        {}
+        {
+            try
+            {
+                // The type column shows the event picture for the "Event" and "Event_Selected"
+                // values, as the task and note lists do.
+                ultraGridEvents.DisplayLayout.ValueLists.Clear();
+                ValueList images = ultraGridEvents.DisplayLayout.ValueLists.Add();
+                images.ValueListItems.Add("Event").Appearance.Image = imageList.Images["Event"];
+                images.ValueListItems.Add("Event_Selected").Appearance.Image = imageList.Images["Event_Selected"];
+                images.DisplayStyle = ValueListDisplayStyle.Picture;
+                ultraGridEvents.DisplayLayout.Bands[0].Columns[COL_TYPE].ValueList = images;
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
+        }
 
         private void ultraGridEvents_CellChange(object sender, CellEventArgs e)
         {
@@ -780,7 +796,22 @@ namespace Pribedex.Applications.Selmezo
 
         private void ultraGridEvents_AfterSortChange(object sender, BandEventArgs e)
         {
-           
+            try
+            {
+                // A sort that leaves no column sorted gives the date column back the sort it had
+                // before, so the list stays in date order.
+                if (e.Band.SortedColumns.Count == 0)
+                {
+                    e.Band.Columns[COL_SORTABLE_DATE].SortIndicator = m_startEventsSortIndicator;
+                }
+
+                // Sorting and grouping rebuild the rows, which take their calendar's look again.
+                RefreshEventRowAppearances();
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         private void ultraGridEvents_BeforeSortChange(object sender, BeforeSortChangeEventArgs e)

@@ -1710,26 +1710,213 @@ namespace Pribedex.Applications.Selmezo
         #endregion
 
         #region LinkNewEvent
+        /// <summary>
+        /// Opens the event editor on a new event linked to the current item. Once the event is
+        /// saved it shows in the links; a new event that was not saved leaves no link behind.
+        /// </summary>
         void LinkNewEvent()
         {
+            try
+            {
+                if (PrepareToLink != null)
+                    PrepareToLink(this, null);
+
+                if (m_linkData == null)
+                {
+                    m_linkData = new ItemLinkData();
+                }
+
+                Appointment appointment = Utilities.MainForm.CreateNewEvent(null);
+                string uid = Utilities.GetEventData(appointment).UID;
+
+                // The new event carries its link back to the current item into the editor.
+                EnsureTwoWayLink(Utilities.GetEventData(appointment));
+
+                using (FormEvent editor = new FormEvent(Utilities.MainForm, appointment, false, ""))
+                {
+                    editor.ShowDialog(this);
+                }
+
+                if (Utilities.MainForm.CalendarInfo.Appointments.IndexOf(appointment) >= 0)
+                {
+                    EnsureTwoWayLink(Utilities.GetEventData(appointment));
+                    RefreshEventLinks();
+
+                    if (LinksChanged != null)
+                    {
+                        LinksChanged(this, null);
+                    }
+                }
+                else
+                {
+                    m_linkData.EventIds.Remove(uid);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw ex;
+            }
         }
         #endregion
 
         #region LinkNewTask
+        /// <summary>
+        /// Opens the task editor on a new task (in the default task calendar) linked to the current
+        /// item. Once the task is saved it shows in the links; a new task that was not saved leaves
+        /// no link behind.
+        /// </summary>
         void LinkNewTask()
         {
+            try
+            {
+                if (PrepareToLink != null)
+                    PrepareToLink(this, null);
+
+                if (m_linkData == null)
+                {
+                    m_linkData = new ItemLinkData();
+                }
+
+                TaskData taskData = new TaskData();
+                taskData.UID = Guid.NewGuid().ToString();
+                Appointment task = new Appointment(DateTime.MinValue, DateTime.MinValue);
+                task.Owner = Utilities.MainForm.DefaultTaskCalendar;
+                task.Tag = new SerializableTaskData(taskData);
+
+                EnsureTwoWayLink(taskData);
+
+                using (FormTask editor = new FormTask(Utilities.MainForm, task, false))
+                {
+                    editor.ShowDialog(this);
+                }
+
+                if (Utilities.MainForm.CalendarInfo.Appointments.IndexOf(task) >= 0)
+                {
+                    // the editor saves a new copy of the task data
+                    EnsureTwoWayLink(Utilities.GetTaskData(task));
+                    RefreshTaskLinks();
+
+                    if (LinksChanged != null)
+                    {
+                        LinksChanged(this, null);
+                    }
+                }
+                else
+                {
+                    m_linkData.TaskIds.Remove(taskData.UID);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw ex;
+            }
         }
         #endregion
 
         #region LinkNewNote
+        /// <summary>
+        /// Adds a new note, linked to the current item, to the first unlocked note calendar (made
+        /// first when there is none); it shows in the links at once.
+        /// </summary>
         void LinkNewNote()
         {
+            try
+            {
+                if (PrepareToLink != null)
+                    PrepareToLink(this, null);
+
+                if (m_linkData == null)
+                {
+                    m_linkData = new ItemLinkData();
+                }
+
+                Owner noteCalendar = null;
+                foreach (Owner owner in Utilities.MainForm.CalendarInfo.Owners)
+                {
+                    if (owner.Tag is SerializableNoteCalendarData && !owner.Locked)
+                    {
+                        noteCalendar = owner;
+                        break;
+                    }
+                }
+                if (noteCalendar == null)
+                {
+                    noteCalendar = Utilities.MainForm.CreateNewNoteCalendar(SR.GetString("NOTES"), SR.GetString("ADD_CALENDAR"), false, false, true);
+                }
+                if (noteCalendar == null)
+                    return;
+
+                NoteData noteData = new NoteData();
+                noteData.UID = Guid.NewGuid().ToString();
+                noteData.TimeStampTicks = Utilities.GetCurrentTimestamp().Ticks;
+                Appointment note = new Appointment(DateTime.MinValue, DateTime.MinValue);
+                note.Subject = SR.GetString("NEW_NOTE");
+                note.Owner = noteCalendar;
+                note.Tag = new SerializableNoteData(noteData);
+
+                Utilities.MainForm.CalendarInfo.Appointments.Add(note);
+
+                EnsureTwoWayLink(noteData);
+                RefreshNoteLinks();
+
+                if (LinksChanged != null)
+                {
+                    LinksChanged(this, null);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw ex;
+            }
         }
         #endregion
 
         #region LinkNewContact
+        /// <summary>
+        /// Opens the contact editor on a new contact linked to the current item. Once the contact is
+        /// saved it shows in the links; a new contact that was not saved leaves no link behind.
+        /// </summary>
         void LinkNewContact()
         {
+            try
+            {
+                if (PrepareToLink != null)
+                    PrepareToLink(this, null);
+
+                if (m_linkData == null)
+                {
+                    m_linkData = new ItemLinkData();
+                }
+
+                ContactData contact = ContactList.CreateNewContact();
+                EnsureTwoWayLink(contact);
+
+                Utilities.MainForm.OpenContact(contact);
+
+                ContactData saved = Utilities.MainForm.Contacts.GetContactFromId(contact.UID);
+                if (saved != null)
+                {
+                    EnsureTwoWayLink(saved);
+                    RefreshContactLinks();
+
+                    if (LinksChanged != null)
+                    {
+                        LinksChanged(this, null);
+                    }
+                }
+                else
+                {
+                    m_linkData.ContactIds.Remove(contact.UID);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw ex;
+            }
         }
         #endregion
 

@@ -242,14 +242,64 @@ namespace Pribedex.Applications.Selmezo
 
         public void RefreshNoteList(bool clearSelections)
         {
+            try
+            {
+                // Rebuilds the list at once, through the same code the delayed refresh runs.
+                m_clearSelections = clearSelections;
+                timerRefresh_Tick(this, EventArgs.Empty);
+            }
+            catch (Exception error)
+            {
+                ErrorHandler.StackError(error);
+                throw;
+            }
         }
 
         public void RefreshNote(Appointment note)
         {
+            try
+            {
+                // Only a note that already has a row is refreshed; a new note waits for the next
+                // list refresh.
+                if (note != null && m_noteDataRowCache.ContainsKey(note))
+                {
+                    RefreshNote(note, m_noteDataRowCache[note]);
+                }
+            }
+            catch (Exception error)
+            {
+                ErrorHandler.StackError(error);
+                throw;
+            }
         }
 
         private void RefreshNote(Appointment note, UltraDataRow row)
         {
+            try
+            {
+                NoteData nd = Utilities.GetNoteData(note);
+
+                // A start year of 1 marks a note without a date, whose date cell stays empty.
+                if (note.StartDateTime.Year != 1)
+                {
+                    row.SetCellValue(COL_DATE, new SortableDateTime(note.StartDateTime, note.AllDayEvent), false);
+                }
+                else
+                {
+                    row.SetCellValue(COL_DATE, null, false);
+                }
+                row.SetCellValue(COL_NOTE, nd.Details, false);
+                row.SetCellValue(COL_CALENDAR, note.Owner != null ? note.Owner.Name : "", false);
+                row.SetCellValue(COL_CATEGORY, Utilities.CategoriesToString(nd.Categories), false);
+                row.SetCellValue(COL_SORTABLE_DATE, note.StartDateTime, false);
+
+                RefreshRowAppearance(GetNoteRow(note));
+            }
+            catch (Exception error)
+            {
+                ErrorHandler.StackError(error);
+                throw;
+            }
         }
 
         public void UpdateCustomFields()
@@ -601,6 +651,16 @@ namespace Pribedex.Applications.Selmezo
 
         public void DeleteNotes(List<Appointment> notes)
         {
+            try
+            {
+                // The main window asks for confirmation and removes the notes from the calendar.
+                m_mainForm.DeleteEvents(notes.ToArray(), true, true);
+            }
+            catch (Exception error)
+            {
+                ErrorHandler.StackError(error);
+                throw;
+            }
         }
 
         public void ProcessDateChange()
@@ -794,6 +854,27 @@ namespace Pribedex.Applications.Selmezo
 
         private void ultraGridNotes_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
         {
+            try
+            {
+                Appointment note = e.Row.GetCellValue(COL_OBJECT) as Appointment;
+                if (note != null)
+                {
+                    // The note opens in the main window's details pane, where it is edited.
+                    if (m_openOnDoubleClick)
+                    {
+                        m_mainForm.DetailsPane.CurrentObject = note;
+                    }
+
+                    if (DoubleClickNote != null)
+                    {
+                        DoubleClickNote(this, null);
+                    }
+                }
+            }
+            catch (Exception error)
+            {
+                ErrorHandler.DisplayError(error);
+            }
         }
 
         private void ultraGridNotes_MouseDown(object sender, MouseEventArgs e)

@@ -789,6 +789,19 @@ namespace Pribedex.Applications.Selmezo
         }
         private void ultraGridNotes_KeyDown(object sender, KeyEventArgs e)
         {
+            try
+            {
+                // Enter opens the active note, as a double-click does.
+                if (e.KeyCode == Keys.Enter && ultraGridNotes.ActiveRow != null && ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT) != null && m_openOnDoubleClick)
+                {
+                    m_mainForm.DetailsPane.CurrentObject = (Appointment)ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT);
+                    e.Handled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
         private void ultraGridNotes_AfterRowFilterChanged(object sender, AfterRowFilterChangedEventArgs e)
         {

@@ -270,8 +270,46 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+        /// <summary>
+        /// Adds the chosen (or typed) user ID to the list as a reader, once.
+        /// </summary>
         private void ultraButtonAdd_Click(object sender, EventArgs e)
         {
+            try
+            {
+                string userId = (this.ultraComboEditorSharing.Value != null ? this.ultraComboEditorSharing.Value.ToString() : this.ultraComboEditorSharing.Text).Trim();
+                if (userId.Length == 0)
+                {
+                    return;
+                }
+
+                foreach (UltraDataRow existing in this.ultraDataSourceSharing.Rows)
+                {
+                    if (existing.GetCellValue("User ID").ToString().ToLower() == userId.ToLower())
+                    {
+                        return;
+                    }
+                }
+
+                // The drop-down shows "user ID (name)".
+                string name = "";
+                Infragistics.Win.ValueListItem item = this.ultraComboEditorSharing.SelectedItem;
+                if (item != null && item.DisplayText.StartsWith(userId + " ("))
+                {
+                    name = item.DisplayText.Substring(userId.Length + 2).TrimEnd(')');
+                }
+
+                UltraDataRow row = this.ultraDataSourceSharing.Rows.Add();
+                row.SetCellValue("User ID", userId);
+                row.SetCellValue("Name", name);
+                row.SetCellValue("Permission Level", "Reader");
+
+                this.ultraComboEditorSharing.Value = null;
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         private void ultraGridSharing_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)

@@ -495,17 +495,72 @@ namespace Pribedex.Applications.Selmezo
         }
         public void RefreshTaskList(bool clearSelections)
         {
-            return;
+            try
+            {
+                // Rebuilds the list at once, through the same code the delayed refresh runs.
+                m_clearSelections = clearSelections;
+                timerRefresh_Tick(this, EventArgs.Empty);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw;
+            }
         }
         
         public void RefreshTask(Infragistics.Win.UltraWinSchedule.Appointment task)
         {
-            return;
+            try
+            {
+                // Only a task that already has a row is refreshed; a new task waits for the next
+                // list refresh.
+                if (task != null && m_taskDataRowCache.ContainsKey(task))
+                {
+                    RefreshTask(task, m_taskDataRowCache[task], true);
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw;
+            }
         }
         private void RefreshTask(Infragistics.Win.UltraWinSchedule.Appointment task, Infragistics.Win.UltraWinDataSource.UltraDataRow row, bool refreshGrouping)
         {
+            try
+            {
+                TaskData taskData = Utilities.GetTaskData(task);
 
-            return;
+                row.SetCellValue(COL_COMPLETED, taskData.Completed, false);
+                row.SetCellValue(COL_TITLE, task.Subject, false);
+                row.SetCellValue(COL_CALENDAR, task.Owner != null ? task.Owner.Name : "", false);
+                // A date in year 1 means the task has no start or due date, so the cell stays
+                // empty.
+                if (task.StartDateTime.Year > 1)
+                    row.SetCellValue(COL_START, new SortableDateTime(task.StartDateTime, task.AllDayEvent), false);
+                else
+                    row.SetCellValue(COL_START, null, false);
+                if (task.EndDateTime.Year > 1)
+                    row.SetCellValue(COL_DUE, new SortableDateTime(task.EndDateTime, task.AllDayEvent), false);
+                else
+                    row.SetCellValue(COL_DUE, null, false);
+                row.SetCellValue(COL_SORTABLEDATE, task.EndDateTime, false);
+                row.SetCellValue(COL_STATUS, taskData.Completed ? SortableTaskStatus.Completed : SortableTaskStatus.Convert(taskData.CurrentStatus), false);
+                row.SetCellValue(COL_PERCENT_COMPLETE, (double)taskData.PercentComplete, false);
+                row.SetCellValue(COL_CATEGORY, Utilities.CategoriesToString(taskData.Categories), false);
+                row.SetCellValue(COL_PRIORITY, m_mainForm.Priorities.GetPriority(taskData.Priority), false);
+                row.SetCellValue(COL_DETAILS, taskData.Details, false);
+
+                if (refreshGrouping)
+                {
+                    RefreshGrouping();
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw;
+            }
         }
 
         private void RemoveColumnFromBand(UltraDataBand band, string key)
@@ -892,13 +947,33 @@ namespace Pribedex.Applications.Selmezo
 
         public void DeleteTasks(List<Appointment> tasks)
         {
-            return;
+            try
+            {
+                // The main window asks for confirmation and removes the tasks from the calendar.
+                m_mainForm.DeleteEvents(tasks.ToArray(), true, true);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                throw;
+            }
         }
 
 
         private void calendarInfo_AfterSelectedDateRangeChange(object sender, EventArgs e)
         {
-            return;
+            try
+            {
+                // Only the "The selected dates" range follows the calendar's selection.
+                if (ultraComboEditorShowRange.Value != null && ultraComboEditorShowRange.Value.ToString() == "The selected dates")
+                {
+                    ProcessDateChange();
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
         public void ProcessDateChange()
         {
@@ -910,7 +985,32 @@ namespace Pribedex.Applications.Selmezo
 
         private void ultraGridTasks_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
         {
-            return;
+            try
+            {
+                // A double-click while a cell is being edited, such as the completed check box, is
+                // left to the editor.
+                if (ultraGridTasks.ActiveCell == null || !ultraGridTasks.ActiveCell.IsInEditMode)
+                {
+                    Appointment task = e.Row.GetCellValue(COL_OBJECT) as Appointment;
+                    if (task != null)
+                    {
+                        if (m_openOnDoubleClick)
+                        {
+                            using (FormTask editor = new FormTask(m_mainForm, task, true))
+                            {
+                                editor.ShowDialog(this);
+                            }
+                        }
+
+                        if (DoubleClickTask != null)
+                            DoubleClickTask(this, null);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
     }

@@ -896,6 +896,29 @@ namespace Pribedex.Applications.Selmezo
 
         private void ultraTextEditorTask_EditorButtonClick(object sender, EditorButtonEventArgs e)
         {
+            try
+            {
+                // The button of a task cell opens the row's task in the task editor. The add row
+                // holds no task yet, so there it opens the editor on a new task, which the editor
+                // adds to the calendar when saved.
+                Appointment task = this.SelectedTask;
+                bool isExistingTask = task != null;
+
+                if (task == null)
+                {
+                    task = new Appointment(DateTime.Today, DateTime.Today);
+                    task.Owner = Utilities.MainForm.DefaultTaskCalendar;
+                }
+
+                using (FormTask editor = new FormTask(Utilities.MainForm, task, isExistingTask))
+                {
+                    editor.ShowDialog(this);
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         private void ultraGridTasks_CellChange(object sender, CellEventArgs e)
@@ -1142,6 +1165,24 @@ namespace Pribedex.Applications.Selmezo
 
         private void ultraGridTasks_DoubleClick(object sender, EventArgs e)
         {
+            try
+            {
+                // A double-click opens the active row's task; the add row and group rows hold no
+                // task.
+                Appointment task = this.SelectedTask;
+
+                if (task != null)
+                {
+                    using (FormTask editor = new FormTask(Utilities.MainForm, task, true))
+                    {
+                        editor.ShowDialog(this);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         /// <summary>

@@ -197,7 +197,7 @@ namespace Pribedex.Applications.Selmezo
                 }
                 SaveSettings();
 
-                string body = SR.IsInitialized ? SR.GetString("TEST_MESSAGE") : "Test message";
+                string body = SR.GetString("TEST_MESSAGE").Length > 0 ? SR.GetString("TEST_MESSAGE") : "Test message";
                 bool sent;
                 string response = "";
                 if (AccountType == SMSAccountType.SMS_VOICE_SERVICE)
@@ -217,7 +217,7 @@ namespace Pribedex.Applications.Selmezo
                     sent = true;
                 }
                 ProgramSettings.SMSTested = sent;
-                ultraLabelStatus.Text = sent ? (SR.IsInitialized ? SR.GetString("SUCCESS") : "Success") : response;
+                ultraLabelStatus.Text = sent ? (SR.GetString("SUCCESS").Length > 0 ? SR.GetString("SUCCESS") : "Success") : response;
             }
             catch (Exception ex)
             {

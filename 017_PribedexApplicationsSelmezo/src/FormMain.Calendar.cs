@@ -112,6 +112,7 @@ namespace Pribedex.Applications.Selmezo
         partial void LoadCalendarData(string folder)
         {
             Utilities.CalendarInfo = m_calendarInfo;
+            InitializeItemCommands();
             try
             {
                 string calendarFile = Path.Combine(folder, CALENDAR_INFO_FILE);
@@ -147,6 +148,9 @@ namespace Pribedex.Applications.Selmezo
                     break;
                 case "Go To Today":
                     GoToTodayNow();
+                    break;
+                default:
+                    ProcessItemToolClick(key);
                     break;
             }
         }
@@ -631,7 +635,7 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         /// <param name="appointments">The events.</param>
         /// <param name="prompt">Whether the user confirms first.</param>
-        /// <param name="addUndo">Whether the deletion is undoable (unused while the undo record is out of the build).</param>
+        /// <param name="addUndo">Whether the deletion is undoable.</param>
         /// <returns>The number of events deleted.</returns>
         public System.Threading.Tasks.Task<int> DeleteEvents(Appointment[] appointments, bool prompt, bool addUndo)
         {
@@ -639,16 +643,42 @@ namespace Pribedex.Applications.Selmezo
             if (appointments.Length > 0 && (!prompt || Confirm(GetText("DELETE", "Delete") + "?", GetText("DELETE", "Delete"))))
             {
                 m_calendarInfo.SelectedAppointments.Clear();
-                foreach (Appointment appointment in appointments)
+                UndoDeleteEvent undo = new UndoDeleteEvent();
+                if (addUndo)
+                    Utilities.UndoStack.BeginEdit(undo);
+                foreach (Appointment selected in appointments)
                 {
+                    Appointment appointment = selected;
                     if (appointment.Locked || (appointment.Owner != null && appointment.Owner.Locked))
                     {
                         continue;
                     }
+                    // An occurrence leaves its series (made a removed variance) unless the user
+                    // asks for the whole series; the collection holds only series roots.
+                    if (appointment.RecurringAppointmentRoot != null && !appointment.IsRecurringAppointmentRoot)
+                    {
+                        using (FormRecurringEventAction question = new FormRecurringEventAction(appointment.Subject, RecurringEventAction.DELETE, false))
+                        {
+                            if (prompt && question.ShowDialog(this) != DialogResult.OK)
+                                continue;
+                            if (!prompt || question.Selection == RecurringEventSelection.OCCURRENCE)
+                            {
+                                appointment.IsRemoved = true;
+                                deleted++;
+                                continue;
+                            }
+                        }
+                        appointment = appointment.RecurringAppointmentRoot;
+                    }
+                    undo.DeleteEvent(appointment);
                     // Removing it from the calendar disposes it too.
                     Utilities.DeleteAppointment(appointment, m_calendarInfo);
                     deleted++;
                 }
+                if (addUndo && undo.DeletedEventIds.Count > 0)
+                    Utilities.UndoStack.EndEdit();
+                else if (addUndo)
+                    Utilities.UndoStack.CancelEdit();
                 UpdateVisibleAppointments(true);
             }
             return System.Threading.Tasks.Task.FromResult(deleted);

@@ -29,6 +29,9 @@ namespace Pribedex.Applications.Selmezo
                     m_desktopCalendar = new FormDesktopCalendar();
                     m_desktopCalendar.MainForm = this;
                     m_desktopCalendar.CalendarInfo = m_calendarInfo;
+                    m_desktopCalendar.SwitchToMiniMode += delegate { ShowDesktopCalendar(true); };
+                    m_desktopCalendar.HideDesktopCalendar += delegate { m_desktopCalendar.Hide(); };
+                    m_desktopCalendar.ShowMainWindow += delegate { Show(); Activate(); };
                 }
                 return m_desktopCalendar;
             }
@@ -45,9 +48,33 @@ namespace Pribedex.Applications.Selmezo
                 {
                     m_miniDesktopCalendar = new FormDesktopCalendarMini();
                     m_miniDesktopCalendar.CalendarInfo = m_calendarInfo;
+                    m_miniDesktopCalendar.SwitchToFullMode += delegate { ShowDesktopCalendar(false); };
+                    m_miniDesktopCalendar.ShowMainWindow += delegate { Show(); Activate(); };
                 }
                 return m_miniDesktopCalendar;
             }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Shows the desktop calendar (View menu "Desktop Calendar") or its mini mode, hiding the other one.
+        /// </summary>
+        /// <param name="mini">Whether to show the mini desktop calendar.</param>
+        public void ShowDesktopCalendar(bool mini)
+        {
+            ProgramSettings.DesktopCalendarEnabled = true;
+            ProgramSettings.DesktopCalendarMiniMode = mini;
+            System.Windows.Forms.Form other = mini ? (System.Windows.Forms.Form)m_desktopCalendar : m_miniDesktopCalendar;
+            if (other != null && !other.IsDisposed)
+            {
+                other.Hide();
+            }
+            System.Windows.Forms.Form form = mini ? (System.Windows.Forms.Form)this.MiniDesktopCalendar : this.DesktopCalendar;
+            form.Show();
+            form.Activate();
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo.Data;
 
 namespace Pribedex.Applications.Selmezo
@@ -25,11 +26,159 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Creates a new event in the default calendar and opens the editor on it.
+        /// Creates a new event in the default calendar and opens the editor on it; with no event
+        /// calendar yet (a first start), one is made first.
         /// </summary>
         public void CreateAndOpenNewEvent()
         {
+            if (this.DefaultUnlockedEventCalendar == null)
+                CreateNewCalendar(GetText("CALENDAR", "Calendar"), string.Empty, false, true, false);
             OpenEvent(CreateNewEvent(null), false, "");
+        }
+
+        /// <summary>The item commands added to the Edit menu.</summary>
+        private static readonly string[] ITEM_COMMANDS = { "New Event", "New Task", "New Contact", "New Calendar" };
+
+        /// <summary>The item screens added to the Tools menu.</summary>
+        private static readonly string[] ITEM_SCREENS = { "Calendar Properties", "Merge Calendars", "Categories", "Locations",
+            "Priorities", "Contact Groups", "Remove Duplicates", "Recent Reminders" };
+
+        /// <summary>
+        /// Adds the commands that create items to the Edit menu and those that open the item
+        /// screens to the Tools menu (answered by <see cref="ProcessItemToolClick"/>), and lets the
+        /// views open the program's editors instead of the library's appointment dialog.
+        /// </summary>
+        private void InitializeItemCommands()
+        {
+            m_calendarInfo.BeforeDisplayAppointmentDialog += calendarInfo_BeforeDisplayAppointmentDialog;
+            foreach (string menuKey in new string[] { "Edit", "Tools" })
+            {
+                PopupMenuTool menu = (PopupMenuTool)this.ultraToolbarsManager.Tools[menuKey];
+                foreach (string command in menuKey == "Edit" ? ITEM_COMMANDS : ITEM_SCREENS)
+                {
+                    ButtonTool button = new ButtonTool(command);
+                    button.SharedProps.Caption = command;
+                    this.ultraToolbarsManager.Tools.Add(button);
+                    menu.Tools.AddTool(command);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Answers the item commands of the Edit and Tools menus.
+        /// </summary>
+        /// <param name="key">The tool key.</param>
+        private void ProcessItemToolClick(string key)
+        {
+            switch (key)
+            {
+                case "New Event":
+                    CreateAndOpenNewEvent();
+                    break;
+                case "New Task":
+                    Appointment task = new Appointment(DateTime.Today, DateTime.Today);
+                    task.Owner = this.DefaultTaskCalendar ?? CreateNewTaskCalendar(GetText("TASKS", "Tasks"), string.Empty, false, false, false);
+                    using (FormTask editor = new FormTask(this, task, false))
+                        editor.ShowDialog(this);
+                    break;
+                case "New Contact":
+                    ShowContactsEditor();
+                    break;
+                case "New Calendar":
+                    AddCalendarFromPane();
+                    break;
+                case "Calendar Properties":
+                    Owner calendar = m_controlCalendarItems.SelectedCalendar ?? this.DefaultCalendar;
+                    if (calendar != null)
+                        ShowItemScreen(new FormCalendarProperties(this, calendar));
+                    break;
+                case "Merge Calendars":
+                    ShowItemScreen(new FormMergeCalendars());
+                    break;
+                case "Categories":
+                    ShowItemScreen(new FormCategories(m_categories, string.Empty, false, false));
+                    break;
+                case "Locations":
+                    ShowItemScreen(new FormLocations(m_locations, string.Empty, false, false));
+                    break;
+                case "Priorities":
+                    ShowItemScreen(new FormPriorities(m_priorities, null, false, false));
+                    break;
+                case "Contact Groups":
+                    ShowItemScreen(new FormContactGroups());
+                    break;
+                case "Remove Duplicates":
+                    ShowItemScreen(new FormRemoveDuplicates());
+                    break;
+                case "Recent Reminders":
+                    ShowItemScreen(new FormRecentReminders(this, m_calendarInfo));
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Opens the program's own editors where the views would show the library's appointment
+        /// dialog (double-click on an item or a free time): tasks in the task editor, events in the
+        /// event editor (a recurring one after asking whether the occurrence or the series).
+        /// </summary>
+        private void calendarInfo_BeforeDisplayAppointmentDialog(object sender, DisplayAppointmentDialogEventArgs e)
+        {
+            e.Cancel = true;
+            try
+            {
+                // The month view asks for a new appointment on a free day as an existing one.
+                OpenItemEditor(e.Appointment, e.IsExistingAppointment &&
+                    (e.Appointment.RecurringAppointmentRoot != null || m_calendarInfo.Appointments.Contains(e.Appointment)));
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Opens the editor of an item that a view asked to show (see calendarInfo_BeforeDisplayAppointmentDialog).
+        /// </summary>
+        private void OpenItemEditor(Appointment appointment, bool isExistingAppointment)
+        {
+            if (!isExistingAppointment)
+            {
+                // The view's own new appointment is dropped when cancelled; the editor gets one made here.
+                Owner calendar = appointment.Owner != null && appointment.Owner.Tag is SerializableCalendarData ? appointment.Owner : null;
+                Appointment newEvent = CreateNewEvent(calendar);
+                if (newEvent.Owner == null)
+                    newEvent.Owner = CreateNewCalendar(GetText("CALENDAR", "Calendar"), string.Empty, false, true, false);
+                newEvent.StartDateTime = appointment.StartDateTime;
+                newEvent.EndDateTime = appointment.EndDateTime > appointment.StartDateTime ? appointment.EndDateTime : appointment.StartDateTime.AddHours(1);
+                newEvent.AllDayEvent = appointment.AllDayEvent;
+                OpenEvent(newEvent, false, "");
+            }
+            else if (appointment.Tag is SerializableTaskData)
+            {
+                using (FormTask editor = new FormTask(this, appointment, true))
+                    editor.ShowDialog(this);
+            }
+            else if (!(appointment.Tag is SerializableNoteData))
+            {
+                if (appointment.RecurringAppointmentRoot != null && !appointment.IsRecurringAppointmentRoot)
+                {
+                    using (FormRecurringEventAction question = new FormRecurringEventAction(appointment.Subject, RecurringEventAction.OPEN, false))
+                    {
+                        if (question.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
+                            return;
+                        if (question.Selection == RecurringEventSelection.SERIES)
+                            appointment = appointment.RecurringAppointmentRoot;
+                    }
+                }
+                OpenEvent(appointment, true, "");
+            }
+        }
+
+        /// <summary>Shows an item screen as a dialog and disposes it.</summary>
+        private void ShowItemScreen(System.Windows.Forms.Form screen)
+        {
+            using (screen)
+                screen.ShowDialog(this);
         }
 
         /// <summary>
@@ -43,6 +192,7 @@ namespace Pribedex.Applications.Selmezo
             UpdateAppointmentAppearance(appointment);
             SelectAppointment(appointment);
             ResetReminders(appointment, false);
+            UpdateStatusBar();
         }
 
         /// <summary>

@@ -84,7 +84,8 @@ namespace Pribedex.Applications.Selmezo
                     activeView = m_formWeekView;
                 }
                 ShowView(activeView);
-                this.Shown += delegate { ShowView(activeView); };
+                // The views start on today (the week view builds its days from the selected date).
+                this.Shown += delegate { GoToTodayNow(); ShowView(activeView); };
             }
             catch (Exception ex)
             {
@@ -95,7 +96,11 @@ namespace Pribedex.Applications.Selmezo
         partial void ProcessViewToolClick(string key)
         {
             Form view;
-            if (m_views.TryGetValue(key, out view))
+            if (key == "Desktop Calendar" || key == "Mini Desktop Calendar")
+            {
+                ShowDesktopCalendar(key == "Mini Desktop Calendar");
+            }
+            else if (m_views.TryGetValue(key, out view))
             {
                 ShowView(view);
             }

@@ -138,6 +138,10 @@ namespace Pribedex.Applications.Selmezo
             InitializeCalendarList();
             InitializeLists();
 
+            // The bars dock first (across the whole width), the side panes within what they leave.
+            this._FormMain_Toolbars_Dock_Area_Top.SendToBack();
+            this.statusStrip.SendToBack();
+
             m_isInitialized = true;
         }
 
@@ -235,7 +239,7 @@ namespace Pribedex.Applications.Selmezo
 
             // The commands the other pieces answer (ProcessToolClick, ProcessViewToolClick).
             string[] editCommands = { "Undo", "Delete" };
-            string[] viewCommands = { "Day View", "Week View", "Month View", "Year View", "Timeline View", "Go To Today", "Go To Date" };
+            string[] viewCommands = { "Day View", "Week View", "Month View", "Year View", "Timeline View", "Go To Today", "Go To Date", "Desktop Calendar", "Mini Desktop Calendar" };
             PopupMenuTool editMenu = CreateMenu("Edit", editCommands);
             PopupMenuTool viewMenu = CreateMenu("View", viewCommands);
             PopupMenuTool toolsMenu = CreateMenu("Tools", new string[] { "Options", "Custom Fields" });

@@ -264,12 +264,43 @@ namespace Pribedex.Applications.Selmezo
         }
         private async void ultraButtonAccept_Click(object sender, EventArgs e)
         {
+            await Respond(ICSMeetingResponseType.ACCEPTED);
         }
         private async void ultraButtonTentative_Click(object sender, EventArgs e)
         {
+            await Respond(ICSMeetingResponseType.TENTATIVE);
         }
         private async void ultraButtonDecline_Click(object sender, EventArgs e)
         {
+            await Respond(ICSMeetingResponseType.DECLINED);
+        }
+        /// <summary>
+        /// Answers the invitation: the response goes to the organizer when "Send a response" is
+        /// checked, and a declined meeting is taken out of the calendar again. The dialog then closes.
+        /// </summary>
+        private async System.Threading.Tasks.Task Respond(ICSMeetingResponseType response)
+        {
+            try
+            {
+                if (m_appointment != null)
+                {
+                    if (ultraCheckEditorSendResponse.Checked && !await new ReminderSender().SendMeetingResponse(m_appointment, response))
+                    {
+                        FormMessageBox.Show(this, SR.GetString("FAILED_CHECK_SETTINGS"), SR.GetString("ERROR_SENDING_MEETING"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    if (response == ICSMeetingResponseType.DECLINED)
+                    {
+                        Utilities.DeleteAppointment(m_appointment, Utilities.MainForm.CalendarInfo);
+                        m_appointment = null;
+                    }
+                }
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
         /// <summary>
         /// This handler is async void, so the try block must wrap the awaited import. Otherwise

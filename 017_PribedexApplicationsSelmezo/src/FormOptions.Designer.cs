@@ -37,6 +37,7 @@ namespace Pribedex.Applications.Selmezo
         private ControlProxySettings controlProxySettings;
         private ControlEmailSettings controlEmailSettings;
         private ControlTextMessagingSettings controlTextMessagingSettings;
+        private ControlDatabaseServer controlDatabaseServer;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ultraCheckEditorRunAtStartup;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ultraCheckEditorShowSplash;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ultraCheckEditorMinimize;
@@ -229,6 +230,9 @@ namespace Pribedex.Applications.Selmezo
             ultraCheckEditorShareCalendarGroupNames.Checked = ProgramSettings.ShareCalendarGroupNames;
             ultraCheckEditorShareCompletion.Checked = ProgramSettings.ShareEventCompletionStatus;
             ultraCheckEditorShareContactData.Checked = ProgramSettings.ShareContactData;
+            // The page keeps the server password encrypted with the licence's system key.
+            if (Utilities.LicenseUtil != null)
+                controlDatabaseServer.Initialize();
 
             ultraCheckEditorAutoComplete.Checked = ProgramSettings.AutoCompleteWhenDismissed;
             ultraCheckEditorAutoCompletePast.Checked = ProgramSettings.AutoCompleteWhenPast;
@@ -270,7 +274,7 @@ namespace Pribedex.Applications.Selmezo
             ultraCheckEditorColorDatesNavigation.Checked = ProgramSettings.ColorDatesUsingEventAppearance;
             ultraCheckEditorColorDatesCalendar.Checked = ProgramSettings.ColorDateNumbersUsingEventAppearance;
 
-            string themeFolder = string.IsNullOrEmpty(ProgramSettings.ThemeFile) ? null : new System.IO.FileInfo(ProgramSettings.ThemeFile).DirectoryName;
+            string themeFolder = string.IsNullOrEmpty(ProgramSettings.ThemeFile) ? null : new System.IO.FileInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ProgramSettings.ThemeFile)).DirectoryName;
             ultraTextEditorThemeFolder.Text = themeFolder ?? AppDomain.CurrentDomain.BaseDirectory;
             if (string.IsNullOrEmpty(m_previewThemeFilename))
                 m_previewThemeFilename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelmeZo.isl");
@@ -383,6 +387,7 @@ namespace Pribedex.Applications.Selmezo
             this.controlProxySettings = new ControlProxySettings();
             this.controlEmailSettings = new ControlEmailSettings();
             this.controlTextMessagingSettings = new ControlTextMessagingSettings();
+            this.controlDatabaseServer = new ControlDatabaseServer();
             this.ultraCheckEditorRunAtStartup = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.ultraCheckEditorShowSplash = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.ultraCheckEditorMinimize = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
@@ -757,6 +762,7 @@ namespace Pribedex.Applications.Selmezo
             this.ultraTabControl.Tabs.Add("Proxy Settings", "Proxy Settings");
             this.ultraTabControl.Tabs.Add("Email Settings", "Email Settings");
             this.ultraTabControl.Tabs.Add("Text Messaging", "Text Messaging");
+            this.ultraTabControl.Tabs.Add("Database Server", "Database Server");
             // Each tab gets its own page that its rows of controls are placed on.
             foreach (UltraTab tab in this.ultraTabControl.Tabs)
             {
@@ -847,6 +853,8 @@ namespace Pribedex.Applications.Selmezo
             this.ultraTabControl.Tabs["Email Settings"].TabPage.Controls.Add(this.controlEmailSettings);
             this.controlTextMessagingSettings.Dock = DockStyle.Fill;
             this.ultraTabControl.Tabs["Text Messaging"].TabPage.Controls.Add(this.controlTextMessagingSettings);
+            this.controlDatabaseServer.Dock = DockStyle.Fill;
+            this.ultraTabControl.Tabs["Database Server"].TabPage.Controls.Add(this.controlDatabaseServer);
             this.ultraTabControl.Dock = DockStyle.Top;
             this.ultraTabControl.Size = new Size(660, 520);
             this.ultraButtonOK.Location = new Point(384, 530);

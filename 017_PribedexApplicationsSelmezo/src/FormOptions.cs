@@ -397,6 +397,7 @@ namespace Pribedex.Applications.Selmezo
         this.controlProxySettings.SaveSettings();
         this.controlEmailSettings.SaveSettings();
         this.controlTextMessagingSettings.SaveSettings();
+        this.controlDatabaseServer.Save();
 
         // The restart comes last, after every setting, including the proxy, email and text
         // messaging controls, has been saved.

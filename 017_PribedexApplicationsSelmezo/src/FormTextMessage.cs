@@ -85,7 +85,28 @@ namespace Pribedex.Applications.Selmezo {
             Utilities.ShowHelp(this, "sendatextmessage.html");
         }
 
+        /// <summary>
+        /// Sends the message to the recipients (the dialog closes through the button's DialogResult);
+        /// when it could not be sent the user is told.
+        /// </summary>
         private async void ultraButtonSend_Click(object sender, EventArgs e) {
+            try {
+                controlRecipients.ExitEditMode();
+                List<ContactData> recipients = new List<ContactData>();
+                foreach (object recipient in controlRecipients.Recipients) {
+                    if (recipient is ContactData) {
+                        recipients.Add((ContactData)recipient);
+                    }
+                }
+                string body = ultraFormattedTextEditorMessage.Text;
+
+                bool sent = await new ReminderSender().SendTextMessage(body, recipients);
+                if (!sent) {
+                    FormMessageBox.Show(m_mainForm, SR.GetString("FAILED_CHECK_SETTINGS"), SR.GetString("UNABLE_TO_SEND_TEXT_MESSAGE"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            } catch (Exception ex) {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         /// <summary>

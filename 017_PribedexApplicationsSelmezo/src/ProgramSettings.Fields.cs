@@ -203,7 +203,7 @@ namespace Pribedex.Applications.Selmezo
         static CompletedEventAppearanceType m_completedEventAppearance;
         static bool m_contactListViewIsActive;
         static StringCollection m_contactListVisibleColumnNames = new StringCollection();
-        static int m_dayViewDayCount;
+        static int m_dayViewDayCount = 1;
         static bool m_dayViewGroupByCalendar;
         static bool m_dayViewGroupByDate;
         static bool m_dayViewIsActive;
@@ -211,7 +211,7 @@ namespace Pribedex.Applications.Selmezo
         static bool m_dayViewShowDescription;
         static bool m_dayViewShowTimes;
         static string m_defaultVoice = "";
-        static int m_desktopDayViewDayCount;
+        static int m_desktopDayViewDayCount = 1;
         static bool m_desktopDayViewGroupByCalendar;
         static bool m_desktopDayViewGroupByDate;
         static bool m_desktopDayViewShowDescription;
@@ -219,7 +219,7 @@ namespace Pribedex.Applications.Selmezo
         static bool m_desktopMonthViewCompressWeekends;
         static MonthViewDetailLevel m_desktopMonthViewDetailLevel;
         static int m_desktopMonthViewMaxCalendars;
-        static int m_desktopMonthViewWeekCount;
+        static int m_desktopMonthViewWeekCount = 5;
         static bool m_desktopMonthViewWholeMonth;
         static bool m_desktopMonthViewWordWrapEvents;
         static bool m_desktopMonthViewWordWrapNotes;
@@ -289,7 +289,7 @@ namespace Pribedex.Applications.Selmezo
         static bool m_monthViewIsActive;
         static bool m_monthViewIsActiveDesktop;
         static int m_monthViewMaxCalendars;
-        static int m_monthViewWeekCount;
+        static int m_monthViewWeekCount = 5;
         static bool m_monthViewWholeMonth;
         static bool m_monthViewWordWrapEvents;
         static bool m_monthViewWordWrapNotes;

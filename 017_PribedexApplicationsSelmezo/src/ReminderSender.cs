@@ -289,6 +289,22 @@ namespace Pribedex.Applications.Selmezo
 
             response = "";
 
+            // calls are made only through the SMS and voice service account of the text messaging settings
+            if (ProgramSettings.SMSAccountType != SMSAccountType.SMS_VOICE_SERVICE)
+            {
+                response = SR.GetString("ACCOUNT_SETTINGS_NOT_SPECIFIED");
+                return false;
+            }
+            try
+            {
+                success = SMSService.SendVoiceMessage(body, phoneNumber, out response);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                response = ex.Message;
+            }
+
             return success;
         }
 
@@ -911,9 +927,11 @@ namespace Pribedex.Applications.Selmezo
 
         /// <summary>
         /// This method mails a meeting message about an event (its basic info and description) to the given addresses,
-        /// copied to the cc addresses, with an optional reply-to address.
+        /// copied to the cc addresses, with an optional reply-to address, and the iCalendar data of the meeting
+        /// (request, reply or cancel after the method) attached as an .ics file where there is any.
         /// </summary>
-        async Task<bool> SendMeetingMessage(string subject, Appointment appointment, List<string> emailAddressesTo, List<string> emailAddressesCC, string replyTo)
+        async Task<bool> SendMeetingMessage(string subject, Appointment appointment, List<string> emailAddressesTo, List<string> emailAddressesCC, string replyTo,
+            string icalData, string method)
         {
             MimeMessage message = new MimeMessage();
             message.From.Add(new MailboxAddress(ProgramSettings.EmailName, ProgramSettings.EmailAddress));
@@ -942,6 +960,12 @@ namespace Pribedex.Applications.Selmezo
                 text += "\n" + Utilities.HtmlToPlainText(eventData.Description);
             }
             message.Body = new TextPart("plain") { Text = text };
+            if (!string.IsNullOrEmpty(icalData))
+            {
+                TextPart calendar = new TextPart("calendar") { Text = icalData, FileName = "meeting.ics" };
+                calendar.ContentType.Parameters.Add("method", method);
+                message.Body = new Multipart("mixed") { message.Body, calendar };
+            }
             return await SendMessage(message, appointment, Client_NoReminderMessageSent);
         }
 
@@ -960,10 +984,20 @@ namespace Pribedex.Applications.Selmezo
         {
             bool success = false;
 
-            // The request goes out as a plain message with the event's details; it carries no iCalendar attachment.
+            // The request goes out as a plain message with the event's details and its iCalendar request attached.
             try
             {
-                success = await SendMeetingMessage(appointment.Subject, appointment, emailAddressesTo, emailAddressesCC, replyTo);
+                string file = Path.GetTempFileName();
+                string icalData;
+                try
+                {
+                    icalData = CalendarImportExport.ExportMeetingRequest(appointment, newRequest, file);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+                success = await SendMeetingMessage(appointment.Subject, appointment, emailAddressesTo, emailAddressesCC, replyTo, icalData, "REQUEST");
             }
             catch (Exception ex) { ErrorHandler.StackError(ex); }
 
@@ -1005,7 +1039,8 @@ namespace Pribedex.Applications.Selmezo
                 {
                     label = SR.GetString("DECLINED_LABEL_");
                 }
-                success = await SendMeetingMessage(label + appointment.Subject, appointment, new List<string> { organizer }, new List<string>(), "");
+                success = await SendMeetingMessage(label + appointment.Subject, appointment, new List<string> { organizer }, new List<string>(), "",
+                    CalendarImportExport.ExportMeetingResponse(appointment, response), "REPLY");
             }
             catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;
@@ -1020,7 +1055,8 @@ namespace Pribedex.Applications.Selmezo
             {
                 success = await SendMeetingMessage(SR.GetString("CANCELLED_LABEL_") + appointment.Subject, appointment,
                     Utilities.MainForm.Contacts.ResolveRequiredEmailAddresses(meetingData),
-                    Utilities.MainForm.Contacts.ResolveOptionalEmailAddresses(meetingData), meetingData.ReplyTo);
+                    Utilities.MainForm.Contacts.ResolveOptionalEmailAddresses(meetingData), meetingData.ReplyTo,
+                    CalendarImportExport.ExportMeetingCancellation(appointment), "CANCEL");
             }
             catch (Exception ex) { ErrorHandler.StackError(ex); }
             return success;

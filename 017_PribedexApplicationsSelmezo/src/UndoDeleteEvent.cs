@@ -96,6 +96,9 @@ namespace Pribedex.Applications.Selmezo
                         }
                         else
                         {
+                            // The calendar is given by its key; a recurring one needs its owner when added.
+                            if (!string.IsNullOrEmpty(undoAppointment.OwnerKey) && Utilities.CalendarInfo.Owners.Exists(undoAppointment.OwnerKey))
+                                undoAppointment.Owner = Utilities.CalendarInfo.Owners[undoAppointment.OwnerKey];
                             Utilities.CalendarInfo.Appointments.Add(undoAppointment);
                         }
                     }

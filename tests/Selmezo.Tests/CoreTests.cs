@@ -210,6 +210,9 @@ namespace Selmezo.Tests
                     host, owner, editor, null, true, true, true, false);
                 host.ChildElements.Add(element);
                 element.Rect = new Rectangle(10, 10, 100, 20);
+                // The text editor shows its values with this element, and reuses it.
+                Assert.IsType(type, editor.GetEmbeddableElement(host, owner, null, null));
+                Assert.Same(element, editor.GetEmbeddableElement(host, owner, null, element));
 
                 element.VerifyChildElements();
                 ImageUIElement picture = (ImageUIElement)element.GetDescendant(typeof(ImageUIElement));

@@ -145,6 +145,9 @@ namespace Selmezo.Tests
         [Fact]
         public void UndoStackRevertsTheLastFinishedEdit()
         {
+            // The half-built main window below must not outlive the test: later tests dispose their
+            // windows against Utilities.MainForm.
+            FormMain previous = Utilities.MainForm;
             Utilities.MainForm = null;
             UndoStack stack = new UndoStack();
             Dictionary<string, string> item = new Dictionary<string, string> { { "Title", "Lunch" } };
@@ -167,6 +170,7 @@ namespace Selmezo.Tests
 
             stack.Undo();
 
+            Utilities.MainForm = previous;
             Assert.Equal("Dinner", item["Title"]);
             Assert.False(stack.UndoEnabled);
             Assert.Equal(2, changes);

@@ -38,6 +38,29 @@ namespace Selmezo.Tests
             return condition();
         }
 
+        /// <summary>
+        /// Collects what is traced on the test's own thread only: the reminder thread that an
+        /// earlier test's shown main window started keeps polling and may report meanwhile.
+        /// </summary>
+        private sealed class TestThreadTraceListener : System.Diagnostics.TextWriterTraceListener
+        {
+            private readonly int m_thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+
+            public TestThreadTraceListener() : base(new System.IO.StringWriter()) { }
+
+            public override void Write(string message)
+            {
+                if (System.Threading.Thread.CurrentThread.ManagedThreadId == m_thread)
+                    base.Write(message);
+            }
+
+            public override void WriteLine(string message)
+            {
+                if (System.Threading.Thread.CurrentThread.ManagedThreadId == m_thread)
+                    base.WriteLine(message);
+            }
+        }
+
         [Fact]
         public void NewEvent_OpenedFromTheMainWindow_IsSavedInTheCalendarWithTheTypedSubject()
         {
@@ -56,7 +79,7 @@ namespace Selmezo.Tests
             }
             Assert.True(SR.IsInitialized);
             // Errors the editor reports are collected instead of shown in message boxes.
-            System.Diagnostics.TraceListener errors = new System.Diagnostics.TextWriterTraceListener(new System.IO.StringWriter());
+            System.Diagnostics.TraceListener errors = new TestThreadTraceListener();
             System.Diagnostics.Trace.Listeners.Add(errors);
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;

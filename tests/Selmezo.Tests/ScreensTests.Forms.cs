@@ -16,6 +16,23 @@ namespace Selmezo.Tests
     /// </summary>
     public partial class ScreensFormsTests
     {
+        /// <summary>
+        /// The program loads its language at start, and the task editor's and the calendar
+        /// properties' action lists are filled from it; the test host runs elsewhere, so the
+        /// English file beside the tests is loaded here (test classes run in random order).
+        /// </summary>
+        public ScreensFormsTests()
+        {
+            if (!SR.IsInitialized)
+            {
+                LanguageFile english = new LanguageFile();
+                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
+                english.LanguageCode = "en";
+                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
+                SR.CurrentLanguage = english;
+            }
+        }
+
         private static T Field<T>(object owner, string name)
         {
             FieldInfo field = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);

@@ -92,6 +92,8 @@ namespace Selmezo.Tests
         [Fact]
         public void SubscribedCalendarIsReadFromItsServerAndPublishedBack()
         {
+            // The import asks the program's main window whether it runs on the window's thread.
+            if (Utilities.MainForm == null) Utilities.MainForm = new FormMain();
             UltraCalendarInfo info = new UltraCalendarInfo();
             Utilities.CalendarInfo = info;
             using (LocalCalendarServer server = new LocalCalendarServer(Ics))

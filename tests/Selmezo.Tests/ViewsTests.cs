@@ -143,5 +143,152 @@ namespace Selmezo.Tests
 
             }
         }
+            /// <summary>Shows the main window and lets its Shown handlers run.</summary>
+        private static void ShowMain(FormMain form)
+        {
+            form.Show();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void MainWindow_MenuBarSpansTheWholeWidthAboveTheCalendarPane()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ShowMain(form);
+                try
+                {
+                    Control menuArea = (Control)typeof(FormMain).GetField("_FormMain_Toolbars_Dock_Area_Top", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    Assert.NotNull(menuArea);
+                    Assert.Equal(0, menuArea.Top);
+                    Assert.Equal(form.ClientSize.Width, menuArea.Width);
+                    Assert.True(form.ControlCalendarItems.Top >= menuArea.Bottom, "the calendar pane starts below the menu bar");
+                }
+                finally
+                {
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void WeekViewCommand_ShowsTheDaysOfTheSelectedWeek()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ShowMain(form);
+                try
+                {
+                    ClickViewCommand(form, "Week View");
+                    Assert.Same(form.WeekView, form.ActiveMdiChild);
+                    DateTime first = form.WeekView.FirstDisplayedDate;
+                    DateTime last = form.WeekView.LastDisplayedDate;
+                    Assert.True((last - first).TotalDays >= 4, "the week view shows " + first.ToShortDateString() + " to " + last.ToShortDateString());
+                    Assert.True(form.WeekView.WeekViewCols.VisibleDays.Count >= 5);
+                    Assert.InRange(first, DateTime.Today.AddDays(-6), DateTime.Today.AddDays(1));
+                }
+                finally
+                {
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void DateNavigator_ForwardButtonMovesTheDayViewOneDay()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ShowMain(form);
+                try
+                {
+                    ClickViewCommand(form, "Day View");
+                    Assert.Same(form.DayView, form.ActiveMdiChild);
+                    ControlDateNavigator navigator = FindControl<ControlDateNavigator>(form.DayView);
+                    Assert.NotNull(navigator);
+                    ToolStripItem forward = null;
+                    ToolStripItem back = null;
+                    foreach (ToolStrip strip in FindAll<ToolStrip>(navigator))
+                    {
+                        if (strip.Items["Forward"] != null) forward = strip.Items["Forward"];
+                        if (strip.Items["Back"] != null) back = strip.Items["Back"];
+                    }
+                    Assert.True(forward != null && back != null, "the date navigator shows its back and forward buttons");
+
+                    DateTime before = form.DayView.FirstDisplayedDate;
+                    forward.PerformClick();
+                    Assert.Equal(before.AddDays(1), form.DayView.FirstDisplayedDate);
+                    back.PerformClick();
+                    Assert.Equal(before, form.DayView.FirstDisplayedDate);
+                }
+                finally
+                {
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void DesktopCalendarCommands_ShowTheMiniModeAndItsFullButtonTheFullWindow()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ShowMain(form);
+                try
+                {
+                    ClickViewCommand(form, "Mini Desktop Calendar");
+                    Assert.True(form.MiniDesktopCalendar.Visible, "the mini desktop calendar is shown");
+
+                    FieldInfo field = typeof(FormDesktopCalendarMini).GetField("ultraButtonFull", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Assert.NotNull(field);
+                    // The full button shows on the mini calendar; a click of it (as the user's).
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(field.GetValue(form.MiniDesktopCalendar), new object[] { EventArgs.Empty });
+                    Assert.True(form.DesktopCalendar.Visible, "the full desktop calendar is shown");
+                    Assert.False(form.MiniDesktopCalendar.Visible, "the mini desktop calendar is hidden");
+                }
+                finally
+                {
+                    form.DesktopCalendar.Hide();
+                    form.MiniDesktopCalendar.Hide();
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void MonthViewNewEventDialog_AsksForANewAppointmentOnTheActiveDay()
+        {
+            using (UltraMonthViewSingle monthView = new UltraMonthViewSingle())
+            {
+                UltraCalendarInfo info = new UltraCalendarInfo();
+                monthView.CalendarInfo = info;
+                DateTime day = DateTime.Today.AddDays(3);
+                info.ActiveDay = info.GetDay(day, true);
+                DisplayAppointmentDialogEventArgs asked = null;
+                info.BeforeDisplayAppointmentDialog += (sender, e) => { asked = e; e.Cancel = true; };
+
+                // What a double click on a day of the month view runs.
+                MethodInfo display = typeof(UltraMonthViewSingle).GetMethod("DisplayAppointmentDialog", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                Assert.NotNull(display);
+                display.Invoke(monthView, null);
+
+                Assert.NotNull(asked);
+                Assert.False(asked.IsExistingAppointment);
+                Assert.Equal(day.Date, asked.Appointment.StartDateTime.Date);
+                Assert.Empty(info.Appointments);
+            }
+        }
+
+        private static List<T> FindAll<T>(Control parent) where T : Control
+        {
+            List<T> found = new List<T>();
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                    found.Add((T)child);
+                found.AddRange(FindAll<T>(child));
+            }
+            return found;
+        }
     }
 }

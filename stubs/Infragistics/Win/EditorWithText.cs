@@ -31,17 +31,20 @@ namespace Infragistics.Win
 		/// <summary>The element type the editor shows values with.</summary>
 		public override Type GetEmbeddableElementType()
 		{
-			return typeof( TextValueUIElement );
+			return typeof( EditorWithTextUIElement );
 		}
 
-		/// <summary>The element that shows the owner's value; reuses the previous element when it fits.</summary>
+		/// <summary>The element that shows (and edits) the owner's value; reuses the previous element when it is one.</summary>
 		public override EmbeddableUIElementBase GetEmbeddableElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
 			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement )
 		{
-			TextValueUIElement element = previousElement as TextValueUIElement;
-			if ( element != null && element.Owner == owner && element.Editor == this && object.Equals( element.OwnerContext, ownerContext ) )
+			EditorWithTextUIElement element = previousElement as EditorWithTextUIElement;
+			if ( element != null && element.GetType() == typeof( EditorWithTextUIElement ) )
+			{
+				element.Initialize( owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip );
 				return element;
-			return new TextValueUIElement( parentElement, owner, this, ownerContext );
+			}
+			return new EditorWithTextUIElement( parentElement, owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip );
 		}
 
 		/// <summary>Applies the character casing of the owner's text box to the text (upper or lower case when its control asks for it).</summary>
@@ -300,25 +303,6 @@ namespace Infragistics.Win
 		/// <summary>Called when the mouse wheel turns over the edit text box; the editor shows no text box of its own.</summary>
 		protected virtual void OnTextBoxMouseWheel( MouseEventArgs e )
 		{
-		}
-
-		/// <summary>The element that draws the owner's value as text.</summary>
-		protected class TextValueUIElement : EmbeddableUIElementBase
-		{
-			/// <summary>Creates the element of the owner's value.</summary>
-			public TextValueUIElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext )
-				: base( parentElement, owner, editor, ownerContext )
-			{
-			}
-
-			/// <summary>Draws the value's text.</summary>
-			protected override void DrawForeground( ref UIElementDrawParams drawParams )
-			{
-				EditorWithText editor = this.Editor as EditorWithText;
-				object value = this.Owner != null ? this.Owner.GetValue( this.OwnerContext ) : null;
-				string text = editor != null ? editor.GetDisplayText( value ) : Convert.ToString( value );
-				drawParams.DrawString( this.RectInsideBorders, text, false, false );
-			}
 		}
 	}
 }

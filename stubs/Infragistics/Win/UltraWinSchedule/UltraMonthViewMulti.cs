@@ -237,22 +237,18 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/// <summary>Raises MouseEnterElement with the view's element.</summary>
+		/// <summary>The mouse entered the view (MouseEnterElement is not raised: no elements).</summary>
 		protected override void OnMouseEnter( EventArgs e )
 		{
 			base.OnMouseEnter( e );
-			UIElementEventHandler handler = this.MouseEnterElement;
-			if ( handler != null )
-				handler( this, new UIElementEventArgs( null ) );
+			// The stand-in draws no elements, and the event args take none: nothing to raise.
 		}
 
-		/// <summary>Raises MouseLeaveElement with the view's element.</summary>
+		/// <summary>The mouse left the view (MouseLeaveElement is not raised: no elements).</summary>
 		protected override void OnMouseLeave( EventArgs e )
 		{
 			base.OnMouseLeave( e );
-			UIElementEventHandler handler = this.MouseLeaveElement;
-			if ( handler != null )
-				handler( this, new UIElementEventArgs( null ) );
+			// The stand-in draws no elements, and the event args take none: nothing to raise.
 		}
 
 		private void OnCalendarInfoSelectionChanged( object sender, EventArgs e )

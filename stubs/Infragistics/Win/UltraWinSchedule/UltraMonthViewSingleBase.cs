@@ -1442,9 +1442,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (!this.AutoAppointmentDialog)
 				return;
 			DateTime date = this.CalendarInfo.ActiveDay != null ? this.CalendarInfo.ActiveDay.Date : DateTime.Today;
-			Appointment appointment = new Appointment(date, date.AddDays(1));
-			appointment.AllDayEvent = true;
-			this.CalendarInfo.DisplayAppointmentDialog(appointment);
+			// The calendar info's new-appointment form: the dialog event tells it is a new appointment.
+			this.CalendarInfo.DisplayAppointmentDialog(date, date.AddDays(1), true);
 		}
 
 		/// <summary>Edits an activity: in place when inPlace is true, else through the appointment dialog.</summary>

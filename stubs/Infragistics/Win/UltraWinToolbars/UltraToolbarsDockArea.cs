@@ -96,6 +96,13 @@ namespace Infragistics.Win.UltraWinToolbars
 					this.Controls.Add(strip);
 					extent += vertical ? strip.PreferredSize.Width : strip.PreferredSize.Height;
 				}
+				// The navigation toolbar stands in the top area, above the other toolbars.
+				if (this.dockedPosition == DockedPosition.Top && this.manager.HasNavigationToolbar)
+				{
+					ToolStrip strip = this.CreateNavigationStrip(this.manager.NavigationToolbar);
+					this.Controls.Add(strip);
+					extent += strip.PreferredSize.Height;
+				}
 			}
 			if (vertical)
 				this.Width = extent;
@@ -123,6 +130,30 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (tool.InstanceProps.Spring == DefaultableBoolean.True || tool.SharedProps.Spring)
 					item.Overflow = ToolStripItemOverflow.Never;
 				strip.Items.Add(item);
+			}
+			return strip;
+		}
+
+		/// <summary>Shows the navigation toolbar: back and forward buttons (moving through its history), then its tools.</summary>
+		private ToolStrip CreateNavigationStrip(NavigationToolbar toolbar)
+		{
+			ToolStrip strip = new ToolStrip();
+			strip.Tag = toolbar;
+			strip.GripStyle = ToolStripGripStyle.Hidden;
+			strip.Dock = DockStyle.Top;
+			ToolStripButton back = new ToolStripButton("\u25C4");
+			back.Name = "Back";
+			back.Click += delegate { toolbar.NavigateBack(1); };
+			ToolStripButton forward = new ToolStripButton("\u25BA");
+			forward.Name = "Forward";
+			forward.Click += delegate { toolbar.NavigateForward(1); };
+			strip.Items.Add(back);
+			strip.Items.Add(forward);
+			foreach (ToolBase tool in toolbar.Tools)
+			{
+				if (tool.InstanceProps.IsFirstInGroup)
+					strip.Items.Add(new ToolStripSeparator());
+				strip.Items.Add(tool.GetItem(false));
 			}
 			return strip;
 		}
