@@ -427,7 +427,7 @@ namespace Infragistics.Win.UltraWinSchedule
             if (appointment.IsRecurringAppointmentRoot && appointment.Recurrence != null)
             {
                 if (recurringAppointmentGuids.Contains(appointment.Recurrence.Id.ToString()) &&
-                    appointment.Owner.GetOwnedRecurringAppointments().Length > 0)
+                    (appointment.Owner == null || appointment.Owner.GetOwnedRecurringAppointments().Length > 0))
                 {
                     return -1; // Don't allow multiple recurring appointment roots for a single recurrence
                 }
@@ -1994,6 +1994,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		internal void RemoveHelper( Appointment value, bool updateDataBindings )
 		{
+			// The root state and recurrence id are taken before the recurrence is cleared below.
+			bool wasRecurringRoot = value.IsRecurringAppointmentRoot;
+			string recurrenceGuid = wasRecurringRoot ? value.Recurrence.Id.ToString() : null;
 			try
 			{
 				if ( value.IsRecurringAppointmentRoot )
@@ -2035,15 +2038,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				// IsRecurringAppointmentRoot is read again after Recurrence was set to null above,
 				// so the root cache entry is removed according to what that property reports at
 				// this point.
-				if ( value.IsRecurringAppointmentRoot )
+				if ( wasRecurringRoot )
                 {
 					this.RecurringAppointmentRoots.Remove( value );
 
-                    if (value.Recurrence != null)
-                    {
-                        if (this.recurringAppointmentGuids.Contains(value.Recurrence.Id.ToString()))
-                            this.recurringAppointmentGuids.Remove(value.Recurrence.Id.ToString());
-                    }
+                    if (this.recurringAppointmentGuids.Contains(recurrenceGuid))
+                        this.recurringAppointmentGuids.Remove(recurrenceGuid);
                 }
 				else if ( value.IsMultiDay )
 					this.MultiDayAppointments.Remove( value );

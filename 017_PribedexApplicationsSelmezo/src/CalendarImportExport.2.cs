@@ -496,6 +496,16 @@ namespace Pribedex.Applications.Selmezo
       public static Dictionary<string, string> GetCsvFieldNames(string filename)
       {
          Dictionary<string, string> csvFieldNames = new Dictionary<string, string>();
+         // Each column whose heading names a known field maps to it (ImportFromTable's mapping).
+         using (System.Data.DataTable table = Utilities.ParseCsvFile(filename))
+         {
+            foreach (System.Data.DataColumn column in table.Columns)
+            {
+               string field = GetTargetFieldName(column.Caption.Trim());
+               if (field.Length > 0 && !csvFieldNames.ContainsKey(column.Caption.Trim()))
+                  csvFieldNames.Add(column.Caption.Trim(), field);
+            }
+         }
          return csvFieldNames;
       }
 

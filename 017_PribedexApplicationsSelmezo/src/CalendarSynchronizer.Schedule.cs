@@ -64,7 +64,18 @@ namespace Pribedex.Applications.Selmezo
                     using (WebClient client = new WebClient())
                     {
                         client.Credentials = GetCredentials(settings.Authentication);
-                        client.UploadFile(uri, uri.Scheme.StartsWith("ftp", StringComparison.OrdinalIgnoreCase) ? WebRequestMethods.Ftp.UploadFile : "PUT", file);
+                        string method = uri.Scheme.StartsWith("ftp", StringComparison.OrdinalIgnoreCase) ? WebRequestMethods.Ftp.UploadFile : "PUT";
+                        try
+                        {
+                            client.UploadFile(uri, method, file);
+                        }
+                        catch (WebException ex) when (!suppressErrors && IsRefused(ex))
+                        {
+                            AuthenticationSettings authentication = settings.Authentication;
+                            client.Credentials = AskForCredentials(uri, ref authentication) ?? throw ex;
+                            settings.Authentication = authentication;
+                            client.UploadFile(uri, method, file);
+                        }
                     }
                     File.Delete(file);
                 }
@@ -115,7 +126,17 @@ namespace Pribedex.Applications.Selmezo
                     using (WebClient client = new WebClient())
                     {
                         client.Credentials = GetCredentials(settings.Authentication);
-                        client.DownloadFile(uri, file);
+                        try
+                        {
+                            client.DownloadFile(uri, file);
+                        }
+                        catch (WebException ex) when (!suppressErrors && IsRefused(ex))
+                        {
+                            AuthenticationSettings authentication = settings.Authentication;
+                            client.Credentials = AskForCredentials(uri, ref authentication) ?? throw ex;
+                            settings.Authentication = authentication;
+                            client.DownloadFile(uri, file);
+                        }
                     }
                     downloaded = true;
                 }
@@ -157,6 +178,49 @@ namespace Pribedex.Applications.Selmezo
             ReportProgress(CalendarSynchronizerJobType.GOOGLE_SYNC, 0, calendar.Name);
             ReportProgress(CalendarSynchronizerJobType.GOOGLE_SYNC, 100, calendar.Name);
             return false;
+        }
+
+        /// <summary>
+        /// Returns true when the server refused the request for want of a login.
+        /// </summary>
+        private static bool IsRefused(WebException ex)
+        {
+            HttpWebResponse response = ex.Response as HttpWebResponse;
+            FtpWebResponse ftpResponse = ex.Response as FtpWebResponse;
+            return (response != null && response.StatusCode == HttpStatusCode.Unauthorized) ||
+                (ftpResponse != null && ftpResponse.StatusCode == FtpStatusCode.NotLoggedIn);
+        }
+
+        /// <summary>
+        /// Asks the user for the login of a server (<see cref="FormConnectToServer"/>); the user
+        /// name, SSL choice and, when the user wants it kept, the password go into the
+        /// calendar's authentication settings. Returns null when the user works offline.
+        /// </summary>
+        private static ICredentials AskForCredentials(Uri uri, ref AuthenticationSettings authentication)
+        {
+            if (FormConnectToServer.WorkOffline)
+            {
+                return null;
+            }
+            if (authentication == null)
+            {
+                authentication = new AuthenticationSettings();
+            }
+            string key = Utilities.LicenseUtil == null ? "" : Utilities.LicenseUtil.SystemKey;
+            using (FormConnectToServer form = authentication.SavePassword && authentication.EncryptedPassword.Length > 0
+                ? new FormConnectToServer(uri, authentication.Username, Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(authentication.EncryptedPassword, key, false), authentication.UseSSL)
+                : new FormConnectToServer(uri, authentication.Username, authentication.UseSSL))
+            {
+                if (form.ShowDialog(Utilities.MainForm) != System.Windows.Forms.DialogResult.OK)
+                {
+                    return null;
+                }
+                authentication.Username = form.Username;
+                authentication.UseSSL = form.UseSSL;
+                authentication.SavePassword = form.RememberPassword;
+                authentication.EncryptedPassword = form.RememberPassword ? Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(form.Password, key, true) : "";
+                return new NetworkCredential(form.Username, form.Password);
+            }
         }
 
         private static ICredentials GetCredentials(AuthenticationSettings authentication)

@@ -365,7 +365,9 @@ namespace Pribedex.Applications.Selmezo
 						reminderData.Email = new TransmitReminderSettings();
 					}
 
-					reminderData.Email.EmailFormat = ultraComboEditorFormat.Value.ToString();
+					// A new item's settings were never read, so the combo may hold no value yet: the
+					// default is "Auto Detect", as ReadActionData sets it.
+					reminderData.Email.EmailFormat = ultraComboEditorFormat.Value == null ? "Auto Detect" : ultraComboEditorFormat.Value.ToString();
 					reminderData.Email.UseBCC = ultraCheckEditorBCC.Checked;
 					reminderData.Email.SendAsMeetingRequest = ultraCheckEditorSendAsMeetingRequest.Checked;
 

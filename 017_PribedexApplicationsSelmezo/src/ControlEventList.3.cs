@@ -109,14 +109,15 @@ namespace Pribedex.Applications.Selmezo
 							m_endDateEvents = m_endDateEvents.Subtract(new TimeSpan(0, 0, 1));
 							break;
 						case "A range of dates":
-							// Reads Value to test for emptiness, but parses Text. If TryParse
+							// Reads Value to test for emptiness (a combo with no value yet keeps
+							// the date read from the settings), but parses Text. If TryParse
 							// fails, the out field becomes DateTime.MinValue instead of keeping
 							// its earlier value.
-							if (ultraCalendarComboStartDateEvents.Value.ToString().Length > 0)
+							if (Convert.ToString(ultraCalendarComboStartDateEvents.Value).Length > 0)
 							{
 								Boolean success = DateTime.TryParse(ultraCalendarComboStartDateEvents.Text, out m_startDateEvents);
 							}
-							if (ultraCalendarComboEndDateEvents.Value.ToString().Length > 0)
+							if (Convert.ToString(ultraCalendarComboEndDateEvents.Value).Length > 0)
 							{
 								Boolean success = DateTime.TryParse(ultraCalendarComboEndDateEvents.Text, out m_endDateEvents);
 								// The end date's day is taken as inclusive by moving it to

@@ -282,7 +282,7 @@ namespace Pribedex.Applications.Selmezo
         {
             get
             {
-                return false;
+                return m_processEvents;
             }
             set
             {

@@ -1784,6 +1784,7 @@ namespace Pribedex.Applications.Selmezo
                 task.Owner = Utilities.MainForm.DefaultTaskCalendar;
                 task.Tag = new SerializableTaskData(taskData);
 
+                if (m_linkData == null) m_linkData = new ItemLinkData(); // link data is made on first use, as in LinkNewEvent
                 EnsureTwoWayLink(taskData);
 
                 using (FormTask editor = new FormTask(Utilities.MainForm, task, false))
@@ -1858,6 +1859,7 @@ namespace Pribedex.Applications.Selmezo
 
                 Utilities.MainForm.CalendarInfo.Appointments.Add(note);
 
+                if (m_linkData == null) m_linkData = new ItemLinkData(); // link data is made on first use, as in LinkNewEvent
                 EnsureTwoWayLink(noteData);
                 RefreshNoteLinks();
 
@@ -1892,6 +1894,7 @@ namespace Pribedex.Applications.Selmezo
                 }
 
                 ContactData contact = ContactList.CreateNewContact();
+                if (m_linkData == null) m_linkData = new ItemLinkData(); // link data is made on first use, as in LinkNewEvent
                 EnsureTwoWayLink(contact);
 
                 Utilities.MainForm.OpenContact(contact);

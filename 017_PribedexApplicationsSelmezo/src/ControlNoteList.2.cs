@@ -457,13 +457,14 @@ namespace Pribedex.Applications.Selmezo
                             m_endDateNotes = m_endDateNotes.Subtract(new TimeSpan(0, 0, 1));
                             break;
                         case "A range of dates":
-                            // Value.ToString() throws if the combo value is null. When parsing the
-                            // text fails, TryParse sets the date to DateTime.MinValue.
-                            if (ultraCalendarComboStartDateNotes.Value.ToString().Length > 0)
+                            // A combo with no value yet (Initialize sets the dates after this) keeps
+                            // the date read from the settings. When parsing the text fails, TryParse
+                            // sets the date to DateTime.MinValue.
+                            if (Convert.ToString(ultraCalendarComboStartDateNotes.Value).Length > 0)
                             {
                                 DateTime.TryParse(     ultraCalendarComboStartDateNotes.Text, out m_startDateNotes);
                             }
-                            if (ultraCalendarComboEndDateNotes.Value.ToString().Length > 0)
+                            if (Convert.ToString(ultraCalendarComboEndDateNotes.Value).Length > 0)
                             {
                                 DateTime.TryParse(ultraCalendarComboEndDateNotes.Text, out m_endDateNotes);
                                 // This is added even when parsing failed, so the end becomes

@@ -202,6 +202,16 @@ namespace Pribedex.Applications.Selmezo
                     case MENU_RESET_FILTER:
                         ResetNotesFilter();
                         break;
+                    case MENU_NEW_NOTE:
+                        m_mainForm.DetailsPane.CurrentObject = CreateNote();
+                        break;
+                    case MENU_OPEN_NOTE:
+                        if (ultraGridNotes.ActiveRow != null)
+                            m_mainForm.DetailsPane.CurrentObject = ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT);
+                        break;
+                    case MENU_DELETE_NOTE:
+                        DeleteNotes(ultraGridNotes.Selected.Rows.Cast<UltraGridRow>().Select(row => row.GetCellValue(COL_OBJECT) as Appointment).Where(note => note != null).ToList());
+                        break;
                 }
             }
             catch (Exception ex)
@@ -209,6 +219,24 @@ namespace Pribedex.Applications.Selmezo
                 ErrorHandler.DisplayError(ex);
             }
         }
+        /// <summary>
+        /// Adds an undated note to the first unlocked note calendar (made when there is none).
+        /// </summary>
+        private Appointment CreateNote()
+        {
+            Owner calendar = m_calendarInfo.Owners.Cast<Owner>().FirstOrDefault(owner => owner.Tag is Data.SerializableNoteCalendarData && !owner.Locked)
+                ?? m_mainForm.CreateNewNoteCalendar(SR.GetString("NOTES"), SR.GetString("ADD_CALENDAR"), false, false, true);
+            Data.NoteData data = new Data.NoteData();
+            data.UID = Guid.NewGuid().ToString();
+            data.TimeStampTicks = Utilities.GetCurrentTimestamp().Ticks;
+            Appointment note = new Appointment(DateTime.MinValue, DateTime.MinValue);
+            note.Subject = SR.GetString("NEW_NOTE");
+            note.Owner = calendar;
+            note.Tag = new Data.SerializableNoteData(data);
+            m_calendarInfo.Appointments.Add(note);
+            return note;
+        }
+
         /// <summary>
         /// Lists the band-0 columns in their current display order. The type, object and
         /// sortable-date columns are internal and are never offered to the user.

@@ -93,7 +93,8 @@ namespace Pribedex.Applications.Selmezo
       {
         m_processEvents = value;
         // Picks up additions/deletions of events while processing was paused.
-        if (m_processEvents && m_dataChangedWhileProcessingDisabled)
+        // Not before the list is joined to the main window (its grid raises events while it is built).
+        if (m_processEvents && m_mainForm != null && m_dataChangedWhileProcessingDisabled)
         {
           // A true assignment alone is not enough: a refresh runs only if data changed while
           // processing was off. The flag starts true, so the first enable after construction

@@ -185,7 +185,8 @@ namespace Pribedex.Applications.Selmezo
 				m_processEvents = value;
 				// Re-enabling runs one deferred refresh if data changed while events were off; the
 				// flag starts true, so the first enable after construction always refreshes.
-				if (m_processEvents && m_dataChangedWhileProcessingDisabled)
+				// Not before the list is joined to the main window (its grid raises events while it is built).
+				if (m_processEvents && m_mainForm != null && m_dataChangedWhileProcessingDisabled)
 				{
 					RefreshTaskList(false);
 					// Cleared only after the refresh returns, so if RefreshTaskList throws the

@@ -8,9 +8,41 @@ namespace Pribedex.Applications.Selmezo {
     /// </summary>
     public class ControlWebBrowser : WebBrowser {
         private int m_zoomPercent = 100;
+        private TextBox m_textFallback;
+        private string m_fallbackHtml;
 
         public ControlWebBrowser() {
             DocumentCompleted += ControlWebBrowser_DocumentCompleted;
+        }
+
+        /// <summary>
+        /// Gets or sets the page shown, as HTML. Where the runtime has no web engine (Mono without
+        /// one: the page stays empty), the page's text is shown in a read-only text box instead.
+        /// </summary>
+        public new string DocumentText {
+            get {
+                return m_textFallback != null ? m_fallbackHtml : base.DocumentText;
+            }
+            set {
+                base.DocumentText = value;
+                if (m_textFallback == null && (Type.GetType("Mono.Runtime") == null || string.IsNullOrEmpty(value) || !string.IsNullOrEmpty(base.DocumentText))) {
+                    return;
+                }
+                if (m_textFallback == null) {
+                    m_textFallback = new TextBox();
+                    m_textFallback.Multiline = true;
+                    m_textFallback.ReadOnly = true;
+                    m_textFallback.ScrollBars = ScrollBars.Vertical;
+                    m_textFallback.BorderStyle = BorderStyle.None;
+                    m_textFallback.BackColor = System.Drawing.SystemColors.Window;
+                    m_textFallback.Dock = DockStyle.Fill;
+                    Controls.Add(m_textFallback);
+                }
+                m_fallbackHtml = value;
+                string text = Utilities.HtmlToPlainText(value ?? "");
+                text = System.Text.RegularExpressions.Regex.Replace(text, @"[ \t]*\r?\n", "\n");
+                m_textFallback.Text = System.Text.RegularExpressions.Regex.Replace(text, @"\n{3,}", "\n\n").Replace("\n", Environment.NewLine);
+            }
         }
 
         /// <summary>

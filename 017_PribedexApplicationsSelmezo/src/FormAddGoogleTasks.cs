@@ -110,8 +110,21 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+        /// <summary>
+        /// Lists the task lists of the signed-in account (key: the list id); without a sign-in
+        /// this throws and Load shows the error.
+        /// </summary>
         private async System.Threading.Tasks.Task InitializeCalendarList()
         {
+            var credential = await ClientCredentials.GetCredentialAsync();
+            if (credential == null)
+                throw new InvalidOperationException(SR.GetString("UNABLE_TO_CONNECT_TO_GOOGLE_CALENDAR"));
+            var service = new Google.Apis.Tasks.v1.TasksService(new Google.Apis.Services.BaseClientService.Initializer { HttpClientInitializer = credential, ApplicationName = "SelmeZo" });
+            var taskLists = await service.Tasklists.List().ExecuteAsync();
+            ultraExplorerBar.Groups[0].Items.Clear();
+            if (taskLists.Items != null)
+                foreach (var taskList in taskLists.Items)
+                    ultraExplorerBar.Groups[0].Items.Add(taskList.Id, taskList.Title);
         }
 
         /// <summary>

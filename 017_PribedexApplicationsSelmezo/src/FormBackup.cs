@@ -75,6 +75,8 @@ namespace Pribedex.Applications.Selmezo
                 info.Description = this.textBoxDescription.Text;
                 info.BackupType = "Manual";
                 info.DateAndTimeTicks = DateTime.Now.Ticks;
+                // The backup folder (beside the program) is made on the first backup, as the automatic backups do.
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(info.Location)));
                 BackupUtility.Backup(info);
                 this.DialogResult = DialogResult.OK;
                 Close();

@@ -111,6 +111,8 @@ namespace Pribedex.Applications.Selmezo
             this.buttonClose.DialogResult = DialogResult.OK;
 
             this.AcceptButton = this.buttonClose;
+            this.KeyPreview = true;
+            this.KeyDown += new KeyEventHandler(FormCategories_KeyDown);
             this.ClientSize = new Size(396, 324);
             this.Controls.Add(this.listViewCategories);
             this.Controls.Add(this.buttonAdd);
@@ -319,6 +321,16 @@ namespace Pribedex.Applications.Selmezo
             if (e.Item.Checked)
             {
                 m_checkedNames.Add(e.Item.Text);
+            }
+        }
+
+        /// <summary>Escape closes the dialog (as a cancel), as in the location and priority editors.</summary>
+        private void FormCategories_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+            {
+                this.DialogResult = DialogResult.Cancel;
+                this.Close();
             }
         }
 

@@ -41,6 +41,7 @@ namespace Pribedex.Applications.Selmezo
 
     public FormDistributionListEditor( DistributionList distributionList )
     {
+      m_mainForm = Utilities.MainForm ?? m_mainForm; // the main window (no caller sets MainForm)
       InitializeComponent();
       InitializeStrings();
 

@@ -899,6 +899,8 @@ namespace Pribedex.Applications.Selmezo
             this.ultraOptionSetYearly.ValueChanged += new EventHandler(this.ultraOptionSetYearly_ValueChanged);
             this.ultraOptionSetRecurrenceEnd.ValueChanged += new EventHandler(this.ultraOptionSetRecurrenceEnd_ValueChanged);
             this.FormClosing += new FormClosingEventHandler(this.FormEvent_FormClosing);
+            this.ultraComboEditorCategories.EditorButtonClick += new EditorButtonEventHandler(this.ultraComboEditorCategories_EditorButtonClick);
+            this.ultraComboEditorLocation.EditorButtonClick += new EditorButtonEventHandler(this.ultraComboEditorLocation_EditorButtonClick);
 
             // Form
             this._FormEvent_Toolbars_Dock_Area_Top = new UltraToolbarsDockArea();
@@ -979,6 +981,57 @@ namespace Pribedex.Applications.Selmezo
         {
             /// <summary>Gets or sets the image drawn on the box.</summary>
             public Image Image { get; set; }
+        }
+
+        /// <summary>
+        /// The category button: the category editor in select mode on the event's categories; the
+        /// combo then lists the categories again with the chosen ones checked.
+        /// </summary>
+        private void ultraComboEditorCategories_EditorButtonClick(object sender, EditorButtonEventArgs e)
+        {
+            try
+            {
+                using (FormCategories form = new FormCategories(m_categories, ultraComboEditorCategories.Text, true, false))
+                {
+                    if (form.ShowDialog(this) != DialogResult.OK)
+                        return;
+                    List<string> selected = Utilities.CategoryNamesFromString(form.SelectedCategories);
+                    ultraComboEditorCategories.Items.Clear();
+                    foreach (Category category in m_categories.CategoryValues)
+                        ultraComboEditorCategories.Items.Add(category).CheckState = selected.Contains(category.Name) ? CheckState.Checked : CheckState.Unchecked;
+                    ultraComboEditorCategories.Text = form.SelectedCategories;
+                    m_dirtyFlag = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
+        }
+
+        /// <summary>
+        /// The location button: the location editor in select mode; the combo then lists the
+        /// locations again and shows the chosen one.
+        /// </summary>
+        private void ultraComboEditorLocation_EditorButtonClick(object sender, EditorButtonEventArgs e)
+        {
+            try
+            {
+                using (FormLocations form = new FormLocations(m_locations, ultraComboEditorLocation.Text, false, true))
+                {
+                    if (form.ShowDialog(this) != DialogResult.OK)
+                        return;
+                    ultraComboEditorLocation.Items.Clear();
+                    foreach (EventLocation location in m_locations.LocationValues)
+                        ultraComboEditorLocation.Items.Add(new ValueListItem(location));
+                    ultraComboEditorLocation.Text = form.SelectedLocation;
+                    m_dirtyFlag = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
 
         private void AddTab(string key, string text, UltraTabPageControl page)

@@ -45,6 +45,7 @@ namespace Pribedex.Applications.Selmezo
 
         public FormLocations(EventLocations locations, string selectedEventLocation, bool createNewLocation, bool selectMode)
         {
+            m_mainForm = Utilities.MainForm ?? m_mainForm; // the main window (no caller sets MainForm)
             this.InitializeComponent();
             this.InitializeStrings();
             m_locations = locations;

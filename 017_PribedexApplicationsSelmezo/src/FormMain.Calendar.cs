@@ -127,6 +127,28 @@ namespace Pribedex.Applications.Selmezo
             {
                 ErrorHandler.DisplayError(ex);
             }
+            // The status bar counts and the item lists follow every item added or removed (editors, views, imports).
+            m_calendarInfo.AfterAppointmentAdded += delegate { OnItemsAddedOrRemoved(); };
+            m_calendarInfo.AfterAppointmentRemoved += delegate { OnItemsAddedOrRemoved(); };
+        }
+
+        /// <summary>
+        /// Counts the items again in the status bar and has the event, task and note lists
+        /// refreshed (once, after a burst of changes); not while a database batch comes in.
+        /// </summary>
+        private void OnItemsAddedOrRemoved()
+        {
+            if (this.InvokeRequired || !this.ProcessEventsListView)
+            {
+                return;
+            }
+            UpdateStatusBar();
+            if (this.EventListView != null)
+            {
+                this.EventListView.ListView.ForceRefreshEventList(false, false);
+                this.TaskListView.ListView.ForceRefreshTaskList(false);
+                this.NoteListView.ListView.ForceRefreshNoteList(false);
+            }
         }
 
         partial void SaveCalendarData()

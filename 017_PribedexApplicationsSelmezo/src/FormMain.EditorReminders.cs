@@ -12,10 +12,16 @@ namespace Pribedex.Applications.Selmezo
         {
             if (closeShown)
             {
-                if (m_popupReminder != null && m_popupReminder.IsOpen)
-                    m_popupReminder.CloseAll();
-                if (m_desktopAlert != null && m_desktopAlert.IsOpen)
-                    m_desktopAlert.CloseAll();
+                if (RemindersWindow != null)
+                    RemindersWindow.RemoveReminder(appointment);
+                if (m_desktopAlert != null)
+                {
+                    foreach (Infragistics.Win.Misc.UltraDesktopAlertWindowInfo open in m_desktopAlert.WindowInfoManager.WindowInfoList.ToArray())
+                    {
+                        if (open.Data is System.Collections.Generic.KeyValuePair<Appointment, int> && ((System.Collections.Generic.KeyValuePair<Appointment, int>)open.Data).Key == appointment)
+                            open.Close();
+                    }
+                }
             }
             ReminderChecker.ResetNextReminderTime();
         }

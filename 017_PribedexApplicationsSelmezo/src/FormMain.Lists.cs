@@ -30,6 +30,8 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
+                AddMenuCommands("Tools", "Translation Editor");
+
                 // The task list builds its tree from a cache that these handlers drop when tasks change.
                 m_calendarInfo.AfterAppointmentAdded += TaskRoot.CalendarInfo_AfterAppointmentAdded;
                 m_calendarInfo.CalendarInfoChanged += TaskRoot.CalendarInfo_CalendarInfoChanged;
@@ -97,6 +99,9 @@ namespace Pribedex.Applications.Selmezo
                 case "Search":
                     Search();
                     break;
+                case "Translation Editor":
+                    ShowTranslationEditor();
+                    break;
             }
         }
 
@@ -139,12 +144,67 @@ namespace Pribedex.Applications.Selmezo
         #region Methods
 
         /// <summary>
-        /// Opens the search window.
+        /// Opens the search window on the tab of the list in front (events otherwise) and, when the
+        /// user searches, shows what was found in the list of the chosen kind.
         /// </summary>
         public void Search()
         {
-            FormSearchPro search = new FormSearchPro(this, string.Empty);
-            search.Show(this);
+            string searchType = "Events";
+            if (this.ActiveMdiChild == m_formTaskListView)
+                searchType = "Tasks";
+            else if (this.ActiveMdiChild == m_formNoteListView)
+                searchType = "Notes";
+            else if (this.ActiveMdiChild == m_formContactListView)
+                searchType = "Contacts";
+
+            using (FormSearchPro search = new FormSearchPro(this, searchType))
+            {
+                if (search.ShowDialog(this) == DialogResult.OK)
+                {
+                    Search(search.SearchText, search.SearchField, search.SearchType);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Brings the list of the given kind to the front and shows in it the items that hold the
+        /// text in the given field.
+        /// </summary>
+        /// <param name="searchText">The text to find.</param>
+        /// <param name="searchField">The field to look in, a value of the search window's field list ("Any text field", ...).</param>
+        /// <param name="searchType">"Events", "Tasks", "Notes" or "Contacts".</param>
+        public void Search(string searchText, string searchField, string searchType)
+        {
+            switch (searchType)
+            {
+                case "Events":
+                    ShowList(m_formEventListView);
+                    m_formEventListView.ListView.Search(searchText, searchField, searchType);
+                    break;
+                case "Tasks":
+                    ShowList(m_formTaskListView);
+                    m_formTaskListView.ListView.Search(searchText, searchField, searchType);
+                    break;
+                case "Notes":
+                    ShowList(m_formNoteListView);
+                    m_formNoteListView.ListView.Search(searchText, searchField, searchType);
+                    break;
+                case "Contacts":
+                    ShowList(m_formContactListView);
+                    m_formContactListView.ListViewContacts.SearchContacts(searchText, searchField);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Opens the translation editor on the program's current language.
+        /// </summary>
+        /// <returns>The editor window.</returns>
+        public FormTranslationEditor ShowTranslationEditor()
+        {
+            FormTranslationEditor editor = new FormTranslationEditor();
+            editor.Show(this);
+            return editor;
         }
 
         /// <summary>

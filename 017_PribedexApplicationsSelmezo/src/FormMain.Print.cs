@@ -10,6 +10,46 @@ namespace Pribedex.Applications.Selmezo
     /// </summary>
     public partial class FormMain
     {
+        /// <summary>Opens the print window (printing on paper).</summary>
+        private const string TOOL_PRINT = "Print";
+
+        /// <summary>Opens the print window with the print preview shown.</summary>
+        private const string TOOL_PRINT_PREVIEW = "Print Preview";
+
+        /// <summary>Opens the print window with the preview, writing the previewed pages to a PDF file.</summary>
+        private const string TOOL_SAVE_AS_PDF = "Save as PDF";
+
+        /// <summary>
+        /// Adds the print commands to the File menu.
+        /// </summary>
+        partial void InitializePrintCommands()
+        {
+            AddMenuCommands("File", TOOL_PRINT, TOOL_PRINT_PREVIEW, TOOL_SAVE_AS_PDF);
+        }
+
+        /// <summary>
+        /// Answers the print commands: each opens the print window on the calendar
+        /// (<see cref="ShowPrintSettingsDialog"/>).
+        /// </summary>
+        /// <param name="key">The key of the clicked tool.</param>
+        partial void ProcessPrintToolClick(string key)
+        {
+            switch (key)
+            {
+                case TOOL_PRINT:
+                    ShowPrintSettingsDialog(false, false);
+                    break;
+                case TOOL_PRINT_PREVIEW:
+                    ShowPrintSettingsDialog(true, false);
+                    break;
+                case TOOL_SAVE_AS_PDF:
+                    // The PDF is written from the pages as the preview draws them
+                    // (FormPrint's PagePrinted), so the preview is shown too.
+                    ShowPrintSettingsDialog(true, true);
+                    break;
+            }
+        }
+
         /// <summary>
         /// Opens the print window on the calendar.
         /// </summary>

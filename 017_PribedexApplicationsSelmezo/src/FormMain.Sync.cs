@@ -11,6 +11,45 @@ namespace Pribedex.Applications.Selmezo
     /// </summary>
     public partial class FormMain
     {
+        /// <summary>The commands that add outside calendars and task lists, added to the File menu.</summary>
+        private static readonly string[] SYNC_ADD_COMMANDS = { "Add Google Calendar", "Add Google Tasks", "Add Exchange Calendar", "Add Public Calendars" };
+
+        /// <summary>The commands that sync with outside services, added to the Tools menu.</summary>
+        private static readonly string[] SYNC_TOOL_COMMANDS = { "Sync Contacts with Google" };
+
+        partial void InitializeSyncCommands()
+        {
+            AddMenuCommands("File", SYNC_ADD_COMMANDS);
+            AddMenuCommands("Tools", SYNC_TOOL_COMMANDS);
+        }
+
+        partial void ProcessSyncToolClick(string key)
+        {
+            switch (key)
+            {
+                case "Add Google Calendar":
+                    ShowItemScreen(new FormAddGoogleCalendar(this));
+                    break;
+                case "Add Google Tasks":
+                    ShowItemScreen(new FormAddGoogleTasks());
+                    break;
+                case "Add Exchange Calendar":
+                    ShowItemScreen(new FormAddExchangeCalendar(this));
+                    break;
+                case "Add Public Calendars":
+                    ShowItemScreen(new FormAddPublicCalendars(m_calendarInfo, this.Synchronizer));
+                    break;
+                case "Sync Contacts with Google":
+                    ShowItemScreen(new FormSyncContactsWithGoogle());
+                    break;
+            }
+            // The add screens put calendars straight into the calendar info; the lists show them now.
+            if (Array.IndexOf(SYNC_ADD_COMMANDS, key) >= 0)
+            {
+                UpdateCalendarList();
+            }
+        }
+
         /// <summary>
         /// Syncs a calendar with the outside calendar service it is linked to, if any.
         /// </summary>

@@ -243,6 +243,8 @@ namespace Pribedex.Applications.Selmezo
             PopupMenuTool editMenu = CreateMenu("Edit", editCommands);
             PopupMenuTool viewMenu = CreateMenu("View", viewCommands);
             PopupMenuTool toolsMenu = CreateMenu("Tools", new string[] { "Options", "Custom Fields" });
+            PopupMenuTool fileMenu = CreateMenu("File", new string[0]);
+            PopupMenuTool helpMenu = CreateMenu("Help", new string[0]);
             foreach (string key in new string[] { weeksMenu.Key, dayTimeSlotMenu.Key, weekTimeSlotMenu.Key })
             {
                 viewMenu.Tools.AddTool(key);
@@ -252,7 +254,23 @@ namespace Pribedex.Applications.Selmezo
             mainMenu.IsMainMenuBar = true;
             mainMenu.DockedPosition = DockedPosition.Top;
             this.ultraToolbarsManager.Toolbars.AddRange(new UltraToolbar[] { mainMenu });
-            mainMenu.Tools.AddToolRange(new string[] { editMenu.Key, viewMenu.Key, toolsMenu.Key });
+            mainMenu.Tools.AddToolRange(new string[] { fileMenu.Key, editMenu.Key, viewMenu.Key, toolsMenu.Key, helpMenu.Key });
+            InitializeMenuCommands();
+        }
+
+        /// <summary>
+        /// Adds the given commands to the end of a menu that <see cref="InitializeMenu"/> made.
+        /// </summary>
+        private void AddMenuCommands(string menuKey, params string[] commands)
+        {
+            PopupMenuTool menu = (PopupMenuTool)this.ultraToolbarsManager.Tools[menuKey];
+            foreach (string command in commands)
+            {
+                ButtonTool button = new ButtonTool(command);
+                button.SharedProps.Caption = command;
+                this.ultraToolbarsManager.Tools.Add(button);
+                menu.Tools.AddTool(command);
+            }
         }
 
         /// <summary>
@@ -358,6 +376,42 @@ namespace Pribedex.Applications.Selmezo
         /// Answers a menu or toolbar click that shows an item list or the search (FormMain.Lists.cs).
         /// </summary>
         partial void ProcessListToolClick(string key);
+
+        /// <summary>
+        /// Adds the commands of the other pieces to the menus (with <see cref="AddMenuCommands"/>):
+        /// printing, import/export and backup, outside calendars, help.
+        /// </summary>
+        private void InitializeMenuCommands()
+        {
+            InitializePrintCommands();
+            InitializeDataCommands();
+            InitializeSyncCommands();
+            InitializeHelpCommands();
+        }
+
+        /// <summary>Adds the print commands to the File menu (FormMain.Print.cs).</summary>
+        partial void InitializePrintCommands();
+
+        /// <summary>Answers the print commands (FormMain.Print.cs).</summary>
+        partial void ProcessPrintToolClick(string key);
+
+        /// <summary>Adds the import, export, backup and archive commands to the File menu (FormMain.ImportExport.cs).</summary>
+        partial void InitializeDataCommands();
+
+        /// <summary>Answers the import, export, backup and archive commands (FormMain.ImportExport.cs).</summary>
+        partial void ProcessDataToolClick(string key);
+
+        /// <summary>Adds the commands that add and sync outside calendars, tasks and contacts (FormMain.Sync.cs).</summary>
+        partial void InitializeSyncCommands();
+
+        /// <summary>Answers the commands that add and sync outside calendars, tasks and contacts (FormMain.Sync.cs).</summary>
+        partial void ProcessSyncToolClick(string key);
+
+        /// <summary>Adds the Help menu's commands and the wizard and translation screens (FormMain.Help.cs).</summary>
+        partial void InitializeHelpCommands();
+
+        /// <summary>Answers the Help menu's commands and the wizard and translation screens (FormMain.Help.cs).</summary>
+        partial void ProcessHelpToolClick(string key);
 
         /// <summary>
         /// Starts the work that runs beside the window (the reminder checks) once it is shown.
@@ -609,6 +663,10 @@ namespace Pribedex.Applications.Selmezo
                 ProcessViewToolClick(e.Tool.Key);
                 ProcessScreenToolClick(e.Tool.Key);
                 ProcessListToolClick(e.Tool.Key);
+                ProcessPrintToolClick(e.Tool.Key);
+                ProcessDataToolClick(e.Tool.Key);
+                ProcessSyncToolClick(e.Tool.Key);
+                ProcessHelpToolClick(e.Tool.Key);
             }
             catch (Exception ex)
             {

@@ -168,6 +168,66 @@ namespace Pribedex.Applications.Selmezo
 
 		private async void ultraButtonNext1_Click( object sender, EventArgs e )
 		{
+			try {
+				// The notes of the chosen note calendar go to a CSV or iCalendar file that the user
+				// names; the Finished page then lists them. (Outlook and Excel are not offered here.)
+				Owner calendar = this.ultraComboEditorCalendar.Value as Owner;
+				string destination = this.ultraOptionSetExportTo.CheckedItem.DataValue.ToString();
+				bool ics = destination == "iCalendar (ICS) File";
+				if (calendar == null || (!ics && destination != "CSV File"))
+					return;
+				using (SaveFileDialog dialog = new SaveFileDialog()) {
+					dialog.Filter = ics ? "iCalendar (*.ics)|*.ics" : "CSV (*.csv)|*.csv";
+					dialog.DefaultExt = ics ? "ics" : "csv";
+					dialog.FileName = calendar.Name + (ics ? ".ics" : ".csv");
+					if (dialog.ShowDialog(this) != DialogResult.OK)
+						return;
+					this.ultraFormattedLinkLabelResults.Value = ExportNotes(calendar, dialog.FileName, ics);
+				}
+				this.ultraTabControlWizard.SelectedTab = this.ultraTabControlWizard.Tabs["Finished"];
+			}
+			catch (Exception exc) { ErrorHandler.DisplayError(exc); }
+		}
+
+		/// <summary>
+		/// Writes the notes of a note calendar to a CSV file (Title, Start, Description) or an
+		/// iCalendar file (one VJOURNAL a note) and returns the list of what was written.
+		/// </summary>
+		public static string ExportNotes(Owner calendar, string filename, bool ics)
+		{
+			List<Appointment> notes = new List<Appointment>();
+			foreach (Appointment appointment in Utilities.MainForm.CalendarInfo.Appointments)
+				if (appointment.Owner == calendar && appointment.Tag is SerializableNoteData)
+					notes.Add(appointment);
+			string result = "";
+			if (ics) {
+				using (DDay.iCal.iCalendar iCal = new DDay.iCal.iCalendar()) {
+					iCal.ProductID = "-//PribeDex//SelmeZo//EN";
+					iCal.AddProperty("X-WR-CALNAME", calendar.Name);
+					foreach (Appointment note in notes) {
+						DDay.iCal.Journal journal = new DDay.iCal.Journal();
+						journal.UID = ((SerializableNoteData)note.Tag).Data.UID;
+						journal.Summary = note.Subject;
+						journal.Description = note.Description;
+						journal.Start = new DDay.iCal.iCalDateTime(note.StartDateTime);
+						iCal.Journals.Add(journal);
+					}
+					new DDay.iCal.Serialization.iCalendar.iCalendarSerializer(iCal).Serialize(filename);
+				}
+			}
+			else {
+				DataTable table = new DataTable();
+				table.Columns.Add("Title");
+				table.Columns.Add("Start");
+				table.Columns.Add("Description");
+				foreach (Appointment note in notes)
+					table.Rows.Add(note.Subject, note.StartDateTime.ToString("yyyy-MM-dd HH:mm"), note.Description);
+				using (StreamWriter writer = new StreamWriter(filename, false, new UTF8Encoding(false)))
+					CsvWriter.WriteToStream(writer, table, true, false);
+			}
+			foreach (Appointment note in notes)
+				result += "- [" + note.StartDateTime.ToShortDateString() + "] " + note.Subject + "\n";
+			return SR.GetString("EXPORT_NOTES") + ": " + filename + "\n" + result;
 		}
 		
 	

@@ -386,6 +386,8 @@ namespace Pribedex.Applications.Selmezo
 
         private void ultraSchedulePrintDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
+            // The schedule print document draws its pages itself (header and the dates of the
+            // page with their events); nothing is added to them here.
         }
 
         private void ultraSchedulePrintDocument_PagePrinted(object sender, PagePrintedEventArgs e)
@@ -401,12 +403,19 @@ namespace Pribedex.Applications.Selmezo
                     // pixels.
                     var pageBitmap = new Bitmap(Convert.ToInt32(e.Graphics.VisibleClipBounds.Width), Convert.ToInt32(e.Graphics.VisibleClipBounds.Height));
 
-                    var quickImage = new Bitmap(1000, 1000, e.Graphics);
+                    // The page just printed is drawn again into the picture of the page.
+                    using (Graphics pageGraphics = Graphics.FromImage(pageBitmap))
+                        ultraSchedulePrintDocument.DrawPrintedPage(pageGraphics);
 
-                    m_pdfBand.AddQuickImage(new Infragistics.Documents.Graphics.Image(quickImage));
-                    m_pdfSection.AddPage();
+                    m_pdfBand.AddQuickImage(new Infragistics.Documents.Graphics.Image(pageBitmap));
+                    // Each page picture fills a page of the band by itself; a page of its own
+                    // after it would be left blank in the PDF.
+                    // m_pdfSection.AddPage();
 
                     pageBitmap.Dispose();
+                    // The report lays its pages out once and keeps them: it is laid out again
+                    // so that the file holds the page just added.
+                    m_pdfReport.Reset();
                     m_pdfReport.Publish(m_pdfFilename, Infragistics.Documents.Report.FileFormat.PDF);
                 }
             }

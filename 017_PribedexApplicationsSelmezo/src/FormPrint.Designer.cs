@@ -129,12 +129,7 @@ namespace Pribedex.Applications.Selmezo
             m_printPreviewCommanded = printPreview;
             m_pdfFilename = pdfFilename ?? "";
             m_saveAsPDF = m_pdfFilename.Length > 0;
-            if (m_saveAsPDF)
-            {
-                m_pdfReport = new Report();
-                m_pdfSection = m_pdfReport.AddSection();
-                m_pdfBand = m_pdfSection.AddBand();
-            }
+            StartPdfReport();
             m_creationFilter = new MonthViewSingleCreationFilter(false, m_creationOverrides);
 
             InitializeComponent();
@@ -154,6 +149,26 @@ namespace Pribedex.Applications.Selmezo
             InitializeControls();
             m_processEvents = true;
             UpdatePrintDocument();
+        }
+
+        /// <summary>
+        /// Begins the report the PDF is written from (when saving as PDF). Each print run of the
+        /// schedule document (the preview drawing its pages again after a change) begins it anew,
+        /// so the PDF holds the pages of the last run once.
+        /// </summary>
+        private void StartPdfReport()
+        {
+            if (m_saveAsPDF)
+            {
+                m_pdfReport = new Report();
+                m_pdfSection = m_pdfReport.AddSection();
+                m_pdfBand = m_pdfSection.AddBand();
+            }
+        }
+
+        private void ultraSchedulePrintDocument_BeginPrint(object sender, PrintEventArgs e)
+        {
+            StartPdfReport();
         }
 
         /// <summary>
@@ -555,6 +570,7 @@ namespace Pribedex.Applications.Selmezo
             this.ultraPrintPreviewDialog.HelpRequested += new HelpEventHandler(this.ultraPrintPreviewDialog_HelpRequested);
             this.ultraSchedulePrintDocument.PagePrinted += new PagePrintedEventHandler(this.ultraSchedulePrintDocument_PagePrinted);
             this.ultraSchedulePrintDocument.PrintPage += new PrintPageEventHandler(this.ultraSchedulePrintDocument_PrintPage);
+            this.ultraSchedulePrintDocument.BeginPrint += new PrintEventHandler(this.ultraSchedulePrintDocument_BeginPrint);
             this.ultraToolbarsManager.ToolClick += new ToolClickEventHandler(this.ultraToolbarsManager_ToolClick);
             this.ultraCheckEditorDailyShowTimes.CheckedChanged += new EventHandler(this.ultraCheckEditorDailyShowTimes_CheckedChanged);
             this.ultraCheckEditorDailyShowDescriptions.CheckedChanged += new EventHandler(this.ultraCheckEditorDailyShowDescriptions_CheckedChanged);

@@ -74,6 +74,7 @@ namespace Pribedex.Applications.Selmezo
 
         public FormPriorities(Priorities priorities, Priority selectedPriority, bool createNewPriority, bool selectMode)
         {
+            m_mainForm = Utilities.MainForm ?? m_mainForm; // the main window (no caller sets MainForm)
             // Required for Windows Form Designer support
 
             InitializeComponent();

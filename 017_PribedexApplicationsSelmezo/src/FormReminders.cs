@@ -3,44 +3,79 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo.Data;
 
 namespace Pribedex.Applications.Selmezo
 {
     /// <summary>
     /// The popup reminder window: a list of the events and tasks whose reminder is due, with
-    /// their start times; a reminder is dismissed from the list. The editors show it on a
-    /// throwaway appointment as a preview (<see cref="PreviewAppointment"/>).
+    /// their start times; a reminder is snoozed for the chosen length or dismissed from the list.
+    /// The editors show it on a throwaway appointment as a preview (<see cref="PreviewAppointment"/>):
+    /// then nothing is written back.
     /// </summary>
     public class FormReminders : LocalizableForm
     {
+        /// <summary>The snooze lengths offered.</summary>
+        private static readonly string[] SNOOZE_CHOICES = { "1 minute", "5 minutes", "10 minutes", "15 minutes", "30 minutes", "1 hour", "2 hours", "4 hours", "1 day", "1 week" };
+
         private UltraCalendarInfo m_calendarInfo;
         private Appointment m_previewAppointment;
         private readonly List<Appointment> m_reminders = new List<Appointment>();
+        private readonly List<int> m_reminderIndexes = new List<int>();
         private readonly ListBox m_listBox = new ListBox();
+        private readonly Label m_labelSnooze = new Label();
+        private readonly ComboBox m_comboSnooze = new ComboBox();
+        private readonly Button m_buttonSnooze = new Button();
         private readonly Button m_buttonDismiss = new Button();
         private readonly Button m_buttonClose = new Button();
 
         /// <summary>
-        /// Creates the window with its list and buttons.
+        /// Creates the window with its list, the snooze choice and the buttons.
         /// </summary>
         public FormReminders()
         {
             Text = "Reminders";
-            ClientSize = new Size(420, 220);
-            StartPosition = FormStartPosition.CenterParent;
-            m_listBox.SetBounds(8, 8, 404, 170);
+            ClientSize = new Size(440, 250);
+            StartPosition = FormStartPosition.CenterScreen;
+            TopMost = ProgramSettings.PopupReminderWindowTopMost;
+            m_listBox.SetBounds(8, 8, 424, 170);
             m_listBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            m_labelSnooze.Text = "Snooze for:";
+            m_labelSnooze.SetBounds(8, 189, 80, 20);
+            m_labelSnooze.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            m_comboSnooze.Items.AddRange(SNOOZE_CHOICES);
+            m_comboSnooze.Text = ProgramSettings.DefaultSnoozeTime;
+            m_comboSnooze.SetBounds(90, 186, 120, 24);
+            m_comboSnooze.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            m_buttonSnooze.Text = "Snooze";
+            m_buttonSnooze.SetBounds(216, 185, 90, 26);
+            m_buttonSnooze.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            m_buttonSnooze.Click += delegate { Snooze(m_listBox.SelectedIndex, m_comboSnooze.Text); };
             m_buttonDismiss.Text = "Dismiss";
-            m_buttonDismiss.SetBounds(8, 186, 90, 26);
+            m_buttonDismiss.SetBounds(8, 216, 90, 26);
             m_buttonDismiss.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             m_buttonDismiss.Click += delegate { Dismiss(m_listBox.SelectedIndex); };
             m_buttonClose.Text = "Close";
-            m_buttonClose.SetBounds(322, 186, 90, 26);
+            m_buttonClose.SetBounds(342, 216, 90, 26);
             m_buttonClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             m_buttonClose.Click += delegate { Close(); };
             Controls.Add(m_listBox);
+            Controls.Add(m_labelSnooze);
+            Controls.Add(m_comboSnooze);
+            Controls.Add(m_buttonSnooze);
             Controls.Add(m_buttonDismiss);
             Controls.Add(m_buttonClose);
+            InitializeStrings();
+        }
+
+        /// <summary>
+        /// Sets the window's texts in the current language.
+        /// </summary>
+        protected override void InitializeStrings()
+        {
+            if (!SR.IsInitialized)
+                return;
+            m_buttonClose.Text = SR.GetString("CLOSE");
         }
 
         /// <summary>Gets or sets the calendar data the reminders belong to.</summary>
@@ -63,8 +98,15 @@ namespace Pribedex.Applications.Selmezo
             get { return m_reminders; }
         }
 
+        /// <summary>Gets or sets the chosen snooze length ("5 minutes").</summary>
+        public string SnoozeChoice
+        {
+            get { return m_comboSnooze.Text; }
+            set { m_comboSnooze.Text = value; }
+        }
+
         /// <summary>
-        /// Adds the reminder of an appointment to the list (once per appointment).
+        /// Adds the reminder of an appointment to the list (once per appointment) and selects it.
         /// </summary>
         /// <param name="appointment">The event or task.</param>
         /// <param name="reminderIndex">The number of the appointment's reminder.</param>
@@ -73,19 +115,74 @@ namespace Pribedex.Applications.Selmezo
             if (appointment == null || m_reminders.Contains(appointment))
                 return;
             m_reminders.Add(appointment);
+            m_reminderIndexes.Add(Math.Max(0, reminderIndex));
             m_listBox.Items.Add(appointment.Subject + "  -  " + appointment.StartDateTime.ToString("g"));
+            m_listBox.SelectedIndex = m_listBox.Items.Count - 1;
         }
 
         /// <summary>
-        /// Removes a reminder from the list; the window closes when none is left.
+        /// Takes a reminder off the list without changing it (the item was edited or deleted).
+        /// </summary>
+        /// <param name="appointment">The event or task.</param>
+        public void RemoveReminder(Appointment appointment)
+        {
+            int index = m_reminders.IndexOf(appointment);
+            if (index >= 0)
+                RemoveAt(index);
+        }
+
+        /// <summary>
+        /// Dismisses a reminder: it is written back as dismissed for the user (not for a preview)
+        /// and leaves the list; the window closes when none is left.
         /// </summary>
         /// <param name="index">The index of the reminder in the list.</param>
         public void Dismiss(int index)
         {
             if (index < 0 || index >= m_reminders.Count)
                 return;
+            if (m_previewAppointment == null && Utilities.MainForm != null)
+                Utilities.MainForm.DismissReminder(m_reminders[index], false, m_reminderIndexes[index]);
+            RemoveAt(index);
+        }
+
+        /// <summary>
+        /// Snoozes a reminder for a length of time ("5 minutes"): it is written back as snoozed for
+        /// the user (not for a preview) and leaves the list, to show again when the snooze ends. When
+        /// the snooze ends after the item starts (a task: is due), the user is warned first if the
+        /// options ask for it, and can keep the reminder.
+        /// </summary>
+        /// <param name="index">The index of the reminder in the list.</param>
+        /// <param name="snoozeLength">The snooze length.</param>
+        /// <returns>True when the reminder was snoozed.</returns>
+        public bool Snooze(int index, string snoozeLength)
+        {
+            TimeSpan length = TimeSpan.Zero;
+            if (index < 0 || index >= m_reminders.Count || !Utilities.StringToTimespan(DateTime.Now, snoozeLength, ref length) || length <= TimeSpan.Zero)
+                return false;
+            Appointment appointment = m_reminders[index];
+            DateTime until = DateTime.Now + length;
+            DateTime due = appointment.Tag is SerializableTaskData ? appointment.EndDateTime : appointment.StartDateTime;
+            if (ProgramSettings.WarnWhenSnoozePastStartTime && DateTime.Now < due && until > due)
+            {
+                using (FormSnoozeWarning warning = new FormSnoozeWarning(until, appointment))
+                {
+                    if (warning.ShowDialog(this) != DialogResult.OK)
+                        return false;
+                }
+            }
+            if (m_previewAppointment == null && Utilities.MainForm != null)
+                Utilities.MainForm.SnoozeReminder(appointment, false, m_reminderIndexes[index], length, snoozeLength);
+            RemoveAt(index);
+            return true;
+        }
+
+        private void RemoveAt(int index)
+        {
             m_reminders.RemoveAt(index);
+            m_reminderIndexes.RemoveAt(index);
             m_listBox.Items.RemoveAt(index);
+            if (m_listBox.Items.Count > 0)
+                m_listBox.SelectedIndex = Math.Min(index, m_listBox.Items.Count - 1);
             if (m_reminders.Count == 0)
                 Close();
         }

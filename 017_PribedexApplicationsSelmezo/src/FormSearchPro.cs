@@ -1588,7 +1588,7 @@ namespace Pribedex.Applications.Selmezo
             // 
             this.ultraComboEditorFieldTasks.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             valueListItem22.DataValue = "Any text field";
-            valueListItem23.DataValue = "Title";
+            valueListItem23.DataValue = "Task";
             valueListItem24.DataValue = "Details";
             this.ultraComboEditorFieldTasks.Items.AddRange(new Infragistics.Win.ValueListItem[] {
             valueListItem22,

@@ -955,17 +955,12 @@ namespace Pribedex.Applications.Selmezo
 
 					foreach (ValueListItem item in ultraComboEditorCategories.Items)
 					{
-						// Each pass over the selected names resets every item that does not match,
-						// so after the loop only an item matching the last name is left checked.
+						// The items were just added unchecked; each selected name checks its item.
 						// The combo Text is then set to the full selection string.
 						if (item.DataValue.ToString() == cname)
 						{
 							item.CheckState = CheckState.Checked;
 						}
-						else
-						{
-							item.CheckState = CheckState.Unchecked;
-						}					
 					}
 				}	
 			

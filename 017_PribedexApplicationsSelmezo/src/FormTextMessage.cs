@@ -98,6 +98,13 @@ namespace Pribedex.Applications.Selmezo {
                         recipients.Add((ContactData)recipient);
                     }
                 }
+                // A contact that the recipient box does not list comes back as its text; the
+                // contact itself stays in the Tag of its box.
+                foreach (Control box in AllControls(controlRecipients)) {
+                    if (box is Infragistics.Win.UltraWinEditors.UltraComboEditor && box.Tag is ContactData && !recipients.Contains((ContactData)box.Tag)) {
+                        recipients.Add((ContactData)box.Tag);
+                    }
+                }
                 string body = ultraFormattedTextEditorMessage.Text;
 
                 bool sent = await new ReminderSender().SendTextMessage(body, recipients);
@@ -107,6 +114,15 @@ namespace Pribedex.Applications.Selmezo {
             } catch (Exception ex) {
                 ErrorHandler.DisplayError(ex);
             }
+        }
+
+        private static List<Control> AllControls(Control parent) {
+            List<Control> all = new List<Control>();
+            foreach (Control child in parent.Controls) {
+                all.Add(child);
+                all.AddRange(AllControls(child));
+            }
+            return all;
         }
 
         /// <summary>

@@ -18,9 +18,8 @@ namespace Pribedex.Applications.Selmezo
     public bool IsLoaded { get; private set; }
     public string FileName
     {
-      // Everything after the last backslash; with no backslash LastIndexOf returns -1 and the
-      // whole path is returned.
-      get { return this.FullFileName.Substring(this.FullFileName.LastIndexOf(@"\") + 1); }
+      // The name without its folder, whichever separator the system uses.
+      get { return Path.GetFileName(this.FullFileName); }
     }
     /// <summary>
     /// Gets a dictionary of translated strings.
@@ -135,10 +134,8 @@ namespace Pribedex.Applications.Selmezo
                 TranslatedString str = new TranslatedString();
                 str.Key = key;
                 str.TranslatedValue = cols[translatedCodeColumn];
-                if (this.LanguageCode != "en")
-                {
-                  str.OriginalValue = cols[1];
-                }
+                // The English column is the source text in every file, English ones included.
+                str.OriginalValue = cols[1];
                 str.IsValid = valid;
                 // Duplicate keys overwrite earlier rows, so the last one in the file wins.
                 m_strings[key] = str;

@@ -185,6 +185,10 @@ namespace Pribedex.Applications.Selmezo
                                         reader.ReadAttributeValue();
                                         m_proxyServer = reader.Value;
                                         break;
+                                    case KEY_UPDATESERVERADDRESS:
+                                        reader.ReadAttributeValue();
+                                        m_updateServerAddress = reader.Value;
+                                        break;
                                     case KEY_PROXYPORT:
                                         reader.ReadAttributeValue();
                                         // UInt32.TryParse rejects negative numbers and values

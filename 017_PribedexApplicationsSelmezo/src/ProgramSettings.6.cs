@@ -77,6 +77,7 @@ namespace Pribedex.Applications.Selmezo
 					// so this attribute and the others like it need a non-null value for the save
 					// to go through.
 					xmlTextWriter.WriteAttributeString(KEY_PROXYSERVER, m_proxyServer.ToString());
+					xmlTextWriter.WriteAttributeString(KEY_UPDATESERVERADDRESS, m_updateServerAddress);
 					xmlTextWriter.WriteAttributeString(KEY_PROXYPORT, m_proxyPort.ToString());
 					xmlTextWriter.WriteAttributeString(KEY_PROXYAUTHENTICATIONFLAG, m_proxyAuthenticationFlag.ToString());
 					xmlTextWriter.WriteAttributeString(KEY_PROXYUSERNAME, m_proxyUsername.ToString());

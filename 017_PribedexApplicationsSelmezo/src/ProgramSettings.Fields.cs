@@ -349,6 +349,7 @@ namespace Pribedex.Applications.Selmezo
         static bool m_proxyFlag;
         static uint m_proxyPort;
         static string m_proxyServer = "";
+        static string m_updateServerAddress = "http://localhost:8089/selmezo/versions.xml";
         static string m_proxyUsername = "";
         static bool m_proxyUsesIE;
         static StringCollection m_recentSearchStrings = new StringCollection();
@@ -951,6 +952,7 @@ namespace Pribedex.Applications.Selmezo
         const string KEY_PROXYFLAG = "PROXYFLAG";
         const string KEY_PROXYPORT = "PROXYPORT";
         const string KEY_PROXYSERVER = "PROXYSERVER";
+        const string KEY_UPDATESERVERADDRESS = "UPDATESERVERADDRESS";
         const string KEY_PROXYUSERNAME = "PROXYUSERNAME";
         const string KEY_PROXYUSESIE = "PROXYUSESIE";
         const string KEY_RECENTSEARCHSTRINGS = "RECENTSEARCHSTRINGS";

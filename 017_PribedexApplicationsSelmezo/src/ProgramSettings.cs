@@ -583,6 +583,23 @@ namespace Pribedex.Applications.Selmezo {
             }
         }
 
+        /// <summary>
+        /// Gets or sets the address of the update server's version list (a server on this
+        /// machine by default; the update check reports when it can't be reached).
+        /// </summary>
+        public static string UpdateServerAddress
+        {
+            get { return m_updateServerAddress; }
+            set
+            {
+                if (m_updateServerAddress != value)
+                {
+                    m_updateServerAddress = value;
+                    IsDirty = true;
+                }
+            }
+        }
+
         public static string ProxyServer
         {
             get { return m_proxyServer; }

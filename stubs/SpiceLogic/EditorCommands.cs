@@ -186,7 +186,11 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 				found = Box.Find(e.SearchText, Math.Min(Box.TextLength, Box.SelectionStart + Box.SelectionLength), options);
 			e.Found = found >= 0;
 			if (e.Found)
+			{
+				// Mono's RichTextBox.Find returns the place without selecting it.
+				Box.Select(found, e.SearchText.Length);
 				Box.ScrollToCaret();
+			}
 		}
 
 		/// <summary>

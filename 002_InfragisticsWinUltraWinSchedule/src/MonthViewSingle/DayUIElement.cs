@@ -59,6 +59,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             m_showClickToAddTimer.Stop();
 
             UltraMonthViewSingleBase monthViewSingle = this.Control as UltraMonthViewSingleBase;
+            // A hover that started before the control was disposed shows nothing.
+            if (monthViewSingle.IsDisposed)
+                return;
             monthViewSingle.OnDayUIElementMouseHover(this, monthViewSingle.PointToClient(System.Windows.Forms.Control.MousePosition));
         }
 

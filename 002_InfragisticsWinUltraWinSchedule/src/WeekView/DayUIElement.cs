@@ -1781,6 +1781,9 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			this.m_showClickToAddTimer.Stop(); 
 
 			UltraMonthViewSingleBase usb = this.Control as UltraMonthViewSingleBase;
+			// A hover that started before the control was disposed shows nothing.
+			if ( usb.IsDisposed )
+				return;
 
 			usb.OnDayUIElementMouseHover(
 				this, 

@@ -37,12 +37,24 @@ namespace Infragistics.Win.FormattedLinkLabel
 				this.value = value;
 				List<FormattedText.Link> links = new List<FormattedText.Link>();
 				string markup = value == null ? string.Empty : value.ToString();
-				base.Text = this.TreatValueAs == TreatValueAs.URL ? markup : FormattedText.Parse(markup, links);
+				string text = this.TreatValueAs == TreatValueAs.URL ? markup : FormattedText.Parse(markup, links);
+				// Mono's LinkLabel measures every line of its text as one GDI+ character range (at most 32);
+				// lines ending in '\r' are drawn the same and stay one range (the text keeps its length).
+				if (Type.GetType("Mono.Runtime") != null)
+					text = text.Replace("\r\n", " \r").Replace('\n', '\r');
+				base.Text = text;
 				this.Links.Clear();
 				if (this.TreatValueAs == TreatValueAs.URL && markup.Length > 0)
 					this.Links.Add(0, markup.Length, markup);
+				// Mono's LinkLabel measures each link and each line of text between as one range, and
+				// GDI+ measures at most 32: links that would pass that are left as plain text.
+				int lineBreaks = base.Text.Split('\n').Length - 1;
 				foreach (FormattedText.Link link in links)
+				{
+					if (2 * (this.Links.Count + 1) + 1 + lineBreaks > 32)
+						break;
 					this.Links.Add(link.Start, link.Length, link.Href);
+				}
 			}
 		}
 

@@ -64,7 +64,7 @@ namespace Infragistics.Win.Misc
 				g.FillRectangle(caption, 0, 0, client.Width, captionHeight);
 			g.DrawRectangle(SystemPens.ControlDark, 0, 0, client.Width - 1, client.Height - 1);
 			using (Font bold = new Font(this.Font, FontStyle.Bold))
-				TextRenderer.DrawText(g, this.windowInfo.Caption, bold, new Rectangle(6, captionHeight - 20, client.Width - 30, 18), SystemColors.ControlText, TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter);
+				TextRenderer.DrawText(g, PlainText(this.windowInfo.Caption), bold, new Rectangle(6, captionHeight - 20, client.Width - 30, 18), SystemColors.ControlText, TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter);
 			if (this.windowInfo.DesktopAlertPropertyCache.CloseButtonVisible)
 			{
 				Rectangle r = this.CloseButtonRect;
@@ -81,9 +81,22 @@ namespace Infragistics.Win.Misc
 				x += size.Width + 8;
 			}
 			int footerHeight = string.IsNullOrEmpty(this.windowInfo.FooterText) ? 0 : this.Font.Height + 6;
-			TextRenderer.DrawText(g, this.windowInfo.Text, this.Font, new Rectangle(x, y, client.Width - x - 8, client.Height - y - footerHeight - 4), SystemColors.ControlText, TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis);
+			TextRenderer.DrawText(g, PlainText(this.windowInfo.Text), this.Font, new Rectangle(x, y, client.Width - x - 8, client.Height - y - footerHeight - 4), SystemColors.ControlText, TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis);
 			if (footerHeight > 0)
-				TextRenderer.DrawText(g, this.windowInfo.FooterText, this.Font, new Rectangle(8, client.Height - footerHeight, client.Width - 16, footerHeight - 4), Color.Blue, TextFormatFlags.EndEllipsis);
+				TextRenderer.DrawText(g, PlainText(this.windowInfo.FooterText), this.Font, new Rectangle(8, client.Height - footerHeight, client.Width - 16, footerHeight - 4), Color.Blue, TextFormatFlags.EndEllipsis);
+		}
+
+		/// <summary>
+		/// Turns formatted text (line breaks, paragraphs, other tags, character entities) into the
+		/// plain text that is drawn: a line break or paragraph end becomes a new line.
+		/// </summary>
+		internal static string PlainText(string formatted)
+		{
+			if (string.IsNullOrEmpty(formatted))
+				return formatted;
+			string text = System.Text.RegularExpressions.Regex.Replace(formatted, @"<\s*br\s*/?\s*>|<\s*/\s*p\s*>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			text = System.Text.RegularExpressions.Regex.Replace(text, @"<[^>]*>", "");
+			return System.Net.WebUtility.HtmlDecode(text);
 		}
 
 		/// <summary>Closes the alert when its close button is clicked.</summary>

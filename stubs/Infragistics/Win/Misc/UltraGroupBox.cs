@@ -42,7 +42,9 @@ namespace Infragistics.Win.Misc
 		{
 			if (this.borderStyle == GroupBoxBorderStyle.None)
 			{
-				e.Graphics.Clear(this.BackColor);
+				// A see-through colour leaves the parent's background that was painted beneath.
+				if (this.BackColor.A == 255)
+					e.Graphics.Clear(this.BackColor);
 				if (!string.IsNullOrEmpty(this.Text))
 					TextRenderer.DrawText(e.Graphics, this.Text, this.Font, new Point(0, 0), this.ForeColor);
 				return;

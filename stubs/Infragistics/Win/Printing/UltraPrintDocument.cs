@@ -84,6 +84,9 @@ namespace Infragistics.Win.Printing
 		/// <summary>Saves the settings under <see cref="SettingsKey"/> in the user's application data.</summary>
 		public void SaveComponentSettings()
 		{
+			// With no printer installed, page settings cannot be read back: nothing to keep.
+			if (!this.PrinterSettings.IsValid)
+				return;
 			this.SaveAsBinary(this.SettingsFile);
 		}
 
@@ -121,13 +124,65 @@ namespace Infragistics.Win.Printing
 		/// <summary>Draws the header, footer and page body, then lets handlers draw the rest.</summary>
 		protected override void OnPrintPage(PrintPageEventArgs e)
 		{
-			Rectangle bounds = e.MarginBounds;
-			int top = DrawSection(e.Graphics, this.header, bounds, true);
-			int bottom = DrawSection(e.Graphics, this.footer, bounds, false);
+			this.DrawPageFrame(e.Graphics, e.MarginBounds);
+			base.OnPrintPage(e);
+		}
+
+		/// <summary>Draws the header, footer and page body in the margin bounds; returns the body's bounds.</summary>
+		internal Rectangle DrawPageFrame(Graphics graphics, Rectangle bounds)
+		{
+			int top = DrawSection(graphics, this.header, bounds, true);
+			int bottom = DrawSection(graphics, this.footer, bounds, false);
 			Rectangle body = new Rectangle(bounds.Left, bounds.Top + top, bounds.Width, bounds.Height - top - bottom);
 			if (this.pageBody.HasAppearance && this.pageBody.Appearance.ImageBackground != null)
-				e.Graphics.DrawImage(this.pageBody.Appearance.ImageBackground, body);
-			base.OnPrintPage(e);
+				graphics.DrawImage(this.pageBody.Appearance.ImageBackground, body);
+			return body;
+		}
+
+		/// <summary>
+		/// Prints the document into pictures of its pages, as the preview shows them: the page
+		/// size and margins of the default page settings (a Letter page with inch margins where
+		/// no printer is installed to give them), without a printer.
+		/// </summary>
+		internal System.Collections.Generic.List<Image> RenderPages()
+		{
+			Rectangle pageBounds = new Rectangle(0, 0, 850, 1100);
+			Margins margins = new Margins(100, 100, 100, 100);
+			if (this.PrinterSettings.IsValid)
+			{
+				pageBounds = this.DefaultPageSettings.Bounds;
+				margins = this.DefaultPageSettings.Margins;
+			}
+			Rectangle marginBounds = new Rectangle(margins.Left, margins.Top,
+				pageBounds.Width - margins.Left - margins.Right, pageBounds.Height - margins.Top - margins.Bottom);
+			System.Collections.Generic.List<Image> pages = new System.Collections.Generic.List<Image>();
+			PrintEventArgs printArgs = new PrintEventArgs();
+			this.OnBeginPrint(printArgs);
+			if (printArgs.Cancel)
+				return pages;
+			try
+			{
+				bool more = true;
+				// A bound on the pages, so that a document that never ends stops.
+				while (more && pages.Count < 500)
+				{
+					Bitmap page = new Bitmap(pageBounds.Width, pageBounds.Height);
+					page.SetResolution(100, 100);
+					using (Graphics g = Graphics.FromImage(page))
+					{
+						g.Clear(Color.White);
+						PrintPageEventArgs e = new PrintPageEventArgs(g, marginBounds, pageBounds, this.DefaultPageSettings);
+						this.OnPrintPage(e);
+						more = e.HasMorePages && !e.Cancel;
+					}
+					pages.Add(page);
+				}
+			}
+			finally
+			{
+				this.OnEndPrint(new PrintEventArgs());
+			}
+			return pages;
 		}
 
 		private static int DrawSection(Graphics g, PrintSection section, Rectangle bounds, bool atTop)

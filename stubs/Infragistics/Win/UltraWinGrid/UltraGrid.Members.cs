@@ -41,8 +41,8 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>CurrentState (kept as set).</summary>
-		internal object CurrentState { get; set; }
+		/// <summary>CurrentState (kept as set): the grid's state bits that key mappings are matched against; none by default.</summary>
+		internal long CurrentState { get; set; }
 
 		/// <summary>DesignerChangeNotificationsDisabled (kept as set).</summary>
 		internal bool DesignerChangeNotificationsDisabled { get; set; }

@@ -103,8 +103,14 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>ColScrollRegions (kept as set).</summary>
-		internal ColScrollRegionsCollection ColScrollRegions { get; set; }
+		private ColScrollRegionsCollection colScrollRegionsKept;
+
+		/// <summary>ColScrollRegions (kept as set; an empty collection until one is set, so a designer can add regions).</summary>
+		internal ColScrollRegionsCollection ColScrollRegions
+		{
+			get { return this.colScrollRegionsKept ?? (this.colScrollRegionsKept = new ColScrollRegionsCollection()); }
+			set { this.colScrollRegionsKept = value; }
+		}
 
 		/// <summary>ColumnChooserEnabled (kept as set).</summary>
 		internal object ColumnChooserEnabled { get; set; }

@@ -1,5 +1,6 @@
 // Stand-in for the missing rest of the control library: the print document of the schedule controls, which a control measures and lays out against while printing.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace Infragistics.Win.UltraWinSchedule
@@ -99,6 +100,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		private DateTime nextPageDate;
+		private DateTime pageFirst;
+		private DateTime pageLast;
+		private Rectangle pageMarginBounds;
 
 		/// <summary>Starts printing at the first date of the range.</summary>
 		protected override void OnBeginPrint(System.Drawing.Printing.PrintEventArgs e)
@@ -108,9 +112,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// Prints a page of the range: a day, a week or a month by the print style (a year for the
-		/// yearly style), listing each date with the appointments that fall on it; further pages
-		/// follow while the range lasts.
+		/// Prints a page of the range: a day, a week or a month by the print style (the monthly
+		/// style as a grid of the month's weeks, the others as a list of the dates with their
+		/// appointments, going on to the next page where a page is full); further pages follow
+		/// while the range lasts. <see cref="PagePrinted"/> is raised after each page.
 		/// </summary>
 		protected override void OnPrintPage(System.Drawing.Printing.PrintPageEventArgs e)
 		{
@@ -122,40 +127,136 @@ namespace Infragistics.Win.UltraWinSchedule
 				case SchedulePrintStyle.Daily: last = first; break;
 				case SchedulePrintStyle.Weekly: last = first.AddDays(6); break;
 				case SchedulePrintStyle.Yearly: last = first.AddYears(1).AddDays(-1); break;
+				case SchedulePrintStyle.Monthly: last = new DateTime(first.Year, first.Month, 1).AddMonths(1).AddDays(-1); break;
 				default: last = first.AddMonths(1).AddDays(-1); break;
 			}
 			if (last > this.EndDate.Date)
 				last = this.EndDate.Date;
-			Rectangle bounds = e.MarginBounds;
-			float y = bounds.Top + 40;
-			using (Font font = new Font(FontFamily.GenericSansSerif, 8f))
-			{
-				for (DateTime day = first; day <= last && y < bounds.Bottom; day = day.AddDays(1))
-				{
-					if (this.ExcludeNonWorkingDays && (day.DayOfWeek == System.DayOfWeek.Saturday || day.DayOfWeek == System.DayOfWeek.Sunday))
-						continue;
-					if (this.IncludeDateHeaderArea)
-					{
-						e.Graphics.DrawString(day.ToLongDateString(), font, Brushes.Black, bounds.Left, y);
-						y += font.GetHeight(e.Graphics) + 2;
-					}
-					if (this.CalendarInfo != null)
-					{
-						foreach (Appointment appointment in this.CalendarInfo.GetAppointmentsInRange(day, day.AddDays(1).AddTicks(-1)))
-						{
-							string text = (appointment.AllDayEvent ? "" : appointment.StartDateTime.ToShortTimeString() + " ") + appointment.Subject;
-							e.Graphics.DrawString(text, font, Brushes.Black, bounds.Left + 16, y);
-							y += font.GetHeight(e.Graphics) + 1;
-						}
-					}
-					e.Graphics.DrawLine(Pens.LightGray, bounds.Left, y, bounds.Right, y);
-					y += 4;
-				}
-			}
-			this.nextPageDate = last.AddDays(1);
+			this.pageFirst = first;
+			this.pageMarginBounds = e.MarginBounds;
+			this.pageLast = this.DrawSchedulePage(e.Graphics, e.MarginBounds, first, last);
+			this.nextPageDate = this.pageLast.AddDays(1);
 			e.HasMorePages = this.nextPageDate <= this.EndDate.Date;
 			if (this.PagePrinted != null)
 				this.PagePrinted(this, new Infragistics.Win.Printing.PagePrintedEventArgs(e.Graphics));
+		}
+
+		/// <summary>
+		/// Draws the page printed last again (header, footer and schedule), in the coordinates it
+		/// was printed in, e.g. into a picture of the page.
+		/// </summary>
+		internal void DrawPrintedPage(Graphics graphics)
+		{
+			graphics.Clear(Color.White);
+			this.DrawPageFrame(graphics, this.pageMarginBounds);
+			this.DrawSchedulePage(graphics, this.pageMarginBounds, this.pageFirst, this.pageLast);
+		}
+
+		/// <summary>Draws the dates first..last below the header; returns the last date that fitted.</summary>
+		private DateTime DrawSchedulePage(Graphics g, Rectangle bounds, DateTime first, DateTime last)
+		{
+			Rectangle area = new Rectangle(bounds.Left, bounds.Top + 40, bounds.Width, bounds.Height - 40);
+			using (Font font = new Font(FontFamily.GenericSansSerif, 8f))
+			using (Font bold = new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Bold))
+			{
+				if (this.PrintStyle == SchedulePrintStyle.Monthly)
+				{
+					this.DrawMonthGrid(g, area, first, last, font, bold);
+					return last;
+				}
+				float y = area.Top;
+				float lineHeight = font.GetHeight(g) + 1;
+				for (DateTime day = first; day <= last; day = day.AddDays(1))
+				{
+					if (this.ExcludeNonWorkingDays && (day.DayOfWeek == System.DayOfWeek.Saturday || day.DayOfWeek == System.DayOfWeek.Sunday))
+						continue;
+					List<string> lines = this.GetAppointmentTexts(day);
+					float height = (this.IncludeDateHeaderArea ? lineHeight + 1 : 0) + lines.Count * lineHeight + 4;
+					// A date that does not fit goes to the next page (unless it is the page's first).
+					if (day > first && y + height > area.Bottom)
+						return day.AddDays(-1);
+					if (this.IncludeDateHeaderArea)
+					{
+						g.DrawString(day.ToLongDateString(), bold, Brushes.Black, area.Left, y);
+						y += lineHeight + 1;
+					}
+					foreach (string line in lines)
+					{
+						g.DrawString(line, font, Brushes.Black, area.Left + 16, y);
+						y += lineHeight;
+					}
+					g.DrawLine(Pens.LightGray, area.Left, y, area.Right, y);
+					y += 4;
+				}
+			}
+			return last;
+		}
+
+		/// <summary>Draws the weeks of first..last as a grid, a column a day, with each date's appointments.</summary>
+		private void DrawMonthGrid(Graphics g, Rectangle area, DateTime first, DateTime last, Font font, Font bold)
+		{
+			System.DayOfWeek firstDay = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+			DateTime gridStart = first.AddDays(-(((int)first.DayOfWeek - (int)firstDay + 7) % 7));
+			int weeks = (int)Math.Ceiling((last - gridStart).TotalDays / 7 + 0.0001);
+			weeks = Math.Max(1, weeks);
+			float lineHeight = font.GetHeight(g) + 1;
+			float dayNameHeight = lineHeight + 4;
+			float cellWidth = area.Width / 7f;
+			float cellHeight = (area.Height - dayNameHeight) / weeks;
+			for (int column = 0; column < 7; column++)
+			{
+				string name = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetDayName(gridStart.AddDays(column).DayOfWeek);
+				g.DrawString(name, bold, Brushes.Black, new RectangleF(area.Left + column * cellWidth, area.Top, cellWidth, dayNameHeight),
+					new StringFormat { Alignment = StringAlignment.Center });
+			}
+			for (int week = 0; week < weeks; week++)
+			{
+				for (int column = 0; column < 7; column++)
+				{
+					DateTime day = gridStart.AddDays(week * 7 + column);
+					RectangleF cell = new RectangleF(area.Left + column * cellWidth, area.Top + dayNameHeight + week * cellHeight, cellWidth, cellHeight);
+					bool inRange = day >= first && day <= last;
+					if (!inRange)
+						g.FillRectangle(Brushes.WhiteSmoke, cell);
+					g.DrawRectangle(Pens.Gray, cell.X, cell.Y, cell.Width, cell.Height);
+					if (this.IncludeDateHeaderArea)
+						g.DrawString(day.Day.ToString(), bold, inRange ? Brushes.Black : Brushes.Gray, cell.X + 2, cell.Y + 1);
+					if (!inRange)
+						continue;
+					float y = cell.Y + lineHeight + 2;
+					List<string> lines = this.GetAppointmentTexts(day);
+					for (int i = 0; i < lines.Count; i++)
+					{
+						bool more = y + 2 * lineHeight > cell.Bottom && i < lines.Count - 1;
+						string text = more ? "(" + (lines.Count - i) + " more)" : lines[i];
+						g.DrawString(text, font, Brushes.Black, new RectangleF(cell.X + 2, y, cell.Width - 4, lineHeight),
+							new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter });
+						y += lineHeight;
+						if (more || y + lineHeight > cell.Bottom)
+							break;
+					}
+				}
+			}
+		}
+
+		/// <summary>The texts of the appointments on the date (time and subject), in start order.</summary>
+		private List<string> GetAppointmentTexts(DateTime day)
+		{
+			List<string> lines = new List<string>();
+			if (this.CalendarInfo == null)
+				return lines;
+			List<Appointment> appointments = new List<Appointment>();
+			foreach (Appointment appointment in this.CalendarInfo.GetAppointmentsInRange(day, day.AddDays(1).AddTicks(-1)))
+				appointments.Add(appointment);
+			appointments.Sort((a, b) => a.StartDateTime.CompareTo(b.StartDateTime));
+			foreach (Appointment appointment in appointments)
+			{
+				if (!appointment.AllDayEvent && this.PrintStyle == SchedulePrintStyle.Daily && this.EndTime > this.StartTime
+					&& (appointment.EndDateTime.TimeOfDay < this.StartTime || appointment.StartDateTime.TimeOfDay > this.EndTime) && appointment.StartDateTime.Date == appointment.EndDateTime.Date)
+					continue;
+				lines.Add((appointment.AllDayEvent ? "" : appointment.StartDateTime.ToShortTimeString() + " ") + appointment.Subject);
+			}
+			return lines;
 		}
 
 		/// <summary>A graphics object to measure text with while printing.</summary>

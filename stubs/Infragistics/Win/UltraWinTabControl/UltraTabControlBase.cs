@@ -217,6 +217,9 @@ namespace Infragistics.Win.UltraWinTabControl
 				foreach (UltraTab tab in this.tabs)
 					if (tab.Visible)
 						wanted.Add(this.PageOf(tab));
+				// With no tabs the shared controls still show, on the shared controls page itself.
+				if (wanted.Count == 0 && this.sharedControlsPage != null)
+					wanted.Add(this.sharedControlsPage);
 				bool same = wanted.Count == this.TabPages.Count;
 				for (int i = 0; same && i < wanted.Count; i++)
 					same = this.TabPages[i] == wanted[i];

@@ -8,5 +8,20 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 		public WeekNumberUIElement(UIElement parent, string text) : base(parent, text)
 		{
 		}
+
+		/// <summary>A small gray centered number.</summary>
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			appearance.TextHAlign = HAlign.Center;
+			appearance.TextVAlign = VAlign.Middle;
+			appearance.ForeColor = System.Drawing.SystemColors.GrayText;
+			UltraMonthViewMulti view = this.Control as UltraMonthViewMulti;
+			if (view != null)
+			{
+				view.InitElementAppearance(ref appearance, ref requestedProps);
+				if (view.Appearance.FontData.SizeInPoints > 4)
+					appearance.FontData.SizeInPoints = view.Appearance.FontData.SizeInPoints - 2;
+			}
+		}
 	}
 }

@@ -36,7 +36,7 @@ namespace Selmezo.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer closes the message boxes it opens (with OK).
+        /// Runs the action while a timer closes the message boxes and error windows it opens (with OK).
         /// </summary>
         private static void WithMessageBoxesClosed(Action action)
         {
@@ -45,7 +45,7 @@ namespace Selmezo.Tests
                 timer.Interval = 100;
                 timer.Tick += delegate
                 {
-                    foreach (FormMessageBox box in Application.OpenForms.OfType<FormMessageBox>().ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f is FormMessageBox || f is FormError).ToList())
                     {
                         box.DialogResult = DialogResult.OK;
                         box.Close();
@@ -86,27 +86,37 @@ namespace Selmezo.Tests
             Utilities.LicenseUtil = new LicenseUtil(1) { SystemKey = "test-system-key" };
             ProgramSettings.DatabaseServerName = "";
             ProgramSettings.DatabaseUsername = "";
-            using (FormOptions form = new FormOptions(Utilities.CalendarInfo, "Database Server"))
+            try
             {
-                form.Show();
-                Control page = form.Controls.Find("ultraTextEditorServer", true).First(c => c.Parent is ControlDatabaseServer).Parent;
-                Find(page, "ultraTextEditorServer").Text = Env("SELMEZO_MYSQL_HOST", "localhost");
-                ((Infragistics.Win.UltraWinEditors.UltraNumericEditor)Find(page, "ultraNumericEditorFtpPort")).Value = int.Parse(Env("SELMEZO_MYSQL_PORT", "3306"));
-                Find(page, "ultraTextEditorUsername").Text = Env("SELMEZO_MYSQL_USER", "selmezo");
-                Find(page, "ultraTextEditorPassword").Text = Env("SELMEZO_MYSQL_PASSWORD", "selmezo");
-                WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
+                using (FormOptions form = new FormOptions(Utilities.CalendarInfo, "Database Server"))
+                {
+                    form.Show();
+                    Control page = form.Controls.Find("ultraTextEditorServer", true).First(c => c.Parent is ControlDatabaseServer).Parent;
+                    Find(page, "ultraTextEditorServer").Text = Env("SELMEZO_MYSQL_HOST", "localhost");
+                    ((Infragistics.Win.UltraWinEditors.UltraNumericEditor)Find(page, "ultraNumericEditorFtpPort")).Value = int.Parse(Env("SELMEZO_MYSQL_PORT", "3306"));
+                    Find(page, "ultraTextEditorUsername").Text = Env("SELMEZO_MYSQL_USER", "selmezo");
+                    Find(page, "ultraTextEditorPassword").Text = Env("SELMEZO_MYSQL_PASSWORD", "selmezo");
+                    WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
+                }
+                Assert.Equal(Env("SELMEZO_MYSQL_HOST", "localhost"), ProgramSettings.DatabaseServerName);
+                Assert.Equal(Env("SELMEZO_MYSQL_USER", "selmezo"), ProgramSettings.DatabaseUsername);
+                Assert.Equal(Env("SELMEZO_MYSQL_PASSWORD", "selmezo"), Encryption.EncryptDecrypt(ProgramSettings.DatabaseEncryptedPassword, "test-system-key", false));
+                Assert.True(Database.Instance.TestConnection(ProgramSettings.DatabaseServerName, ProgramSettings.DatabaseServerPort, ProgramSettings.DatabaseUsername, Env("SELMEZO_MYSQL_PASSWORD", "selmezo")), Database.Instance.ConnectionError);
             }
-            Assert.Equal(Env("SELMEZO_MYSQL_HOST", "localhost"), ProgramSettings.DatabaseServerName);
-            Assert.Equal(Env("SELMEZO_MYSQL_USER", "selmezo"), ProgramSettings.DatabaseUsername);
-            Assert.Equal(Env("SELMEZO_MYSQL_PASSWORD", "selmezo"), Encryption.EncryptDecrypt(ProgramSettings.DatabaseEncryptedPassword, "test-system-key", false));
-            Assert.True(Database.Instance.TestConnection(ProgramSettings.DatabaseServerName, ProgramSettings.DatabaseServerPort, ProgramSettings.DatabaseUsername, Env("SELMEZO_MYSQL_PASSWORD", "selmezo")), Database.Instance.ConnectionError);
-            Database.Instance.Shutdown();
+            finally
+            {
+                // The shared mode the page switched on ends here (the poll skips an empty server name),
+                // so no later test syncs with the server.
+                ProgramSettings.DatabaseServerName = "";
+                ProgramSettings.DatabaseUsername = "";
+            }
         }
 
         [Fact]
         public void ConfigurationWizard_NextWalksToTheLastPageAndFinishCloses()
         {
             Utilities.MainForm = new FormMain();
+            Utilities.LicenseUtil = new LicenseUtil(1) { SystemKey = "test-system-key" }; // its purchase page reads the trial days
             using (FormConfigurationWizard wizard = new FormConfigurationWizard())
             {
                 wizard.Show();

@@ -113,6 +113,36 @@ namespace Selmezo.Tests
             return condition();
         }
 
+        /// <summary>
+        /// While alive, closes every message box the program shows (from a timer, so no test waits
+        /// on a modal box) and keeps their titles.
+        /// </summary>
+        private sealed class MessageBoxCloser : IDisposable
+        {
+            private readonly Timer m_timer = new Timer();
+
+            public MessageBoxCloser()
+            {
+                m_timer.Interval = 100;
+                m_timer.Tick += delegate
+                {
+                    foreach (FormMessageBox box in Application.OpenForms.OfType<FormMessageBox>().Where(f => f.Visible).ToList())
+                    {
+                        Titles.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                m_timer.Start();
+            }
+
+            public List<string> Titles { get; } = new List<string>();
+
+            public void Dispose()
+            {
+                m_timer.Dispose();
+            }
+        }
+
         private static object CallPrivate(object owner, string method, params object[] args)
         {
             MethodInfo info = owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -132,6 +162,7 @@ namespace Selmezo.Tests
         {
             using (ServicesTests.LocalMailServer server = new ServicesTests.LocalMailServer())
             using (Setup setup = new Setup(server.Port))
+            using (MessageBoxCloser boxes = new MessageBoxCloser())
             {
                 setup.Main.CreateAndOpenNewEvent();
                 FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
@@ -139,8 +170,11 @@ namespace Selmezo.Tests
 
                 ControlEventActionEmailReminder email = ControlsOf<ControlEventActionEmailReminder>(editor).Single();
                 email.UpdateRecipients(new List<DistributionList>(), new List<string> { "bob@example.org" });
-                // The "Send Now" button of the e-mail action.
-                CallPrivate(email, "ultraButtonSendEmail_Click", null, EventArgs.Empty);
+                // What the "Send Now" button of the e-mail action does, for the event being edited.
+                Appointment evt = setup.Main.CreateNewEvent(setup.Calendar);
+                evt.Subject = "Budget review";
+                System.Threading.Tasks.Task sending = email.SendEmail(evt);
+                Assert.True(WaitFor(() => sending.IsCompleted));
 
                 Assert.True(WaitFor(() => server.Mails.Count > 0));
                 ServicesTests.LocalMailServer.Mail mail = server.Mails.Single();
@@ -149,6 +183,33 @@ namespace Selmezo.Tests
                 Assert.Contains("Subject: Budget review", mail.Data);
                 // The status line says so once the mail is out.
                 Assert.True(WaitFor(() => Field<UltraLabel>(email, "ultraLabelEmailStatus").Text == SR.GetString("EMAIL_REMINDER_SENT")));
+                // Sending turns the e-mail action on, which this unregistered copy answers with the
+                // upgrade prompt only (no error box).
+                Assert.All(boxes.Titles, title => Assert.Equal(SR.GetString("UPGRADE"), title));
+            }
+        }
+
+        [Fact]
+        public void TextMessage_Send_TextsTheContactThroughTheCarrierGateway()
+        {
+            using (ServicesTests.LocalMailServer server = new ServicesTests.LocalMailServer())
+            using (Setup setup = new Setup(server.Port))
+            using (MessageBoxCloser boxes = new MessageBoxCloser())
+            {
+                ContactData bob = new ContactData { FullName = "Bob Jones", MobileCarrier = "Verizon" };
+                bob.MobileSendToAddress = new MobileCarriers().GetGatewayAddress(bob.MobileCarrier, "(555) 010-3000");
+                using (FormTextMessage form = new FormTextMessage(setup.Main, new List<ContactData> { bob }))
+                {
+                    form.Show();
+                    Field<Infragistics.Win.FormattedLinkLabel.UltraFormattedTextEditor>(form, "ultraFormattedTextEditorMessage").Value = "Running ten minutes late";
+                    Field<UltraButton>(form, "ultraButtonSend").PerformClick();
+
+                    Assert.True(WaitFor(() => server.Mails.Count > 0 || boxes.Titles.Count > 0));
+                    Assert.Empty(boxes.Titles);
+                    ServicesTests.LocalMailServer.Mail mail = server.Mails.Single();
+                    Assert.Equal(new List<string> { "5550103000@vtext.com" }, mail.To);
+                    Assert.Contains("Running ten minutes late", mail.Data);
+                }
             }
         }
 

@@ -34,8 +34,14 @@ namespace Selmezo.Tests
                 manager.ToolClick += delegate(object sender, ToolClickEventArgs e) { clicked.Add(e.Tool.Key); };
 
                 form.Show();
-                form.Activate();
-                Application.DoEvents();
+                // The activation arrives as a window message; until then an earlier test's window may be the active one.
+                for (int i = 0; i < 200 && Form.ActiveForm != form; i++)
+                {
+                    form.Activate();
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(Form.ActiveForm == form || form.ContainsFocus);
                 IMessageFilter filter = manager;
 
                 Message f5 = KeyDown(form, Keys.F5);

@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo;
+using Pribedex.Applications.Selmezo.Data;
+using Pribedex.Utilities.Licensing;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// Reminders as the user meets them: the reminder check shows a due event's popup reminder and
+    /// desktop alert; the popup window snoozes (warning when the snooze runs past the start) and
+    /// dismisses; the alert's close button dismisses it, its timeout snoozes it; the Recent
+    /// Reminders window lists what was shown.
+    /// </summary>
+    public class RemindersTests
+    {
+        /// <summary>
+        /// A main window (not shown) with a calendar and one event starting in ten minutes, with a
+        /// popup reminder and a desktop alert 15 minutes before: due now. Puts everything back when
+        /// disposed.
+        /// </summary>
+        private sealed class Setup : IDisposable
+        {
+            private readonly LicenseUtil m_licence = Utilities.LicenseUtil;
+            private readonly FormMain m_previousMain = Utilities.MainForm;
+            private readonly bool m_wasSilent = ErrorHandler.Silent;
+            private readonly bool m_warn = ProgramSettings.WarnWhenSnoozePastStartTime;
+            private readonly System.Collections.Specialized.StringCollection m_recent = ProgramSettings.RecentReminders;
+
+            public Setup()
+            {
+                if (!SR.IsInitialized)
+                {
+                    LanguageFile english = new LanguageFile();
+                    english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
+                    english.LanguageCode = "en";
+                    typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
+                    SR.CurrentLanguage = english;
+                }
+                if (Utilities.LicenseUtil == null)
+                {
+                    Utilities.LicenseUtil = new LicenseUtil(1);
+                }
+                ErrorHandler.Silent = true;
+                ProgramSettings.WarnWhenSnoozePastStartTime = false;
+                ProgramSettings.RecentReminders = new System.Collections.Specialized.StringCollection();
+                Main = new FormMain();
+                Utilities.MainForm = Main;
+                Main.IsInitialized = true;
+                Calendar = Main.CreateNewCalendar("Reminders " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                Event = Main.CreateNewEvent(Calendar);
+                Event.Subject = "Budget review";
+                Event.StartDateTime = DateTime.Now.AddMinutes(10);
+                Event.EndDateTime = DateTime.Now.AddMinutes(70);
+                EventData data = Utilities.GetEventData(Event);
+                data.Reminder = new ReminderSettings();
+                data.Reminder.Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" };
+                data.Reminder.DesktopAlert = new DesktopAlertSettings { ShowReminderWhen = "15 minutes", AutoSnoozeDelay = "30 seconds", AutoSnoozeLength = "5 minutes" };
+                Event.Tag = new SerializableEventData(data);
+                Event.Reminder.Enabled = true;
+                Main.CalendarInfo.Appointments.Add(Event);
+            }
+
+            public FormMain Main { get; private set; }
+
+            public Owner Calendar { get; private set; }
+
+            public Appointment Event { get; private set; }
+
+            public void Dispose()
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != Main).ToList())
+                {
+                    open.Dispose();
+                }
+                Main.CalendarInfo.Appointments.Remove(Event);
+                Main.DeleteCalendar(Calendar, false, false);
+                Utilities.MainForm = m_previousMain;
+                Main.Dispose();
+                Utilities.LicenseUtil = m_licence;
+                ErrorHandler.Silent = m_wasSilent;
+                ProgramSettings.WarnWhenSnoozePastStartTime = m_warn;
+                ProgramSettings.RecentReminders = m_recent;
+            }
+        }
+
+        /// <summary>Runs one reminder check (what the checker thread does every minute).</summary>
+        private static void CheckReminders()
+        {
+            ReminderChecker.ResetNextReminderTime();
+            MethodInfo process = typeof(ReminderChecker).GetMethod("ProcessReminders", BindingFlags.NonPublic | BindingFlags.Static);
+            System.Threading.Tasks.Task task = (System.Threading.Tasks.Task)process.Invoke(null, null);
+            Assert.True(WaitFor(() => task.IsCompleted));
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        private static ReminderStatus PopupStatus(Appointment appointment)
+        {
+            return Utilities.GetPopupReminderStatus(Utilities.GetEventData(appointment).Reminder, 0, Environment.UserName);
+        }
+
+        private static ReminderStatus AlertStatus(Appointment appointment)
+        {
+            return Utilities.GetDesktopAlertStatus(Utilities.GetEventData(appointment).Reminder, 0, Environment.UserName);
+        }
+
+        private static List<UltraDesktopAlertWindow> AlertWindows()
+        {
+            return Application.OpenForms.OfType<UltraDesktopAlertWindow>().Where(w => w.Visible).ToList();
+        }
+
+        [Fact]
+        public void PopupReminder_FiresSnoozesFiresAgainAndDismisses()
+        {
+            using (Setup setup = new Setup())
+            {
+                CheckReminders();
+                FormReminders window = setup.Main.RemindersWindow;
+                Assert.NotNull(window);
+                Assert.Equal(new List<Appointment> { setup.Event }, window.Reminders);
+
+                Assert.True(window.Snooze(0, "5 minutes"));
+                ReminderStatus status = PopupStatus(setup.Event);
+                Assert.Equal(5, status.SnoozeInfo.SnoozeInterval);
+                Assert.Equal(SnoozeInfoData.SnoozeIntervalUnits.Minutes, status.SnoozeInfo.SnoozeUnits);
+                Assert.Null(setup.Main.RemindersWindow);
+
+                // Still snoozed: not shown.
+                CheckReminders();
+                Assert.Null(setup.Main.RemindersWindow);
+
+                // Five minutes later it fires again.
+                EventData data = ProtoBuf.Serializer.DeepClone(Utilities.GetEventData(setup.Event));
+                Utilities.GetPopupReminderStatus(data.Reminder, 0, Environment.UserName).SnoozeInfo.TimeSnoozedTicks = DateTime.Now.AddMinutes(-6).Ticks;
+                setup.Event.Tag = new SerializableEventData(data);
+                CheckReminders();
+                Assert.Contains(setup.Event, setup.Main.RemindersWindow.Reminders);
+
+                setup.Main.RemindersWindow.Dismiss(0);
+                Assert.True(PopupStatus(setup.Event).Dismissed);
+                Assert.Null(setup.Main.RemindersWindow);
+                CheckReminders();
+                Assert.True(setup.Main.RemindersWindow == null || !setup.Main.RemindersWindow.Reminders.Contains(setup.Event));
+            }
+        }
+
+        [Fact]
+        public void PopupReminder_SnoozePastTheStart_WarnsAndCancelKeepsTheReminder()
+        {
+            using (Setup setup = new Setup())
+            {
+                ProgramSettings.WarnWhenSnoozePastStartTime = true;
+                CheckReminders();
+                FormReminders window = setup.Main.RemindersWindow;
+
+                // The user answers the warning with Cancel.
+                bool warned = false;
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += delegate
+                    {
+                        FormSnoozeWarning warning = Application.OpenForms.OfType<FormSnoozeWarning>().FirstOrDefault();
+                        if (warning != null)
+                        {
+                            warned = true;
+                            warning.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    answer.Start();
+                    Assert.False(window.Snooze(0, "1 hour"));
+                }
+
+                Assert.True(warned);
+                Assert.Contains(setup.Event, window.Reminders);
+                Assert.True(PopupStatus(setup.Event) == null || PopupStatus(setup.Event).SnoozeInfo == null);
+            }
+        }
+
+        [Fact]
+        public void DesktopAlert_CloseButtonDismissesAndTimeoutSnoozes()
+        {
+            using (Setup setup = new Setup())
+            {
+                CheckReminders();
+                UltraDesktopAlertWindow alert = AlertWindows().Single();
+                Assert.Equal("Budget review", alert.WindowInfo.Caption);
+
+                // Left alone, it closes after its delay and is snoozed for its length.
+                object timing = typeof(UltraDesktopAlertWindowInfo).GetProperty("AnimationManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alert.WindowInfo);
+                timing.GetType().GetMethod("OnAutoCloseTimerTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timing, new object[] { null, EventArgs.Empty });
+                Assert.Empty(AlertWindows());
+                Assert.Equal(5, AlertStatus(setup.Event).SnoozeInfo.SnoozeInterval);
+                Assert.False(AlertStatus(setup.Event).Dismissed);
+
+                // The snooze ends: it shows again; its close button dismisses it.
+                setup.Main.ShowDesktopAlert(setup.Event, 0, true);
+                alert = AlertWindows().Single();
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(alert, new object[] { new MouseEventArgs(MouseButtons.Left, 1, alert.ClientSize.Width - 12, 12, 0) });
+                Assert.Empty(AlertWindows());
+                Assert.True(AlertStatus(setup.Event).Dismissed);
+            }
+        }
+
+        [Fact]
+        public void RecentReminders_ListsTheShownReminders()
+        {
+            using (Setup setup = new Setup())
+            {
+                CheckReminders();
+                setup.Main.RemindersWindow.Dismiss(0);
+
+                using (FormRecentReminders recent = new FormRecentReminders(setup.Main, setup.Main.CalendarInfo))
+                {
+                    Infragistics.Win.UltraWinListView.UltraListView list = (Infragistics.Win.UltraWinListView.UltraListView)typeof(FormRecentReminders)
+                        .GetField("ultraListViewRecentReminders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(recent);
+                    List<string> states = list.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>()
+                        .Where(item => item.Tag == setup.Event).Select(item => Convert.ToString(item.SubItems["Reminder"].Value)).ToList();
+                    Assert.Contains(SR.GetString("POPUP_REMINDER_DISMISSED"), states);
+                    Assert.Equal(2, states.Count);
+                }
+            }
+        }
+    }
+}
