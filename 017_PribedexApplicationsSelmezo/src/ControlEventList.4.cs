@@ -842,11 +842,11 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
-                if (ProcessEvents && ultraTabStripControlSearchResultsEvents.SelectedTab != null)
+                // Each search tab keeps its search field in Tag; a tab just added is selected
+                // before its Tag is set, and is refreshed once it is.
+                if (ProcessEvents && ultraTabStripControlSearchResultsEvents.SelectedTab != null && ultraTabStripControlSearchResultsEvents.SelectedTab.Tag != null)
                 {
                     ultraComboEditorTextSearchEvents.Text = ultraTabStripControlSearchResultsEvents.SelectedTab.Text;
-                    // Each search tab keeps its search field in Tag; a tab with a null Tag throws
-                    // here.
                     RefreshEventSearchResults(ultraTabStripControlSearchResultsEvents.SelectedTab.Text, ultraTabStripControlSearchResultsEvents.SelectedTab.Tag.ToString());
                 }
             }

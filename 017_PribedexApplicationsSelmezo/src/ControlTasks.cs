@@ -1069,7 +1069,9 @@ namespace Pribedex.Applications.Selmezo
                     return;
                 }
 
-                if (ProgramSettings.DesktopCalendarEnabled)
+                // The desktop calendar's own list (no root task) follows the desktop calendar; a
+                // subtask list (the task editor's) always refreshes.
+                if (ProgramSettings.DesktopCalendarEnabled || m_rootTask != null)
                 {
                     // The timer is stopped first so a long refresh is not re-entered by another
                     // tick; only RefreshList or ForceRefreshTaskList starts it again.

@@ -704,6 +704,21 @@ namespace Pribedex.Applications.Selmezo
         {
             UltraGrid grid = this.ActiveGrid;
 
+            // The field to delete is confirmed (or picked) in FormDeleteCustomField first; only
+            // its row stays selected for the deletion below.
+            UltraGridRow current = grid.Selected.Rows.Count > 0 ? grid.Selected.Rows[0] : grid.ActiveRow;
+            using (FormDeleteCustomField form = new FormDeleteCustomField(this.ActiveCustomFieldList, this.ActiveDataType, current == null ? "" : current.GetCellValue(COL_FIELD_NAME).ToString()))
+            {
+                if (form.ShowDialog(this) != DialogResult.OK)
+                    return;
+                grid.Selected.Rows.Clear();
+                foreach (UltraGridRow row in grid.Rows)
+                    if (row.GetCellValue(COL_UID).ToString() == form.DeletedFieldId)
+                        row.Selected = true;
+                if (grid.Selected.Rows.Count == 0)
+                    return;
+            }
+
             if (grid.Selected.Rows.Count > 0)
             {
                 // This runs backwards because each Delete takes the row out of Selected.Rows,

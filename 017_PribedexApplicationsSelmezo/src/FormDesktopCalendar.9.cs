@@ -1016,7 +1016,7 @@ namespace Pribedex.Applications.Selmezo
                     // occurrence.
                     foreach (UltraGridRow row in ultraGridEvents.Rows)
                     {
-                        if (row.ChildBands.Count > 0)
+                        if (row.ChildBands != null && row.ChildBands.Count > 0)
                         {
                             foreach (UltraGridRow childRow in row.ChildBands[0].Rows)
                             {

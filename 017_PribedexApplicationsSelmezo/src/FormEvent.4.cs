@@ -438,6 +438,11 @@ namespace Pribedex.Applications.Selmezo
             bool success = true;
             try
             {
+                // A temporary appointment built from the form (Send Now, previews) has no data yet:
+                // it starts from a copy of the edited event's, so the copies below are not null.
+                if (Utilities.GetEventData(appointment) == null && Utilities.GetEventData(m_appointment) != null)
+                    appointment.Tag = new SerializableEventData(ProtoBuf.Serializer.DeepClone(Utilities.GetEventData(m_appointment)));
+
                 // Two independent deep copies are taken: one stays untouched as the baseline for
                 // the change check near the end, the other receives every edit. Writing into the
                 // appointment's own Tag would hide all changes from that check.

@@ -881,6 +881,9 @@ namespace Pribedex.Applications.Selmezo
             this.ultraTextEditorTitle.KeyUp += new KeyEventHandler(this.ultraTextEditorTitle_KeyUp);
             this.ultraCalendarComboStartDate.ValueChanged += new EventHandler(this.ultraCalendarComboStartDate_ValueChanged);
             this.ultraCalendarComboEndDate.ValueChanged += new EventHandler(this.ultraCalendarComboEndDate_ValueChanged);
+            // The time pickers make up the start and end with the date combos; their handlers read both.
+            this.controlTimePickerDropDownStartTime.ValueChanged += new EventHandler(this.ultraCalendarComboStartDate_ValueChanged);
+            this.controlTimePickerDropDownEndTime.ValueChanged += new EventHandler(this.ultraCalendarComboEndDate_ValueChanged);
             this.ultraCheckEditorAllDay.CheckedChanged += new EventHandler(this.ultraCheckEditorAllDay_CheckedChanged);
             this.ultraCheckEditorRecurrence.CheckedChanged += new EventHandler(this.ultraCheckEditorRecurrence_CheckedChanged);
             this.ultraCheckEditorSunday.CheckedChanged += new EventHandler(this.ultraCheckEditorSunday_CheckedChanged);

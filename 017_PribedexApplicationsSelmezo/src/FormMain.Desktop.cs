@@ -30,7 +30,7 @@ namespace Pribedex.Applications.Selmezo
                     m_desktopCalendar.MainForm = this;
                     m_desktopCalendar.CalendarInfo = m_calendarInfo;
                     m_desktopCalendar.SwitchToMiniMode += delegate { ShowDesktopCalendar(true); };
-                    m_desktopCalendar.HideDesktopCalendar += delegate { m_desktopCalendar.Hide(); };
+                    m_desktopCalendar.HideDesktopCalendar += delegate { HideDesktopCalendar(); };
                     m_desktopCalendar.ShowMainWindow += delegate { Show(); Activate(); };
                 }
                 return m_desktopCalendar;
@@ -75,6 +75,26 @@ namespace Pribedex.Applications.Selmezo
             System.Windows.Forms.Form form = mini ? (System.Windows.Forms.Form)this.MiniDesktopCalendar : this.DesktopCalendar;
             form.Show();
             form.Activate();
+        }
+
+        /// <summary>
+        /// Hides the desktop calendar (its Hide button); while EnableHideDesktopMessage is set, the
+        /// user confirms first (FormHideDesktopCalendar, whose "don't show again" clears the setting).
+        /// </summary>
+        public void HideDesktopCalendar()
+        {
+            if (ProgramSettings.EnableHideDesktopMessage)
+            {
+                using (FormHideDesktopCalendar message = new FormHideDesktopCalendar())
+                {
+                    if (message.ShowDialog(m_desktopCalendar) != System.Windows.Forms.DialogResult.OK)
+                    {
+                        return;
+                    }
+                }
+            }
+            ProgramSettings.DesktopCalendarEnabled = false;
+            m_desktopCalendar.Hide();
         }
 
         #endregion

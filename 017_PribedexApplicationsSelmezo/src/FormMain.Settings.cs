@@ -99,6 +99,23 @@ namespace Pribedex.Applications.Selmezo
         #region Settings
 
         /// <summary>
+        /// Applies the saved proxy as the main window loads, before anything it starts goes to the
+        /// web (the proxy page says a change may need a restart: the setting is read at start).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            try
+            {
+                InitializeProxy();
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+            }
+            base.OnLoad(e);
+        }
+
+        /// <summary>
         /// Applies the proxy of the settings to the program's web requests.
         /// </summary>
         public void InitializeProxy()

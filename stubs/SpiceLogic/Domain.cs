@@ -177,9 +177,10 @@ namespace SpiceLogic.HtmlEditorControl.Domain.Dialogs
 	{
 	}
 
-	/// <summary>The symbol dialog.</summary>
+	/// <summary>The symbol dialog: SelectedSymbol is the character picked (inserted on OK).</summary>
 	public interface ISymbolDialog : IDialog
 	{
+		string SelectedSymbol { get; }
 	}
 
 	/// <summary>The image dialog.</summary>

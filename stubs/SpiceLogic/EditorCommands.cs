@@ -91,8 +91,9 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 
 		public void OnSymbolInsertButtonClicked(object sender, EventArgs e)
 		{
-			if (m_editor.Dialog.SymbolDialog != null)
-				m_editor.Dialog.SymbolDialog.ShowDialog();
+			ISymbolDialog dialog = m_editor.Dialog.SymbolDialog;
+			if (dialog != null && dialog.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(dialog.SelectedSymbol))
+				m_editor.Content.InsertText(dialog.SelectedSymbol);
 		}
 
 		public void OnImageButtonClicked(object sender, EventArgs e)

@@ -20,6 +20,10 @@ namespace Selmezo.Tests
             FormMain form = new FormMain();
             Utilities.MainForm = form;
             Assert.NotNull(form.ControlCalendarItems);
+            // Each test starts from no calendars (the window loads those earlier tests saved).
+            foreach (Owner saved in form.CalendarInfo.Owners.Cast<Owner>().Where(o => o.Tag != null).ToList())
+                form.DeleteCalendar(saved, false, false);
+            Utilities.UndoStack = new UndoStack();
             return form;
         }
 

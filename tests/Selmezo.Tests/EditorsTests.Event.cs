@@ -89,6 +89,9 @@ namespace Selmezo.Tests
                 Utilities.MainForm = form;
                 string subject = "Dentist " + Guid.NewGuid().ToString("N");
                 Owner calendar = form.CreateNewCalendar("Editor " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                // New events go to the calendar chosen as the default (calendars of earlier tests are kept).
+                string defaultCalendar = ProgramSettings.SelectedCalendarName;
+                ProgramSettings.SelectedCalendarName = calendar.Name;
                 try
                 {
                     form.CreateAndOpenNewEvent();
@@ -116,6 +119,7 @@ namespace Selmezo.Tests
                     foreach (FormEvent open in Application.OpenForms.OfType<FormEvent>().ToList())
                         open.Dispose();
                     form.DeleteCalendar(calendar, false, false);
+                    ProgramSettings.SelectedCalendarName = defaultCalendar;
                     Utilities.MainForm = previous;
                     ErrorHandler.Silent = wasSilent;
                     System.Diagnostics.Trace.Listeners.Remove(errors);

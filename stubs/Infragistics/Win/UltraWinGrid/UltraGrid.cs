@@ -47,10 +47,12 @@ namespace Infragistics.Win.UltraWinGrid
 				handler( this, e );
 		}
 
-		/// <summary>Moves the active row with the arrow, page, Home and End keys.</summary>
+		/// <summary>Moves the active row with the arrow, page, Home and End keys; F2 puts the active cell into edit mode.</summary>
 		protected override void OnKeyDown( KeyEventArgs e )
 		{
 			base.OnKeyDown( e );
+			if ( !e.Handled && e.KeyData == Keys.F2 && this.ActiveCell != null )
+				e.Handled = !this.ActiveCell.EnterEditMode();
 			UltraGridUIElement element = this.DisplayLayout.UIElement;
 			if ( !e.Handled && element != null && element.ProcessNavigationKey( e.KeyCode ) )
 				e.Handled = true;

@@ -65,7 +65,12 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if ( typeof( IList ).IsAssignableFrom( property.PropertyType ) )
 					continue;
-				UltraGridColumn column = this.bandZero.Columns.Add( property.Name );
+				// a bound column the designer set up (activation, hidden, width, position) is the designer's column
+				UltraGridColumn column = this.GetDesignedColumn( property.Name );
+				if ( column != null )
+					this.bandZero.Columns.InternalAdd( column );
+				else
+					column = this.bandZero.Columns.Add( property.Name );
 				column.PropertyDescriptor = property;
 			}
 			// the unbound columns the designer added to the band of the same key (e.g. button columns) join it
@@ -83,6 +88,15 @@ namespace Infragistics.Win.UltraWinGrid
 			this.FireEvent( GridEventIds.InitializeLayout, new InitializeLayoutEventArgs( this.DisplayLayout ) );
 			foreach ( UltraGridRow row in this.rows )
 				this.FireEvent( GridEventIds.InitializeRow, new InitializeRowEventArgs( row, false ) );
+		}
+
+		/// <summary>The column of the key in the designer's band of band zero's key, or null.</summary>
+		private UltraGridColumn GetDesignedColumn( string key )
+		{
+			foreach ( UltraGridBand designed in this.DisplayLayout.BandsSerializer )
+				if ( designed.Key == this.bandZero.Key && designed.Columns.Exists( key ) )
+					return designed.Columns[key];
+			return null;
 		}
 
 		private IBindingList hookedList;

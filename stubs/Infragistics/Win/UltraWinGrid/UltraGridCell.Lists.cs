@@ -4,11 +4,13 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>A cell's text and its value before editing.</summary>
 	partial class UltraGridCell
 	{
-		/// <summary>The cell's value as text (the column's format applied).</summary>
+		/// <summary>The cell's value as text (the column's format applied); the text being typed while the cell is edited.</summary>
 		public string Text
 		{
 			get
 			{
+				if ( this.IsInEditMode )
+					return this.EditorResolved.CurrentEditText;
 				object value = this.Value;
 				if ( value == null || value is System.DBNull )
 					return this.Column.NullText;

@@ -44,12 +44,6 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>CanBeModified (kept as set).</summary>
 		internal bool CanBeModified { get; set; }
 
-		/// <summary>CancelUpdate.</summary>
-		internal void CancelUpdate(  )
-		{
-			
-		}
-
 		/// <summary>CellClickActionResolved (kept as set).</summary>
 		internal CellClickAction CellClickActionResolved { get; set; }
 
@@ -61,21 +55,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>EditorOwnerInfo (kept as set).</summary>
 		internal EmbeddableEditorOwnerInfo EditorOwnerInfo { get { return this.Column != null ? this.Column.EditorOwnerInfo : null; } }
-
-		/// <summary>EditorResolved (kept as set).</summary>
-		internal EmbeddableEditorBase EditorResolved { get; set; }
-
-		/// <summary>EnterEditMode.</summary>
-		internal bool EnterEditMode( object a0 = null, object a1 = null )
-		{
-			return default( bool );
-		}
-
-		/// <summary>ExitEditMode.</summary>
-		internal bool ExitEditMode( object a0 = null, object a1 = null )
-		{
-			return default( bool );
-		}
 
 		/// <summary>GetUIElement.</summary>
 		internal UIElement GetUIElement( object a0 = null, object a1 = null, object a2 = null )
@@ -131,13 +110,10 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>IsFilterRowCell (kept as set).</summary>
 		internal bool IsFilterRowCell { get; set; }
 
-		/// <summary>IsInEditMode (kept as set).</summary>
-		internal bool IsInEditMode { get; set; }
-
-		/// <summary>OnActiveStateChanged.</summary>
+		/// <summary>Notes whether the cell is the grid's active cell (the grid tells it).</summary>
 		internal void OnActiveStateChanged( object a0 = null )
 		{
-			
+			this.IsActiveCell = a0 is bool && (bool)a0;
 		}
 
 		/// <summary>OnAfterCellEnterEditMode.</summary>
@@ -181,12 +157,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>ToggleDropDown.</summary>
 		internal void ToggleDropDown(  )
-		{
-			
-		}
-
-		/// <summary>ToggleEditMode.</summary>
-		internal void ToggleEditMode(  )
 		{
 			
 		}

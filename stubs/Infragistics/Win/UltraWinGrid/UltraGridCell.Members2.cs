@@ -21,12 +21,18 @@ namespace Infragistics.Win.UltraWinGrid
 			return default( bool );
 		}
 
-		/// <summary>Makes the cell the active one.</summary>
-		/// <returns>False (the activation was not cancelled).</returns>
+		/// <summary>Makes the cell the grid's active cell (the cell alone when it is in no grid).</summary>
+		/// <returns>True when the activation was cancelled.</returns>
 		public bool Activate()
 		{
-			this.IsActiveCell = true;
-			return false;
+			UltraGrid grid = this.Row.GetGrid() as UltraGrid;
+			if ( grid == null )
+			{
+				this.IsActiveCell = true;
+				return false;
+			}
+			grid.ActiveCell = this;
+			return grid.ActiveCell != this;
 		}
 	
 

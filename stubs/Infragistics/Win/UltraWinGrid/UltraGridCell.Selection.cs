@@ -14,15 +14,15 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Where the selection in the cell's text starts (kept within the text).</summary>
 		public int SelStart
 		{
-			get { return Math.Min( this.selStart, this.SelectableText.Length ); }
-			set { this.selStart = Math.Max( 0, value ); }
+			get { return this.IsInEditMode ? this.EditorResolved.SelectionStart : Math.Min( this.selStart, this.SelectableText.Length ); }
+			set { if ( this.IsInEditMode ) this.EditorResolved.SelectionStart = value; this.selStart = Math.Max( 0, value ); }
 		}
 
 		/// <summary>How many characters of the cell's text are selected (kept within the text).</summary>
 		public int SelLength
 		{
-			get { return Math.Min( this.selLength, this.SelectableText.Length - this.SelStart ); }
-			set { this.selLength = Math.Max( 0, value ); }
+			get { return this.IsInEditMode ? this.EditorResolved.SelectionLength : Math.Min( this.selLength, this.SelectableText.Length - this.SelStart ); }
+			set { if ( this.IsInEditMode ) this.EditorResolved.SelectionLength = value; this.selLength = Math.Max( 0, value ); }
 		}
 
 		/// <summary>The selected part of the cell's text.</summary>
@@ -36,6 +36,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool SetValue( object value, bool storeInUndoStack )
 		{
 			this.Value = value;
+			if ( this.IsInEditMode )
+				this.SetEditText( this.ValueText );
 			return true;
 		}
 	}

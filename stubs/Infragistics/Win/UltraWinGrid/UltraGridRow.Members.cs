@@ -84,8 +84,30 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private CellsCollection cellsCollection;
 
-		/// <summary>ChildBands (kept as set).</summary>
-		internal ChildBandsCollection ChildBands { get; set; }
+		/// <summary>The row's child bands: one for each band of the layout whose parent band is the row's band,
+		/// holding the rows under this row; null when the row's band has no child bands.</summary>
+		internal ChildBandsCollection ChildBands
+		{
+			get
+			{
+				if ( this.childBands == null && this.Band != null && this.Band.Layout != null )
+				{
+					foreach ( UltraGridBand band in this.Band.Layout.Bands )
+					{
+						if ( band.ParentBand != this.Band )
+							continue;
+						UltraGridChildBand child = new UltraGridChildBand();
+						child.Band = band;
+						child.Rows = child.TopLevelRows = new RowsCollection( band, this );
+						( this.childBands ?? ( this.childBands = new ChildBandsCollection() ) ).InternalAdd( child );
+					}
+				}
+				return this.childBands;
+			}
+			set { this.childBands = value; }
+		}
+
+		private ChildBandsCollection childBands;
 
 		/// <summary>ColHeadersAccessibilityObject (kept as set).</summary>
 		internal System.Windows.Forms.AccessibleObject ColHeadersAccessibilityObject { get; set; }
@@ -376,8 +398,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>IsFromGroupByRowsParentCollection (kept as set).</summary>
 		internal bool IsFromGroupByRowsParentCollection { get; set; }
 
-		/// <summary>IsStillValid (kept as set).</summary>
-		internal bool IsStillValid { get; set; }
+		/// <summary>Whether the row is still in its rows collection (not deleted).</summary>
+		internal bool IsStillValid { get { return this.Index >= 0; } set { } }
 
 		/// <summary>IsUIElementCompatible.</summary>
 		internal bool IsUIElementCompatible( object a0 = null, object a1 = null )

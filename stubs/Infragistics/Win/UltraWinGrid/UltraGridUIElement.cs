@@ -345,6 +345,19 @@ namespace Infragistics.Win.UltraWinGrid
 				|| ( cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Default && cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Never ) )
 				grid.FireEvent( GridEventIds.ClickCellButton, new CellEventArgs( cell ) );
 			this.ToggleCheckBoxCell( cell );
+			this.EditCellOnClick( cell );
+		}
+
+		/// <summary>A click on the active cell, when it can be edited and its click action edits (not RowSelect or CellSelect),
+		/// puts it into edit mode.</summary>
+		private void EditCellOnClick( UltraGridCell cell )
+		{
+			UltraGrid grid = this.Control as UltraGrid;
+			if ( grid == null || grid.ActiveCell != cell || cell.IsInEditMode || !cell.CanEditText )
+				return;
+			CellClickAction action = cell.Column.CellClickAction != CellClickAction.Default ? cell.Column.CellClickAction : grid.DisplayLayout.Override.CellClickAction;
+			if ( action != CellClickAction.RowSelect && action != CellClickAction.CellSelect )
+				cell.EnterEditMode();
 		}
 
 		/// <summary>A click on an editable true/false cell (one that a click edits, not only selects) turns its value round

@@ -316,10 +316,18 @@ namespace Infragistics.Win.UltraWinListView
 				this.ItemActivated(this, new ItemActivatedEventArgs((UltraListViewItem)e.Item));
 		}
 
+		/// <summary>Set while an edit started from code (<see cref="UltraListViewItem.BeginEdit"/>) runs on a list the user may not edit.</summary>
+		internal bool labelEditFromCode;
+
 		/// <summary>Raises <see cref="ItemExitingEditMode"/> and <see cref="ItemExitedEditMode"/> around an edit.</summary>
 		protected override void OnAfterLabelEdit(LabelEditEventArgs e)
 		{
 			base.OnAfterLabelEdit(e);
+			if (this.labelEditFromCode)
+			{
+				this.labelEditFromCode = false;
+				this.LabelEdit = false;
+			}
 			UltraListViewItem item = (UltraListViewItem)base.Items[e.Item];
 			if (e.Label == null)
 				return;

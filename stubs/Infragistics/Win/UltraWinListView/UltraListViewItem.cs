@@ -18,8 +18,8 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>Creates an item.</summary>
 		public UltraListViewItem() : this(null, null) { }
 
-		/// <summary>Creates an item with a value.</summary>
-		public UltraListViewItem(object value) : this(value, null) { }
+		/// <summary>Creates an item with a value; a text value is also the item's key.</summary>
+		public UltraListViewItem(object value) : this(value, null) { if (value is string) this.Key = (string)value; }
 
 		/// <summary>Creates an item with a value and sub-item values (in column order).</summary>
 		public UltraListViewItem(object value, object[] subItemValues)
@@ -101,6 +101,18 @@ namespace Infragistics.Win.UltraWinListView
 			this.Focused = true;
 			if (this.ListView != null)
 				this.EnsureVisible();
+		}
+
+		/// <summary>Puts the item in edit mode; a call from code edits even where the user may not (the list's edit setting comes back after the edit).</summary>
+		public new void BeginEdit()
+		{
+			UltraListView view = this.Control;
+			if (view != null && !view.LabelEdit)
+			{
+				view.LabelEdit = true;
+				view.labelEditFromCode = true;
+			}
+			base.BeginEdit();
 		}
 
 		private void SetAppearance(AppearanceBase value)

@@ -15,6 +15,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		private List<byte[]> appointments = new List<byte[]>();
 		private List<object[]> holidays = new List<object[]>();
 		private List<object[]> notes = new List<object[]>();
+		/// <summary>Each owner's tag (as bytes, or null), visibility and lock, in the order of the owners.</summary>
+		[System.Runtime.Serialization.OptionalField]
+		private List<object[]> ownerData = new List<object[]>();
 
 		internal CalendarInfoStreamerAllProps( UltraCalendarInfo calendarInfo, CalendarInfoCategories categories )
 		{
@@ -24,7 +27,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.logicalDayOffset = calendarInfo.LogicalDayOffset.Ticks;
 			this.logicalDayDuration = calendarInfo.LogicalDayDuration.Ticks;
 			for ( int i = 0; i < calendarInfo.Owners.Count; i++ )
-				this.owners.Add( new string[] { calendarInfo.Owners[ i ].Key, calendarInfo.Owners[ i ].Name } );
+			{
+				Owner owner = calendarInfo.Owners[ i ];
+				this.owners.Add( new string[] { owner.Key, owner.Name } );
+				this.ownerData.Add( new object[] { TagToBytes( owner.Tag ), owner.Visible, owner.Locked } );
+			}
 			for ( int i = 0; i < calendarInfo.Appointments.Count; i++ )
 				this.appointments.Add( calendarInfo.Appointments[ i ].Save() );
 			for ( int i = 0; i < calendarInfo.Holidays.Count; i++ )
@@ -39,6 +46,25 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>The tag as bytes when it can be serialized (the program keeps its calendar data there), else null.</summary>
+		private static byte[] TagToBytes( object tag )
+		{
+			if ( tag == null || !tag.GetType().IsSerializable )
+				return null;
+			try
+			{
+				using ( System.IO.MemoryStream stream = new System.IO.MemoryStream() )
+				{
+					new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize( stream, tag );
+					return stream.ToArray();
+				}
+			}
+			catch ( System.Runtime.Serialization.SerializationException )
+			{
+				return null;
+			}
+		}
+
 		/// <summary>Puts the saved settings and activities into the calendar info.</summary>
 		internal void ApplyTo( UltraCalendarInfo calendarInfo, CalendarInfoCategories categories )
 		{
@@ -48,9 +74,21 @@ namespace Infragistics.Win.UltraWinSchedule
 			calendarInfo.LogicalDayOffset = new TimeSpan( this.logicalDayOffset );
 			if ( this.logicalDayDuration > 0 )
 				calendarInfo.LogicalDayDuration = new TimeSpan( this.logicalDayDuration );
-			foreach ( string[] o in this.owners )
-				if ( !calendarInfo.Owners.Exists( o[ 0 ] ) )
-					calendarInfo.Owners.Add( o[ 0 ], o[ 1 ] );
+			for ( int i = 0; i < this.owners.Count; i++ )
+			{
+				string[] o = this.owners[ i ];
+				if ( calendarInfo.Owners.Exists( o[ 0 ] ) )
+					continue;
+				Owner owner = calendarInfo.Owners.Add( o[ 0 ], o[ 1 ] );
+				if ( this.ownerData == null || i >= this.ownerData.Count )
+					continue;
+				byte[] tag = this.ownerData[ i ][ 0 ] as byte[];
+				if ( tag != null )
+					using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( tag ) )
+						owner.Tag = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
+				owner.Visible = (bool)this.ownerData[ i ][ 1 ];
+				owner.Locked = (bool)this.ownerData[ i ][ 2 ];
+			}
 			calendarInfo.Appointments.Clear();
 			foreach ( byte[] a in this.appointments )
 				calendarInfo.Appointments.Add( Appointment.FromBytes( a ) );

@@ -1,0 +1,151 @@
+// The desktop calendar and its mini mode opened from the main window, hiding the desktop calendar,
+// and the calendar list pane after a restart.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo;
+using Pribedex.Applications.Selmezo.Data;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    public class DesktopTests
+    {
+        private static FormMain NewMainForm()
+        {
+            Utilities.UndoStack = new UndoStack();
+            ErrorHandler.ErrorStack.Clear();
+            FormMain form = new FormMain();
+            Utilities.MainForm = form;
+            return form;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>Pumps messages until the condition holds or the time is up.</summary>
+        private static bool PumpUntil(Func<bool> condition, int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        [Fact]
+        public void DesktopCalendarAndItsMiniModeOpenAndListTodaysEvent()
+        {
+            FormMain form = NewMainForm();
+            Owner calendar = form.CreateNewCalendar("Desk", "", false, true, false);
+            Appointment dentist = new Appointment(DateTime.Today.AddHours(23), DateTime.Today.AddHours(23).AddMinutes(30), "Dentist");
+            dentist.Owner = calendar;
+            dentist.Tag = new SerializableEventData(new EventData { UID = "desk-" + Guid.NewGuid().ToString("N") });
+            form.CalendarInfo.Appointments.Add(dentist);
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                FormDesktopCalendar desktop = form.DesktopCalendar;
+                UltraGrid events = Field<UltraGrid>(desktop, "ultraGridEvents");
+                Assert.True(PumpUntil(() => events.Rows.Cast<UltraGridRow>().Any(r => r.GetCellValue("Object") == dentist), 5000));
+                Assert.DoesNotContain(ErrorHandler.ErrorStack, e => e is NullReferenceException);
+
+                form.ShowDesktopCalendar(true);
+                PumpUntil(() => false, 300);
+                Assert.True(form.MiniDesktopCalendar.Visible);
+                Assert.False(desktop.Visible);
+                Assert.DoesNotContain(ErrorHandler.ErrorStack, e => e is NullReferenceException);
+            }
+            finally
+            {
+                form.MiniDesktopCalendar.Close();
+                form.DesktopCalendar.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void HidingTheDesktopCalendarAsksFirstUnlessTheMessageIsOff()
+        {
+            FormMain form = NewMainForm();
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                FormDesktopCalendar desktop = form.DesktopCalendar;
+
+                // With the message on, the question comes up; cancelling it keeps the calendar shown.
+                ProgramSettings.EnableHideDesktopMessage = true;
+                bool asked = false;
+                Timer closer = new Timer { Interval = 200 };
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (open is FormHideDesktopCalendar)
+                        {
+                            asked = true;
+                            open.Close();
+                        }
+                    }
+                };
+                closer.Start();
+                form.HideDesktopCalendar();
+                closer.Stop();
+                Assert.True(asked);
+                Assert.True(desktop.Visible);
+
+                // With the message off, the calendar is hidden at once.
+                ProgramSettings.EnableHideDesktopMessage = false;
+                form.HideDesktopCalendar();
+                Assert.False(desktop.Visible);
+                Assert.False(ProgramSettings.DesktopCalendarEnabled);
+            }
+            finally
+            {
+                ProgramSettings.EnableHideDesktopMessage = true;
+                form.DesktopCalendar.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void CalendarPaneShowsTheSavedCalendarsAfterARestart()
+        {
+            // A restart keeps the calendars with their data, visibility and lock.
+            FormMain first = NewMainForm();
+            string file = Path.Combine(first.DataFolder, FormMain.CALENDAR_INFO_FILE);
+            byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            Owner work = first.CreateNewCalendar("Desk " + Guid.NewGuid().ToString("N"), "", false, false, false);
+            work.Visible = false;
+            string id = Utilities.GetCalendarId(work);
+            // What the program's save writes for the calendars (SaveCalendarData), without the shared contact files.
+            first.CalendarInfo.Save(file, CalendarInfoCategories.All);
+            first.Dispose();
+            try
+            {
+                FormMain second = NewMainForm();
+                Owner loaded = Utilities.GetCalendar(second.CalendarInfo, id);
+                Assert.NotNull(loaded);
+                Assert.False(loaded.Visible);
+                Assert.NotNull(second.ControlCalendarItems.GetCalendarNode(loaded));
+                second.Dispose();
+            }
+            finally
+            {
+                // The data folder is shared by the tests: what was there before goes back.
+                if (before != null)
+                    File.WriteAllBytes(file, before);
+                else
+                    File.Delete(file);
+            }
+        }
+    }
+}

@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
+using Pribedex.Applications.Selmezo;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// The editors' own lists and tools as a user runs them from the main window: subtasks of a task,
+    /// contact groups, day backgrounds, the description's formatting and links, files and item links.
+    /// </summary>
+    public class ItemsEditorsTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Runs a test on a new main window (with its own settings file) that the program's pieces reach as theirs.</summary>
+        private static void WithMainForm(Action<FormMain> test)
+        {
+            if (!SR.IsInitialized)
+            {
+                LanguageFile english = new LanguageFile();
+                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
+                english.LanguageCode = "en";
+                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
+                SR.CurrentLanguage = english;
+            }
+            string dir = Path.Combine(Path.GetTempPath(), "SelmezoItemsEditorsTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            ProgramSettings.SetSettingsFile(Path.Combine(dir, "ProgramSettings.xml"));
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previous = Utilities.MainForm;
+            using (FormMain form = new FormMain())
+            {
+                Utilities.MainForm = form;
+                try
+                {
+                    test(form);
+                }
+                finally
+                {
+                    Utilities.MainForm = previous;
+                    ErrorHandler.Silent = wasSilent;
+                }
+            }
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, ANY).GetValue(target);
+        }
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethods(ANY).First(m => m.Name == name && m.GetParameters().Length == args.Length &&
+                m.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
+            return method.Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Runs the action while a timer hands the first dialog of type T that opens (other than
+        /// <paramref name="except"/>) to <paramref name="drive"/> and closes it, and answers with OK
+        /// the message boxes that open after it (so no modal window is left waiting).
+        /// </summary>
+        private static void WithDialog<T>(Action<T> drive, Action action, Form except = null) where T : Form
+        {
+            bool driven = false;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (FormMessageBox box in Application.OpenForms.OfType<FormMessageBox>().Where(f => f.Visible).ToList())
+                    {
+                        box.DialogResult = DialogResult.OK;
+                        box.Close();
+                    }
+                    T dialog = driven ? null : Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f != except);
+                    if (dialog == null)
+                        return;
+                    driven = true;
+                    try
+                    {
+                        drive(dialog);
+                    }
+                    finally
+                    {
+                        if (dialog.Visible)
+                            dialog.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            Assert.True(driven, typeof(T).Name + " was not shown");
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 60 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void Subtasks_ANewSubtaskIsListedWithTheDesktopCalendarOff()
+        {
+            WithMainForm(main =>
+            {
+                bool desktopCalendar = ProgramSettings.DesktopCalendarEnabled;
+                ProgramSettings.DesktopCalendarEnabled = false;
+                try
+                {
+                    Appointment parent = new Appointment(DateTime.Today, DateTime.Today);
+                    parent.Owner = main.CreateNewTaskCalendar("Tasks", string.Empty, false, false, false);
+                    using (FormTask editor = new FormTask(main, parent, false))
+                    {
+                        editor.Show();
+                        Field<UltraTextEditor>(editor, "ultraTextEditorTitle").Text = "Parent";
+                        ControlChildTasks children = Field<ControlChildTasks>(editor, "controlChildTasks");
+                        WithDialog<FormTask>(child =>
+                        {
+                            Field<UltraTextEditor>(child, "ultraTextEditorTitle").Text = "Child";
+                            Call(child, "Save");
+                        }, () => Call(Field<UltraToolbarsManager>(children, "ultraToolbarsManager").Tools["Add New..."], "OnClick"), editor);
+                        Pump(() => children.HasChildTasks);
+                        Assert.True(children.HasChildTasks);
+                    }
+                }
+                finally
+                {
+                    ProgramSettings.DesktopCalendarEnabled = desktopCalendar;
+                }
+            });
+        }
+            [Fact]
+        public void ContactGroups_TheAddedGroupIsRenamedInPlace()
+        {
+            WithMainForm(main =>
+            {
+                string name = "Family " + Guid.NewGuid().ToString("N");
+                int before = main.Contacts.Groups.Count;
+                using (FormContactGroups form = new FormContactGroups())
+                {
+                    form.Show();
+                    Call(form, "ultraButtonAdd_Click", form, EventArgs.Empty);
+                    Infragistics.Win.UltraWinListView.UltraListView list = Field<Infragistics.Win.UltraWinListView.UltraListView>(form, "ultraListViewContactGroups");
+                    // The new group is open for its name (in-place edit), which the user commits.
+                    Assert.True(list.LabelEdit);
+                    Call(list, "OnAfterLabelEdit", new LabelEditEventArgs(list.Items.Count - 1, name));
+                    Assert.False(list.LabelEdit);
+                }
+                Assert.Contains(name, main.Contacts.Groups);
+                // The new group was renamed, not added a second time.
+                Assert.Equal(before + 1, main.Contacts.Groups.Count);
+            });
+        }
+
+        /// <summary>Runs a test on the description editor of a new event's editor.</summary>
+        private static void WithDescription(Action<FormEvent, object, SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor> test)
+        {
+            WithMainForm(main =>
+            {
+                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Work", string.Empty, false, true, false));
+                using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                {
+                    editor.Show();
+                    object formatted = Field<object>(Field<object>(editor, "controlTextEditorDescription"), "controlFormattedTextEditor");
+                    test(editor, formatted, Field<SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor>(formatted, "winFormHtmlEditor"));
+                }
+            });
+        }
+
+        [Fact]
+        public void EventDescription_TheSymbolPickedIsInserted()
+        {
+            WithDescription((editor, formatted, html) =>
+            {
+                html.BodyHtml = "<p>Price</p>";
+                WithDialog<FormSymbols>(dialog =>
+                {
+                    Control panel = dialog.Controls[0];
+                    panel.Controls.OfType<Button>().First(b => b.Text == "€").PerformClick();
+                }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Insert Symbols"], "OnClick"), editor);
+                Assert.Contains("€", System.Net.WebUtility.HtmlDecode(html.BodyHtml));
+            });
+        }
+
+        [Fact]
+        public void EventDescription_TheHyperlinkDialogInsertsALink()
+        {
+            WithDescription((editor, formatted, html) =>
+            {
+                html.BodyHtml = "<p>See</p>";
+                WithDialog<FormHyperlink>(dialog =>
+                {
+                    Field<UltraTextEditor>(dialog, "ultraTextEditorURL").Text = "http://example.org/";
+                    Field<UltraTextEditor>(dialog, "ultraTextEditorDisplayText").Text = "Example";
+                    dialog.DialogResult = DialogResult.OK;
+                }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Hyperlink"], "OnClick"), editor);
+                Assert.Contains("href=\"http://example.org/\"", html.BodyHtml);
+                Assert.Contains("Example", html.BodyHtml);
+            });
+        }
+    }
+}
