@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -33,6 +34,9 @@ namespace Selmezo.Tests
                 List<string> clicked = new List<string>();
                 manager.ToolClick += delegate(object sender, ToolClickEventArgs e) { clicked.Add(e.Tool.Key); };
 
+                // A window an earlier test left shown (a top-most alert or reminder window) may keep the activation: hidden here.
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    open.Hide();
                 form.Show();
                 // The activation arrives as a window message; until then an earlier test's window may be the active one.
                 for (int i = 0; i < 200 && Form.ActiveForm != form; i++)
