@@ -51,17 +51,8 @@ namespace Pribedex.Applications.Selmezo
         private void InitializeItemCommands()
         {
             m_calendarInfo.BeforeDisplayAppointmentDialog += calendarInfo_BeforeDisplayAppointmentDialog;
-            foreach (string menuKey in new string[] { "Edit", "Tools" })
-            {
-                PopupMenuTool menu = (PopupMenuTool)this.ultraToolbarsManager.Tools[menuKey];
-                foreach (string command in menuKey == "Edit" ? ITEM_COMMANDS : ITEM_SCREENS)
-                {
-                    ButtonTool button = new ButtonTool(command);
-                    button.SharedProps.Caption = command;
-                    this.ultraToolbarsManager.Tools.Add(button);
-                    menu.Tools.AddTool(command);
-                }
-            }
+            AddMenuCommands("Edit", ITEM_COMMANDS);
+            AddMenuCommands("Tools", ITEM_SCREENS);
         }
 
         /// <summary>

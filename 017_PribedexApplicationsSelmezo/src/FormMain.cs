@@ -281,13 +281,7 @@ namespace Pribedex.Applications.Selmezo
             PopupMenuTool menu = new PopupMenuTool(key);
             menu.SharedProps.Caption = key;
             this.ultraToolbarsManager.Tools.Add(menu);
-            foreach (string command in commands)
-            {
-                ButtonTool button = new ButtonTool(command);
-                button.SharedProps.Caption = command;
-                this.ultraToolbarsManager.Tools.Add(button);
-                menu.Tools.AddTool(command);
-            }
+            AddMenuCommands(key, commands);
             return menu;
         }
 
