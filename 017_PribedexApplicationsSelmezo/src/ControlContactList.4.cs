@@ -761,6 +761,39 @@ namespace Pribedex.Applications.Selmezo
                 {
                     ShowColumnChooser();
                 }
+                else if (e.Tool.Key == "New Contact")
+                {
+                    m_mainForm.ShowContactsEditor();
+                }
+                else if (e.Tool.Key == "Open Contact" && SelectedContacts.Count == 1)
+                {
+                    m_mainForm.OpenContact(SelectedContacts[0]);
+                }
+                else if (e.Tool.Key == "Delete")
+                {
+                    m_mainForm.DeleteContacts(SelectedContacts);
+                }
+                else if (e.Tool.Key == "Quick Print")
+                {
+                    await PrintSelectedContactsAsync();
+                }
+                else if (e.Tool.Key == "Export to Excel")
+                {
+                    ExportToExcel();
+                }
+                else if (e.Tool.Key == "Export Contacts")
+                {
+                    m_mainForm.ExportContacts();
+                }
+                else if (e.Tool.Key == "Reset Filter")
+                {
+                    ResetFilter();
+                }
+                else if (e.Tool.Key == "Show Group By Box" && m_initialized)
+                {
+                    // The state Initialize gives the button (before m_initialized) is not applied back.
+                    ultraGridContacts.DisplayLayout.GroupByBox.Hidden = !((StateButtonTool)e.Tool).Checked;
+                }
             }
             catch (Exception ex)
             {

@@ -112,6 +112,7 @@ namespace Pribedex.Applications.Selmezo
             this.ultraTextEditorURL.Size = new System.Drawing.Size(556, 21);
             this.ultraTextEditorURL.TabIndex = 8;
             this.ultraTextEditorURL.TextRenderingMode = Infragistics.Win.TextRenderingMode.GDI;
+            this.ultraTextEditorURL.ValueChanged += new System.EventHandler(this.ultraTextEditorURL_ValueChanged);
             // 
             // ControlDayBackgroundGallery
             // 

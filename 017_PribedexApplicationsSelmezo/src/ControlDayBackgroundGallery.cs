@@ -89,6 +89,10 @@ namespace Pribedex.Applications.Selmezo
                     // "cat.png".
                     string fileName = url.Substring(url.LastIndexOf('/') + 1);
                     m_tempImageFileName = Path.GetTempPath() + Path.DirectorySeparatorChar + PathSanitizer.SanitizeFilename(fileName, '_');
+                    // A picture lying in the temp folder under that name would be deleted by copying
+                    // it onto itself, so its copy takes another name.
+                    if (e.Url.IsFile && Path.GetFullPath(e.Url.LocalPath) == Path.GetFullPath(m_tempImageFileName))
+                        m_tempImageFileName = Path.GetTempPath() + Path.DirectorySeparatorChar + PathSanitizer.SanitizeFilename("copy_" + fileName, '_');
 
                     // While a download is running, no new download or preview happens, but
                     // ValueChanged is still raised and navigation is still cancelled.
@@ -147,6 +151,18 @@ namespace Pribedex.Applications.Selmezo
             {
                 // This runs on every path, including URLs that are not images.
                 Cursor.Current = System.Windows.Forms.Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// A URL (or file path) pasted into the box is taken as the browser's navigation to it.
+        /// </summary>
+        private void ultraTextEditorURL_ValueChanged(object sender, EventArgs e)
+        {
+            Uri url;
+            if (Uri.TryCreate(ultraTextEditorURL.Text.Trim(), UriKind.Absolute, out url))
+            {
+                webBrowser_Navigating(sender, new WebBrowserNavigatingEventArgs(url, ""));
             }
         }
 

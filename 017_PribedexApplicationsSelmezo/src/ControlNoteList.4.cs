@@ -202,6 +202,9 @@ namespace Pribedex.Applications.Selmezo
                     case MENU_RESET_FILTER:
                         ResetNotesFilter();
                         break;
+                    case MENU_EXPORT_TO_EXCEL:
+                        ExportNotes();
+                        break;
                     case MENU_NEW_NOTE:
                         m_mainForm.DetailsPane.CurrentObject = CreateNote();
                         break;

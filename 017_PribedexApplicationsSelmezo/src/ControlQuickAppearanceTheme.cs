@@ -83,7 +83,7 @@ namespace Pribedex.Applications.Selmezo
         {
             // The theme file is looked up in the executable's folder, e.g. "C:\App\x.exe" plus Tag
             // gives "C:\App\" + Tag.
-            FileInfo fileInfo = new FileInfo(Path.Combine(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\") + 1), panel.Tag.ToString()));
+            FileInfo fileInfo = new FileInfo(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), panel.Tag.ToString()));
             // If the file is missing, nothing is saved or applied, but the checkmark has already
             // moved and ThemeSelected still fires.
             if (fileInfo.Exists)
@@ -99,8 +99,8 @@ namespace Pribedex.Applications.Selmezo
         private void ControlQuickAppearanceTheme_Load(object sender, EventArgs e)
         {
             string str = ProgramSettings.ThemeFile;
-            // With no backslash, LastIndexOf returns -1, so the whole string is used as the name.
-            string name = str.Substring(str.LastIndexOf("\\") + 1);
+            // Only the file name is compared; a bare name is used as it is.
+            string name = Path.GetFileName(str);
             foreach (Panel panel in tableLayoutPanel.Controls)
             {
                 foreach (Control control in panel.Controls)

@@ -256,6 +256,12 @@ namespace Pribedex.Applications.Selmezo
 					case MENU_RESET_FILTER:
 						ResetTasksFilter();
 						break;
+					case MENU_EXPORT_TO_EXCEL:
+						ExportTasks();
+						break;
+					case MENU_DELETE_TASK:
+						DeleteTasks(SelectedTasks);
+						break;
 				}
 			}
 			catch (Exception ex)

@@ -46,6 +46,16 @@ namespace Pribedex.Applications.Selmezo {
         }
 
         /// <summary>
+        /// Gets whether the page is shown as plain text (no web engine): no document ever completes,
+        /// so nothing laid out from the page (its size, its links) is had.
+        /// </summary>
+        public bool ShowsPlainText {
+            get {
+                return m_textFallback != null;
+            }
+        }
+
+        /// <summary>
         /// Gets the zoom last asked for with Zoom, in percent (100 = normal size).
         /// </summary>
         public int ZoomPercent {

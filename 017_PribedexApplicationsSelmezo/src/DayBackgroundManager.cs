@@ -95,12 +95,13 @@ namespace Pribedex.Applications.Selmezo
 		{
 			get { return m_dayBackgroundList; }
 			// Stores a deep copy so later edits by the caller do not reach this manager. Both
-			// lookup maps are emptied and must be rebuilt.
+			// lookup maps are emptied; the day map is rebuilt from the new list (Load with no file).
 			set 
             { 
                 m_dayBackgroundList = Serializer.DeepClone( value );
                 m_dayBackgroundMap.Clear();
                 m_eventBackgroundMap.Clear();
+                Load( "" );
                 if (DateBackgroundChanged != null) {
                 	DateBackgroundChanged( this, null );
                 }
@@ -116,12 +117,15 @@ namespace Pribedex.Applications.Selmezo
             long dayTicks = date.Ticks;
 			if ( m_dayBackgroundMap.ContainsKey( dayTicks ) )
 			{
+				// The list keeps step with the map, so an undo snapshot of it holds this change.
+				m_dayBackgroundList.Backgrounds.Remove( m_dayBackgroundMap[dayTicks] );
                 m_dayBackgroundMap[dayTicks] = data;
 			}
 			else
 			{
                 m_dayBackgroundMap.Add( dayTicks, data );
 			}
+			m_dayBackgroundList.Backgrounds.Add( data );
 			if (DateBackgroundChanged != null) {
 				DateBackgroundChanged( this, null );
 			}
@@ -173,11 +177,34 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
+        /// <summary>
+        /// Returns the day's own background (keyed by the exact ticks, as SetDayBackground keys it).
+        /// A day without one, when searchEvents is set, shows the background of one of its
+        /// events: the one set on the day that event (or its recurring series) starts. That
+        /// search, a miss included, is kept per day until Refresh or RefreshDate.
+        /// </summary>
         public DayBackgroundData GetDayBackground( DateTime date, bool searchEvents )
 		{
 			long dayTicks = date.Ticks;
 			
 			DayBackgroundData dayData = null;
+
+			if ( !m_dayBackgroundMap.TryGetValue( dayTicks, out dayData ) && searchEvents && m_dayBackgroundMap.Count > 0 && Utilities.CalendarInfo != null )
+			{
+				long eventDayTicks = date.Date.Ticks;
+				if ( !m_eventBackgroundMap.TryGetValue( eventDayTicks, out dayData ) )
+				{
+					foreach ( Infragistics.Win.UltraWinSchedule.Appointment appt in Utilities.CalendarInfo.GetAppointmentsInRange( date.Date, date.Date.AddDays( 1 ).AddTicks( -1 ) ) )
+					{
+						Infragistics.Win.UltraWinSchedule.Appointment first = appt.RecurringAppointmentRoot ?? appt;
+						if ( appt.Visible && appt.Tag is SerializableEventData && m_dayBackgroundMap.TryGetValue( first.StartDateTime.Date.Ticks, out dayData ) )
+						{
+							break;
+						}
+					}
+					m_eventBackgroundMap[eventDayTicks] = dayData;
+				}
+			}
 
 			return dayData;
 		}
@@ -235,7 +262,9 @@ namespace Pribedex.Applications.Selmezo
                             filename = background.BackgroundURL.Substring( background.BackgroundURL.LastIndexOf( "\\" ) + 1 );
                         }
 
-                        string directoryPath = ProgramSettings.SaveDataLocation + @"\Images\";
+                        // Built with the system's separator: the picture is read back by GDI+, which
+                        // takes the path as it is.
+                        string directoryPath = Path.Combine( ProgramSettings.SaveDataLocation, "Images" ) + Path.DirectorySeparatorChar;
                         if ( !Directory.Exists( directoryPath ) )
                         {
                             Directory.CreateDirectory( directoryPath );
@@ -244,7 +273,7 @@ namespace Pribedex.Applications.Selmezo
                         try
                         {
                             Uri uri = new Uri( background.BackgroundURL );
-                            if ( !uri.IsFile || ( uri.IsFile && File.Exists( background.BackgroundURL ) ) )
+                            if ( !uri.IsFile || ( uri.IsFile && File.Exists( uri.LocalPath ) ) )
                             {
                                 string userAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)";
                                 webClient.Headers.Add( HttpRequestHeader.UserAgent, userAgent );
@@ -267,7 +296,7 @@ namespace Pribedex.Applications.Selmezo
                                 }
                                 
                             }
-                            else if ( uri.IsFile && !File.Exists( background.BackgroundURL ) )
+                            else if ( uri.IsFile && !File.Exists( uri.LocalPath ) )
                             {
                                 return;
                             }
@@ -279,7 +308,7 @@ namespace Pribedex.Applications.Selmezo
                             Random rand = new Random();
                             filepath = directoryPath + PathSanitizer.SanitizeFilename( rand.Next( 0, 1000 ).ToString() + filename, '_' );
                             Uri uri = new Uri( background.BackgroundURL );
-                            if ( !uri.IsFile || ( uri.IsFile && File.Exists( background.BackgroundURL ) ) )
+                            if ( !uri.IsFile || ( uri.IsFile && File.Exists( uri.LocalPath ) ) )
                             {
                                 webClient.DownloadFile( uri, filepath );
                             }

@@ -869,8 +869,21 @@ namespace Pribedex.Applications.Selmezo
 					}
 				}
 
+				// A background picked in the day background gallery is kept for its day, as an
+				// undo step of its own.
+				DayBackgroundData dayBackground = controlDayBackgroundGallery.DayBackground;
+				if (success && m_closeForm && dayBackground != null)
+				{
+					Utilities.UndoStack.BeginEdit(new UndoDayBackground());
+					m_mainForm.DayBackground.Download(dayBackground);
+					m_mainForm.SetDayBackground(controlDayBackgroundGallery.Date, dayBackground);
+					Utilities.UndoStack.EndEdit();
+				}
+
 				if (success && m_closeForm)
 				{
+					// The days that show an event's background are looked up again.
+					m_mainForm.DayBackground.Refresh();
 					m_dirtyFlag = false;
 					m_mainForm.ProcessEventEditorUpdates(this, m_appointment);
 				}

@@ -149,6 +149,7 @@ namespace Pribedex.Applications.Selmezo
         private AttendeeGrid ultraGridAttendees;
         private UltraGroupBox ultraGroupBoxAppearanceSettings;
         private UltraGroupBox ultraGroupBoxDayBackground;
+        private ControlDayBackgroundGallery controlDayBackgroundGallery;
         private UltraGroupBox ultraGroupBoxRecurrencePattern;
         private UltraGroupBox ultraGroupBoxRecurrenceRange;
         private UltraLabel ultraLabelCalendar;
@@ -850,12 +851,16 @@ namespace Pribedex.Applications.Selmezo
             Control appearance = this.ultraTabPageControlAppearance;
             this.ultraCheckEditorEventAppearanceOverride.Text = "Use its own appearance";
             Place(appearance, this.ultraCheckEditorEventAppearanceOverride, 8, 8, 300);
-            this.ultraGroupBoxAppearanceSettings.SetBounds(8, 34, 350, 250);
+            this.ultraGroupBoxAppearanceSettings.SetBounds(8, 34, 708, 128);
             appearance.Controls.Add(this.ultraGroupBoxAppearanceSettings);
             this.controlAppearanceProperties.Dock = DockStyle.Fill;
             this.ultraGroupBoxAppearanceSettings.Controls.Add(this.controlAppearanceProperties);
-            this.ultraGroupBoxDayBackground.SetBounds(366, 34, 350, 250);
+            this.ultraGroupBoxDayBackground.SetBounds(8, 166, 708, 124);
             appearance.Controls.Add(this.ultraGroupBoxDayBackground);
+            this.ultraGroupBoxDayBackground.Text = "Day background";
+            this.controlDayBackgroundGallery = new ControlDayBackgroundGallery();
+            this.controlDayBackgroundGallery.Dock = DockStyle.Fill;
+            this.ultraGroupBoxDayBackground.Controls.Add(this.controlDayBackgroundGallery);
             Place(this.ultraTabPageControl3, this.controlCustomData, 0, 0, 730);
             this.controlCustomData.Dock = DockStyle.Bottom;
 
@@ -884,7 +889,18 @@ namespace Pribedex.Applications.Selmezo
             // The time pickers make up the start and end with the date combos; their handlers read both.
             this.controlTimePickerDropDownStartTime.ValueChanged += new EventHandler(this.ultraCalendarComboStartDate_ValueChanged);
             this.controlTimePickerDropDownEndTime.ValueChanged += new EventHandler(this.ultraCalendarComboEndDate_ValueChanged);
+            // A new start moves the end by the event's length; a new end gives a new length.
+            bool movingEnd = false;
+            EventHandler startChanged = delegate { if (m_initialized && m_processEvents && !movingEnd) { movingEnd = true; try { UpdateEndTime(); } finally { movingEnd = false; } } };
+            EventHandler endChanged = delegate { if (m_initialized && m_processEvents && !movingEnd) UpdateDuration(); };
+            this.ultraCalendarComboStartDate.ValueChanged += startChanged;
+            this.controlTimePickerDropDownStartTime.ValueChanged += startChanged;
+            this.ultraCalendarComboEndDate.ValueChanged += endChanged;
+            this.controlTimePickerDropDownEndTime.ValueChanged += endChanged;
             this.ultraCheckEditorAllDay.CheckedChanged += new EventHandler(this.ultraCheckEditorAllDay_CheckedChanged);
+            // The appearance group boxes (disabled in InitializeControls) follow "Use its own appearance".
+            this.ultraCheckEditorEventAppearanceOverride.CheckedChanged += (sender, e) => this.ultraGroupBoxAppearanceSettings.Enabled =
+                this.ultraGroupBoxDayBackground.Enabled = this.ultraCheckEditorEventAppearanceOverride.Checked;
             this.ultraCheckEditorRecurrence.CheckedChanged += new EventHandler(this.ultraCheckEditorRecurrence_CheckedChanged);
             this.ultraCheckEditorSunday.CheckedChanged += new EventHandler(this.ultraCheckEditorSunday_CheckedChanged);
             this.ultraCheckEditorMonday.CheckedChanged += new EventHandler(this.ultraCheckEditorMonday_CheckedChanged);

@@ -456,6 +456,15 @@ namespace Pribedex.Applications.Selmezo
 
                 ultraGroupBoxAppearanceSettings.Enabled = false;
                 ultraGroupBoxDayBackground.Enabled = false;
+                try
+                {
+                    // The day background gallery shows the background of the event's first day.
+                    controlDayBackgroundGallery.SetDate(m_appointment.StartDateTime.Date);
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler.StackError(ex);
+                }
 
                 // When the editor forces white labels, app styling is turned off on each label.
                 // Otherwise the style would override the WhiteSmoke fore colors.

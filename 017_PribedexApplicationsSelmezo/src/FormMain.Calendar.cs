@@ -109,6 +109,20 @@ namespace Pribedex.Applications.Selmezo
             return result == DialogResult.Yes;
         }
 
+        /// <summary>
+        /// Asks whether to delete the selected items (with its "don't ask me again" box), unless
+        /// the user turned the deletion prompt off; true when the items may go.
+        /// </summary>
+        private bool ConfirmDeletion()
+        {
+            if (!ProgramSettings.ShowDeletionPrompt)
+                return true;
+            using (FormConfirmDeletion question = new FormConfirmDeletion(GetText("DELETE_QUESTION", "Delete?"), GetText("ARE_YOU_SURE_YOU_WANT_TO_DELETE_THE_SELECTED_ITEM", "Are you sure you want to delete the selected item?")))
+            {
+                return question.ShowDialog(this) == DialogResult.Yes;
+            }
+        }
+
         partial void LoadCalendarData(string folder)
         {
             Utilities.CalendarInfo = m_calendarInfo;
@@ -166,7 +180,15 @@ namespace Pribedex.Applications.Selmezo
                     Undo();
                     break;
                 case "Delete":
-                    DeleteSelectedAppointments();
+                    // The task or note list in front deletes its selected rows (undated items never join SelectedAppointments).
+                    if (m_formTaskListView != null && this.ActiveMdiChild == m_formTaskListView)
+                        m_formTaskListView.ListView.DeleteTasks(m_formTaskListView.ListView.SelectedTasks);
+                    else if (m_formNoteListView != null && this.ActiveMdiChild == m_formNoteListView)
+                        m_formNoteListView.ListView.DeleteNotes(m_formNoteListView.ListView.SelectedNotes);
+                    else if (m_calendarInfo.SelectedAppointments.Count == 0 && m_controlCalendarItems != null && m_controlCalendarItems.SelectedCalendar != null)
+                        DeleteSelectedCalendar(true); // the calendar selected in the pane (its context menu)
+                    else
+                        DeleteSelectedAppointments();
                     break;
                 case "Go To Today":
                     GoToTodayNow();
@@ -662,7 +684,7 @@ namespace Pribedex.Applications.Selmezo
         public System.Threading.Tasks.Task<int> DeleteEvents(Appointment[] appointments, bool prompt, bool addUndo)
         {
             int deleted = 0;
-            if (appointments.Length > 0 && (!prompt || Confirm(GetText("DELETE", "Delete") + "?", GetText("DELETE", "Delete"))))
+            if (appointments.Length > 0 && (!prompt || ConfirmDeletion()))
             {
                 m_calendarInfo.SelectedAppointments.Clear();
                 UndoDeleteEvent undo = new UndoDeleteEvent();

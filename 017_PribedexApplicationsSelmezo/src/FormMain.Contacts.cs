@@ -55,7 +55,7 @@ namespace Pribedex.Applications.Selmezo
         #region Methods
 
         /// <summary>
-        /// Deletes contacts after the user confirms.
+        /// Deletes contacts after the user confirms (unless the deletion prompt is off).
         /// </summary>
         /// <returns>False when the user declined.</returns>
         public bool DeleteContacts(List<ContactData> contacts)
@@ -64,8 +64,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 return true;
             }
-            if (FormMessageBox.Show(this, SR.GetString("DELETE") + "?", SR.GetString("DELETE"),
-                MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (!ConfirmDeletion())
             {
                 return false;
             }
@@ -75,6 +74,14 @@ namespace Pribedex.Applications.Selmezo
             }
             m_contacts.Save();
             return true;
+        }
+
+        /// <summary>
+        /// Exports the contacts, as the File menu's Export Contacts command does.
+        /// </summary>
+        public void ExportContacts()
+        {
+            ProcessDataToolClick(TOOL_EXPORT_CONTACTS);
         }
 
         #endregion

@@ -81,7 +81,11 @@ namespace Pribedex.Applications.Selmezo
                 case "Calendar Properties":
                     Owner calendar = m_controlCalendarItems.SelectedCalendar ?? this.DefaultCalendar;
                     if (calendar != null)
+                    {
                         ShowItemScreen(new FormCalendarProperties(this, calendar));
+                        // The calendar lists show a new name or group.
+                        UpdateCalendarList();
+                    }
                     break;
                 case "Merge Calendars":
                     ShowItemScreen(new FormMergeCalendars());

@@ -40,6 +40,8 @@ namespace Pribedex.Applications.Selmezo
                 m_formEventListView.ListView.MainForm = this;
                 m_formEventListView.ListView.Synchronizer = this.Synchronizer;
                 m_formEventListView.ListView.CalendarInfo = m_calendarInfo;
+                // The event list's Delete key hands the selected events (the selected appointments) here.
+                m_formEventListView.ListView.DeleteSelectedAppointments += delegate { DeleteSelectedAppointments(); };
                 ShowListWindow(m_formEventListView);
                 m_formEventListView.ListView.Initialize();
 
@@ -70,6 +72,8 @@ namespace Pribedex.Applications.Selmezo
                 m_formTaskListView.ListView.ProcessEvents = true;
                 m_formNoteListView.ListView.ProcessEvents = true;
                 m_formContactListView.ListViewContacts.ProcessEvents = true;
+                // The status bar counts the loaded items (its "Ready" was set before the calendars loaded).
+                UpdateStatusBar();
 
                 PopupMenuTool listsMenu = CreateMenu("Lists", LIST_COMMANDS);
                 this.ultraToolbarsManager.Toolbars["MainMenu"].Tools.AddTool(listsMenu.Key);

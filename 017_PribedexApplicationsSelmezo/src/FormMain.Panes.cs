@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
 
 namespace Pribedex.Applications.Selmezo
 {
@@ -13,6 +14,14 @@ namespace Pribedex.Applications.Selmezo
         #region Fields
 
         private ControlCalendarItems m_controlCalendarItems = null;
+
+        /// <summary>The keys of the pane's context menus: on a calendar and on a group (or no node).</summary>
+        private const string CALENDAR_MENU = "Calendar Menu";
+        private const string CALENDAR_GROUP_MENU = "Calendar Group Menu";
+
+        /// <summary>The main window's calendar commands each context menu offers.</summary>
+        private static readonly string[] CALENDAR_COMMANDS = { "New Calendar", "Calendar Properties", "Merge Calendars", "Delete" };
+        private static readonly string[] CALENDAR_GROUP_COMMANDS = { "New Calendar", "Merge Calendars" };
 
         #endregion
 
@@ -34,6 +43,19 @@ namespace Pribedex.Applications.Selmezo
                 m_controlCalendarItems.SelectedCalendarChanged += new EventHandler(controlCalendarItems_SelectedCalendarChanged);
                 m_controlCalendarItems.CalendarVisibilityChanged += new EventHandler(controlCalendarItems_CalendarVisibilityChanged);
                 m_controlCalendarItems.DeleteCommanded += new EventHandler(controlCalendarItems_DeleteCommanded);
+                m_controlCalendarItems.ViewTypeChanged += new EventHandler(controlCalendarItems_ViewTypeChanged);
+                m_controlCalendarItems.SelectedCategoryChanged += new EventHandler(controlCalendarItems_SelectedCalendarChanged);
+                m_controlCalendarItems.SelectedPriorityChanged += new EventHandler(controlCalendarItems_SelectedCalendarChanged);
+                m_controlCalendarItems.SelectedLocationChanged += new EventHandler(controlCalendarItems_SelectedCalendarChanged);
+                m_controlCalendarItems.CategoryVisibilityChanged += new EventHandler(controlCalendarItems_CalendarVisibilityChanged);
+                m_controlCalendarItems.PriorityVisibilityChanged += new EventHandler(controlCalendarItems_CalendarVisibilityChanged);
+                m_controlCalendarItems.LocationVisibilityChanged += new EventHandler(controlCalendarItems_CalendarVisibilityChanged);
+                m_controlCalendarItems.DoubleClickCalendar += delegate { ProcessPaneCommand("Calendar Properties"); };
+                m_controlCalendarItems.DoubleClickCategory += delegate { ProcessPaneCommand("Categories"); };
+                m_controlCalendarItems.DoubleClickPriority += delegate { ProcessPaneCommand("Priorities"); };
+                m_controlCalendarItems.DoubleClickLocation += delegate { ProcessPaneCommand("Locations"); };
+                m_controlCalendarItems.RightClickCalendarName += delegate { ShowCalendarMenu(CALENDAR_MENU, CALENDAR_COMMANDS); };
+                m_controlCalendarItems.RightClickCalendarGroup += delegate { ShowCalendarMenu(CALENDAR_GROUP_MENU, CALENDAR_GROUP_COMMANDS); };
                 this.CalendarListChanged += new EventHandler(calendarList_Changed);
 
                 this.Controls.Add(m_controlCalendarItems);
@@ -109,9 +131,54 @@ namespace Pribedex.Applications.Selmezo
             return deleted;
         }
 
+        /// <summary>
+        /// Opens a context menu of the calendar list pane, made at its first use from the main
+        /// window's existing command tools (their clicks go to the menus' own handlers).
+        /// </summary>
+        /// <param name="key">The key of the menu.</param>
+        /// <param name="commands">The keys of the command tools it holds.</param>
+        private void ShowCalendarMenu(string key, string[] commands)
+        {
+            if (!this.ultraToolbarsManager.Tools.Exists(key))
+            {
+                PopupMenuTool menu = new PopupMenuTool(key);
+                this.ultraToolbarsManager.Tools.Add(menu);
+                foreach (string command in commands)
+                {
+                    if (this.ultraToolbarsManager.Tools.Exists(command))
+                    {
+                        menu.Tools.AddTool(command);
+                    }
+                }
+            }
+            this.ultraToolbarsManager.ShowPopup(key, m_controlCalendarItems);
+        }
+
+        /// <summary>
+        /// Answers a double-click in the pane with the Tools menu command of the same screen.
+        /// </summary>
+        private void ProcessPaneCommand(string key)
+        {
+            try
+            {
+                ProcessItemToolClick(key);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
+        }
+
         #endregion
 
         #region Event Handlers
+
+        private void controlCalendarItems_ViewTypeChanged(object sender, EventArgs e)
+        {
+            // The views colour items by the list shown in the pane (read by the draw filters).
+            ProgramSettings.CalendarItemViewType = (CalendarItemViewType)Enum.Parse(typeof(CalendarItemViewType), m_controlCalendarItems.DisplayType.ToString());
+            UpdateDisplayType(true);
+        }
 
         private void calendarList_Changed(object sender, EventArgs e)
         {

@@ -51,6 +51,8 @@ namespace Pribedex.Applications.Selmezo
         /// <param name="fileName">The theme file.</param>
         public void LoadAppearanceTheme(string fileName)
         {
+            if (!string.IsNullOrEmpty(fileName) && !Path.IsPathRooted(fileName))
+                fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
             if (!string.IsNullOrEmpty(fileName) && File.Exists(fileName))
             {
                 StyleManager.Load(fileName);

@@ -107,6 +107,7 @@ namespace Pribedex.Applications.Selmezo
             try
             {
                 InitializeProxy();
+                LoadAppearanceTheme(ProgramSettings.ThemeFile);
             }
             catch (Exception ex)
             {

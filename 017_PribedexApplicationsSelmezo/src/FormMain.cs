@@ -764,11 +764,14 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Saves the data when the window closes.
+        /// Saves the data when the window closes; a close by the user may only hide it to the
+        /// task tray (FormMain.Tray.cs).
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
+            if (!e.Cancel && !m_isDisposing && e.CloseReason == CloseReason.UserClosing)
+                e.Cancel = HideToTaskTray();
             if (!e.Cancel && !m_isDisposing)
             {
                 SaveSettingsAndData();

@@ -150,7 +150,7 @@ namespace Pribedex.Applications.Selmezo
 
 				// The default theme is SelmeZo.isl in the program's own folder. For an
 				// executable at C:\App\SelmeZo.exe this gives C:\App\SelmeZo.isl.
-				m_previewThemeFilename = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\") + 1) + "SelmeZo.isl";
+				m_previewThemeFilename = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "SelmeZo.isl");
 
 				m_mainForm.LoadAppearanceTheme(m_previewThemeFilename);
 				m_mainForm.DetailsPane.ForceRefreshDetails();
@@ -173,13 +173,16 @@ namespace Pribedex.Applications.Selmezo
 			try
 			{
 				// Only the file name of the previewed theme is compared with
-				// ProgramSettings.ThemeFile. If they differ, the saved theme is reloaded so a
-				// preview does not outlast Cancel.
+				// ProgramSettings.ThemeFile. If they differ, the saved theme (a bare name sits in the
+				// program's folder) is reloaded, or none when none is saved, so a preview does not
+				// outlast Cancel.
 				FileInfo file = new FileInfo(m_previewThemeFilename);
 				string filename = file.Name;
 
-				if(filename != ProgramSettings.ThemeFile)
-					StyleManager.Load(ProgramSettings.ThemeFile);
+				if(filename != ProgramSettings.ThemeFile && ProgramSettings.ThemeFile.Length == 0)
+					StyleManager.Reset();
+				else if(filename != ProgramSettings.ThemeFile)
+					StyleManager.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ProgramSettings.ThemeFile));
 			}
 			catch (System.Exception ex)
 			{

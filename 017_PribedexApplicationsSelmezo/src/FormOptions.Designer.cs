@@ -149,6 +149,8 @@ namespace Pribedex.Applications.Selmezo
             m_initializedHotkeys = true;
             ReadSettings();
             AttachHandlers();
+            // The folder text was set before the handlers were attached: list its themes now.
+            ultraTextEditorThemeFolder_ValueChanged(this, EventArgs.Empty);
             m_processEvents = true;
         }
 

@@ -165,6 +165,9 @@ namespace Pribedex.Applications.Selmezo
 
         public new void Show()
         {
+            // Without a web engine no document completes: the tooltip would stay an unsized blank
+            // box, as Opacity 0 hides nothing where the screen draws no window opacity.
+            if (webBrowser.ShowsPlainText) return;
             // Opacity is reset to 0 before showing so that VisibleChanged starts the fade from
             // fully transparent.
             timerCheckMouse.Enabled = true;
@@ -175,6 +178,7 @@ namespace Pribedex.Applications.Selmezo
 
         public new void Show(IWin32Window owner)
         {
+            if (webBrowser.ShowsPlainText) return;
             timerCheckMouse.Enabled = true;
             timerCheckMouse.Start();
             Opacity = 0;

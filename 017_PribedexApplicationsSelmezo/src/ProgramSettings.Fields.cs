@@ -328,13 +328,13 @@ namespace Pribedex.Applications.Selmezo
         static int m_printPaperHeight;
         static string m_printPaperName = "";
         static int m_printPaperWidth;
-        static string m_printRangeDaily = "";
+        static string m_printRangeDaily = "Today";
         static string m_printRangeDetails = "";
         static string m_printRangeMemo = "";
-        static string m_printRangeMonthly = "";
+        static string m_printRangeMonthly = "This calendar month";
         static string m_printRangeTimeline = "";
         static string m_printRangeTrifold = "";
-        static string m_printRangeWeekly = "";
+        static string m_printRangeWeekly = "This week";
         static string m_printRangeYearly = "";
         static DateTime m_printStartDate;
         static bool m_printSymbols;

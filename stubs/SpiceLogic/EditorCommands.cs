@@ -447,11 +447,14 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 			RichTextBox box = editor.Box;
 			int start = box.SelectionStart;
 			box.SelectionLength = 0;
+			box.SelectedText = text;
+			// Mono's box gives inserted text the format of the text before it, so the run is
+			// formatted once it stands.
+			box.Select(start, text.Length);
 			box.SelectionFont = new Font(s.Font, s.Size, s.FontStyle);
 			box.SelectionColor = s.Fore ?? box.ForeColor;
 			box.SelectionBackColor = s.Back ?? box.BackColor;
 			box.SelectionCharOffset = s.Offset;
-			box.SelectedText = text;
 			if (s.Href != null)
 				editor.Links[text] = s.Href;
 			box.Select(start + text.Length, 0);

@@ -39,6 +39,7 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 		private readonly Dictionary<string, string> m_links = new Dictionary<string, string>();
 		private string m_html = "";
 		private bool m_dirty;
+		private string m_pendingHtml;
 		private bool m_updating;
 		private EditorModes m_mode = EditorModes.FormattedText;
 		private ContextMenuStrip m_editorMenu;
@@ -75,8 +76,24 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 				m_dirty = true;
 				OnHtmlChanged();
 			};
+			// Mono's box drops the formatting of text put in before its handle exists, so such a
+			// body is put in again once the handle is there.
+			m_box.HandleCreated += delegate
+			{
+				if (m_pendingHtml != null)
+					m_box.BeginInvoke(new MethodInvoker(delegate
+					{
+						string html = m_pendingHtml;
+						m_pendingHtml = null;
+						if (html != null)
+							BodyHtml = html;
+					}));
+			};
 			m_box.SelectionChanged += delegate
 			{
+				// Under Mono the box reports a typed key's new caret before its new text.
+				if (!m_updating)
+					m_dirty = true;
 				if (!m_updating && SelectionChanged != null)
 					SelectionChanged(this, EventArgs.Empty);
 			};
@@ -179,6 +196,8 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 		{
 			get
 			{
+				if (m_pendingHtml != null)
+					return m_pendingHtml;
 				if (m_dirty)
 				{
 					m_html = HtmlWriter.ToHtml(this);
@@ -205,6 +224,7 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 				}
 				m_html = value ?? "";
 				m_dirty = m_mode == EditorModes.PlainText;
+				m_pendingHtml = m_box.IsHandleCreated ? null : m_html;
 				OnHtmlChanged();
 			}
 		}

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Pribedex.Applications.Selmezo.Data;
 using Xunit;
@@ -46,7 +47,8 @@ namespace Selmezo.Tests
                 RowOf(TaskRows(list), task).Selected = true;
                 Assert.Equal(new[] { task }, list.SelectedTasks);
 
-                using (MessageBoxAnswer answer = new MessageBoxAnswer(DialogResult.Yes))
+                ProgramSettings.ShowDeletionPrompt = true;
+                using (DeletionPromptAnswer answer = new DeletionPromptAnswer(DialogResult.Yes))
                 {
                     list.DeleteTasks(list.SelectedTasks);
                     Assert.True(answer.Answered);
@@ -57,6 +59,165 @@ namespace Selmezo.Tests
                 Assert.Null(RowOf(TaskRows(list), task));
             });
         }
+
+        [Fact]
+        public void DeleteKeyOnTheTaskGridDeletesTheSelectedTaskAfterTheConfirmation()
+        {
+            WithMain(main =>
+            {
+                Appointment task = AddTask(main, "Task to go");
+                ControlTaskList list = main.TaskListView.ListView;
+                list.RefreshTaskList(true);
+                RowOf(TaskRows(list), task).Selected = true;
+
+                KeyEventArgs delete = new KeyEventArgs(Keys.Delete);
+                using (DeletionPromptAnswer answer = new DeletionPromptAnswer(DialogResult.Yes))
+                {
+                    PressKey(Field<UltraGrid>(list, "ultraGridTasks"), delete);
+                    Assert.True(answer.Answered);
+                }
+
+                Assert.True(delete.Handled);
+                Assert.DoesNotContain(task, main.CalendarInfo.Appointments.Cast<Appointment>());
+            });
+        }
+
+        [Fact]
+        public void EditDeleteWithTheTaskListInFrontDeletesItsSelectedUndatedTask()
+        {
+            WithMain(main =>
+            {
+                Appointment task = AddTask(main, "Someday task");
+                task.StartDateTime = task.EndDateTime = DateTime.MinValue;
+                ControlTaskList list = main.TaskListView.ListView;
+                list.RefreshTaskList(true);
+                main.Show();
+                Invoke(main, "ProcessListToolClick", "Task List");
+                Assert.True(WaitFor(() => main.ActiveMdiChild == main.TaskListView));
+                RowOf(TaskRows(list), task).Selected = true;
+                Assert.Empty(main.CalendarInfo.SelectedAppointments.Cast<Appointment>());
+
+                using (DeletionPromptAnswer answer = new DeletionPromptAnswer(DialogResult.Yes))
+                {
+                    Invoke(main, "ProcessToolClick", "Delete");
+                    Assert.True(answer.Answered);
+                }
+
+                Assert.DoesNotContain(task, main.CalendarInfo.Appointments.Cast<Appointment>());
+            });
+        }
+
+        #region Contact list toolbar
+
+        [Fact]
+        public void ContactListDeleteToolDeletesTheSelectedContactAfterTheConfirmation()
+        {
+            WithContact((main, list, contact) =>
+            {
+                using (DeletionPromptAnswer answer = new DeletionPromptAnswer(DialogResult.Yes))
+                {
+                    ClickTool(list, "Delete");
+                    Assert.True(answer.Answered);
+                }
+
+                Assert.Null(main.Contacts.GetContact(contact.FileAs));
+            });
+        }
+
+        [Fact]
+        public void ContactListOpenContactToolOpensTheSelectedContactInTheEditor()
+        {
+            WithContact((main, list, contact) =>
+            {
+                Assert.Same(contact, ContactShownByEditor(() => ClickTool(list, "Open Contact")));
+            });
+        }
+
+        [Fact]
+        public void ContactListNewContactToolOpensTheEditorOnANewContact()
+        {
+            WithContact((main, list, contact) =>
+            {
+                ContactData shown = ContactShownByEditor(() => ClickTool(list, "New Contact"));
+
+                Assert.NotNull(shown);
+                Assert.NotEqual(contact.UID, shown.UID);
+                Assert.Null(main.Contacts.GetContactFromId(shown.UID));
+            });
+        }
+
+        /// <summary>
+        /// Runs a test on a new main window whose contact list shows a new contact, selected.
+        /// </summary>
+        private static void WithContact(Action<FormMain, ControlContactList, ContactData> test)
+        {
+            WithMain(main =>
+            {
+                ContactData contact = ContactList.CreateNewContact();
+                contact.FileAs = "Zed " + Guid.NewGuid().ToString("N");
+                main.Contacts.AddContact(contact);
+                try
+                {
+                    ControlContactList list = main.ContactListView.ListViewContacts;
+                    UltraGridRow row = null;
+                    Assert.True(WaitFor(() =>
+                    {
+                        List<UltraGridRow> rows = new List<UltraGridRow>();
+                        Call(list, "GetContactRows", Field<UltraGrid>(list, "ultraGridContacts").Rows, rows);
+                        row = rows.FirstOrDefault(r => r.GetCellValue("ContactData") == contact);
+                        return row != null;
+                    }));
+                    row.Selected = true;
+                    Assert.Equal(new[] { contact }, list.SelectedContacts);
+                    test(main, list, contact);
+                }
+                finally
+                {
+                    if (main.Contacts.GetContact(contact.FileAs) != null)
+                        main.Contacts.DeleteContact(contact.FileAs, false);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Clicks a tool of a list's toolbars manager (raises its ToolClick).
+        /// </summary>
+        private static void ClickTool(Control owner, string key)
+        {
+            UltraToolbarsManager manager = Field<UltraToolbarsManager>(owner, "ultraToolbarsManager");
+            typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(manager, new object[] { new ToolClickEventArgs(manager.Tools[key], null) });
+        }
+
+        /// <summary>
+        /// Does something that opens the contact editor, closes the editor (declining to save) and
+        /// returns the contact it showed, or null when none showed.
+        /// </summary>
+        private static ContactData ContactShownByEditor(Action open)
+        {
+            ContactData shown = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    FormMessageBox box = Application.OpenForms.OfType<FormMessageBox>().FirstOrDefault(f => f.Visible);
+                    FormContactEditor editor = Application.OpenForms.OfType<FormContactEditor>().FirstOrDefault(f => f.Visible);
+                    if (box != null)
+                        box.DialogResult = DialogResult.No;
+                    else if (editor != null && shown == null)
+                    {
+                        shown = editor.Contact;
+                        // Closed after this tick, so that a later tick can answer the save-changes question it may ask.
+                        editor.BeginInvoke((MethodInvoker)delegate { editor.DialogResult = DialogResult.Cancel; });
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            return shown;
+        }
+
+        #endregion
 
         [Fact]
         public void NoteAddedToTheCalendarShowsInTheNoteListAfterRefresh()
@@ -134,6 +295,33 @@ namespace Selmezo.Tests
         }
 
         /// <summary>
+        /// Raises a control's KeyDown handling (its OnKeyDown) for a key.
+        /// </summary>
+        private static void PressKey(Control control, KeyEventArgs key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { key });
+        }
+
+        /// <summary>
+        /// Calls a private method with one string argument.
+        /// </summary>
+        private static void Invoke(object target, string name, string argument)
+        {
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { argument });
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>
         /// Calls a private method that fills a list passed by reference.
         /// </summary>
         private static void Call(object target, string name, RowsCollection rows, List<UltraGridRow> result)
@@ -143,12 +331,15 @@ namespace Selmezo.Tests
         }
 
         /// <summary>
-        /// Runs a test on a new main window that is the program's main window meanwhile.
+        /// Runs a test on a new main window that is the program's main window meanwhile (deletions
+        /// ask through the deletion prompt).
         /// </summary>
         private static void WithMain(Action<FormMain> test)
         {
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
+            bool prompted = ProgramSettings.ShowDeletionPrompt;
+            ProgramSettings.ShowDeletionPrompt = true;
             FormMain previous = Utilities.MainForm;
             try
             {
@@ -162,21 +353,22 @@ namespace Selmezo.Tests
             {
                 Utilities.MainForm = previous;
                 ErrorHandler.Silent = wasSilent;
+                ProgramSettings.ShowDeletionPrompt = prompted;
             }
         }
 
         /// <summary>
-        /// Answers the first of the program's message boxes that shows with a result.
+        /// Answers the program's deletion prompt (<see cref="FormConfirmDeletion"/>) with a result once it shows.
         /// </summary>
-        private sealed class MessageBoxAnswer : IDisposable
+        private sealed class DeletionPromptAnswer : IDisposable
         {
             private readonly Timer m_timer = new Timer { Interval = 50 };
 
-            public MessageBoxAnswer(DialogResult answer)
+            public DeletionPromptAnswer(DialogResult answer)
             {
                 m_timer.Tick += delegate
                 {
-                    FormMessageBox box = Application.OpenForms.OfType<FormMessageBox>().FirstOrDefault(f => f.Visible);
+                    FormConfirmDeletion box = Application.OpenForms.OfType<FormConfirmDeletion>().FirstOrDefault(f => f.Visible);
                     if (box != null)
                     {
                         m_timer.Stop();
@@ -187,7 +379,7 @@ namespace Selmezo.Tests
                 m_timer.Start();
             }
 
-            /// <summary>Gets whether a box showed and was answered.</summary>
+            /// <summary>Gets whether the prompt showed and was answered.</summary>
             public bool Answered { get; private set; }
 
             public void Dispose()

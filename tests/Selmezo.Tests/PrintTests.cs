@@ -18,7 +18,8 @@ namespace Selmezo.Tests
 {
     /// <summary>
     /// Printing as the user reaches it: the File menu's print commands open the print window,
-    /// its preview draws a page a month with the events of the range, and Save as PDF writes the
+    /// its preview draws a page a month with the events of the range (a page a day with its time
+    /// slots, or a page a week, in the daily and weekly styles), and Save as PDF writes the
     /// previewed pages to a PDF file.
     /// </summary>
     public class PrintTests
@@ -270,6 +271,127 @@ namespace Selmezo.Tests
                 }
                 Assert.True(dark > 1000, "The page picture is blank (" + dark + " dark pixels)");
             }
+        }
+
+        /// <summary>Where two pictures of a page differ: the count of differing pixels and their mean position.</summary>
+        private static PointF DiffCentre(Bitmap before, Bitmap after, out int count)
+        {
+            count = 0;
+            double x = 0, y = 0;
+            for (int py = 0; py < before.Height; py += 2)
+                for (int px = 0; px < before.Width; px += 2)
+                    if (before.GetPixel(px, py) != after.GetPixel(px, py))
+                    {
+                        count++;
+                        x += px;
+                        y += py;
+                    }
+            return count == 0 ? PointF.Empty : new PointF((float)(x / count), (float)(y / count));
+        }
+
+        /// <summary>
+        /// Opens the print window, picks the print style in its combo as the user does and sets
+        /// the range, then runs <paramref name="whileOpen"/> on its schedule document.
+        /// </summary>
+        private static void WithPrintStyle(FormPrint.PrintStyleType style, DateTime start, DateTime end, Action<FormMain, Owner, UltraSchedulePrintDocument> whileOpen)
+        {
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previousMain = Utilities.MainForm;
+            using (FormMain main = new FormMain())
+            {
+                Utilities.MainForm = main;
+                Owner calendar = main.CreateNewCalendar("Styles " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    using (FormPrint print = new FormPrint(main, false, string.Empty))
+                    {
+                        print.Show();
+                        Field<UltraComboEditor>(print, "ultraComboEditorPrintStyle").Value = style;
+                        SetRange(print, start, end);
+                        whileOpen(main, calendar, print.SchedulePrintDocument);
+                        print.Close();
+                    }
+                }
+                finally
+                {
+                    Utilities.MainForm = previousMain;
+                    ErrorHandler.Silent = wasSilent;
+                }
+            }
+        }
+
+        [Fact]
+        public void DailyStyle_PrintsADayAPageWithEachEventAtItsTimeSlot()
+        {
+            int pages = 0, morningCount = 0, afternoonCount = 0;
+            PointF morning = PointF.Empty, afternoon = PointF.Empty;
+            int pageHeight = 0;
+            WithPrintStyle(FormPrint.PrintStyleType.DAILY, new DateTime(2031, 6, 10), new DateTime(2031, 6, 12), delegate (FormMain main, Owner calendar, UltraSchedulePrintDocument document)
+            {
+                Bitmap[] empty = RenderPages(document);
+                pages = empty.Length;
+                pageHeight = empty[0].Height;
+                foreach (int hour in new[] { 9, 16 })
+                {
+                    Appointment appointment = new Appointment(new DateTime(2031, 6, 10, hour, 0, 0), new DateTime(2031, 6, 10, hour + 1, 0, 0), "Dentist");
+                    appointment.Owner = calendar;
+                    main.CalendarInfo.Appointments.Add(appointment);
+                    try
+                    {
+                        Bitmap first = RenderPages(document)[0];
+                        if (hour == 9)
+                            morning = DiffCentre(empty[0], first, out morningCount);
+                        else
+                            afternoon = DiffCentre(empty[0], first, out afternoonCount);
+                    }
+                    finally
+                    {
+                        main.CalendarInfo.Appointments.Remove(appointment);
+                    }
+                }
+            });
+            // 10 to 12 June: a page a day.
+            Assert.Equal(3, pages);
+            Assert.True(morningCount > 0 && afternoonCount > 0);
+            // The day's hours (8:00 to 18:00 by default) run down the page: the event at 9:00 is
+            // drawn in the upper part, the same event at 16:00 in the lower part.
+            Assert.True(morning.Y < pageHeight / 2, "9:00 drawn at " + morning.Y);
+            Assert.True(afternoon.Y > pageHeight / 2, "16:00 drawn at " + afternoon.Y);
+        }
+
+        [Fact]
+        public void WeeklyStyle_PrintsAWeekAPageWithEachDayInItsOwnRow()
+        {
+            int pages = 0, onFirst = 0, onSecond = 0;
+            PointF saturday = PointF.Empty;
+            int pageHeight = 0;
+            // Saturday 14 to Monday 16 June 2031 reaches into two weeks.
+            WithPrintStyle(FormPrint.PrintStyleType.WEEKLY, new DateTime(2031, 6, 14), new DateTime(2031, 6, 16), delegate (FormMain main, Owner calendar, UltraSchedulePrintDocument document)
+            {
+                Bitmap[] empty = RenderPages(document);
+                pages = empty.Length;
+                pageHeight = empty[0].Height;
+                Appointment cinema = new Appointment(new DateTime(2031, 6, 14, 9, 0, 0), new DateTime(2031, 6, 14, 10, 0, 0), "Cinema");
+                cinema.Owner = calendar;
+                main.CalendarInfo.Appointments.Add(cinema);
+                try
+                {
+                    Bitmap[] drawn = RenderPages(document);
+                    saturday = DiffCentre(empty[0], drawn[0], out onFirst);
+                    DiffCentre(empty[1], drawn[1], out onSecond);
+                }
+                finally
+                {
+                    main.CalendarInfo.Appointments.Remove(cinema);
+                }
+            });
+            Assert.Equal(2, pages);
+            // Saturday is the sixth or seventh of the week's seven rows, in the lower part of the
+            // first page; the second week does not show it.
+            Assert.True(onFirst > 0);
+            Assert.Equal(0, onSecond);
+            Assert.True(saturday.Y > pageHeight * 0.6, "Saturday's event drawn at " + saturday.Y);
         }
 
         private static bool ReadFully(Stream stream, byte[] buffer)

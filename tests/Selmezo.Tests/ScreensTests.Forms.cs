@@ -197,17 +197,17 @@ namespace Selmezo.Tests
         }
 
         /// <summary>
-        /// Answers the first of the program's message boxes that shows with a result.
+        /// Answers the program's deletion prompt (<see cref="FormConfirmDeletion"/>) with a result once it shows.
         /// </summary>
-        private sealed class MessageBoxAnswer : IDisposable
+        private sealed class DeletionPromptAnswer : IDisposable
         {
             private readonly Timer m_timer = new Timer { Interval = 50 };
 
-            public MessageBoxAnswer(DialogResult answer)
+            public DeletionPromptAnswer(DialogResult answer)
             {
                 m_timer.Tick += delegate
                 {
-                    FormMessageBox box = Application.OpenForms.OfType<FormMessageBox>().FirstOrDefault(f => f.Visible);
+                    FormConfirmDeletion box = Application.OpenForms.OfType<FormConfirmDeletion>().FirstOrDefault(f => f.Visible);
                     if (box != null)
                     {
                         m_timer.Stop();
@@ -218,7 +218,7 @@ namespace Selmezo.Tests
                 m_timer.Start();
             }
 
-            /// <summary>Gets whether a box showed and was answered.</summary>
+            /// <summary>Gets whether the prompt showed and was answered.</summary>
             public bool Answered { get; private set; }
 
             public void Dispose()
@@ -268,8 +268,9 @@ namespace Selmezo.Tests
                 task.Subject = "Old task";
                 task.Tag = new SerializableTaskData(new TaskData { UID = Guid.NewGuid().ToString() });
                 main.CalendarInfo.Appointments.Add(task);
+                ProgramSettings.ShowDeletionPrompt = true;
                 using (FormTask editor = new FormTask(main, task, true))
-                using (MessageBoxAnswer yes = new MessageBoxAnswer(DialogResult.Yes))
+                using (DeletionPromptAnswer yes = new DeletionPromptAnswer(DialogResult.Yes))
                 {
                     editor.Show();
                     ToolbarItem(editor, "Delete").PerformClick();

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo;
 using Xunit;
 using TimelineAppointmentElement = Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement;
 
@@ -130,6 +133,87 @@ namespace Selmezo.Tests
 
             Assert.Equal(1, info.SelectedAppointments.Count);
             Assert.Same(noon, info.SelectedAppointments[0]);
+        }
+
+        [Fact]
+        public void DoubleClickOnAnEventInTheMainWindowsTimelineOpensTheEditorAndStartsNoInPlaceEdit()
+        {
+            if (!SR.IsInitialized)
+            {
+                LanguageFile english = new LanguageFile();
+                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
+                english.LanguageCode = "en";
+                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
+                SR.CurrentLanguage = english;
+            }
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Pribedex.Applications.Selmezo.Utilities.MainForm;
+                Pribedex.Applications.Selmezo.Utilities.MainForm = form;
+                Owner calendar = form.CreateNewCalendar("Timeline " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    UltraTimelineView view = (UltraTimelineView)typeof(FormTimelineView).GetField("ultraTimelineView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.TimelineView);
+                    Appointment appointment = form.CreateNewEvent(calendar);
+                    appointment.Subject = "Dentist";
+                    appointment.StartDateTime = DateTime.Today.AddHours(10);
+                    appointment.EndDateTime = DateTime.Today.AddHours(12);
+                    form.CalendarInfo.Appointments.Add(appointment);
+                    view.EnsureDateTimeVisible(appointment.StartDateTime);
+                    TimelineAppointmentElement element = LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == appointment);
+                    Point middle = new Point(element.Rect.X + element.Rect.Width / 2, element.Rect.Y + element.Rect.Height / 2);
+                    DisplayAppointmentDialogEventArgs asked = null;
+                    form.CalendarInfo.BeforeDisplayAppointmentDialog += (sender, e) => asked = e;
+
+                    // What the control gets from a double click: press, click, release, press, double click, release.
+                    MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                    MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                    MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    MethodInfo doubleClick = typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    MouseEventArgs first = new MouseEventArgs(MouseButtons.Left, 1, middle.X, middle.Y, 0);
+                    MouseEventArgs second = new MouseEventArgs(MouseButtons.Left, 2, middle.X, middle.Y, 0);
+                    mouseDown.Invoke(view, new object[] { first });
+                    click.Invoke(view, new object[] { first });
+                    mouseUp.Invoke(view, new object[] { first });
+                    mouseDown.Invoke(view, new object[] { second });
+                    doubleClick.Invoke(view, new object[] { second });
+                    mouseUp.Invoke(view, new object[] { second });
+                    DateTime until = DateTime.Now.AddMilliseconds(SystemInformation.DoubleClickTime + 300);
+                    while (DateTime.Now < until)
+                        Application.DoEvents();
+
+                    FormEvent editor = null;
+                    foreach (Form open in Application.OpenForms)
+                        editor = open as FormEvent ?? editor;
+                    if (editor != null)
+                    {
+                        // No question about saving on close (the editor counts its own filling-in as a change).
+                        typeof(FormEvent).GetField("m_dirtyFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, false);
+                        editor.Close();
+                        editor.Dispose();
+                    }
+                    Assert.NotNull(asked);
+                    Assert.Same(appointment, asked.Appointment);
+                    Assert.True(asked.Cancel);
+                    Assert.NotNull(editor);
+                    Assert.Null(((IEmbeddableEditorOwner)view).ActivityInEditMode);
+
+                    // A single click on the selected event still edits its title in place, once the double click time has passed.
+                    mouseDown.Invoke(view, new object[] { first });
+                    click.Invoke(view, new object[] { first });
+                    mouseUp.Invoke(view, new object[] { first });
+                    until = DateTime.Now.AddMilliseconds(SystemInformation.DoubleClickTime + 300);
+                    while (DateTime.Now < until)
+                        Application.DoEvents();
+                    Assert.Same(appointment, ((IEmbeddableEditorOwner)view).ActivityInEditMode);
+                    ((IEmbeddableEditorOwner)view).ExitEditMode(true, false);
+                }
+                finally
+                {
+                    form.DeleteCalendar(calendar, false, false);
+                    Pribedex.Applications.Selmezo.Utilities.MainForm = previous;
+                }
+            }
         }
     }
 }

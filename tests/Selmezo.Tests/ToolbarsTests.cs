@@ -2,13 +2,14 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
 namespace Selmezo.Tests
 {
-    /// <summary>Part 009's own toolbars manager code: its key message filter and its saved layout.</summary>
+    /// <summary>Part 009's own toolbars manager code: its key message filter and its saved layout; the dock area's layout of its toolbars.</summary>
     public class ToolbarsTests
     {
         private const int WM_KEYDOWN = 0x0100;
@@ -91,6 +92,102 @@ namespace Selmezo.Tests
                 Assert.True(toolbar.Visible);
 
                 manager.ResetComponentSettings();
+            }
+        }
+
+        /// <summary>A form with a toolbars manager, a top dock area and toolbars of captioned buttons, one toolbar a row.</summary>
+        private static UltraToolbarsDockArea FormWithToolbars(Form form, UltraToolbarsManager manager, int toolbars, int buttons)
+        {
+            manager.DockWithinContainer = form;
+            for (int t = 0; t < toolbars; t++)
+            {
+                UltraToolbar toolbar = new UltraToolbar("Toolbar" + t);
+                toolbar.DockedRow = t;
+                for (int b = 0; b < buttons; b++)
+                {
+                    ButtonTool tool = new ButtonTool("Tool" + t + b);
+                    tool.SharedPropsInternal.Caption = "Button number " + t + b;
+                    manager.Tools.Add(tool);
+                    toolbar.NonInheritedTools.Add(tool);
+                }
+                manager.Toolbars.Add(toolbar);
+            }
+            UltraToolbarsDockArea area = new UltraToolbarsDockArea();
+            area.DockedPosition = DockedPosition.Top;
+            area.ToolbarsManager = manager;
+            form.Controls.Add(area);
+            return area;
+        }
+
+        /// <summary>The places (in the dock area) of all items the area's toolbars show; every tool must be shown in its row.</summary>
+        private static List<Rectangle> ShownToolBounds(UltraToolbarsDockArea area, int expected)
+        {
+            List<Rectangle> bounds = new List<Rectangle>();
+            foreach (ToolStrip strip in area.Controls.OfType<ToolStrip>())
+                foreach (ToolStripItem item in strip.Items)
+                {
+                    Assert.Equal(ToolStripItemPlacement.Main, item.Placement);
+                    Rectangle r = item.Bounds;
+                    r.Offset(strip.Location);
+                    Assert.True(strip.Bounds.Contains(r), item.Text + " " + r + " lies outside its toolbar " + strip.Bounds);
+                    Assert.True(area.ClientRectangle.Contains(r), item.Text + " " + r + " lies outside the dock area " + area.ClientRectangle);
+                    bounds.Add(r);
+                }
+            Assert.Equal(expected, bounds.Count);
+            return bounds;
+        }
+
+        [Fact]
+        public void ToolsOfTwoToolbarsInOneDockAreaLieInTurnWithoutOverlapInRowsOfTheirOwnHeight()
+        {
+            using (Form form = new Form())
+            using (UltraToolbarsManager manager = new UltraToolbarsManager())
+            {
+                form.ClientSize = new Size(400, 300);
+                UltraToolbarsDockArea area = FormWithToolbars(form, manager, 2, 8);
+                form.Show();
+                Application.DoEvents();
+
+                // Eight buttons need more than 400 pixels: they go on in further lines of their toolbar's row.
+                List<Rectangle> bounds = ShownToolBounds(area, 16);
+                for (int i = 0; i < bounds.Count; i++)
+                    for (int j = i + 1; j < bounds.Count; j++)
+                        Assert.False(bounds[i].IntersectsWith(bounds[j]), bounds[i] + " overlaps " + bounds[j]);
+                ToolStrip[] rows = area.Controls.OfType<ToolStrip>().OrderBy(s => s.Top).ToArray();
+                Assert.Equal(new[] { "Toolbar0", "Toolbar1" }, rows.Select(s => ((UltraToolbar)s.Tag).Key));
+                Assert.Equal(rows[0].Bottom, rows[1].Top);
+                Assert.True(rows[0].Height > bounds[0].Height * 2, "the first toolbar's row holds two lines of its tools");
+                Assert.Equal(rows[1].Bottom, area.Height);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void DockAreaLaysItsToolbarOutAgainWhenItsFormIsResized()
+        {
+            using (Form form = new Form())
+            using (UltraToolbarsManager manager = new UltraToolbarsManager())
+            {
+                form.ClientSize = new Size(1200, 300);
+                UltraToolbarsDockArea area = FormWithToolbars(form, manager, 1, 6);
+                form.Show();
+                Application.DoEvents();
+                int oneLine = area.Height;
+                ShownToolBounds(area, 6);
+
+                // Narrowed, the toolbar's tools wrap and the area grows to hold them.
+                form.ClientSize = new Size(300, 300);
+                Application.DoEvents();
+                Assert.Equal(300, area.Width);
+                Assert.True(area.Height > oneLine, "the area is " + area.Height + " high after the form narrowed");
+                ShownToolBounds(area, 6);
+
+                // Widened again, the tools go back to one line.
+                form.ClientSize = new Size(1200, 300);
+                Application.DoEvents();
+                Assert.Equal(oneLine, area.Height);
+                ShownToolBounds(area, 6);
+                form.Close();
             }
         }
     }

@@ -63,16 +63,24 @@ namespace Selmezo.Tests
             Utilities.MainForm = new FormMain();
             Utilities.LicenseUtil = null; // as the program starts
             bool prompt = ProgramSettings.ShowDeletionPrompt;
-            using (FormOptions form = new FormOptions(new UltraCalendarInfo(), null))
+            try
             {
-                form.Show();
-                ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked = !prompt;
-                WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
+                using (FormOptions form = new FormOptions(new UltraCalendarInfo(), null))
+                {
+                    form.Show();
+                    ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked = !prompt;
+                    WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
+                }
+                Assert.Equal(!prompt, ProgramSettings.ShowDeletionPrompt);
+                using (FormOptions form = new FormOptions(new UltraCalendarInfo(), null))
+                {
+                    Assert.Equal(!prompt, ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked);
+                }
             }
-            Assert.Equal(!prompt, ProgramSettings.ShowDeletionPrompt);
-            using (FormOptions form = new FormOptions(new UltraCalendarInfo(), null))
+            finally
             {
-                Assert.Equal(!prompt, ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked);
+                // The deletion prompt is on again for the tests that answer it.
+                ProgramSettings.ShowDeletionPrompt = prompt;
             }
         }
 

@@ -26,9 +26,9 @@ namespace Infragistics.Win
 		{
 		}
 
-		/// <summary>The font name, or null.</summary>
+		/// <summary>The font name (empty when none is set).</summary>
 		[DefaultValue(null)]
-		public string Name { get { return this.name; } set { this.name = value; this.OnChanged(); } }
+		public string Name { get { return this.name ?? string.Empty; } set { this.name = value; this.OnChanged(); } }
 
 		/// <summary>The size in points, or 0.</summary>
 		[DefaultValue(0f)]

@@ -62,6 +62,21 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>The text takes the fore colour its parent resolves (e.g. a header's, set by the control or its style).</summary>
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			if ((requestedProps & AppearancePropFlags.ForeColor) == 0 || this.Parent == null)
+				return;
+			AppearanceData parentData = new AppearanceData();
+			AppearancePropFlags parentProps = AppearancePropFlags.ForeColor;
+			this.Parent.ResolveAppearance(ref parentData, ref parentProps);
+			if (!parentData.ForeColor.IsEmpty)
+			{
+				appearance.ForeColor = parentData.ForeColor;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+		}
+
 		/// <summary>Draws the text.</summary>
 		protected override void DrawForeground(ref UIElementDrawParams drawParams)
 		{

@@ -19,6 +19,9 @@ namespace Infragistics.Win
 		/// <summary>Creates an empty list (the number is a designer id).</summary>
 		public ValueList(int id) : this() { }
 
+		/// <summary>Called when an item's check state changes (the combo editor shows the checked items then).</summary>
+		internal Action ItemCheckStateChanged;
+
 		/// <summary>The owner that last activated the list.</summary>
 		public IValueListOwner Owner { get; private set; }
 

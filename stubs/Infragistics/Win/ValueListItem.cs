@@ -38,7 +38,17 @@ namespace Infragistics.Win
 		public object Tag { get; set; }
 
 		/// <summary>Gets or sets the check state (for lists that show check boxes).</summary>
-		public CheckState CheckState { get; set; }
+		public CheckState CheckState
+		{
+			get { return this.checkState; }
+			set
+			{
+				this.checkState = value;
+				if (this.ValueList != null && this.ValueList.ItemCheckStateChanged != null)
+					this.ValueList.ItemCheckStateChanged();
+			}
+		}
+		private CheckState checkState;
 
 		/// <summary>Gets or sets the appearance.</summary>
 		public AppearanceBase Appearance

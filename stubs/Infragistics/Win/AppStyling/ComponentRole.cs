@@ -61,10 +61,32 @@ namespace Infragistics.Win.AppStyling
 			return role;
 		}
 
-		/// <summary>The resolution order of this component.</summary>
+		/// <summary>
+		/// The style library the component is drawn with (the one named by its StyleLibraryName, else the
+		/// default library), or null when none is loaded or application styling is off for it.
+		/// </summary>
+		public StyleManager.StyleSetLibrary Library
+		{
+			get
+			{
+				if (this.Enabled == DefaultableBoolean.False)
+					return null;
+				string libraryName = null;
+				if (this.component is Infragistics.Win.UltraControlBase)
+					libraryName = ((Infragistics.Win.UltraControlBase)this.component).StyleLibraryName;
+				else if (this.component is Infragistics.Win.UltraStylableComponent)
+					libraryName = ((Infragistics.Win.UltraStylableComponent)this.component).StyleLibraryName;
+				return StyleManager.GetLibrary(libraryName ?? string.Empty);
+			}
+		}
+
+		/// <summary>
+		/// The resolution order of this component: the control's own settings first, then the style library's for
+		/// the values they leave unset; control-only when no library applies.
+		/// </summary>
 		public virtual ResolutionOrderInfo GetResolutionOrderInfo()
 		{
-			return new ResolutionOrderInfo(ResolutionOrder.ControlOnly);
+			return new ResolutionOrderInfo(this.Library != null ? ResolutionOrder.ControlThenStyle : ResolutionOrder.ControlOnly);
 		}
 
 		/// <summary>The resolution order of a component role, or control-only if none.</summary>

@@ -2,12 +2,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Infragistics.Win.AppStyling
 {
 	/// <summary>
-	/// Loads application style libraries (theme files) and keeps them by library name. The library's contents are not
-	/// read here, so its roles add no settings; loading records the library and raises <see cref="StyleChanged"/>.
+	/// Loads application style libraries (theme files) and keeps them by library name. A theme file of this stand-in is
+	/// plain text, one <c>Name=colour</c> a line (colours as <c>#RRGGBB</c> or a colour name; lines starting with # or ;
+	/// are comments): BackColor, ForeColor, BorderColor, HeaderBackColor and HeaderForeColor. The roles of the controls
+	/// that use the library give these colours to the values the control leaves unset. Loading raises
+	/// <see cref="StyleChanged"/> and redraws the open windows.
 	/// </summary>
 	public static class StyleManager
 	{
@@ -35,7 +39,8 @@ namespace Infragistics.Win.AppStyling
 		{
 			if (!File.Exists(fileName))
 				throw new FileNotFoundException("Style library not found.", fileName);
-			Register(libraryName, fileName);
+			using (StreamReader reader = new StreamReader(fileName))
+				Register(libraryName, fileName, reader);
 		}
 
 		/// <summary>Loads a style library from a stream.</summary>
@@ -49,7 +54,7 @@ namespace Infragistics.Win.AppStyling
 		{
 			if (stream == null)
 				throw new ArgumentNullException("stream");
-			Register(libraryName, null);
+			Register(libraryName, null, new StreamReader(stream));
 		}
 
 		/// <summary>Removes the loaded libraries.</summary>
@@ -57,16 +62,40 @@ namespace Infragistics.Win.AppStyling
 		{
 			libraries.Clear();
 			OnStyleChanged();
+			RefreshOpenForms();
 		}
 
-		private static void Register(string libraryName, string fileName)
+		private static void Register(string libraryName, string fileName, TextReader reader)
 		{
 			StyleSetLibrary library;
 			string key = libraryName ?? DefaultLibraryName;
 			if (!libraries.TryGetValue(key, out library))
 				libraries[key] = library = new StyleSetLibrary(key);
-			library.Load(fileName);
+			library.Load(fileName, reader);
 			OnStyleChanged();
+			RefreshOpenForms();
+		}
+
+		/// <summary>Makes the styled controls of the open windows forget what they resolved and draw again.</summary>
+		private static void RefreshOpenForms()
+		{
+			foreach (System.Windows.Forms.Form form in new List<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()))
+			{
+				RefreshControl(form);
+				form.Invalidate(true);
+			}
+		}
+
+		private static void RefreshControl(System.Windows.Forms.Control control)
+		{
+			ISupportAppStyling styled = control as ISupportAppStyling;
+			if (styled != null && styled.ComponentRole != null)
+				styled.ComponentRole.ClearCachedPropertyValues();
+			Infragistics.Win.UltraWinSchedule.UltraScheduleControlBase schedule = control as Infragistics.Win.UltraWinSchedule.UltraScheduleControlBase;
+			if (schedule != null)
+				schedule.OnApplicationStyleChanged();
+			foreach (System.Windows.Forms.Control child in control.Controls)
+				RefreshControl(child);
 		}
 
 		private static void OnStyleChanged()
@@ -102,9 +131,35 @@ namespace Infragistics.Win.AppStyling
 			/// <summary>The library's resources.</summary>
 			public StyleLibraryInfo LibraryInfo { get; private set; }
 
-			internal void Load(string fileName)
+			private readonly Dictionary<string, System.Drawing.Color> colors = new Dictionary<string, System.Drawing.Color>(StringComparer.OrdinalIgnoreCase);
+
+			/// <summary>The colour the library gives to a name (e.g. BackColor), or Color.Empty.</summary>
+			public System.Drawing.Color GetColor(string name)
+			{
+				System.Drawing.Color color;
+				return name != null && this.colors.TryGetValue(name, out color) ? color : System.Drawing.Color.Empty;
+			}
+
+			internal void Load(string fileName, TextReader reader)
 			{
 				this.FileName = fileName;
+				this.colors.Clear();
+				string line;
+				while ((line = reader.ReadLine()) != null)
+				{
+					line = line.Trim();
+					int equals = line.IndexOf('=');
+					if (line.Length == 0 || line[0] == '#' || line[0] == ';' || equals <= 0)
+						continue;
+					try
+					{
+						this.colors[line.Substring(0, equals).Trim()] = System.Drawing.ColorTranslator.FromHtml(line.Substring(equals + 1).Trim());
+					}
+					catch (Exception)
+					{
+						// A line that names no colour is skipped.
+					}
+				}
 				this.version++;
 			}
 		}

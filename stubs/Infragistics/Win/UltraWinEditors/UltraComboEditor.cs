@@ -27,6 +27,16 @@ namespace Infragistics.Win.UltraWinEditors
 				if (this.EditorButtonClick != null)
 					this.EditorButtonClick(this, new EditorButtonEventArgs(b, this));
 			};
+			this.valueList.ItemCheckStateChanged = this.ShowCheckedItems;
+		}
+
+		/// <summary>Shows the texts of the checked items, "; " between them, as the editor's text.</summary>
+		private void ShowCheckedItems()
+		{
+			System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+			foreach (Infragistics.Win.ValueListItem item in this.CheckedItems)
+				texts.Add(item.DisplayText);
+			base.Text = string.Join("; ", texts.ToArray());
 		}
 
 		/// <summary>Raised when the value changes.</summary>
@@ -57,7 +67,7 @@ namespace Infragistics.Win.UltraWinEditors
 		public Infragistics.Win.ValueList ValueList
 		{
 			get { return this.valueList; }
-			set { this.valueList = value ?? new Infragistics.Win.ValueList(); this.SyncItems(); }
+			set { this.valueList = value ?? new Infragistics.Win.ValueList(); this.valueList.ItemCheckStateChanged = this.ShowCheckedItems; this.SyncItems(); }
 		}
 
 		/// <summary>Gets the items (those of <see cref="ValueList"/>).</summary>

@@ -76,10 +76,12 @@ namespace Infragistics.Win.UltraWinGrid
 		internal SummaryValuesCollection SummaryValues { get { if ( this.summaryValuesLazy == null ) this.summaryValuesLazy = new SummaryValuesCollection( this ); return this.summaryValuesLazy; } set { this.summaryValuesLazy = value; } }
 		private SummaryValuesCollection summaryValuesLazy;
 
-		/// <summary>TopLevelRowsCollection (kept as set).</summary>
-		internal RowsCollection TopLevelRowsCollection { get; set; }
+		/// <summary>The collection at the top of this one's rows (this one: the stand-in makes no group-by rows), or as set.</summary>
+		internal RowsCollection TopLevelRowsCollection { get { return this.topLevelRowsCollection ?? this; } set { this.topLevelRowsCollection = value; } }
+		private RowsCollection topLevelRowsCollection;
 
-		/// <summary>UnSortedActualRows (kept as set).</summary>
-		internal List<UltraGridRow> UnSortedActualRows { get; set; }
+		/// <summary>The rows in the bound list's order, or as set.</summary>
+		internal List<UltraGridRow> UnSortedActualRows { get { return this.unSortedActualRows ?? this.listOrder; } set { this.unSortedActualRows = value; } }
+		private List<UltraGridRow> unSortedActualRows;
 	}
 }

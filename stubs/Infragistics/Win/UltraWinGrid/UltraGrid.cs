@@ -47,15 +47,32 @@ namespace Infragistics.Win.UltraWinGrid
 				handler( this, e );
 		}
 
-		/// <summary>Moves the active row with the arrow, page, Home and End keys; F2 puts the active cell into edit mode.</summary>
+		/// <summary>Moves the active row with the arrow, page, Home and End keys; F2 puts the active cell into edit mode;
+		/// Delete deletes the selected rows (raising BeforeRowsDeleted) where AllowDelete permits.</summary>
 		protected override void OnKeyDown( KeyEventArgs e )
 		{
 			base.OnKeyDown( e );
 			if ( !e.Handled && e.KeyData == Keys.F2 && this.ActiveCell != null )
 				e.Handled = !this.ActiveCell.EnterEditMode();
+			if ( !e.Handled && e.KeyData == Keys.Delete && this.Selected.Rows.Count > 0 && ( this.ActiveCell == null || !this.ActiveCell.IsInEditMode ) )
+				e.Handled = this.PerformAction( UltraGridAction.DeleteRows );
 			UltraGridUIElement element = this.DisplayLayout.UIElement;
 			if ( !e.Handled && element != null && element.ProcessNavigationKey( e.KeyCode ) )
 				e.Handled = true;
+		}
+
+		/// <summary>A character typed on the active cell not in edit mode, when the cell can be edited and its click action edits
+		/// (not RowSelect or CellSelect), puts the cell into edit mode with that character in place of its text.</summary>
+		internal void EditActiveCellOnKeyPress( KeyPressEventArgs e )
+		{
+			UltraGridCell cell = this.ActiveCell;
+			if ( cell == null || cell.IsInEditMode || char.IsControl( e.KeyChar ) )
+				return;
+			CellClickAction action = cell.Column.CellClickAction != CellClickAction.Default ? cell.Column.CellClickAction : this.DisplayLayout.Override.CellClickAction;
+			if ( action == CellClickAction.RowSelect || action == CellClickAction.CellSelect || cell.EnterEditMode() )
+				return;
+			( (GridCellTextEditor)cell.EditorResolved ).TextBox.SelectedText = e.KeyChar.ToString();
+			e.Handled = true;
 		}
 
 		/// <summary>Scrolls the rows with the mouse wheel.</summary>

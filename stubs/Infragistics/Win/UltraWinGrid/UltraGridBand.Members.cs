@@ -40,17 +40,26 @@ namespace Infragistics.Win.UltraWinGrid
 			return row != null && this.AllowDelete( out allowDelete ) && allowDelete;
 		}
 
-		/// <summary>Whether the band's rows may be deleted (the bound list allows removing); true when that could be told.</summary>
+		/// <summary>Whether the band's rows may be deleted (the bound list allows removing; band zero's is the grid's); true when that could be told.</summary>
 		internal bool AllowDelete( out bool allowDelete )
 		{
-			System.ComponentModel.IBindingList bindingList = this.List as System.ComponentModel.IBindingList;
-			System.Collections.IList list = this.List as System.Collections.IList;
+			UltraGridBase grid = this.Layout == null ? null : this.Layout.Grid;
+			object boundList = this.List ?? ( grid != null && grid.BandZero == this ? grid.GetBoundList() : null );
+			System.ComponentModel.IBindingList bindingList = boundList as System.ComponentModel.IBindingList;
+			System.Collections.IList list = boundList as System.Collections.IList;
 			allowDelete = bindingList != null ? bindingList.AllowRemove : list == null || ( !list.IsReadOnly && !list.IsFixedSize );
 			return true;
 		}
 
-		/// <summary>AllowDeleteResolved (kept as set).</summary>
-		internal DefaultableBoolean AllowDeleteResolved { get; set; }
+		/// <summary>The band's AllowDelete, or the layout's when the band's is Default.</summary>
+		internal DefaultableBoolean AllowDeleteResolved
+		{
+			get
+			{
+				DefaultableBoolean allow = this.Override.AllowDelete;
+				return allow == DefaultableBoolean.Default && this.Layout != null ? this.Layout.Override.AllowDelete : allow;
+			}
+		}
 
 		/// <summary>AllowGroupMovingResolved (kept as set).</summary>
 		internal AllowGroupMoving AllowGroupMovingResolved { get; set; }

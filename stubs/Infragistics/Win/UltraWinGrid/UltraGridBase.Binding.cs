@@ -1,7 +1,9 @@
 // Stand-in for the missing rest of the control library: the grid's display layout and the rows of its bound list.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
+using Infragistics.Win.UltraWinDataSource;
 
 namespace Infragistics.Win.UltraWinGrid
 {
@@ -59,6 +61,7 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( this.rows != null && object.Equals( source, this.rowsSource ) )
 				return;
 			this.rowsSource = source;
+			this.childGridBands.Clear();
 			this.bandZero = new UltraGridBand( this.DataMember.Length > 0 ? this.DataMember : "Band 0" );
 			this.bandZero.Layout = this.DisplayLayout;
 			foreach ( PropertyDescriptor property in this.GetBoundProperties() )
@@ -88,6 +91,41 @@ namespace Infragistics.Win.UltraWinGrid
 			this.FireEvent( GridEventIds.InitializeLayout, new InitializeLayoutEventArgs( this.DisplayLayout ) );
 			foreach ( UltraGridRow row in this.rows )
 				this.FireEvent( GridEventIds.InitializeRow, new InitializeRowEventArgs( row, false ) );
+		}
+
+		/// <summary>The grid bands made for the child bands of the bound UltraDataSource band.</summary>
+		private readonly Dictionary<UltraDataBand, UltraGridBand> childGridBands = new Dictionary<UltraDataBand, UltraGridBand>();
+
+		/// <summary>A grid band for each child band (at any depth) of the bound UltraDataSource band, parent before child,
+		/// made when first asked for and given the data band's columns added since. Plain bound lists have none.</summary>
+		internal List<UltraGridBand> GetChildBands()
+		{
+			List<UltraGridBand> bands = new List<UltraGridBand>();
+			UltraDataRowsCollection list = this.GetBoundList() as UltraDataRowsCollection;
+			if ( list != null && this.BandZero != null )
+				this.AddChildBands( list.Band, this.bandZero, bands );
+			return bands;
+		}
+
+		private void AddChildBands( UltraDataBand dataBand, UltraGridBand parentBand, List<UltraGridBand> bands )
+		{
+			foreach ( UltraDataBand child in dataBand.ChildBands )
+			{
+				UltraGridBand band;
+				if ( !this.childGridBands.TryGetValue( child, out band ) )
+				{
+					band = new UltraGridBand( child.Key );
+					band.Layout = this.DisplayLayout;
+					band.ParentBand = parentBand;
+					this.childGridBands[child] = band;
+				}
+				if ( band.Columns.Count < child.Columns.Count )
+					foreach ( PropertyDescriptor property in UltraDataRowsCollection.GetBandProperties( child ) )
+						if ( !typeof( IList ).IsAssignableFrom( property.PropertyType ) && !band.Columns.Exists( property.Name ) )
+							band.Columns.Add( property.Name ).PropertyDescriptor = property;
+				bands.Add( band );
+				this.AddChildBands( child, band, bands );
+			}
 		}
 
 		/// <summary>The column of the key in the designer's band of band zero's key, or null.</summary>
@@ -158,6 +196,9 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGrid grid = this as UltraGrid;
 			if ( grid != null && grid.Selected.Rows.Contains( row ) )
 				grid.Selected.Rows.InternalRemove( row );
+			// a cell of the row left in edit mode closes its editor
+			if ( grid != null && grid.ActiveCellInternal != null && grid.ActiveCellInternal.Row == row && grid.ActiveCellInternal.IsInEditMode )
+				grid.ActiveCellInternal.ExitEditMode( true, true );
 			if ( this.ActiveRow == row )
 				this.ActiveRow = null;
 		}

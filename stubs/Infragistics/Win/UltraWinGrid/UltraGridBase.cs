@@ -52,6 +52,15 @@ namespace Infragistics.Win.UltraWinGrid
 				this.DataSourceChanged( this, e );
 		}
 
+		/// <summary>Raises KeyPress; then a character typed on a grid's active cell may start its edit.</summary>
+		protected override void OnKeyPress( KeyPressEventArgs e )
+		{
+			base.OnKeyPress( e );
+			UltraGrid grid = this as UltraGrid;
+			if ( grid != null && !e.Handled )
+				grid.EditActiveCellOnKeyPress( e );
+		}
+
 		/// <summary>The bound list, or null when unbound.</summary>
 		internal IList GetBoundList()
 		{

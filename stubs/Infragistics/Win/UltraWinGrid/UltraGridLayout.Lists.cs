@@ -35,8 +35,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private EmptyRowSettings MadeEmptyRowSettings { get { return this.emptyRowSettingsMade ?? ( this.emptyRowSettingsMade = new EmptyRowSettings() ); } }
 
 		/// <summary>
-		/// The layout's bands: band zero of the bound grid, then the bands the designer added whose
-		/// keys it doesn't have.
+		/// The layout's bands: band zero of the bound grid and the bands of its data source's child bands,
+		/// then the bands the designer added whose keys they don't have.
 		/// </summary>
 		private BandsCollection MadeBands
 		{
@@ -45,10 +45,14 @@ namespace Infragistics.Win.UltraWinGrid
 				BandsCollection bands = new BandsCollection( this );
 				UltraGridBase grid = this.Grid;
 				if ( grid != null && grid.BandZero != null )
+				{
 					bands.InternalAdd( grid.BandZero );
+					foreach ( UltraGridBand child in grid.GetChildBands() )
+						bands.InternalAdd( child );
+				}
 				if ( this.loadedBands != null )
 					foreach ( UltraGridBand band in this.loadedBands )
-						if ( bands.Count == 0 || bands[0].Key != band.Key )
+						if ( bands[band.Key] == null )
 							bands.InternalAdd( band );
 				return bands;
 			}

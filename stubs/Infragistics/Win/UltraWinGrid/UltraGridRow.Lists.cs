@@ -45,12 +45,27 @@ namespace Infragistics.Win.UltraWinGrid
 		public virtual string Description { get; set; }
 
 		/// <summary>Whether the row has child rows to expand.</summary>
-		public virtual bool IsExpandable { get { return false; } }
+		public virtual bool IsExpandable
+		{
+			get
+			{
+				ChildBandsCollection childBands = this.ChildBands;
+				if ( childBands != null )
+					foreach ( UltraGridChildBand child in childBands )
+						if ( child.Rows.Count > 0 )
+							return true;
+				return false;
+			}
+		}
 
 		/// <summary>Expands the row and its descendants.</summary>
 		public void ExpandAll()
 		{
 			this.Expanded = true;
+			if ( this.ChildBands != null )
+				foreach ( UltraGridChildBand child in this.ChildBands )
+					foreach ( UltraGridRow row in child.Rows )
+						row.ExpandAll();
 		}
 
 		/// <summary>Puts the row where the band's sort puts it (the rows are sorted when shown).</summary>

@@ -85,21 +85,29 @@ namespace Infragistics.Win.UltraWinGrid
 		private CellsCollection cellsCollection;
 
 		/// <summary>The row's child bands: one for each band of the layout whose parent band is the row's band,
-		/// holding the rows under this row; null when the row's band has no child bands.</summary>
+		/// holding the rows under this row (a row for each of its data source row's child rows in that band);
+		/// null when the row's band has no child bands.</summary>
 		internal ChildBandsCollection ChildBands
 		{
 			get
 			{
-				if ( this.childBands == null && this.Band != null && this.Band.Layout != null )
+				if ( this.Band != null && this.Band.Layout != null )
 				{
 					foreach ( UltraGridBand band in this.Band.Layout.Bands )
 					{
 						if ( band.ParentBand != this.Band )
 							continue;
-						UltraGridChildBand child = new UltraGridChildBand();
-						child.Band = band;
-						child.Rows = child.TopLevelRows = new RowsCollection( band, this );
-						( this.childBands ?? ( this.childBands = new ChildBandsCollection() ) ).InternalAdd( child );
+						UltraGridChildBand child = this.childBands != null ? this.childBands[band] : null;
+						if ( child == null )
+						{
+							child = new UltraGridChildBand();
+							child.Band = band;
+							child.Rows = child.TopLevelRows = new RowsCollection( band, this );
+							( this.childBands ?? ( this.childBands = new ChildBandsCollection() ) ).InternalAdd( child );
+						}
+						Infragistics.Win.UltraWinDataSource.UltraDataRow dataRow = this.ListObject as Infragistics.Win.UltraWinDataSource.UltraDataRow;
+						if ( dataRow != null && dataRow.Band != null && dataRow.Band.ChildBands.Exists( band.Key ) )
+							this.SyncChildRows( child.Rows, dataRow.GetChildRows( band.Key ) );
 					}
 				}
 				return this.childBands;
@@ -108,6 +116,37 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		private ChildBandsCollection childBands;
+
+		/// <summary>Makes the rows follow the data rows: a row kept for each data row it had, a new one for a new data row.</summary>
+		private void SyncChildRows( RowsCollection rows, IList dataRows )
+		{
+			Dictionary<object, UltraGridRow> had = new Dictionary<object, UltraGridRow>();
+			foreach ( UltraGridRow row in rows )
+				had[row.ListObject] = row;
+			bool same = had.Count == dataRows.Count;
+			foreach ( object item in dataRows )
+				same = same && had.ContainsKey( item );
+			if ( same )
+				return;
+			rows.InternalClear();
+			List<UltraGridRow> added = new List<UltraGridRow>();
+			foreach ( object item in dataRows )
+			{
+				UltraGridRow row;
+				if ( !had.TryGetValue( item, out row ) )
+				{
+					row = new UltraGridRow( rows.Band, rows, item );
+					row.ParentRow = this;
+					added.Add( row );
+				}
+				rows.InternalAdd( row );
+			}
+			rows.ApplySort();
+			UltraGridBase grid = this.Band.Layout.Grid;
+			if ( grid != null )
+				foreach ( UltraGridRow row in added )
+					grid.FireEvent( GridEventIds.InitializeRow, new InitializeRowEventArgs( row, false ) );
+		}
 
 		/// <summary>ColHeadersAccessibilityObject (kept as set).</summary>
 		internal System.Windows.Forms.AccessibleObject ColHeadersAccessibilityObject { get; set; }
@@ -133,10 +172,10 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>DataChanged (kept as set).</summary>
 		internal bool DataChanged { get; set; }
 
-		/// <summary>DeleteHelper.</summary>
+		/// <summary>Deletes the row without asking: its item leaves the bound list and the row its collection.</summary>
 		internal void DeleteHelper(  )
 		{
-			
+			this.Delete( false );
 		}
 
 		/// <summary>EndEdit.</summary>
@@ -145,8 +184,23 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>Expanded (kept as set).</summary>
-		internal bool Expanded { get; set; }
+		/// <summary>Whether the row shows its child rows below it; a change lays the grid out again.</summary>
+		internal bool Expanded
+		{
+			get { return this.expanded; }
+			set
+			{
+				if ( this.expanded == value )
+					return;
+				this.expanded = value;
+				UltraGridLayout layout = this.Band != null ? this.Band.Layout : null;
+				UltraGridUIElement element = layout != null && layout.HasUIElement ? layout.UIElement : null;
+				if ( element != null )
+					element.DirtyChildElements( true );
+			}
+		}
+
+		private bool expanded;
 
 		/// <summary>FindActualAncestorRow (kept as set).</summary>
 		internal UltraGridRow FindActualAncestorRow { get; set; }
@@ -188,6 +242,9 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>GetCellValue.</summary>
 		internal object GetCellValue( UltraGridColumn column )
 		{
+			// a column of another band (band zero's, for a child row) stands for the row's own column of its key
+			if ( column != null && this.Band != null && column.Band != this.Band && this.Band.Columns.Exists( column.Key ) )
+				column = this.Band.Columns[column.Key];
 			return column == null ? null : this.Cells[column].Value;
 		}
 
@@ -386,8 +443,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>IsEmptyRow (kept as set).</summary>
 		internal bool IsEmptyRow { get; set; }
 
-		/// <summary>IsExpanded (kept as set).</summary>
-		internal bool IsExpanded { get; set; }
+		/// <summary>Whether the row is expanded (its Expanded).</summary>
+		internal bool IsExpanded { get { return this.Expanded; } set { this.Expanded = value; } }
 
 		/// <summary>IsFilterRow (kept as set).</summary>
 		internal bool IsFilterRow { get; set; }

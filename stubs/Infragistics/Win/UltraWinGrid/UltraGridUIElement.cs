@@ -12,8 +12,8 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>
 	/// The grid's main element. Laid out plainly: a header element for each visible column of band zero,
-	/// then a row element for each visible root row from the scroll position on, holding a cell element for
-	/// each visible column. Mouse input over a row activates and selects it and raises the grid's click events.
+	/// then a row element for each visible root row (and the child rows of an expanded row, set in below it) from the
+	/// scroll position on, holding a cell element for each visible column. Mouse input over a row activates and selects it and raises the grid's click events.
 	/// </summary>
 	public partial class UltraGridUIElement : ControlUIElementBase
 	{
@@ -43,18 +43,55 @@ namespace Infragistics.Win.UltraWinGrid
 			return GetDisplayedRows( this.GridBase );
 		}
 
-		/// <summary>The rows the grid shows, in order: the root rows that are neither hidden nor filtered out.</summary>
+		/// <summary>The rows the grid shows, in order: the root rows that are neither hidden nor filtered out, each
+		/// followed by the rows of its child bands (the same way, at any depth) when it is expanded.</summary>
 		internal static List<UltraGridRow> GetDisplayedRows( UltraGridBase grid )
 		{
 			List<UltraGridRow> rows = new List<UltraGridRow>();
 			if ( grid == null )
 				return rows;
-			foreach ( UltraGridRow row in grid.Rows )
-			{
-				if ( !row.Hidden && !row.HiddenResolved && !row.IsFilteredOut )
-					rows.Add( row );
-			}
+			AddDisplayedRows( grid.Rows, rows );
 			return rows;
+		}
+
+		private static void AddDisplayedRows( RowsCollection collection, List<UltraGridRow> rows )
+		{
+			foreach ( UltraGridRow row in collection )
+			{
+				if ( row.Hidden || row.HiddenResolved || row.IsFilteredOut )
+					continue;
+				rows.Add( row );
+				if ( row.Expanded && row.ChildBands != null )
+					foreach ( UltraGridChildBand child in row.ChildBands )
+						AddDisplayedRows( child.Rows, rows );
+			}
+		}
+
+		/// <summary>How far a child row is set in from its parent row (and the width of the expansion indicator's place).</summary>
+		private const int RowIndent = 16;
+
+		/// <summary>The number of parent rows above the row (0 for a root row).</summary>
+		private static int RowLevel( UltraGridRow row )
+		{
+			int level = 0;
+			for ( UltraGridRow parent = row.ParentRow; parent != null; parent = parent.ParentRow )
+				level++;
+			return level;
+		}
+
+		/// <summary>The expansion indicator (+ or -) of a row with child rows: a click expands or collapses the row.</summary>
+		private sealed class RowExpansionIndicator : ExpansionIndicatorUIElement
+		{
+			private readonly UltraGridRow row;
+
+			public RowExpansionIndicator( UIElement parent, UltraGridRow row ) : base( parent ) { this.row = row; }
+
+			public override bool IsOpen { get { return this.row.Expanded; } }
+
+			protected override void Toggle()
+			{
+				this.row.Expanded = !this.row.Expanded;
+			}
 		}
 
 		/// <summary>The visible columns of band zero, by visible position.</summary>
@@ -130,12 +167,13 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( this.topRowIndex > Math.Max( 0, rows.Count - rowsFit ) )
 				this.topRowIndex = Math.Max( 0, rows.Count - rowsFit );
 
-			int[] widths = this.GetColumnWidths( columns, area.Width );
+			bool childBands = columns.Count > 0 && this.GridBase.GetChildBands().Count > 0;
+			int[] widths = this.GetColumnWidths( columns, area.Width - ( childBands ? RowIndent : 0 ) );
 			if ( columns.Count == 0 )
 				return;
 
-			// Headers.
-			int x = area.Left;
+			// Headers (after the rows' expansion indicators when there are child bands).
+			int x = area.Left + ( childBands ? RowIndent : 0 );
 			for ( int i = 0; i < columns.Count; i++ )
 			{
 				HeaderUIElement header = new HeaderUIElement( this );
@@ -146,7 +184,8 @@ namespace Infragistics.Win.UltraWinGrid
 				x += widths[i];
 			}
 
-			// Rows.
+			// Rows; with child bands each row is set in by its level and a place for its expansion indicator,
+			// and a child row shows its own cells of band zero's shown columns.
 			int y = area.Top + height;
 			for ( int r = this.topRowIndex; r < rows.Count && y < area.Bottom; r++ )
 			{
@@ -156,14 +195,32 @@ namespace Infragistics.Win.UltraWinGrid
 				( (RowUIElementBase)rowElement ).Row = row;
 				rowElement.PrimaryContext = row;
 				rowElement.Rect = new Rectangle( area.Left, y, Math.Min( x, area.Right ) - area.Left, height );
-				int cx = area.Left;
+				int level = childBands ? RowLevel( row ) : 0;
+				if ( childBands && row.IsExpandable )
+				{
+					int size = ExpansionIndicatorUIElement.PreferredIndicatorSize;
+					RowExpansionIndicator indicator = new RowExpansionIndicator( rowElement, row );
+					indicator.Rect = new Rectangle( area.Left + level * RowIndent + ( RowIndent - size ) / 2, y + ( height - size ) / 2, size, size );
+					rowElement.ChildElements.Add( indicator );
+				}
+				int cx = area.Left + ( childBands ? ( level + 1 ) * RowIndent : 0 );
 				for ( int i = 0; i < columns.Count; i++ )
 				{
-					CellUIElement cell = new CellUIElement( rowElement, columns[i] );
+					UltraGridColumn column = columns[i];
+					if ( row.Band != null && column.Band != row.Band )
+					{
+						if ( !row.Band.Columns.Exists( column.Key ) )
+						{
+							cx += widths[i];
+							continue;
+						}
+						column = row.Band.Columns[column.Key];
+					}
+					CellUIElement cell = new CellUIElement( rowElement, column );
 					cell.Row = row;
-					cell.Cell = row.Cells[columns[i]];
+					cell.Cell = row.Cells[column];
 					cell.PrimaryContext = cell.Cell;
-					cell.CellDisplayStyle = columns[i].DataType == typeof( bool ) ? CellDisplayStyle.FullEditorDisplay : CellDisplayStyle.FormattedText;
+					cell.CellDisplayStyle = column.DataType == typeof( bool ) ? CellDisplayStyle.FullEditorDisplay : CellDisplayStyle.FormattedText;
 					cell.Rect = new Rectangle( cx, y, widths[i], height );
 					rowElement.ChildElements.Add( cell );
 					cx += widths[i];

@@ -95,6 +95,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>Custom data; an occurrence given data of its own becomes a variance (as for its other properties).</summary>
+		public new object Tag
+		{
+			get { return base.Tag; }
+			set
+			{
+				if ( base.Tag == value )
+					return;
+				this.BeforeChange();
+				base.Tag = value;
+			}
+		}
+
 		/// <summary>The text shown for the appointment (its subject).</summary>
 		public string Text
 		{

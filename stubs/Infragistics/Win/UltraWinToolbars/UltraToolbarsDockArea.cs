@@ -65,6 +65,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Draws the dock area again after its elements changed.</summary>
 		internal void DirtyChildElements() { this.Invalidate(); }
 
+		/// <summary>The strips of the docked toolbars, first row first.</summary>
+		private readonly List<ToolStrip> strips = new List<ToolStrip>();
+		private Control watchedParent;
+
 		/// <summary>Shows the toolbars of the manager docked at this side.</summary>
 		internal void Rebuild()
 		{
@@ -76,10 +80,13 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.Controls.Remove(c);
 				c.Dispose();
 			}
+			this.strips.Clear();
 			bool vertical = this.dockedPosition == DockedPosition.Left || this.dockedPosition == DockedPosition.Right;
-			int extent = 0;
 			if (this.manager != null && this.manager.Visible)
 			{
+				// The navigation toolbar stands in the top area, above the other toolbars.
+				if (this.dockedPosition == DockedPosition.Top && this.manager.HasNavigationToolbar)
+					this.strips.Add(this.CreateNavigationStrip(this.manager.NavigationToolbar));
 				List<UltraToolbar> toolbars = new List<UltraToolbar>();
 				foreach (UltraToolbar toolbar in this.manager.Toolbars)
 					if (toolbar.Visible && toolbar.DockedPosition == this.dockedPosition)
@@ -89,26 +96,112 @@ namespace Infragistics.Win.UltraWinToolbars
 					int r = a.DockedRow.CompareTo(b.DockedRow);
 					return r != 0 ? r : a.DockedColumn.CompareTo(b.DockedColumn);
 				});
-				// Controls docked later stand nearer the edge, so the first row is added last.
-				for (int i = toolbars.Count - 1; i >= 0; i--)
+				foreach (UltraToolbar toolbar in toolbars)
+					this.strips.Add(this.CreateStrip(toolbar, vertical));
+				// Each strip is placed by the area itself (OnLayout), in its own row, at the height its tools need.
+				foreach (ToolStrip strip in this.strips)
 				{
-					ToolStrip strip = this.CreateStrip(toolbars[i], vertical);
+					strip.Dock = DockStyle.None;
+					strip.AutoSize = false;
+					strip.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.Flow;
+					strip.Layout += this.OnStripLayout;
 					this.Controls.Add(strip);
-					extent += vertical ? strip.PreferredSize.Width : strip.PreferredSize.Height;
-				}
-				// The navigation toolbar stands in the top area, above the other toolbars.
-				if (this.dockedPosition == DockedPosition.Top && this.manager.HasNavigationToolbar)
-				{
-					ToolStrip strip = this.CreateNavigationStrip(this.manager.NavigationToolbar);
-					this.Controls.Add(strip);
-					extent += strip.PreferredSize.Height;
 				}
 			}
-			if (vertical)
+			this.ResumeLayout(false);
+			this.PerformLayout();
+			this.Invalidate(true);
+		}
+
+		/// <summary>
+		/// Stacks the toolbars one row (or column) after the other, each as high (wide) as its tools need at the
+		/// area's width (a toolbar's tools wrap onto further lines of its own row), and sizes the area to hold them.
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			if (this.inLayout)
+				return;
+			this.inLayout = true;
+			try
+			{
+				// Sizing the area makes its container lay out again, which may give it another width (height): then once more.
+				for (int i = 0; i < 3; i++)
+				{
+					Size size = this.Size;
+					this.LayoutStrips();
+					if (this.Size == size)
+						break;
+				}
+			}
+			finally
+			{
+				this.inLayout = false;
+			}
+		}
+
+		private bool inLayout;
+
+		private void LayoutStrips()
+		{
+			bool vertical = this.dockedPosition == DockedPosition.Left || this.dockedPosition == DockedPosition.Right;
+			int extent = 0;
+			foreach (ToolStrip strip in this.strips)
+			{
+				if (vertical)
+				{
+					int width = strip.GetPreferredSize(new Size(0, this.Height)).Width;
+					strip.SetBounds(extent, 0, width, this.Height);
+					extent += width;
+				}
+				else
+				{
+					int height = this.Width > 0 ? strip.GetPreferredSize(new Size(this.Width, 0)).Height : strip.PreferredSize.Height;
+					strip.SetBounds(0, extent, this.Width, height);
+					extent += height;
+				}
+			}
+			if (vertical && this.Width != extent)
 				this.Width = extent;
-			else
+			else if (!vertical && this.Height != extent)
 				this.Height = extent;
-			this.ResumeLayout(true);
+		}
+
+		/// <summary>A toolbar's tools changed (a caption, an image, a tool shown or hidden): the rows are laid out again if it needs another size.</summary>
+		private void OnStripLayout(object sender, LayoutEventArgs e)
+		{
+			ToolStrip strip = (ToolStrip)sender;
+			if (this.inLayout)
+				return;
+			bool vertical = this.dockedPosition == DockedPosition.Left || this.dockedPosition == DockedPosition.Right;
+			Size preferred = strip.GetPreferredSize(vertical ? new Size(0, this.Height) : new Size(this.Width, 0));
+			if (vertical ? preferred.Width != strip.Width : preferred.Height != strip.Height)
+				this.PerformLayout();
+		}
+
+		/// <summary>A new size (the container was resized): the toolbars are laid out and drawn again.</summary>
+		protected override void OnSizeChanged(System.EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			this.PerformLayout();
+			this.Invalidate(true);
+		}
+
+		/// <summary>Watches the resizing of the container the area is docked in.</summary>
+		protected override void OnParentChanged(System.EventArgs e)
+		{
+			if (this.watchedParent != null)
+				this.watchedParent.Resize -= this.OnParentResize;
+			this.watchedParent = this.Parent;
+			if (this.watchedParent != null)
+				this.watchedParent.Resize += this.OnParentResize;
+			base.OnParentChanged(e);
+		}
+
+		private void OnParentResize(object sender, System.EventArgs e)
+		{
+			this.PerformLayout();
+			this.Invalidate(true);
 		}
 
 		private ToolStrip CreateStrip(UltraToolbar toolbar, bool vertical)
@@ -117,9 +210,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			strip.Tag = toolbar;
 			strip.Text = toolbar.Text;
 			strip.GripStyle = ToolStripGripStyle.Hidden;
-			strip.Dock = vertical ? (this.dockedPosition == DockedPosition.Left ? DockStyle.Left : DockStyle.Right) : DockStyle.Top;
-			if (vertical)
-				strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
 			if (this.manager.ImageSizeSmall.Width > 0)
 				strip.ImageScalingSize = this.manager.ImageSizeSmall;
 			foreach (ToolBase tool in toolbar.Tools)
@@ -140,7 +230,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolStrip strip = new ToolStrip();
 			strip.Tag = toolbar;
 			strip.GripStyle = ToolStripGripStyle.Hidden;
-			strip.Dock = DockStyle.Top;
 			ToolStripButton back = new ToolStripButton("\u25C4");
 			back.Name = "Back";
 			back.Click += delegate { toolbar.NavigateBack(1); };
@@ -161,6 +250,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Leaves the manager when the area goes.</summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && this.watchedParent != null)
+				this.watchedParent.Resize -= this.OnParentResize;
 			if (disposing && this.manager != null)
 				this.manager.dockAreas.Remove(this);
 			base.Dispose(disposing);

@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		{
 			if ( ( requestedProps & AppearancePropFlags.FontData ) == 0 )
 				return;
-			if ( appearance.FontData.Name == null )
+			if ( appearance.FontData.Name.Length == 0 )
 				appearance.FontData.Name = useLargeFont ? TimeSlotDescriptorUIElement.LARGE_FONT_NAME : TimeSlotDescriptorUIElement.SMALL_FONT_NAME;
 			if ( appearance.FontData.SizeInPoints <= 0 )
 				appearance.FontData.SizeInPoints = useLargeFont ? TimeSlotDescriptorUIElement.LARGE_FONT_SIZE : TimeSlotDescriptorUIElement.SMALL_FONT_SIZE;

@@ -11,7 +11,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 	/// AppointmentEnteringEditMode (cancelable) and AppointmentEditModeEntered and puts the
 	/// appointment element's editor into edit mode; exiting raises AppointmentExitingEditMode,
 	/// stores the edited text as the subject when the changes are applied, and raises
-	/// AppointmentEditModeExited. Enter in the editor keeps the text, Escape drops it.
+	/// AppointmentEditModeExited. Enter in the editor keeps the text, Escape drops it. A mouse-up
+	/// starts editing only after the system double-click time, and a second press of a double
+	/// click in that time drops it (the double click opens the appointment dialog instead).
 	/// </summary>
 	internal class EmbeddableEditorManager : IDisposable
 	{
@@ -20,6 +22,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		private EmbeddableEditorBase editor;
 		private Appointment lastSelectedAppointment;
 		private EmbeddableEditorBase hookedEditor;
+		private Timer mouseUpEditTimer;
+		private Action mouseUpEdit;
+		private bool dropMouseUpEdit;
 
 		/// <summary>Creates the manager of a timeline view.</summary>
 		internal EmbeddableEditorManager( UltraTimelineView control )
@@ -59,6 +64,23 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		{
 			if ( appointment == null || element == null || this.editModeActivity != null )
 				return false;
+
+			if ( action == UIAction.MouseUp )
+			{
+				bool drop = this.dropMouseUpEdit;
+				this.CancelMouseUpEdit();
+				if ( drop )
+					return false;
+				if ( this.mouseUpEditTimer == null )
+				{
+					this.mouseUpEditTimer = new Timer();
+					this.mouseUpEditTimer.Tick += delegate { Action edit = this.mouseUpEdit; this.CancelMouseUpEdit(); if ( edit != null ) edit(); };
+				}
+				this.mouseUpEdit = delegate { this.EnterEditMode( appointment, element, selectAll, UIAction.None, isAutoCreateAppointment ); };
+				this.mouseUpEditTimer.Interval = Math.Max( 1, SystemInformation.DoubleClickTime );
+				this.mouseUpEditTimer.Start();
+				return false;
+			}
 
 			AppointmentEnteringEditModeEventArgs entering = new AppointmentEnteringEditModeEventArgs( appointment );
 			this.control.EventManager.FireEvent( TimelineViewEventIds.AppointmentEnteringEditMode, entering );
@@ -114,6 +136,8 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		/// <summary>A click outside the edited appointment ends editing and keeps the text.</summary>
 		internal void OnControlMouseDown( MouseEventArgs e )
 		{
+			this.CancelMouseUpEdit();
+			this.dropMouseUpEdit = e.Clicks > 1;
 			if ( this.editModeActivity == null || this.control.UIElement == null )
 				return;
 			UIElement element = this.control.UIElement.ElementFromPoint( new System.Drawing.Point( e.X, e.Y ) );
@@ -150,9 +174,21 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			}
 		}
 
+		/// <summary>Drops an edit a mouse-up has asked for and that has not started yet.</summary>
+		private void CancelMouseUpEdit()
+		{
+			this.dropMouseUpEdit = false;
+			this.mouseUpEdit = null;
+			if ( this.mouseUpEditTimer != null )
+				this.mouseUpEditTimer.Stop();
+		}
+
 		/// <summary>Ends editing without keeping the text and lets go of the editor.</summary>
 		public void Dispose()
 		{
+			this.CancelMouseUpEdit();
+			if ( this.mouseUpEditTimer != null )
+				this.mouseUpEditTimer.Dispose();
 			if ( this.editModeActivity != null )
 				this.ExitEditMode( true, false );
 			this.HookEditorEvents( null, true );

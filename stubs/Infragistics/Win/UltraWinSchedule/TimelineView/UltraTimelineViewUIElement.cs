@@ -170,6 +170,25 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			return true;
 		}
 
+		/// <summary>
+		/// Routes a double click to the element under the mouse, or to the activity or time slot it
+		/// belongs to (which answers it); there only the resize edge is the adjustable area.
+		/// </summary>
+		public override void ProcessDoubleClick( Point point )
+		{
+			UIElement element = this.ElementFromPoint( point );
+			for ( UIElement ancestor = element; ancestor != null; ancestor = ancestor.Parent )
+			{
+				if ( ancestor is ActivityUIElementBase || ancestor is TimeSlotUIElement )
+				{
+					element = ancestor;
+					break;
+				}
+			}
+			if ( element != null )
+				element.InternalDoubleClick( this.IsResizePress( point ) && element.PointInAdjustableArea( point ) );
+		}
+
 		/// <summary>Tells the view the mouse left the element it was over.</summary>
 		public override void ProcessMouseLeave()
 		{
