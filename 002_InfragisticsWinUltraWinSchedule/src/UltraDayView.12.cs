@@ -1091,8 +1091,8 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             get
             {
-                // When dates are grouped within owners, each group holds one owner.
-                if (this.groupingStyle == DayViewGroupingStyle.DateWithinOwner)
+                // Without grouping, the owners share each date's column.
+                if (this.groupingStyle == DayViewGroupingStyle.NoGrouping)
                     return 1;
 
                 return this.CalendarInfo.VisibleOwners.Count;

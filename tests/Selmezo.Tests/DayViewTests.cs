@@ -168,5 +168,21 @@ namespace Selmezo.Tests
             Assert.Equal(new TimeSpan(7, 0, 0), first.StartDateTime.TimeOfDay);
             Assert.Equal(Day, first.StartDateTime.Date);
         }
+
+        [Fact]
+        public void WithoutGroupingTwoCalendarsShareOneColumnADay()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            info.Owners.Add("first", "First");
+            info.Owners.Add("second", "Second");
+            UltraDayView dayView = CreateDayView(info);
+            dayView.GroupingStyle = DayViewGroupingStyle.NoGrouping;
+
+            dayView.UIElement.VerifyChildElements(true);
+
+            Assert.True(info.VisibleOwners.Count > 1);
+            Assert.Equal(dayView.VisibleDays.Count, dayView.LogicalColumnCount);
+            Assert.Equal(dayView.VisibleDays.Count, dayView.InViewColumns.Count);
+        }
     }
 }
