@@ -86,7 +86,7 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 						string html = m_pendingHtml;
 						m_pendingHtml = null;
 						if (html != null)
-							BodyHtml = html;
+							PutBody(html);
 					}));
 			};
 			m_box.SelectionChanged += delegate
@@ -207,26 +207,32 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 			}
 			set
 			{
-				m_updating = true;
-				try
-				{
-					m_box.Clear();
-					m_links.Clear();
-					if (m_mode == EditorModes.PlainText)
-						m_box.Text = value ?? "";
-					else
-						HtmlReader.Append(this, value ?? "");
-					m_box.Select(0, 0);
-				}
-				finally
-				{
-					m_updating = false;
-				}
-				m_html = value ?? "";
-				m_dirty = m_mode == EditorModes.PlainText;
-				m_pendingHtml = m_box.IsHandleCreated ? null : m_html;
+				PutBody(value);
 				OnHtmlChanged();
 			}
+		}
+
+		/// <summary>Puts a body into the box; the setter raises the change, the same body put in again once the box has its window does not.</summary>
+		private void PutBody(string value)
+		{
+			m_updating = true;
+			try
+			{
+				m_box.Clear();
+				m_links.Clear();
+				if (m_mode == EditorModes.PlainText)
+					m_box.Text = value ?? "";
+				else
+					HtmlReader.Append(this, value ?? "");
+				m_box.Select(0, 0);
+			}
+			finally
+			{
+				m_updating = false;
+			}
+			m_html = value ?? "";
+			m_dirty = m_mode == EditorModes.PlainText;
+			m_pendingHtml = m_box.IsHandleCreated ? null : m_html;
 		}
 
 		/// <summary>The body wrapped in a full HTML document.</summary>

@@ -112,6 +112,13 @@ namespace Selmezo.Tests
                     Assert.Same(calendar, saved.Owner);
                     // A new event lasts an hour; the editor keeps that length when it saves.
                     Assert.Equal(TimeSpan.FromHours(1), saved.EndDateTime - saved.StartDateTime);
+
+                    // Reopened and left as it is, the event has nothing to save once the editor is up.
+                    form.OpenEvent(saved, true, "");
+                    FormEvent reopened = Application.OpenForms.OfType<FormEvent>().Single(open => !open.IsDisposed);
+                    int pumps = 0;
+                    WaitFor(() => ++pumps > 10);
+                    Assert.False((bool)typeof(FormEvent).GetField("m_dirtyFlag", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reopened));
                     form.CalendarInfo.Appointments.Remove(saved);
                 }
                 finally
