@@ -481,6 +481,14 @@ namespace Pribedex.Applications.Selmezo
                     m_calendar = appointment.Owner;
                 }
 
+                // The popup and alert show their moment from the event's own times.
+                if (appointment != null)
+                {
+                    AllDay = appointment.AllDayEvent;
+                    StartTime = Utilities.GetAppointmentStartTime(appointment);
+                    EndTime = Utilities.GetAppointmentEndTime(appointment);
+                }
+
 
                 LoadUserNamesMRU();
 

@@ -310,9 +310,12 @@ namespace Pribedex.Applications.Selmezo
 					AddCurrentProcessing(MethodBase.GetCurrentMethod());
 					
 					// Writes the computed range back to the date combos, so a later "A range of
-					// dates" search starts from what was shown.
+					// dates" search starts from what was shown (not taken as the user's edit of a range).
+					bool processEvents = m_processEvents;
+					m_processEvents = false;
 					ultraCalendarComboStartDateEvents.Value = m_startDateEvents;
 					ultraCalendarComboEndDateEvents.Value = m_endDateEvents;
+					m_processEvents = processEvents;
 					m_searchStringEvents = searchString.ToLower();
 					m_searchFieldEvents = searchField;
 					Boolean allDates = false;

@@ -429,6 +429,7 @@ namespace Pribedex.Applications.Selmezo
                 contextMenuItem_delete.Click -= contextMenuItem_delete_Click;
                 contextMenuItem_selectAll.Click -= contextMenuItem_selectAll_Click;
 
+                FormSpellChecker.DictionaryChanged -= FormSpellChecker_DictionaryChanged;
                 ultraToolbarsManager.ToolClick -= ultraToolbarsManager_ToolClick;
                 ultraToolbarsManager.ToolValueChanged -= ultraToolbarsManager_ToolValueChanged;
 

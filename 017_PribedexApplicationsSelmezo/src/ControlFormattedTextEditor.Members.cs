@@ -132,6 +132,9 @@ namespace Pribedex.Applications.Selmezo
             m_fontSizeTool = (ComboBoxTool)ultraToolbarsManager.Tools["Size"];
             m_textColorTool = (PopupColorPickerTool)ultraToolbarsManager.Tools["Text Color"];
             m_highlightColorTool = (PopupColorPickerTool)ultraToolbarsManager.Tools["Background Color"];
+            // The spell check uses the word-list file chosen in the settings, and follows a new choice.
+            winFormHtmlEditor.SpellCheckOptions.DictionaryFilePath = ProgramSettings.DictionaryFile;
+            FormSpellChecker.DictionaryChanged += FormSpellChecker_DictionaryChanged;
             m_processEvents = true;
         }
 

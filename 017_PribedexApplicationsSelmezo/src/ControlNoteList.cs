@@ -87,8 +87,7 @@ namespace Pribedex.Applications.Selmezo
 
     public bool ProcessEvents
     {
-      // The getter always returns false whatever was last set; only the setter carries state.
-      get { return false; }
+      get { return m_processEvents; }
       set
       {
         m_processEvents = value;

@@ -177,9 +177,7 @@ namespace Pribedex.Applications.Selmezo
         }
 		public bool ProcessEvents
 		{
-			// The getter always returns false, whatever was last set; read m_processEvents for the
-			// real state.
-			get {return false;}
+			get {return m_processEvents;}
 			set
 			{
 				m_processEvents = value;

@@ -207,7 +207,7 @@ namespace Pribedex.Applications.Selmezo
                     {
                         using (MySqlCommand command = connection.CreateCommand())
                         {
-                            command.CommandText = "SELECT * FROM selmezo.Transactions ORDER BY TransactionId DESC LIMIT 50000";
+                            command.CommandText = "SELECT * FROM Transactions ORDER BY TransactionId DESC LIMIT 50000";
                             using (MySqlDataReader reader = command.ExecuteReader())
                             {
                                 DataTable table = new DataTable();

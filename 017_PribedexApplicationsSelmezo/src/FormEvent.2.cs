@@ -257,6 +257,7 @@ namespace Pribedex.Applications.Selmezo
 				}
 
 				extendedData.Completed = this.ultraCheckEditorCompleted.Checked;
+				this.controlCustomData.Save(extendedData.CustomData);
 
 				// Localize/UI - Adding a check to see if we want to do a plaintext conversion.
 				if(this.controlTextEditorDescription != null)

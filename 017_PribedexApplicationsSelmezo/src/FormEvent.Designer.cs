@@ -226,6 +226,9 @@ namespace Pribedex.Applications.Selmezo
             InitializeFileList();
             InitializeItemLinks();
             InitializeControls();
+            // The custom fields of events, with this event's values (WriteEventData keeps them).
+            controlCustomData.Initialize(DataType.DATA_EVENT, Utilities.GetEventData(m_appointment).CustomData);
+            controlCustomData.DataChanged += delegate { m_dirtyFlag = true; };
         }
 
         /// <summary>

@@ -47,6 +47,8 @@ namespace Pribedex.Applications.Selmezo
                 if (m_miniDesktopCalendar == null || m_miniDesktopCalendar.IsDisposed)
                 {
                     m_miniDesktopCalendar = new FormDesktopCalendarMini();
+                    // Where the user left it (its Move saves the place; a place off the screen is moved when shown).
+                    m_miniDesktopCalendar.Location = new System.Drawing.Point(ProgramSettings.DesktopCalendarMiniLeft, ProgramSettings.DesktopCalendarMiniTop);
                     m_miniDesktopCalendar.CalendarInfo = m_calendarInfo;
                     m_miniDesktopCalendar.SwitchToFullMode += delegate { ShowDesktopCalendar(false); };
                     m_miniDesktopCalendar.ShowMainWindow += delegate { Show(); Activate(); };

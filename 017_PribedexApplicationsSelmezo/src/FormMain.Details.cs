@@ -25,6 +25,13 @@ namespace Pribedex.Applications.Selmezo
                 m_controlDetails.MainForm = this;
                 m_controlDetails.Dock = DockStyle.Right;
                 m_controlDetails.Width = 260;
+                m_controlDetails.ShowContentSelector = true;
+                // The pane shows the item selected in a view (it handles the cleared selection itself).
+                m_calendarInfo.AfterSelectedAppointmentsChange += delegate
+                {
+                    if (m_calendarInfo.SelectedAppointments.Count > 0)
+                        m_controlDetails.CurrentObject = m_calendarInfo.SelectedAppointments[0];
+                };
                 this.Controls.Add(m_controlDetails);
             }
             catch (Exception ex)

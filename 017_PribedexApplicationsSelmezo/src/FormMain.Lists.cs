@@ -66,6 +66,8 @@ namespace Pribedex.Applications.Selmezo
                 m_formContactListView.ListViewDistributions.Synchronizer = this.Synchronizer;
                 ShowListWindow(m_formContactListView);
                 m_formContactListView.ListViewContacts.Initialize();
+                // The contact list shows the contacts loaded with the data (later changes come through its events).
+                m_formContactListView.ListViewContacts.UpdateList();
 
                 // The lists fill themselves once their processing is switched on.
                 m_formEventListView.ListView.ProcessEvents = true;

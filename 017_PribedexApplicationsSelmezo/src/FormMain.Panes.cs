@@ -60,6 +60,9 @@ namespace Pribedex.Applications.Selmezo
 
                 this.Controls.Add(m_controlCalendarItems);
                 m_controlCalendarItems.UpdateCalendars();
+                m_controlCalendarItems.UpdateCategories();
+                m_controlCalendarItems.UpdatePriorities();
+                m_controlCalendarItems.UpdateLocations();
             }
             catch (Exception ex)
             {

@@ -74,6 +74,8 @@ namespace Pribedex.Applications.Selmezo
             UltraDesktopAlertShowWindowInfo info = CreateReminderInfo(appointment, reminderIndex);
             info.Data = new KeyValuePair<Appointment, int>(appointment, reminderIndex);
             m_desktopAlert.Show(info);
+            if (settings != null && settings.PlayVoiceReminder)
+                SpeakVoiceReminder(appointment, settings.VoiceReminderRepeatCount, settings.VoiceReminderTemplate, Utilities.GetItemId(appointment));
             if (!isRecentReminder)
                 AddRecentReminder(appointment, "DESKTOP_ALERT", reminderIndex);
         }
@@ -289,6 +291,15 @@ namespace Pribedex.Applications.Selmezo
             string id = Utilities.GetItemId(appointment);
             if (string.IsNullOrEmpty(id))
                 return;
+            // An occurrence still sharing its series' id gets data and an id of its own (as the
+            // reminder checks repair a variance), so the entry leads to the occurrence.
+            if (appointment.RecurringAppointmentRoot != null && appointment.Tag is SerializableEventData && id == Utilities.GetItemId(appointment.RecurringAppointmentRoot))
+            {
+                EventData own = ProtoBuf.Serializer.DeepClone(Utilities.GetEventData(appointment));
+                own.UID = Guid.NewGuid().ToString();
+                appointment.Tag = new SerializableEventData(own);
+                id = own.UID;
+            }
             string entry = type + "\n" + id + "\n" + reminderType + "\n" + reminderIndex;
             System.Collections.Specialized.StringCollection recent = ProgramSettings.RecentReminders;
             recent.Remove(entry);

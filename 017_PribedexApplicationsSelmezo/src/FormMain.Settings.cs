@@ -108,6 +108,8 @@ namespace Pribedex.Applications.Selmezo
             {
                 InitializeProxy();
                 LoadAppearanceTheme(ProgramSettings.ThemeFile);
+                // With a database server set, the shared database connects and starts polling it.
+                if (ProgramSettings.DatabaseServerName.Length > 0) _ = Database.Instance;
             }
             catch (Exception ex)
             {

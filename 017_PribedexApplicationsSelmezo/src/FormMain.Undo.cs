@@ -9,6 +9,9 @@ namespace Pribedex.Applications.Selmezo
     /// </summary>
     public partial class FormMain
     {
+        /// <summary>The event a view is dragging, as it was before the drag.</summary>
+        private UndoEditEvent m_dragUndo = null;
+
         #region Joining pieces
 
         partial void AddNewCalendarUndo(object calendarData, string undoText)
@@ -34,6 +37,35 @@ namespace Pribedex.Applications.Selmezo
                 Utilities.UndoStack.BeginEdit(undo);
                 Utilities.UndoStack.EndEdit();
             }
+        }
+
+        /// <summary>
+        /// Starts the drag of items in a view; a single event (not an occurrence of a series) is
+        /// kept as it is, so that moving it can be undone.
+        /// </summary>
+        private void View_AppointmentsDragging(object sender, AppointmentsDraggingEventArgs e)
+        {
+            if (e.Phase != AppointmentDragPhase.Beginning || e.Appointments.Count == 0)
+                return;
+            Appointment appointment = e.Appointments[0];
+            BeginDrag(appointment);
+            m_dragUndo = appointment.Tag is SerializableEventData && appointment.RecurringAppointmentRoot == null ? new UndoEditEvent(appointment) : null;
+        }
+
+        /// <summary>
+        /// Ends the drag of items in a view: the move of the event becomes an undoable step.
+        /// </summary>
+        private async void View_AppointmentsDragDrop(object sender, AppointmentsDragDropEventArgs e)
+        {
+            if (m_dragUndo != null)
+            {
+                m_dragUndo.Operation = SR.GetString("RESCHEDULE_EVENT");
+                Utilities.UndoStack.BeginEdit(m_dragUndo);
+                Utilities.UndoStack.EndEdit();
+                m_dragUndo = null;
+            }
+            foreach (Appointment appointment in e.Appointments)
+                await EndDrag(appointment);
         }
 
         #endregion

@@ -69,6 +69,14 @@ namespace Pribedex.Applications.Selmezo
                 m_formMonthView.CalendarInfo = m_calendarInfo;
                 AddView("Month View", m_formMonthView);
 
+                // A drag of items in these views goes to BeginDrag and EndDrag (FormMain.Undo.cs).
+                m_formDayView.AppointmentsDragging += View_AppointmentsDragging;
+                m_formDayView.AppointmentsDragDrop += View_AppointmentsDragDrop;
+                m_formWeekView.AppointmentsDragging += View_AppointmentsDragging;
+                m_formWeekView.AppointmentsDragDrop += View_AppointmentsDragDrop;
+                m_formMonthView.AppointmentsDragging += View_AppointmentsDragging;
+                m_formMonthView.AppointmentsDragDrop += View_AppointmentsDragDrop;
+
                 InitializeYearView();
                 InitializeTimelineView();
 

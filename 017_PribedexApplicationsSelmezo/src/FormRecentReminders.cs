@@ -467,10 +467,10 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
-                // Only user or code-initiated closes are changed into a hide. The form stays alive
-                // for reuse, while Windows shutdown, Task Manager and Application.Exit still close
-                // it.
-                if (e.CloseReason != CloseReason.WindowsShutDown && e.CloseReason != CloseReason.TaskManagerClosing && e.CloseReason != CloseReason.ApplicationExitCall)
+                // Only user or code-initiated closes of the modeless window are changed into a
+                // hide. The form stays alive for reuse, while a dialog, Windows shutdown, Task
+                // Manager and Application.Exit still close it.
+                if (!Modal && e.CloseReason != CloseReason.WindowsShutDown && e.CloseReason != CloseReason.TaskManagerClosing && e.CloseReason != CloseReason.ApplicationExitCall)
                 {
                     e.Cancel = true;
                     Visible = false;
@@ -730,12 +730,16 @@ namespace Pribedex.Applications.Selmezo
                             else if (type == "TASK")
                             {
                                 Infragistics.Win.UltraWinSchedule.Appointment taskAppointment = Utilities.GetAppointmentFromId(id);
-                                // For tasks, only a missing or wrong-typed appointment is handled;
-                                // a valid task opens nothing.
                                 if (taskAppointment == null || !(taskAppointment.Tag is SerializableTaskData))
                                 {
                                     FormMessageBox.Show(this, SR.GetString("ITEM_ASSOCIATED_WITH_REMINDER_HAS_BEEN_DELETED"), SR.GetString("UNABLE_TO_SHOW_REMINDER"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     RefreshReminderList();
+                                }
+                                else
+                                {
+                                    // Open the task
+                                    using (FormTask editor = new FormTask(m_mainForm, taskAppointment, true))
+                                        editor.ShowDialog(this);
                                 }
                             }
                         }

@@ -9,7 +9,8 @@ namespace Pribedex.Applications.Selmezo
 {
     /// <summary>
     /// The popup reminder window: a list of the events and tasks whose reminder is due, with
-    /// their start times; a reminder is snoozed for the chosen length or dismissed from the list.
+    /// their start times; a reminder is snoozed for the chosen length, dismissed from the list (one or
+    /// all), or its event or task opened.
     /// The editors show it on a throwaway appointment as a preview (<see cref="PreviewAppointment"/>):
     /// then nothing is written back.
     /// </summary>
@@ -27,6 +28,8 @@ namespace Pribedex.Applications.Selmezo
         private readonly ComboBox m_comboSnooze = new ComboBox();
         private readonly Button m_buttonSnooze = new Button();
         private readonly Button m_buttonDismiss = new Button();
+        private readonly Button m_buttonDismissAll = new Button();
+        private readonly Button m_buttonOpen = new Button();
         private readonly Button m_buttonClose = new Button();
 
         /// <summary>
@@ -55,6 +58,15 @@ namespace Pribedex.Applications.Selmezo
             m_buttonDismiss.SetBounds(8, 216, 90, 26);
             m_buttonDismiss.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             m_buttonDismiss.Click += delegate { Dismiss(m_listBox.SelectedIndex); };
+            m_buttonDismissAll.Text = "Dismiss All";
+            m_buttonDismissAll.SetBounds(104, 216, 90, 26);
+            m_buttonDismissAll.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            m_buttonDismissAll.Click += delegate { DismissAll(); };
+            m_buttonOpen.Text = "Open";
+            m_buttonOpen.SetBounds(200, 216, 90, 26);
+            m_buttonOpen.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            m_buttonOpen.Click += delegate { OpenItem(m_listBox.SelectedIndex); };
+            m_listBox.DoubleClick += delegate { OpenItem(m_listBox.SelectedIndex); };
             m_buttonClose.Text = "Close";
             m_buttonClose.SetBounds(342, 216, 90, 26);
             m_buttonClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
@@ -64,6 +76,8 @@ namespace Pribedex.Applications.Selmezo
             Controls.Add(m_comboSnooze);
             Controls.Add(m_buttonSnooze);
             Controls.Add(m_buttonDismiss);
+            Controls.Add(m_buttonDismissAll);
+            Controls.Add(m_buttonOpen);
             Controls.Add(m_buttonClose);
             InitializeStrings();
         }
@@ -143,6 +157,35 @@ namespace Pribedex.Applications.Selmezo
             if (m_previewAppointment == null && Utilities.MainForm != null)
                 Utilities.MainForm.DismissReminder(m_reminders[index], false, m_reminderIndexes[index]);
             RemoveAt(index);
+        }
+
+        /// <summary>
+        /// Dismisses every reminder of the list (the window then closes).
+        /// </summary>
+        public void DismissAll()
+        {
+            for (int index = m_reminders.Count - 1; index >= 0; index--)
+                Dismiss(index);
+        }
+
+        /// <summary>
+        /// Opens the event or task of a reminder in its editor (not for a preview).
+        /// </summary>
+        /// <param name="index">The index of the reminder in the list.</param>
+        public void OpenItem(int index)
+        {
+            if (index < 0 || index >= m_reminders.Count || m_previewAppointment != null || Utilities.MainForm == null)
+                return;
+            Appointment appointment = m_reminders[index];
+            if (appointment.Tag is SerializableTaskData)
+            {
+                using (FormTask editor = new FormTask(Utilities.MainForm, appointment, true))
+                    editor.ShowDialog(this);
+            }
+            else
+            {
+                Utilities.MainForm.OpenEvent(appointment, true, "");
+            }
         }
 
         /// <summary>

@@ -282,10 +282,15 @@ namespace Pribedex.Applications.Selmezo
         {
             set
             {
+                if (m_firstTimeSlotMinutes != value)
+                {
+                    m_firstTimeSlotMinutes = value;
+                    IsDirty = true;
+                }
             }
             get
             {
-                return 0;
+                return m_firstTimeSlotMinutes;
             }
         }
         /// <summary>
@@ -296,10 +301,15 @@ namespace Pribedex.Applications.Selmezo
         {
             set
             {
+                if (m_lastTimeSlotMinutes != value)
+                {
+                    m_lastTimeSlotMinutes = value;
+                    IsDirty = true;
+                }
             }
             get
             {
-                return 0;
+                return m_lastTimeSlotMinutes;
             }
         }
 

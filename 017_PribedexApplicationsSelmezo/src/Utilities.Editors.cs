@@ -309,7 +309,8 @@ namespace Pribedex.Applications.Selmezo
             string when = appointment.AllDayEvent
                 ? appointment.StartDateTime.ToLongDateString()
                 : appointment.StartDateTime.ToString("f") + " - " + (appointment.EndDateTime.Date == appointment.StartDateTime.Date ? appointment.EndDateTime.ToShortTimeString() : appointment.EndDateTime.ToString("f"));
-            html.Append(System.Net.WebUtility.HtmlEncode(when)).Append("<br>");
+            if (appointment.StartDateTime.Year > 1) // undated notes and tasks stand at year 1
+                html.Append(System.Net.WebUtility.HtmlEncode(when)).Append("<br>");
             if (appointment.Location.Length > 0)
                 html.Append(System.Net.WebUtility.HtmlEncode(appointment.Location)).Append("<br>");
             if (appointment.Owner != null && appointment.Owner.Name.Length > 0)

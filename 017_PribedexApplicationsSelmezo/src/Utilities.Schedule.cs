@@ -216,7 +216,11 @@ namespace Pribedex.Applications.Selmezo
         {
             if (appointment != null && calendarInfo != null)
             {
-                calendarInfo.Appointments.Remove(appointment);
+                // An occurrence of a series (changed or not) leaves it as a removed variance.
+                if (appointment.RecurringAppointmentRoot != null && !appointment.IsRecurringAppointmentRoot)
+                    appointment.IsRemoved = true;
+                else
+                    calendarInfo.Appointments.Remove(appointment);
             }
         }
 

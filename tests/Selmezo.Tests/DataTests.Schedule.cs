@@ -91,6 +91,7 @@ namespace Selmezo.Tests
                 boxes[0].Text = zip;
                 boxes[1].Text = "before the update";
                 form.Show();
+                Assert.Contains(form.Controls.OfType<System.Windows.Forms.Button>(), b => b.Text == "Browse...");
                 ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
 
                 Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);

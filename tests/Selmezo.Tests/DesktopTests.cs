@@ -73,6 +73,58 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void DesktopCalendarToolbarHasItsPaddingAndItsSpringsFillTheRow()
+        {
+            FormMain form = NewMainForm();
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                FormDesktopCalendar desktop = form.DesktopCalendar;
+                Control area = Field<Control>(desktop, "_FormDesktopCalendar_Toolbars_Dock_Area_Top");
+                PumpUntil(() => false, 1500);
+                ToolStrip strip = area.Controls.OfType<ToolStrip>().Single();
+                // The toolbar's padding (2 above and below) is the strip's.
+                Assert.Equal(2, strip.Padding.Top);
+                Assert.Equal(2, strip.Padding.Bottom);
+                // The springs (the spacer and Move/Resize) take the free room: the last tool (Hide) ends at the
+                // right edge of the row, with all tools in one row.
+                ToolStripItem hide = strip.Items.Cast<ToolStripItem>().Last(i => i.Available);
+                ToolStripItem moveResize = strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Move/Resize");
+                Assert.Equal("Hide", hide.Text);
+                Assert.True(hide.Bounds.Right >= strip.Width - 8, hide.Bounds + " in " + strip.Width);
+                Assert.Equal(moveResize.Bounds.Top, hide.Bounds.Top);
+            }
+            finally
+            {
+                form.DesktopCalendar.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MiniDesktopCalendarComesBackWhereTheUserLeftIt()
+        {
+            // The place saved when the mini calendar was moved (kept in the settings across a restart).
+            int left = ProgramSettings.DesktopCalendarMiniLeft, top = ProgramSettings.DesktopCalendarMiniTop;
+            ProgramSettings.DesktopCalendarMiniLeft = 120;
+            ProgramSettings.DesktopCalendarMiniTop = 70;
+            FormMain form = NewMainForm();
+            try
+            {
+                form.ShowDesktopCalendar(true);
+                PumpUntil(() => false, 300);
+                Assert.Equal(new System.Drawing.Point(120, 70), form.MiniDesktopCalendar.Location);
+            }
+            finally
+            {
+                form.MiniDesktopCalendar.Close();
+                form.Dispose();
+                ProgramSettings.DesktopCalendarMiniLeft = left;
+                ProgramSettings.DesktopCalendarMiniTop = top;
+            }
+        }
+
+        [Fact]
         public void HidingTheDesktopCalendarAsksFirstUnlessTheMessageIsOff()
         {
             FormMain form = NewMainForm();

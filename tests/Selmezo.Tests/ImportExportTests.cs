@@ -105,6 +105,41 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ADeletedOccurrenceStaysDeletedWhenTheExportedSeriesIsImported()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                Owner calendar = main.CreateNewCalendar("Club", string.Empty, false, false, false);
+                Appointment weekly = AddEvent(main, calendar, "Choir", new DateTime(2027, 4, 6, 18, 0, 0));
+                weekly.Recurrence = new AppointmentRecurrence();
+                weekly.Recurrence.PatternFrequency = RecurrencePatternFrequency.Weekly;
+                weekly.Recurrence.PatternInterval = 1;
+                weekly.Recurrence.PatternDaysOfWeek = RecurrencePatternDaysOfWeek.Tuesday;
+                weekly.Recurrence.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+                weekly.Recurrence.RangeMaxOccurrences = 4;
+                // The user deletes the second evening only.
+                main.CalendarInfo.GetAppointmentsInRange(new DateTime(2027, 4, 13), new DateTime(2027, 4, 14)).Cast<Appointment>()
+                    .Single(a => a.Owner == calendar).IsRemoved = true;
+                string file = Path.Combine(TempDir(), "club.ics");
+                System.Threading.Tasks.Task<string> export = CalendarImportExport.ExportAsIcalAsync(main.CalendarInfo, calendar, file, true, true, 0, true);
+                for (int i = 0; i < 400 && !export.IsCompleted; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(25);
+                }
+                Assert.True(export.IsCompleted);
+
+                Owner imported = main.ImportCalendarFile(file, false);
+
+                Func<DateTime, int> eveningsOn = day => main.CalendarInfo.GetAppointmentsInRange(day, day.AddDays(1).AddTicks(-1))
+                    .Cast<Appointment>().Count(a => a.Owner == imported && !a.IsRemoved);
+                Assert.Equal(1, eveningsOn(new DateTime(2027, 4, 6)));
+                Assert.Equal(0, eveningsOn(new DateTime(2027, 4, 13)));
+                Assert.Equal(1, eveningsOn(new DateTime(2027, 4, 20)));
+            }
+        }
+
+        [Fact]
         public void CsvFileImportsItsEventsByTheColumnHeadings()
         {
             using (FormMain main = NewMainWindow())

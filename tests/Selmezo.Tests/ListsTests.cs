@@ -107,6 +107,83 @@ namespace Selmezo.Tests
             });
         }
 
+        [Fact]
+        public void ClickingTheCompletedBoxOfATaskRowCompletesTheTask()
+        {
+            WithMain(main =>
+            {
+                Appointment task = AddTask(main, "Post the letter");
+                ControlTaskList list = main.TaskListView.ListView;
+                list.RefreshTaskList(true);
+                UltraGrid grid = Field<UltraGrid>(list, "ultraGridTasks");
+                UltraGridRow row = RowOf(TaskRows(list), task);
+
+                typeof(UltraGridUIElement).GetMethod("ToggleCheckBoxCell", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid.DisplayLayout.UIElement, new object[] { row.Cells["Completed"] });
+
+                Assert.True(Utilities.GetTaskData(task).Completed);
+            });
+        }
+
+        [Fact]
+        public void ContactsSavedBeforeTheStartShowInTheContactList()
+        {
+            string fileAs = "Saved " + Guid.NewGuid().ToString("N");
+            WithMain(first =>
+            {
+                ContactData contact = ContactList.CreateNewContact();
+                contact.FileAs = fileAs;
+                first.Contacts.AddContact(contact);
+            });
+            WithMain(main =>
+            {
+                try
+                {
+                    Assert.Contains(ContactRows(main.ContactListView.ListViewContacts), r => (string)r.GetCellValue("File As") == fileAs);
+                }
+                finally
+                {
+                    main.Contacts.DeleteContact(fileAs, false);
+                }
+            });
+        }
+
+        [Fact]
+        public void ContactListShowsTheContactsInFileAsOrder()
+        {
+            WithMain(main =>
+            {
+                string tag = Guid.NewGuid().ToString("N");
+                string[] names = { "Mmm " + tag, "Aaa " + tag, "Zzz " + tag };
+                try
+                {
+                    foreach (string name in names)
+                    {
+                        ContactData contact = ContactList.CreateNewContact();
+                        contact.FileAs = name;
+                        main.Contacts.AddContact(contact);
+                    }
+
+                    List<string> shown = ContactRows(main.ContactListView.ListViewContacts)
+                        .Select(r => (string)r.GetCellValue("File As")).Where(n => n.EndsWith(tag)).ToList();
+                    Assert.Equal(new[] { names[1], names[0], names[2] }, shown);
+                }
+                finally
+                {
+                    foreach (string name in names)
+                        if (main.Contacts.GetContact(name) != null)
+                            main.Contacts.DeleteContact(name, false);
+                }
+            });
+        }
+
+        private static List<UltraGridRow> ContactRows(ControlContactList list)
+        {
+            List<UltraGridRow> rows = new List<UltraGridRow>();
+            Call(list, "GetContactRows", Field<UltraGrid>(list, "ultraGridContacts").Rows, rows);
+            return rows;
+        }
+
         #region Contact list toolbar
 
         [Fact]
@@ -239,6 +316,29 @@ namespace Selmezo.Tests
                 Assert.NotNull(row);
                 Assert.Equal("Buy stamps", row.GetCellValue("Note"));
                 Assert.Equal(calendar.Name, row.GetCellValue("Calendar"));
+            });
+        }
+
+        [Fact]
+        public void SelectingAnUndatedNoteInTheNoteListShowsItInTheDetailsPane()
+        {
+            WithMain(main =>
+            {
+                Owner calendar = main.CreateNewNoteCalendar("Notes " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                Appointment note = new Appointment(DateTime.MinValue, DateTime.MinValue);
+                note.Owner = calendar;
+                note.Tag = new SerializableNoteData(new NoteData { UID = Guid.NewGuid().ToString(), Details = "Call the plumber" });
+                main.CalendarInfo.Appointments.Add(note);
+                ControlNoteList list = main.NoteListView.ListView;
+                list.RefreshNoteList(true);
+                List<UltraGridRow> rows = new List<UltraGridRow>();
+                Call(list, "GetNoteRows", Field<UltraGrid>(list, "ultraGridNotes").Rows, rows);
+                UltraGridRow row = RowOf(rows, note);
+
+                row.Selected = true;
+                row.Activate();
+
+                Assert.Same(note, main.DetailsPane.CurrentObject);
             });
         }
 

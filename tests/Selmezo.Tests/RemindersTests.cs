@@ -161,6 +161,44 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void PopupReminder_DismissAllDismissesEveryReminderAndOpenOpensTheEvent()
+        {
+            using (Setup setup = new Setup())
+            {
+                Appointment second = setup.Main.CreateNewEvent(setup.Calendar);
+                second.Subject = "Lunch";
+                second.StartDateTime = DateTime.Now.AddMinutes(5);
+                second.EndDateTime = DateTime.Now.AddMinutes(50);
+                EventData data = Utilities.GetEventData(second);
+                data.Reminder = new ReminderSettings { Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" } };
+                second.Tag = new SerializableEventData(data);
+                second.Reminder.Enabled = true;
+                setup.Main.CalendarInfo.Appointments.Add(second);
+                try
+                {
+                    CheckReminders();
+                    FormReminders window = setup.Main.RemindersWindow;
+                    Assert.Equal(2, window.Reminders.Count);
+
+                    // Open: the event's editor shows.
+                    window.OpenItem(window.Reminders.IndexOf(setup.Event));
+                    Assert.Contains(Application.OpenForms.OfType<FormEvent>(), editor => editor.Visible);
+                    foreach (FormEvent editor in Application.OpenForms.OfType<FormEvent>().ToList())
+                        editor.Dispose();
+
+                    window.DismissAll();
+                    Assert.True(PopupStatus(setup.Event).Dismissed);
+                    Assert.True(PopupStatus(second).Dismissed);
+                    Assert.Null(setup.Main.RemindersWindow);
+                }
+                finally
+                {
+                    setup.Main.CalendarInfo.Appointments.Remove(second);
+                }
+            }
+        }
+
+        [Fact]
         public void PopupReminder_SnoozePastTheStart_WarnsAndCancelKeepsTheReminder()
         {
             using (Setup setup = new Setup())
@@ -215,6 +253,158 @@ namespace Selmezo.Tests
                     .Invoke(alert, new object[] { new MouseEventArgs(MouseButtons.Left, 1, alert.ClientSize.Width - 12, 12, 0) });
                 Assert.Empty(AlertWindows());
                 Assert.True(AlertStatus(setup.Event).Dismissed);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
+        }
+
+        [Fact]
+        public void EventEditor_ReminderTabShowsTheMomentFromTheEventsStart()
+        {
+            using (Setup setup = new Setup())
+            using (FormEvent editor = new FormEvent(setup.Main, setup.Event, true, "ACTION"))
+            {
+                ControlEventActionPopupReminder popup = Descendants(editor).OfType<ControlEventActionPopupReminder>().Single();
+                UltraLabel at = (UltraLabel)typeof(ControlEventActionPopupReminder).GetField("ultraLabelReminderAt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(popup);
+                DateTime expected = Utilities.GetAppointmentStartTime(setup.Event).AddMinutes(-15);
+                Assert.Equal(expected.ToShortDateString() + " " + expected.ToShortTimeString(), at.Text);
+            }
+        }
+
+        [Fact]
+        public void RecentReminders_OpenTaskOpensTheTaskEditor()
+        {
+            using (Setup setup = new Setup())
+            {
+                Owner taskCalendar = setup.Main.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                Appointment task = new Appointment(DateTime.Now.AddMinutes(10), DateTime.Now.AddMinutes(20));
+                task.Subject = "Pay invoice";
+                task.Owner = taskCalendar;
+                TaskData data = new TaskData { UID = Guid.NewGuid().ToString() };
+                data.Reminder = new ReminderSettings { Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" } };
+                task.Tag = new SerializableTaskData(data);
+                setup.Main.CalendarInfo.Appointments.Add(task);
+                try
+                {
+                    setup.Main.ShowPopupReminder(task, 0, false);
+                    bool opened = false;
+                    using (FormRecentReminders recent = new FormRecentReminders(setup.Main, setup.Main.CalendarInfo))
+                    using (Timer answer = new Timer { Interval = 100 })
+                    {
+                        Infragistics.Win.UltraWinListView.UltraListView list = (Infragistics.Win.UltraWinListView.UltraListView)typeof(FormRecentReminders)
+                            .GetField("ultraListViewRecentReminders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(recent);
+                        list.ActiveItem = list.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().First(item => item.Tag == task);
+                        answer.Tick += delegate
+                        {
+                            foreach (FormMessageBox box in Application.OpenForms.OfType<FormMessageBox>().ToList())
+                                box.DialogResult = DialogResult.No;
+                            FormTask editor = Application.OpenForms.OfType<FormTask>().FirstOrDefault();
+                            if (editor != null)
+                            {
+                                opened = true;
+                                editor.DialogResult = DialogResult.Cancel;
+                            }
+                        };
+                        answer.Start();
+                        // The user presses Open Task.
+                        typeof(FormRecentReminders).GetMethod("ultraButtonOpen_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(recent, new object[] { null, EventArgs.Empty });
+                    }
+                    Assert.True(opened);
+                }
+                finally
+                {
+                    setup.Main.CalendarInfo.Appointments.Remove(task);
+                    setup.Main.DeleteCalendar(taskCalendar, false, false);
+                }
+            }
+        }
+
+        [Fact]
+        public void RecentReminders_ListsTheReminderOfAnOccurrence()
+        {
+            using (Setup setup = new Setup())
+            {
+                Appointment series = setup.Main.CreateNewEvent(setup.Calendar);
+                series.Subject = "Daily check";
+                series.StartDateTime = DateTime.Now.AddMinutes(5);
+                series.EndDateTime = DateTime.Now.AddMinutes(35);
+                EventData data = Utilities.GetEventData(series);
+                data.Reminder = new ReminderSettings { Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" } };
+                series.Tag = new SerializableEventData(data);
+                series.Reminder.Enabled = true;
+                series.Recurrence = new AppointmentRecurrence();
+                series.Recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
+                setup.Main.CalendarInfo.Appointments.Add(series);
+                try
+                {
+                    CheckReminders();
+                    Appointment occurrence = setup.Main.RemindersWindow.Reminders.Single(a => a.Subject == "Daily check");
+                    Assert.Same(series, occurrence.RecurringAppointmentRoot);
+                    setup.Main.RemindersWindow.Dismiss(setup.Main.RemindersWindow.Reminders.IndexOf(occurrence));
+
+                    using (FormRecentReminders recent = new FormRecentReminders(setup.Main, setup.Main.CalendarInfo))
+                    {
+                        Infragistics.Win.UltraWinListView.UltraListView list = (Infragistics.Win.UltraWinListView.UltraListView)typeof(FormRecentReminders)
+                            .GetField("ultraListViewRecentReminders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(recent);
+                        Infragistics.Win.UltraWinListView.UltraListViewItem item = list.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>()
+                            .Single(i => ((Appointment)i.Tag).Subject == "Daily check");
+                        Assert.Same(occurrence, item.Tag);
+                        Assert.Equal(SR.GetString("POPUP_REMINDER_DISMISSED"), Convert.ToString(item.SubItems["Reminder"].Value));
+                    }
+                }
+                finally
+                {
+                    setup.Main.CalendarInfo.Appointments.Remove(series);
+                }
+            }
+        }
+
+        [Fact]
+        public void DesktopAlert_WithSpeakShowsTheVoiceTextWhereNoSpeechEngineIs()
+        {
+            using (Setup setup = new Setup())
+            {
+                EventData data = ProtoBuf.Serializer.DeepClone(Utilities.GetEventData(setup.Event));
+                data.Reminder.DesktopAlert.PlayVoiceReminder = true;
+                data.Reminder.DesktopAlert.VoiceReminderRepeatCount = 1;
+                data.Reminder.DesktopAlert.VoiceReminderTemplate = "Time for {0}";
+                setup.Event.Tag = new SerializableEventData(data);
+
+                setup.Main.ShowDesktopAlert(setup.Event, 0, false);
+                Assert.Contains(AlertWindows(), window => window.WindowInfo.Text == "Time for Budget review");
+            }
+        }
+
+        [Fact]
+        public void RecentReminders_ShownFromTheToolsMenuClosesInsteadOfHiding()
+        {
+            using (Setup setup = new Setup())
+            using (Timer close = new Timer { Interval = 200 })
+            {
+                bool? cancelled = null;
+                close.Tick += delegate
+                {
+                    FormRecentReminders recent = Application.OpenForms.OfType<FormRecentReminders>().FirstOrDefault(f => f.Visible);
+                    if (recent == null)
+                        return;
+                    close.Stop();
+                    FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    typeof(FormRecentReminders).GetMethod("FormRecentReminders_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(recent, new object[] { recent, closing });
+                    cancelled = closing.Cancel;
+                    recent.DialogResult = DialogResult.Cancel;
+                };
+                close.Start();
+                // Tools > Recent Reminders.
+                typeof(FormMain).GetMethod("ProcessItemToolClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(setup.Main, new object[] { "Recent Reminders" });
+                Assert.False(cancelled ?? true);
             }
         }
 

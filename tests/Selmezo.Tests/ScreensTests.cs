@@ -288,5 +288,89 @@ namespace Selmezo.Tests
                 }
             }
         }
+
+        private static Control FindTagged(Control parent, object tag)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                Control found = tag.Equals(control.Tag) ? control : FindTagged(control, tag);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void CalendarPane_ListsTheCategoriesAndPrioritiesFromTheStart()
+        {
+            using (FormMain main = new FormMain())
+            {
+                Infragistics.Win.UltraWinListView.UltraListView categories = (Infragistics.Win.UltraWinListView.UltraListView)Find(main.ControlCalendarItems, "ultraListViewCategories");
+                Infragistics.Win.UltraWinListView.UltraListView priorities = (Infragistics.Win.UltraWinListView.UltraListView)Find(main.ControlCalendarItems, "ultraListViewPriorities");
+                Assert.NotEqual(0, categories.Items.Count);
+                Assert.Equal(main.Categories.CategoryValues.Select(c => c.Name).Distinct().Count(), categories.Items.Count);
+                Assert.Equal(main.Priorities.PriorityValues.Length, priorities.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void ColorPicker_ShowsItsColourOnItsButton()
+        {
+            using (ControlColorPicker picker = new ControlColorPicker())
+            {
+                picker.CurrentColor = System.Drawing.Color.Red;
+                Control button = Find(picker, "ultraDropDownButtonColor");
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(button.Width, button.Height))
+                {
+                    button.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, button.Width, button.Height));
+                    // The swatch sits in the button's image area, at its left.
+                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), bitmap.GetPixel(10, button.Height / 2).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
+        public void CustomFields_AFieldMadeInTheNewFieldDialogShowsInTheEventEditorAndKeepsItsValue()
+        {
+            using (FormMain main = new FormMain())
+            {
+                Utilities.MainForm = main;
+                CustomField field;
+                using (FormNewCustomField dialog = new FormNewCustomField(new CustomFieldList()))
+                {
+                    dialog.Show();
+                    Find(dialog, "ultraTextEditorFieldName").Text = "Room";
+                    ((Infragistics.Win.UltraWinEditors.UltraComboEditor)Find(dialog, "ultraComboEditorFieldType")).Value = "Text";
+                    ((Button)Find(dialog, "ultraButtonOK")).PerformClick();
+                    field = dialog.CustomField;
+                }
+                Utilities.CustomFields.AddCustomField(DataType.DATA_EVENT, field);
+                try
+                {
+                    Infragistics.Win.UltraWinSchedule.Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Rooms", string.Empty, false, true, false));
+                    using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                    {
+                        editor.Show();
+                        Control customData = (Control)typeof(FormEvent).GetField("controlCustomData", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                        Control box = FindTagged(customData, field.UID);
+                        Assert.NotNull(box);
+                        box.Text = "B12";
+                        typeof(FormEvent).GetMethod("SaveWithErrorHandling", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
+                        for (int i = 0; i < 40 && Utilities.GetEventData(appointment).CustomData.Count == 0; i++)
+                        {
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(50);
+                        }
+                    }
+                    CustomData value = Utilities.GetEventData(appointment).CustomData.Single();
+                    Assert.Equal(field.UID, value.FieldId);
+                    Assert.Equal("B12", value.FieldValue);
+                }
+                finally
+                {
+                    Utilities.CustomFields.DeleteCustomField(DataType.DATA_EVENT, field.UID);
+                }
+            }
+        }
     }
 }

@@ -68,6 +68,35 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void SearchOnAllDates_FindsEventsOutsideToday()
+        {
+            WithMain(main =>
+            {
+                ProgramSettings.ViewEventSearchRange = "All dates";
+                Owner calendar = main.CreateNewCalendar("Search " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                string word = Guid.NewGuid().ToString("N");
+                Appointment later = AddEvent(main, calendar, "Later " + word);
+                later.StartDateTime = DateTime.Today.AddDays(40).AddHours(9);
+                later.EndDateTime = later.StartDateTime.AddHours(1);
+                Appointment today = AddEvent(main, calendar, "Today " + word);
+
+                // The user finds the text on all dates in the search window.
+                using (FormSearchPro search = new FormSearchPro(main, "Events"))
+                {
+                    search.Show();
+                    Assert.Equal("All dates", Find<UltraComboEditor>(search, "ultraComboEditorSearchRangeEvents").Value);
+                    Find<UltraComboEditor>(search, "ultraComboEditorText").Text = word;
+                    Find<UltraButton>(search, "ultraButtonFindEvents").PerformClick();
+                    main.Search(search.SearchText, search.SearchField, search.SearchType);
+                }
+
+                List<object> found = Objects(main.EventListView.ListView, "ultraGridEvents", "GetEventRows");
+                Assert.Contains(today, found);
+                Assert.Contains(later, found);
+            });
+        }
+
+        [Fact]
         public void TaskSearch_LooksOnlyInTheChosenField()
         {
             WithMain(main =>

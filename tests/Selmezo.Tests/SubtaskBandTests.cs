@@ -82,6 +82,52 @@ namespace Selmezo.Tests
             }
         }
 
+        [Fact]
+        public void SubtaskRowsFollowTheDataSourceWithoutReadingTheChildBandsAgain()
+        {
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previous = Utilities.MainForm;
+            try
+            {
+                using (FormMain main = new FormMain())
+                {
+                    Utilities.MainForm = main;
+                    Owner calendar = main.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, true, false);
+                    try
+                    {
+                        Appointment task = AddTask(main, calendar, "Move house", string.Empty);
+                        AddTask(main, calendar, "Pack the books", Utilities.GetTaskData(task).UID);
+                        ControlTaskList list = main.TaskListView.ListView;
+                        list.RefreshTaskList(true);
+                        UltraGrid grid = Field<UltraGrid>(list, "ultraGridTasks");
+                        UltraGridRow taskRow = grid.Rows.First(r => r.GetCellValue("Object") == task);
+                        Assert.True(taskRow.IsExpandable);
+                        ChildBandsCollection childBands = (ChildBandsCollection)typeof(UltraGridRow).GetProperty("ChildBands", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(taskRow);
+                        RowsCollection childRows = (RowsCollection)typeof(UltraGridChildBand).GetProperty("Rows", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(childBands[0]);
+                        Assert.Equal(1, childRows.Count);
+
+                        // a subtask row added to and deleted from the task's data row shows at once
+                        Infragistics.Win.UltraWinDataSource.UltraDataRow dataRow = (Infragistics.Win.UltraWinDataSource.UltraDataRow)taskRow.ListObject;
+                        Infragistics.Win.UltraWinDataSource.UltraDataRow added = dataRow.GetChildRows(0).Add();
+                        Assert.Equal(2, childRows.Count);
+                        Assert.Same(added, childRows[1].ListObject);
+                        dataRow.GetChildRows(0).Remove(added);
+                        Assert.Equal(1, childRows.Count);
+                    }
+                    finally
+                    {
+                        main.DeleteCalendar(calendar, false, false);
+                    }
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previous;
+                ErrorHandler.Silent = wasSilent;
+            }
+        }
+
         private static Appointment AddTask(FormMain main, Owner calendar, string subject, string parentId)
         {
             Appointment task = new Appointment(DateTime.Today, DateTime.Today);

@@ -226,6 +226,158 @@ namespace Selmezo.Tests
             return timer;
         }
 
+        private static string Env(string name, string fallback)
+        {
+            string value = Environment.GetEnvironmentVariable(name);
+            return string.IsNullOrEmpty(value) ? fallback : value;
+        }
+
+        private static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "SelmezoSyncTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static object Scalar(string sql, string name)
+        {
+            MySql.Data.MySqlClient.MySqlConnectionStringBuilder builder = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder
+            {
+                Server = Env("SELMEZO_MYSQL_HOST", "localhost"),
+                Port = uint.Parse(Env("SELMEZO_MYSQL_PORT", "3306")),
+                UserID = Env("SELMEZO_MYSQL_USER", "selmezo"),
+                Password = Env("SELMEZO_MYSQL_PASSWORD", "selmezo"),
+                Database = "SelmeZo",
+            };
+            using (MySql.Data.MySqlClient.MySqlConnection connection = new MySql.Data.MySqlClient.MySqlConnection(builder.ConnectionString))
+            using (MySql.Data.MySqlClient.MySqlCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = sql;
+                command.Parameters.AddWithValue("@name", name);
+                object value = command.ExecuteScalar();
+                return value is DBNull ? null : value;
+            }
+        }
+
+        /// <summary>
+        /// Points the settings at the shared database server of this machine (MariaDB, see README) with
+        /// categories, priorities and locations shared; stops the program's shared database and clears
+        /// the server setting when disposed.
+        /// </summary>
+        private sealed class SharedDatabaseSettings : IDisposable
+        {
+            private readonly LicenseUtil m_license = Utilities.LicenseUtil;
+
+            public SharedDatabaseSettings()
+            {
+                ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
+                Utilities.LicenseUtil = new LicenseUtil(1) { SystemKey = "test-system-key" };
+                ProgramSettings.DatabaseServerName = Env("SELMEZO_MYSQL_HOST", "localhost");
+                ProgramSettings.DatabaseServerPort = uint.Parse(Env("SELMEZO_MYSQL_PORT", "3306"));
+                ProgramSettings.DatabaseUsername = Env("SELMEZO_MYSQL_USER", "selmezo");
+                ProgramSettings.DatabaseEncryptedPassword = Encryption.EncryptDecrypt(Env("SELMEZO_MYSQL_PASSWORD", "selmezo"), "test-system-key", true);
+                ProgramSettings.ShareItemAttributes = true;
+            }
+
+            /// <summary>A new start of the program: it has no shared database running yet.</summary>
+            public void NewProgramStart()
+            {
+                typeof(Database).GetField("m_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            }
+
+            /// <summary>The program's poll of the server (the tick of its sync timer).</summary>
+            public void Poll()
+            {
+                typeof(Database).GetMethod("timer_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Database.Instance, new object[] { null, EventArgs.Empty });
+            }
+
+            public void Dispose()
+            {
+                Database.Instance.Shutdown();
+                // The next test to use the shared database starts it afresh (its sync timer runs again).
+                NewProgramStart();
+                ProgramSettings.DatabaseServerName = "";
+                ProgramSettings.ShareItemAttributes = false;
+                Utilities.LicenseUtil = m_license;
+            }
+        }
+
+        [Fact]
+        public void SharedDatabase_TheProgramConnectsToTheServerOfItsSettingsAsItsWindowLoads()
+        {
+            using (new ErrorLog())
+            using (SharedDatabaseSettings settings = new SharedDatabaseSettings())
+            {
+                ProgramSettings.DatabaseUsernameVerified = "";
+                settings.NewProgramStart();
+                using (FormMain main = new FormMain())
+                {
+                    main.Show();
+                    Application.DoEvents();
+                    // The server took the login: the options' server page now offers its log and Sync Now.
+                    Assert.Equal(ProgramSettings.DatabaseUsername, ProgramSettings.DatabaseUsernameVerified);
+                }
+            }
+        }
+
+        [Fact]
+        public void SharedDatabase_ACategoryAddedOnOneComputerIsAddedOnTheOtherAtItsNextPoll()
+        {
+            using (new ErrorLog())
+            using (SharedDatabaseSettings settings = new SharedDatabaseSettings())
+            {
+                string name = "Shared " + Guid.NewGuid().ToString("N");
+                long head;
+                settings.NewProgramStart();
+                using (FormMain first = new FormMain())
+                {
+                    Assert.True(Database.Instance.Reconnect(), Database.Instance.ConnectionError);
+                    head = Convert.ToInt64(Scalar("SELECT IFNULL(MAX(TransactionId), 0) FROM Transactions", null));
+                    ProgramSettings.DatabaseLastTransaction = head;
+                    first.Categories.AddCategory(name);
+                    settings.Poll();
+                    Assert.NotNull(Scalar("SELECT CategoryId FROM Categories WHERE CategoryName = @name", name));
+                    Database.Instance.Shutdown();
+                }
+
+                // The other computer: it lacks the category (taken out here unshared, the data folder
+                // being the one beside the program) and has read the server up to before the change.
+                ProgramSettings.DatabaseLastTransaction = head;
+                settings.NewProgramStart();
+                using (FormMain second = new FormMain())
+                {
+                    ProgramSettings.ShareItemAttributes = false;
+                    second.Categories.RemoveCategory(name);
+                    ProgramSettings.ShareItemAttributes = true;
+                    Assert.True(Database.Instance.Reconnect(), Database.Instance.ConnectionError);
+                    Assert.DoesNotContain(second.Categories.CategoryValues, c => c.Name == name);
+                    settings.Poll();
+                    Assert.Contains(second.Categories.CategoryValues, c => c.Name == name);
+                }
+            }
+        }
+
+        [Fact]
+        public void SharedDatabase_TheServerLogOfTheOptionsNamesTheCategoryAddedHere()
+        {
+            using (new ErrorLog())
+            using (SharedDatabaseSettings settings = new SharedDatabaseSettings())
+            {
+                string name = "Logged " + Guid.NewGuid().ToString("N");
+                settings.NewProgramStart();
+                using (FormMain main = new FormMain())
+                {
+                    Assert.True(Database.Instance.Reconnect(), Database.Instance.ConnectionError);
+                    main.Categories.AddCategory(name);
+                    settings.Poll();
+                    // What the options' View Log button opens.
+                    string log = File.ReadAllText(Database.Instance.GenerateLogFile());
+                    Assert.Contains("created category '" + name + "'.", log);
+                }
+            }
+        }
+
         [Fact]
         public void AddPublicCalendars_FromTheFileMenuAddsTheListedCalendarWithItsEvents()
         {

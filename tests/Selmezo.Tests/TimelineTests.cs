@@ -136,6 +136,87 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void AnAppointmentAddedToTheCalendarShowsInAnOpenTimelineAtOnce()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            UltraTimelineView view = CreateTimeline(info);
+            Assert.Empty(LaidOut<TimelineAppointmentElement>(view.UIElement));
+
+            Appointment added = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Added");
+
+            Assert.Contains(LaidOut<TimelineAppointmentElement>(view.UIElement), e => e.Appointment == added);
+            info.Appointments.Remove(added);
+            Assert.Empty(LaidOut<TimelineAppointmentElement>(view.UIElement));
+        }
+
+        [Fact]
+        public void DeletingAnAppointmentEditedInPlaceEndsItsEdit()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment appointment = info.Appointments.Add(Day.AddHours(9), Day.AddHours(10), "Edited");
+            UltraTimelineView view = CreateTimeline(info);
+            LaidOut<TimelineAppointmentElement>(view.UIElement);
+            info.SelectedAppointments.Add(appointment);
+            Assert.True(view.PerformAction(UltraTimelineViewAction.EnterEditMode));
+            Assert.Same(appointment, ((IEmbeddableEditorOwner)view).ActivityInEditMode);
+
+            info.Appointments.Remove(appointment);
+
+            Assert.Null(((IEmbeddableEditorOwner)view).ActivityInEditMode);
+        }
+
+        [Fact]
+        public void ScrollingForwardMovesTheTimeSlotsAndTheAppointmentsWithTheVisibleRange()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment appointment = info.Appointments.Add(Day.AddHours(10), Day.AddHours(11), "Ten");
+            UltraTimelineView view = CreateTimeline(info);
+            int before = LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == appointment).Rect.Left;
+
+            Assert.True(view.PerformAction(UltraTimelineViewAction.ScrollForwardOneInterval));
+
+            List<Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement> slots =
+                LaidOut<Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement>(view.UIElement);
+            Assert.Equal(view.VisibleDateTimeRange.StartDateTime, slots[0].DateTimeRange.StartDateTime);
+            Assert.Equal(before - slots[0].Rect.Width, LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == appointment).Rect.Left);
+        }
+
+        [Fact]
+        public void OnlyTheEdgesOfAnAppointmentResizeIt()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment appointment = info.Appointments.Add(Day.AddHours(10), Day.AddHours(12), "Resize");
+            UltraTimelineView view = CreateTimeline(info);
+            TimelineAppointmentElement element = LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == appointment);
+            Rectangle rect = element.Rect;
+            int y = rect.Y + rect.Height / 2;
+
+            Assert.False(element.PointInAdjustableArea(new Point(rect.X + rect.Width / 2, y)));
+            Assert.True(element.PointInAdjustableArea(new Point(rect.Right - 1, y)));
+            Assert.True(element.PointInAdjustableArea(new Point(rect.Left, y)));
+        }
+
+        [Fact]
+        public void DraggingTheRightEdgeOfAColumnToTheLeftNarrowsTheColumns()
+        {
+            UltraTimelineView view = CreateTimeline(new UltraCalendarInfo());
+            view.ColumnSizing = TimelineViewColumnSizing.Column;
+            view.ColumnWidth = 60;
+            Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement slot =
+                LaidOut<Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement>(view.UIElement)[1];
+            int before = slot.Rect.Width;
+            Point edge = new Point(slot.Rect.Right - 1, slot.Rect.Y + slot.Rect.Height / 2);
+            ControlUIElementBase main = (ControlUIElementBase)view.UIElement;
+
+            main.ProcessMouseDown(new MouseEventArgs(MouseButtons.Left, 1, edge.X, edge.Y, 0));
+            main.ProcessMouseMove(new MouseEventArgs(MouseButtons.Left, 0, edge.X - 10, edge.Y, 0));
+            main.ProcessMouseUp(new MouseEventArgs(MouseButtons.Left, 1, edge.X - 10, edge.Y, 0));
+
+            Assert.Equal(60, before);
+            Assert.Equal(50, view.ColumnWidth);
+        }
+
+        [Fact]
         public void DoubleClickOnAnEventInTheMainWindowsTimelineOpensTheEditorAndStartsNoInPlaceEdit()
         {
             if (!SR.IsInitialized)

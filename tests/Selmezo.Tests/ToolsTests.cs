@@ -69,12 +69,17 @@ namespace Selmezo.Tests
                 {
                     form.Show();
                     ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked = !prompt;
+                    ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownEndTime")).Value = TimeSpan.FromHours(17);
+                    ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownStartTime")).Value = TimeSpan.FromHours(8);
                     WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
                 }
                 Assert.Equal(!prompt, ProgramSettings.ShowDeletionPrompt);
                 using (FormOptions form = new FormOptions(new UltraCalendarInfo(), null))
                 {
                     Assert.Equal(!prompt, ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked);
+                    // The visible time range (the printed hours) is kept too.
+                    Assert.Equal(TimeSpan.FromHours(8), ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownStartTime")).Value);
+                    Assert.Equal(TimeSpan.FromHours(17), ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownEndTime")).Value);
                 }
             }
             finally
@@ -148,6 +153,65 @@ namespace Selmezo.Tests
             {
                 form.Show();
                 Assert.True(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void SpellChecker_TheWordListChosenOnTheDictionaryScreenFlagsAWordNotInIt()
+        {
+            if (!SR.IsInitialized)
+            {
+                LanguageFile english = new LanguageFile();
+                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
+                english.LanguageCode = "en";
+                typeof(SR).GetField("m_defaultLanguage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, english);
+                SR.CurrentLanguage = english;
+            }
+            ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
+            string dictionary = Path.Combine(TempDir(), "words.dic");
+            File.WriteAllLines(dictionary, new[] { "2", "Hello", "world" });
+            const System.Reflection.BindingFlags ANY = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            using (FormMain main = new FormMain())
+            {
+                Utilities.MainForm = main;
+                // The dictionary screen: another language, its word-list file, OK.
+                using (FormSpellCheckerDictionary screen = new FormSpellCheckerDictionary())
+                {
+                    screen.Show();
+                    Find(screen, "ultraTextEditorFile").Text = dictionary;
+                    ((Infragistics.Win.UltraWinEditors.UltraOptionSet)Find(screen, "ultraOptionSetLanguage")).CheckedIndex = 1;
+                    typeof(FormSpellCheckerDictionary).GetMethod("ultraButtonOK_Click", ANY).Invoke(screen, new object[] { screen, EventArgs.Empty });
+                }
+                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Spelling", string.Empty, false, true, false));
+                using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                {
+                    editor.Show();
+                    object description = typeof(FormEvent).GetField("controlTextEditorDescription", ANY).GetValue(editor);
+                    object formatted = description.GetType().GetField("controlFormattedTextEditor", ANY).GetValue(description);
+                    SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor html = (SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor)formatted.GetType().GetField("winFormHtmlEditor", ANY).GetValue(formatted);
+                    html.BodyHtml = "<p>Helo world</p>";
+                    string flagged = null;
+                    using (Timer timer = new Timer())
+                    {
+                        timer.Interval = 100;
+                        timer.Tick += delegate
+                        {
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is FormMessageBox || f is FormSpellChecker)).ToList())
+                            {
+                                FormSpellChecker dialog = box as FormSpellChecker;
+                                if (dialog != null && flagged == null)
+                                    flagged = dialog.Context == null ? "" : dialog.Context.CurrentWord;
+                                box.DialogResult = DialogResult.Cancel;
+                                box.Close();
+                            }
+                        };
+                        timer.Start();
+                        Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbars = (Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)formatted.GetType().GetField("ultraToolbarsManager", ANY).GetValue(formatted);
+                        object tool = toolbars.Tools["Run Spell Checker"];
+                        tool.GetType().GetMethods(ANY).First(m => m.Name == "OnClick" && m.GetParameters().Length == 0).Invoke(tool, null);
+                    }
+                    Assert.Equal("Helo", flagged);
+                }
             }
         }
     }

@@ -55,10 +55,14 @@ namespace Infragistics.Win
 		/// <summary>True if a bar is drawn while sizing.</summary>
 		protected virtual bool DrawAdjustmentBarWhileSizing { get { return true; } }
 
-		/// <summary>True if the point is in the adjustable area (the whole element by default).</summary>
+		/// <summary>True if the point is in the adjustable area: the 3-pixel band along each border that starts an adjustment.</summary>
 		public override bool PointInAdjustableArea(Point point)
 		{
-			return this.Adjustable && this.Rect.Contains(point);
+			Rectangle r = this.Rect;
+			if (!this.Adjustable || !r.Contains(point))
+				return false;
+			return (this.supportsLeftRight && ((point.X < r.Left + 3 && this.SupportsLeftRightAdjustmentsFromLeftBorder) || (point.X >= r.Right - 3 && this.SupportsLeftRightAdjustmentsFromRightBorder)))
+				|| (this.supportsUpDown && ((point.Y < r.Top + 3 && this.SupportsUpDownAdjustmentsFromTopBorder) || point.Y >= r.Bottom - 3));
 		}
 
 		/// <summary>The cursor over the adjustable area.</summary>
@@ -83,11 +87,12 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>How far the element may move from the point.</summary>
+		/// <summary>How far the element may move from the point (the left and up limits are negative deltas).</summary>
 		public virtual void GetAdjustmentRange(Point point, out UIElementAdjustmentRangeParams range)
 		{
 			range = new UIElementAdjustmentRangeParams();
-			range.maxDeltaLeft = range.maxDeltaRight = range.maxDeltaUp = range.maxDeltaDown = int.MaxValue / 2;
+			range.maxDeltaRight = range.maxDeltaDown = int.MaxValue / 2;
+			range.maxDeltaLeft = range.maxDeltaUp = -(int.MaxValue / 2);
 		}
 
 		/// <summary>Applies a finished adjustment.</summary>
@@ -142,8 +147,8 @@ namespace Infragistics.Win
 		{
 			if (!this.adjusting)
 				return;
-			int dx = Math.Max(-this.range.maxDeltaLeft, Math.Min(this.range.maxDeltaRight, e.X - this.startPoint.X));
-			int dy = Math.Max(-this.range.maxDeltaUp, Math.Min(this.range.maxDeltaDown, e.Y - this.startPoint.Y));
+			int dx = Math.Max(this.range.maxDeltaLeft, Math.Min(this.range.maxDeltaRight, e.X - this.startPoint.X));
+			int dy = Math.Max(this.range.maxDeltaUp, Math.Min(this.range.maxDeltaDown, e.Y - this.startPoint.Y));
 			if (!this.SupportsLeftRightAdjustmentsFromPoint(this.startPoint)) dx = 0;
 			if (!this.SupportsUpDownAdjustmentsFromPoint(this.startPoint)) dy = 0;
 			if (dx != this.delta.X) this.OnNewDeltaX(dx);

@@ -44,6 +44,21 @@ namespace Infragistics.Win.Misc
 		/// <summary>Gets or sets the draw filter.</summary>
 		public IUIElementDrawFilter DrawFilter { get; set; }
 
+		/// <summary>Paints the button; the draw filter may paint its image area (ImageSize, at the left).</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (this.DrawFilter == null)
+				return;
+			Size size = this.ImageSize.IsEmpty ? new Size(16, 16) : this.ImageSize;
+			UIElement image = new Infragistics.Win.ImageAndTextUIElement.ImageAndTextDependentImageUIElement(null, null);
+			image.Rect = new Rectangle(4, (this.Height - size.Height) / 2, size.Width, size.Height);
+			UIElementDrawParams drawParams = new UIElementDrawParams(image, e.Graphics, image.Rect, AlphaBlendMode.Optimized);
+			DrawPhase phases = this.DrawFilter.GetPhasesToFilter(ref drawParams);
+			if (phases != DrawPhase.None)
+				this.DrawFilter.DrawElement(phases, ref drawParams);
+		}
+
 		/// <summary>Drops the popup item down under the button.</summary>
 		protected override void OnClick(EventArgs e)
 		{

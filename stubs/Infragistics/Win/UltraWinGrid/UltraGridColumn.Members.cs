@@ -415,8 +415,24 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>ShouldCheckForImageCellValue (kept as set).</summary>
 		internal bool ShouldCheckForImageCellValue { get; set; }
 
-		/// <summary>SortIndicator (kept as set).</summary>
-		internal SortIndicator SortIndicator { get; set; }
+		/// <summary>The column's sort direction; a direction set on a column of a bound grid's band sorts the band's rows by it
+		/// (the column joins the band's sorted columns).</summary>
+		internal SortIndicator SortIndicator
+		{
+			get { return this.sortIndicator; }
+			set
+			{
+				this.sortIndicator = value;
+				if ( this.sorting || ( value != SortIndicator.Ascending && value != SortIndicator.Descending ) || this.Band == null || this.Band.Layout == null || this.Band.Layout.Grid == null )
+					return;
+				this.sorting = true;
+				try { this.Band.SortedColumns.Add( this, value == SortIndicator.Descending, this.IsGroupByColumn ); }
+				finally { this.sorting = false; }
+			}
+		}
+
+		private SortIndicator sortIndicator;
+		private bool sorting;
 
 		/// <summary>Style (kept as set).</summary>
 		internal ColumnStyle Style { get; set; }

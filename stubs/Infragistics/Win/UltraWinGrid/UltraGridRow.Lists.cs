@@ -68,9 +68,11 @@ namespace Infragistics.Win.UltraWinGrid
 						row.ExpandAll();
 		}
 
-		/// <summary>Puts the row where the band's sort puts it (the rows are sorted when shown).</summary>
+		/// <summary>Puts the row where the band's sort puts it (its rows are sorted again).</summary>
 		public void RefreshSortPosition()
 		{
+			if ( this.ParentCollection != null )
+				this.ParentCollection.ApplySort();
 		}
 	}
 }

@@ -104,10 +104,10 @@ namespace Infragistics.Win.UltraWinGrid
 							child.Band = band;
 							child.Rows = child.TopLevelRows = new RowsCollection( band, this );
 							( this.childBands ?? ( this.childBands = new ChildBandsCollection() ) ).InternalAdd( child );
+							Infragistics.Win.UltraWinDataSource.UltraDataRow dataRow = this.ListObject as Infragistics.Win.UltraWinDataSource.UltraDataRow;
+							if ( dataRow != null && dataRow.Band != null && dataRow.Band.ChildBands.Exists( band.Key ) )
+								this.FollowChildRows( child.Rows, dataRow.GetChildRows( band.Key ) );
 						}
-						Infragistics.Win.UltraWinDataSource.UltraDataRow dataRow = this.ListObject as Infragistics.Win.UltraWinDataSource.UltraDataRow;
-						if ( dataRow != null && dataRow.Band != null && dataRow.Band.ChildBands.Exists( band.Key ) )
-							this.SyncChildRows( child.Rows, dataRow.GetChildRows( band.Key ) );
 					}
 				}
 				return this.childBands;
@@ -116,6 +116,32 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		private ChildBandsCollection childBands;
+
+		/// <summary>Makes the rows follow the data rows now and each time rows are added to, removed from or changed in them
+		/// (a changed row takes its sorted place), until this row or a row above it has left the grid.</summary>
+		private void FollowChildRows( RowsCollection rows, Infragistics.Win.UltraWinDataSource.UltraDataRowsCollection dataRows )
+		{
+			this.SyncChildRows( rows, dataRows );
+			ListChangedEventHandler handler = null;
+			handler = delegate( object sender, ListChangedEventArgs e )
+			{
+				UltraGridRow top = this;
+				while ( top.ParentRow != null && top.Index >= 0 )
+					top = top.ParentRow;
+				UltraGridBase grid = this.GetGrid();
+				if ( top.Index < 0 || grid == null || top.ParentCollection != grid.Rows )
+					dataRows.ListChanged -= handler;
+				else
+				{
+					if ( e.ListChangedType == ListChangedType.ItemChanged )
+						rows.ApplySort();
+					else
+						this.SyncChildRows( rows, dataRows );
+					grid.Invalidate();
+				}
+			};
+			dataRows.ListChanged += handler;
+		}
 
 		/// <summary>Makes the rows follow the data rows: a row kept for each data row it had, a new one for a new data row.</summary>
 		private void SyncChildRows( RowsCollection rows, IList dataRows )

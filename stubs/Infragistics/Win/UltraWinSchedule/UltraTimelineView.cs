@@ -1,4 +1,4 @@
-// Stand-in for the missing rest of the control library: the rest of the timeline view that the program calls and no part holds (public BeginInit and EndInit).
+// Stand-in for the missing rest of the control library: the rest of the timeline view that the program calls and no part holds (public BeginInit and EndInit, the calendar info's change notifications).
 using System;
 using System.ComponentModel;
 
@@ -17,6 +17,31 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void EndInit()
 		{
 			( (ISupportInitialize)this ).EndInit();
+		}
+
+		/// <summary>
+		/// Hooks the calendar info's changes: each is passed on as a property change of the view, so
+		/// its metrics drop what the change touches and its elements are laid out again (a new,
+		/// changed or removed appointment shows at once).
+		/// </summary>
+		protected override void OnCalendarInfoAttach( UltraCalendarInfo newInfo, UltraCalendarInfo oldInfo )
+		{
+			if ( oldInfo != null )
+				oldInfo.CalendarInfoChanged -= this.OnCalendarInfoChanged;
+			if ( newInfo != null )
+				newInfo.CalendarInfoChanged += this.OnCalendarInfoChanged;
+			base.OnCalendarInfoAttach( newInfo, oldInfo );
+		}
+
+		private void OnCalendarInfoChanged( object sender, CalendarInfoChangedEventArgs e )
+		{
+			if ( this.IsDisposedOrDisposing || e.PropChangeInfo == null )
+				return;
+			// An appointment removed while its subject is edited in place takes its edit box with it.
+			Appointment edited = ( (IEmbeddableEditorOwner)this ).ActivityInEditMode as Appointment;
+			if ( edited != null && !this.CalendarInfo.Appointments.ContainsInstance( edited ) )
+				this.EmbeddableEditorManager.ExitEditMode( true, false );
+			this.NotifyPropChange( e.PropChangeInfo.PropId, e.PropChangeInfo );
 		}
 	}
 }

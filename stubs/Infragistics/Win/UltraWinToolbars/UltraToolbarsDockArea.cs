@@ -156,6 +156,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 				else
 				{
+					this.SizeSprings(strip);
 					int height = this.Width > 0 ? strip.GetPreferredSize(new Size(this.Width, 0)).Height : strip.PreferredSize.Height;
 					strip.SetBounds(0, extent, this.Width, height);
 					extent += height;
@@ -165,6 +166,37 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.Width = extent;
 			else if (!vertical && this.Height != extent)
 				this.Height = extent;
+		}
+
+		/// <summary>Gives the free room of a horizontal toolbar to its spring tools, in equal shares over the widths their contents need.</summary>
+		private void SizeSprings(ToolStrip strip)
+		{
+			List<ToolStripItem> springs = new List<ToolStripItem>();
+			foreach (ToolStripItem item in strip.Items)
+			{
+				ToolBase tool = item.Tag as ToolBase;
+				if (item.Available && tool != null && (tool.InstanceProps.Spring == DefaultableBoolean.True || tool.SharedProps.Spring))
+				{
+					springs.Add(item);
+					item.AutoSize = true;
+				}
+			}
+			if (springs.Count == 0)
+				return;
+			// The strip lays its tools out at their own widths first; what the row leaves is shared out.
+			strip.Width = this.Width;
+			strip.PerformLayout();
+			int free = this.Width - strip.Padding.Horizontal - 1;
+			foreach (ToolStripItem item in strip.Items)
+				if (item.Available)
+					free -= item.Width + item.Margin.Horizontal;
+			foreach (ToolStripItem item in springs)
+			{
+				int width = item.Width;
+				item.AutoSize = false;
+				item.Width = width + System.Math.Max(0, free / springs.Count);
+			}
+			strip.PerformLayout();
 		}
 
 		/// <summary>A toolbar's tools changed (a caption, an image, a tool shown or hidden): the rows are laid out again if it needs another size.</summary>
@@ -210,6 +242,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			strip.Tag = toolbar;
 			strip.Text = toolbar.Text;
 			strip.GripStyle = ToolStripGripStyle.Hidden;
+			ToolbarSettings settings = toolbar.Settings;
+			if (settings.PaddingLeft > 0 || settings.PaddingTop > 0 || settings.PaddingRight > 0 || settings.PaddingBottom > 0)
+				strip.Padding = new Padding(settings.PaddingLeft, settings.PaddingTop, settings.PaddingRight, settings.PaddingBottom);
 			if (this.manager.ImageSizeSmall.Width > 0)
 				strip.ImageScalingSize = this.manager.ImageSizeSmall;
 			foreach (ToolBase tool in toolbar.Tools)

@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 		private UltraTimelineView TimelineView { get { return this.Control as UltraTimelineView; } }
 
-		/// <summary>Lays out the client area inside the borders, leaving room for the scroll bars.</summary>
+		/// <summary>Lays out the client area inside the borders, leaving room for the scroll bars; the columns are placed anew for the current scroll position.</summary>
 		protected override void PositionChildElements()
 		{
 			UIElementsCollection oldElements = this.ChildElements;
@@ -38,6 +38,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			if ( clientArea == null )
 				clientArea = new ClientAreaUIElement( this );
 
+			control.ScrollManager.ClearColumnPositionCache();
 			TimelineViewMetrics metrics = control.Metrics;
 			Rectangle client = metrics.ClientArea;
 			clientArea.Rect = client;
@@ -53,6 +54,16 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				int top = client.Top + metrics.ColumnHeaderAreaHeight;
 				this.AddScrollBar( oldElements, control.ScrollManager.VScrollBarInfo, new Rectangle( client.Right, top, vWidth, Math.Max( 0, client.Bottom - top ) ) );
 			}
+			DirtyTree( clientArea );
+		}
+
+		/// <summary>Marks an element and its reused descendants to be laid out again (the view relays out as a whole, so its activities follow the calendar info).</summary>
+		private static void DirtyTree( UIElement element )
+		{
+			element.DirtyChildElements( false );
+			if ( element.childElementsCollection != null )
+				foreach ( UIElement child in element.childElementsCollection )
+					DirtyTree( child );
 		}
 
 		private void AddScrollBar( UIElementsCollection oldElements, Infragistics.Win.UltraWinScrollBar.ScrollBarInfo info, Rectangle rect )
@@ -94,27 +105,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			return null;
 		}
 
-		/// <summary>
-		/// Whether a press on an activity or a time slot lands on its resize edge (the few pixels at
-		/// its left and right); elsewhere such a press selects instead of resizing.
-		/// </summary>
-		private bool IsResizePress( Point point )
-		{
-			for ( UIElement element = this.ElementFromPoint( point ); element != null; element = element.Parent )
-			{
-				if ( element is ActivityUIElementBase || element is TimeSlotUIElement )
-				{
-					Rectangle rect = element.Rect;
-					return point.X <= rect.Left + 3 || point.X >= rect.Right - 4;
-				}
-			}
-			return true;
-		}
-
 		/// <summary>Lets the element under the mouse handle the press, then the selection strategy of its selectable item.</summary>
 		public override bool ProcessMouseDown( MouseEventArgs e )
 		{
-			bool handled = this.IsResizePress( e.Location ) && base.ProcessMouseDown( e );
+			bool handled = base.ProcessMouseDown( e );
 			if ( this.CaptureElement != null )
 				return handled;
 
@@ -186,7 +180,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				}
 			}
 			if ( element != null )
-				element.InternalDoubleClick( this.IsResizePress( point ) && element.PointInAdjustableArea( point ) );
+				element.InternalDoubleClick( element.PointInAdjustableArea( point ) );
 		}
 
 		/// <summary>Tells the view the mouse left the element it was over.</summary>
