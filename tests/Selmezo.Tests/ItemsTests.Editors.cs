@@ -141,6 +141,28 @@ namespace Selmezo.Tests
                 }
             });
         }
+        [Fact]
+        public void WeekView_TheDeleteKeyDeletesTheSelectedOccurrence()
+        {
+            WithMainForm(main =>
+            {
+                main.Show();
+                UltraCalendarInfo info = main.CalendarInfo;
+                Appointment root = new Appointment(DateTime.Today.AddHours(10), DateTime.Today.AddHours(11));
+                root.Owner = main.CreateNewCalendar("Daily", string.Empty, false, false, false);
+                root.Recurrence = new AppointmentRecurrence();
+                root.Recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
+                info.Appointments.Add(root);
+                Appointment occurrence = info.GetAppointmentsInRange(DateTime.Today.AddDays(1), DateTime.Today.AddDays(2).AddTicks(-1)).Cast<Appointment>().Single(a => a.RecurringAppointmentRoot == root);
+                info.BeforeRecurringAppointmentDeleted += (s, e) => e.RecurrenceEditType = RecurrenceEditType.Occurrence;
+                info.SelectedAppointments.Add(occurrence);
+                UltraWeekView view = Field<FormWeekView>(main, "m_formWeekView").WeekViewGrid;
+                typeof(Control).GetMethod("OnKeyDown", ANY).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) });
+                Assert.Empty(info.GetAppointmentsInRange(DateTime.Today.AddDays(1), DateTime.Today.AddDays(2).AddTicks(-1)).Cast<Appointment>().Where(a => !a.IsRemoved));
+                Assert.Contains(root, info.Appointments.Cast<Appointment>());
+            });
+        }
+
             [Fact]
         public void ContactGroups_TheAddedGroupIsRenamedInPlace()
         {

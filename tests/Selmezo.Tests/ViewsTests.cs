@@ -279,6 +279,50 @@ namespace Selmezo.Tests
             }
         }
 
+        [Fact]
+        public void MonthView_WithWeekNumbersShownDrawsEachWeeksNumberByTheCalendarsFirstDayOfWeek()
+        {
+            bool showWeekNumbers = ProgramSettings.ShowWeekNumbers;
+            bool showWeekHeader = ProgramSettings.ShowWeekHeader;
+            using (FormMain form = new FormMain())
+            {
+                FirstDayOfWeek firstDay = form.CalendarInfo.FirstDayOfWeek;
+                try
+                {
+                    ProgramSettings.ShowWeekNumbers = true;
+                    ProgramSettings.ShowWeekHeader = false;
+                    form.CalendarInfo.FirstDayOfWeek = FirstDayOfWeek.Monday;
+                    form.Show();
+                    ClickViewCommand(form, "Month View");
+                    UltraMonthViewSingle monthView = FindControl<UltraMonthViewSingle>(form.ActiveMdiChild);
+                    ((FormMonthView)form.ActiveMdiChild).UpdateWeekHeader();
+                    monthView.UIElement.VerifyChildElements(true);
+
+                    List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekNumberUIElement> headers = new List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekNumberUIElement>();
+                    Collect(monthView.UIElement, headers);
+                    Assert.Equal(monthView.VisibleWeeks, headers.Count);
+                    for (int i = 0; i < headers.Count; i++)
+                    {
+                        List<TextUIElement> texts = new List<TextUIElement>();
+                        Collect(headers[i], texts);
+                        Assert.Single(texts);
+                        int expected = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(
+                            monthView.FirstVisibleDay.Date.AddDays(7 * i), System.Globalization.CalendarWeekRule.FirstDay, System.DayOfWeek.Monday);
+                        Assert.Equal(expected.ToString(), texts[0].Text);
+                        // The number is drawn only inside the text element's rectangle.
+                        Assert.True(headers[i].Rect.Contains(texts[0].Rect) && texts[0].Rect.Width > 0 && texts[0].Rect.Height > 0, "week number " + expected + " has no room: " + texts[0].Rect);
+                    }
+                }
+                finally
+                {
+                    form.CalendarInfo.FirstDayOfWeek = firstDay;
+                    ProgramSettings.ShowWeekNumbers = showWeekNumbers;
+                    ProgramSettings.ShowWeekHeader = showWeekHeader;
+                    form.Hide();
+                }
+            }
+        }
+
         private static List<T> FindAll<T>(Control parent) where T : Control
         {
             List<T> found = new List<T>();

@@ -646,11 +646,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.AlignTextUIElement(element, alignment);
 		}
 
-		/// <summary>Sets a text element's alignment.</summary>
+		/// <summary>Sets a text element's alignment; the text fills its parent's inside.</summary>
 		internal void AlignTextUIElement(TextUIElement element, ContentAlignment alignment)
 		{
 			if (element == null)
 				return;
+			if (element.Parent != null)
+				element.Rect = element.Parent.RectInsideBorders;
 			int v = (int)alignment;
 			int bit = 0;
 			while (v > 1) { v >>= 1; bit++; }
@@ -1475,8 +1477,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			foreach (Note n in this.CalendarInfo.SelectedNotes)
 				notes.Add(n);
 			foreach (Appointment a in appointments)
-				if (!a.LockedResolved)
+			{
+				if (a.LockedResolved)
+					continue;
+				// An occurrence is not in the collection: the calendar asks which to delete.
+				if (a.RecurringAppointmentRoot != null)
+					this.CalendarInfo.DeleteRecurringAppointment(a);
+				else
 					this.CalendarInfo.Appointments.Remove(a);
+			}
 			foreach (Note n in notes)
 				this.CalendarInfo.Notes.Remove(n);
 			this.DirtyControlChildElements(true);
