@@ -168,6 +168,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.Height = extent;
 		}
 
+		/// <summary>True if the tool takes a share of its row's free room (its instance or shared Spring).</summary>
+		private static bool IsSpring(ToolBase tool)
+		{
+			return tool.InstanceProps.Spring == DefaultableBoolean.True || tool.SharedProps.Spring;
+		}
+
 		/// <summary>Gives the free room of a horizontal toolbar to its spring tools, in equal shares over the widths their contents need.</summary>
 		private void SizeSprings(ToolStrip strip)
 		{
@@ -175,7 +181,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (ToolStripItem item in strip.Items)
 			{
 				ToolBase tool = item.Tag as ToolBase;
-				if (item.Available && tool != null && (tool.InstanceProps.Spring == DefaultableBoolean.True || tool.SharedProps.Spring))
+				if (item.Available && tool != null && IsSpring(tool))
 				{
 					springs.Add(item);
 					item.AutoSize = true;
@@ -252,7 +258,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (tool.InstanceProps.IsFirstInGroup && strip.Items.Count > 0)
 					strip.Items.Add(new ToolStripSeparator());
 				ToolStripItem item = tool.GetItem(toolbar.IsMainMenuBar);
-				if (tool.InstanceProps.Spring == DefaultableBoolean.True || tool.SharedProps.Spring)
+				if (IsSpring(tool))
 					item.Overflow = ToolStripItemOverflow.Never;
 				strip.Items.Add(item);
 			}

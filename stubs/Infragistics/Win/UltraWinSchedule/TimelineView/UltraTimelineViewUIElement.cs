@@ -54,16 +54,8 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				int top = client.Top + metrics.ColumnHeaderAreaHeight;
 				this.AddScrollBar( oldElements, control.ScrollManager.VScrollBarInfo, new Rectangle( client.Right, top, vWidth, Math.Max( 0, client.Bottom - top ) ) );
 			}
-			DirtyTree( clientArea );
-		}
-
-		/// <summary>Marks an element and its reused descendants to be laid out again (the view relays out as a whole, so its activities follow the calendar info).</summary>
-		private static void DirtyTree( UIElement element )
-		{
-			element.DirtyChildElements( false );
-			if ( element.childElementsCollection != null )
-				foreach ( UIElement child in element.childElementsCollection )
-					DirtyTree( child );
+			// The reused elements are laid out again too, so the activities follow the calendar info.
+			Infragistics.Win.UltraWinSchedule.MonthViewSingle.MonthAreaUIElement.DirtyTree( clientArea );
 		}
 
 		private void AddScrollBar( UIElementsCollection oldElements, Infragistics.Win.UltraWinScrollBar.ScrollBarInfo info, Rectangle rect )
