@@ -252,10 +252,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				if (this.resetTimeSlotScrollBarMetrics)
 				{
-					// One page equals the number of visible slots. The maximum is the largest
+					// One page equals the number of visible slots. The maximum is the last slot, so
+					// the largest value a drag reaches (maximum less a page plus one) is the largest
 					// first index that still fills the view.
 					this.timeSlotScrollBar.LargeChange = this.TotalVisibleTimeSlots;
-					this.timeSlotScrollBar.Initialize(0, this.LargestAllowableFirstVisibleTimeSlotIndex,
+					this.timeSlotScrollBar.Initialize(0, this.LargestAllowableFirstVisibleTimeSlotIndex + this.timeSlotScrollBar.LargeChange - 1,
 						1, this.timeSlotScrollBar.LargeChange);
 
 					// Clamp before assigning Value so that a shrunken range never receives an

@@ -136,8 +136,10 @@ namespace Pribedex.Applications.Selmezo
             ContactData contact = new ContactData();
             contact.UID = System.Guid.NewGuid().ToString();
             contact.TimeStampTicks = Utilities.GetCurrentTimestamp().Ticks;
-            // Reading DefaultGroup is what Groups falls back to when no group exists yet.
-            contact.Group = Utilities.MainForm.Contacts.DefaultGroup;
+            // On a fresh book the default group is only made when Groups is first read, so read
+            // Groups before DefaultGroup.
+            if (Utilities.MainForm.Contacts.Groups.Count > 0)
+                contact.Group = Utilities.MainForm.Contacts.DefaultGroup;
             return contact;
         }
 

@@ -95,7 +95,7 @@ namespace Pribedex.Applications.Selmezo
                                             updateNeeded = true;
                                             break;
                                         }
-                                        else if (calendar.Name != node.Text)
+                                        else if (calendar.Name != node.Text || calendar.Visible != (node.CheckedState == CheckState.Checked))
                                         {
                                             updateNeeded = true;
                                             break;
@@ -341,8 +341,9 @@ namespace Pribedex.Applications.Selmezo
                     }
 
                     // Checkbox states are synced after any rebuild, and also when nothing was
-                    // rebuilt.
+                    // rebuilt; the filter summary follows them.
                     UpdateCalendarCheckboxes();
+                    UpdateFilterLabel();
 
                     // Expansion is restored from the saved collapsed-group names, so groups
                     // default to expanded. This runs after the rebuild because new group nodes

@@ -297,14 +297,16 @@ namespace Pribedex.Applications.Selmezo
                     // current name.
                     e.Item.Key = newValue;
 
-                    if (Utilities.MainForm.Contacts.Groups.Contains(oldValue))
-                    {
-                        Utilities.MainForm.Contacts.Groups.Remove(oldValue);
-                    }
-                    
+                    // The new name is added before the old one is removed: each read of Groups
+                    // adds back a name that a contact still holds.
                     if(!Utilities.MainForm.Contacts.Groups.Contains(newValue))
                     {
                         Utilities.MainForm.Contacts.Groups.Add(newValue);
+                    }
+
+                    if (Utilities.MainForm.Contacts.Groups.Contains(oldValue))
+                    {
+                        Utilities.MainForm.Contacts.Groups.Remove(oldValue);
                     }
 
                     // Renaming the default group keeps it as the default, and this must happen
@@ -314,10 +316,11 @@ namespace Pribedex.Applications.Selmezo
                         Utilities.MainForm.Contacts.DefaultGroup = newValue;
                     }
 
-                    this.RefreshDefaultGroupEditor();
-
-                    // Contacts are moved to the new name and the contact list is saved.
+                    // Contacts are moved to the new name and the contact list is saved, before
+                    // the refresh reads Groups again.
                     ReassignGroup(oldValue, newValue);
+
+                    this.RefreshDefaultGroupEditor();
                 }
             }
             catch(Exception ex)

@@ -82,7 +82,9 @@ namespace Pribedex.Applications.Selmezo
 						break;
 
 					case "Save":
-						await Save();
+						// A new event that was added stays in the calendar: saving again edits it.
+						if (await Save() && m_closeForm)
+							m_isExistingAppointment = true;
 						break;
 
 					case "Save and New Event":

@@ -705,14 +705,9 @@ namespace Pribedex.Applications.Selmezo
                         {
                             if (prompt && question.ShowDialog(this) != DialogResult.OK)
                                 continue;
-                            if (!prompt || question.Selection == RecurringEventSelection.OCCURRENCE)
-                            {
-                                appointment.IsRemoved = true;
-                                deleted++;
-                                continue;
-                            }
+                            if (prompt && question.Selection != RecurringEventSelection.OCCURRENCE)
+                                appointment = appointment.RecurringAppointmentRoot;
                         }
-                        appointment = appointment.RecurringAppointmentRoot;
                     }
                     undo.DeleteEvent(appointment);
                     // Removing it from the calendar disposes it too.

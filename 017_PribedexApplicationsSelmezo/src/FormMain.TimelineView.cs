@@ -14,6 +14,10 @@ namespace Pribedex.Applications.Selmezo
         {
             m_formTimelineView = new FormTimelineView();
             m_formTimelineView.CalendarInfo = m_calendarInfo;
+            m_formTimelineView.KeyDown += (sender, e) => KeyEvent(false, e);
+            // A drag of items goes to BeginDrag and EndDrag (FormMain.Undo.cs), as in the day, week and month views.
+            m_formTimelineView.AppointmentsDragging += View_AppointmentsDragging;
+            m_formTimelineView.AppointmentsDragDrop += View_AppointmentsDragDrop;
             AddView("Timeline View", m_formTimelineView);
         }
 

@@ -76,6 +76,10 @@ namespace Pribedex.Applications.Selmezo
                 m_formWeekView.AppointmentsDragDrop += View_AppointmentsDragDrop;
                 m_formMonthView.AppointmentsDragging += View_AppointmentsDragging;
                 m_formMonthView.AppointmentsDragDrop += View_AppointmentsDragDrop;
+                // Keys pressed in these views go to KeyEvent (FormMain.Calendar.cs), as from the desktop calendar's views.
+                m_formDayView.KeyDown += (sender, e) => KeyEvent(false, e);
+                m_formWeekView.KeyDown += (sender, e) => KeyEvent(false, e);
+                m_formMonthView.KeyDown += (sender, e) => KeyEvent(false, e);
 
                 InitializeYearView();
                 InitializeTimelineView();

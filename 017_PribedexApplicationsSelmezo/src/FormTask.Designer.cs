@@ -298,6 +298,8 @@ namespace Pribedex.Applications.Selmezo
             this.ultraComboEditorStart.Value = "No start date";
             Place(dates, this.controlCalendarComboStartDate, 300, 10, 140);
             Place(dates, this.controlTimePickerDropDownStartTime, 446, 10, 100);
+            // Hidden as "No start date" and "No due date" above ask; a task loaded with those modes raises no change to hide them.
+            this.controlCalendarComboStartDate.Visible = this.controlTimePickerDropDownStartTime.Visible = false;
             Place(dates, this.ultraTextEditorPrecedingTask, 300, 10, 246);
             this.ultraTextEditorPrecedingTask.Visible = false;
             this.ultraLabelDue.Text = "Due:";
@@ -307,6 +309,7 @@ namespace Pribedex.Applications.Selmezo
             this.ultraComboEditorDue.Value = "No due date";
             Place(dates, this.controlCalendarComboDueDate, 300, 38, 140);
             Place(dates, this.controlTimePickerDropDownDueTime, 446, 38, 100);
+            this.controlCalendarComboDueDate.Visible = this.controlTimePickerDropDownDueTime.Visible = false;
             this.ultraLabelEstimatedTimeToComplete.Text = "Estimated time:";
             Place(dates, this.ultraLabelEstimatedTimeToComplete, 8, 40, 80);
             Place(dates, this.ultraComboEditorEstimatedTimeToComplete, 92, 38, 200);

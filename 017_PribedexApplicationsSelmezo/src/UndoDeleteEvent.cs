@@ -88,6 +88,11 @@ namespace Pribedex.Applications.Selmezo
                     {
                         Appointment appointment = Utilities.GetAppointmentFromId(
                             Utilities.GetEventData(undoAppointment).UID);
+                        // An occurrence shares its series' id: its removed variance is found by its original start.
+                        if (appointment != null && appointment.Recurrence != null && undoAppointment.Recurrence == null)
+                            foreach (Appointment variance in appointment.Recurrence.Variances)
+                                if (variance.OriginalStartDateTime == undoAppointment.OriginalStartDateTime)
+                                    appointment = variance;
 
                         if (appointment != null)
                         {

@@ -197,7 +197,10 @@ namespace Selmezo.Tests
             using (MessageBoxCloser boxes = new MessageBoxCloser())
             {
                 ContactData bob = new ContactData { FullName = "Bob Jones", MobileCarrier = "Verizon" };
-                bob.MobileSendToAddress = new MobileCarriers().GetGatewayAddress(bob.MobileCarrier, "(555) 010-3000");
+                bob.SetPhoneNumber(PhoneType.Mobile, "(555) 010-3000");
+                bob.MobileSendToAddress = new MobileCarriers().GetGatewayAddress(bob.MobileCarrier, bob.GetPhoneNumber(PhoneType.Mobile));
+                // The contact list offers texting only to a contact of the book with a mobile number.
+                setup.Main.Contacts.List.Contacts.Add(bob);
                 using (FormTextMessage form = new FormTextMessage(setup.Main, new List<ContactData> { bob }))
                 {
                     form.Show();

@@ -170,6 +170,47 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void WeekViewScrollsUpFromItsOpeningHourByItsScrollBarAndTheUpKey()
+        {
+            using (Pribedex.Applications.Selmezo.FormMain form = new Pribedex.Applications.Selmezo.FormMain())
+            {
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                try
+                {
+                    typeof(Pribedex.Applications.Selmezo.FormMain).GetMethod("ProcessViewToolClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { "Week View" });
+                    form.WeekView.UpdateTimeSlots();
+                    UltraDayView dayView = form.WeekView.WeekViewCols;
+                    TimeSpan opening = dayView.FirstVisibleTimeSlot.StartTime.TimeOfDay;
+                    Assert.True(opening > TimeSpan.Zero, "the week view opens at " + opening);
+
+                    // The up arrow of the time slot scroll bar shows the slot before the opening one.
+                    Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement bar = LaidOut<Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement>(dayView.UIElement).Find(b => b.Orientation == System.Windows.Forms.Orientation.Vertical);
+                    Assert.NotNull(bar);
+                    Point arrow = new Point(bar.Rect.X + bar.Rect.Width / 2, bar.Rect.Y + 2);
+                    Mouse(dayView, System.Windows.Forms.MouseButtons.Left, arrow, 0);
+                    Mouse(dayView, System.Windows.Forms.MouseButtons.Left, arrow, 2);
+                    TimeSpan afterBar = dayView.FirstVisibleTimeSlot.StartTime.TimeOfDay;
+                    Assert.True(afterBar < opening, "after the scroll bar's up arrow the first slot is " + afterBar);
+
+                    // Up pressed on the first visible slot scrolls one slot further up.
+                    Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement top = LaidOut<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>(dayView.UIElement)
+                        .Find(t => ((SelectableTimeSlot)t.SelectableItem).StartDateTime.TimeOfDay == afterBar);
+                    Point middle = new Point(top.Rect.X + top.Rect.Width / 2, top.Rect.Y + top.Rect.Height / 2);
+                    Mouse(dayView, System.Windows.Forms.MouseButtons.Left, middle, 0);
+                    Mouse(dayView, System.Windows.Forms.MouseButtons.Left, middle, 2);
+                    System.Windows.Forms.KeyEventArgs up = new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Up);
+                    typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dayView, new object[] { up });
+                    Assert.True(dayView.FirstVisibleTimeSlot.StartTime.TimeOfDay < afterBar, "after Up the first slot is " + dayView.FirstVisibleTimeSlot.StartTime.TimeOfDay);
+                }
+                finally
+                {
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
         public void WithoutGroupingTwoCalendarsShareOneColumnADay()
         {
             UltraCalendarInfo info = new UltraCalendarInfo();

@@ -160,6 +160,23 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void CsvPriorityColumnTakesThePriorityOfThatName()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                // The first of the default priorities (High, Medium, Low), by its name in the loaded language.
+                Priority high = main.Priorities.PriorityValues.Single(p => p.ID == 1);
+                string file = Path.Combine(TempDir(), "jobs.csv");
+                File.WriteAllText(file, "Subject,Start,Priority\r\nCall the bank,2027-06-04 09:00," + high.Name.ToUpper() + "\r\n");
+
+                Owner imported = main.ImportCalendarFile(file, false);
+
+                Appointment job = Assert.Single(ItemsOf(main, imported));
+                Assert.Equal(1, Utilities.GetEventData(job).Priority);
+            }
+        }
+
+        [Fact]
         public void NotesExportToCsvAndToAnICalendarFileOfNotes()
         {
             using (FormMain main = NewMainWindow())

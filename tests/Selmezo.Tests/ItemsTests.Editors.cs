@@ -154,10 +154,20 @@ namespace Selmezo.Tests
                 root.Recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
                 info.Appointments.Add(root);
                 Appointment occurrence = info.GetAppointmentsInRange(DateTime.Today.AddDays(1), DateTime.Today.AddDays(2).AddTicks(-1)).Cast<Appointment>().Single(a => a.RecurringAppointmentRoot == root);
-                info.BeforeRecurringAppointmentDeleted += (s, e) => e.RecurrenceEditType = RecurrenceEditType.Occurrence;
                 info.SelectedAppointments.Add(occurrence);
                 UltraWeekView view = Field<FormWeekView>(main, "m_formWeekView").WeekViewGrid;
-                typeof(Control).GetMethod("OnKeyDown", ANY).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) });
+                bool prompt = ProgramSettings.ShowDeletionPrompt;
+                ProgramSettings.ShowDeletionPrompt = false;
+                try
+                {
+                    // The program asks which to delete ("this occurrence only" is checked first).
+                    WithDialog<FormRecurringEventAction>(d => Field<Button>(d, "ultraButtonOK").PerformClick(),
+                        () => typeof(Control).GetMethod("OnKeyDown", ANY).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) }));
+                }
+                finally
+                {
+                    ProgramSettings.ShowDeletionPrompt = prompt;
+                }
                 Assert.Empty(info.GetAppointmentsInRange(DateTime.Today.AddDays(1), DateTime.Today.AddDays(2).AddTicks(-1)).Cast<Appointment>().Where(a => !a.IsRemoved));
                 Assert.Contains(root, info.Appointments.Cast<Appointment>());
             });

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
@@ -199,6 +200,55 @@ namespace Selmezo.Tests
             });
         }
 
+        /// <summary>Puts the main window on an empty contact book (no contacts, no groups yet), as on a first run.</summary>
+        private static void FreshContactBook(FormMain main)
+        {
+            string empty = Path.Combine(Path.GetTempPath(), "SelmezoItemsJobsTests", Guid.NewGuid().ToString("N") + ".bin");
+            File.WriteAllBytes(empty, new byte[0]);
+            Assert.True(main.Contacts.Load(empty));
+            Assert.Empty(main.Contacts.List.Groups);
+        }
+
+        [Fact]
+        public void NewContact_OnAFreshContactBookGoesIntoTheDefaultGroup()
+        {
+            WithMainForm(main =>
+            {
+                FreshContactBook(main);
+
+                Pribedex.Applications.Selmezo.Data.ContactData contact = ContactList.CreateNewContact();
+
+                Assert.NotEqual("", contact.Group);
+                Assert.Equal(main.Contacts.DefaultGroup, contact.Group);
+                Assert.Contains(contact.Group, main.Contacts.Groups);
+            });
+        }
+
+        [Fact]
+        public void ContactGroups_RenamingAGroupMovesItsContactsAndLeavesNoGroupOfTheOldName()
+        {
+            WithMainForm(main =>
+            {
+                FreshContactBook(main);
+                Pribedex.Applications.Selmezo.Data.ContactData anna = ContactList.CreateNewContact();
+                anna.FileAs = "Brown, Anna";
+                anna.Group = "Club";
+                main.Contacts.UpdateContactFromId(anna.UID, anna);
+                using (FormContactGroups form = new FormContactGroups())
+                {
+                    form.Show();
+                    // The user renames "Club" in place; the list raises ExitedEditMode with the new text.
+                    UltraListView list = Field<UltraListView>(form, "ultraListViewContactGroups");
+                    UltraListViewItem club = list.Items.Cast<UltraListViewItem>().Single(i => i.Text == "Club");
+                    club.Value = "Friends";
+                    Call(form, "ultraListViewContactGroups_ItemExitedEditMode", list, new ItemExitedEditModeEventArgs(club));
+                }
+                Assert.Equal("Friends", main.Contacts.GetContactFromId(anna.UID).Group);
+                Assert.Contains("Friends", main.Contacts.Groups);
+                Assert.DoesNotContain("Club", main.Contacts.Groups);
+            });
+        }
+
         [Fact]
         public void RemoveDuplicates_ListsTheSecondOfTwoEqualEvents()
         {
@@ -220,6 +270,31 @@ namespace Selmezo.Tests
                     Infragistics.Win.UltraWinListView.UltraListView list = Field<Infragistics.Win.UltraWinListView.UltraListView>(form, "ultraListViewDuplicates");
                     Assert.Equal(1, list.Items.Count);
                     Assert.Equal("Dentist", list.Items[0].Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void RemoveDuplicates_ListingADuplicateOffersSelectAllAndRemove()
+        {
+            WithMainForm(main =>
+            {
+                Owner calendar = main.CreateNewCalendar("Dups", string.Empty, false, true, false);
+                for (int i = 0; i < 2; i++)
+                {
+                    Appointment appointment = main.CreateNewEvent(calendar);
+                    appointment.Subject = "Dentist";
+                    appointment.StartDateTime = DateTime.Today.AddHours(9);
+                    appointment.EndDateTime = DateTime.Today.AddHours(10);
+                    main.CalendarInfo.Appointments.Add(appointment);
+                }
+                using (FormRemoveDuplicates form = new FormRemoveDuplicates())
+                {
+                    form.Show();
+                    Field<UltraComboEditor>(form, "ultraComboEditorCalendar").Value = calendar;
+                    // The listing ran to its end: the buttons follow the listed duplicate.
+                    Assert.True(Field<Infragistics.Win.Misc.UltraButton>(form, "ultraButtonRemove").Enabled);
+                    Assert.True(Field<Infragistics.Win.Misc.UltraButton>(form, "ultraButtonSelectAll").Enabled);
                 }
             });
         }

@@ -366,9 +366,122 @@ namespace Selmezo.Tests
             });
         }
 
-        private static Appointment AddTask(FormMain main, string subject)
+        [Fact]
+        public void GroupingTheTaskListByCalendarShowsAGroupRowPerCalendarAboveItsTasks()
         {
-            Owner calendar = main.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, true, false);
+            WithMain(main =>
+            {
+                Appointment first = AddTask(main, "Water the plants");
+                Appointment second = AddTask(main, "Feed the cat", first.Owner);
+                Appointment other = AddTask(main, "Call the bank");
+                ControlTaskList list = main.TaskListView.ListView;
+                list.RefreshTaskList(true);
+                UltraGrid grid = Field<UltraGrid>(list, "ultraGridTasks");
+
+                grid.Rows.Band.SortedColumns.Add("Calendar", false, true);
+
+                Assert.All(grid.Rows, r => Assert.IsType<UltraGridGroupByRow>(r));
+                UltraGridGroupByRow group = GroupRowOf(grid, first.Owner.Name);
+                RowsCollection groupRows = Prop<RowsCollection>(group, "Rows");
+                Assert.Equal(new[] { first, second }.OrderBy(a => a.Subject), groupRows.Select(r => r.GetCellValue("Object")).Cast<Appointment>().OrderBy(a => a.Subject));
+                Assert.All(groupRows, r => Assert.Same(group, Prop<UltraGridRow>(r, "ParentRow")));
+                Assert.EndsWith(first.Owner.Name + " (2)", group.Description);
+                Assert.Same(other, Assert.Single(Prop<RowsCollection>(GroupRowOf(grid, other.Owner.Name), "Rows")).GetCellValue("Object"));
+                // the program's own loops still reach every task under the group rows
+                Assert.NotNull(RowOf(TaskRows(list), first));
+                Assert.NotNull(RowOf(TaskRows(list), other));
+
+                grid.Rows.Band.SortedColumns.Remove(grid.Rows.Band.Columns["Calendar"]);
+
+                Assert.DoesNotContain(grid.Rows, r => r is UltraGridGroupByRow);
+                UltraGridRow row = grid.Rows.Single(r => r.GetCellValue("Object") == first);
+                Assert.Null(Prop<UltraGridRow>(row, "ParentRow"));
+                Assert.Same(row, RowOf(TaskRows(list), first));
+            });
+        }
+
+        [Fact]
+        public void ACollapsedTaskGroupStaysCollapsedAndGroupedWhenTheTaskListIsRefreshed()
+        {
+            WithMain(main =>
+            {
+                Appointment task = AddTask(main, "Mend the fence");
+                Appointment other = AddTask(main, "Paint the door");
+                ControlTaskList list = main.TaskListView.ListView;
+                list.RefreshTaskList(true);
+                UltraGrid grid = Field<UltraGrid>(list, "ultraGridTasks");
+                grid.Rows.Band.SortedColumns.Add("Calendar", false, true);
+                PropertyInfo expanded = typeof(UltraGridRow).GetProperty("Expanded", BindingFlags.Instance | BindingFlags.NonPublic);
+                expanded.SetValue(GroupRowOf(grid, task.Owner.Name), false);
+                expanded.SetValue(GroupRowOf(grid, other.Owner.Name), true);
+
+                list.RefreshTaskList(true);
+
+                Assert.False(Prop<bool>(GroupRowOf(grid, task.Owner.Name), "Expanded"));
+                Assert.True(Prop<bool>(GroupRowOf(grid, other.Owner.Name), "Expanded"));
+                Assert.Same(task, Assert.Single(Prop<RowsCollection>(GroupRowOf(grid, task.Owner.Name), "Rows")).GetCellValue("Object"));
+                // the collapsed group's task is not among the rows the grid shows, the other one is
+                List<UltraGridRow> shown = ((List<UltraGridRow>)typeof(UltraGridUIElement).GetMethod("GetDisplayedRows", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { grid })).Where(r => !r.IsGroupByRow).ToList();
+                Assert.Null(RowOf(shown, task));
+                Assert.NotNull(RowOf(shown, other));
+            });
+        }
+
+        [Fact]
+        public void GroupingTheEventListByCalendarGroupsItsEventsAndUngroupingShowsThemFlat()
+        {
+            WithMain(main =>
+            {
+                Owner calendar = main.CreateNewCalendar("Events " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                List<Appointment> events = new List<Appointment>();
+                for (int i = 0; i < 3; i++)
+                {
+                    Appointment appointment = new Appointment(DateTime.Today.AddHours(9 + i), DateTime.Today.AddHours(10 + i));
+                    appointment.Owner = calendar;
+                    appointment.Subject = "Meeting " + i;
+                    appointment.Tag = new SerializableEventData(new EventData { UID = Guid.NewGuid().ToString() });
+                    main.CalendarInfo.Appointments.Add(appointment);
+                    events.Add(appointment);
+                }
+                ControlEventList list = main.EventListView.ListView;
+                list.SetListOptions("All dates");
+                UltraGrid grid = Field<UltraGrid>(list, "ultraGridEvents");
+                grid.Rows.Band.SortedColumns.Add("Calendar", false, true);
+
+                list.ForceRefreshEventList(true, true);
+                Assert.True(WaitFor(() => grid.Rows.OfType<UltraGridGroupByRow>().Any(g => calendar.Name.Equals(g.Value))));
+
+                UltraGridGroupByRow group = GroupRowOf(grid, calendar.Name);
+                Assert.Equal(events, Prop<RowsCollection>(group, "Rows").Select(r => r.GetCellValue("Object")).Cast<Appointment>());
+                Assert.EndsWith(calendar.Name + " (3)", group.Description);
+                List<UltraGridRow> rows = new List<UltraGridRow>();
+                Call(list, "GetEventRows", grid.Rows, rows);
+                Assert.All(events, e => Assert.NotNull(RowOf(rows, e)));
+
+                grid.Rows.Band.SortedColumns.Clear();
+
+                Assert.DoesNotContain(grid.Rows, r => r is UltraGridGroupByRow);
+                Assert.All(events, e => Assert.Contains(grid.Rows, r => r.GetCellValue("Object") == e));
+            });
+        }
+
+        private static UltraGridGroupByRow GroupRowOf(UltraGrid grid, string value)
+        {
+            return grid.Rows.OfType<UltraGridGroupByRow>().Single(g => value.Equals(g.Value));
+        }
+
+        /// <summary>
+        /// Reads a property the grid keeps to itself (e.g. a group-by row's rows).
+        /// </summary>
+        private static T Prop<T>(object target, string name)
+        {
+            return (T)target.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static Appointment AddTask(FormMain main, string subject, Owner calendar = null)
+        {
+            calendar = calendar ?? main.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, true, false);
             Appointment task = new Appointment(DateTime.Today, DateTime.Today);
             task.Owner = calendar;
             task.Subject = subject;

@@ -196,6 +196,123 @@ namespace Selmezo.Tests
             Assert.True(element.PointInAdjustableArea(new Point(rect.Left, y)));
         }
 
+        /// <summary>
+        /// A program timeline (hourly columns 60 px wide) with an appointment from 10:00 to 12:00,
+        /// selected, on a shown form.
+        /// </summary>
+        private static ControlTimelineView ShowTimelineWithSelected(Form form, UltraCalendarInfo info, Appointment appointment)
+        {
+            ControlTimelineView view = new ControlTimelineView();
+            view.CalendarInfo = info;
+            view.PrimaryInterval = new TimeInterval(1, TimeIntervalUnits.Hours);
+            view.ColumnWidth = 60;
+            view.Dock = DockStyle.Fill;
+            form.ClientSize = new Size(900, 400);
+            form.Controls.Add(view);
+            form.Show();
+            view.EnsureDateTimeVisible(Day.AddHours(8));
+            info.SelectedAppointments.Add(appointment);
+            return view;
+        }
+
+        private static Point Middle(Rectangle rect)
+        {
+            return new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
+        }
+
+        /// <summary>Holds the left button down (or lets it go) as the strategy of a drag reads it (Mono's X11 mouse state).</summary>
+        private static void HoldLeftButton(bool down)
+        {
+            typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, down ? MouseButtons.Left : MouseButtons.None);
+        }
+
+        [Fact]
+        public void DraggingTheEndGrabHandleOfASelectedAppointmentMovesItsEndToTheSlotUnderTheMouse()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment appointment = info.Appointments.Add(Day.AddHours(10), Day.AddHours(12), "Handle");
+            using (Form form = new Form())
+            {
+                ControlTimelineView view = ShowTimelineWithSelected(form, info, appointment);
+                List<AppointmentResizingEventArgs> resizing = new List<AppointmentResizingEventArgs>();
+                AppointmentResizedEventArgs resized = null;
+                view.AppointmentResizing += (sender, e) => resizing.Add(e);
+                view.AppointmentResized += (sender, e) => resized = e;
+                TimelineAppointmentElement element = LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == appointment);
+                Infragistics.Win.UltraWinSchedule.TimelineView.ActivityGrabHandleUIElement handle =
+                    LaidOut<Infragistics.Win.UltraWinSchedule.TimelineView.ActivityGrabHandleUIElement>(view.UIElement).Find(h => h.Rect.Left >= element.Rect.Right);
+                Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement slot =
+                    LaidOut<Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement>(view.UIElement).Find(e => e.DateTimeRange.StartDateTime == Day.AddHours(13));
+                Point press = Middle(handle.Rect);
+                Point target = new Point(slot.Rect.X + slot.Rect.Width / 3, press.Y);
+                ControlUIElementBase main = (ControlUIElementBase)view.UIElement;
+
+                // The mouse stays inside the view, so the view does not scroll while the handle is dragged.
+                Cursor.Position = view.PointToScreen(target);
+
+                // A click on the start edge, and one on the handle (it lies in the slot after the end), change nothing.
+                main.ProcessMouseDown(new MouseEventArgs(MouseButtons.Left, 1, element.Rect.Left, press.Y, 0));
+                main.ProcessMouseUp(new MouseEventArgs(MouseButtons.Left, 1, element.Rect.Left, press.Y, 0));
+                main.ProcessMouseDown(new MouseEventArgs(MouseButtons.Left, 1, press.X, press.Y, 0));
+                main.ProcessMouseUp(new MouseEventArgs(MouseButtons.Left, 1, press.X, press.Y, 0));
+                Assert.Equal(Day.AddHours(12), appointment.EndDateTime);
+                Assert.Null(resized);
+
+                main.ProcessMouseDown(new MouseEventArgs(MouseButtons.Left, 1, press.X, press.Y, 0));
+                main.ProcessMouseMove(new MouseEventArgs(MouseButtons.Left, 0, target.X, target.Y, 0));
+                main.ProcessMouseUp(new MouseEventArgs(MouseButtons.Left, 1, target.X, target.Y, 0));
+
+                Assert.Equal(Day.AddHours(10), appointment.StartDateTime);
+                Assert.Equal(Day.AddHours(14), appointment.EndDateTime);
+                Assert.Contains(resizing, e => e.Phase == AppointmentResizePhase.Beginning && e.ResizeType == AppointmentResizeType.AdjustEndDateTime);
+                Assert.NotNull(resized);
+                Assert.Same(appointment, resized.Appointment);
+            }
+        }
+
+        [Fact]
+        public void DraggingTheMiddleOfASelectedAppointmentMovesStartAndEndByTheSameWholeSlots()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment appointment = info.Appointments.Add(Day.AddHours(10), Day.AddHours(12), "Move");
+            using (Form form = new Form())
+            {
+                ControlTimelineView view = ShowTimelineWithSelected(form, info, appointment);
+                List<AppointmentDragPhase> phases = new List<AppointmentDragPhase>();
+                AppointmentsDragDropEventArgs dropped = null;
+                view.AppointmentsDragging += (sender, e) => phases.Add(e.Phase);
+                view.AppointmentsDragDrop += (sender, e) => dropped = e;
+                TimelineAppointmentElement element = LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == appointment);
+                Point press = Middle(element.Rect);
+                ControlUIElementBase main = (ControlUIElementBase)view.UIElement;
+
+                HoldLeftButton(true);
+                try
+                {
+                    main.ProcessMouseDown(new MouseEventArgs(MouseButtons.Left, 1, press.X, press.Y, 0));
+                    // Three and a half columns to the right: the drag moves by three whole hours.
+                    for (int dx = 10; dx <= 210; dx += 20)
+                        main.ProcessMouseMove(new MouseEventArgs(MouseButtons.Left, 0, press.X + dx, press.Y, 0));
+                    HoldLeftButton(false);
+                    main.ProcessMouseUp(new MouseEventArgs(MouseButtons.Left, 1, press.X + 210, press.Y, 0));
+                }
+                finally
+                {
+                    HoldLeftButton(false);
+                }
+
+                Assert.Equal(Day.AddHours(13), appointment.StartDateTime);
+                Assert.Equal(Day.AddHours(15), appointment.EndDateTime);
+                Assert.Equal(AppointmentDragPhase.Beginning, phases[0]);
+                Assert.Contains(AppointmentDragPhase.Moving, phases);
+                Assert.Equal(AppointmentDragPhase.Ending, phases[phases.Count - 1]);
+                Assert.NotNull(dropped);
+                Assert.Same(appointment, dropped.Appointments[0]);
+            }
+        }
+
         [Fact]
         public void DraggingTheRightEdgeOfAColumnToTheLeftNarrowsTheColumns()
         {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
+using Pribedex.Applications.Selmezo;
 using Xunit;
 
 namespace Selmezo.Tests
@@ -188,6 +189,76 @@ namespace Selmezo.Tests
                 Assert.Equal(oneLine, area.Height);
                 ShownToolBounds(area, 6);
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void PrintWindowToolbarHoldsItsToolsOnOneLineAboveTheWindowsFields()
+        {
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previousMain = Utilities.MainForm;
+            try
+            {
+                using (FormMain main = new FormMain())
+                {
+                    Utilities.MainForm = main;
+                    using (FormPrint print = new FormPrint(main, false, string.Empty))
+                    {
+                        print.Show();
+                        Application.DoEvents();
+                        System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                        UltraToolbarsDockArea area = (UltraToolbarsDockArea)typeof(FormPrint).GetField("_FormPrint_Toolbars_Dock_Area_Top", flags).GetValue(print);
+                        Control title = (Control)typeof(FormPrint).GetField("ultraLabelTitle", flags).GetValue(print);
+
+                        // The five tools (Print ... Close) fit the 400 pixels of the window in the window's font: one line,
+                        // side by side, and the area ends above the fields laid out under it.
+                        List<Rectangle> bounds = ShownToolBounds(area, 5);
+                        for (int i = 1; i < bounds.Count; i++)
+                        {
+                            Assert.Equal(bounds[0].Top, bounds[i].Top);
+                            Assert.True(bounds[i - 1].Right <= bounds[i].Left, bounds[i - 1] + " overlaps " + bounds[i]);
+                        }
+                        Assert.True(area.Bottom <= title.Top, "the toolbar area ends at " + area.Bottom + ", below the title at " + title.Top);
+                        print.Close();
+                    }
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previousMain;
+                ErrorHandler.Silent = wasSilent;
+            }
+        }
+
+        [Fact]
+        public void DateNavigatorRangeLabelIsAlignedAsItsAppearanceAsks()
+        {
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            try
+            {
+                using (Form form = new Form())
+                using (ControlDateNavigator navigator = new ControlDateNavigator())
+                {
+                    form.ClientSize = new Size(716, 60);
+                    navigator.Dock = DockStyle.Top;
+                    form.Controls.Add(navigator);
+                    form.Show();
+                    Application.DoEvents();
+
+                    // The range label (a spring, set Left by its appearance) shows its caption at its left, next to the arrows.
+                    ToolStripItem label = navigator.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<UltraToolbarsDockArea>()
+                        .SelectMany(a => a.Controls.OfType<ToolStrip>()).SelectMany(s => s.Items.Cast<ToolStripItem>())
+                        .Single(i => i.Tag is LabelTool && ((LabelTool)i.Tag).Key == "DateRange");
+                    Assert.True(label.Width > TextRenderer.MeasureText(label.Text, label.Font).Width + 100, "the label takes the row's free room: " + label.Width);
+                    Assert.Equal(ContentAlignment.MiddleLeft, label.TextAlign);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                ErrorHandler.Silent = wasSilent;
             }
         }
     }

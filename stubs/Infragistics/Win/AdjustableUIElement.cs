@@ -169,6 +169,8 @@ namespace Infragistics.Win
 				this.ApplyAdjustment(d);
 				this.OnElementAdjusted(d);
 			}
+			else
+				this.OnCaptureAborted(); // released where it was pressed: the adjustment ends as canceled
 			return true;
 		}
 

@@ -30,6 +30,7 @@ namespace Infragistics.Win.Printing
 			this.preview.Dock = DockStyle.Fill;
 			this.preview.AutoZoom = true;
 			this.toolStrip.Dock = DockStyle.Top;
+			this.toolStrip.Font = this.Font;
 			this.AddButton("Print", delegate { this.Print(); });
 			this.AddButton("Zoom In", delegate { this.preview.Zoom = this.preview.Zoom * 1.25; });
 			this.AddButton("Zoom Out", delegate { this.preview.Zoom = this.preview.Zoom / 1.25; });

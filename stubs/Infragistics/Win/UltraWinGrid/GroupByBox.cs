@@ -28,6 +28,6 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Whether the box is hidden.</summary>
-		public bool Hidden { get { return this.hidden; } set { if ( this.hidden != value ) { this.hidden = value; this.NotifyPropChange( PropertyIds.GroupByBox ); } } }
+		public bool Hidden { get { return this.hidden; } set { if ( this.hidden != value ) { this.hidden = value; this.NotifyPropChange( PropertyIds.Hidden ); } } }
 	}
 }

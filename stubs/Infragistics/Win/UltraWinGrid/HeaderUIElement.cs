@@ -66,7 +66,8 @@ namespace Infragistics.Win.UltraWinGrid
 			ColumnHeader header = this.Header as ColumnHeader;
 			UltraGridColumn column = header != null ? header.Column : null;
 			UltraGridBase grid = this.Control as UltraGridBase;
-			if ( column == null || grid == null || column.Band == null || column.SortIndicator == SortIndicator.Disabled )
+			UltraGridUIElement main = this.ControlElement as UltraGridUIElement;
+			if ( ( main != null && main.TakeGroupByDropped() ) || column == null || grid == null || column.Band == null || column.SortIndicator == SortIndicator.Disabled )
 				return;
 			HeaderClickAction action = grid.DisplayLayout.Override.HeaderClickAction;
 			if ( action == HeaderClickAction.Default )

@@ -76,7 +76,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal SummaryValuesCollection SummaryValues { get { if ( this.summaryValuesLazy == null ) this.summaryValuesLazy = new SummaryValuesCollection( this ); return this.summaryValuesLazy; } set { this.summaryValuesLazy = value; } }
 		private SummaryValuesCollection summaryValuesLazy;
 
-		/// <summary>The collection at the top of this one's rows (this one: the stand-in makes no group-by rows), or as set.</summary>
+		/// <summary>The collection at the top of this one's rows: the rows a group-by row's rows were grouped from, else this one.</summary>
 		internal RowsCollection TopLevelRowsCollection { get { return this.topLevelRowsCollection ?? this; } set { this.topLevelRowsCollection = value; } }
 		private RowsCollection topLevelRowsCollection;
 

@@ -17,11 +17,17 @@ namespace Infragistics.Win.UltraWinGrid
 			this.items.Insert( newIndex, row );
 		}
 
-		/// <summary>Removes the row from the collection.</summary>
+		/// <summary>Removes the row from the collection (a group-by row's row also from the rows it was grouped from, which are grouped again).</summary>
 		internal void InternalRemoveRow( UltraGridRow row )
 		{
 			this.items.Remove( row );
 			this.listOrder.Remove( row );
+			RowsCollection top = this.TopLevelRowsCollection;
+			if ( top != this )
+			{
+				top.listOrder.Remove( row );
+				top.ApplySort();
+			}
 		}
 	}
 }

@@ -54,14 +54,19 @@ namespace Infragistics.Win.UltraWinGrid
 				return null;
 			UltraGridRow row = this.listOrder[listIndex];
 			this.listOrder.RemoveAt( listIndex );
-			this.items.Remove( row );
+			if ( !this.items.Remove( row ) && row.ParentCollection != this )
+				this.ApplySort();
 			return row;
 		}
 
-		/// <summary>Orders the rows by the band's sorted columns, if it has any.</summary>
+		/// <summary>Orders the rows by the band's sorted columns, if it has any (a group-by row's rows: the rows
+		/// the group-by rows were made from are sorted and grouped again).</summary>
 		internal void ApplySort()
 		{
-			if ( this.band != null && this.band.SortedColumns.Count > 0 )
+			RowsCollection top = this.TopLevelRowsCollection;
+			if ( top != this )
+				top.ApplySort();
+			else if ( this.band != null && this.band.SortedColumns.Count > 0 )
 				this.SortBy( new List<UltraGridColumn>( this.band.SortedColumns ) );
 		}
 
@@ -71,7 +76,9 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The rows in the order of the bound list.</summary>
 		private readonly List<UltraGridRow> listOrder = new List<UltraGridRow>();
 
-		/// <summary>Orders the rows by the cell values of the columns (each ascending or descending by its sort indicator); no columns: the bound list's order.</summary>
+		/// <summary>Orders the rows by the cell values of the columns (each ascending or descending by its sort indicator); no columns: the bound list's order.
+		/// The root rows of a layout in the OutlookGroupBy view style with group-by columns show as group-by rows instead, a level for each
+		/// group-by column, the rows below the last level.</summary>
 		internal void SortBy( IList<UltraGridColumn> columns )
 		{
 			List<UltraGridRow> sorted = new List<UltraGridRow>( this.listOrder );
@@ -92,7 +99,89 @@ namespace Infragistics.Win.UltraWinGrid
 				} );
 			}
 			this.items.Clear();
-			this.items.AddRange( sorted );
+			int groupLevels = this.GetGroupByLevels( columns );
+			if ( groupLevels > 0 )
+				this.items.AddRange( this.MakeGroupByRows( sorted, columns, 0, groupLevels ) );
+			else
+			{
+				foreach ( UltraGridRow row in sorted )
+				{
+					row.ParentCollection = this;
+					row.ParentRow = this.parentRow;
+				}
+				this.items.AddRange( sorted );
+			}
+		}
+
+		/// <summary>The number of group-by columns the rows are grouped by: the leading group-by columns of the sort,
+		/// for the root rows of a layout in the OutlookGroupBy view style; else none.</summary>
+		private int GetGroupByLevels( IList<UltraGridColumn> columns )
+		{
+			UltraGridLayout layout = this.band != null ? this.band.Layout : null;
+			if ( this.parentRow != null || columns == null || layout == null || layout.ViewStyleBand != ViewStyleBand.OutlookGroupBy )
+				return 0;
+			int levels = 0;
+			while ( levels < columns.Count && columns[levels].IsGroupByColumn )
+				levels++;
+			return levels;
+		}
+
+		/// <summary>The group-by rows made so far (kept for the next grouping, so a group keeps its row and its expanded state
+		/// while its rows are made again).</summary>
+		private List<UltraGridGroupByRow> groupByRows = new List<UltraGridGroupByRow>();
+
+		/// <summary>Groups the sorted rows by the column of the level: a group-by row of this collection for each value, in order,
+		/// holding the rows of its value (grouped again by the next level's column). A group-by row of the same column and value
+		/// made before is used again.</summary>
+		private List<UltraGridRow> MakeGroupByRows( List<UltraGridRow> rows, IList<UltraGridColumn> columns, int level, int levels )
+		{
+			UltraGridColumn column = columns[level];
+			List<UltraGridGroupByRow> made = new List<UltraGridGroupByRow>();
+			Dictionary<UltraGridGroupByRow, List<UltraGridRow>> members = new Dictionary<UltraGridGroupByRow, List<UltraGridRow>>();
+			foreach ( UltraGridRow row in rows )
+			{
+				object value = UltraGridGroupByRow.GetGroupValue( row, column );
+				UltraGridGroupByRow group = made.Find( g => object.Equals( g.Value, value ) );
+				if ( group == null )
+				{
+					group = this.groupByRows.Find( g => g.Column == column && object.Equals( g.Value, value ) );
+					if ( group != null )
+						group.Hidden = false;
+					else
+					{
+						group = new UltraGridGroupByRow( column, value, this, this.parentRow as UltraGridGroupByRow );
+						UltraGridOverride bandOverride = this.band.Override;
+						GroupByRowInitialExpansionState state = bandOverride.GroupByRowInitialExpansionState != GroupByRowInitialExpansionState.Default
+							? bandOverride.GroupByRowInitialExpansionState : this.band.Layout.Override.GroupByRowInitialExpansionState;
+						group.Expanded = state == GroupByRowInitialExpansionState.Expanded;
+					}
+					made.Add( group );
+					members[group] = new List<UltraGridRow>();
+				}
+				members[group].Add( row );
+			}
+			List<UltraGridRow> result = new List<UltraGridRow>();
+			foreach ( UltraGridGroupByRow group in made )
+			{
+				RowsCollection groupRows = group.Rows;
+				groupRows.InternalClear();
+				List<UltraGridRow> children = level + 1 < levels ? groupRows.MakeGroupByRows( members[group], columns, level + 1, levels ) : members[group];
+				foreach ( UltraGridRow child in children )
+				{
+					groupRows.InternalAdd( child );
+					if ( !child.IsGroupByRow )
+					{
+						child.ParentCollection = groupRows;
+						child.ParentRow = group;
+					}
+				}
+				result.Add( group );
+			}
+			foreach ( UltraGridGroupByRow group in this.groupByRows )
+				if ( !made.Contains( group ) )
+					made.Add( group );
+			this.groupByRows = made;
+			return result;
 		}
 
 		private static int CompareValues( object a, object b )

@@ -99,11 +99,14 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Remembers where a possible selection drag starts.</summary>
+		/// <summary>Remembers where a possible selection drag starts (none when a column header is being dragged to the group-by box).</summary>
 		protected override void OnMouseDown( MouseEventArgs e )
 		{
 			this.selectionDragStart = e.Location;
 			base.OnMouseDown( e );
+			UltraGridUIElement main = this.DisplayLayout.GetUIElement( false ) as UltraGridUIElement;
+			if ( main != null && main.IsGroupByDragging )
+				this.selectionDragStart = Point.Empty;
 		}
 
 		/// <summary>Forgets the element under the mouse (raising the leave event).</summary>

@@ -54,6 +54,9 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The root rows if they were made (no binding is done to get them).</summary>
+		internal RowsCollection RowsIfMade { get { return this.rows; } }
+
 		/// <summary>Rebuilds the band and the rows when the data source or member changed.</summary>
 		private void VerifyRows()
 		{

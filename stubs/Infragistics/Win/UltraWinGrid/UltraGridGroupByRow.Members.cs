@@ -1,4 +1,4 @@
-// Stand-in for the missing rest of the control library: members of UltraGridGroupByRow that its callers use (generated scaffold, defaults only).
+// Stand-in for the missing rest of the control library: the group-by row's column, rows and first data row.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,23 +11,27 @@ using Infragistics.Win;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>
-	/// Members of UltraGridGroupByRow that its callers use; generated scaffold with defaults, to be given real behaviour.
+	/// The group-by row's column, rows and first data row.
 	/// </summary>
 	partial class UltraGridGroupByRow
 	{
-		/// <summary>Column (kept as set).</summary>
+		/// <summary>The group-by column the row groups by.</summary>
 		internal UltraGridColumn Column { get; set; }
 
-		/// <summary>Expanded (kept as set).</summary>
-		internal bool Expanded { get; set; }
-
-		/// <summary>FindFirstRegularRow.</summary>
+		/// <summary>The first data row under the row (through nested group-by rows), or null.</summary>
 		internal UltraGridRow FindFirstRegularRow(  )
 		{
-			return default( UltraGridRow );
+			foreach ( UltraGridRow row in this.Rows )
+			{
+				UltraGridGroupByRow group = row as UltraGridGroupByRow;
+				UltraGridRow found = group != null ? group.FindFirstRegularRow() : row;
+				if ( found != null )
+					return found;
+			}
+			return null;
 		}
 
-		/// <summary>Rows (kept as set).</summary>
+		/// <summary>The rows under the row: data rows, or the group-by rows of the next group-by column.</summary>
 		internal RowsCollection Rows { get; set; }
 	}
 }

@@ -5,7 +5,6 @@ namespace Infragistics.Win.UltraWinGrid
 	partial class UltraGridLayout
 	{
 		private UltraGridOverride overrideMade;
-		private GroupByBox groupByBoxMade;
 		private EmptyRowSettings emptyRowSettingsMade;
 		private RowScrollRegionsCollection rowScrollRegionsMade;
 
@@ -28,8 +27,19 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The layout's override settings (made on first use).</summary>
 		private UltraGridOverride MadeOverride { get { return this.overrideMade ?? ( this.overrideMade = new UltraGridOverride() ); } }
 
-		/// <summary>The group-by box (made on first use).</summary>
-		private GroupByBox MadeGroupByBox { get { return this.groupByBoxMade ?? ( this.groupByBoxMade = new GroupByBox() ); } }
+		/// <summary>The group-by box (made on first use; the layout follows its changes).</summary>
+		private GroupByBox MadeGroupByBox
+		{
+			get
+			{
+				if ( this.groupByBox == null )
+				{
+					this.groupByBox = new GroupByBox();
+					this.groupByBox.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+				return this.groupByBox;
+			}
+		}
 
 		/// <summary>The empty row settings (made on first use).</summary>
 		private EmptyRowSettings MadeEmptyRowSettings { get { return this.emptyRowSettingsMade ?? ( this.emptyRowSettingsMade = new EmptyRowSettings() ); } }

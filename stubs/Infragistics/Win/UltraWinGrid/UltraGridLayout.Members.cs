@@ -131,9 +131,11 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>DirtyGridElement.</summary>
+		/// <remarks>Lays the grid's element out again and redraws it.</remarks>
 		internal void DirtyGridElement( object a0 = null )
 		{
-			
+			if ( this.HasUIElement )
+				this.UIElement.DirtyChildElements( true );
 		}
 
 		/// <summary>EmptyRowSettings (kept as set).</summary>
@@ -173,7 +175,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal UltraGridBase Grid { get { return this.grid; } set { this.grid = value; } }
 
 		/// <summary>GroupByBox (kept as set).</summary>
-		internal GroupByBox GroupByBox { get { return this.MadeGroupByBox; } set { this.groupByBoxMade = value; } }
+		internal GroupByBox GroupByBox { get { return this.MadeGroupByBox; } set { this.groupByBox = value; } }
 
 		/// <summary>HasAppearance (kept as set).</summary>
 		internal bool HasAppearance { get; set; }
@@ -611,8 +613,22 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>ViewStyle (kept as set).</summary>
 		internal object ViewStyle { get; set; }
 
-		/// <summary>ViewStyleBand (kept as set).</summary>
-		internal ViewStyleBand ViewStyleBand { get; set; }
+		/// <summary>How the bands show; a change groups the grid's rows by its group-by columns (OutlookGroupBy) or shows them ungrouped.</summary>
+		internal ViewStyleBand ViewStyleBand
+		{
+			get { return this.viewStyleBand; }
+			set
+			{
+				if ( this.viewStyleBand == value )
+					return;
+				this.viewStyleBand = value;
+				RowsCollection rows = this.grid != null ? this.grid.RowsIfMade : null;
+				if ( rows != null && rows.Band != null )
+					rows.SortBy( new List<UltraGridColumn>( rows.Band.SortedColumns ) );
+				if ( this.HasUIElement )
+					this.UIElement.DirtyChildElements( true );
+			}
+		}
 
 		/// <summary>ViewStyleImpl (kept as set).</summary>
 		internal ViewStyleBase ViewStyleImpl { get; set; }

@@ -86,12 +86,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>The row's child bands: one for each band of the layout whose parent band is the row's band,
 		/// holding the rows under this row (a row for each of its data source row's child rows in that band);
-		/// null when the row's band has no child bands.</summary>
+		/// null when the row's band has no child bands. A group-by row's one child band holds its rows.</summary>
 		internal ChildBandsCollection ChildBands
 		{
 			get
 			{
-				if ( this.Band != null && this.Band.Layout != null )
+				if ( this.Band != null && this.Band.Layout != null && !this.IsGroupByRow )
 				{
 					foreach ( UltraGridBand band in this.Band.Layout.Bands )
 					{

@@ -158,6 +158,7 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridColumn> columns = this.GetDisplayedColumns();
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			int height = this.RowHeight;
+			this.PositionGroupByBox( ref area, height );
 			int rowsFit = Math.Max( 1, ( area.Height - height ) / height );
 
 			bool needScroll = rows.Count > rowsFit;
@@ -168,12 +169,14 @@ namespace Infragistics.Win.UltraWinGrid
 				this.topRowIndex = Math.Max( 0, rows.Count - rowsFit );
 
 			bool childBands = columns.Count > 0 && this.GridBase.GetChildBands().Count > 0;
-			int[] widths = this.GetColumnWidths( columns, area.Width - ( childBands ? RowIndent : 0 ) );
+			int groupLevels = this.GetGroupByColumns().Count;
+			int indent = ( groupLevels + ( childBands ? 1 : 0 ) ) * RowIndent;
+			int[] widths = this.GetColumnWidths( columns, area.Width - indent );
 			if ( columns.Count == 0 )
 				return;
 
-			// Headers (after the rows' expansion indicators when there are child bands).
-			int x = area.Left + ( childBands ? RowIndent : 0 );
+			// Headers (after the rows' expansion indicators when there are child bands, and set in by the group-by levels).
+			int x = area.Left + indent;
 			for ( int i = 0; i < columns.Count; i++ )
 			{
 				HeaderUIElement header = new HeaderUIElement( this );
@@ -184,18 +187,34 @@ namespace Infragistics.Win.UltraWinGrid
 				x += widths[i];
 			}
 
-			// Rows; with child bands each row is set in by its level and a place for its expansion indicator,
-			// and a child row shows its own cells of band zero's shown columns.
+			// Rows; each row is set in by its level (its group-by rows and parent rows), with child bands also by a place for
+			// its expansion indicator, and a child row shows its own cells of band zero's shown columns. A group-by row shows
+			// its expansion indicator and description across the row.
 			int y = area.Top + height;
 			for ( int r = this.topRowIndex; r < rows.Count && y < area.Bottom; r++ )
 			{
 				UltraGridRow row = rows[r];
+				int level = RowLevel( row );
+				if ( row.IsGroupByRow )
+				{
+					GroupByRowUIElement groupElement = new GroupByRowUIElement( this );
+					groupElement.Row = row;
+					groupElement.PrimaryContext = row;
+					groupElement.Rect = new Rectangle( area.Left, y, Math.Min( x, area.Right ) - area.Left, height );
+					groupElement.TextLeft = area.Left + ( level + 1 ) * RowIndent;
+					int indicatorSize = ExpansionIndicatorUIElement.PreferredIndicatorSize;
+					RowExpansionIndicator groupIndicator = new RowExpansionIndicator( groupElement, row );
+					groupIndicator.Rect = new Rectangle( area.Left + level * RowIndent + ( RowIndent - indicatorSize ) / 2, y + ( height - indicatorSize ) / 2, indicatorSize, indicatorSize );
+					groupElement.ChildElements.Add( groupIndicator );
+					this.ChildElements.Add( groupElement );
+					y += height;
+					continue;
+				}
 				RowUIElement rowElement = new RowUIElement( this );
 				rowElement.Row = row;
 				( (RowUIElementBase)rowElement ).Row = row;
 				rowElement.PrimaryContext = row;
 				rowElement.Rect = new Rectangle( area.Left, y, Math.Min( x, area.Right ) - area.Left, height );
-				int level = childBands ? RowLevel( row ) : 0;
 				if ( childBands && row.IsExpandable )
 				{
 					int size = ExpansionIndicatorUIElement.PreferredIndicatorSize;
@@ -203,7 +222,7 @@ namespace Infragistics.Win.UltraWinGrid
 					indicator.Rect = new Rectangle( area.Left + level * RowIndent + ( RowIndent - size ) / 2, y + ( height - size ) / 2, size, size );
 					rowElement.ChildElements.Add( indicator );
 				}
-				int cx = area.Left + ( childBands ? ( level + 1 ) * RowIndent : 0 );
+				int cx = area.Left + ( level + ( childBands ? 1 : 0 ) ) * RowIndent;
 				for ( int i = 0; i < columns.Count; i++ )
 				{
 					UltraGridColumn column = columns[i];
@@ -228,6 +247,112 @@ namespace Infragistics.Win.UltraWinGrid
 				this.ChildElements.Add( rowElement );
 				y += height;
 			}
+		}
+
+		/// <summary>The height of the group-by box shown above the headers (0 when it is not shown).</summary>
+		private int groupByBoxHeight;
+
+		/// <summary>The bounds of the group-by box shown.</summary>
+		private Rectangle groupByBoxRect;
+
+		/// <summary>Band zero's group-by columns, in order, when the layout groups rows (the OutlookGroupBy view style).</summary>
+		internal List<UltraGridColumn> GetGroupByColumns()
+		{
+			List<UltraGridColumn> columns = new List<UltraGridColumn>();
+			UltraGridBand band = this.GridBase != null ? this.GridBase.BandZero : null;
+			if ( band != null && this.layout != null && this.layout.ViewStyleBand == ViewStyleBand.OutlookGroupBy )
+				foreach ( UltraGridColumn column in band.SortedColumns )
+					if ( column.IsGroupByColumn )
+						columns.Add( column );
+			return columns;
+		}
+
+		/// <summary>Puts the group-by box at the top of the area (when the layout groups rows and the box is not hidden), with a
+		/// button for each group-by column, each a little lower than the one before; the area is what is left below it.</summary>
+		private void PositionGroupByBox( ref Rectangle area, int height )
+		{
+			this.groupByBoxHeight = 0;
+			this.groupByBoxRect = Rectangle.Empty;
+			if ( this.layout == null || this.layout.ViewStyleBand != ViewStyleBand.OutlookGroupBy || this.layout.GroupByBox.Hidden || this.Control == null )
+				return;
+			this.groupByBoxHeight = Math.Min( height * 2, area.Height );
+			this.groupByBoxRect = new Rectangle( area.Left, area.Top, area.Width, this.groupByBoxHeight );
+			GroupByBoxUIElement box = new GroupByBoxUIElement( this );
+			box.Rect = this.groupByBoxRect;
+			int x = area.Left + 6, y = area.Top + 3;
+			foreach ( UltraGridColumn column in this.GetGroupByColumns() )
+			{
+				GroupByButtonUIElement button = new GroupByButtonUIElement( box );
+				button.Header = column.Header;
+				button.PrimaryContext = column.Header;
+				int width = TextRenderer.MeasureText( column.Header.Caption, this.Control.Font ).Width + 12;
+				button.Rect = new Rectangle( x, y, width, height );
+				box.ChildElements.Add( button );
+				x += width + 4;
+				y = Math.Min( y + height / 3, area.Top + this.groupByBoxHeight - height - 3 );
+			}
+			this.ChildElements.Add( box );
+			area.Y += this.groupByBoxHeight;
+			area.Height -= this.groupByBoxHeight;
+		}
+
+		/// <summary>The column whose header (or group-by button) is being dragged, and whether from the group-by box.</summary>
+		private UltraGridColumn dragColumn;
+		private bool dragFromGroupByBox;
+
+		/// <summary>Whether a column header or group-by button is being dragged.</summary>
+		internal bool IsGroupByDragging { get { return this.dragColumn != null; } }
+
+		/// <summary>Whether the last mouse down ended in a drop on or out of the group-by box (so its click does not sort).</summary>
+		private bool groupByDropped;
+
+		/// <summary>Takes the flag that the last mouse down ended in a group-by drop (the click that follows does nothing more).</summary>
+		internal bool TakeGroupByDropped()
+		{
+			bool dropped = this.groupByDropped;
+			this.groupByDropped = false;
+			return dropped;
+		}
+
+		/// <summary>Starts dragging a column header of band zero (when its column can be grouped by) or a group-by button,
+		/// while the group-by box shows; true when a drag starts.</summary>
+		private bool StartGroupByDrag( UIElement element )
+		{
+			if ( this.groupByBoxHeight <= 0 || element == null )
+				return false;
+			HeaderUIElement headerElement = element as HeaderUIElement ?? (HeaderUIElement)element.GetAncestor( typeof( HeaderUIElement ) );
+			GroupByButtonUIElement button = element as GroupByButtonUIElement ?? (GroupByButtonUIElement)element.GetAncestor( typeof( GroupByButtonUIElement ) );
+			ColumnHeader header = ( button != null ? button.Header : headerElement != null ? headerElement.Header : null ) as ColumnHeader;
+			UltraGridColumn column = header != null ? header.Column : null;
+			if ( column == null || column.Band == null || column.Band != this.GridBase.BandZero
+				|| ( button == null && ( column.IsGroupByColumn || this.layout.Override.AllowGroupBy == DefaultableBoolean.False ) ) )
+				return false;
+			this.dragColumn = column;
+			this.dragFromGroupByBox = button != null;
+			return true;
+		}
+
+		/// <summary>Ends a header drag: a header dropped on the group-by box groups the rows by its column; a group-by button
+		/// dropped outside the box ungroups them by its column.</summary>
+		protected override bool OnMouseUp( MouseEventArgs e )
+		{
+			UltraGridColumn column = this.dragColumn;
+			this.dragColumn = null;
+			if ( column == null )
+				return false;
+			bool inBox = this.groupByBoxRect.Contains( e.Location );
+			if ( !this.dragFromGroupByBox && inBox )
+			{
+				this.groupByDropped = true;
+				column.Band.SortedColumns.Add( column, column.SortIndicator == SortIndicator.Descending, true );
+			}
+			else if ( this.dragFromGroupByBox && !inBox )
+			{
+				this.groupByDropped = true;
+				column.Band.SortedColumns.Remove( column );
+			}
+			this.DirtyChildElements( true );
+			return true;
 		}
 
 		/// <summary>The widths of the columns: as set; the last one stretched to the grid's width (ExtendLastColumn) or all of them
@@ -302,7 +427,7 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			int index = row != null ? rows.IndexOf( row ) : -1;
-			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.RowHeight ) / this.RowHeight );
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.RowHeight ) / this.RowHeight );
 			if ( index >= 0 && index < this.topRowIndex )
 				this.TopRowIndex = index;
 			else if ( index >= this.topRowIndex + page )
@@ -317,7 +442,7 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			if ( grid == null || rows.Count == 0 )
 				return false;
-			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.RowHeight ) / this.RowHeight );
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.RowHeight ) / this.RowHeight );
 			int index = grid.ActiveRow != null ? rows.IndexOf( grid.ActiveRow ) : -1;
 			switch ( key )
 			{
@@ -345,6 +470,12 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			UIElement element = this.ElementFromPoint( e.Location );
+			this.groupByDropped = false;
+			if ( e.Button == MouseButtons.Left && this.StartGroupByDrag( element ) )
+			{
+				captureMouseForElement = this;
+				return true;
+			}
 			UltraGridRow row = element != null ? element.GetContext( typeof( UltraGridRow ) ) as UltraGridRow : null;
 			UltraGridCell cell = element != null ? element.GetContext( typeof( UltraGridCell ) ) as UltraGridCell : null;
 			UltraGrid grid = this.Control as UltraGrid;

@@ -36,16 +36,16 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>Gets or sets whether a lasso selects items.</summary>
 		public LassoSelectMode LassoSelectMode { get; set; }
 
-		/// <summary>Gets or sets the appearance of the items.</summary>
-		public AppearanceBase Appearance { get; set; }
+		/// <summary>Gets or sets the appearance of the items (each appearance here is made with the settings, never null).</summary>
+		public AppearanceBase Appearance { get; set; } = new Infragistics.Win.Appearance();
 
 		/// <summary>Gets or sets the appearance of the active item.</summary>
-		public AppearanceBase ActiveAppearance { get; set; }
+		public AppearanceBase ActiveAppearance { get; set; } = new Infragistics.Win.Appearance();
 
 		/// <summary>Gets or sets the appearance of selected items.</summary>
-		public AppearanceBase SelectedAppearance { get; set; }
+		public AppearanceBase SelectedAppearance { get; set; } = new Infragistics.Win.Appearance();
 
 		/// <summary>Gets or sets the appearance of the item under the mouse.</summary>
-		public AppearanceBase HotTrackingAppearance { get; set; }
+		public AppearanceBase HotTrackingAppearance { get; set; } = new Infragistics.Win.Appearance();
 	}
 }

@@ -77,9 +77,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			for ( int i = 0; i < this.owners.Count; i++ )
 			{
 				string[] o = this.owners[ i ];
-				if ( calendarInfo.Owners.Exists( o[ 0 ] ) )
-					continue;
-				Owner owner = calendarInfo.Owners.Add( o[ 0 ], o[ 1 ] );
+				// An owner already there (a restore into the running program) takes its saved state too.
+				Owner owner = calendarInfo.Owners.Exists( o[ 0 ] ) ? calendarInfo.Owners[ o[ 0 ] ] : calendarInfo.Owners.Add( o[ 0 ], o[ 1 ] );
 				if ( this.ownerData == null || i >= this.ownerData.Count )
 					continue;
 				byte[] tag = this.ownerData[ i ][ 0 ] as byte[];

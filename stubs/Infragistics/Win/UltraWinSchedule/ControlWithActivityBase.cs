@@ -65,6 +65,31 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>The control's current state bits, as the key action mappings test them.</summary>
 		internal abstract long GetCurrentState();
 
+		/// <summary>Keys mapped to a day view action in its current state (the arrows) are input keys of the day view.</summary>
+		protected override bool IsInputKey(Keys keyData)
+		{
+			if (this is UltraDayView && this.GetKeyActionMappings().IsKeyMapped(keyData, this.GetCurrentState()))
+				return true;
+			return base.IsInputKey(keyData);
+		}
+
+		/// <summary>After the KeyDown handlers, a day view performs the action mapped to a key they left unhandled.</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			UltraDayView dayView = this as UltraDayView;
+			if (e.Handled || dayView == null)
+				return;
+			foreach (KeyActionMappingBase mapping in dayView.KeyActionMappings.GetActionMappings(e.KeyCode, this.GetCurrentState(), KeyActionMappingsBase.GetSpecialKeys(e.KeyData)))
+			{
+				if (dayView.PerformKeyAction((UltraDayViewAction)mapping.ActionCode, e.Shift, e.Control))
+				{
+					e.Handled = true;
+					break;
+				}
+			}
+		}
+
 		/// <summary>The element of the date (day) under a point, or null.</summary>
 		internal virtual UIElement DateElementFromPoint(Point point)
 		{

@@ -1,6 +1,7 @@
-// Stand-in for the missing rest of the control library: the rest of the timeline view that the program calls and no part holds (public BeginInit and EndInit, the calendar info's change notifications).
+// Stand-in for the missing rest of the control library: the rest of the timeline view that the program calls and no part holds (public BeginInit and EndInit, the calendar info's change notifications, the time under a point).
 using System;
 using System.ComponentModel;
+using System.Drawing;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
@@ -17,6 +18,17 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void EndInit()
 		{
 			( (ISupportInitialize)this ).EndInit();
+		}
+
+		/// <summary>
+		/// The time under a point (client coordinates): the start of the column header or time slot
+		/// there (not only its day), so a drag of appointments moves them by whole time slots; null
+		/// elsewhere.
+		/// </summary>
+		public override DateTime? DateTimeFromPoint( Point point )
+		{
+			TimelineView.TimeSlotUIElement timeSlotElement;
+			return this.DateTimeFromPoint( point, out timeSlotElement );
 		}
 
 		/// <summary>

@@ -273,6 +273,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			System.Drawing.Image image = props.AppearancesSmall.Appearance != null ? props.AppearancesSmall.Appearance.Image as System.Drawing.Image : null;
 			item.Text = caption.Replace("&&", "\u0001").Replace("&", string.Empty).Replace("\u0001", "&");
 			item.Image = image;
+			// The caption's alignment: the tool's appearance, its appearance on a toolbar over it.
+			HAlign hAlign = props.AppearancesSmall.Appearance.TextHAlign;
+			VAlign vAlign = props.AppearancesSmall.Appearance.TextVAlign;
+			Appearance onToolbar = inMenu ? null : props.AppearancesSmall.AppearanceOnToolbar;
+			if (onToolbar != null && onToolbar.TextHAlign != HAlign.Default)
+				hAlign = onToolbar.TextHAlign;
+			if (onToolbar != null && onToolbar.TextVAlign != VAlign.Default)
+				vAlign = onToolbar.TextVAlign;
+			if (hAlign != HAlign.Default || vAlign != VAlign.Default)
+				item.TextAlign = (System.Drawing.ContentAlignment)(1 << ((hAlign == HAlign.Left ? 0 : hAlign == HAlign.Right ? 2 : 1) + 4 * (vAlign == VAlign.Top ? 0 : vAlign == VAlign.Bottom ? 2 : 1)));
 			if (!inMenu)
 			{
 				if (style == ToolDisplayStyle.TextOnlyAlways || image == null)

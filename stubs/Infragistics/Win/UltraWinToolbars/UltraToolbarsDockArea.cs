@@ -253,6 +253,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				strip.Padding = new Padding(settings.PaddingLeft, settings.PaddingTop, settings.PaddingRight, settings.PaddingBottom);
 			if (this.manager.ImageSizeSmall.Width > 0)
 				strip.ImageScalingSize = this.manager.ImageSizeSmall;
+			if (!toolbar.IsMainMenuBar)
+				strip.Font = this.ToolFont(settings);
 			foreach (ToolBase tool in toolbar.Tools)
 			{
 				if (tool.InstanceProps.IsFirstInGroup && strip.Items.Count > 0)
@@ -265,12 +267,31 @@ namespace Infragistics.Win.UltraWinToolbars
 			return strip;
 		}
 
+		/// <summary>
+		/// The font a toolbar's tools show in (a main menu bar keeps the menu font of its menus): the font of the area
+		/// (its container's, as the form was laid out for), with the font of the toolbar's tool appearance over it.
+		/// </summary>
+		private Font ToolFont(ToolbarSettings settings)
+		{
+			Infragistics.Win.Appearance tools = settings.ToolAppearance;
+			return tools != null && tools.HasFontData ? tools.FontData.CreateFont(this.Font) : this.Font;
+		}
+
+		/// <summary>The container's font changed: the toolbars show in the new one.</summary>
+		protected override void OnFontChanged(System.EventArgs e)
+		{
+			base.OnFontChanged(e);
+			if (this.strips.Count > 0)
+				this.Rebuild();
+		}
+
 		/// <summary>Shows the navigation toolbar: back and forward buttons (moving through its history), then its tools.</summary>
 		private ToolStrip CreateNavigationStrip(NavigationToolbar toolbar)
 		{
 			ToolStrip strip = new ToolStrip();
 			strip.Tag = toolbar;
 			strip.GripStyle = ToolStripGripStyle.Hidden;
+			strip.Font = this.ToolFont(toolbar.Settings);
 			ToolStripButton back = new ToolStripButton("\u25C4");
 			back.Name = "Back";
 			back.Click += delegate { toolbar.NavigateBack(1); };

@@ -45,6 +45,8 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				day.Rect = new Rectangle( left, rect.Y, width, rect.Height );
 				left += width;
 				this.ChildElements.Add( day );
+				// The new day's time slots are placed now, so a slot is found by its index (keyboard moves) right after a scroll.
+				day.VerifyChildElements( false );
 			}
 		}
 	}

@@ -65,6 +65,19 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			dayArea.Rect = new Rectangle( rect.X + descriptorWidth, rect.Y + headingHeight, dayAreaWidth, rect.Height - headingHeight );
 			dayArea.DirtyChildElements( false );
 			this.ChildElements.Add( dayArea );
+
+			// The time slot scroll bar at the right of the day area, its value the first visible slot.
+			dayView.ResetTimeSlotScrollbarMetrics();
+			Infragistics.Win.UltraWinScrollBar.ScrollBarInfo info = dayView.TimeSlotScrollBar;
+			int scrollBarWidth = rect.Width - descriptorWidth - dayAreaWidth;
+			if ( info == null || scrollBarWidth <= 0 )
+				return;
+			Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement scrollBar = (Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement)UIElement.ExtractExistingElement( oldElements, typeof( Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement ), true );
+			if ( scrollBar == null )
+				scrollBar = new Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement( this, info );
+			scrollBar.ScrollBarInfo = info;
+			scrollBar.Rect = new Rectangle( rect.Right - scrollBarWidth, rect.Y + headingHeight, scrollBarWidth, rect.Height - headingHeight - dayView.ColumnGroupScrollBarHeight );
+			this.ChildElements.Add( scrollBar );
 		}
 	}
 }

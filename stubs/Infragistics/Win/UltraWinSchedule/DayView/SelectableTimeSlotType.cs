@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		TimeSlotSelection = 0,
 		/// <summary>A time slot under an appointment being resized.</summary>
 		AppointmentResizing = 1,
-		/// <summary>A whole date.</summary>
-		Date = 2,
+		/// <summary>A time slot of a date selected with the mouse or the keys (the selection manager's name for TimeSlotSelection).</summary>
+		Date = TimeSlotSelection,
 	}
 }

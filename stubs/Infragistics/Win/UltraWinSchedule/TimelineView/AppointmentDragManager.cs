@@ -10,8 +10,8 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 	/// <summary>
 	/// The dragging of the selected appointments of a timeline view: each phase raises
 	/// AppointmentsDragging (cancelable); while moving the appointments follow the mouse by the
-	/// time (and owner) moved; at the end AppointmentsDragDrop is raised, and a canceled drag puts
-	/// the appointments back.
+	/// time (and owner) moved; at the end AppointmentsDragDrop is raised when they moved, and a
+	/// canceled drag puts the appointments back.
 	/// </summary>
 	internal class AppointmentDragManager : IDisposable
 	{
@@ -61,6 +61,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			this.initialDateTime = this.lastDateTime = initialDateTime;
 			this.initialOwner = this.lastOwner = initialOwner;
 			this.isDragging = true;
+			this.control.EmbeddableEditorManager.DropMouseUpEdit();
 			return true;
 		}
 
@@ -85,13 +86,16 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			if ( phase == AppointmentDragPhase.Moving || phase == AppointmentDragPhase.Ending )
 			{
 				TimeSpan delta = newDateTime.Subtract( this.initialDateTime );
-				bool changeOwner = e.AllowOwnerChange && newOwner != null && newOwner != this.initialOwner;
+				// Only a drag that started in an owner's row goes to another owner's row; back in
+				// its own row an appointment gets its own owner again.
+				bool changeOwner = e.AllowOwnerChange && this.initialOwner != null && newOwner != null && newOwner != this.initialOwner;
 				foreach ( Appointment appointment in this.appointments )
 				{
 					TimeSpan duration = appointment.EndDateTime.Subtract( appointment.StartDateTime );
 					SetTimes( appointment, this.originalStarts[ appointment ].Add( delta ), duration );
-					if ( changeOwner )
-						appointment.Owner = newOwner;
+					Owner owner = changeOwner ? newOwner : this.originalOwners[ appointment ];
+					if ( appointment.Owner != owner )
+						appointment.Owner = owner;
 				}
 				this.control.UIElement.DirtyChildElements( true );
 			}
@@ -99,8 +103,15 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			if ( phase == AppointmentDragPhase.Ending )
 			{
 				this.isDragging = false;
-				AppointmentsDragDropEventArgs drop = new AppointmentsDragDropEventArgs( list, null, this.initialOwner, newOwner, false );
-				this.control.FireEvent( ControlWithActivityBaseEventIds.AppointmentsDragDrop, drop );
+				// A drop that leaves every appointment where it was raises no AppointmentsDragDrop.
+				bool moved = false;
+				foreach ( Appointment appointment in this.appointments )
+					moved |= appointment.StartDateTime != this.originalStarts[ appointment ] || appointment.Owner != this.originalOwners[ appointment ];
+				if ( moved )
+				{
+					AppointmentsDragDropEventArgs drop = new AppointmentsDragDropEventArgs( list, null, this.initialOwner, newOwner, false );
+					this.control.FireEvent( ControlWithActivityBaseEventIds.AppointmentsDragDrop, drop );
+				}
 				this.Clear();
 			}
 			return true;

@@ -12,8 +12,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 	/// appointment element's editor into edit mode; exiting raises AppointmentExitingEditMode,
 	/// stores the edited text as the subject when the changes are applied, and raises
 	/// AppointmentEditModeExited. Enter in the editor keeps the text, Escape drops it. A mouse-up
-	/// starts editing only after the system double-click time, and a second press of a double
-	/// click in that time drops it (the double click opens the appointment dialog instead).
+	/// on an appointment selected before the press starts editing only after the system
+	/// double-click time, and a second press of a double click in that time drops it (the double
+	/// click opens the appointment dialog instead).
 	/// </summary>
 	internal class EmbeddableEditorManager : IDisposable
 	{
@@ -133,17 +134,29 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			return true;
 		}
 
-		/// <summary>A click outside the edited appointment ends editing and keeps the text.</summary>
+		/// <summary>
+		/// A click outside the edited appointment ends editing and keeps the text. A press on an
+		/// appointment not yet selected only selects it (so it can be dragged next): the mouse-up
+		/// edits only an appointment that was selected already.
+		/// </summary>
 		internal void OnControlMouseDown( MouseEventArgs e )
 		{
 			this.CancelMouseUpEdit();
 			this.dropMouseUpEdit = e.Clicks > 1;
-			if ( this.editModeActivity == null || this.control.UIElement == null )
+			if ( this.control.UIElement == null )
 				return;
 			UIElement element = this.control.UIElement.ElementFromPoint( new System.Drawing.Point( e.X, e.Y ) );
 			AppointmentUIElement appointmentElement = element != null ? element.GetAncestor( typeof( AppointmentUIElement ) ) as AppointmentUIElement ?? element as AppointmentUIElement : null;
-			if ( appointmentElement == null || appointmentElement.Appointment != this.editModeActivity )
+			if ( appointmentElement != null && appointmentElement.Appointment != null && !appointmentElement.Appointment.Selected )
+				this.dropMouseUpEdit = true;
+			if ( this.editModeActivity != null && ( appointmentElement == null || appointmentElement.Appointment != this.editModeActivity ) )
 				this.ExitEditMode( false, true );
+		}
+
+		/// <summary>A drag of appointments started since the press: its mouse-up edits nothing.</summary>
+		internal void DropMouseUpEdit()
+		{
+			this.dropMouseUpEdit = true;
 		}
 
 		/// <summary>Hooks (or, with forceRemove, unhooks) the editor's keys: Enter keeps the text, Escape drops it.</summary>
