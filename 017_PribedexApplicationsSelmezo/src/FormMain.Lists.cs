@@ -43,6 +43,8 @@ namespace Pribedex.Applications.Selmezo
                 // The event list's Delete key hands the selected events (the selected appointments) here.
                 m_formEventListView.ListView.DeleteSelectedAppointments += delegate { DeleteSelectedAppointments(); };
                 ShowListWindow(m_formEventListView);
+                // Each list applies its layout settings before Initialize, as the link and task browser windows do.
+                m_formEventListView.ListView.LoadLayoutEvents();
                 m_formEventListView.ListView.Initialize();
 
                 m_formTaskListView = new FormTaskListView();
@@ -50,6 +52,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formTaskListView.ListView.Synchronizer = this.Synchronizer;
                 m_formTaskListView.ListView.CalendarInfo = m_calendarInfo;
                 ShowListWindow(m_formTaskListView);
+                m_formTaskListView.ListView.LoadLayoutTasks();
                 m_formTaskListView.ListView.Initialize();
 
                 m_formNoteListView = new FormNoteListView();
@@ -57,6 +60,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formNoteListView.ListView.Synchronizer = this.Synchronizer;
                 m_formNoteListView.ListView.CalendarInfo = m_calendarInfo;
                 ShowListWindow(m_formNoteListView);
+                m_formNoteListView.ListView.LoadLayoutNotes();
                 m_formNoteListView.ListView.Initialize();
 
                 m_formContactListView = new FormContactListView();
@@ -65,6 +69,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formContactListView.ListViewDistributions.Contacts = m_contacts;
                 m_formContactListView.ListViewDistributions.Synchronizer = this.Synchronizer;
                 ShowListWindow(m_formContactListView);
+                m_formContactListView.ListViewContacts.LoadLayout();
                 m_formContactListView.ListViewContacts.Initialize();
                 // The contact list shows the contacts loaded with the data (later changes come through its events).
                 m_formContactListView.ListViewContacts.UpdateList();

@@ -382,6 +382,8 @@ namespace Selmezo.Tests
 
                 Assert.All(grid.Rows, r => Assert.IsType<UltraGridGroupByRow>(r));
                 UltraGridGroupByRow group = GroupRowOf(grid, first.Owner.Name);
+                // the main window's task list took its layout settings: its groups open expanded
+                Assert.True(Prop<bool>(group, "Expanded"));
                 RowsCollection groupRows = Prop<RowsCollection>(group, "Rows");
                 Assert.Equal(new[] { first, second }.OrderBy(a => a.Subject), groupRows.Select(r => r.GetCellValue("Object")).Cast<Appointment>().OrderBy(a => a.Subject));
                 Assert.All(groupRows, r => Assert.Same(group, Prop<UltraGridRow>(r, "ParentRow")));

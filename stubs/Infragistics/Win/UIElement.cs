@@ -253,7 +253,8 @@ namespace Infragistics.Win
 			}
 			if (!this.ContinueDescendantSearch(type, contexts) || this.childElementsCollection == null)
 				return null;
-			foreach (UIElement child in this.childElementsCollection)
+			// A copy: verifying a child's elements can lay this element out again.
+			foreach (UIElement child in this.childElementsCollection.ToArray())
 			{
 				UIElement found = child.GetDescendant(type, contexts);
 				if (found != null)

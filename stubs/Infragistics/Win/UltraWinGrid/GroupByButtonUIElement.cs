@@ -24,14 +24,7 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			UltraGridBase grid = this.Control as UltraGridBase;
-			if ( grid != null )
-				grid.DisplayLayout.Override.HeaderAppearance.MergeData( ref appearance, ref requestedProps );
-			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
-				appearance.BackColor = SystemColors.Control;
-			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
-				appearance.ForeColor = SystemColors.ControlText;
-			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.TextVAlign ) )
-				appearance.TextVAlign = VAlign.Middle;
+			HeaderUIElement.MergeOrControlColors( grid == null ? null : grid.DisplayLayout.Override.HeaderAppearance, ref appearance, ref requestedProps );
 		}
 
 		/// <summary>A thin border.</summary>

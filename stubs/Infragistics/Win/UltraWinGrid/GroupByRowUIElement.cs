@@ -29,14 +29,7 @@ namespace Infragistics.Win.UltraWinGrid
 				appearance.BackColor = SystemColors.Highlight;
 				appearance.ForeColor = SystemColors.HighlightText;
 			}
-			if ( grid != null )
-				grid.DisplayLayout.Override.GroupByRowAppearance.MergeData( ref appearance, ref requestedProps );
-			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
-				appearance.BackColor = SystemColors.Control;
-			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
-				appearance.ForeColor = SystemColors.ControlText;
-			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.TextVAlign ) )
-				appearance.TextVAlign = VAlign.Middle;
+			HeaderUIElement.MergeOrControlColors( grid == null ? null : grid.DisplayLayout.Override.GroupByRowAppearance, ref appearance, ref requestedProps );
 		}
 
 		/// <summary>A line below the row.</summary>

@@ -24,8 +24,14 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			UltraGridBase grid = this.Control as UltraGridBase;
-			if ( grid != null )
-				grid.DisplayLayout.Override.HeaderAppearance.MergeData( ref appearance, ref requestedProps );
+			MergeOrControlColors( grid == null ? null : grid.DisplayLayout.Override.HeaderAppearance, ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Merges the given appearance (if any), then fills what it leaves unset with the control colours, the text centred vertically.</summary>
+		internal static void MergeOrControlColors( AppearanceBase source, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( source != null )
+				source.MergeData( ref appearance, ref requestedProps );
 			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
 				appearance.BackColor = SystemColors.Control;
 			if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
