@@ -672,6 +672,14 @@ namespace Pribedex.Applications.Selmezo
                         }
                     }
                 }
+                else
+                {
+                    // A single event keeps its own appearance while "Use its own appearance" is
+                    // ticked, and goes back to its calendar's when it is not.
+                    eventData.CustomAppearance = ultraCheckEditorEventAppearanceOverride.Checked ? Utilities.AppearanceSettingsFromAppearance(controlAppearanceProperties.Appearance) : null;
+                    if (Utilities.AppearancesAreDifferent(originalEventData.CustomAppearance, eventData.CustomAppearance))
+                        appointment.Appearance = eventData.CustomAppearance != null ? controlAppearanceProperties.Appearance : null;
+                }
 
                 // Lock.
                 eventData.Locked = m_locked;

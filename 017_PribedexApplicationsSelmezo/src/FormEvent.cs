@@ -354,6 +354,9 @@ namespace Pribedex.Applications.Selmezo
 
                 eventData = Utilities.GetEventData(m_appointment);
 
+                // The appearance tab starts from the event's own appearance.
+                controlAppearanceProperties.Appearance = (AppearanceBase)m_appointment.Appearance.Clone();
+
                 // Existing appointments, and new ones that already have a custom appearance, open
                 // on the tab the caller requested. An empty m_initialTab means the tab is chosen
                 // by ResolveInitialTab.
@@ -456,6 +459,9 @@ namespace Pribedex.Applications.Selmezo
 
                 ultraGroupBoxAppearanceSettings.Enabled = false;
                 ultraGroupBoxDayBackground.Enabled = false;
+                // Then "Use its own appearance" is ticked when the event has one, and the boxes follow it.
+                ultraCheckEditorEventAppearanceOverride.Checked = eventData.CustomAppearance != null;
+                ultraGroupBoxAppearanceSettings.Enabled = ultraGroupBoxDayBackground.Enabled = ultraCheckEditorEventAppearanceOverride.Checked;
                 try
                 {
                     // The day background gallery shows the background of the event's first day.
