@@ -526,18 +526,18 @@ namespace Pribedex.Applications.Selmezo
         /// <param name="date">The date text.</param>
         /// <param name="time">The time text; empty for midnight.</param>
         /// <param name="result">The date and time read.</param>
-        /// <param name="allowEmptyTime">Unused distinction kept by the callers.</param>
+        /// <param name="showError">True to tell the user when the text cannot be read.</param>
         /// <returns>False when either cannot be read.</returns>
-        public static bool StringToDateTime(string date, string time, ref DateTime result, bool allowEmptyTime = true)
+        public static bool StringToDateTime(string date, string time, ref DateTime result, bool showError = false)
         {
             DateTime d;
-            if (!DateTime.TryParse(date, out d))
-            {
-                return false;
-            }
             TimeSpan t = TimeSpan.Zero;
-            if (!string.IsNullOrWhiteSpace(time) && !StringToTimeOfDay(time, ref t, false))
+            if (!DateTime.TryParse(date, out d) || (!string.IsNullOrWhiteSpace(time) && !StringToTimeOfDay(time, ref t, false)))
             {
+                if (showError)
+                {
+                    FormMessageBox.Show(SR.GetString("DATE_AND_TIME") + ": " + (date + " " + time).Trim(), SR.GetString("ERROR"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                }
                 return false;
             }
             result = d.Date + t;
