@@ -455,7 +455,7 @@ namespace Pribedex.Applications.Selmezo     {
 								// example, 14 Mar 2000 gives 14 Mar 2000 00:00:00 to 23:59:59.
 								Appointment birthday = new Appointment(birthdayDate, birthdayDate.AddDays(1).AddSeconds(-1));
 								birthday.AllDayEvent = true;
-								birthday.Owner = m_mainForm.DefaultUnlockedEventCalendar;
+								birthday.Owner = m_mainForm.DefaultUnlockedEventCalendar ?? m_mainForm.CreateNewCalendar(SR.GetString("CALENDAR"), string.Empty, false, true, false);
 								birthday.Subject = strBirthday;
 								birthday.Recurrence = new AppointmentRecurrence();
 								// Repeats every year, starting from the birthday, on the same
@@ -574,7 +574,7 @@ namespace Pribedex.Applications.Selmezo     {
 								// An all-day span from midnight to 23:59:59 on the same day.
 								Appointment anniversary = new Appointment(anniversaryDate, anniversaryDate.AddDays(1).AddSeconds(-1));
 								anniversary.AllDayEvent = true;
-								anniversary.Owner = m_mainForm.DefaultUnlockedEventCalendar;
+								anniversary.Owner = m_mainForm.DefaultUnlockedEventCalendar ?? m_mainForm.CreateNewCalendar(SR.GetString("CALENDAR"), string.Empty, false, true, false);
 								anniversary.Subject = strAnniversay;
 								anniversary.Recurrence = new AppointmentRecurrence();
 								anniversary.Recurrence.PatternFrequency = RecurrencePatternFrequency.Yearly;
