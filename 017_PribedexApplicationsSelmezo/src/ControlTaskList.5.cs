@@ -409,7 +409,8 @@ namespace Pribedex.Applications.Selmezo
 			{
 				if (ProcessEvents)
 				{
-					if (ultraTabStripControlSearchResultsTasks.SelectedTab != null)
+					// A tab just added is selected before its Tag (the search field) is set.
+					if (ultraTabStripControlSearchResultsTasks.SelectedTab != null && ultraTabStripControlSearchResultsTasks.SelectedTab.Tag != null)
 					{
 						ultraComboEditorTextSearchTasks.Text = ultraTabStripControlSearchResultsTasks.SelectedTab.Text;
 						RefreshTaskSearchResults(ultraTabStripControlSearchResultsTasks.SelectedTab.Text, ultraTabStripControlSearchResultsTasks.SelectedTab.Tag.ToString());

@@ -110,7 +110,15 @@ namespace Selmezo.Tests
                 string[] fields = FieldValues(new FormSearchPro(main, "Tasks"), "ultraComboEditorFieldTasks");
                 Assert.Equal(3, fields.Length);
 
-                main.Search(word, fields[1], "Tasks");
+                // The first task search (its tab just added) reports no error.
+                using (System.Diagnostics.TextWriterTraceListener traced = new System.Diagnostics.TextWriterTraceListener(new StringWriter()))
+                {
+                    System.Diagnostics.Trace.Listeners.Add(traced);
+                    main.Search(word, fields[1], "Tasks");
+                    System.Diagnostics.Trace.Listeners.Remove(traced);
+                    traced.Flush();
+                    Assert.DoesNotContain("NullReferenceException", traced.Writer.ToString());
+                }
                 List<object> byTitle = Objects(main.TaskListView.ListView, "ultraGridTasks", "GetTaskRows");
                 Assert.Contains(inTitle, byTitle);
                 Assert.DoesNotContain(inDetails, byTitle);
