@@ -639,10 +639,9 @@ namespace Pribedex.Applications.Selmezo
 					string path = item.Key;
 					if (File.Exists(path) || Directory.Exists(path))
 					{
-						// The path is quoted so that one with spaces is passed as a single
-						// argument. The shell then opens it with the associated program or
+						// The shell opens the path, spaces and all, with the associated program or
 						// Explorer.
-						Process.Start("\"" + path + "\"");
+						Process.Start(path);
 					}
 					else
 					{
