@@ -286,10 +286,10 @@ namespace Pribedex.Applications.Selmezo
         /// <summary>
         /// Gets when a snooze ends: the time snoozed plus the interval.
         /// </summary>
-        /// <returns>False when the snooze has no length.</returns>
+        /// <returns>False when the snooze has no length or no time snoozed (cleared).</returns>
         public static bool GetSnoozedUntil(Infragistics.Win.UltraWinSchedule.Appointment appointment, DateTime timeSnoozed, int interval, SnoozeInfoData.SnoozeIntervalUnits units, ref DateTime snoozedUntil)
         {
-            if (interval <= 0)
+            if (interval <= 0 || timeSnoozed == DateTime.MinValue)
             {
                 return false;
             }

@@ -18,7 +18,7 @@ namespace Selmezo.Tests
     /// dismisses; the alert's close button dismisses it, its timeout snoozes it; the Recent
     /// Reminders window lists what was shown.
     /// </summary>
-    public class RemindersTests
+    public partial class RemindersTests
     {
         /// <summary>
         /// A main window (not shown) with a calendar and one event starting in ten minutes, with a
