@@ -15,7 +15,7 @@ namespace Selmezo.Tests
     /// The editors' own lists and tools as a user runs them from the main window: subtasks of a task,
     /// contact groups, day backgrounds, the description's formatting and links, files and item links.
     /// </summary>
-    public class ItemsEditorsTests
+    public partial class ItemsEditorsTests
     {
         private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
