@@ -137,7 +137,7 @@ namespace Selmezo.Tests
                     WithDialog<FormCategories>(dialog =>
                     {
                         ListView list = Field<ListView>(dialog, "listViewCategories");
-                        ListViewItem[] items = list.Items.Cast<ListViewItem>().Where(i => i.Text.Length > 0).Take(2).ToArray();
+                        ListViewItem[] items = list.Items.Cast<ListViewItem>().Where(i => i.Text.Length > 0 && i.Text != main.Categories.DefaultCategory.Name).Take(2).ToArray();
                         foreach (ListViewItem item in items)
                             item.Checked = true;
                         names = items.Select(i => i.Text).ToArray();
@@ -429,7 +429,7 @@ namespace Selmezo.Tests
                     string[] names = null;
                     WithDialog<FormCategories>(dialog =>
                     {
-                        ListViewItem[] items = Field<ListView>(dialog, "listViewCategories").Items.Cast<ListViewItem>().Where(i => i.Text.Length > 0).Take(2).ToArray();
+                        ListViewItem[] items = Field<ListView>(dialog, "listViewCategories").Items.Cast<ListViewItem>().Where(i => i.Text.Length > 0 && i.Text != main.Categories.DefaultCategory.Name).Take(2).ToArray();
                         foreach (ListViewItem item in items)
                             item.Checked = true;
                         names = items.Select(i => i.Text).ToArray();
