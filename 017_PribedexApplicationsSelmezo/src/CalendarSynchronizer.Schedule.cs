@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using Infragistics.Win.UltraWinSchedule;
 using Pribedex.Applications.Selmezo.Data;
@@ -165,9 +166,13 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Syncs a calendar with the outside calendar service it is linked to. No such service
-        /// can be reached from here, so only the attempt is noted and false is returned.
+        /// Syncs a calendar with the outside calendar service it is linked to, through the
+        /// program's sign-in (<see cref="GoogleCalendar"/>): reads the service calendar's events
+        /// in (unless the calendar only shares to the service) and sends the local events the
+        /// service lacks (unless it only takes from it), then notes when it was done. A failure,
+        /// such as the sign-in's refusal, is shown to the user.
         /// </summary>
+        /// <returns>True when synced.</returns>
         public bool SyncWithGoogle(Owner calendar)
         {
             CalendarData data = Utilities.GetCalendarData(calendar);
@@ -175,9 +180,42 @@ namespace Pribedex.Applications.Selmezo
             {
                 return false;
             }
+            GoogleSyncSettings settings = data.GoogleSync;
             ReportProgress(CalendarSynchronizerJobType.GOOGLE_SYNC, 0, calendar.Name);
-            ReportProgress(CalendarSynchronizerJobType.GOOGLE_SYNC, 100, calendar.Name);
-            return false;
+            try
+            {
+                // The service calls (sign-in and requests) run off this thread, which waits for
+                // them; the calendar is changed here.
+                if (settings.SyncDirection != GoogleSyncSettings.SyncDirectionType.ShareToGoogle)
+                {
+                    GoogleCalendar.ReadEvents(calendar, System.Threading.Tasks.Task.Run(() => GoogleCalendar.GetEventsAsync(settings.CalendarAddress)).GetAwaiter().GetResult());
+                }
+                if (settings.SyncDirection != GoogleSyncSettings.SyncDirectionType.OneWayFromGoogle)
+                {
+                    foreach (Appointment appointment in Utilities.CalendarInfo.Appointments.Cast<Appointment>().Where(a => a.Owner == calendar).ToList())
+                    {
+                        EventData eventData = Utilities.GetEventData(appointment);
+                        if (eventData != null && string.IsNullOrEmpty(eventData.GoogleId))
+                        {
+                            Google.Apis.Calendar.v3.Data.Event body = GoogleCalendar.ToGoogleEvent(appointment);
+                            eventData.GoogleId = System.Threading.Tasks.Task.Run(() => GoogleCalendar.InsertEventAsync(body, settings.CalendarAddress)).GetAwaiter().GetResult();
+                        }
+                    }
+                }
+                settings.LastSyncTicks = DateTime.UtcNow.Ticks;
+                settings.LastSync = DateTime.Now.ToString();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.StackError(ex);
+                ErrorHandler.DisplayError(ex);
+                return false;
+            }
+            finally
+            {
+                ReportProgress(CalendarSynchronizerJobType.GOOGLE_SYNC, 100, calendar.Name);
+            }
         }
 
         /// <summary>

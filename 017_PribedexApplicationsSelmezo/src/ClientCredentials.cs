@@ -561,6 +561,7 @@ namespace Pribedex.Applications.Selmezo
         /// <summary>
         /// This returns the cached credential. On the first call it decrypts the embedded client
         /// secrets and runs the browser authorization, storing tokens in the shared FileDataStore.
+        /// With no secrets resource in the program it returns null: the sign-in refuses.
         /// </summary>
         public static async Task<UserCredential> GetCredentialAsync()
         {
@@ -579,6 +580,12 @@ namespace Pribedex.Applications.Selmezo
                 // embedded resource. Renaming either one makes this stream null.
                 using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Pribedex.Applications.Selmezo.Resources.70142480915.json"))
                 {
+                    // Without the resource the program holds no secrets to sign in with: the
+                    // sign-in refuses and the credential stays null.
+                    if (stream == null)
+                    {
+                        return null;
+                    }
                     ICryptoTransform transform = provider.CreateDecryptor();
 
                     using (var cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Read))
@@ -630,6 +637,11 @@ namespace Pribedex.Applications.Selmezo
 
                 using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Pribedex.Applications.Selmezo.Resources.70142480915.json"))
                 {
+                    // No resource, no secrets: the sign-in refuses (see GetCredentialAsync).
+                    if (stream == null)
+                    {
+                        return null;
+                    }
                     ICryptoTransform transform = provider.CreateDecryptor();
 
                     using (var cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Read))

@@ -214,6 +214,9 @@ namespace Pribedex.Applications.Selmezo
                             Owner owner = m_calendarInfo.Owners.Add(calendarName, calendarName);
                             owner.HeaderAppearance = AppearanceFactory.GetAppearance(new Random());
                             CalendarData calendarData = new CalendarData {
+                                // Its own id, as a calendar made with New Calendar has: the
+                                // calendar list keys its nodes by it.
+                                CalendarID = Guid.NewGuid().ToString(),
                                 EventDefaults = new EventDefaultSettings {
                                     Data = new EventData()
                                 }

@@ -104,7 +104,10 @@ namespace Pribedex.Applications.Selmezo
                     cd.GoogleSync.SyncDirection = GoogleCalendar.StringToSyncDir(ultraComboEditorSyncDirection.Value.ToString());
                 }
 
-                controlSubscribeSettings.CurrentSettings = cd;
+                // A copy, as the screen's load hands it: the control's settings getter writes its
+                // address into what it holds, and the calendar's own data must not take it as a
+                // publish destination.
+                controlSubscribeSettings.CurrentSettings = ProtoBuf.Serializer.DeepClone(cd);
 
                 if(cd.GoogleSync != null)
                 {

@@ -182,6 +182,7 @@ namespace Pribedex.Applications.Selmezo
                 this.ultraLabelLastSynced.Text = SR.GetString("SYNCING_WITH_GOOGLE_CONTACTS");
                 // Yields to the message loop so the label text and wait cursor can repaint.
                 await TaskEx.Delay(20);
+                await GoogleContacts.SyncAsync(Utilities.MainForm.Contacts);
 
                 // Refreshes the last-synced label every second (Interval 1000) while the sync time
                 // may change.

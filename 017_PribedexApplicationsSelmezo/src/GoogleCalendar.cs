@@ -11,8 +11,9 @@ namespace Pribedex.Applications.Selmezo
 {
     /// <summary>
     /// The link between local calendars and the outside calendar service: finds the local copy of
-    /// a service calendar, reads the calendar list and sends changed events. Requests go through
-    /// the signed-in account (<see cref="ClientCredentials"/>); without a sign-in they fail.
+    /// a service calendar, reads the calendar list and a calendar's events, and sends new and
+    /// changed events. Requests go through the signed-in account (<see cref="ClientCredentials"/>);
+    /// without a sign-in they fail.
     /// </summary>
     public static class GoogleCalendar
     {
@@ -70,6 +71,109 @@ namespace Pribedex.Applications.Selmezo
             }
             while (!string.IsNullOrEmpty(pageToken));
             return calendars;
+        }
+
+        /// <summary>
+        /// Reads the events of a service calendar (signing in on first use).
+        /// </summary>
+        public static async Task<IList<Event>> GetEventsAsync(string calendarId)
+        {
+            CalendarService service = await GetServiceAsync();
+            List<Event> events = new List<Event>();
+            string pageToken = null;
+            do
+            {
+                EventsResource.ListRequest request = service.Events.List(calendarId);
+                request.PageToken = pageToken;
+                Events page = await request.ExecuteAsync();
+                if (page.Items != null)
+                {
+                    events.AddRange(page.Items);
+                }
+                pageToken = page.NextPageToken;
+            }
+            while (!string.IsNullOrEmpty(pageToken));
+            return events;
+        }
+
+        /// <summary>
+        /// Adds an event to a service calendar (signing in on first use) and returns the id the
+        /// service gave it.
+        /// </summary>
+        public static async Task<string> InsertEventAsync(Event body, string calendarId)
+        {
+            CalendarService service = await GetServiceAsync();
+            Event created = await service.Events.Insert(body, calendarId).ExecuteAsync();
+            return created.Id;
+        }
+
+        /// <summary>
+        /// Makes the service's form of a local event: title, description, place and times.
+        /// </summary>
+        public static Event ToGoogleEvent(Appointment appointment)
+        {
+            Event body = new Event
+            {
+                Summary = appointment.Subject,
+                Description = appointment.Description,
+                Location = appointment.Location,
+            };
+            if (appointment.AllDayEvent)
+            {
+                body.Start = new EventDateTime { Date = appointment.StartDateTime.ToString("yyyy-MM-dd") };
+                body.End = new EventDateTime { Date = appointment.EndDateTime.ToString("yyyy-MM-dd") };
+            }
+            else
+            {
+                body.Start = new EventDateTime { DateTime = appointment.StartDateTime };
+                body.End = new EventDateTime { DateTime = appointment.EndDateTime };
+            }
+            return body;
+        }
+
+        /// <summary>
+        /// Brings the events read from a service calendar into the local calendar synced with
+        /// it: an event is matched by its service id, added when new and removed when the
+        /// service has cancelled it.
+        /// </summary>
+        public static void ReadEvents(Owner calendar, IList<Event> events)
+        {
+            foreach (Event item in events)
+            {
+                Appointment appointment = null;
+                foreach (Appointment local in Utilities.CalendarInfo.Appointments)
+                {
+                    EventData data = local.Owner == calendar ? Utilities.GetEventData(local) : null;
+                    if (data != null && data.GoogleId == item.Id)
+                    {
+                        appointment = local;
+                        break;
+                    }
+                }
+                if (item.Status == "cancelled" || item.Start == null || item.End == null)
+                {
+                    if (appointment != null)
+                    {
+                        Utilities.CalendarInfo.Appointments.Remove(appointment);
+                    }
+                    continue;
+                }
+                bool allDay = item.Start.DateTime == null;
+                DateTime start = allDay ? DateTime.Parse(item.Start.Date) : item.Start.DateTime.Value;
+                DateTime end = allDay ? DateTime.Parse(item.End.Date) : item.End.DateTime.Value;
+                if (appointment == null)
+                {
+                    appointment = Utilities.CalendarInfo.Appointments.Add(start, end, item.Summary ?? "");
+                    appointment.Owner = calendar;
+                    appointment.Tag = new SerializableEventData(new EventData { UID = Guid.NewGuid().ToString(), GoogleId = item.Id });
+                }
+                appointment.Subject = item.Summary ?? "";
+                appointment.Description = item.Description ?? "";
+                appointment.Location = item.Location ?? "";
+                appointment.AllDayEvent = allDay;
+                appointment.StartDateTime = start;
+                appointment.EndDateTime = end;
+            }
         }
 
         /// <summary>
@@ -150,23 +254,8 @@ namespace Pribedex.Applications.Selmezo
                 {
                     return;
                 }
-                Event body = new Event
-                {
-                    Id = eventData.GoogleId,
-                    Summary = appointment.Subject,
-                    Description = appointment.Description,
-                    Location = appointment.Location,
-                };
-                if (appointment.AllDayEvent)
-                {
-                    body.Start = new EventDateTime { Date = appointment.StartDateTime.ToString("yyyy-MM-dd") };
-                    body.End = new EventDateTime { Date = appointment.EndDateTime.ToString("yyyy-MM-dd") };
-                }
-                else
-                {
-                    body.Start = new EventDateTime { DateTime = appointment.StartDateTime };
-                    body.End = new EventDateTime { DateTime = appointment.EndDateTime };
-                }
+                Event body = ToGoogleEvent(appointment);
+                body.Id = eventData.GoogleId;
                 CalendarService service = await GetServiceAsync();
                 await service.Events.Update(body, calendarData.GoogleSync.CalendarAddress, eventData.GoogleId).ExecuteAsync();
             }

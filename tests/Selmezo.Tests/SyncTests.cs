@@ -25,11 +25,11 @@ namespace Selmezo.Tests
     /// loopback port, reached through the program's proxy setting); the sign-in of the outside
     /// calendar, task and contact services refuses.
     /// </summary>
-    public class SyncTests
+    public partial class SyncTests
     {
         /// <summary>
         /// Stand-in for the public calendar server, reached as the program's web proxy: answers
-        /// the calendar list (calendars.xml) with one calendar whose address is on this server,
+        /// the calendar list (calendars.xml) with two calendars whose addresses are on this server,
         /// and any .ics address with a calendar of one event.
         /// </summary>
         private sealed class LocalPublicCalendarServer : IDisposable
@@ -87,7 +87,9 @@ namespace Selmezo.Tests
                             }
                             string body = request.Contains("calendars.xml")
                                 ? "<?xml version=\"1.0\"?><calendars><calendar name=\"Test Holidays\"><category>Holidays</category>" +
-                                  "<url>" + CalendarUrl + "</url><description>Days off</description><source>test</source></calendar></calendars>"
+                                  "<url>" + CalendarUrl + "</url><description>Days off</description><source>test</source></calendar>" +
+                                  "<calendar name=\"Test Chess\"><category>Sports</category><url>http://localhost:" + Port + "/chess.ics</url>" +
+                                  "<description>Tournaments</description><source>test</source></calendar></calendars>"
                                 : "BEGIN:VCALENDAR\r\nVERSION:2.0\r\nPRODID:-//Test//EN\r\nBEGIN:VEVENT\r\nUID:day-off-1\r\n" +
                                   "DTSTART;VALUE=DATE:20270704\r\nDTEND;VALUE=DATE:20270705\r\nSUMMARY:Day Off\r\nEND:VEVENT\r\nEND:VCALENDAR\r\n";
                             byte[] bytes = Encoding.UTF8.GetBytes(body);
