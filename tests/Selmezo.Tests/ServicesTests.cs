@@ -515,7 +515,7 @@ namespace Selmezo.Tests
             for (int i = 0; i < 2; i++)
             {
                 Exception refused = await Assert.ThrowsAnyAsync<Exception>(() => GoogleCalendar.GetCalendarListAsync());
-                Assert.Contains("ClientCredentials.GetCredentialAsync", refused.StackTrace);
+                Assert.Equal("Not signed in to the calendar service.", refused.Message);
             }
         }
     }
