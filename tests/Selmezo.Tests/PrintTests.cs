@@ -22,7 +22,7 @@ namespace Selmezo.Tests
     /// slots, or a page a week, in the daily and weekly styles), and Save as PDF writes the
     /// previewed pages to a PDF file.
     /// </summary>
-    public class PrintTests
+    public partial class PrintTests
     {
         private static T Field<T>(object owner, string name)
         {

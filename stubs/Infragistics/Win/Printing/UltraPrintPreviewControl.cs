@@ -49,6 +49,12 @@ namespace Infragistics.Win.Printing
 				zoom = Math.Min((this.ClientSize.Width - gap * (columns + 1)) / (double)(pageSize.Width * columns),
 					(this.ClientSize.Height - 2 * gap) / (double)pageSize.Height);
 			zoom = Math.Max(0.05, zoom);
+			// The zoom worked out is kept (still fitting), so that zooming in or out starts from it.
+			if (this.AutoZoom && zoom != this.Zoom)
+			{
+				this.Zoom = zoom;
+				this.AutoZoom = true;
+			}
 			int width = (int)(pageSize.Width * zoom), height = (int)(pageSize.Height * zoom);
 			for (int i = 0; i < columns && first + i < this.pages.Count; i++)
 			{

@@ -44,6 +44,16 @@ namespace Infragistics.Win.Printing
 		/// <summary>Creates a dialog in a component container.</summary>
 		public UltraPrintPreviewDialog(IContainer container) : this() { if (container != null) container.Add(this); }
 
+		/// <summary>
+		/// Enables the window again once shown: shown as a modal window opens (from its Shown
+		/// handler), it is disabled with the other windows when that window's modal loop starts under Mono.
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			this.BeginInvoke((MethodInvoker)delegate { this.Enabled = false; this.Enabled = true; });
+		}
+
 		private void AddButton(string text, EventHandler click)
 		{
 			ToolStripButton button = new ToolStripButton(text);

@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	public class UltraSchedulePrintDocument : Infragistics.Win.Printing.UltraPrintDocument
 	{
 		private Bitmap measureBitmap;
+		private System.Windows.Forms.Control printControl;
 
 		/// <summary>Gets or sets the calendar info whose appointments are printed.</summary>
 		public UltraCalendarInfo CalendarInfo { get; set; }
@@ -410,8 +411,39 @@ namespace Infragistics.Win.UltraWinSchedule
 				text += " (" + appointment.Location + ")";
 			if (!string.IsNullOrEmpty(appointment.Description))
 				text += "\n" + appointment.Description;
+			text = this.GetFilteredText(appointment, box, text);
 			g.DrawString(text, font, Brushes.Black, new RectangleF(box.X + 2, box.Y + 1, box.Width - 3, box.Height - 1),
 				new StringFormat { Trimming = StringTrimming.EllipsisCharacter });
+		}
+
+		/// <summary>
+		/// The text of an appointment's box as the <see cref="CreationFilter"/> lays it out: the
+		/// filter gets the editor element (the subject as its text) of a day view appointment
+		/// element on a print control, which is on no form; without a filter, the given text.
+		/// </summary>
+		private string GetFilteredText(Appointment appointment, RectangleF box, string text)
+		{
+			if (this.CreationFilter == null)
+				return text;
+			if (this.printControl == null)
+				this.printControl = new System.Windows.Forms.Control();
+			UIElement element = new DayView.AppointmentUIElement(new PrintControlUIElement(this.printControl), appointment);
+			EditorWithTextUIElement editor = new EditorWithTextUIElement(element, null, null, appointment, false, false, false, false);
+			element.Rect = editor.Rect = Rectangle.Round(box);
+			element.ChildElements.Add(editor);
+			editor.ChildElements.Add(new EditorWithTextDisplayTextUIElement(editor, appointment.Subject) { Rect = editor.Rect });
+			// Laid out here, so not positioned again by the day view's own layout.
+			element.childElementsCollectionDirty = editor.childElementsCollectionDirty = false;
+			this.CreationFilter.AfterCreateChildElements(editor);
+			TextUIElement shown = editor.ChildElements.Count > 0 ? editor.ChildElements[0] as TextUIElement : null;
+			return shown != null ? shown.Text : text;
+		}
+
+		/// <summary>The main element of the control the printed elements are laid out on.</summary>
+		private class PrintControlUIElement : ControlUIElementBase
+		{
+			/// <summary>Creates the main element of the control.</summary>
+			public PrintControlUIElement(System.Windows.Forms.Control control) : base(control) { }
 		}
 
 		/// <summary>
