@@ -97,20 +97,25 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 	}
 
 	/// <summary>
-	/// A word list loaded from the dictionary file, with the words added and ignored in this
+	/// A word list loaded from the dictionary file (with none chosen, the built-in English
+	/// dictionary: Debian's English word list), with the words added and ignored in this
 	/// session; suggestions are known words within one edit (near miss).
 	/// </summary>
 	public class WordDictionary
 	{
+		/// <summary>The English word list the built-in dictionary is (Debian's wamerican package).</summary>
+		private const string ENGLISH_WORD_LIST = "/usr/share/dict/american-english";
+
 		private readonly HashSet<string> m_words = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 		private readonly HashSet<string> m_ignored = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 		public WordDictionary(string path)
 		{
 			Path = path;
-			if (!string.IsNullOrEmpty(path) && File.Exists(path))
+			string file = string.IsNullOrEmpty(path) ? ENGLISH_WORD_LIST : path;
+			if (File.Exists(file))
 			{
-				foreach (string line in File.ReadAllLines(path))
+				foreach (string line in File.ReadAllLines(file))
 				{
 					string w = line.Split('/')[0].Trim();
 					if (w.Length > 0 && !char.IsDigit(w[0]) && !w.StartsWith("["))
