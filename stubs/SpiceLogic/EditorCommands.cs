@@ -276,13 +276,17 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 			m_editor.MarkChanged();
 		}
 
+		/// <summary>Hands the dialog the next unknown word from the position (or closes it when none is left) once its request has returned, as the library answers.</summary>
 		private void Next(ISpellCheckerDialog dialog, WordDictionary dictionary, int from)
 		{
-			SpellingContext next = NextUnknown(dictionary, from);
-			if (next == null)
-				dialog.Close(false);
-			else
-				dialog.Context = next;
+			m_editor.BeginInvoke((MethodInvoker)delegate
+			{
+				SpellingContext next = NextUnknown(dictionary, from);
+				if (next == null)
+					dialog.Close(false);
+				else
+					dialog.Context = next;
+			});
 		}
 
 		private SpellingContext NextUnknown(WordDictionary dictionary, int from)

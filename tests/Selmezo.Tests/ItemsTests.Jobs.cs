@@ -17,7 +17,7 @@ namespace Selmezo.Tests
     /// categories, locations, priorities, contact groups, duplicates, notes, subtasks, merging,
     /// and the appointment collection faults they ran into.
     /// </summary>
-    public class ItemsJobsTests
+    public partial class ItemsJobsTests
     {
         private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
