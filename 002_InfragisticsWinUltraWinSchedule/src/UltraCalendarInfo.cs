@@ -164,8 +164,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( source.GetType() == typeof( SelectedDateRanges ) )
 				{
 					PropertyIds itemToFire = ( source == this.SelectedDateRanges )
-						? PropertyIds.SelectedDateRanges
-						: PropertyIds.CalendarSelectedDateRanges;
+						? PropertyIds.SelectedDays
+						: PropertyIds.AlternateSelectedDays;
 
 					this.FireCalendarInfoChangedEventHelper( propChangeInfo, itemToFire );
 					return;

@@ -1207,6 +1207,8 @@ namespace Infragistics.Win.UltraWinSchedule
 							break;
 						}
 
+						// A change from outside (a date gone to) reloads the days shown.
+						this.ReloadVisibleDays( true, true );
 						this.ResetColumnGroupScrollbarMetrics( );
 
                         // An immediate repaint is skipped during initialization and update
