@@ -609,10 +609,15 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Redraws an appointment after its data (category, priority, completion) changed.
+        /// Redraws an appointment after its data (category, priority, completion) changed; a task's
+        /// row in the task list shows its new values.
         /// </summary>
         public void UpdateAppointmentAppearance(Appointment appointment)
         {
+            if (m_formTaskListView != null)
+            {
+                m_formTaskListView.ListView.RefreshTask(appointment);
+            }
             UpdateVisibleAppointments(false);
         }
 
