@@ -206,11 +206,11 @@ namespace Pribedex.Applications.Selmezo
                         ExportNotes();
                         break;
                     case MENU_NEW_NOTE:
-                        m_mainForm.DetailsPane.CurrentObject = CreateNote();
+                        m_mainForm.DetailsPane.CurrentObject = EditNote(CreateNote());
                         break;
                     case MENU_OPEN_NOTE:
                         if (ultraGridNotes.ActiveRow != null)
-                            m_mainForm.DetailsPane.CurrentObject = ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT);
+                            m_mainForm.DetailsPane.CurrentObject = EditNote(ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT) as Appointment);
                         break;
                     case MENU_DELETE_NOTE:
                         DeleteNotes(ultraGridNotes.Selected.Rows.Cast<UltraGridRow>().Select(row => row.GetCellValue(COL_OBJECT) as Appointment).Where(note => note != null).ToList());
@@ -237,6 +237,45 @@ namespace Pribedex.Applications.Selmezo
             note.Owner = calendar;
             note.Tag = new Data.SerializableNoteData(data);
             m_calendarInfo.Appointments.Add(note);
+            return note;
+        }
+
+        /// <summary>
+        /// Opens a note in the note editor: its text and the date it is pinned to (none when not
+        /// pinned) go into the note as they are written, and its row shows them.
+        /// </summary>
+        /// <returns>The note.</returns>
+        private Appointment EditNote(Appointment note)
+        {
+            if (note == null)
+                return null;
+            using (Form form = new Form())
+            using (GUI_Layer.Controls.ControlNoteEditor editor = new GUI_Layer.Controls.ControlNoteEditor())
+            {
+                editor.Note = note;
+                editor.ReadOnly = note.Owner != null && note.Owner.Locked;
+                editor.Dock = DockStyle.Fill;
+                editor.Changed += delegate
+                {
+                    // As the month view's in-place edit does, the note's subject and description
+                    // hold its plain text and its data the formatted one.
+                    Data.NoteData data = Utilities.GetNoteData(note);
+                    data.Details = editor.FormattedText;
+                    data.TimeStampTicks = Utilities.GetCurrentTimestamp().Ticks;
+                    note.Description = Utilities.HtmlToPlainText(editor.FormattedText);
+                    note.Subject = note.Description;
+                    DateTime date = editor.PinToDate ? editor.Date.Date : DateTime.MinValue;
+                    note.StartDateTime = date;
+                    note.EndDateTime = date;
+                    RefreshNote(note);
+                };
+                form.Text = SR.GetString("NOTE");
+                form.ClientSize = new Size(500, 400);
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.ShowInTaskbar = false;
+                form.Controls.Add(editor);
+                form.ShowDialog(this);
+            }
             return note;
         }
 

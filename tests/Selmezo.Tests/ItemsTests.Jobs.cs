@@ -330,7 +330,8 @@ namespace Selmezo.Tests
                     list.CalendarInfo = main.CalendarInfo;
                     list.Initialize();
                     UltraToolbarsManager manager = Field<UltraToolbarsManager>(list, "ultraToolbarsManager");
-                    Call(manager.Tools["New Note"], "OnClick");
+                    // The new note opens in the note editor, closed here.
+                    WithDialog<Form>(editor => { }, () => Call(manager.Tools["New Note"], "OnClick"));
                 }
                 Assert.Equal(before + 1, main.GetAllNotes().Count);
                 Assert.Contains(main.GetAllNotes(), note => note.Owner.Tag is Pribedex.Applications.Selmezo.Data.SerializableNoteCalendarData);

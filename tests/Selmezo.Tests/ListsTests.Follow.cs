@@ -5,6 +5,8 @@ using System.Reflection;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
+using Pribedex.Applications.Selmezo.GUI_Layer.Controls;
 using Pribedex.Applications.Selmezo;
 using Xunit;
 
@@ -71,6 +73,51 @@ namespace Selmezo.Tests
             finally
             {
                 Utilities.MainForm = previous;
+            }
+        }
+    
+        [Fact]
+        public void NewNoteWritesTheTextAndDateTypedInTheNoteEditorAndExportsThem()
+        {
+            FormMain previous = Utilities.MainForm;
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                using (FormMain main = new FormMain())
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    Utilities.MainForm = main;
+                    DateTime date = new DateTime(2031, 5, 6);
+                    timer.Tick += delegate
+                    {
+                        System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                            .FirstOrDefault(f => f.Visible && f.Controls.OfType<ControlNoteEditor>().Any());
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        ControlNoteEditor editor = form.Controls.OfType<ControlNoteEditor>().First();
+                        Field<ControlFormattedTextEditor>(editor, "controlFormattedTextEditor").Text = "<p>Buy milk</p>";
+                        Field<UltraCheckEditor>(editor, "ultraCheckEditorPinToDate").Checked = true;
+                        Field<ControlCalendarCombo>(editor, "ultraCalendarComboDate").Value = date;
+                        form.Close();
+                    };
+                    timer.Start();
+                    ControlNoteList list = main.NoteListView.ListView;
+                    UltraToolbarsManager manager = Field<UltraToolbarsManager>(list, "ultraToolbarsManager");
+                    typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(manager, new object[] { new ToolClickEventArgs(manager.Tools["New Note"], null) });
+
+                    Appointment note = main.GetAllNotes().Single(n => n.Description == "Buy milk");
+                    Assert.Equal(date, note.StartDateTime);
+                    FormNoteExport.ExportNotes(note.Owner, file, false);
+                    Assert.Contains("Buy milk", System.IO.File.ReadAllText(file));
+                    main.CalendarInfo.Appointments.Remove(note);
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previous;
+                System.IO.File.Delete(file);
             }
         }
     }
