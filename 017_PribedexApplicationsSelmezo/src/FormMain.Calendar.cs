@@ -133,6 +133,11 @@ namespace Pribedex.Applications.Selmezo
                 if (File.Exists(calendarFile))
                 {
                     m_calendarInfo.Load(calendarFile, CalendarInfoCategories.All);
+                    // The events show in their calendars' colours.
+                    foreach (Appointment appointment in m_calendarInfo.Appointments)
+                    {
+                        ApplyCalendarAppearance(appointment);
+                    }
                 }
 
                 LoadContacts(folder);
@@ -509,6 +514,10 @@ namespace Pribedex.Applications.Selmezo
         public void UpdateCalendarListAppearance(Owner calendar)
         {
             UpdateCalendarList();
+            if (m_controlCalendarItems != null)
+            {
+                m_controlCalendarItems.UpdateCalendarAppearance(calendar);
+            }
         }
 
         #endregion
@@ -609,16 +618,29 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Redraws an appointment after its data (category, priority, completion) changed; a task's
-        /// row in the task list shows its new values.
+        /// Redraws an appointment after its data (category, priority, completion) changed: an event
+        /// takes its calendar's look, and a task's row in the task list shows its new values.
         /// </summary>
         public void UpdateAppointmentAppearance(Appointment appointment)
         {
+            ApplyCalendarAppearance(appointment);
             if (m_formTaskListView != null)
             {
                 m_formTaskListView.ListView.RefreshTask(appointment);
             }
             UpdateVisibleAppointments(false);
+        }
+
+        /// <summary>
+        /// Gives an event the look (colours) of its calendar, unless it has an appearance of its own.
+        /// </summary>
+        private static void ApplyCalendarAppearance(Appointment appointment)
+        {
+            EventData eventData = Utilities.GetEventData(appointment);
+            if (eventData != null && eventData.CustomAppearance == null && appointment.Owner != null)
+            {
+                appointment.Appearance = (Infragistics.Win.AppearanceBase)appointment.Owner.HeaderAppearance.Clone();
+            }
         }
 
         /// <summary>
@@ -801,6 +823,13 @@ namespace Pribedex.Applications.Selmezo
             if (updateList)
             {
                 UpdateCalendarListAppearance(calendar);
+            }
+            foreach (Appointment appointment in m_calendarInfo.Appointments)
+            {
+                if (appointment.Owner == calendar)
+                {
+                    ApplyCalendarAppearance(appointment);
+                }
             }
             UpdateVisibleAppointments(false);
         }

@@ -83,8 +83,8 @@ namespace Pribedex.Applications.Selmezo
                     if (calendar != null)
                     {
                         ShowItemScreen(new FormCalendarProperties(this, calendar));
-                        // The calendar lists show a new name or group.
-                        UpdateCalendarList();
+                        // The calendar lists show a new name, group or colour, and its events the colour.
+                        RefreshCalendarAppearance(calendar);
                     }
                     break;
                 case "Merge Calendars":

@@ -11,6 +11,7 @@ namespace Infragistics.Win
 	/// to the least: a value once set is kept; <see cref="Merge(ref AppearanceData, ref AppearanceData, ref AppearancePropFlags)"/>
 	/// copies what the target still lacks and clears those flags from the request.
 	/// </summary>
+	[Serializable]
 	public struct AppearanceData
 	{
 		private AppearancePropFlags setFlags;
@@ -27,6 +28,7 @@ namespace Infragistics.Win
 		private HAlign imageHAlign, textHAlign;
 		private VAlign imageVAlign, textVAlign;
 		private TextTrimming textTrimming;
+		[NonSerialized]
 		private Cursor cursor;
 		private FontData fontData;
 

@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private List<byte[]> appointments = new List<byte[]>();
 		private List<object[]> holidays = new List<object[]>();
 		private List<object[]> notes = new List<object[]>();
-		/// <summary>Each owner's tag (as bytes, or null), visibility and lock, in the order of the owners.</summary>
+		/// <summary>Each owner's tag (as bytes, or null), visibility, lock and header appearance (as bytes, or null), in the order of the owners.</summary>
 		[System.Runtime.Serialization.OptionalField]
 		private List<object[]> ownerData = new List<object[]>();
 
@@ -30,7 +30,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				Owner owner = calendarInfo.Owners[ i ];
 				this.owners.Add( new string[] { owner.Key, owner.Name } );
-				this.ownerData.Add( new object[] { TagToBytes( owner.Tag ), owner.Visible, owner.Locked } );
+				this.ownerData.Add( new object[] { TagToBytes( owner.Tag ), owner.Visible, owner.Locked, TagToBytes( owner.HasHeaderAppearance ? owner.HeaderAppearance : null ) } );
 			}
 			for ( int i = 0; i < calendarInfo.Appointments.Count; i++ )
 				this.appointments.Add( calendarInfo.Appointments[ i ].Save() );
@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/// <summary>The tag as bytes when it can be serialized (the program keeps its calendar data there), else null.</summary>
+		/// <summary>The tag (the program keeps its calendar data there) or appearance as bytes when it can be serialized, else null.</summary>
 		private static byte[] TagToBytes( object tag )
 		{
 			if ( tag == null || !tag.GetType().IsSerializable )
@@ -87,6 +87,10 @@ namespace Infragistics.Win.UltraWinSchedule
 						owner.Tag = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
 				owner.Visible = (bool)this.ownerData[ i ][ 1 ];
 				owner.Locked = (bool)this.ownerData[ i ][ 2 ];
+				byte[] appearance = this.ownerData[ i ].Length > 3 ? this.ownerData[ i ][ 3 ] as byte[] : null;
+				if ( appearance != null )
+					using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( appearance ) )
+						owner.HeaderAppearance = (Infragistics.Win.AppearanceBase)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
 			}
 			calendarInfo.Appointments.Clear();
 			foreach ( byte[] a in this.appointments )

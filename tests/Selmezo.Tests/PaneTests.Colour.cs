@@ -1,0 +1,87 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinTree;
+using Pribedex.Applications.Selmezo;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// A colour chosen in a calendar's properties shows on its events and in the calendar pane,
+    /// and is kept.
+    /// </summary>
+    public class PaneColourTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        [Fact]
+        public void CalendarPropertiesColourShowsOnItsEventsAndInThePaneAndIsKept()
+        {
+            if (!SR.IsInitialized)
+            {
+                LanguageFile english = new LanguageFile();
+                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
+                english.LanguageCode = "en";
+                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
+                SR.CurrentLanguage = english;
+            }
+            string name = "Colour " + Guid.NewGuid().ToString("N");
+            FormMain previous = Utilities.MainForm;
+            try
+            {
+                using (FormMain main = new FormMain())
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    Utilities.MainForm = main;
+                    Owner calendar = main.CreateNewCalendar(name, string.Empty, false, false, false);
+                    bool saved = false;
+                    try
+                    {
+                        Appointment appointment = main.CreateNewEvent(calendar);
+                        main.CalendarInfo.Appointments.Add(appointment);
+                        // The calendar is the one selected (clicked) in the pane.
+                        main.UpdateCalendarList();
+                        ((UltraTree)typeof(ControlCalendarItems).GetField("ultraTreeCalendars", ANY).GetValue(main.ControlCalendarItems)).SelectedNodes.Clear();
+                        main.ControlCalendarItems.SelectedCalendar = calendar;
+                        timer.Tick += delegate
+                        {
+                            FormCalendarProperties form = Application.OpenForms.OfType<FormCalendarProperties>().FirstOrDefault(f => f.Visible);
+                            if (form == null)
+                                return;
+                            timer.Stop();
+                            object properties = typeof(FormCalendarProperties).GetField("controlAppearanceProperties", ANY).GetValue(form);
+                            ((ControlColorPicker)typeof(ControlAppearanceProperties).GetField("controlColorPickerBack1", ANY).GetValue(properties)).CurrentColor = Color.Orange;
+                            typeof(FormCalendarProperties).GetMethod("ultraButtonOK_Click", ANY).Invoke(form, new object[] { form, EventArgs.Empty });
+                        };
+                        timer.Start();
+                        typeof(FormMain).GetMethod("ProcessItemToolClick", ANY).Invoke(main, new object[] { "Calendar Properties" });
+
+                        Assert.Equal(Color.Orange, appointment.Appearance.BackColor);
+                        Assert.Equal(Color.Orange, main.ControlCalendarItems.GetCalendarNode(calendar).Override.NodeAppearance.BackColor);
+                        main.SaveSettingsAndData();
+                        saved = true;
+                    }
+                    finally
+                    {
+                        if (!saved)
+                            main.DeleteCalendar(calendar, false, true);
+                    }
+                }
+                using (FormMain second = new FormMain())
+                {
+                    Owner calendar = second.GetCalendar(name);
+                    second.DeleteCalendar(calendar, false, true);
+                    Assert.Equal(Color.Orange, calendar.HeaderAppearance.BackColor);
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previous;
+            }
+        }
+    }
+}
