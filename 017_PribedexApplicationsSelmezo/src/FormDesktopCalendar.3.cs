@@ -30,10 +30,10 @@ namespace Pribedex.Applications.Selmezo
 		{
 			try
 			{
-				// Nothing changes until SR reports it is initialized. Until then, all captions
-				// keep the text set in the designer, and nothing else here calls this method
-				// again.
-				if (SR.IsInitialized)
+				// Nothing changes until SR reports it is initialized and Load has made the view
+				// settings menus (Load calls this method again once it has). Until then, all
+				// captions keep the text set in the designer.
+				if (SR.IsInitialized && ultraToolbarsManager.Tools.Exists(KEY_VIEWDAYVIEWSETTINGS))
 				{
 					m_formDayView.Text = SR.GetString("DAY");
 					m_formWeekView.Text = SR.GetString("WEEK");

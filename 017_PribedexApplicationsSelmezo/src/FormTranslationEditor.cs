@@ -94,6 +94,7 @@ namespace Pribedex.Applications.Selmezo
 
       this.m_currentLanguage.Save();
       SR.CurrentLanguage = this.m_currentLanguage;
+      this.m_dirty = false;
     }
 
     private void SendUpdate()

@@ -1,0 +1,60 @@
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Pribedex.Applications.Selmezo;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// The translation editor as the main window opens it.
+    /// </summary>
+    public partial class EditorsTests
+    {
+        [Fact]
+        public void TranslationEditor_SaveAndCloseBesideTheHiddenDesktopCalendarSavesOnceWithoutErrors()
+        {
+            UseEnglishStrings();
+            System.Diagnostics.TraceListener errors = new TestThreadTraceListener();
+            System.Diagnostics.Trace.Listeners.Add(errors);
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previous = Utilities.MainForm;
+            bool asked = false;
+            using (FormMain main = new FormMain())
+            using (Timer answer = new Timer { Interval = 50 })
+            {
+                Utilities.MainForm = main;
+                try
+                {
+                    // The desktop calendar is made but not shown, so its Load has not run.
+                    Assert.False(main.DesktopCalendar.Visible);
+                    FormTranslationEditor editor = main.ShowTranslationEditor();
+                    UltraGridRow row = ControlsOf<UltraGrid>(editor).Single().Rows.Cast<UltraGridRow>().Single(r => (string)r.GetCellValue("Key") == "CANCEL");
+                    row.Cells["Translation"].Value = row.GetCellValue("Translation");
+                    answer.Tick += delegate
+                    {
+                        foreach (FormMessageBox box in Application.OpenForms.OfType<FormMessageBox>().Where(f => f.Visible).ToList())
+                        {
+                            asked = true;
+                            box.DialogResult = DialogResult.No;
+                        }
+                    };
+                    answer.Start();
+                    ToolStripItemsOf(editor).First(item => item.Text.Replace("&", "") == "Save and Close").PerformClick();
+
+                    Assert.True(WaitFor(() => editor.IsDisposed || !editor.Visible));
+                    Assert.False(asked);
+                    errors.Flush();
+                    Assert.Equal("", ((System.IO.StringWriter)((System.Diagnostics.TextWriterTraceListener)errors).Writer).ToString());
+                }
+                finally
+                {
+                    System.Diagnostics.Trace.Listeners.Remove(errors);
+                    Utilities.MainForm = previous;
+                    ErrorHandler.Silent = wasSilent;
+                }
+            }
+        }
+    }
+}
