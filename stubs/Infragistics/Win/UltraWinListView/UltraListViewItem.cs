@@ -40,8 +40,8 @@ namespace Infragistics.Win.UltraWinListView
 			set
 			{
 				this.visible = value;
-				if (!value && this.ListView != null)
-					this.ListView.Items.Remove(this);
+				if (!value && this.Control != null)
+					this.Control.Items.Hide(this);
 			}
 		}
 

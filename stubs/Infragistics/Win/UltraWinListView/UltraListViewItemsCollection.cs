@@ -10,6 +10,9 @@ namespace Infragistics.Win.UltraWinListView
 	{
 		private readonly UltraListView owner;
 
+		/// <summary>The hidden items: taken off the list, still found by their keys.</summary>
+		private readonly System.Collections.Generic.List<UltraListViewItem> hidden = new System.Collections.Generic.List<UltraListViewItem>();
+
 		internal UltraListViewItemsCollection(UltraListView owner) { this.owner = owner; }
 
 		private ListView.ListViewItemCollection Base { get { return this.owner.BaseItems; } }
@@ -20,8 +23,8 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>Gets the item at an index.</summary>
 		public UltraListViewItem this[int index] { get { return (UltraListViewItem)this.Base[index]; } }
 
-		/// <summary>Gets the item with a key, or null.</summary>
-		public UltraListViewItem this[string key] { get { return (UltraListViewItem)this.Base[key]; } }
+		/// <summary>Gets the item with a key (a hidden one too), or null.</summary>
+		public UltraListViewItem this[string key] { get { return (UltraListViewItem)this.Base[key] ?? this.hidden.Find(item => item.Key == key); } }
 
 		/// <summary>Gets all the items.</summary>
 		public object[] All
@@ -34,8 +37,8 @@ namespace Infragistics.Win.UltraWinListView
 			}
 		}
 
-		/// <summary>Whether an item with the key exists.</summary>
-		public bool Exists(string key) { return key != null && this.Base.ContainsKey(key); }
+		/// <summary>Whether an item with the key exists (a hidden one too).</summary>
+		public bool Exists(string key) { return this[key] != null; }
 
 		/// <summary>Adds an item with a key and a value.</summary>
 		public UltraListViewItem Add(string key, object value)
@@ -90,13 +93,21 @@ namespace Infragistics.Win.UltraWinListView
 		{
 			if (item != null)
 				this.Base.Remove(item);
+			this.hidden.Remove(item);
+		}
+
+		/// <summary>Takes a hidden item off the list; it stays in the items, found by its key.</summary>
+		internal void Hide(UltraListViewItem item)
+		{
+			this.Base.Remove(item);
+			this.hidden.Add(item);
 		}
 
 		/// <summary>Removes the item at an index.</summary>
 		public void RemoveAt(int index) { this.Base.RemoveAt(index); }
 
 		/// <summary>Removes all items.</summary>
-		public void Clear() { this.Base.Clear(); }
+		public void Clear() { this.Base.Clear(); this.hidden.Clear(); }
 
 		/// <summary>Returns the index of an item.</summary>
 		public int IndexOf(UltraListViewItem item) { return this.Base.IndexOf(item); }
