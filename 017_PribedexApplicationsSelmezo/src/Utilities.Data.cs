@@ -72,7 +72,7 @@ namespace Pribedex.Applications.Selmezo
         /// Gets the licence state. No key is made or accepted here, so the copy is an
         /// unregistered one: a new install until the licence helper is set up, then in its trial
         /// for the helper's trial days counted from the first day the state was asked for on this
-        /// machine, and an expired trial after that.
+        /// machine, and an expired trial after that or when the recorded first day is after today.
         /// </summary>
         public static LicenseStatusEnum GetLicenseStatus()
         {
@@ -80,23 +80,24 @@ namespace Pribedex.Applications.Selmezo
             {
                 return LicenseStatusEnum.LICENSE_UNREGISTERED_NEW_INSTALL;
             }
-            return DateTime.Today < GetTrialStartDate().AddDays(LicenseUtil.TrialDayCount)
+            DateTime start = GetTrialStartDate();
+            return start <= DateTime.Today && DateTime.Today < start.AddDays(LicenseUtil.TrialDayCount)
                 ? LicenseStatusEnum.LICENSE_UNREGISTERED_ACTIVE_TRIAL
                 : LicenseStatusEnum.LICENSE_UNREGISTERED_EXPIRED_TRIAL;
         }
 
         /// <summary>
-        /// Gets the first day the licence state was asked for on this machine, recording today
-        /// when none is recorded yet.
+        /// Gets the first day the licence state was asked for on this machine (as recorded, also
+        /// when after today), recording today when none is recorded yet.
         /// </summary>
         private static DateTime GetTrialStartDate()
         {
             string folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Pribedex", "SelmeZo");
             string file = System.IO.Path.Combine(folder, "trial.start");
             long ticks;
-            if (System.IO.File.Exists(file) && long.TryParse(System.IO.File.ReadAllText(file).Trim(), out ticks) && ticks > 0 && ticks <= DateTime.Today.Ticks)
+            if (System.IO.File.Exists(file) && long.TryParse(System.IO.File.ReadAllText(file).Trim(), out ticks) && ticks > 0)
             {
-                return new DateTime(ticks);
+                return new DateTime(Math.Min(ticks, DateTime.MaxValue.Ticks));
             }
             try
             {

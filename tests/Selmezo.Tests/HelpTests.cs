@@ -18,7 +18,7 @@ namespace Selmezo.Tests
     /// The Help menu's jobs: the licence state the program starts in, the screens that ask for an
     /// upgrade, the configuration wizard, the update check and the error window.
     /// </summary>
-    public class HelpTests
+    public partial class HelpTests
     {
         private static object Field(object owner, string name)
         {
