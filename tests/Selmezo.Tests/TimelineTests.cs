@@ -396,12 +396,13 @@ namespace Selmezo.Tests
                     Assert.NotNull(editor);
                     Assert.Null(((IEmbeddableEditorOwner)view).ActivityInEditMode);
 
-                    // A single click on the selected event still edits its title in place, once the double click time has passed.
+                    // A single click on the selected event still edits its title in place, once the double click time has passed
+                    // (from a timer, which a slow or loaded machine may run late).
                     mouseDown.Invoke(view, new object[] { first });
                     click.Invoke(view, new object[] { first });
                     mouseUp.Invoke(view, new object[] { first });
-                    until = DateTime.Now.AddMilliseconds(SystemInformation.DoubleClickTime + 300);
-                    while (DateTime.Now < until)
+                    until = DateTime.Now.AddMilliseconds(SystemInformation.DoubleClickTime + 10000);
+                    while (((IEmbeddableEditorOwner)view).ActivityInEditMode == null && DateTime.Now < until)
                         Application.DoEvents();
                     Assert.Same(appointment, ((IEmbeddableEditorOwner)view).ActivityInEditMode);
                     ((IEmbeddableEditorOwner)view).ExitEditMode(true, false);
