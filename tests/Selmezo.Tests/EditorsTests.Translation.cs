@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Pribedex.Applications.Selmezo;
+using Pribedex.Utilities.Licensing;
 using Xunit;
 
 namespace Selmezo.Tests
@@ -20,6 +21,10 @@ namespace Selmezo.Tests
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             FormMain previous = Utilities.MainForm;
+            // Behind the licence, as the program starts (the windows read it when their texts change).
+            LicenseUtil licence = Utilities.LicenseUtil;
+            if (licence == null)
+                Utilities.LicenseUtil = new LicenseUtil(1);
             bool asked = false;
             using (FormMain main = new FormMain())
             using (Timer answer = new Timer { Interval = 50 })
@@ -52,6 +57,7 @@ namespace Selmezo.Tests
                 {
                     System.Diagnostics.Trace.Listeners.Remove(errors);
                     Utilities.MainForm = previous;
+                    Utilities.LicenseUtil = licence;
                     ErrorHandler.Silent = wasSilent;
                 }
             }
