@@ -45,6 +45,7 @@ namespace Pribedex.Applications.Selmezo
                 // A missing file gives the defaults (the default categories and priorities).
                 m_categories.Load(Path.Combine(folder, CATEGORIES_FILE));
                 m_priorities.Load(Path.Combine(folder, PRIORITIES_FILE));
+                ControlPriorityCombo.Priorities = m_priorities;
                 m_dayBackground.FileName = Path.Combine(folder, DAY_BACKGROUNDS_FILE);
                 m_dayBackground.Load(Path.Combine(folder, DAY_BACKGROUNDS_FILE));
                 m_customFields.FileName = Path.Combine(folder, CUSTOM_FIELDS_FILE);
