@@ -1034,6 +1034,7 @@ namespace Pribedex.Applications.Selmezo
             // ultraButtonClose
             // 
             this.ultraButtonClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.ultraButtonClose.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.ultraButtonClose.Location = new System.Drawing.Point(364, 3);
             this.ultraButtonClose.Name = "ultraButtonClose";
             this.ultraButtonClose.Size = new System.Drawing.Size(138, 26);
