@@ -77,6 +77,7 @@ namespace Pribedex.Applications.Selmezo
 				}
 				
 				this.ultraCheckEditorCompleted.Checked = extendedData.Completed;
+				this.controlCustomData.Initialize(DataType.DATA_EVENT, extendedData.CustomData);
 				this.ultraCheckEditorAllDay.Checked = appointment.AllDayEvent;
 
 				// Localize/UI - Changing the start and end time labels if all day is set

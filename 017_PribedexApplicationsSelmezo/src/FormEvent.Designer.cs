@@ -221,14 +221,17 @@ namespace Pribedex.Applications.Selmezo
 
             InitializeComponent();
             InitializeStrings();
+            // The attendee boxes list the contacts' addresses and distribution lists, and add a
+            // box after each address typed in.
+            controlRecipientsRequired.Initialize(RecipientModeType.EmailAndDistributionLists, null);
+            controlRecipientsOptional.Initialize(RecipientModeType.EmailAndDistributionLists, null);
             InitializeDescription();
             InitializeEventActions();
             InitializeFileList();
             InitializeItemLinks();
             InitializeControls();
-            // The custom fields of events, with this event's values (WriteEventData keeps them).
-            controlCustomData.Initialize(DataType.DATA_EVENT, Utilities.GetEventData(m_appointment).CustomData);
-            controlCustomData.DataChanged += delegate { m_dirtyFlag = true; };
+            // The custom fields of events (ReadEventData fills them, WriteEventData keeps them).
+            controlCustomData.DataChanged += delegate { MarkDirty(); };
         }
 
         /// <summary>
@@ -357,19 +360,15 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Sends the meeting request to the given attendees: a new message in the mail program,
-        /// to the required and copied to the optional attendees, with the event's subject, time
-        /// and place.
+        /// Sends the meeting request to the given attendees through the program's mail settings:
+        /// to the required and copied to the optional attendees, with the event's iCalendar request.
         /// </summary>
-        private void SendMeetingRequest(List<string> required, List<string> optional)
+        private async void SendMeetingRequest(List<string> required, List<string> optional)
         {
             if (required.Count == 0 && optional.Count == 0)
                 return;
-            string body = m_appointment.StartDateTime.ToString("f") + " - " + m_appointment.EndDateTime.ToString("f");
-            if (m_appointment.Location.Length > 0)
-                body += "\r\n" + m_appointment.Location;
-            System.Diagnostics.Process.Start("mailto:" + string.Join(";", required.ToArray()) + "?cc=" + Uri.EscapeDataString(string.Join(";", optional.ToArray())) +
-                "&subject=" + Uri.EscapeDataString(m_appointment.Subject) + "&body=" + Uri.EscapeDataString(body));
+            await new ReminderSender().SendMeetingRequest(m_appointment, required, optional,
+                Utilities.GetEventData(m_appointment).MeetingRequest.ReplyTo, !m_isExistingAppointment);
         }
 
         /// <summary>
@@ -718,13 +717,15 @@ namespace Pribedex.Applications.Selmezo
             this.ultraButtonTo.Text = "Required...";
             Place(attendees, this.ultraButtonTo, 8, 8, 90);
             Place(attendees, this.controlRecipientsRequired, 104, 8, 600);
+            this.controlRecipientsRequired.Height = 60;
             this.ultraButtonCC.Text = "Optional...";
-            Place(attendees, this.ultraButtonCC, 8, 36, 90);
-            Place(attendees, this.controlRecipientsOptional, 104, 36, 600);
+            Place(attendees, this.ultraButtonCC, 8, 74, 90);
+            Place(attendees, this.controlRecipientsOptional, 104, 74, 600);
+            this.controlRecipientsOptional.Height = 60;
             this.ultraCheckEditorReplyTo.Text = "Reply to:";
-            Place(attendees, this.ultraCheckEditorReplyTo, 8, 66, 90);
-            Place(attendees, this.ultraTextEditorReplyTo, 104, 64, 300);
-            Place(attendees, this.ultraFormattedLinkLabelOrganizer, 8, 94, 600);
+            Place(attendees, this.ultraCheckEditorReplyTo, 8, 142, 90);
+            Place(attendees, this.ultraTextEditorReplyTo, 104, 140, 300);
+            Place(attendees, this.ultraFormattedLinkLabelOrganizer, 8, 170, 600);
             this.ultraGridAttendees.Visible = false;
             attendees.Controls.Add(this.ultraGridAttendees);
 
@@ -923,6 +924,10 @@ namespace Pribedex.Applications.Selmezo
             this.FormClosing += new FormClosingEventHandler(this.FormEvent_FormClosing);
             this.ultraComboEditorCategories.EditorButtonClick += new EditorButtonEventHandler(this.ultraComboEditorCategories_EditorButtonClick);
             this.ultraComboEditorLocation.EditorButtonClick += new EditorButtonEventHandler(this.ultraComboEditorLocation_EditorButtonClick);
+            this.ultraButtonTo.Click += new EventHandler(this.ultraButtonAttendees_Click);
+            this.ultraButtonCC.Click += new EventHandler(this.ultraButtonAttendees_Click);
+            this.controlRecipientsRequired.Changed += new EventHandler(this.controlRecipients_Changed);
+            this.controlRecipientsOptional.Changed += new EventHandler(this.controlRecipients_Changed);
 
             // Form
             this._FormEvent_Toolbars_Dock_Area_Top = new UltraToolbarsDockArea();
@@ -1054,6 +1059,36 @@ namespace Pribedex.Applications.Selmezo
             {
                 ErrorHandler.DisplayError(ex);
             }
+        }
+
+        /// <summary>
+        /// The Required... and Optional... buttons: the recipient picker on that box's attendees;
+        /// on OK its list replaces them.
+        /// </summary>
+        private void ultraButtonAttendees_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ControlRecipients recipients = sender == ultraButtonTo ? controlRecipientsRequired : controlRecipientsOptional;
+                using (FormAddRecipients dialog = new FormAddRecipients(recipients.Recipients, RecipientModeType.EmailAndDistributionLists))
+                {
+                    if (dialog.ShowDialog(this) == DialogResult.OK)
+                        recipients.Recipients = dialog.Recipients;
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
+        }
+
+        /// <summary>
+        /// An attendee added or removed: the event is changed, and the meeting controls follow.
+        /// </summary>
+        private void controlRecipients_Changed(object sender, EventArgs e)
+        {
+            MarkDirty();
+            UpdateMeetingButtons();
         }
 
         private void AddTab(string key, string text, UltraTabPageControl page)
