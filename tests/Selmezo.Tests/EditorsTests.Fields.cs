@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo;
+using Pribedex.Applications.Selmezo.Data;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// What the user sets in the event editor's fields (priority, location, custom fields,
+    /// attendees) is kept and acted on, and renamed categories reach the events.
+    /// </summary>
+    public partial class EditorsTests
+    {
+        private static T EditorField<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Runs a test on a main window with a calendar of its own as the default one, and closes
+        /// what it left open.
+        /// </summary>
+        private static void WithMainAndCalendar(Action<FormMain, Owner> test)
+        {
+            UseEnglishStrings();
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previous = Utilities.MainForm;
+            string defaultCalendar = ProgramSettings.SelectedCalendarName;
+            using (FormMain form = new FormMain())
+            {
+                Utilities.MainForm = form;
+                Owner calendar = form.CreateNewCalendar("Fields " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                ProgramSettings.SelectedCalendarName = calendar.Name;
+                // New events go to the active day: one that no event of an earlier test is on.
+                form.CalendarInfo.ActivateDay(DateTime.Today.AddDays(new Random().Next(1000, 100000)));
+                try
+                {
+                    test(form, calendar);
+                }
+                finally
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                        open.Dispose();
+                    form.DeleteCalendar(calendar, false, false);
+                    ProgramSettings.SelectedCalendarName = defaultCalendar;
+                    Utilities.MainForm = previous;
+                    ErrorHandler.Silent = wasSilent;
+                }
+            }
+        }
+
+        /// <summary>Clicks the first button of the first visible dialog of the given type, once it shows.</summary>
+        private static Timer ClickWhenShown<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    act(dialog);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void EventEditor_PriorityComboListsTheProgramsPriorities()
+        {
+            WithMainAndCalendar((form, calendar) =>
+            {
+                form.CreateAndOpenNewEvent();
+                FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+                ControlPriorityCombo priority = EditorField<ControlPriorityCombo>(editor, "controlPriorityCombo");
+                UltraComboEditor combo = EditorField<UltraComboEditor>(priority, "ultraComboEditorPriorities");
+                Assert.Equal(form.Priorities.PriorityValues.Select(p => p.Name), combo.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => i.DisplayText));
+            });
+        }
+
+        [Fact]
+        public void EventEditor_LocationPickedInTheLocationsDialogIsShown()
+        {
+            WithMainAndCalendar((form, calendar) =>
+            {
+                form.Locations.AddLocation(new EventLocation { Name = "Town Hall" });
+                try
+                {
+                    form.CreateAndOpenNewEvent();
+                    FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+                    using (ClickWhenShown<FormLocations>(dialog =>
+                    {
+                        Infragistics.Win.UltraWinListView.UltraListView list = EditorField<Infragistics.Win.UltraWinListView.UltraListView>(dialog, "ultraListViewLocations");
+                        list.SelectedItems.Add(list.Items["Town Hall"]);
+                        Application.DoEvents();
+                        EditorField<Infragistics.Win.Misc.UltraButton>(dialog, "ultraButtonClose").PerformClick();
+                    }))
+                    {
+                        typeof(FormEvent).GetMethod("ultraComboEditorLocation_EditorButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, null });
+                    }
+                    Assert.Equal("Town Hall", EditorField<UltraComboEditor>(editor, "ultraComboEditorLocation").Text);
+                }
+                finally
+                {
+                    form.Locations.RemoveLocation("Town Hall");
+                }
+            });
+        }
+
+        [Fact]
+        public void RenamedCategory_ReachesTheEventsThatUseIt()
+        {
+            WithMainAndCalendar((form, calendar) =>
+            {
+                string oldName = "Garden " + Guid.NewGuid().ToString("N");
+                string newName = "Gardening " + Guid.NewGuid().ToString("N");
+                form.Categories.AddCategory(oldName);
+                Appointment appointment = form.CreateNewEvent(calendar);
+                Utilities.GetEventData(appointment).Categories.Add(oldName);
+                form.CalendarInfo.Appointments.Add(appointment);
+                try
+                {
+                    Assert.True(form.Categories.RenameCategory(oldName, newName));
+                    Assert.Equal(new List<string> { newName }, Utilities.GetEventData(appointment).Categories);
+                }
+                finally
+                {
+                    form.CalendarInfo.Appointments.Remove(appointment);
+                    form.Categories.RemoveCategory(newName);
+                }
+            });
+        }
+
+        [Fact]
+        public void EventEditor_SaveAndNewEvent_StartsWithEmptyCustomFields()
+        {
+            WithMainAndCalendar((form, calendar) =>
+            {
+                CustomFieldManager fields = Utilities.CustomFields;
+                Utilities.CustomFields = new CustomFieldManager();
+                Utilities.CustomFields.CustomFields = new CustomFields();
+                Utilities.CustomFields.AddCustomField(DataType.DATA_EVENT, new CustomField { UID = "room", Name = "Room", Type = CustomFieldTypeEnum.TEXT });
+                try
+                {
+                    Appointment appointment = form.CreateNewEvent(calendar);
+                    appointment.Subject = "Review";
+                    Utilities.GetEventData(appointment).CustomData.Add(new CustomData { FieldId = "room", FieldValue = "Hall A" });
+                    form.CalendarInfo.Appointments.Add(appointment);
+                    form.OpenEvent(appointment, true, "");
+                    FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+
+                    ToolStripItemsOf(editor).First(item => item.Text == "Save and New Event").PerformClick();
+                    Assert.True(WaitFor(() => EditorField<Appointment>(editor, "m_appointment") != appointment));
+
+                    List<CustomData> values = new List<CustomData>();
+                    EditorField<ControlCustomData>(editor, "controlCustomData").Save(values);
+                    Assert.DoesNotContain(values, value => value.FieldValue == "Hall A");
+                    form.CalendarInfo.Appointments.Remove(appointment);
+                }
+                finally
+                {
+                    Utilities.CustomFields = fields;
+                }
+            });
+        }
+
+        [Fact]
+        public void NewMeeting_AttendeesPickedAndTyped_AreKeptAndInvitedThroughTheProgramsMailSettings()
+        {
+            string[] names = { "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL", "EmailAuthenticationRequired" };
+            Dictionary<string, object> saved = names.ToDictionary(name => name, name => typeof(ProgramSettings).GetProperty(name).GetValue(null));
+            using (ServicesTests.LocalMailServer server = new ServicesTests.LocalMailServer())
+            {
+                ProgramSettings.EmailAccountType = EmailAccountType.SMTP;
+                ProgramSettings.EmailName = "Ann Smith";
+                ProgramSettings.EmailAddress = "ann@example.org";
+                ProgramSettings.EmailServerName = "localhost";
+                ProgramSettings.EmailServerPort = (uint)server.Port;
+                ProgramSettings.EmailUseSSL = false;
+                ProgramSettings.EmailAuthenticationRequired = false;
+                try
+                {
+                    WithMainAndCalendar((form, calendar) =>
+                    {
+                        string subject = "Budget " + Guid.NewGuid().ToString("N");
+                        form.CreateAndOpenNewEvent();
+                        FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+                        EditorField<UltraTextEditor>(editor, "ultraTextEditorTitle").Text = subject;
+                        ControlRecipients required = EditorField<ControlRecipients>(editor, "controlRecipientsRequired");
+                        ControlRecipients optional = EditorField<ControlRecipients>(editor, "controlRecipientsOptional");
+                        Assert.False(required.Bounds.IntersectsWith(optional.Bounds));
+
+                        // Required... on the attendees tab: the picker's list becomes the required attendees.
+                        Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = EditorField<Infragistics.Win.UltraWinTabControl.UltraTabControl>(editor, "ultraTabControl");
+                        tabs.SelectedTab = tabs.Tabs[FormEvent.TAB_ATTENDEES];
+                        using (ClickWhenShown<FormAddRecipients>(dialog =>
+                        {
+                            EditorField<ControlRecipients>(dialog, "controlRecipients").Recipients = new List<object> { "bob@example.org" };
+                            EditorField<Infragistics.Win.Misc.UltraButton>(dialog, "ultraButtonOK").PerformClick();
+                        }))
+                        {
+                            EditorField<Infragistics.Win.Misc.UltraButton>(editor, "ultraButtonTo").PerformClick();
+                        }
+                        // An address typed in the optional box gives a next box to type in.
+                        FlowLayoutPanel boxes = EditorField<FlowLayoutPanel>(optional, "flowLayoutPanel");
+                        boxes.Controls[0].Text = "carol@example.org";
+                        Assert.Equal(2, boxes.Controls.Count);
+
+                        ToolStripItemsOf(editor).First(item => item.Text == "Save and Close").PerformClick();
+                        Assert.True(WaitFor(() => server.Mails.Count > 0));
+                        Appointment saved = form.CalendarInfo.Appointments.Cast<Appointment>().Single(a => a.Subject == subject);
+                        MeetingRequestData request = Utilities.GetEventData(saved).MeetingRequest;
+                        form.CalendarInfo.Appointments.Remove(saved);
+                        Assert.Equal(new[] { "bob@example.org" }, request.RequiredAttendees.Select(a => a.EmailAddress));
+                        Assert.Equal(new[] { "carol@example.org" }, request.OptionalAttendees.Select(a => a.EmailAddress));
+                        ServicesTests.LocalMailServer.Mail mail = server.Mails.Single();
+                        Assert.Equal(new List<string> { "bob@example.org", "carol@example.org" }, mail.To);
+                        Assert.Contains("METHOD:REQUEST", mail.Data);
+                    });
+                }
+                finally
+                {
+                    foreach (KeyValuePair<string, object> setting in saved)
+                        typeof(ProgramSettings).GetProperty(setting.Key).SetValue(null, setting.Value);
+                }
+            }
+        }
+    }
+}
