@@ -688,6 +688,9 @@ namespace Pribedex.Applications.Selmezo
             {
                 m_calendarInfo.SelectedAppointments.Clear();
                 UndoDeleteEvent undo = new UndoDeleteEvent();
+                // Tasks and notes (the task and note lists delete through here) keep their own undo data.
+                UndoDeleteTask undoTasks = new UndoDeleteTask();
+                UndoDeleteNote undoNotes = new UndoDeleteNote();
                 if (addUndo)
                     Utilities.UndoStack.BeginEdit(undo);
                 foreach (Appointment selected in appointments)
@@ -710,11 +713,15 @@ namespace Pribedex.Applications.Selmezo
                         }
                     }
                     undo.DeleteEvent(appointment);
+                    undoTasks.DeleteTask(appointment);
+                    undoNotes.DeleteNote(appointment);
                     // Removing it from the calendar disposes it too.
                     Utilities.DeleteAppointment(appointment, m_calendarInfo);
                     deleted++;
                 }
-                if (addUndo && undo.DeletedEventIds.Count > 0)
+                if (addUndo && undo.DeletedEventIds.Count == 0 && undoTasks.DeletedTaskIds.Count + undoNotes.DeletedNoteIds.Count > 0)
+                    Utilities.UndoStack.BeginEdit(undoTasks.DeletedTaskIds.Count > 0 ? (UndoOperation)undoTasks : undoNotes);
+                if (addUndo && undo.DeletedEventIds.Count + undoTasks.DeletedTaskIds.Count + undoNotes.DeletedNoteIds.Count > 0)
                     Utilities.UndoStack.EndEdit();
                 else if (addUndo)
                     Utilities.UndoStack.CancelEdit();
@@ -774,6 +781,9 @@ namespace Pribedex.Applications.Selmezo
             {
                 Utilities.UndoStack.Undo();
                 UpdateVisibleAppointments(true);
+                // A contact step puts the contacts back without the contact list's events.
+                if (m_formContactListView != null)
+                    m_formContactListView.ListViewContacts.UpdateList();
             }
         }
 

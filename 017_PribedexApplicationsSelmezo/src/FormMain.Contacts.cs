@@ -68,11 +68,13 @@ namespace Pribedex.Applications.Selmezo
             {
                 return false;
             }
+            Utilities.UndoStack.BeginEdit(new UndoDeleteContacts(SR.GetString("DELETE_CONTACT")));
             foreach (ContactData contact in contacts)
             {
                 m_contacts.RemoveContact(contact);
             }
             m_contacts.Save();
+            Utilities.UndoStack.EndEdit();
             return true;
         }
 
