@@ -49,6 +49,8 @@ namespace Infragistics.Win.Misc
 			this.Close();
 			this.dropDown = new ToolStripDropDown();
 			this.dropDown.Padding = Padding.Empty;
+			// the popup control is kept hidden on its form until it drops down
+			this.PopupControl.Visible = true;
 			ToolStripControlHost host = new ToolStripControlHost(this.PopupControl);
 			host.Margin = Padding.Empty;
 			host.Padding = Padding.Empty;

@@ -233,7 +233,15 @@ namespace Infragistics.Win.UltraWinDataSource
 		bool IBindingList.IsSorted { get { return false; } }
 		PropertyDescriptor IBindingList.SortProperty { get { return null; } }
 		ListSortDirection IBindingList.SortDirection { get { return ListSortDirection.Ascending; } }
-		object IBindingList.AddNew() { return this.Add(); }
+		/// <summary>A row added through the binding list (a bound grid's add-row) starts with no value (DBNull) in each
+		/// cell whose column has no default value.</summary>
+		object IBindingList.AddNew()
+		{
+			object[] values = new object[this.band.Columns.Count];
+			for ( int i = 0; i < values.Length; i++ )
+				values[i] = this.band.Columns[i].DefaultValue ?? DBNull.Value;
+			return this.Add( values );
+		}
 		void IBindingList.AddIndex( PropertyDescriptor property ) { }
 		void IBindingList.ApplySort( PropertyDescriptor property, ListSortDirection direction ) { throw new NotSupportedException(); }
 		int IBindingList.Find( PropertyDescriptor property, object key ) { throw new NotSupportedException(); }

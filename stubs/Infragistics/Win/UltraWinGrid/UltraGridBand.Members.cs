@@ -24,8 +24,15 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>ActualColDisplayLevels (kept as set).</summary>
 		internal int ActualColDisplayLevels { get; set; }
 
-		/// <summary>AllowAddNewResolved (kept as set).</summary>
-		internal AllowAddNew AllowAddNewResolved { get; set; }
+		/// <summary>The band's AllowAddNew, or the layout's when the band's is Default.</summary>
+		internal AllowAddNew AllowAddNewResolved
+		{
+			get
+			{
+				AllowAddNew allow = this.Override.AllowAddNew;
+				return allow == AllowAddNew.Default && this.Layout != null ? this.Layout.Override.AllowAddNew : allow;
+			}
+		}
 
 		/// <summary>AllowColMovingResolved (kept as set).</summary>
 		internal AllowColMoving AllowColMovingResolved { get; set; }

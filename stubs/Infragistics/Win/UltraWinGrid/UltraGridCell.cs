@@ -29,22 +29,36 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private object unboundValue;
 
-		/// <summary>The cell's value: the bound item's property value, or the value kept for an unbound column.</summary>
+		/// <summary>The cell's value: the bound item's property value, or the value kept for an unbound column (no value,
+		/// DBNull, in the template add-row).</summary>
 		public object Value
 		{
 			get
 			{
 				if ( this.column.PropertyDescriptor != null && this.row.ListObject != null )
 					return this.column.PropertyDescriptor.GetValue( this.row.ListObject );
-				return this.unboundValue;
+				return this.unboundValue ?? ( this.row.IsTemplateAddRow ? DBNull.Value : null );
 			}
 			set
 			{
+				// a value put into the template add-row adds an item to the bound list (whose handlers give it its
+				// defaults); the value goes into the new item's row, which becomes the active row
+				UltraGridBase grid = this.row.GetGrid();
+				if ( this.row.IsTemplateAddRow && grid != null && grid.GetBoundList() is IBindingList )
+				{
+					object item = ( (IBindingList)grid.GetBoundList() ).AddNew();
+					foreach ( UltraGridRow added in grid.Rows )
+						if ( added.ListObject == item )
+						{
+							grid.ActiveRow = added;
+							added.Cells[this.column].Value = value;
+						}
+					return;
+				}
 				if ( this.column.PropertyDescriptor != null && this.row.ListObject != null && !this.column.PropertyDescriptor.IsReadOnly )
 					this.column.PropertyDescriptor.SetValue( this.row.ListObject, value );
 				else
 					this.unboundValue = value;
-				UltraGridBase grid = this.row.GetGrid();
 				if ( grid != null )
 					grid.FireEvent( GridEventIds.AfterCellUpdate, new CellEventArgs( this ) );
 			}

@@ -481,8 +481,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>IsFromGroupByRowsParentCollection (kept as set).</summary>
 		internal bool IsFromGroupByRowsParentCollection { get; set; }
 
-		/// <summary>Whether the row is still in its rows collection (not deleted).</summary>
-		internal bool IsStillValid { get { return this.Index >= 0; } set { } }
+		/// <summary>Whether the row is still in its rows collection (not deleted), or is its template add-row.</summary>
+		internal bool IsStillValid { get { return this.Index >= 0 || this.IsTemplateAddRow; } set { } }
 
 		/// <summary>IsUIElementCompatible.</summary>
 		internal bool IsUIElementCompatible( object a0 = null, object a1 = null )
@@ -610,8 +610,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>isAddRow (kept as set).</summary>
 		internal bool isAddRow { get; set; }
 
-		/// <summary>parentCollection (kept as set).</summary>
-		internal RowsCollection parentCollection { get; set; }
+		/// <summary>parentCollection: the rows collection the row is in (<see cref="ParentCollection"/>).</summary>
+		internal RowsCollection parentCollection { get { return this.ParentCollection; } set { this.ParentCollection = value; } }
 
 		/// <summary>previewAppearance (kept as set).</summary>
 		internal AppearanceBase previewAppearance { get; set; }

@@ -44,13 +44,21 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>The rows the grid shows, in order: the root rows that are neither hidden nor filtered out, each
-		/// followed by the rows of its child bands (the same way, at any depth) when it is expanded.</summary>
+		/// followed by the rows of its child bands (the same way, at any depth) when it is expanded; then the template
+		/// add-row when band zero has its fixed add-row (or template) at the bottom.</summary>
 		internal static List<UltraGridRow> GetDisplayedRows( UltraGridBase grid )
 		{
 			List<UltraGridRow> rows = new List<UltraGridRow>();
 			if ( grid == null )
 				return rows;
 			AddDisplayedRows( grid.Rows, rows );
+			AllowAddNew addNew = grid.BandZero != null ? grid.BandZero.AllowAddNewResolved : AllowAddNew.No;
+			if ( ( addNew == AllowAddNew.FixedAddRowOnBottom || addNew == AllowAddNew.TemplateOnBottom ) && grid.GetBoundList() is IBindingList )
+			{
+				if ( grid.Rows.TemplateAddRowInternal == null )
+					grid.Rows.TemplateAddRowInternal = new UltraGridRow( grid.BandZero, grid.Rows, null );
+				rows.Add( (UltraGridRow)grid.Rows.TemplateAddRowInternal );
+			}
 			return rows;
 		}
 

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using UIElement = Infragistics.Win.UIElement;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinGrid;
+using Pribedex.Applications.Selmezo;
+using Pribedex.Applications.Selmezo.Data;
+using Pribedex.Applications.Selmezo.GUI_Layer.Controls;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// The contact editor's value grids and its address popup, used as a user does.
+    /// </summary>
+    public partial class EditorsTests
+    {
+        private static IEnumerable<UIElement> ElementsOf(UIElement element)
+        {
+            yield return element;
+            foreach (UIElement child in element.ChildElements)
+                foreach (UIElement inner in ElementsOf(child))
+                    yield return inner;
+        }
+
+        /// <summary>Runs a test on a contact editor for a new contact, shown over a new main window.</summary>
+        private static void WithContactEditor(Action<FormContactEditor> test)
+        {
+            UseEnglishStrings();
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previous = Utilities.MainForm;
+            using (FormMain form = new FormMain())
+            {
+                Utilities.MainForm = form;
+                try
+                {
+                    using (FormContactEditor editor = new FormContactEditor(form, form.Contacts, ContactList.CreateNewContact()))
+                    {
+                        editor.Show();
+                        Application.DoEvents();
+                        test(editor);
+                    }
+                }
+                finally
+                {
+                    Utilities.MainForm = previous;
+                    ErrorHandler.Silent = wasSilent;
+                }
+            }
+        }
+
+        [Fact]
+        public void ContactEditor_ANumberTypedIntoThePhoneGridsAddRowBecomesAPhoneRow()
+        {
+            WithContactEditor(editor =>
+            {
+                ControlContactRepeatingData phones = (ControlContactRepeatingData)typeof(ControlContactEditor)
+                    .GetField("controlContactRepeatingDataPhone", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(ControlsOf<ControlContactEditor>(editor).Single());
+                UltraGrid grid = ControlsOf<UltraGrid>(phones).Single();
+                Assert.Equal(0, phones.NumberOfRows);
+
+                // The row at the bottom of the grid takes the first value: its Value cell is clicked (made active,
+                // then put into edit mode) and typed into.
+                grid.Refresh();
+                UIElement cell = ElementsOf(grid.DisplayLayout.UIElement).OfType<CellUIElement>()
+                    .Select(element => (UIElement)element)
+                    .Single(element => ((UltraGridCell)element.GetContext(typeof(UltraGridCell))).Row.IsTemplateAddRow
+                        && ((UltraGridCell)element.GetContext(typeof(UltraGridCell))).Column.Key == "Value");
+                Point point = new Point(cell.Rect.Left + 5, cell.Rect.Top + 5);
+                for (int click = 0; click < 2; click++)
+                {
+                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
+                        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+                }
+                TextBox box = grid.Controls.OfType<TextBox>().Single(t => t.Visible);
+                box.Text = "555-0100";
+                grid.PerformAction(UltraGridAction.ExitEditMode);
+
+                Assert.Equal(1, phones.NumberOfRows);
+                Assert.Equal("555-0100", phones.GetValue(0));
+                Assert.NotEqual("", phones.GetValueType(0));
+            });
+        }
+
+        [Fact]
+        public void ContactEditor_AddressButtonShowsTheAddressFields()
+        {
+            WithContactEditor(editor =>
+            {
+                UltraDropDownButton button = ControlsOf<UltraDropDownButton>(editor).Single(b => b.Name == "ultraDropDownButtonAddress");
+                button.DropDown();
+                Application.DoEvents();
+
+                UltraPopupControlContainer popup = (UltraPopupControlContainer)button.PopupItem;
+                Assert.True(popup.IsDisplayed);
+                Assert.True(popup.PopupControl.Visible);
+                popup.Close();
+            });
+        }
+    }
+}
