@@ -247,7 +247,8 @@ namespace Infragistics.Win.UltraWinTabControl
 			if (page == null)
 				return;
 			foreach (Control c in this.sharedControls)
-				if (c.Parent != page)
+				// a shared control that another container took over (a toolbar hosting it) stays there
+				if (c.Parent != page && (c.Parent == null || c.Parent is TabPage))
 					c.Parent = page;
 		}
 

@@ -45,6 +45,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			Control c = this.Control;
 			if (c == null)
 				return new ToolStripLabel();
+			// the control may be kept hidden on its form: it shows on the tool
+			c.Visible = true;
 			return new ToolStripControlHost(c);
 		}
 

@@ -76,7 +76,14 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (Control c in new List<Control>(System.Linq.Enumerable.Cast<Control>(this.Controls)))
 			{
 				if (c is ToolStrip)
+				{
 					ToolBase.ForgetItems(((ToolStrip)c).Items);
+					// the controls of control container tools are the form's own: their hosts leave the strip
+					// before it is disposed, so that the controls are hosted again and not disposed with it
+					foreach (ToolStripItem item in new List<ToolStripItem>(System.Linq.Enumerable.Cast<ToolStripItem>(((ToolStrip)c).Items)))
+						if (item is ToolStripControlHost && item.Tag is ControlContainerTool)
+							((ToolStrip)c).Items.Remove(item);
+				}
 				this.Controls.Remove(c);
 				c.Dispose();
 			}
