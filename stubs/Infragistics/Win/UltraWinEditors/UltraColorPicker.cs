@@ -52,11 +52,21 @@ namespace Infragistics.Win.UltraWinEditors
 		protected override void OnClick(EventArgs e)
 		{
 			base.OnClick(e);
+			Color? chosen = this.ChooseColor(this.color, this.FindForm());
+			if (chosen.HasValue)
+				this.Color = chosen.Value;
+		}
+
+		/// <summary>The picker's editor (also of a grid column it is the editor component of): opens the colour
+		/// dialog on a colour and gives the colour chosen, or null when the dialog is cancelled.</summary>
+		internal Color? ChooseColor(Color start, IWin32Window owner)
+		{
 			using (ColorDialog dialog = new ColorDialog())
 			{
-				dialog.Color = this.color.IsEmpty ? this.DefaultColor : this.color;
-				if (dialog.ShowDialog(this.FindForm()) == DialogResult.OK)
-					this.Color = dialog.Color;
+				dialog.Color = start.IsEmpty ? this.DefaultColor : start;
+				if (dialog.ShowDialog(owner) == DialogResult.OK)
+					return dialog.Color;
+				return null;
 			}
 		}
 

@@ -45,7 +45,8 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Enters edit mode: activates the cell and shows the text box over it with the cell's text.</summary>
+		/// <summary>Enters edit mode: activates the cell and shows the text box over it with the cell's text (the cell of
+		/// a column edited by a colour picker takes the colour chosen in the picker's dialog instead).</summary>
 		/// <returns>True when the cell could not enter edit mode.</returns>
 		internal bool EnterEditMode( object a0 = null, object a1 = null )
 		{
@@ -56,6 +57,15 @@ namespace Infragistics.Win.UltraWinGrid
 				return true;
 			if ( grid.ActiveCell != this )
 				grid.ActiveCell = this;
+			// a colour picker that is the column's editor picks the cell's colour in its dialog
+			Infragistics.Win.UltraWinEditors.UltraColorPicker picker = this.column.EditorComponent as Infragistics.Win.UltraWinEditors.UltraColorPicker;
+			if ( picker != null && grid.ActiveCell == this )
+			{
+				Color? chosen = picker.ChooseColor( this.Value is Color ? (Color)this.Value : Color.Empty, grid.FindForm() );
+				if ( chosen.HasValue && !grid.OnBeforeCellUpdate( this, chosen.Value ) )
+					this.Value = chosen.Value;
+				return false;
+			}
 			Rectangle rect = this.GetCellRect( grid );
 			if ( grid.ActiveCell != this || rect.IsEmpty )
 				return true;
