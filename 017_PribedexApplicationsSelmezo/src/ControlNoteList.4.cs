@@ -273,6 +273,9 @@ namespace Pribedex.Applications.Selmezo
                 form.ClientSize = new Size(500, 400);
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ShowInTaskbar = false;
+                // Escape closes it, as in the category, location and priority editors.
+                form.KeyPreview = true;
+                form.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Escape) form.Close(); };
                 form.Controls.Add(editor);
                 form.ShowDialog(this);
             }
