@@ -20,7 +20,7 @@ namespace Selmezo.Tests
     /// The search window of the main window (Lists, Search) and the language files with their
     /// translation editor (Tools, Translation Editor).
     /// </summary>
-    public class SearchTests
+    public partial class SearchTests
     {
         [Fact]
         public void SearchFromTheListsMenu_ShowsTheMatchingEventAndOpensItsEditor()

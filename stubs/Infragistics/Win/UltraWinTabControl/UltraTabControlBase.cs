@@ -226,6 +226,8 @@ namespace Infragistics.Win.UltraWinTabControl
 				if (!same)
 				{
 					this.SuspendLayout();
+					// No tab is selected while the pages go: the focus leaving a page that goes must find no selected tab without its page.
+					this.SelectedIndex = -1;
 					this.TabPages.Clear();
 					this.TabPages.AddRange(wanted.ToArray());
 					this.ResumeLayout();
