@@ -215,7 +215,8 @@ namespace Selmezo.Tests
                         Assert.Equal(2, boxes.Controls.Count);
 
                         ToolStripItemsOf(editor).First(item => item.Text == "Save and Close").PerformClick();
-                        Assert.True(WaitFor(() => server.Mails.Count > 0));
+                        // The request goes out in the background: on a loaded machine it may take up to the mail client's 30 s timeout.
+                        Assert.True(WaitFor(() => server.Mails.Count > 0, 35));
                         Appointment saved = form.CalendarInfo.Appointments.Cast<Appointment>().Single(a => a.Subject == subject);
                         MeetingRequestData request = Utilities.GetEventData(saved).MeetingRequest;
                         form.CalendarInfo.Appointments.Remove(saved);

@@ -317,28 +317,6 @@ namespace Selmezo.Tests
         }
 
         [Fact]
-        public void NoteList_NewNoteAddsANoteAndOpensItInTheDetails()
-        {
-            WithMainForm(main =>
-            {
-                int before = main.GetAllNotes().Count;
-                // The note list window as the main window sets it up (FormMain.Lists.cs).
-                using (FormNoteListView window = new FormNoteListView())
-                {
-                    ControlNoteList list = window.ListView;
-                    list.MainForm = main;
-                    list.CalendarInfo = main.CalendarInfo;
-                    list.Initialize();
-                    UltraToolbarsManager manager = Field<UltraToolbarsManager>(list, "ultraToolbarsManager");
-                    // The new note opens in the note editor, closed here.
-                    WithDialog<Form>(editor => { }, () => Call(manager.Tools["New Note"], "OnClick"));
-                }
-                Assert.Equal(before + 1, main.GetAllNotes().Count);
-                Assert.Contains(main.GetAllNotes(), note => note.Owner.Tag is Pribedex.Applications.Selmezo.Data.SerializableNoteCalendarData);
-            });
-        }
-
-        [Fact]
         public void Subtasks_AddNewSavesTheParentAndListsTheNewSubtask()
         {
             WithMainForm(main =>

@@ -109,6 +109,7 @@ namespace Selmezo.Tests
 
                     Appointment note = main.GetAllNotes().Single(n => n.Description == "Buy milk");
                     Assert.Equal(date, note.StartDateTime);
+                    Assert.IsType<Pribedex.Applications.Selmezo.Data.SerializableNoteCalendarData>(note.Owner.Tag);
                     FormNoteExport.ExportNotes(note.Owner, file, false);
                     Assert.Contains("Buy milk", System.IO.File.ReadAllText(file));
                     main.CalendarInfo.Appointments.Remove(note);

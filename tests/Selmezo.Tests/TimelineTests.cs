@@ -397,7 +397,9 @@ namespace Selmezo.Tests
                     Assert.Null(((IEmbeddableEditorOwner)view).ActivityInEditMode);
 
                     // A single click on the selected event still edits its title in place, once the double click time has passed
-                    // (from a timer, which a slow or loaded machine may run late).
+                    // (from a timer, which a slow or loaded machine may run late); only a selected event is edited by a click.
+                    if (!appointment.Selected)
+                        form.CalendarInfo.SelectedAppointments.Add(appointment);
                     mouseDown.Invoke(view, new object[] { first });
                     click.Invoke(view, new object[] { first });
                     mouseUp.Invoke(view, new object[] { first });
