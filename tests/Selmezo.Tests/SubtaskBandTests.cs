@@ -156,9 +156,11 @@ namespace Selmezo.Tests
         }
 
         /// <summary>Collects the errors the program records (its error handler traces each one).</summary>
+        /// <summary>Collects the errors traced on the test's own thread (not those of an earlier test's reminder thread).</summary>
         private sealed class ErrorTrace : TraceListener
         {
             public readonly List<string> Lines = new List<string>();
+            private readonly int m_thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
 
             public override void Write(string message)
             {
@@ -166,7 +168,7 @@ namespace Selmezo.Tests
 
             public override void WriteLine(string message)
             {
-                if (message != null && message.StartsWith("Selmezo: "))
+                if (message != null && message.StartsWith("Selmezo: ") && System.Threading.Thread.CurrentThread.ManagedThreadId == m_thread)
                     Lines.Add(message);
             }
         }

@@ -357,6 +357,8 @@ namespace Selmezo.Tests
                     appointment.StartDateTime = DateTime.Today.AddHours(10);
                     appointment.EndDateTime = DateTime.Today.AddHours(12);
                     form.CalendarInfo.Appointments.Add(appointment);
+                    // The calendars that earlier tests left may fill the view: the new one's row is scrolled in.
+                    view.EnsureOwnerVisible(calendar);
                     view.EnsureDateTimeVisible(appointment.StartDateTime);
                     TimelineAppointmentElement element = LaidOut<TimelineAppointmentElement>(view.UIElement).Find(e => e.Appointment == appointment);
                     Point middle = new Point(element.Rect.X + element.Rect.Width / 2, element.Rect.Y + element.Rect.Height / 2);
