@@ -454,6 +454,9 @@ namespace Selmezo.Tests
                 string file = Path.GetTempFileName();
                 int notes = main.GetAllNotes().Count;
                 Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Work", string.Empty, false, true, false));
+                // On a day no event of an earlier test is on, so saving asks nothing about conflicts.
+                appointment.StartDateTime = DateTime.Today.AddDays(new Random().Next(1000, 100000)).AddHours(9);
+                appointment.EndDateTime = appointment.StartDateTime.AddHours(1);
                 using (FormEvent editor = new FormEvent(main, appointment, false, ""))
                 {
                     editor.Show();
