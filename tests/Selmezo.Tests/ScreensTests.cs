@@ -14,6 +14,22 @@ namespace Selmezo.Tests
     /// </summary>
     public class ScreensTests
     {
+        /// <summary>
+        /// The program loads its language at start and the event editor's action lists are filled
+        /// from it; the English file beside the tests is loaded here (test classes run in random order).
+        /// </summary>
+        public ScreensTests()
+        {
+            if (!SR.IsInitialized)
+            {
+                LanguageFile english = new LanguageFile();
+                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
+                english.LanguageCode = "en";
+                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
+                SR.CurrentLanguage = english;
+            }
+        }
+
         private static object Call(object owner, string method, params object[] args)
         {
             return owner.GetType().GetMethod(method).Invoke(owner, args);
