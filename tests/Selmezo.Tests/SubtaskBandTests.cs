@@ -155,8 +155,10 @@ namespace Selmezo.Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        /// <summary>Collects the errors the program records (its error handler traces each one).</summary>
-        /// <summary>Collects the errors traced on the test's own thread (not those of an earlier test's reminder thread).</summary>
+        /// <summary>
+        /// Collects the errors the program records (its error handler traces each one) on the test's
+        /// own thread, not those of an earlier test's reminder thread.
+        /// </summary>
         private sealed class ErrorTrace : TraceListener
         {
             public readonly List<string> Lines = new List<string>();
