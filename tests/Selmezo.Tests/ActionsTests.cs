@@ -38,14 +38,7 @@ namespace Selmezo.Tests
 
             public Setup(int port)
             {
-                if (!SR.IsInitialized)
-                {
-                    LanguageFile english = new LanguageFile();
-                    english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                    english.LanguageCode = "en";
-                    typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                    SR.CurrentLanguage = english;
-                }
+                TestLanguage.UseEnglish();
                 foreach (string name in Names)
                 {
                     m_saved[name] = typeof(ProgramSettings).GetProperty(name).GetValue(null);

@@ -52,14 +52,7 @@ namespace Selmezo.Tests
         [Fact]
         public void EventEditor_GalleryPictureSaved_IsTheBackgroundOfTheEventsDay_AndUndoable()
         {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             // In the temp folder, where the gallery also puts its copy of the picture.
             string picture = Path.Combine(Path.GetTempPath(), "daybg" + Guid.NewGuid().ToString("N") + ".png");
             using (Bitmap bitmap = new Bitmap(40, 30))

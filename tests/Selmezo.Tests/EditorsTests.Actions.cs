@@ -16,21 +16,9 @@ namespace Selmezo.Tests
     /// </summary>
     public class EditorActionsTests
     {
-        private static void UseEnglish()
-        {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
-        }
-
         private static void WithMain(Action<FormMain> test)
         {
-            UseEnglish();
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             FormMain previous = Utilities.MainForm;
@@ -228,7 +216,7 @@ namespace Selmezo.Tests
         [Fact]
         public void CustomFields_DeleteFieldAsksWhichFieldAndDeletesThatOne()
         {
-            UseEnglish();
+            TestLanguage.UseEnglish();
             CustomFieldManager previous = Utilities.CustomFields;
             Utilities.CustomFields = new CustomFieldManager();
             Utilities.CustomFields.CustomFields = new CustomFields();

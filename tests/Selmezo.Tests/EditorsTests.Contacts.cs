@@ -30,7 +30,7 @@ namespace Selmezo.Tests
         /// <summary>Runs a test on a contact editor for a new contact, shown over a new main window.</summary>
         private static void WithContactEditor(Action<FormContactEditor> test)
         {
-            UseEnglishStrings();
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             FormMain previous = Utilities.MainForm;

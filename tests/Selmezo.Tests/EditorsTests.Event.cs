@@ -67,16 +67,7 @@ namespace Selmezo.Tests
             // The program loads its language at start; the editor's lists are filled from it.
             // SR reads its English file beside the running program; the test host runs elsewhere,
             // so the English file beside the tests is given to it as both languages.
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                FieldInfo defaultLanguage = typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static);
-                Assert.NotNull(defaultLanguage);
-                defaultLanguage.SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             Assert.True(SR.IsInitialized);
             // Errors the editor reports are collected instead of shown in message boxes.
             System.Diagnostics.TraceListener errors = new TestThreadTraceListener();

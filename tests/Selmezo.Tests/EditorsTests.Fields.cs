@@ -28,7 +28,7 @@ namespace Selmezo.Tests
         /// </summary>
         private static void WithMainAndCalendar(Action<FormMain, Owner> test)
         {
-            UseEnglishStrings();
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             FormMain previous = Utilities.MainForm;

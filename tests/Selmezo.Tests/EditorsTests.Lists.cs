@@ -17,24 +17,6 @@ namespace Selmezo.Tests
     /// </summary>
     public partial class EditorsTests
     {
-        /// <summary>
-        /// Gives SR the English file beside the tests (the program loads it beside itself at start).
-        /// </summary>
-        private static void UseEnglishStrings()
-        {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                FieldInfo defaultLanguage = typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static);
-                Assert.NotNull(defaultLanguage);
-                defaultLanguage.SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
-            Assert.True(SR.IsInitialized);
-        }
-
         private static IEnumerable<ToolStripItem> ToolStripItemsOf(Control parent)
         {
             foreach (ToolStrip strip in ControlsOf<ToolStrip>(parent))
@@ -57,7 +39,7 @@ namespace Selmezo.Tests
         [Fact]
         public void EventList_ShowsTheEventsOfTheCalendar()
         {
-            UseEnglishStrings();
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             using (FormMain form = new FormMain())
@@ -98,7 +80,7 @@ namespace Selmezo.Tests
         [Fact]
         public void ContactEditor_SaveAndClose_AddsTheContactUnderItsFileAsName()
         {
-            UseEnglishStrings();
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             using (FormMain form = new FormMain())

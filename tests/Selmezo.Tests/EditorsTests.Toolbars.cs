@@ -14,7 +14,7 @@ namespace Selmezo.Tests
         [Fact]
         public void TaskList_ToolbarShowsLiveDateRangeAndSearchBoxes()
         {
-            UseEnglishStrings();
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             FormMain previous = Utilities.MainForm;

@@ -15,7 +15,7 @@ namespace Selmezo.Tests
         [Fact]
         public void TranslationEditor_SaveAndCloseBesideTheHiddenDesktopCalendarSavesOnceWithoutErrors()
         {
-            UseEnglishStrings();
+            TestLanguage.UseEnglish();
             System.Diagnostics.TraceListener errors = new TestThreadTraceListener();
             System.Diagnostics.Trace.Listeners.Add(errors);
             bool wasSilent = ErrorHandler.Silent;

@@ -18,7 +18,7 @@ namespace Selmezo.Tests
         /// <summary>Runs a test on a new main window that the program's pieces reach as theirs, with no deletion prompt.</summary>
         private static void WithMainNoPrompt(Action<FormMain> test)
         {
-            UseEnglishStrings();
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             bool prompt = ProgramSettings.ShowDeletionPrompt;
             ErrorHandler.Silent = true;

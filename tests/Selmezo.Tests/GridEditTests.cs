@@ -31,22 +31,10 @@ namespace Selmezo.Tests
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static void EnsureLanguage()
-        {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
-        }
-
         [Fact]
         public void Proxy_TheSavedProxyCarriesARequestAfterTheMainWindowLoads()
         {
-            EnsureLanguage();
+            TestLanguage.UseEnglish();
             bool flag = ProgramSettings.ProxyFlag, usesIE = ProgramSettings.ProxyUsesIE, auth = ProgramSettings.ProxyAuthenticationFlag;
             string server = ProgramSettings.ProxyServer;
             uint port = ProgramSettings.ProxyPort;
@@ -124,7 +112,7 @@ namespace Selmezo.Tests
         [Fact]
         public void TranslationEditor_ATranslationTypedInACellIsSavedAndFindAndReplaceOpens()
         {
-            EnsureLanguage();
+            TestLanguage.UseEnglish();
             LanguageFile previous = SR.CurrentLanguage;
             string dir = TempDir();
             string saved = Path.Combine(ProgramSettings.SaveDataLocation, "language_xx.tsv");

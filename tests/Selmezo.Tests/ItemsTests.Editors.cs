@@ -22,14 +22,7 @@ namespace Selmezo.Tests
         /// <summary>Runs a test on a new main window (with its own settings file) that the program's pieces reach as theirs.</summary>
         private static void WithMainForm(Action<FormMain> test)
         {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             string dir = Path.Combine(Path.GetTempPath(), "SelmezoItemsEditorsTests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             ProgramSettings.SetSettingsFile(Path.Combine(dir, "ProgramSettings.xml"));

@@ -25,14 +25,7 @@ namespace Selmezo.Tests
         private static void WithMainForm(Action<FormMain> test)
         {
             // The screens fill their lists from the language the program loads at start (as in ItemsTests).
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             string dir = Path.Combine(Path.GetTempPath(), "SelmezoItemsJobsTests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             ProgramSettings.SetSettingsFile(Path.Combine(dir, "ProgramSettings.xml"));

@@ -80,14 +80,7 @@ namespace Selmezo.Tests
         public void NewAppointmentFromAView_OpensTheEventEditorOnANewEvent()
         {
             // The editor fills its lists from the language the program loads at start (as in EditorsTests).
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             WithMainForm(form =>
             {
                 Owner calendar = form.CreateNewCalendar("Items " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);

@@ -23,14 +23,7 @@ namespace Selmezo.Tests
         /// </summary>
         public ListsFollowTests()
         {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
         }
 
         private static T Field<T>(object target, string name)

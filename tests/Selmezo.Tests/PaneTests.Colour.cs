@@ -21,14 +21,7 @@ namespace Selmezo.Tests
         [Fact]
         public void CalendarPropertiesColourShowsOnItsEventsAndInThePaneAndIsKept()
         {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             string name = "Colour " + Guid.NewGuid().ToString("N");
             FormMain previous = Utilities.MainForm;
             try

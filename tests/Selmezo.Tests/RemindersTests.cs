@@ -35,14 +35,7 @@ namespace Selmezo.Tests
 
             public Setup()
             {
-                if (!SR.IsInitialized)
-                {
-                    LanguageFile english = new LanguageFile();
-                    english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                    english.LanguageCode = "en";
-                    typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                    SR.CurrentLanguage = english;
-                }
+                TestLanguage.UseEnglish();
                 if (Utilities.LicenseUtil == null)
                 {
                     Utilities.LicenseUtil = new LicenseUtil(1);

@@ -30,18 +30,6 @@ namespace Selmezo.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        private static void EnsureLanguage()
-        {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
-        }
-
         [Fact]
         public void DesktopCalendar_ADayTooltipThatCannotBeLaidOutIsNotShown()
         {
@@ -97,7 +85,7 @@ namespace Selmezo.Tests
         [Fact]
         public void TranslationEditor_ACharacterTypedOnTheActiveCellStartsItsEdit()
         {
-            EnsureLanguage();
+            TestLanguage.UseEnglish();
             LanguageFile previous = SR.CurrentLanguage;
             string dir = Path.Combine(Path.GetTempPath(), "SelmezoStatusTests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

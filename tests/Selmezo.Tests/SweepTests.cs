@@ -67,14 +67,7 @@ namespace Selmezo.Tests
         [Fact]
         public void EventEditor_SaveThenSaveAndCloseKeepsOneEvent()
         {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
             using (FormMain form = new FormMain())

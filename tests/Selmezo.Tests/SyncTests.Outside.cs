@@ -27,20 +27,6 @@ namespace Selmezo.Tests
             screen.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { screen, EventArgs.Empty });
         }
 
-        /// <summary>
-        /// Loads the English texts as the program's start does (the calendar properties read
-        /// texts of the default language).
-        /// </summary>
-        private static void LoadEnglishTexts()
-        {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile { FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv"), LanguageCode = "en" };
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
-        }
-
         [Fact]
         public void AddPublicCalendars_EachCalendarAddedHasItsOwnPlaceInTheCalendarList()
         {
@@ -121,7 +107,7 @@ namespace Selmezo.Tests
         [Fact]
         public void CalendarProperties_GoogleSyncNowSignsInAndReportsTheRefusal()
         {
-            LoadEnglishTexts();
+            TestLanguage.UseEnglish();
             using (ErrorLog log = new ErrorLog())
             using (FormMain main = new FormMain())
             {
@@ -177,7 +163,7 @@ namespace Selmezo.Tests
         [Fact]
         public void CalendarProperties_ASubscribedCalendarIsNeverPublishedToItsSource()
         {
-            LoadEnglishTexts();
+            TestLanguage.UseEnglish();
             using (new ErrorLog())
             using (LocalPublicCalendarServer server = new LocalPublicCalendarServer())
             using (FormMain main = new FormMain())

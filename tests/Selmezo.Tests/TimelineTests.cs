@@ -336,14 +336,7 @@ namespace Selmezo.Tests
         [Fact]
         public void DoubleClickOnAnEventInTheMainWindowsTimelineOpensTheEditorAndStartsNoInPlaceEdit()
         {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             using (FormMain form = new FormMain())
             {
                 FormMain previous = Pribedex.Applications.Selmezo.Utilities.MainForm;

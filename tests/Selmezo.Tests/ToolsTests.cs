@@ -159,14 +159,7 @@ namespace Selmezo.Tests
         [Fact]
         public void SpellChecker_TheWordListChosenOnTheDictionaryScreenFlagsAWordNotInIt()
         {
-            if (!SR.IsInitialized)
-            {
-                LanguageFile english = new LanguageFile();
-                english.FullFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language_en.tsv");
-                english.LanguageCode = "en";
-                typeof(SR).GetField("m_defaultLanguage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, english);
-                SR.CurrentLanguage = english;
-            }
+            TestLanguage.UseEnglish();
             ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
             string dictionary = Path.Combine(TempDir(), "words.dic");
             File.WriteAllLines(dictionary, new[] { "2", "Hello", "world" });
