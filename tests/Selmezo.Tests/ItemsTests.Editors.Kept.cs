@@ -50,6 +50,44 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void EventAppearance_ItsOwnFillColourComesBackAfterARestart()
+        {
+            WithMainForm(main =>
+            {
+                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Kept look", string.Empty, false, true, false));
+                main.CalendarInfo.Appointments.Add(appointment);
+                using (FormEvent editor = new FormEvent(main, appointment, true, ""))
+                {
+                    editor.Show();
+                    Field<UltraCheckEditor>(editor, "ultraCheckEditorEventAppearanceOverride").Checked = true;
+                    Field<ControlColorPicker>(Field<ControlAppearanceProperties>(editor, "controlAppearanceProperties"), "controlColorPickerBack1").CurrentColor = Color.Red;
+                    Task<bool> save = (Task<bool>)Call(editor, "Save");
+                    Pump(() => save.IsCompleted);
+                }
+                string file = Path.Combine(main.DataFolder, FormMain.CALENDAR_INFO_FILE);
+                byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+                main.CalendarInfo.Save(file, CalendarInfoCategories.All);
+                try
+                {
+                    // The program is started again: the new main window loads the saved calendar file.
+                    using (FormMain restarted = new FormMain())
+                    {
+                        Appointment loaded = restarted.CalendarInfo.Appointments.Cast<Appointment>().Single(a => Utilities.GetItemId(a) == Utilities.GetItemId(appointment));
+                        Assert.Equal(Color.Red.ToArgb(), loaded.Appearance.BackColor.ToArgb());
+                    }
+                }
+                finally
+                {
+                    Utilities.MainForm = main;
+                    if (before != null)
+                        File.WriteAllBytes(file, before);
+                    else
+                        File.Delete(file);
+                }
+            });
+        }
+
+        [Fact]
         public void EventEditor_AStartTimeThatCannotBeReadIsReportedOnSave()
         {
             WithMainForm(main =>

@@ -651,6 +651,14 @@ namespace Infragistics.Win.UltraWinSchedule
 					w.Write( tag.Length );
 					w.Write( tag );
 				}
+				// The appointment's own appearance goes along too (empty when it has none).
+				using ( MemoryStream appearanceStream = new MemoryStream() )
+				{
+					if ( this.HasAppearance )
+						new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize( appearanceStream, this.Appearance );
+					w.Write( (int)appearanceStream.Length );
+					w.Write( appearanceStream.ToArray() );
+				}
 				w.Flush();
 				return stream.ToArray();
 			}
@@ -707,6 +715,10 @@ namespace Infragistics.Win.UltraWinSchedule
 					using ( MemoryStream tagStream = new MemoryStream( tag ) )
 						a.Tag = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( tagStream );
 				}
+				byte[] appearance = r.BaseStream.Position < r.BaseStream.Length ? r.ReadBytes( r.ReadInt32() ) : new byte[ 0 ];
+				if ( appearance.Length > 0 )
+					using ( MemoryStream appearanceStream = new MemoryStream( appearance ) )
+						a.Appearance = (Infragistics.Win.AppearanceBase)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( appearanceStream );
 				return a;
 			}
 		}
