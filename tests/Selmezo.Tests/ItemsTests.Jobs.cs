@@ -493,6 +493,24 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void Priorities_TheListOpensOnTheCurrentPriorityAlone()
+        {
+            WithMainForm(main =>
+            {
+                // As the "..." button of an editor whose priority is not the first in the list.
+                Priority current = main.Priorities.PriorityValues.ElementAt(1);
+                using (FormPriorities form = new FormPriorities(main.Priorities, current, false, true))
+                {
+                    form.Show();
+                    for (int i = 0; i < 10; i++)
+                        Application.DoEvents();
+                    Assert.Equal(1, Field<UltraListView>(form, "ultraListViewPriorities").SelectedItems.Count);
+                    Assert.Same(current, form.SelectedPriority);
+                }
+            });
+        }
+
+        [Fact]
         public void DistributionListEditor_OkAddsTheNewListToTheContacts()
         {
             WithMainForm(main =>

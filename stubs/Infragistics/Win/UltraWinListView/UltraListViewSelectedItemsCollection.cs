@@ -31,6 +31,15 @@ namespace Infragistics.Win.UltraWinListView
 			{
 				if (this.snapshot != null)
 					return this.snapshot;
+				// Before the list has a window the base list counts no selection; its items know theirs.
+				if (!this.checkedItems && !this.owner.IsHandleCreated)
+				{
+					ArrayList selected = new ArrayList();
+					foreach (UltraListViewItem item in this.owner.Items)
+						if (item.Selected)
+							selected.Add(item);
+					return selected;
+				}
 				return this.checkedItems ? (IList)this.owner.CheckedItemsBase : this.owner.SelectedItemsBase;
 			}
 		}
