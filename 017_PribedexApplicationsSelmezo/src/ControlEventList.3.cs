@@ -466,9 +466,10 @@ namespace Pribedex.Applications.Selmezo
 
 							this.RefreshEvent(appointment, eventData, row, false);
 
-							// A hidden calendar hides the row. A visible calendar's completed
-							// events are hidden only when HideCompletedEvents is set.
-							Boolean visible = calendarData.Visible;
+							// A hidden calendar (or an event not shown, as the list hides it)
+							// hides the row. A visible calendar's completed events are hidden
+							// only when HideCompletedEvents is set.
+							Boolean visible = calendarData.Visible && appointment.Visible;
 							if (visible && eventData.Completed)
 							{
 								visible = !ProgramSettings.HideCompletedEvents;

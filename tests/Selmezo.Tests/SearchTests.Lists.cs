@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
@@ -42,6 +43,43 @@ namespace Selmezo.Tests
                 finally
                 {
                     // The calendar of this test goes with its tasks, so that later tests of the run find none.
+                    main.DeleteCalendar(calendar, false, false);
+                }
+            });
+        }
+
+        [Fact]
+        public void AnOccurrenceDeletedFromItsSeriesLeavesTheEventListAndTheSearchOnAllDates()
+        {
+            WithMain(main =>
+            {
+                Owner calendar = main.CreateNewCalendar("Series " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    string word = Guid.NewGuid().ToString("N");
+                    Appointment root = AddEvent(main, calendar, "Stand-up " + word);
+                    root.Recurrence = new AppointmentRecurrence();
+                    root.Recurrence.PatternFrequency = RecurrencePatternFrequency.Weekly;
+                    root.Recurrence.PatternDaysOfWeek = Utilities.StringToRecurrencePatternDaysOfWeek(DateTime.Today.DayOfWeek.ToString());
+                    // The user deletes next week's stand-up, this occurrence only.
+                    DateTime day = DateTime.Today.AddDays(7);
+                    Appointment occurrence = main.CalendarInfo.GetAppointmentsInRange(day, day.AddDays(1).AddTicks(-1)).Cast<Appointment>().Single(a => a.Owner == calendar);
+                    main.DeleteEvents(new[] { occurrence }, false, false).Wait();
+
+                    ControlEventList list = main.EventListView.ListView;
+                    list.SetListOptions("All dates");
+                    list.ForceRefreshEventList(true, true);
+                    for (DateTime until = DateTime.Now.AddSeconds(10); !Objects(list, "ultraGridEvents", "GetEventRows").Contains(root) && DateTime.Now < until; )
+                        Application.DoEvents();
+                    Assert.Contains(root, Objects(list, "ultraGridEvents", "GetEventRows"));
+                    Assert.DoesNotContain(Objects(list, "ultraGridEvents", "GetEventRows"), o => ((Appointment)o).IsRemoved);
+
+                    main.Search(word, "Any text field", "Events");
+                    Assert.Contains(root, Objects(list, "ultraGridEvents", "GetEventRows"));
+                    Assert.DoesNotContain(Objects(list, "ultraGridEvents", "GetEventRows"), o => ((Appointment)o).IsRemoved);
+                }
+                finally
+                {
                     main.DeleteCalendar(calendar, false, false);
                 }
             });

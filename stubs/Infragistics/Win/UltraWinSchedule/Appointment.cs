@@ -339,6 +339,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>Whether the appointment is shown; an occurrence removed from its series is not.</summary>
+		public new bool Visible
+		{
+			get { return base.Visible && !this.isRemoved; }
+			set { base.Visible = value; }
+		}
+
 		/// <summary>The start the occurrence had in its series before it was changed.</summary>
 		public DateTime OriginalStartDateTime
 		{
