@@ -619,7 +619,7 @@ namespace Pribedex.Applications.Selmezo
 
         /// <summary>
         /// Redraws an appointment after its data (category, priority, completion) changed: an event
-        /// takes its calendar's look, and a task's row in the task list shows its new values.
+        /// takes its calendar's look, and its row in the task or event list shows its new values.
         /// </summary>
         public void UpdateAppointmentAppearance(Appointment appointment)
         {
@@ -627,6 +627,7 @@ namespace Pribedex.Applications.Selmezo
             if (m_formTaskListView != null)
             {
                 m_formTaskListView.ListView.RefreshTask(appointment);
+                m_formEventListView.ListView.RefreshEvent(appointment);
             }
             UpdateVisibleAppointments(false);
         }
@@ -655,7 +656,7 @@ namespace Pribedex.Applications.Selmezo
             }
             if (updateList)
             {
-                UpdateStatusBar();
+                OnItemsAddedOrRemoved();
             }
             this.Invalidate(true);
         }

@@ -121,5 +121,92 @@ namespace Selmezo.Tests
                 System.IO.File.Delete(file);
             }
         }
+
+        private static string EventListCell(FormMain main, Appointment appointment, string column)
+        {
+            ControlEventList list = main.EventListView.ListView;
+            List<UltraGridRow> rows = new List<UltraGridRow>();
+            list.GetType().GetMethod("GetEventRows", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { Field<UltraGrid>(list, "ultraGridEvents").Rows, rows });
+            UltraGridRow row = rows.FirstOrDefault(r => r.GetCellValue("Object") == appointment);
+            return row == null ? null : Convert.ToString(row.GetCellValue(column));
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < until; )
+                System.Windows.Forms.Application.DoEvents();
+            return condition();
+        }
+
+        [Fact]
+        public void EventSavedWithALocationShowsItInItsEventListRow()
+        {
+            FormMain previous = Utilities.MainForm;
+            try
+            {
+                using (FormMain main = new FormMain())
+                {
+                    Utilities.MainForm = main;
+                    Owner calendar = main.CreateNewCalendar("Events " + Guid.NewGuid().ToString("N"), string.Empty, false, true, false);
+                    Appointment appointment = main.CreateNewEvent(calendar);
+                    main.CalendarInfo.Appointments.Add(appointment);
+                    main.EventListView.ListView.SetListOptions("All dates");
+                    Assert.True(WaitFor(() => EventListCell(main, appointment, "Location") == string.Empty));
+                    using (FormEvent editor = new FormEvent(main, appointment, true, ""))
+                    {
+                        editor.Show();
+                        Field<UltraComboEditor>(editor, "ultraComboEditorLocation").Text = "Garden";
+                        System.Threading.Tasks.Task<bool> save = (System.Threading.Tasks.Task<bool>)editor.GetType().GetMethod("Save", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
+                        Assert.True(WaitFor(() => save.IsCompleted));
+                    }
+
+                    Assert.True(WaitFor(() => EventListCell(main, appointment, "Location") == "Garden"), "The row shows " + EventListCell(main, appointment, "Location"));
+                    main.DeleteCalendar(calendar, false, false);
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previous;
+            }
+        }
+
+        [Fact]
+        public void RenamedCategoryShowsItsNewNameInTheTaskList()
+        {
+            FormMain previous = Utilities.MainForm;
+            try
+            {
+                using (FormMain main = new FormMain())
+                {
+                    Utilities.MainForm = main;
+                    string oldName = "Chores " + Guid.NewGuid().ToString("N");
+                    string newName = "Housework " + Guid.NewGuid().ToString("N");
+                    main.Categories.AddCategory(oldName);
+                    Appointment task = new Appointment(DateTime.Today, DateTime.Today);
+                    task.Owner = main.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, true, false);
+                    SaveTitle(main, task, "Sweep the yard");
+                    Pribedex.Applications.Selmezo.Utilities.GetTaskData(task).Categories.Add(oldName);
+                    ControlTaskList list = main.TaskListView.ListView;
+                    list.RefreshTaskList(true);
+                    Func<object> cell = () =>
+                    {
+                        List<UltraGridRow> rows = new List<UltraGridRow>();
+                        list.GetType().GetMethod("GetTaskRows", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { Field<UltraGrid>(list, "ultraGridTasks").Rows, rows });
+                        return rows.First(r => r.GetCellValue("Object") == task).GetCellValue("Category");
+                    };
+                    Assert.True(WaitFor(() => oldName.Equals(cell())));
+
+                    Assert.True(main.Categories.RenameCategory(oldName, newName));
+
+                    Assert.True(WaitFor(() => newName.Equals(cell())), "The task list shows " + cell());
+                    main.CalendarInfo.Appointments.Remove(task);
+                    main.Categories.RemoveCategory(newName);
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previous;
+            }
+        }
     }
 }
