@@ -320,6 +320,7 @@ namespace Pribedex.Applications.Selmezo
         ProgramSettings.ShareCalendarGroupNames = ultraCheckEditorShareCalendarGroupNames.Checked;
         ProgramSettings.ShareEventCompletionStatus = ultraCheckEditorShareCompletion.Checked;
         ProgramSettings.ShareContactData = ultraCheckEditorShareContactData.Checked;
+        this.controlDatabaseServer.Save();
 
         if (ProgramSettings.ShareItemAttributes && !shareItemAttributesPrevious)
         {
@@ -397,7 +398,6 @@ namespace Pribedex.Applications.Selmezo
         this.controlProxySettings.SaveSettings();
         this.controlEmailSettings.SaveSettings();
         this.controlTextMessagingSettings.SaveSettings();
-        this.controlDatabaseServer.Save();
 
         // The restart comes last, after every setting, including the proxy, email and text
         // messaging controls, has been saved.

@@ -89,8 +89,10 @@ namespace Selmezo.Tests
             }
         }
 
-        [Fact]
-        public void Options_TheDatabaseServerPageConnectsToTheServerTypedIn()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)] // sharing of categories etc. ticked in the same visit syncs with the server just typed in
+        public void Options_TheDatabaseServerPageConnectsToTheServerTypedIn(bool share)
         {
             ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
             ProgramSettings.SaveDataLocation = TempDir();
@@ -109,6 +111,7 @@ namespace Selmezo.Tests
                     ((Infragistics.Win.UltraWinEditors.UltraNumericEditor)Find(page, "ultraNumericEditorFtpPort")).Value = int.Parse(Env("SELMEZO_MYSQL_PORT", "3306"));
                     Find(page, "ultraTextEditorUsername").Text = Env("SELMEZO_MYSQL_USER", "selmezo");
                     Find(page, "ultraTextEditorPassword").Text = Env("SELMEZO_MYSQL_PASSWORD", "selmezo");
+                    ((CheckBox)Find(form, "ultraCheckEditorShareCategoriesEtc")).Checked = share;
                     WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
                 }
                 Assert.Equal(Env("SELMEZO_MYSQL_HOST", "localhost"), ProgramSettings.DatabaseServerName);
@@ -122,6 +125,7 @@ namespace Selmezo.Tests
                 // so no later test syncs with the server.
                 ProgramSettings.DatabaseServerName = "";
                 ProgramSettings.DatabaseUsername = "";
+                ProgramSettings.ShareItemAttributes = false;
             }
         }
 
