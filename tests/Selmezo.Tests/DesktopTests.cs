@@ -73,6 +73,35 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void DesktopCalendarTaskListFollowsAChangeToATaskWithoutADueDate()
+        {
+            FormMain form = NewMainForm();
+            Owner calendar = form.CreateNewTaskCalendar("Desk tasks", "", false, true, false);
+            Appointment task = new Appointment(DateTime.MinValue, DateTime.MinValue) { Owner = calendar, Subject = "Someday" };
+            task.Tag = new SerializableTaskData(new TaskData { UID = Guid.NewGuid().ToString() });
+            form.CalendarInfo.Appointments.Add(task);
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                UltraGrid tasks = Field<UltraGrid>(Field<ControlTasks>(form.DesktopCalendar, "controlTasks"), "ultraGridTasks");
+                Assert.True(PumpUntil(() => tasks.Rows.Cast<UltraGridRow>().Any(r => r.GetCellValue("Object") == task), 5000));
+
+                // A change to the task reaches its row past the empty Due cell (read as the program checks it).
+                TaskData data = Utilities.GetTaskData(task);
+                data.CurrentStatus = TaskData.StatusType.InProgress;
+                task.Tag = new SerializableTaskData(data);
+                task.Subject = "Someday soon";
+                Assert.True(PumpUntil(() => tasks.Rows.Cast<UltraGridRow>().Any(r => r.GetCellValue("Object") == task && SortableTaskStatus.InProgress.ToString().Equals(r.GetCellValue("Status").ToString())), 5000));
+            }
+            finally
+            {
+                form.DesktopCalendar.Close();
+                form.DeleteCalendar(calendar, false, false);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void DesktopCalendarToolbarHasItsPaddingAndItsSpringsFillTheRow()
         {
             FormMain form = NewMainForm();

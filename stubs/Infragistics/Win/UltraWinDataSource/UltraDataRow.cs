@@ -80,13 +80,13 @@ namespace Infragistics.Win.UltraWinDataSource
 			return this.GetCellValue( this.band.Columns[columnIndex] );
 		}
 
-		/// <summary>The value in the column; the column's default value when never set.</summary>
+		/// <summary>The value in the column; the column's default value when never set; DBNull when empty.</summary>
 		public object GetCellValue( UltraDataColumn column )
 		{
 			object value;
 			if ( this.values.TryGetValue( column, out value ) )
-				return value;
-			return column.DefaultValue;
+				return value ?? DBNull.Value;
+			return column.DefaultValue ?? DBNull.Value;
 		}
 
 		/// <summary>Sets the value in the column with the key, raising the update events.</summary>
