@@ -201,6 +201,8 @@ namespace Pribedex.Applications.Selmezo
             ultraComboEditorMonthlyDetailLevel.SelectedIndex = Math.Max(0, (int)ProgramSettings.PrintMonthDetailLevel - 1);
             ultraComboEditorWeeklyDetailLevel.SelectedIndex = Math.Max(0, (int)ProgramSettings.PrintWeekDetailLevel - 1);
             ultraComboEditorMonthlyLayoutStyle.Value = ProgramSettings.PrintMonthHideOverflow ? "Whole month without overflow" : "Whole month with overflow";
+            // The weekly style's value is set before its handler is joined: its options follow it here.
+            ultraComboEditorWeeklyLayoutStyle_ValueChanged(this, EventArgs.Empty);
 
             int fontSize = ProgramSettings.PrintMonthFontSizeOverride;
             ultraCheckEditorFontSize.Checked = fontSize > 0;

@@ -95,5 +95,19 @@ namespace Selmezo.Tests
             Assert.True(timesDrawn > 0, "Show times changed nothing");
             Assert.True(descriptionsDrawn > 0, "Show descriptions changed nothing");
         }
+
+        [Fact]
+        public void WeeklyStyle2_ShowsNoTimesOrDescriptionsBoxes()
+        {
+            WithPrintStyle(FormPrint.PrintStyleType.WEEKLY, new DateTime(2031, 6, 10), new DateTime(2031, 6, 10), delegate (FormMain main, Owner calendar, UltraSchedulePrintDocument document)
+            {
+                FormPrint print = Application.OpenForms.OfType<FormPrint>().First();
+                // The boxes act only on Style 1, the window opens on Style 2.
+                Assert.Equal("Style 2", Field<UltraComboEditor>(print, "ultraComboEditorWeeklyLayoutStyle").Value);
+                Assert.True(Field<Control>(print, "ultraGroupBoxWeeklyLayout").Visible);
+                Assert.False(Field<UltraCheckEditor>(print, "ultraCheckEditorWeeklyShowTimes").Visible);
+                Assert.False(Field<UltraCheckEditor>(print, "ultraCheckEditorWeeklyShowDescriptions").Visible);
+            });
+        }
     }
 }
