@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
@@ -42,6 +43,47 @@ namespace Selmezo.Tests
                 finally
                 {
                     // The calendar of this test goes with its tasks, so that later tests of the run find none.
+                    main.DeleteCalendar(calendar, false, false);
+                }
+            });
+        }
+
+        [Fact]
+        public void EventListSearchBox_ClearButtonShowsTheWholeListAgain()
+        {
+            WithMain(main =>
+            {
+                Owner calendar = main.CreateNewCalendar("Search " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    string word = Guid.NewGuid().ToString("N");
+                    Appointment match = AddEvent(main, calendar, "Stand " + word);
+                    Appointment other = AddEvent(main, calendar, "Lunch");
+                    main.Show();
+                    FindMenuItem(main, "Event List").PerformClick();
+                    Application.DoEvents();
+                    // The user types the word in the list's search box and presses Enter: one row.
+                    ControlEventList list = main.EventListView.ListView;
+                    UltraComboEditor box = Field<UltraComboEditor>(list, "ultraComboEditorTextSearchEvents");
+                    box.Focus();
+                    box.Text = word;
+                    list.ActiveControl = Field<UltraGrid>(list, "ultraGridEvents");
+                    Application.DoEvents();
+                    Assert.DoesNotContain(other, Objects(list, "ultraGridEvents", "GetEventRows"));
+
+                    // The search box's button (which takes the focus) clears the search: the whole list comes back.
+                    Button clear = AllControls(box).OfType<Button>().Single(b => b.Tag == box.ButtonsRight[0]);
+                    clear.Focus();
+                    clear.PerformClick();
+                    Assert.Equal(string.Empty, box.Text);
+                    DateTime until = DateTime.Now.AddSeconds(10);
+                    while (!Objects(list, "ultraGridEvents", "GetEventRows").Contains(other) && DateTime.Now < until)
+                        Application.DoEvents();
+                    Assert.Contains(match, Objects(list, "ultraGridEvents", "GetEventRows"));
+                    Assert.Contains(other, Objects(list, "ultraGridEvents", "GetEventRows"));
+                }
+                finally
+                {
                     main.DeleteCalendar(calendar, false, false);
                 }
             });

@@ -74,7 +74,13 @@ namespace Infragistics.Win.UltraWinTabControl
 		public void Remove(UltraTab tab)
 		{
 			if (tab != null && this.list.Remove(tab))
-				this.owner.RefreshPages();
+			{
+				// The library's strip leaves the focus where it is; the pages here go once the caller is done, as a page going moves the focus off it.
+				if (this.owner.ContainsFocus)
+					this.owner.BeginInvoke(new System.Windows.Forms.MethodInvoker(this.owner.RefreshPages));
+				else
+					this.owner.RefreshPages();
+			}
 		}
 
 		/// <summary>Removes the tab at an index.</summary>
