@@ -185,11 +185,13 @@ namespace Pribedex.Applications.Selmezo
                     Undo();
                     break;
                 case "Delete":
-                    // The task or note list in front deletes its selected rows (undated items never join SelectedAppointments).
+                    // The task, note or contact list in front deletes its selected rows (undated items never join SelectedAppointments).
                     if (m_formTaskListView != null && this.ActiveMdiChild == m_formTaskListView)
                         m_formTaskListView.ListView.DeleteTasks(m_formTaskListView.ListView.SelectedTasks);
                     else if (m_formNoteListView != null && this.ActiveMdiChild == m_formNoteListView)
                         m_formNoteListView.ListView.DeleteNotes(m_formNoteListView.ListView.SelectedNotes);
+                    else if (m_formContactListView != null && this.ActiveMdiChild == m_formContactListView)
+                        DeleteContacts(m_formContactListView.ListViewContacts.SelectedContacts);
                     else if (m_calendarInfo.SelectedAppointments.Count == 0 && m_controlCalendarItems != null && m_controlCalendarItems.SelectedCalendar != null)
                         DeleteSelectedCalendar(true); // the calendar selected in the pane (its context menu)
                     else

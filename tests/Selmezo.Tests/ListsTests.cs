@@ -202,6 +202,25 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void EditDeleteWithTheContactListInFrontDeletesItsSelectedContact()
+        {
+            WithContact((main, list, contact) =>
+            {
+                main.Show();
+                Invoke(main, "ProcessListToolClick", "Contact List");
+                Assert.True(WaitFor(() => main.ActiveMdiChild == main.ContactListView));
+
+                using (DeletionPromptAnswer answer = new DeletionPromptAnswer(DialogResult.Yes))
+                {
+                    Invoke(main, "ProcessToolClick", "Delete");
+                    Assert.True(answer.Answered);
+                }
+
+                Assert.Null(main.Contacts.GetContact(contact.FileAs));
+            });
+        }
+
+        [Fact]
         public void ContactListOpenContactToolOpensTheSelectedContactInTheEditor()
         {
             WithContact((main, list, contact) =>
