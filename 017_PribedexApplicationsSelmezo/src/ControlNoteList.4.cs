@@ -245,7 +245,7 @@ namespace Pribedex.Applications.Selmezo
         /// pinned) go into the note as they are written, and its row shows them.
         /// </summary>
         /// <returns>The note.</returns>
-        private Appointment EditNote(Appointment note)
+        public Appointment EditNote(Appointment note)
         {
             if (note == null)
                 return null;

@@ -197,6 +197,15 @@ namespace Pribedex.Applications.Selmezo
                     else
                         DeleteSelectedAppointments();
                     break;
+                case "Open":
+                    // The item right-clicked in the list in front opens in its editor (a note in the note editor, as the note list's Open Note does).
+                    if (this.ActiveMdiChild == m_formTaskListView && m_formTaskListView.ListView.SelectedTasks.Count > 0)
+                        OpenItemEditor(m_formTaskListView.ListView.SelectedTasks[0], true);
+                    else if (this.ActiveMdiChild == m_formNoteListView && m_formNoteListView.ListView.SelectedNotes.Count > 0)
+                        this.DetailsPane.CurrentObject = m_formNoteListView.ListView.EditNote(m_formNoteListView.ListView.SelectedNotes[0]);
+                    else if (m_calendarInfo.SelectedAppointments.Count > 0)
+                        OpenItemEditor(m_calendarInfo.SelectedAppointments[0], true);
+                    break;
                 case "Go To Today":
                     GoToTodayNow();
                     break;

@@ -22,6 +22,10 @@ namespace Pribedex.Applications.Selmezo
         /// <summary>The commands of the Lists menu.</summary>
         private static readonly string[] LIST_COMMANDS = { "Event List", "Task List", "Note List", "Contact List", "Search" };
 
+        /// <summary>The main window's menu on an event, task or dated note row of the lists, and its commands.</summary>
+        private const string LIST_ITEM_MENU = "List Item Menu";
+        private static readonly string[] LIST_ITEM_COMMANDS = { "Open", "Delete" };
+
         #endregion
 
         #region Joining pieces
@@ -81,6 +85,14 @@ namespace Pribedex.Applications.Selmezo
                 m_formContactListView.ListViewContacts.ProcessEvents = true;
                 // The status bar counts the loaded items (its "Ready" was set before the calendars loaded).
                 UpdateStatusBar();
+
+                // A right-click on an item row of the event, task or note list leaves its menu to the main window.
+                ButtonTool open = new ButtonTool("Open");
+                open.SharedProps.Caption = GetText("OPEN", "Open");
+                this.ultraToolbarsManager.Tools.Add(open);
+                m_formEventListView.ListView.RightClickEvent += delegate { ShowCalendarMenu(LIST_ITEM_MENU, LIST_ITEM_COMMANDS); };
+                m_formTaskListView.ListView.RightClickTask += delegate { ShowCalendarMenu(LIST_ITEM_MENU, LIST_ITEM_COMMANDS); };
+                m_formNoteListView.ListView.RightClickNote += delegate { ShowCalendarMenu(LIST_ITEM_MENU, LIST_ITEM_COMMANDS); };
 
                 PopupMenuTool listsMenu = CreateMenu("Lists", LIST_COMMANDS);
                 this.ultraToolbarsManager.Toolbars["MainMenu"].Tools.AddTool(listsMenu.Key);

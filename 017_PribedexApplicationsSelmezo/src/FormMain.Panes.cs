@@ -135,7 +135,7 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Opens a context menu of the calendar list pane, made at its first use from the main
+        /// Opens a context menu of the calendar list pane (or of a list's item row), made at its first use from the main
         /// window's existing command tools (their clicks go to the menus' own handlers).
         /// </summary>
         /// <param name="key">The key of the menu.</param>

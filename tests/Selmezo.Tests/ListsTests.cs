@@ -8,6 +8,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Pribedex.Applications.Selmezo.Data;
+using Pribedex.Applications.Selmezo.GUI_Layer.Controls;
 using Xunit;
 
 namespace Selmezo.Tests
@@ -335,6 +336,58 @@ namespace Selmezo.Tests
                 Assert.NotNull(row);
                 Assert.Equal("Buy stamps", row.GetCellValue("Note"));
                 Assert.Equal(calendar.Name, row.GetCellValue("Calendar"));
+            });
+        }
+
+        [Fact]
+        public void RightClickOnADatedNoteOpensTheMainWindowMenuWhoseOpenShowsTheNoteEditor()
+        {
+            WithMain(main =>
+            {
+                Owner calendar = main.CreateNewNoteCalendar("Notes " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                Appointment note = new Appointment(DateTime.Today, DateTime.Today);
+                note.Owner = calendar;
+                note.Tag = new SerializableNoteData(new NoteData { UID = Guid.NewGuid().ToString(), Details = "Pinned" });
+                main.CalendarInfo.Appointments.Add(note);
+                main.Show();
+                Invoke(main, "ProcessListToolClick", "Note List");
+                Assert.True(WaitFor(() => main.ActiveMdiChild == main.NoteListView));
+                ControlNoteList list = main.NoteListView.ListView;
+                list.RefreshNoteList(true);
+                UltraGrid grid = Field<UltraGrid>(list, "ultraGridNotes");
+                List<UltraGridRow> rows = new List<UltraGridRow>();
+                Call(list, "GetNoteRows", grid.Rows, rows);
+                UltraGridRow row = RowOf(rows, note);
+                int y = Enumerable.Range(0, grid.Height).First(at => grid.DisplayLayout.UIElement.ElementFromPoint(new System.Drawing.Point(20, at))?.GetContext(typeof(UltraGridRow)) == row);
+
+                // The user right-clicks the note's row: the main window's menu of its commands opens.
+                UltraToolbarsManager toolbars = Field<UltraToolbarsManager>(main, "ultraToolbarsManager");
+                PopupMenuTool opened = null;
+                toolbars.BeforeToolDropdown += (sender, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 20, y, 0) });
+                Assert.NotNull(opened);
+                Assert.Equal(new[] { "Open", "Delete" }, opened.Tools.Cast<ToolBase>().Select(t => t.Key).ToArray());
+
+                // Its Open shows the note in the note editor.
+                ControlNoteEditor editor = null;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<ControlNoteEditor>().Any());
+                    if (shown != null)
+                    {
+                        timer.Stop();
+                        editor = shown.Controls.OfType<ControlNoteEditor>().Single();
+                        shown.Close();
+                    }
+                };
+                timer.Start();
+                ClickTool(main, "Open");
+                timer.Dispose();
+                Assert.NotNull(editor);
+                Assert.Same(note, main.DetailsPane.CurrentObject);
+                main.DeleteCalendar(calendar, false, false);
             });
         }
 
