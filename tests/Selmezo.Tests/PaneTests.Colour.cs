@@ -83,5 +83,36 @@ namespace Selmezo.Tests
                 Utilities.MainForm = previous;
             }
         }
+
+        [Fact]
+        public void CalendarNodeIsDrawnInItsCalendarsColour()
+        {
+            using (FormMain main = new FormMain())
+            {
+                Owner calendar = main.CreateNewCalendar("Drawn " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    main.Show();
+                    UltraTree tree = (UltraTree)typeof(ControlCalendarItems).GetField("ultraTreeCalendars", ANY).GetValue(main.ControlCalendarItems);
+                    bool redrawn = false;
+                    tree.Invalidated += delegate { redrawn = true; };
+                    calendar.HeaderAppearance.BackColor = Color.Orange;
+                    main.ControlCalendarItems.UpdateCalendarAppearance(calendar);
+                    Assert.True(redrawn, "the tree is drawn again in the new colour");
+                    tree.Size = new Size(200, 2000);
+                    using (Bitmap bitmap = new Bitmap(tree.Width, tree.Height))
+                    {
+                        tree.DrawToBitmap(bitmap, new Rectangle(0, 0, tree.Width, tree.Height));
+                        Rectangle row = main.ControlCalendarItems.GetCalendarNode(calendar).Bounds;
+                        Assert.Contains(Enumerable.Range(0, tree.Width), x => bitmap.GetPixel(x, row.Y + row.Height / 2).ToArgb() == Color.Orange.ToArgb());
+                    }
+                }
+                finally
+                {
+                    main.DeleteCalendar(calendar, false, true);
+                    main.Hide();
+                }
+            }
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace Infragistics.Win.UltraWinTree
 		public int ItemHeight { get; set; } = -1;
 
 		/// <summary>The appearance of nodes.</summary>
-		public AppearanceBase NodeAppearance { get { return this.nodeAppearance ?? (this.nodeAppearance = new Appearance()); } set { this.nodeAppearance = value; } }
+		public AppearanceBase NodeAppearance { get { return this.nodeAppearance ?? (this.nodeAppearance = new Appearance()); } set { this.nodeAppearance = value; if (this.control != null) this.control.Invalidate(); } }
 
 		/// <summary>The appearance of the active node.</summary>
 		public AppearanceBase ActiveNodeAppearance { get { return this.activeNodeAppearance ?? (this.activeNodeAppearance = new Appearance()); } set { this.activeNodeAppearance = value; } }

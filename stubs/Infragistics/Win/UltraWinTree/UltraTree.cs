@@ -1019,12 +1019,20 @@ namespace Infragistics.Win.UltraWinTree
 						g.DrawImage(image, new Rectangle(text.X - this.leftImagesSize.Width - 2, row.Y + (row.Height - this.leftImagesSize.Height) / 2, this.leftImagesSize.Width, this.leftImagesSize.Height));
 				}
 				bool selected = node.Selected;
+				AppearanceData look = new AppearanceData();
+				AppearancePropFlags lookProps = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor;
+				node.ResolveAppearance(ref look, ref lookProps);
 				Color fore = node.EnabledResolved ? this.ForeColor : SystemColors.GrayText;
-				if (node.HasAppearance && node.Appearance.ForeColor != Color.Empty)
-					fore = node.Appearance.ForeColor;
+				if (look.ForeColor != Color.Empty)
+					fore = look.ForeColor;
 				Size size = TextRenderer.MeasureText(g, node.Text, this.Font);
 				Rectangle textBack = this.FullRowSelect ? new Rectangle(text.X, row.Y, row.Right - text.X, row.Height) : new Rectangle(text.X, row.Y + 1, size.Width + 4, row.Height - 2);
-				if (selected)
+				if (look.BackColor != Color.Empty)
+				{
+					using (Brush back = new SolidBrush(look.BackColor))
+						g.FillRectangle(back, textBack);
+				}
+				else if (selected)
 				{
 					g.FillRectangle(SystemBrushes.Highlight, textBack);
 					fore = SystemColors.HighlightText;
