@@ -151,6 +151,68 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void MonthView_KeepsItsScrollBarOnTheRightEdgeBesideTheDays()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ShowMain(form);
+                try
+                {
+                    ClickViewCommand(form, "Month View");
+                    UltraMonthViewSingle monthView = FindControl<UltraMonthViewSingle>(form.ActiveMdiChild);
+                    form.Size = new System.Drawing.Size(form.Width + 300, form.Height + 200);
+                    form.Size = new System.Drawing.Size(form.Width - 400, form.Height - 300);
+                    Application.DoEvents();
+                    monthView.UIElement.VerifyChildElements(true);
+
+                    Assert.Equal(monthView.ClientSize.Width, monthView.VerticalScrollBar.Right);
+                    Assert.True(monthView.DisplayRectangle.Right <= monthView.VerticalScrollBar.Left, "the scroll bar at " + monthView.VerticalScrollBar.Bounds + " covers the days " + monthView.DisplayRectangle);
+                }
+                finally
+                {
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void MonthView_DrawsNoStartTimeUnderAnItemsTitle()
+        {
+            DateTime day = DateTime.Today;
+            using (FormMain form = new FormMain())
+            {
+                // An item without a title: whatever the bar shows besides its colour is the time.
+                Appointment appointment = form.CalendarInfo.Appointments.Add(day.AddHours(9), day.AddHours(10), string.Empty);
+                try
+                {
+                    ShowMain(form);
+                    form.Size = new System.Drawing.Size(1200, 900);
+                    ClickViewCommand(form, "Month View");
+                    UltraMonthViewSingle monthView = FindControl<UltraMonthViewSingle>(form.ActiveMdiChild);
+                    monthView.UIElement.VerifyChildElements(true);
+                    UIElement bar = monthView.UIElement.GetDescendant(typeof(Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement), appointment);
+                    Assert.NotNull(bar.GetDescendant(typeof(AppointmentTimeTextUIElement)));
+
+                    using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(monthView.Width, monthView.Height))
+                    {
+                        monthView.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, monthView.Width, monthView.Height));
+                        System.Drawing.Rectangle inside = System.Drawing.Rectangle.Inflate(bar.Rect, -2, -2);
+                        HashSet<int> colours = new HashSet<int>();
+                        for (int x = inside.Left; x < inside.Right; x++)
+                            for (int y = inside.Top; y < inside.Bottom; y++)
+                                colours.Add(bitmap.GetPixel(x, y).ToArgb());
+                        Assert.Single(colours);
+                    }
+                }
+                finally
+                {
+                    form.CalendarInfo.Appointments.Remove(appointment);
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
         public void MainWindow_MenuBarSpansTheWholeWidthAboveTheCalendarPane()
         {
             using (FormMain form = new FormMain())

@@ -18,6 +18,19 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal void Initialize(string text)
 		{
 			this.Text = text;
+			this.DirtyChildElements();
+		}
+
+		/// <summary>The time is drawn by a child text element, so a creation filter that leaves out the children hides it.</summary>
+		protected override void PositionChildElements()
+		{
+			this.ChildElements.Clear();
+			this.ChildElements.Add(new TextUIElement(this, this.Text) { Rect = this.Rect, TextVAlign = VAlign.Middle });
+		}
+
+		/// <summary>The child text element draws the time.</summary>
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
 		}
 
 		/// <summary>

@@ -83,7 +83,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		protected UltraMonthViewSingleBase()
 		{
 			this.verticalScrollBar = new ScheduleScrollBar();
-			this.verticalScrollBar.Dock = DockStyle.Right;
 			this.verticalScrollBar.Scroll += new ScrollEventHandler(this.OnVerticalScrollBarScroll);
 			this.verticalScrollBar.ValueChanged += new EventHandler(this.OnVerticalScrollBarValueChanged);
 
@@ -108,6 +107,16 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.Controls.Add(this.verticalScrollBar);
 				this.DirtyControlChildElements(true);
 			}
+		}
+
+		/// <summary>
+		/// Keeps the scroll bar on the control's right edge, in the strip the main element leaves
+		/// free (docking would place it by DisplayRectangle, which the views make their day area).
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			this.verticalScrollBar.SetBounds(this.ClientSize.Width - this.verticalScrollBar.Width, 0, this.verticalScrollBar.Width, this.ClientSize.Height);
 		}
 
 		/// <summary>The vertical scroll bar that scrolls the weeks.</summary>
