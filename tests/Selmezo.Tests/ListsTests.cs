@@ -211,6 +211,20 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ContactListShowsTheEmailAddressWithoutItsLinkMarkup()
+        {
+            WithContact((main, list, contact) =>
+            {
+                UltraGridRow row = ContactRows(list).Single(r => r.GetCellValue("ContactData") == contact);
+                UltraGridColumn column = row.Cells["Home Email"].Column;
+                // the text the cell is drawn with
+                string shown = (string)typeof(UltraGridRow).GetMethod("GetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(row, new object[] { column });
+
+                Assert.Equal("zed@example.com", shown.Trim());
+            }, contact => contact.EmailAddresses.Add(new EmailAddressData { Type = "Home", EmailAddress = "zed@example.com" }));
+        }
+
+        [Fact]
         public void ContactListNewContactToolOpensTheEditorOnANewContact()
         {
             WithContact((main, list, contact) =>
@@ -226,12 +240,13 @@ namespace Selmezo.Tests
         /// <summary>
         /// Runs a test on a new main window whose contact list shows a new contact, selected.
         /// </summary>
-        private static void WithContact(Action<FormMain, ControlContactList, ContactData> test)
+        private static void WithContact(Action<FormMain, ControlContactList, ContactData> test, Action<ContactData> fill = null)
         {
             WithMain(main =>
             {
                 ContactData contact = ContactList.CreateNewContact();
                 contact.FileAs = "Zed " + Guid.NewGuid().ToString("N");
+                fill?.Invoke(contact);
                 main.Contacts.AddContact(contact);
                 try
                 {

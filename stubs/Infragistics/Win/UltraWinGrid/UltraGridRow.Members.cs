@@ -262,6 +262,9 @@ namespace Infragistics.Win.UltraWinGrid
 			IFormattable formattable = value as IFormattable;
 			if ( formattable != null && !string.IsNullOrEmpty( column.Format ) )
 				return formattable.ToString( column.Format, column.FormatInfo );
+			// a formatted text editor shows the text without its markup
+			if ( column.EditorComponent is Infragistics.Win.FormattedLinkLabel.UltraFormattedTextEditor )
+				return new Infragistics.Win.FormattedLinkLabel.ParsedFormattedTextValue( value.ToString() ).PlainText;
 			return value.ToString();
 		}
 
