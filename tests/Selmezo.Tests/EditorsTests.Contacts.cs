@@ -54,31 +54,85 @@ namespace Selmezo.Tests
             }
         }
 
+        private static ControlContactRepeatingData RepeatingData(FormContactEditor editor, string name)
+        {
+            return (ControlContactRepeatingData)typeof(ControlContactEditor).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(ControlsOf<ControlContactEditor>(editor).Single());
+        }
+
+        /// <summary>Clicks the Value cell of the row at the bottom of the grid (the first click makes it active, the second edits it).</summary>
+        private static void ClickAddRowValue(UltraGrid grid)
+        {
+            grid.Refresh();
+            UIElement cell = ElementsOf(grid.DisplayLayout.UIElement).OfType<CellUIElement>()
+                .Select(element => (UIElement)element)
+                .Single(element => ((UltraGridCell)element.GetContext(typeof(UltraGridCell))).Row.IsTemplateAddRow
+                    && ((UltraGridCell)element.GetContext(typeof(UltraGridCell))).Column.Key == "Value");
+            Point point = new Point(cell.Rect.Left + 5, cell.Rect.Top + 5);
+            for (int click = 0; click < 2; click++)
+            {
+                foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
+                    typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            }
+        }
+
+        [Fact]
+        public void ContactEditor_ThePhoneGridShowsEachNumberAndTheRowToAddOneMore()
+        {
+            WithContactEditor(editor =>
+            {
+                ControlContactRepeatingData phones = RepeatingData(editor, "controlContactRepeatingDataPhone");
+                UltraGrid grid = ControlsOf<UltraGrid>(phones).Single();
+                foreach (string number in new[] { "555-0100", "555-0200" })
+                {
+                    ClickAddRowValue(grid);
+                    grid.Controls.OfType<TextBox>().Single(t => t.Visible).Text = number;
+                    grid.PerformAction(UltraGridAction.ExitEditMode);
+                }
+
+                Assert.Equal(2, phones.NumberOfRows);
+                grid.Refresh();
+                Assert.Equal(3, ElementsOf(grid.DisplayLayout.UIElement).OfType<RowUIElement>().Count(row => grid.ClientRectangle.Contains(row.Rect)));
+            });
+        }
+
+        [Fact]
+        public void ContactEditor_AnAddressTypedInTheAddressPopupIsSaved()
+        {
+            WithContactEditor(editor =>
+            {
+                ControlsOf<Control>(editor).Single(c => c.Name == "ultraComboEditorFileAs").Text = "Smith";
+                // The address grid's row to add one is clicked; the fields of Address... then write into that row.
+                ClickAddRowValue(ControlsOf<UltraGrid>(RepeatingData(editor, "controlContactRepeatingDataAddress")).Single());
+                UltraDropDownButton button = ControlsOf<UltraDropDownButton>(editor).Single(b => b.Name == "ultraDropDownButtonAddress");
+                button.DropDown();
+                Application.DoEvents();
+                Control fields = ((UltraPopupControlContainer)button.PopupItem).PopupControl;
+                ControlsOf<Control>(fields).Single(c => c.Name == "ultraTextEditorStreet").Text = "1 Main St";
+                ControlsOf<Control>(fields).Single(c => c.Name == "ultraTextEditorCity").Text = "Springfield";
+                ControlsOf<Control>(fields).Single(c => c.Name == "ultraTextEditorZip").Text = "12345";
+                ((UltraPopupControlContainer)button.PopupItem).Close();
+
+                ContactData contact = ContactList.CreateNewContact();
+                ControlsOf<ControlContactEditor>(editor).Single().UpdateContact(contact, false);
+                Pribedex.Applications.Selmezo.Data.AddressData address = contact.MailingAddresses.Single();
+                Assert.Equal(new[] { "1 Main St", "Springfield", "12345" }, new[] { address.Street, address.City, address.ZIPPostalCode });
+            });
+        }
+
         [Fact]
         public void ContactEditor_ANumberTypedIntoThePhoneGridsAddRowBecomesAPhoneRow()
         {
             WithContactEditor(editor =>
             {
-                ControlContactRepeatingData phones = (ControlContactRepeatingData)typeof(ControlContactEditor)
-                    .GetField("controlContactRepeatingDataPhone", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .GetValue(ControlsOf<ControlContactEditor>(editor).Single());
+                ControlContactRepeatingData phones = RepeatingData(editor, "controlContactRepeatingDataPhone");
                 UltraGrid grid = ControlsOf<UltraGrid>(phones).Single();
                 Assert.Equal(0, phones.NumberOfRows);
 
                 // The row at the bottom of the grid takes the first value: its Value cell is clicked (made active,
                 // then put into edit mode) and typed into.
-                grid.Refresh();
-                UIElement cell = ElementsOf(grid.DisplayLayout.UIElement).OfType<CellUIElement>()
-                    .Select(element => (UIElement)element)
-                    .Single(element => ((UltraGridCell)element.GetContext(typeof(UltraGridCell))).Row.IsTemplateAddRow
-                        && ((UltraGridCell)element.GetContext(typeof(UltraGridCell))).Column.Key == "Value");
-                Point point = new Point(cell.Rect.Left + 5, cell.Rect.Top + 5);
-                for (int click = 0; click < 2; click++)
-                {
-                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
-                        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
-                }
+                ClickAddRowValue(grid);
                 TextBox box = grid.Controls.OfType<TextBox>().Single(t => t.Visible);
                 box.Text = "555-0100";
                 grid.PerformAction(UltraGridAction.ExitEditMode);

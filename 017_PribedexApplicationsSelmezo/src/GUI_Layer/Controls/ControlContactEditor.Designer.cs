@@ -409,9 +409,9 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
             // ultraCheckEditorPrivate
             // 
             this.ultraCheckEditorPrivate.Text = "Private";
-            this.ultraCheckEditorPrivate.Location = new System.Drawing.Point(480, 89);
+            this.ultraCheckEditorPrivate.Location = new System.Drawing.Point(8, 8);
             this.ultraCheckEditorPrivate.Name = "ultraCheckEditorPrivate";
-            this.ultraCheckEditorPrivate.Size = new System.Drawing.Size(288, 20);
+            this.ultraCheckEditorPrivate.Size = new System.Drawing.Size(72, 20);
             this.ultraCheckEditorPrivate.TabIndex = 8;
             // 
             // controlCustomData
@@ -453,7 +453,7 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
             // controlContactRepeatingDataAddress
             // 
             this.controlContactRepeatingDataAddress.Anchor = (System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right));
-            this.controlContactRepeatingDataAddress.Location = new System.Drawing.Point(6, 20);
+            this.controlContactRepeatingDataAddress.Location = new System.Drawing.Point(6, 47);
             this.controlContactRepeatingDataAddress.Name = "controlContactRepeatingDataAddress";
             this.controlContactRepeatingDataAddress.Size = new System.Drawing.Size(364, 41);
             this.controlContactRepeatingDataAddress.TabIndex = 0;
@@ -513,7 +513,7 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
             // 
             this.ultraDropDownButtonAddress.PopupItem = this.ultraPopupControlContainerAddress;
             this.ultraDropDownButtonAddress.Text = "Address...";
-            this.ultraDropDownButtonAddress.Location = new System.Drawing.Point(6, 70);
+            this.ultraDropDownButtonAddress.Location = new System.Drawing.Point(6, 20);
             this.ultraDropDownButtonAddress.Name = "ultraDropDownButtonAddress";
             this.ultraDropDownButtonAddress.Size = new System.Drawing.Size(90, 21);
             this.ultraDropDownButtonAddress.TabIndex = 1;
@@ -521,7 +521,7 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
             // ultraLabelAddress
             // 
             this.ultraLabelAddress.AutoSize = true;
-            this.ultraLabelAddress.Location = new System.Drawing.Point(102, 74);
+            this.ultraLabelAddress.Location = new System.Drawing.Point(102, 24);
             this.ultraLabelAddress.Name = "ultraLabelAddress";
             this.ultraLabelAddress.Text = "";
             // 

@@ -137,8 +137,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>ColHeadersAccessibilityObject (kept as set).</summary>
 		internal System.Windows.Forms.AccessibleObject ColHeadersAccessibilityObject { get; set; }
 
-		/// <summary>ColHeadersVisible (kept as set).</summary>
-		internal bool ColHeadersVisible { get; set; }
+		/// <summary>Whether the band shows its column headers (kept as set; shown at first).</summary>
+		internal bool ColHeadersVisible { get; set; } = true;
 
 		/// <summary>ColHeadersVisibleInSeparateAreaResolved (kept as set).</summary>
 		internal bool ColHeadersVisibleInSeparateAreaResolved { get; set; }

@@ -85,6 +85,10 @@ namespace Infragistics.Win.UltraWinGrid
 					foreach ( UltraGridColumn column in designed.Columns )
 						if ( column.PropertyDescriptor == null && !this.bandZero.Columns.Exists( column.Key ) )
 							this.bandZero.Columns.InternalAdd( column );
+			// and band zero shows its column headers as the designer's band does
+			foreach ( UltraGridBand designed in this.DisplayLayout.BandsSerializer )
+				if ( designed.Key == this.bandZero.Key )
+					this.bandZero.ColHeadersVisible = designed.ColHeadersVisible;
 			this.rows = new RowsCollection( this.bandZero, null );
 			IList list = this.GetBoundList();
 			if ( list != null )

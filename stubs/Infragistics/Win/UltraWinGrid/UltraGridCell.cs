@@ -42,16 +42,19 @@ namespace Infragistics.Win.UltraWinGrid
 			set
 			{
 				// a value put into the template add-row adds an item to the bound list (whose handlers give it its
-				// defaults); the value goes into the new item's row, which becomes the active row
+				// defaults); the value goes into the new item's row, which then becomes the active row (its handlers see the value)
 				UltraGridBase grid = this.row.GetGrid();
 				if ( this.row.IsTemplateAddRow && grid != null && grid.GetBoundList() is IBindingList )
 				{
+					// an edit under way in this cell ends unwritten: its value has gone to the new row
+					if ( this.IsInEditMode )
+						this.CancelUpdate();
 					object item = ( (IBindingList)grid.GetBoundList() ).AddNew();
 					foreach ( UltraGridRow added in grid.Rows )
 						if ( added.ListObject == item )
 						{
-							grid.ActiveRow = added;
 							added.Cells[this.column].Value = value;
+							grid.ActiveRow = added;
 						}
 					return;
 				}

@@ -415,8 +415,17 @@ namespace Infragistics.Win.UltraWinGrid
 			return default( bool );
 		}
 
-		/// <summary>Height (kept as set).</summary>
-		internal int Height { get; set; }
+		/// <summary>Height: as set, else the height its layout draws its rows with.</summary>
+		internal int Height
+		{
+			get
+			{
+				UltraGridUIElement element = this.height == 0 && this.Band != null && this.Band.Layout != null ? this.Band.Layout.UIElement : null;
+				return element != null ? element.RowHeight : this.height;
+			}
+			set { this.height = value; }
+		}
+		private int height;
 
 		/// <summary>HiddenResolved (kept as set).</summary>
 		internal bool HiddenResolved { get; set; }

@@ -31,11 +31,11 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The grid shown.</summary>
 		private UltraGridBase GridBase { get { return this.Control as UltraGridBase; } }
 
-		/// <summary>A thin border round the grid.</summary>
-		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.Solid; } }
+		/// <summary>A thin border round the grid, none when the layout sets none.</summary>
+		public override UIElementBorderStyle BorderStyle { get { return this.BorderWidth == 0 ? UIElementBorderStyle.None : UIElementBorderStyle.Solid; } }
 
-		/// <summary>One pixel of border.</summary>
-		protected override int BorderWidth { get { return 1; } }
+		/// <summary>One pixel of border, none when the layout sets none.</summary>
+		protected override int BorderWidth { get { return this.layout != null && this.layout.BorderStyle == UIElementBorderStyle.None ? 0 : 1; } }
 
 		/// <summary>The rows shown, in order: the root rows that are neither hidden nor filtered out.</summary>
 		internal List<UltraGridRow> GetDisplayedRows()
@@ -143,6 +143,12 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The height of the column headers: a row's, none when band zero hides its column headers.</summary>
+		private int HeaderHeight
+		{
+			get { return this.GridBase != null && this.GridBase.BandZero != null && !this.GridBase.BandZero.ColHeadersVisible ? 0 : this.RowHeight; }
+		}
+
 		/// <summary>Index (among the displayed rows) of the first row shown.</summary>
 		internal int TopRowIndex
 		{
@@ -167,7 +173,7 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			int height = this.RowHeight;
 			this.PositionGroupByBox( ref area, height );
-			int rowsFit = Math.Max( 1, ( area.Height - height ) / height );
+			int rowsFit = Math.Max( 1, ( area.Height - this.HeaderHeight ) / height );
 
 			bool needScroll = rows.Count > rowsFit;
 			this.UpdateScrollBar( needScroll, rows.Count, rowsFit, area );
@@ -191,14 +197,15 @@ namespace Infragistics.Win.UltraWinGrid
 				header.Header = columns[i].Header;
 				header.PrimaryContext = columns[i].Header;
 				header.Rect = new Rectangle( x, area.Top, widths[i], height );
-				this.ChildElements.Add( header );
+				if ( this.HeaderHeight > 0 )
+					this.ChildElements.Add( header );
 				x += widths[i];
 			}
 
 			// Rows; each row is set in by its level (its group-by rows and parent rows), with child bands also by a place for
 			// its expansion indicator, and a child row shows its own cells of band zero's shown columns. A group-by row shows
 			// its expansion indicator and description across the row.
-			int y = area.Top + height;
+			int y = area.Top + this.HeaderHeight;
 			for ( int r = this.topRowIndex; r < rows.Count && y < area.Bottom; r++ )
 			{
 				UltraGridRow row = rows[r];
@@ -435,7 +442,7 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			int index = row != null ? rows.IndexOf( row ) : -1;
-			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.RowHeight ) / this.RowHeight );
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.HeaderHeight ) / this.RowHeight );
 			if ( index >= 0 && index < this.topRowIndex )
 				this.TopRowIndex = index;
 			else if ( index >= this.topRowIndex + page )
@@ -450,7 +457,7 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			if ( grid == null || rows.Count == 0 )
 				return false;
-			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.RowHeight ) / this.RowHeight );
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.HeaderHeight ) / this.RowHeight );
 			int index = grid.ActiveRow != null ? rows.IndexOf( grid.ActiveRow ) : -1;
 			switch ( key )
 			{
