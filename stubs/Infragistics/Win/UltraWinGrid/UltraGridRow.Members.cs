@@ -262,6 +262,9 @@ namespace Infragistics.Win.UltraWinGrid
 			IFormattable formattable = value as IFormattable;
 			if ( formattable != null && !string.IsNullOrEmpty( column.Format ) )
 				return formattable.ToString( column.Format, column.FormatInfo );
+			// a formatted text editor shows the text without its markup
+			if ( column.EditorComponent is Infragistics.Win.FormattedLinkLabel.UltraFormattedTextEditor )
+				return new Infragistics.Win.FormattedLinkLabel.ParsedFormattedTextValue( value.ToString() ).PlainText;
 			return value.ToString();
 		}
 
@@ -412,8 +415,17 @@ namespace Infragistics.Win.UltraWinGrid
 			return default( bool );
 		}
 
-		/// <summary>Height (kept as set).</summary>
-		internal int Height { get; set; }
+		/// <summary>Height: as set, else the height its layout draws its rows with.</summary>
+		internal int Height
+		{
+			get
+			{
+				UltraGridUIElement element = this.height == 0 && this.Band != null && this.Band.Layout != null ? this.Band.Layout.UIElement : null;
+				return element != null ? element.RowHeight : this.height;
+			}
+			set { this.height = value; }
+		}
+		private int height;
 
 		/// <summary>HiddenResolved (kept as set).</summary>
 		internal bool HiddenResolved { get; set; }
