@@ -53,7 +53,7 @@ namespace Selmezo.Tests
 
             Assert.Equal(1, added);
             Assert.Equal(1, updated);
-            Assert.Null(row.GetCellValue("Name"));
+            Assert.Equal(DBNull.Value, row.GetCellValue("Name"));
             Assert.Equal("u9", row.GetCellValue("Uid"));
         }
 
