@@ -167,6 +167,9 @@ namespace Selmezo.Tests
 
                     Assert.Equal(monthView.ClientSize.Width, monthView.VerticalScrollBar.Right);
                     Assert.True(monthView.DisplayRectangle.Right <= monthView.VerticalScrollBar.Left, "the scroll bar at " + monthView.VerticalScrollBar.Bounds + " covers the days " + monthView.DisplayRectangle);
+                    // The first day's header stands over the first day (it takes in the week number column).
+                    UIElement header = monthView.UIElement.GetDescendant(typeof(Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayOfWeekHeaderUIElement));
+                    Assert.Equal(monthView.UIElement.GetDescendant(typeof(Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement)).Rect.Right, header.Rect.Right);
                 }
                 finally
                 {

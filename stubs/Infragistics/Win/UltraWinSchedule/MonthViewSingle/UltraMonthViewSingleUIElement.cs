@@ -37,7 +37,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				DayOfWeekHeaderAreaUIElement header = ExtractExistingElement(old, typeof(DayOfWeekHeaderAreaUIElement), true) as DayOfWeekHeaderAreaUIElement;
 				if (header == null)
 					header = new DayOfWeekHeaderAreaUIElement(this);
-				header.Rect = new Rectangle(rect.X + preWeekWidth, rect.Y, Math.Max(0, rect.Width - preWeekWidth), headerHeight);
+				// the header area spans the week header column too: its first header is widened by it
+				header.Rect = new Rectangle(rect.X, rect.Y, rect.Width, headerHeight);
 				this.ChildElements.Add(header);
 				header.DirtyChildElements(false);
 			}
