@@ -199,6 +199,23 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void PopupReminder_Dismissed_TheEventOpenedOnItsReminderHasNoChangesToSave()
+        {
+            using (Setup setup = new Setup())
+            {
+                CheckReminders();
+                setup.Main.RemindersWindow.Dismiss(0);
+
+                // Opened as Recent Reminders opens it, and left as it is once it is up.
+                setup.Main.OpenEvent(setup.Event, true, "ACTION");
+                FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+                int pumps = 0;
+                WaitFor(() => ++pumps > 10);
+                Assert.False((bool)typeof(FormEvent).GetField("m_dirtyFlag", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor));
+            }
+        }
+
+        [Fact]
         public void PopupReminder_SnoozePastTheStart_WarnsAndCancelKeepsTheReminder()
         {
             using (Setup setup = new Setup())

@@ -294,6 +294,8 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>Raises <see cref="ItemCheckStateChanged"/>.</summary>
 		protected override void OnItemChecked(ItemCheckedEventArgs e)
 		{
+			// A box the user unchecks leaves the indeterminate state.
+			((UltraListViewItem)e.Item).indeterminate &= e.Item.Checked;
 			base.OnItemChecked(e);
 			if (this.ItemCheckStateChanged != null)
 				this.ItemCheckStateChanged(this, new ItemCheckStateChangedEventArgs((UltraListViewItem)e.Item));

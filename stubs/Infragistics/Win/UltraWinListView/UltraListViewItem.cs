@@ -76,11 +76,14 @@ namespace Infragistics.Win.UltraWinListView
 			set { this.SetAppearance(value); }
 		}
 
+		/// <summary>Set while the item's check state is indeterminate (its box shows checked).</summary>
+		internal bool indeterminate;
+
 		/// <summary>Gets or sets the check state.</summary>
 		public CheckState CheckState
 		{
-			get { return this.Checked ? CheckState.Checked : CheckState.Unchecked; }
-			set { this.Checked = value == CheckState.Checked; }
+			get { return this.Checked ? (this.indeterminate ? CheckState.Indeterminate : CheckState.Checked) : CheckState.Unchecked; }
+			set { this.indeterminate = value == CheckState.Indeterminate; this.Checked = value != CheckState.Unchecked; }
 		}
 
 		/// <summary>Gets whether the item is selected.</summary>
