@@ -101,7 +101,7 @@ namespace Pribedex.Applications.Selmezo
 				DateTime endTime = Utilities.GetAppointmentEndTime(appointment);
 
 				this.controlTimePickerDropDownStartTime.Value = startTime.TimeOfDay;
-				this.controlTimePickerDropDownEndTime.Value = startTime.TimeOfDay;
+				this.controlTimePickerDropDownEndTime.Value = endTime.TimeOfDay;
 
 				if (!appointment.AllDayEvent)
 				{

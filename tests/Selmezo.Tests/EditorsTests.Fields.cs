@@ -173,6 +173,24 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void EventEditor_SaveAndNewEvent_TheNewEventEndsAnHourAfterItsStart()
+        {
+            WithMainAndCalendar((form, calendar) =>
+            {
+                form.CreateAndOpenNewEvent();
+                FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+                EditorField<UltraTextEditor>(editor, "ultraTextEditorTitle").Text = "Standup";
+                Appointment first = EditorField<Appointment>(editor, "m_appointment");
+                ToolStripItemsOf(editor).First(item => item.Text == "Save and New Event").PerformClick();
+                Assert.True(WaitFor(() => EditorField<Appointment>(editor, "m_appointment") != first));
+                form.CalendarInfo.Appointments.Remove(first);
+
+                TimeSpan start = EditorField<ControlTimePickerDropDown>(editor, "controlTimePickerDropDownStartTime").Value;
+                Assert.Equal(start.Add(TimeSpan.FromHours(1)), EditorField<ControlTimePickerDropDown>(editor, "controlTimePickerDropDownEndTime").Value);
+            });
+        }
+
+        [Fact]
         public void NewMeeting_AttendeesPickedAndTyped_AreKeptAndInvitedThroughTheProgramsMailSettings()
         {
             string[] names = { "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL", "EmailAuthenticationRequired" };
