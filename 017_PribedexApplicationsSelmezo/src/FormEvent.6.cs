@@ -802,7 +802,7 @@ namespace Pribedex.Applications.Selmezo
 
 												if (FormMessageBox.Show(this, SR.GetString("WOULD_YOU_LIKE_TO_SEND_THE_UPDATED_MEETING_REQUEST"), SR.GetString("SEND_MEETING_REQUEST"), MessageBoxButtons.YesNo) == DialogResult.Yes)
 												{
-													SendMeetingRequest(newRequired, newOptional);
+													SendMeetingRequest();
 												}
 											}
 										}

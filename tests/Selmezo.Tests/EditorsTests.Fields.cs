@@ -191,6 +191,49 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ExistingEvent_AttendeesAddedAndUpdateSent_TheRequestGoesToThem()
+        {
+            string[] names = { "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL", "EmailAuthenticationRequired" };
+            Dictionary<string, object> saved = names.ToDictionary(name => name, name => typeof(ProgramSettings).GetProperty(name).GetValue(null));
+            using (ServicesTests.LocalMailServer server = new ServicesTests.LocalMailServer())
+            {
+                ProgramSettings.EmailAccountType = EmailAccountType.SMTP;
+                ProgramSettings.EmailAddress = "ann@example.org";
+                ProgramSettings.EmailServerName = "localhost";
+                ProgramSettings.EmailServerPort = (uint)server.Port;
+                ProgramSettings.EmailUseSSL = false;
+                ProgramSettings.EmailAuthenticationRequired = false;
+                try
+                {
+                    WithMainAndCalendar((form, calendar) =>
+                    {
+                        Appointment appointment = form.CreateNewEvent(calendar);
+                        appointment.Subject = "Planning";
+                        form.CalendarInfo.Appointments.Add(appointment);
+                        form.OpenEvent(appointment, true, "");
+                        FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+                        EditorField<ControlRecipients>(editor, "controlRecipientsRequired").AddEmailAddress("bob@example.org");
+                        EditorField<ControlRecipients>(editor, "controlRecipientsOptional").AddEmailAddress("carol@example.org");
+
+                        // "Would you like to send the updated meeting request?": Yes.
+                        using (ClickWhenShown<FormMessageBox>(box => box.DialogResult = DialogResult.Yes))
+                        {
+                            ToolStripItemsOf(editor).First(item => item.Text == "Save and Close").PerformClick();
+                            Assert.True(WaitFor(() => server.Mails.Count > 0, 35));
+                        }
+                        form.CalendarInfo.Appointments.Remove(appointment);
+                        Assert.Equal(new List<string> { "bob@example.org", "carol@example.org" }, server.Mails.Single().To);
+                    });
+                }
+                finally
+                {
+                    foreach (KeyValuePair<string, object> setting in saved)
+                        typeof(ProgramSettings).GetProperty(setting.Key).SetValue(null, setting.Value);
+                }
+            }
+        }
+
+        [Fact]
         public void NewMeeting_AttendeesPickedAndTyped_AreKeptAndInvitedThroughTheProgramsMailSettings()
         {
             string[] names = { "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL", "EmailAuthenticationRequired" };
