@@ -95,17 +95,6 @@ namespace Selmezo.Tests
             }
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
-        }
-
         /// <summary>
         /// While alive, closes every message box the program shows (from a timer, so no test waits
         /// on a modal box) and keeps their titles.
@@ -167,15 +156,15 @@ namespace Selmezo.Tests
                 Appointment evt = setup.Main.CreateNewEvent(setup.Calendar);
                 evt.Subject = "Budget review";
                 System.Threading.Tasks.Task sending = email.SendEmail(evt);
-                Assert.True(WaitFor(() => sending.IsCompleted));
+                Assert.True(TestWait.Until(() => sending.IsCompleted));
 
-                Assert.True(WaitFor(() => server.Mails.Count > 0));
+                Assert.True(TestWait.Until(() => server.Mails.Count > 0));
                 ServicesTests.LocalMailServer.Mail mail = server.Mails.Single();
                 Assert.Equal("ann@example.org", mail.From);
                 Assert.Equal(new List<string> { "bob@example.org" }, mail.To);
                 Assert.Contains("Subject: Budget review", mail.Data);
                 // The status line says so once the mail is out.
-                Assert.True(WaitFor(() => Field<UltraLabel>(email, "ultraLabelEmailStatus").Text == SR.GetString("EMAIL_REMINDER_SENT")));
+                Assert.True(TestWait.Until(() => Field<UltraLabel>(email, "ultraLabelEmailStatus").Text == SR.GetString("EMAIL_REMINDER_SENT")));
                 // Sending turns the e-mail action on, which this unregistered copy answers with the
                 // upgrade prompt only (no error box).
                 Assert.All(boxes.Titles, title => Assert.Equal(SR.GetString("UPGRADE"), title));
@@ -200,7 +189,7 @@ namespace Selmezo.Tests
                     Field<Infragistics.Win.FormattedLinkLabel.UltraFormattedTextEditor>(form, "ultraFormattedTextEditorMessage").Value = "Running ten minutes late";
                     Field<UltraButton>(form, "ultraButtonSend").PerformClick();
 
-                    Assert.True(WaitFor(() => server.Mails.Count > 0 || boxes.Titles.Count > 0));
+                    Assert.True(TestWait.Until(() => server.Mails.Count > 0 || boxes.Titles.Count > 0));
                     Assert.Empty(boxes.Titles);
                     ServicesTests.LocalMailServer.Mail mail = server.Mails.Single();
                     Assert.Equal(new List<string> { "5550103000@vtext.com" }, mail.To);
@@ -233,10 +222,10 @@ namespace Selmezo.Tests
                 using (FormMeetingResponse form = new FormMeetingResponse(file, setup.Calendar))
                 {
                     form.Show();
-                    Assert.True(WaitFor(() => Field<Appointment>(form, "m_appointment") != null));
+                    Assert.True(TestWait.Until(() => Field<Appointment>(form, "m_appointment") != null));
                     ((Button)form.Controls.Find("ultraButtonAccept", true).Single()).PerformClick();
 
-                    Assert.True(WaitFor(() => server.Mails.Count > 0));
+                    Assert.True(TestWait.Until(() => server.Mails.Count > 0));
                     ServicesTests.LocalMailServer.Mail mail = server.Mails.Single();
                     Assert.Equal(new List<string> { "carol@example.org" }, mail.To);
                     Assert.Contains("Budget review", mail.Data);

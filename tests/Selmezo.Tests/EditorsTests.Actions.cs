@@ -60,17 +60,6 @@ namespace Selmezo.Tests
             }
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
-        }
-
         private static T Field<T>(object owner, string name)
         {
             FieldInfo info = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -175,7 +164,7 @@ namespace Selmezo.Tests
                     {
                         // What the action's "Send Now" button raises in the editor.
                         CallPrivate(editor, "controlEventActions_SendEmailCommanded", email, EventArgs.Empty);
-                        Assert.True(WaitFor(() => server.Mails.Count > 0), errors.Text);
+                        Assert.True(TestWait.Until(() => server.Mails.Count > 0), errors.Text);
                     }
                     ServicesTests.LocalMailServer.Mail mail = server.Mails.Single();
                     Assert.Equal(new List<string> { "bob@example.org" }, mail.To);

@@ -27,17 +27,6 @@ namespace Selmezo.Tests
             }
         }
 
-        private static bool WaitFor(Func<bool> condition, int seconds = 10)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
-        }
-
         /// <summary>
         /// Collects what is traced on the test's own thread only: the reminder thread that an
         /// earlier test's shown main window started keeps polling and may report meanwhile.
@@ -95,7 +84,7 @@ namespace Selmezo.Tests
                         .First(item => item.Text == "Save and Close");
                     saveAndClose.PerformClick();
 
-                    Assert.True(WaitFor(() => editor.IsDisposed || !editor.Visible));
+                    Assert.True(TestWait.Until(() => editor.IsDisposed || !editor.Visible));
                     errors.Flush();
                     Assert.Equal("", ((System.IO.StringWriter)((System.Diagnostics.TextWriterTraceListener)errors).Writer).ToString());
                     Appointment saved = form.CalendarInfo.Appointments.Cast<Appointment>().SingleOrDefault(a => a.Subject == subject);
@@ -108,7 +97,7 @@ namespace Selmezo.Tests
                     form.OpenEvent(saved, true, "");
                     FormEvent reopened = Application.OpenForms.OfType<FormEvent>().Single(open => !open.IsDisposed);
                     int pumps = 0;
-                    WaitFor(() => ++pumps > 10);
+                    TestWait.Until(() => ++pumps > 10);
                     Assert.False((bool)typeof(FormEvent).GetField("m_dirtyFlag", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reopened));
                     form.CalendarInfo.Appointments.Remove(saved);
                 }

@@ -158,7 +158,7 @@ namespace Selmezo.Tests
                     FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
 
                     ToolStripItemsOf(editor).First(item => item.Text == "Save and New Event").PerformClick();
-                    Assert.True(WaitFor(() => EditorField<Appointment>(editor, "m_appointment") != appointment));
+                    Assert.True(TestWait.Until(() => EditorField<Appointment>(editor, "m_appointment") != appointment));
 
                     List<CustomData> values = new List<CustomData>();
                     EditorField<ControlCustomData>(editor, "controlCustomData").Save(values);
@@ -182,7 +182,7 @@ namespace Selmezo.Tests
                 EditorField<UltraTextEditor>(editor, "ultraTextEditorTitle").Text = "Standup";
                 Appointment first = EditorField<Appointment>(editor, "m_appointment");
                 ToolStripItemsOf(editor).First(item => item.Text == "Save and New Event").PerformClick();
-                Assert.True(WaitFor(() => EditorField<Appointment>(editor, "m_appointment") != first));
+                Assert.True(TestWait.Until(() => EditorField<Appointment>(editor, "m_appointment") != first));
                 form.CalendarInfo.Appointments.Remove(first);
 
                 TimeSpan start = EditorField<ControlTimePickerDropDown>(editor, "controlTimePickerDropDownStartTime").Value;
@@ -219,7 +219,7 @@ namespace Selmezo.Tests
                         using (ClickWhenShown<FormMessageBox>(box => box.DialogResult = DialogResult.Yes))
                         {
                             ToolStripItemsOf(editor).First(item => item.Text == "Save and Close").PerformClick();
-                            Assert.True(WaitFor(() => server.Mails.Count > 0, 35));
+                            Assert.True(TestWait.Until(() => server.Mails.Count > 0, 35));
                         }
                         form.CalendarInfo.Appointments.Remove(appointment);
                         Assert.Equal(new List<string> { "bob@example.org", "carol@example.org" }, server.Mails.Single().To);
@@ -277,7 +277,7 @@ namespace Selmezo.Tests
 
                         ToolStripItemsOf(editor).First(item => item.Text == "Save and Close").PerformClick();
                         // The request goes out in the background: on a loaded machine it may take up to the mail client's 30 s timeout.
-                        Assert.True(WaitFor(() => server.Mails.Count > 0, 35));
+                        Assert.True(TestWait.Until(() => server.Mails.Count > 0, 35));
                         Appointment saved = form.CalendarInfo.Appointments.Cast<Appointment>().Single(a => a.Subject == subject);
                         MeetingRequestData request = Utilities.GetEventData(saved).MeetingRequest;
                         form.CalendarInfo.Appointments.Remove(saved);

@@ -64,7 +64,7 @@ namespace Selmezo.Tests
 
                         // The grid lies on the list's search-result tab strip; it is the list's own field.
                         UltraGrid grid = (UltraGrid)typeof(ControlEventList).GetField("ultraGridEvents", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
-                        Assert.True(WaitFor(() => grid.Rows.Any(row => row.Cells.Any(cell => cell.Value != null && cell.Value.ToString() == subject))));
+                        Assert.True(TestWait.Until(() => grid.Rows.Any(row => row.Cells.Any(cell => cell.Value != null && cell.Value.ToString() == subject))));
                     }
                 }
                 finally
@@ -101,7 +101,7 @@ namespace Selmezo.Tests
                             .First(item => string.Equals(item.Text, SR.GetString("SAVE_AND_CLOSE"), StringComparison.OrdinalIgnoreCase));
                         saveAndClose.PerformClick();
 
-                        Assert.True(WaitFor(() => editor.IsDisposed || !editor.Visible));
+                        Assert.True(TestWait.Until(() => editor.IsDisposed || !editor.Visible));
                         Assert.Equal(DialogResult.OK, editor.DialogResult);
                     }
                     ContactData saved = form.Contacts.GetContact(name);

@@ -48,7 +48,7 @@ namespace Selmezo.Tests
                     answer.Start();
                     ToolStripItemsOf(editor).First(item => item.Text.Replace("&", "") == "Save and Close").PerformClick();
 
-                    Assert.True(WaitFor(() => editor.IsDisposed || !editor.Visible));
+                    Assert.True(TestWait.Until(() => editor.IsDisposed || !editor.Visible));
                     Assert.False(asked);
                     errors.Flush();
                     Assert.Equal("", ((System.IO.StringWriter)((System.Diagnostics.TextWriterTraceListener)errors).Writer).ToString());

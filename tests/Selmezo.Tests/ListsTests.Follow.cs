@@ -124,13 +124,6 @@ namespace Selmezo.Tests
             return row == null ? null : Convert.ToString(row.GetCellValue(column));
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < until; )
-                System.Windows.Forms.Application.DoEvents();
-            return condition();
-        }
-
         [Fact]
         public void EventSavedWithALocationShowsItInItsEventListRow()
         {
@@ -144,16 +137,16 @@ namespace Selmezo.Tests
                     Appointment appointment = main.CreateNewEvent(calendar);
                     main.CalendarInfo.Appointments.Add(appointment);
                     main.EventListView.ListView.SetListOptions("All dates");
-                    Assert.True(WaitFor(() => EventListCell(main, appointment, "Location") == string.Empty));
+                    Assert.True(TestWait.Until(() => EventListCell(main, appointment, "Location") == string.Empty));
                     using (FormEvent editor = new FormEvent(main, appointment, true, ""))
                     {
                         editor.Show();
                         Field<UltraComboEditor>(editor, "ultraComboEditorLocation").Text = "Garden";
                         System.Threading.Tasks.Task<bool> save = (System.Threading.Tasks.Task<bool>)editor.GetType().GetMethod("Save", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
-                        Assert.True(WaitFor(() => save.IsCompleted));
+                        Assert.True(TestWait.Until(() => save.IsCompleted));
                     }
 
-                    Assert.True(WaitFor(() => EventListCell(main, appointment, "Location") == "Garden"), "The row shows " + EventListCell(main, appointment, "Location"));
+                    Assert.True(TestWait.Until(() => EventListCell(main, appointment, "Location") == "Garden"), "The row shows " + EventListCell(main, appointment, "Location"));
                     main.DeleteCalendar(calendar, false, false);
                 }
             }
@@ -187,11 +180,11 @@ namespace Selmezo.Tests
                         list.GetType().GetMethod("GetTaskRows", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { Field<UltraGrid>(list, "ultraGridTasks").Rows, rows });
                         return rows.First(r => r.GetCellValue("Object") == task).GetCellValue("Category");
                     };
-                    Assert.True(WaitFor(() => oldName.Equals(cell())));
+                    Assert.True(TestWait.Until(() => oldName.Equals(cell())));
 
                     Assert.True(main.Categories.RenameCategory(oldName, newName));
 
-                    Assert.True(WaitFor(() => newName.Equals(cell())), "The task list shows " + cell());
+                    Assert.True(TestWait.Until(() => newName.Equals(cell())), "The task list shows " + cell());
                     main.CalendarInfo.Appointments.Remove(task);
                     main.Categories.RemoveCategory(newName);
                 }

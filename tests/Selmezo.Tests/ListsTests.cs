@@ -94,7 +94,7 @@ namespace Selmezo.Tests
                 list.RefreshTaskList(true);
                 main.Show();
                 Invoke(main, "ProcessListToolClick", "Task List");
-                Assert.True(WaitFor(() => main.ActiveMdiChild == main.TaskListView));
+                Assert.True(TestWait.Until(() => main.ActiveMdiChild == main.TaskListView, 5));
                 RowOf(TaskRows(list), task).Selected = true;
                 Assert.Empty(main.CalendarInfo.SelectedAppointments.Cast<Appointment>());
 
@@ -209,7 +209,7 @@ namespace Selmezo.Tests
             {
                 main.Show();
                 Invoke(main, "ProcessListToolClick", "Contact List");
-                Assert.True(WaitFor(() => main.ActiveMdiChild == main.ContactListView));
+                Assert.True(TestWait.Until(() => main.ActiveMdiChild == main.ContactListView, 5));
 
                 using (DeletionPromptAnswer answer = new DeletionPromptAnswer(DialogResult.Yes))
                 {
@@ -272,13 +272,13 @@ namespace Selmezo.Tests
                 {
                     ControlContactList list = main.ContactListView.ListViewContacts;
                     UltraGridRow row = null;
-                    Assert.True(WaitFor(() =>
+                    Assert.True(TestWait.Until(() =>
                     {
                         List<UltraGridRow> rows = new List<UltraGridRow>();
                         Call(list, "GetContactRows", Field<UltraGrid>(list, "ultraGridContacts").Rows, rows);
                         row = rows.FirstOrDefault(r => r.GetCellValue("ContactData") == contact);
                         return row != null;
-                    }));
+                    }, 5));
                     row.Selected = true;
                     Assert.Equal(new[] { contact }, list.SelectedContacts);
                     test(main, list, contact);
@@ -366,7 +366,7 @@ namespace Selmezo.Tests
                 main.CalendarInfo.Appointments.Add(note);
                 main.Show();
                 Invoke(main, "ProcessListToolClick", "Note List");
-                Assert.True(WaitFor(() => main.ActiveMdiChild == main.NoteListView));
+                Assert.True(TestWait.Until(() => main.ActiveMdiChild == main.NoteListView, 5));
                 ControlNoteList list = main.NoteListView.ListView;
                 list.RefreshNoteList(true);
                 UltraGrid grid = Field<UltraGrid>(list, "ultraGridNotes");
@@ -539,7 +539,7 @@ namespace Selmezo.Tests
                 grid.Rows.Band.SortedColumns.Add("Calendar", false, true);
 
                 list.ForceRefreshEventList(true, true);
-                Assert.True(WaitFor(() => grid.Rows.OfType<UltraGridGroupByRow>().Any(g => calendar.Name.Equals(g.Value))));
+                Assert.True(TestWait.Until(() => grid.Rows.OfType<UltraGridGroupByRow>().Any(g => calendar.Name.Equals(g.Value)), 5));
 
                 UltraGridGroupByRow group = GroupRowOf(grid, calendar.Name);
                 Assert.Equal(events, Prop<RowsCollection>(group, "Rows").Select(r => r.GetCellValue("Object")).Cast<Appointment>());
@@ -610,17 +610,6 @@ namespace Selmezo.Tests
         private static void Invoke(object target, string name, string argument)
         {
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { argument });
-        }
-
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (!condition() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
         }
 
         /// <summary>

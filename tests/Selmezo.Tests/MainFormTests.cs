@@ -157,21 +157,6 @@ namespace Selmezo.Tests
             FormMain.RemoveCurrentProcessing(method);
             Assert.True(FormMain.AllowLocalProcessing);
         }
-            /// <summary>
-        /// Lets the window's timers run (the lists refresh on a timer) until the condition holds
-        /// or five seconds passed.
-        /// </summary>
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (!condition() && DateTime.Now < until)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
-        }
-
         /// <summary>
         /// Gets the items (the hidden object column) of the rows a list's grid shows.
         /// </summary>
@@ -226,7 +211,7 @@ namespace Selmezo.Tests
 
                     list.ForceRefreshEventList(false, false);
 
-                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(appointment)));
+                    Assert.True(TestWait.Until(() => GridItems(list, "Object").Contains(appointment), 5));
                 }
                 finally
                 {
@@ -254,7 +239,7 @@ namespace Selmezo.Tests
 
                     list.ForceRefreshNoteList(false);
 
-                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(note)));
+                    Assert.True(TestWait.Until(() => GridItems(list, "Object").Contains(note), 5));
                 }
                 finally
                 {
@@ -278,7 +263,7 @@ namespace Selmezo.Tests
                     form.Contacts.AddContact(contact);
                     ControlContactList list = form.ContactListView.ListViewContacts;
 
-                    Assert.True(WaitFor(() => GridItems(list, "ContactData").Contains(contact)));
+                    Assert.True(TestWait.Until(() => GridItems(list, "ContactData").Contains(contact), 5));
                 }
                 finally
                 {
@@ -341,12 +326,12 @@ namespace Selmezo.Tests
                     ControlTaskList list = form.TaskListView.ListView;
                     Appointment first = AddTaskToday(form, calendar, "Call " + Guid.NewGuid().ToString("N"));
                     list.ForceRefreshTaskList(false);
-                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(first)));
+                    Assert.True(TestWait.Until(() => GridItems(list, "Object").Contains(first), 5));
 
                     Appointment second = AddTaskToday(form, calendar, "Write " + Guid.NewGuid().ToString("N"));
                     list.ForceRefreshTaskList(false);
 
-                    Assert.True(WaitFor(() => GridItems(list, "Object").Contains(second)));
+                    Assert.True(TestWait.Until(() => GridItems(list, "Object").Contains(second), 5));
                 }
                 finally
                 {

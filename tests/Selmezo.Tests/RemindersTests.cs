@@ -89,18 +89,7 @@ namespace Selmezo.Tests
             ReminderChecker.ResetNextReminderTime();
             MethodInfo process = typeof(ReminderChecker).GetMethod("ProcessReminders", BindingFlags.NonPublic | BindingFlags.Static);
             System.Threading.Tasks.Task task = (System.Threading.Tasks.Task)process.Invoke(null, null);
-            Assert.True(WaitFor(() => task.IsCompleted));
-        }
-
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
+            Assert.True(TestWait.Until(() => task.IsCompleted));
         }
 
         private static ReminderStatus PopupStatus(Appointment appointment)
@@ -203,7 +192,7 @@ namespace Selmezo.Tests
                 setup.Main.OpenEvent(setup.Event, true, "ACTION");
                 FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
                 int pumps = 0;
-                WaitFor(() => ++pumps > 10);
+                TestWait.Until(() => ++pumps > 10);
                 Assert.False((bool)typeof(FormEvent).GetField("m_dirtyFlag", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor));
             }
         }

@@ -44,17 +44,6 @@ namespace Selmezo.Tests
             }
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
-        }
-
         private static void CallPrivate(object owner, string method, params object[] args)
         {
             MethodInfo info = owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -131,7 +120,7 @@ namespace Selmezo.Tests
                         ToolStripItem saveAndClose = ToolStripsOf(editor).SelectMany(strip => strip.Items.Cast<ToolStripItem>())
                             .First(item => item.Text == "Save and Close");
                         saveAndClose.PerformClick();
-                        Assert.True(WaitFor(() => editor.IsDisposed || !editor.Visible));
+                        Assert.True(TestWait.Until(() => editor.IsDisposed || !editor.Visible));
                     }
 
                     Assert.Contains(task, main.CalendarInfo.Appointments.Cast<Appointment>());
@@ -267,7 +256,7 @@ namespace Selmezo.Tests
                 {
                     editor.Show();
                     ToolbarItem(editor, "Delete").PerformClick();
-                    Assert.True(WaitFor(() => editor.IsDisposed || !editor.Visible));
+                    Assert.True(TestWait.Until(() => editor.IsDisposed || !editor.Visible));
                     Assert.True(yes.Answered);
                 }
                 Assert.DoesNotContain(task, main.CalendarInfo.Appointments.Cast<Appointment>());
