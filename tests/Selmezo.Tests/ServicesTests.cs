@@ -290,7 +290,9 @@ namespace Selmezo.Tests
                 MethodInfo method = owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
                 Assert.NotNull(method);
                 method.Invoke(owner, new object[] { owner, EventArgs.Empty });
-                DateTime until = DateTime.Now.AddSeconds(30);
+                // Longer than the mail client's own 30-second time-out, so a stalled send ends in
+                // its error box (and the failure shows the error) rather than in no box at all.
+                DateTime until = DateTime.Now.AddSeconds(45);
                 while (!done() && DateTime.Now < until)
                 {
                     Application.DoEvents();
