@@ -172,8 +172,9 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridColumn> columns = this.GetDisplayedColumns();
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			int height = this.RowHeight;
+			int headerHeight = this.HeaderHeight;
 			this.PositionGroupByBox( ref area, height );
-			int rowsFit = Math.Max( 1, ( area.Height - this.HeaderHeight ) / height );
+			int rowsFit = Math.Max( 1, ( area.Height - headerHeight ) / height );
 
 			bool needScroll = rows.Count > rowsFit;
 			this.UpdateScrollBar( needScroll, rows.Count, rowsFit, area );
@@ -197,7 +198,7 @@ namespace Infragistics.Win.UltraWinGrid
 				header.Header = columns[i].Header;
 				header.PrimaryContext = columns[i].Header;
 				header.Rect = new Rectangle( x, area.Top, widths[i], height );
-				if ( this.HeaderHeight > 0 )
+				if ( headerHeight > 0 )
 					this.ChildElements.Add( header );
 				x += widths[i];
 			}
@@ -205,7 +206,7 @@ namespace Infragistics.Win.UltraWinGrid
 			// Rows; each row is set in by its level (its group-by rows and parent rows), with child bands also by a place for
 			// its expansion indicator, and a child row shows its own cells of band zero's shown columns. A group-by row shows
 			// its expansion indicator and description across the row.
-			int y = area.Top + this.HeaderHeight;
+			int y = area.Top + headerHeight;
 			for ( int r = this.topRowIndex; r < rows.Count && y < area.Bottom; r++ )
 			{
 				UltraGridRow row = rows[r];
