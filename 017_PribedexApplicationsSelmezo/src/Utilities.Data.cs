@@ -151,7 +151,11 @@ namespace Pribedex.Applications.Selmezo
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             // Only the main window's thread pumps its messages; a worker (the reminder checker) just sleeps.
-            bool uiThread = MainForm != null && MainForm.IsHandleCreated ? !MainForm.InvokeRequired : !System.Threading.Thread.CurrentThread.IsBackground;
+            // Created, not IsHandleCreated: while the window is being made it has a handle but no thread
+            // yet, so InvokeRequired is false on every thread, and a worker pumping would take the UI
+            // thread's X events.
+            FormMain main = MainForm;
+            bool uiThread = main != null && main.Created ? !main.InvokeRequired : !System.Threading.Thread.CurrentThread.IsBackground;
             while (DateTime.Now < end)
             {
                 if (uiThread)
