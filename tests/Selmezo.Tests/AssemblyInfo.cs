@@ -11,12 +11,12 @@ namespace Selmezo.Tests
     {
         /// <summary>
         /// Each run starts with an empty data folder beside the test host (the program's data
-        /// location), so what an earlier run saved there changes no test.
+        /// location, not the test assembly's folder), so what an earlier run saved there changes no test.
         /// </summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void ClearDataFolder()
         {
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            string folder = Pribedex.Applications.Selmezo.ProgramSettings.SaveDataLocation;
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
         }
