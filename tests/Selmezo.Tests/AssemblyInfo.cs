@@ -19,6 +19,9 @@ namespace Selmezo.Tests
             string folder = Pribedex.Applications.Selmezo.ProgramSettings.SaveDataLocation;
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
+            // A main window made before any test loaded the language would load none, and the
+            // tests of the classes that run after it would read empty names.
+            TestLanguage.UseEnglish();
         }
     }
 }

@@ -23,7 +23,6 @@ namespace Selmezo.Tests
         /// <summary>A main window on an empty calendar data file (the data folder is shared by the tests).</summary>
         private static FormMain NewMainWindow()
         {
-            TestLanguage.UseEnglish();
             ErrorHandler.Silent = true;
             File.Delete(Path.Combine(ProgramSettings.SaveDataLocation, FormMain.CALENDAR_INFO_FILE));
             FormMain main = new FormMain();
