@@ -150,12 +150,13 @@ namespace Pribedex.Applications.Selmezo
         public static void Wait(int milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            // Only the main window's thread pumps its messages; a worker (the reminder checker) just sleeps.
-            // Created, not IsHandleCreated: while the window is being made it has a handle but no thread
-            // yet, so InvokeRequired is false on every thread, and a worker pumping would take the UI
-            // thread's X events.
+            // Only the main window's thread pumps its messages. The program's workers (reminder checker,
+            // backups) are background threads of their own and just sleep: under Mono, InvokeRequired
+            // can be false on them too, and a worker pumping takes the UI thread's X events.
             FormMain main = MainForm;
-            bool uiThread = main != null && main.Created ? !main.InvokeRequired : !System.Threading.Thread.CurrentThread.IsBackground;
+            System.Threading.Thread current = System.Threading.Thread.CurrentThread;
+            bool worker = current.IsBackground && !current.IsThreadPoolThread;
+            bool uiThread = !worker && (main != null && main.Created ? !main.InvokeRequired : !current.IsBackground);
             while (DateTime.Now < end)
             {
                 if (uiThread)
