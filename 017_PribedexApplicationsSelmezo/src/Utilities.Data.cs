@@ -156,7 +156,7 @@ namespace Pribedex.Applications.Selmezo
             FormMain main = MainForm;
             System.Threading.Thread current = System.Threading.Thread.CurrentThread;
             bool worker = current.IsBackground && !current.IsThreadPoolThread;
-            bool uiThread = !worker && (main != null && main.Created ? !main.InvokeRequired : !current.IsBackground);
+            bool uiThread = !worker && (main != null && main.IsHandleCreated ? !main.InvokeRequired : !current.IsBackground);
             while (DateTime.Now < end)
             {
                 if (uiThread)

@@ -11,7 +11,8 @@ namespace Selmezo.Tests
     {
         /// <summary>
         /// Each run starts with an empty data folder beside the test host (the program's data
-        /// location, not the test assembly's folder), so what an earlier run saved there changes no test.
+        /// location, not the test assembly's folder), so what an earlier run saved there changes no test,
+        /// and with the English language loaded.
         /// </summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void ClearDataFolder()
