@@ -166,6 +166,14 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				this.DayView.DisplayAppointmentToolTip( this.appointment, this.Rect );
 		}
 
+		/// <summary>Reports the double click to the day view, which shows the appointment's dialog.</summary>
+		protected override void OnDoubleClick( bool adjustableArea )
+		{
+			if ( this.appointment != null )
+				( (IEmbeddableEditorOwner)this.DayView ).OnActivityDoubleClick( this.appointment );
+			base.OnDoubleClick( adjustableArea );
+		}
+
 		/// <summary>Hides the appointment's tooltip.</summary>
 		protected override void OnMouseLeave()
 		{

@@ -168,6 +168,17 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			return true;
 		}
 
+		/// <summary>Routes a double click to the appointment under the mouse (also from its subject or location), else to the element under the mouse.</summary>
+		public override void ProcessDoubleClick( Point point )
+		{
+			UIElement element = this.ElementFromPoint( point );
+			UIElement apptElement = element == null ? null : element.GetAncestor( typeof( AppointmentUIElement ) );
+			if ( apptElement != null )
+				apptElement.InternalDoubleClick( false );
+			else
+				base.ProcessDoubleClick( point );
+		}
+
 		/// <summary>Tells the day view the mouse left the element it was over.</summary>
 		public override void ProcessMouseLeave()
 		{
