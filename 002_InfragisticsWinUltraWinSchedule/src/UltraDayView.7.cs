@@ -948,7 +948,7 @@ namespace Infragistics.Win.UltraWinSchedule
 								}
 								else
 								{
-									appointment.StartDateTime = timeSlot.StartDateTime;
+									appointment.StartDateTime = appInfo.OriginalStartDateTime.Add(timeSlot.StartDateTime.Subtract(this.appointmentDragData.OriginStartDateTime));
 									TimeSpan duration = appInfo.OriginalEndDateTime.Subtract(appInfo.OriginalStartDateTime);
 									appointment.EndDateTime = appointment.StartDateTime.Add(duration);
 								}

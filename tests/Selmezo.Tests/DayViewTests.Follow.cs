@@ -51,5 +51,30 @@ namespace Selmezo.Tests
 
             Assert.Equal(new[] { meeting }, shown);
         }
+
+        [Fact]
+        public void DraggedAppointmentMovesByTheDistanceFromTheGrabbedSlot()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            Appointment meeting = info.Appointments.Add(Day.AddHours(14), Day.AddHours(15).AddMinutes(30), "Meeting");
+            UltraDayView dayView = CreateDayView(info, 3);
+            Rectangle rect = ElementOf(dayView, meeting).Rect;
+            Point grab = new Point(rect.X + rect.Width / 2, rect.Bottom - rect.Height / 6);
+            Rectangle day = dayView.UIElement.GetDescendant(typeof(Infragistics.Win.UltraWinSchedule.DayView.DayUIElement), Day.AddDays(2)).Rect;
+            Rectangle slot = dayView.UIElement.GetDescendant(typeof(Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement),
+                dayView.TimeSlots[dayView.TimeSlots.GetTimeSlotFromTime(Day.AddHours(10))]).Rect;
+            info.SelectedAppointments.Add(meeting);
+            ISelectionManager manager = dayView;
+
+            // The selection strategy's drag: started where the press was, moved to 10:00 two days on.
+            Assert.True(manager.OnDragStart(meeting, grab));
+            MouseMessageInfo move = new MouseMessageInfo(MouseButtons.Left, MouseMessageType.Move, day.X + day.Width / 2, slot.Y + slot.Height / 2);
+            manager.OnDragMove(ref move);
+            manager.OnDragEnd(false);
+
+            // Grabbed in the 15:00 slot, so the start lands an hour before the slot it was dropped on.
+            Assert.Equal(Day.AddDays(2).AddHours(9), meeting.StartDateTime);
+            Assert.Equal(Day.AddDays(2).AddHours(10).AddMinutes(30), meeting.EndDateTime);
+        }
     }
 }
