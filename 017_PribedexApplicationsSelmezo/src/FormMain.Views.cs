@@ -116,6 +116,25 @@ namespace Pribedex.Applications.Selmezo
             {
                 ShowView(view);
             }
+            else if (key.StartsWith("Day View Time Slot Length "))
+            {
+                ProgramSettings.TimeSlotIntervalDayView = key.Substring("Day View Time Slot Length ".Length);
+                m_formDayView.UpdateTimeSlots();
+            }
+            else if (key.StartsWith("Week View Time Slot Length "))
+            {
+                ProgramSettings.TimeSlotIntervalWeekView = key.Substring("Week View Time Slot Length ".Length);
+                m_formWeekView.UpdateTimeSlots();
+            }
+            else if (key == "1 Week" || key.EndsWith(" Weeks"))
+            {
+                ProgramSettings.MonthViewWholeMonth = false;
+                ProgramSettings.MonthViewWeekCount = int.Parse(key.Substring(0, key.IndexOf(' ')));
+                m_formMonthView.MonthView.VisibleWeeks = ProgramSettings.MonthViewWeekCount;
+                m_formMonthView.MonthView.ScrollChangeLarge = ProgramSettings.MonthViewWeekCount;
+                m_formMonthView.UpdateZoomEnabled();
+                m_formMonthView.UpdateDateRangeLabel();
+            }
         }
 
         /// <summary>

@@ -76,5 +76,33 @@ namespace Selmezo.Tests
             Assert.Equal(Day.AddDays(2).AddHours(9), meeting.StartDateTime);
             Assert.Equal(Day.AddDays(2).AddHours(10).AddMinutes(30), meeting.EndDateTime);
         }
+
+        [Fact]
+        public void MainWindowViewsFollowTheWeeksAndTimeSlotLengthItems()
+        {
+            string daySlots = ProgramSettings.TimeSlotIntervalDayView, weekSlots = ProgramSettings.TimeSlotIntervalWeekView;
+            int weeks = ProgramSettings.MonthViewWeekCount;
+            using (FormMain form = new FormMain())
+            {
+                form.Show();
+                try
+                {
+                    form.CheckMenuItem("2 Weeks");
+                    form.CheckMenuItem("Day View Time Slot Length 5 Minutes");
+                    form.CheckMenuItem("Week View Time Slot Length 15 Minutes");
+
+                    Assert.Equal(2, form.MonthView.MonthView.VisibleWeeks);
+                    Assert.Equal(TimeSlotInterval.FiveMinutes, form.DayView.DayView.TimeSlotInterval);
+                    Assert.Equal(TimeSlotInterval.FifteenMinutes, form.WeekView.WeekViewCols.TimeSlotInterval);
+                }
+                finally
+                {
+                    form.Hide();
+                    ProgramSettings.TimeSlotIntervalDayView = daySlots;
+                    ProgramSettings.TimeSlotIntervalWeekView = weekSlots;
+                    ProgramSettings.MonthViewWeekCount = weeks;
+                }
+            }
+        }
     }
 }
