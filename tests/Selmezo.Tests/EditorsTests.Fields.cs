@@ -186,7 +186,8 @@ namespace Selmezo.Tests
                 form.CalendarInfo.Appointments.Remove(first);
 
                 TimeSpan start = EditorField<ControlTimePickerDropDown>(editor, "controlTimePickerDropDownStartTime").Value;
-                Assert.Equal(start.Add(TimeSpan.FromHours(1)), EditorField<ControlTimePickerDropDown>(editor, "controlTimePickerDropDownEndTime").Value);
+                // An event started in the day's last hour ends after midnight: the end box shows the time of day.
+                Assert.Equal(TimeSpan.FromTicks(start.Add(TimeSpan.FromHours(1)).Ticks % TimeSpan.TicksPerDay), EditorField<ControlTimePickerDropDown>(editor, "controlTimePickerDropDownEndTime").Value);
             });
         }
 
