@@ -99,7 +99,8 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 	/// <summary>
 	/// A word list loaded from the dictionary file (with none chosen, the built-in English
 	/// dictionary: Debian's English word list), with the words added and ignored in this
-	/// session; suggestions are known words within one edit (near miss).
+	/// session; suggestions are known words within one edit (near miss): a letter added, dropped
+	/// or changed, or two neighbouring letters swapped.
 	/// </summary>
 	public class WordDictionary
 	{
@@ -148,8 +149,6 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 			{
 				if (Math.Abs(w.Length - word.Length) <= 1 && EditDistance(w.ToLowerInvariant(), word.ToLowerInvariant()) <= 1)
 					result.Add(w);
-				if (result.Count >= 10)
-					break;
 			}
 			return result;
 		}
@@ -161,7 +160,12 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 			for (int j = 0; j <= b.Length; j++) d[0, j] = j;
 			for (int i = 1; i <= a.Length; i++)
 				for (int j = 1; j <= b.Length; j++)
+				{
 					d[i, j] = Math.Min(Math.Min(d[i - 1, j] + 1, d[i, j - 1] + 1), d[i - 1, j - 1] + (a[i - 1] == b[j - 1] ? 0 : 1));
+					// Two neighbouring letters swapped are one edit.
+					if (i > 1 && j > 1 && a[i - 1] == b[j - 2] && a[i - 2] == b[j - 1])
+						d[i, j] = Math.Min(d[i, j], d[i - 2, j - 2] + 1);
+				}
 			return d[a.Length, b.Length];
 		}
 	}
