@@ -17,12 +17,12 @@ namespace Pribedex.Applications.Selmezo
     public static partial class Utilities
     {
         /// <summary>
-        /// Gets the first day of the week that holds the date, by the current culture's first day
-        /// of the week.
+        /// Gets the first day of the week that holds the date, by the calendar's first day of the
+        /// week (Tools > Options; by default the current culture's).
         /// </summary>
         public static DateTime GetFirstDayOfWeek(DateTime date)
         {
-            System.DayOfWeek first = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+            System.DayOfWeek first = (System.DayOfWeek)(int)MainForm.CalendarInfo.FirstDayOfWeekResolved;
             int offset = ((int)date.DayOfWeek - (int)first + 7) % 7;
             return date.Date.AddDays(-offset);
         }

@@ -188,10 +188,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.DrawSchedulePage(graphics, this.pageMarginBounds, this.pageFirst, this.pageLast);
 		}
 
-		/// <summary>The first day of the week that holds the date (the current culture's first day of the week).</summary>
-		private static DateTime WeekStart(DateTime date)
+		/// <summary>The first day of the week that holds the date (the printed calendar's first day of the week).</summary>
+		private DateTime WeekStart(DateTime date)
 		{
-			System.DayOfWeek firstDay = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+			System.DayOfWeek firstDay = this.CalendarInfo.FirstDayOfWeekResolvedSystem;
 			return date.Date.AddDays(-(((int)date.DayOfWeek - (int)firstDay + 7) % 7));
 		}
 
@@ -687,8 +687,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Draws the weeks of first..last as a grid, a column a day, with each date's appointments.</summary>
 		private void DrawMonthGrid(Graphics g, Rectangle area, DateTime first, DateTime last, Font font, Font bold)
 		{
-			System.DayOfWeek firstDay = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
-			DateTime gridStart = first.AddDays(-(((int)first.DayOfWeek - (int)firstDay + 7) % 7));
+			DateTime gridStart = WeekStart(first);
 			int weeks = (int)Math.Ceiling((last - gridStart).TotalDays / 7 + 0.0001);
 			weeks = Math.Max(1, weeks);
 			float lineHeight = font.GetHeight(g) + 1;
