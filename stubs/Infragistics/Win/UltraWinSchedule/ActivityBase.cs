@@ -155,7 +155,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The appearance of this activity.</summary>
-		public Infragistics.Win.AppearanceBase Appearance
+		public virtual Infragistics.Win.AppearanceBase Appearance
 		{
 			get
 			{
@@ -171,7 +171,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Whether an appearance has been made for this activity.</summary>
-		public bool HasAppearance
+		public virtual bool HasAppearance
 		{
 			get { return this.appearance != null; }
 		}

@@ -313,6 +313,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.recurringAppointmentRoot != null || this.recurrence != null; }
 		}
 
+		/// <summary>The look of the appointment; an occurrence that was not changed takes the look of its series.</summary>
+		public override Infragistics.Win.AppearanceBase Appearance
+		{
+			get { return this.isOccurrence && !this.isVariance && this.recurringAppointmentRoot != null ? this.recurringAppointmentRoot.Appearance : base.Appearance; }
+			set { base.Appearance = value; }
+		}
+
+		/// <summary>Whether the appointment (for an occurrence that was not changed, its series) has an appearance.</summary>
+		public override bool HasAppearance
+		{
+			get { return this.isOccurrence && !this.isVariance && this.recurringAppointmentRoot != null ? this.recurringAppointmentRoot.HasAppearance : base.HasAppearance; }
+		}
+
 		/// <summary>Whether this is an occurrence of a recurring series (not the root).</summary>
 		public bool IsOccurrence
 		{

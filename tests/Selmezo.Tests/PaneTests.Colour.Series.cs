@@ -1,0 +1,71 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinTree;
+using Pribedex.Applications.Selmezo;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>A colour chosen in a calendar's properties shows on the occurrences of its recurring events.</summary>
+    public class PaneColourSeriesTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        [Fact]
+        public void CalendarPropertiesColourShowsOnTheOccurrencesOfItsRecurringEvents()
+        {
+            TestLanguage.UseEnglish();
+            FormMain previous = Utilities.MainForm;
+            try
+            {
+                using (FormMain main = new FormMain())
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    Utilities.MainForm = main;
+                    Owner calendar = main.CreateNewCalendar("Series " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                    try
+                    {
+                        // A daily event saved in the calendar, shown in a view (its occurrence made).
+                        Appointment series = main.CreateNewEvent(calendar);
+                        series.Recurrence = new AppointmentRecurrence();
+                        series.Recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
+                        main.CalendarInfo.Appointments.Add(series);
+                        main.UpdateAppointmentAppearance(series);
+                        DateTime day = series.StartDateTime.Date.AddDays(2);
+                        Func<Appointment> occurrence = () => main.CalendarInfo.GetAppointmentsInRange(day, day.AddDays(1).AddTicks(-1)).Cast<Appointment>().Single(a => a.Owner == calendar);
+                        Assert.True(occurrence().IsOccurrence);
+                        main.UpdateCalendarList();
+                        ((UltraTree)typeof(ControlCalendarItems).GetField("ultraTreeCalendars", ANY).GetValue(main.ControlCalendarItems)).SelectedNodes.Clear();
+                        main.ControlCalendarItems.SelectedCalendar = calendar;
+                        timer.Tick += delegate
+                        {
+                            FormCalendarProperties form = Application.OpenForms.OfType<FormCalendarProperties>().FirstOrDefault(f => f.Visible);
+                            if (form == null)
+                                return;
+                            timer.Stop();
+                            object properties = typeof(FormCalendarProperties).GetField("controlAppearanceProperties", ANY).GetValue(form);
+                            ((ControlColorPicker)typeof(ControlAppearanceProperties).GetField("controlColorPickerBack1", ANY).GetValue(properties)).CurrentColor = Color.Orange;
+                            typeof(FormCalendarProperties).GetMethod("ultraButtonOK_Click", ANY).Invoke(form, new object[] { form, EventArgs.Empty });
+                        };
+                        timer.Start();
+                        typeof(FormMain).GetMethod("ProcessItemToolClick", ANY).Invoke(main, new object[] { "Calendar Properties" });
+
+                        Assert.Equal(Color.Orange, occurrence().Appearance.BackColor);
+                    }
+                    finally
+                    {
+                        main.DeleteCalendar(calendar, false, true);
+                    }
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previous;
+            }
+        }
+    }
+}
