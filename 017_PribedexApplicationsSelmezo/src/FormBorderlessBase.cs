@@ -127,11 +127,6 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         public void SetOnDesktop()
         {
-            IntPtr win = GetAncestor(this.Handle, GetAncestor_Flags.GetParent);
-
-           
-            IntPtr desktop = (IntPtr)GetDesktopWindow();
-            IntPtr hwnd = FindWindow("Progman", "Program Manager");
             IntPtr HWND_NOTOPMOST = HWND.NOTOPMOST;
 
             bool refreshing = m_refreshing;

@@ -118,7 +118,7 @@ namespace Selmezo.Tests
                 // The springs (the spacer and Move/Resize) take the free room: the last tool (Hide) ends at the
                 // right edge of the row, with all tools in one row.
                 ToolStripItem hide = strip.Items.Cast<ToolStripItem>().Last(i => i.Available);
-                ToolStripItem moveResize = strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Move/Resize");
+                ToolStripItem moveResize = strip.Items.Cast<ToolStripItem>().Single(i => i.Tag is Infragistics.Win.UltraWinToolbars.ToolBase && ((Infragistics.Win.UltraWinToolbars.ToolBase)i.Tag).Key == "Move/Resize");
                 Assert.Equal("Hide", hide.Text);
                 Assert.True(hide.Bounds.Right >= strip.Width - 8, hide.Bounds + " in " + strip.Width);
                 Assert.Equal(moveResize.Bounds.Top, hide.Bounds.Top);

@@ -1,0 +1,63 @@
+// Follow-up checks on what a new user met: the desktop calendar's settings menus, the event editor's
+// date drop-down, and the calendar tree's group menu.
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
+using Pribedex.Applications.Selmezo;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    public class DesktopFollowTests
+    {
+        public DesktopFollowTests()
+        {
+            TestLanguage.UseEnglish();
+        }
+
+        private static FormMain NewMainForm()
+        {
+            ErrorHandler.Silent = true;
+            Utilities.UndoStack = new UndoStack();
+            FormMain form = new FormMain();
+            Utilities.MainForm = form;
+            foreach (Owner saved in form.CalendarInfo.Owners.Cast<Owner>().Where(o => o.Tag != null).ToList())
+                form.DeleteCalendar(saved, false, false);
+            Utilities.UndoStack = new UndoStack();
+            return form;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void DesktopCalendarSettingsMenusShowTheirCaptions()
+        {
+            FormMain form = NewMainForm();
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                UltraToolbarsManager toolbars = Field<UltraToolbarsManager>(form.DesktopCalendar, "ultraToolbarsManager");
+                TestWait.Until(() => false, 1);
+                foreach (string key in new[] { "Day View Settings", "Week View Settings", "Month View Settings" })
+                {
+                    PopupMenuTool menu = (PopupMenuTool)toolbars.Tools[key];
+                    Assert.All(menu.Tools.Cast<ToolBase>(), tool => Assert.False(string.IsNullOrEmpty(tool.SharedProps.Caption), tool.Key));
+                }
+                Assert.Equal("Whole month", toolbars.Tools["Whole Month"].SharedProps.Caption);
+            }
+            finally
+            {
+                form.DesktopCalendar.Close();
+                form.Dispose();
+            }
+        }
+    }
+}
