@@ -59,5 +59,27 @@ namespace Selmezo.Tests
                 form.Dispose();
             }
         }
+
+        [Fact]
+        public void EventEditorDateDropDownFitsItsDays()
+        {
+            FormMain form = NewMainForm();
+            try
+            {
+                form.CreateAndOpenNewEvent();
+                FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
+                UltraCalendarCombo start = Field<UltraCalendarCombo>(editor, "ultraCalendarComboStartDate");
+                // The drop-down's day rows are its font's Height tall; a day's number must fit one to be drawn.
+                Font font = start.CalendarFont;
+                using (Bitmap bitmap = new Bitmap(1, 1))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                    Assert.True(graphics.MeasureString("30", font, int.MaxValue, StringFormat.GenericTypographic).Height <= font.Height);
+                editor.Dispose();
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }

@@ -23,6 +23,22 @@ namespace Infragistics.Win.UltraWinSchedule
 		public UltraCalendarCombo()
 		{
 			this.Format = DateTimePickerFormat.Short;
+			this.OnFontChanged( EventArgs.Empty );
+		}
+
+		/// <summary>
+		/// The drop-down calendar takes the box's font at the largest size whose line of text fits the
+		/// font's Height: Mono's drop-down makes its day rows that tall and leaves out a day whose text lays out taller.
+		/// </summary>
+		protected override void OnFontChanged( EventArgs e )
+		{
+			base.OnFontChanged( e );
+			Font font = this.Font;
+			using ( Bitmap bitmap = new Bitmap( 1, 1 ) )
+			using ( Graphics graphics = Graphics.FromImage( bitmap ) )
+				while ( font.Size > 1 && graphics.MeasureString( "30", font, int.MaxValue, StringFormat.GenericTypographic ).Height > font.Height )
+					font = new Font( this.Font.FontFamily, font.Size - 0.25f, this.Font.Style );
+			this.CalendarFont = font;
 		}
 
 		/// <summary>The picked date (a DateTime), or null when cleared.</summary>
