@@ -78,6 +78,9 @@ namespace Pribedex.Applications.Selmezo
                 case "New Calendar":
                     AddCalendarFromPane();
                     break;
+                case "New Group":
+                    m_controlCalendarItems.CreateNewGroup();
+                    break;
                 case "Calendar Properties":
                     Owner calendar = m_controlCalendarItems.SelectedCalendar ?? this.DefaultCalendar;
                     if (calendar != null)

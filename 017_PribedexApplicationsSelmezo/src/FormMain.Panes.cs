@@ -21,7 +21,7 @@ namespace Pribedex.Applications.Selmezo
 
         /// <summary>The main window's calendar commands each context menu offers.</summary>
         private static readonly string[] CALENDAR_COMMANDS = { "New Calendar", "Calendar Properties", "Merge Calendars", "Delete" };
-        private static readonly string[] CALENDAR_GROUP_COMMANDS = { "New Calendar", "Merge Calendars" };
+        private static readonly string[] CALENDAR_GROUP_COMMANDS = { "New Calendar", "New Group", "Merge Calendars" };
 
         #endregion
 
@@ -56,6 +56,9 @@ namespace Pribedex.Applications.Selmezo
                 m_controlCalendarItems.DoubleClickLocation += delegate { ProcessPaneCommand("Locations"); };
                 m_controlCalendarItems.RightClickCalendarName += delegate { ShowCalendarMenu(CALENDAR_MENU, CALENDAR_COMMANDS); };
                 m_controlCalendarItems.RightClickCalendarGroup += delegate { ShowCalendarMenu(CALENDAR_GROUP_MENU, CALENDAR_GROUP_COMMANDS); };
+                ButtonTool newGroup = new ButtonTool("New Group");
+                newGroup.SharedProps.Caption = GetText("NEW_GROUP", "New Group");
+                this.ultraToolbarsManager.Tools.Add(newGroup);
                 this.CalendarListChanged += new EventHandler(calendarList_Changed);
 
                 this.Controls.Add(m_controlCalendarItems);

@@ -81,5 +81,27 @@ namespace Selmezo.Tests
                 form.Dispose();
             }
         }
+
+        [Fact]
+        public void CalendarGroupMenuMakesANewGroupToRename()
+        {
+            FormMain form = NewMainForm();
+            UltraTree tree = Field<UltraTree>(form.ControlCalendarItems, "ultraTreeCalendars");
+            UltraToolbarsManager toolbars = Field<UltraToolbarsManager>(form, "ultraToolbarsManager");
+            PopupMenuTool opened = null;
+            toolbars.BeforeToolDropdown += (s, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
+            tree.SelectedNodes.Clear();
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, -5, -5, 0) });
+            Assert.NotNull(opened);
+            ToolBase newGroup = opened.Tools.Cast<ToolBase>().Single(t => t.Key == "New Group");
+            Assert.Equal("New group", newGroup.SharedProps.Caption);
+
+            typeof(ToolBase).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toolbars.Tools["New Group"], null);
+            Assert.True(tree.Nodes.Exists("New group"));
+            Assert.True(tree.Nodes["New group"].IsEditing);
+            tree.Nodes["New group"].EndEdit(true);
+            form.Dispose();
+        }
     }
 }

@@ -71,7 +71,7 @@ namespace Selmezo.Tests
             tree.SelectedNodes.Clear();
             RightClick(tree);
             Assert.NotNull(opened);
-            Assert.Equal(new[] { "New Calendar", "Merge Calendars" }, opened.Tools.Cast<ToolBase>().Select(t => t.Key).ToArray());
+            Assert.Equal(new[] { "New Calendar", "New Group", "Merge Calendars" }, opened.Tools.Cast<ToolBase>().Select(t => t.Key).ToArray());
 
             form.DeleteCalendar(work, false, false);
             form.Dispose();
