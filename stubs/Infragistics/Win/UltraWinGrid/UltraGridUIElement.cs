@@ -114,9 +114,13 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridColumn> columns = new List<UltraGridColumn>();
 			if ( grid == null || grid.Rows.Count == 0 && grid.DataSource == null )
 				return columns;
-			UltraGridBand band = grid.BandZero;
-			if ( band == null )
-				return columns;
+			return grid.BandZero == null ? columns : GetDisplayedColumns( grid.BandZero );
+		}
+
+		/// <summary>The visible columns of the band, by visible position.</summary>
+		internal static List<UltraGridColumn> GetDisplayedColumns( UltraGridBand band )
+		{
+			List<UltraGridColumn> columns = new List<UltraGridColumn>();
 			foreach ( UltraGridColumn column in band.Columns )
 			{
 				if ( !column.Hidden )

@@ -1,6 +1,5 @@
 // Stand-in for the missing rest of the control library: exports a grid to an Excel workbook.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Infragistics.Documents.Excel;
@@ -8,8 +7,8 @@ using Infragistics.Documents.Excel;
 namespace Infragistics.Win.UltraWinGrid.ExcelExport
 {
 	/// <summary>
-	/// Exports a grid's data to an Excel workbook: a header row of the column captions, then one
-	/// row for each bound row.
+	/// Exports a grid to an Excel workbook: a header row of the visible column captions, then the
+	/// rows as the grid shows them.
 	/// </summary>
 	public class UltraGridExcelExporter : Component
 	{
@@ -43,26 +42,46 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 			return workbook;
 		}
 
-		/// <summary>Exports the grid to the worksheet; list-valued properties (child bands) are left out.</summary>
+		/// <summary>Exports the grid to the worksheet as the grid shows it: band zero's visible columns under their captions, then
+		/// each shown row with its child rows below it, set in a column for each level (a child band's captions above its rows when
+		/// the band shows its headers, a group-by row's description in its first cell).</summary>
 		public void Export( UltraGridBase grid, Worksheet worksheet )
 		{
-			PropertyDescriptorCollection props = grid.GetBoundProperties();
-			List<PropertyDescriptor> columns = new List<PropertyDescriptor>();
-			foreach ( PropertyDescriptor prop in props )
-			{
-				if ( !typeof( IList ).IsAssignableFrom( prop.PropertyType ) || prop.PropertyType == typeof( string ) )
-					columns.Add( prop );
-			}
+			List<UltraGridColumn> columns = UltraGridUIElement.GetDisplayedColumns( grid );
 			for ( int c = 0; c < columns.Count; c++ )
-				worksheet.Rows[0].Cells[c].Value = columns[c].DisplayName;
+				worksheet.Rows[0].Cells[c].Value = columns[c].Header.Caption;
+			int r = 1;
+			this.ExportRows( grid.Rows, worksheet, 0, ref r );
+		}
 
-			IList list = grid.GetBoundList();
-			if ( list == null )
-				return;
-			for ( int r = 0; r < list.Count; r++ )
+		private void ExportRows( RowsCollection rows, Worksheet worksheet, int level, ref int r )
+		{
+			List<UltraGridColumn> columns = null;
+			foreach ( UltraGridRow row in rows )
 			{
-				for ( int c = 0; c < columns.Count; c++ )
-					worksheet.Rows[r + 1].Cells[c].Value = columns[c].GetValue( list[r] );
+				if ( row.Hidden || row.HiddenResolved || row.IsFilteredOut )
+					continue;
+				if ( row.IsGroupByRow )
+					worksheet.Rows[r++].Cells[level].Value = row.Description;
+				else
+				{
+					if ( columns == null )
+					{
+						columns = UltraGridUIElement.GetDisplayedColumns( row.Band );
+						if ( row.Band.ParentBand != null && row.Band.ColHeadersVisible )
+						{
+							for ( int c = 0; c < columns.Count; c++ )
+								worksheet.Rows[r].Cells[level + c].Value = columns[c].Header.Caption;
+							r++;
+						}
+					}
+					for ( int c = 0; c < columns.Count; c++ )
+						worksheet.Rows[r].Cells[level + c].Value = row.Cells[columns[c]].Value;
+					r++;
+				}
+				if ( row.ChildBands != null )
+					foreach ( UltraGridChildBand child in row.ChildBands )
+						this.ExportRows( child.Rows, worksheet, row.IsGroupByRow ? level : level + 1, ref r );
 			}
 		}
 	}

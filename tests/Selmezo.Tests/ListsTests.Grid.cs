@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Infragistics.Documents.Excel;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo;
+using Pribedex.Applications.Selmezo.Data;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// The main window's lists and the contact editor's grids work as the grid library's do: what
+    /// is exported, what an in-place edit and the add row write.
+    /// </summary>
+    public class ListsGridTests
+    {
+        public ListsGridTests()
+        {
+            TestLanguage.UseEnglish();
+        }
+
+        [Fact]
+        public void TaskListExportWritesTheShownColumnsUnderTheirCaptionsAndTheSubtaskBelowItsTask()
+        {
+            WithMain(main =>
+            {
+                Owner calendar = main.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, true, false);
+                Appointment task = AddTask(main, calendar, "Move house", string.Empty);
+                AddTask(main, calendar, "Pack the books", Utilities.GetTaskData(task).UID);
+                ControlTaskList list = main.TaskListView.ListView;
+                list.RefreshTaskList(true);
+                UltraGrid grid = Field<UltraGrid>(list, "ultraGridTasks");
+                UltraGridRow taskRow = grid.Rows.Single(r => r.GetCellValue("Object") == task);
+
+                Worksheet sheet = Field<UltraGridExcelExporter>(list, "ultraGridExcelExporter").Export(grid, new Workbook()).Worksheets[0];
+
+                List<UltraGridColumn> shown = taskRow.Band.Columns.Cast<UltraGridColumn>().Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList();
+                Assert.Equal(shown.Select(c => (object)Caption(c)), Enumerable.Range(0, shown.Count).Select(c => sheet.Rows[0].Cells[c].Value));
+                Assert.DoesNotContain(shown, c => c.Key == "Object" || c.Key == "SortableDate");
+                Assert.Equal("Move house", sheet.Rows[1].Cells[shown.FindIndex(c => c.Key == "Task")].Value);
+                Assert.Contains("Pack the books", Enumerable.Range(0, shown.Count + 1).Select(c => sheet.Rows[2].Cells[c].Value));
+            });
+        }
+
+        private static Appointment AddTask(FormMain main, Owner calendar, string subject, string parentId)
+        {
+            Appointment task = new Appointment(DateTime.Today, DateTime.Today);
+            task.Owner = calendar;
+            task.Subject = subject;
+            task.Tag = new SerializableTaskData(new TaskData { UID = Guid.NewGuid().ToString(), ParentId = parentId });
+            main.CalendarInfo.Appointments.Add(task);
+            return task;
+        }
+
+        private static string Caption(UltraGridColumn column)
+        {
+            return (string)column.Header.GetType().GetProperty("Caption", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(column.Header);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Runs a test on a new main window that is the program's main window meanwhile.
+        /// </summary>
+        private static void WithMain(Action<FormMain> test)
+        {
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previous = Utilities.MainForm;
+            try
+            {
+                using (FormMain main = new FormMain())
+                {
+                    Utilities.MainForm = main;
+                    test(main);
+                }
+            }
+            finally
+            {
+                Utilities.MainForm = previous;
+                ErrorHandler.Silent = wasSilent;
+            }
+        }
+    }
+}
