@@ -29,6 +29,10 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private object unboundValue;
 
+		/// <summary>Whether the template add-row's value is adding a row, and the last value it took meanwhile.</summary>
+		private bool adding;
+		private object addedValue;
+
 		/// <summary>The cell's value: the bound item's property value, or the value kept for an unbound column (no value,
 		/// DBNull, in the template add-row).</summary>
 		public object Value
@@ -42,20 +46,36 @@ namespace Infragistics.Win.UltraWinGrid
 			set
 			{
 				// a value put into the template add-row adds an item to the bound list (whose handlers give it its
-				// defaults); the value goes into the new item's row, which then becomes the active row (its handlers see the value)
+				// defaults); the value goes into the new item's row, which then becomes the active row (its handlers see the value).
+				// A value (and tag) put in while the add is under way (a handler pumped messages) goes to that same new row.
 				UltraGridBase grid = this.row.GetGrid();
 				if ( this.row.IsTemplateAddRow && grid != null && grid.GetBoundList() is IBindingList )
 				{
+					this.addedValue = value;
+					if ( this.adding )
+						return;
 					// an edit under way in this cell ends unwritten: its value has gone to the new row
 					if ( this.IsInEditMode )
 						this.CancelUpdate();
-					object item = ( (IBindingList)grid.GetBoundList() ).AddNew();
+					object tag = this.Tag, item;
+					this.adding = true;
+					try
+					{
+						item = ( (IBindingList)grid.GetBoundList() ).AddNew();
+					}
+					finally
+					{
+						this.adding = false;
+					}
 					foreach ( UltraGridRow added in grid.Rows )
 						if ( added.ListObject == item )
 						{
-							added.Cells[this.column].Value = value;
+							added.Cells[this.column].Value = this.addedValue;
+							if ( this.Tag != tag )
+								added.Cells[this.column].Tag = this.Tag;
 							grid.ActiveRow = added;
 						}
+					this.Tag = tag;
 					return;
 				}
 				if ( this.column.PropertyDescriptor != null && this.row.ListObject != null && !this.column.PropertyDescriptor.IsReadOnly )
