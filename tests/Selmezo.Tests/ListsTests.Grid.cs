@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Pribedex.Applications.Selmezo.Data;
 using Xunit;
@@ -43,6 +45,45 @@ namespace Selmezo.Tests
                 Assert.DoesNotContain(shown, c => c.Key == "Object" || c.Key == "SortableDate");
                 Assert.Equal("Move house", sheet.Rows[1].Cells[shown.FindIndex(c => c.Key == "Task")].Value);
                 Assert.Contains("Pack the books", Enumerable.Range(0, shown.Count + 1).Select(c => sheet.Rows[2].Cells[c].Value));
+            });
+        }
+
+        [Fact]
+        public void ContactListRightClickOnAContactsFileAsOpensItsMenuWithoutEditingTheCell()
+        {
+            WithMain(main =>
+            {
+                ContactData contact = ContactList.CreateNewContact();
+                contact.FileAs = "Contact, P8 " + Guid.NewGuid().ToString("N");
+                main.Contacts.AddContact(contact);
+                try
+                {
+                    main.Show();
+                    main.GetType().GetMethod("ProcessListToolClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { "Contact List" });
+                    Assert.True(TestWait.Until(() => main.ActiveMdiChild == main.ContactListView, 5));
+                    ControlContactList list = main.ContactListView.ListViewContacts;
+                    UltraGrid grid = Field<UltraGrid>(list, "ultraGridContacts");
+                    UltraGridCell cell = null;
+                    Assert.True(TestWait.Until(() => (cell = grid.Rows.FirstOrDefault(r => r.GetCellValue("ContactData") == contact)?.Cells["File As"]) != null, 5));
+                    grid.Refresh();
+                    CellUIElement element = (CellUIElement)grid.DisplayLayout.UIElement.GetDescendant(typeof(CellUIElement), cell);
+                    PopupMenuTool opened = null;
+                    Field<UltraToolbarsManager>(list, "ultraToolbarsManager").BeforeToolDropdown += (sender, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
+
+                    // the user right-clicks the contact's File as cell
+                    MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, element.Rect.Left + 5, element.Rect.Top + 5, 0);
+                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
+                        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { right });
+
+                    Assert.Equal("ContextMenuContact", opened?.Key);
+                    Assert.Same(cell.Row, grid.ActiveRow);
+                    Assert.False(cell.IsInEditMode);
+                }
+                finally
+                {
+                    if (main.Contacts.GetContact(contact.FileAs) != null)
+                        main.Contacts.DeleteContact(contact.FileAs, false);
+                }
             });
         }
 

@@ -21,6 +21,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private int topRowIndex;
 		private VScrollBar scrollBar;
 		private UltraGridRow mouseDownRow;
+		private MouseButtons mouseDownButton;
 
 		/// <summary>Creates the element of the layout's grid.</summary>
 		public UltraGridUIElement( Control control, UltraGridLayout layout ) : base( control ) { this.layout = layout; }
@@ -500,6 +501,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridCell cell = element != null ? element.GetContext( typeof( UltraGridCell ) ) as UltraGridCell : null;
 			UltraGrid grid = this.Control as UltraGrid;
 			this.mouseDownRow = row;
+			this.mouseDownButton = e.Button;
 			if ( row == null || grid == null )
 				return false;
 			if ( grid.CanFocus && !grid.Focused )
@@ -542,7 +544,7 @@ namespace Infragistics.Win.UltraWinGrid
 			return true;
 		}
 
-		/// <summary>Raises ClickCell for the clicked cell (after a mouse down on its row).</summary>
+		/// <summary>Raises ClickCell for the clicked cell (after a mouse down on its row); only a left click toggles or edits it.</summary>
 		internal void OnCellClick( UltraGridCell cell )
 		{
 			UltraGridBase grid = this.GridBase;
@@ -552,6 +554,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( cell.Column.Style == ColumnStyle.Button || cell.Column.Style == ColumnStyle.EditButton
 				|| ( cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Default && cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Never ) )
 				grid.FireEvent( GridEventIds.ClickCellButton, new CellEventArgs( cell ) );
+			if ( this.mouseDownButton != MouseButtons.Left )
+				return;
 			this.ToggleCheckBoxCell( cell );
 			this.EditCellOnClick( cell );
 		}
