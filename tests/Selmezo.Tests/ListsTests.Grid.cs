@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Documents.Excel;
+using UIElement = Infragistics.Win.UIElement;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinSchedule;
@@ -51,6 +52,45 @@ namespace Selmezo.Tests
         [Fact]
         public void ContactListRightClickOnAContactsFileAsOpensItsMenuWithoutEditingTheCell()
         {
+            WithContactFileAsCell((main, list, grid, cell) =>
+            {
+                PopupMenuTool opened = null;
+                Field<UltraToolbarsManager>(list, "ultraToolbarsManager").BeforeToolDropdown += (sender, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
+
+                // the user right-clicks the contact's File as cell
+                ClickCell(grid, cell, MouseButtons.Right);
+
+                Assert.Equal("ContextMenuContact", opened?.Key);
+                Assert.Same(cell.Row, grid.ActiveRow);
+                Assert.False(cell.IsInEditMode);
+            });
+        }
+
+        [Fact]
+        public void ContactListFileAsEditedInPlaceRenamesTheContact()
+        {
+            WithContactFileAsCell((main, list, grid, cell) =>
+            {
+                ContactData contact = (ContactData)cell.Row.GetCellValue("ContactData");
+                string renamed = "Renamed " + contact.FileAs;
+
+                // the user clicks the cell twice (the second click edits it), types the new name and leaves the cell
+                ClickCell(grid, cell, MouseButtons.Left);
+                ClickCell(grid, cell, MouseButtons.Left);
+                Assert.True(cell.IsInEditMode);
+                grid.Controls.OfType<TextBox>().Single(t => t.Visible).Text = renamed;
+                grid.PerformAction(UltraGridAction.ExitEditMode);
+
+                Assert.Equal(renamed, contact.FileAs);
+                Assert.Same(contact, main.Contacts.GetContact(renamed));
+            });
+        }
+
+        /// <summary>
+        /// Runs a test on the main window's contact list, shown, holding a new contact, with the File as cell of its row.
+        /// </summary>
+        private static void WithContactFileAsCell(Action<FormMain, ControlContactList, UltraGrid, UltraGridCell> test)
+        {
             WithMain(main =>
             {
                 ContactData contact = ContactList.CreateNewContact();
@@ -65,26 +105,27 @@ namespace Selmezo.Tests
                     UltraGrid grid = Field<UltraGrid>(list, "ultraGridContacts");
                     UltraGridCell cell = null;
                     Assert.True(TestWait.Until(() => (cell = grid.Rows.FirstOrDefault(r => r.GetCellValue("ContactData") == contact)?.Cells["File As"]) != null, 5));
-                    grid.Refresh();
-                    CellUIElement element = (CellUIElement)grid.DisplayLayout.UIElement.GetDescendant(typeof(CellUIElement), cell);
-                    PopupMenuTool opened = null;
-                    Field<UltraToolbarsManager>(list, "ultraToolbarsManager").BeforeToolDropdown += (sender, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
-
-                    // the user right-clicks the contact's File as cell
-                    MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, element.Rect.Left + 5, element.Rect.Top + 5, 0);
-                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
-                        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { right });
-
-                    Assert.Equal("ContextMenuContact", opened?.Key);
-                    Assert.Same(cell.Row, grid.ActiveRow);
-                    Assert.False(cell.IsInEditMode);
+                    test(main, list, grid, cell);
                 }
                 finally
                 {
-                    if (main.Contacts.GetContact(contact.FileAs) != null)
-                        main.Contacts.DeleteContact(contact.FileAs, false);
+                    foreach (ContactData shown in new[] { contact, main.Contacts.GetContact(contact.FileAs) })
+                        if (shown != null && main.Contacts.GetContact(shown.FileAs) != null)
+                            main.Contacts.DeleteContact(shown.FileAs, false);
                 }
             });
+        }
+
+        /// <summary>
+        /// Clicks a shown cell of the grid with a mouse button (mouse down, up and click).
+        /// </summary>
+        private static void ClickCell(UltraGrid grid, UltraGridCell cell, MouseButtons button)
+        {
+            grid.Refresh();
+            UIElement element = grid.DisplayLayout.UIElement.GetDescendant(typeof(CellUIElement), cell);
+            MouseEventArgs click = new MouseEventArgs(button, 1, element.Rect.Left + 5, element.Rect.Top + 5, 0);
+            foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
+                typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
         }
 
         private static Appointment AddTask(FormMain main, Owner calendar, string subject, string parentId)

@@ -108,7 +108,16 @@ namespace Infragistics.Win.UltraWinGrid
 					if ( valid )
 					{
 						this.isInEditMode = false;
-						this.Value = newValue;
+						this.valueBeforeEdit = this.Value;
+						this.writingEdit = true;
+						try
+						{
+							this.Value = newValue;
+						}
+						finally
+						{
+							this.writingEdit = false;
+						}
 					}
 				}
 				this.isInEditMode = false;

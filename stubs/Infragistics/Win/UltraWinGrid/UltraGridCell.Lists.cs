@@ -21,7 +21,10 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>The cell's value before the edit in progress (its value when none is).</summary>
-		public object OriginalValue { get { return this.Value; } }
+		/// <summary>The cell's value before the edit being written (its value when none is).</summary>
+		public object OriginalValue { get { return this.writingEdit ? this.valueBeforeEdit : this.Value; } }
+
+		private bool writingEdit;
+		private object valueBeforeEdit;
 	}
 }
