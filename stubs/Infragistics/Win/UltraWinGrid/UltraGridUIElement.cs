@@ -21,6 +21,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private int topRowIndex;
 		private VScrollBar scrollBar;
 		private UltraGridRow mouseDownRow;
+		private MouseButtons mouseDownButton;
 
 		/// <summary>Creates the element of the layout's grid.</summary>
 		public UltraGridUIElement( Control control, UltraGridLayout layout ) : base( control ) { this.layout = layout; }
@@ -114,9 +115,13 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridColumn> columns = new List<UltraGridColumn>();
 			if ( grid == null || grid.Rows.Count == 0 && grid.DataSource == null )
 				return columns;
-			UltraGridBand band = grid.BandZero;
-			if ( band == null )
-				return columns;
+			return grid.BandZero == null ? columns : GetDisplayedColumns( grid.BandZero );
+		}
+
+		/// <summary>The visible columns of the band, by visible position.</summary>
+		internal static List<UltraGridColumn> GetDisplayedColumns( UltraGridBand band )
+		{
+			List<UltraGridColumn> columns = new List<UltraGridColumn>();
 			foreach ( UltraGridColumn column in band.Columns )
 			{
 				if ( !column.Hidden )
@@ -496,6 +501,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridCell cell = element != null ? element.GetContext( typeof( UltraGridCell ) ) as UltraGridCell : null;
 			UltraGrid grid = this.Control as UltraGrid;
 			this.mouseDownRow = row;
+			this.mouseDownButton = e.Button;
 			if ( row == null || grid == null )
 				return false;
 			if ( grid.CanFocus && !grid.Focused )
@@ -538,7 +544,7 @@ namespace Infragistics.Win.UltraWinGrid
 			return true;
 		}
 
-		/// <summary>Raises ClickCell for the clicked cell (after a mouse down on its row).</summary>
+		/// <summary>Raises ClickCell for the clicked cell (after a mouse down on its row); only a left click toggles or edits it.</summary>
 		internal void OnCellClick( UltraGridCell cell )
 		{
 			UltraGridBase grid = this.GridBase;
@@ -548,6 +554,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( cell.Column.Style == ColumnStyle.Button || cell.Column.Style == ColumnStyle.EditButton
 				|| ( cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Default && cell.Column.ButtonDisplayStyle != ButtonDisplayStyle.Never ) )
 				grid.FireEvent( GridEventIds.ClickCellButton, new CellEventArgs( cell ) );
+			if ( this.mouseDownButton != MouseButtons.Left )
+				return;
 			this.ToggleCheckBoxCell( cell );
 			this.EditCellOnClick( cell );
 		}
