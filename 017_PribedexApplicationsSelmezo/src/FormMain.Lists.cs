@@ -47,6 +47,8 @@ namespace Pribedex.Applications.Selmezo
                 // The event list's Delete key hands the selected events (the selected appointments) here.
                 m_formEventListView.ListView.DeleteSelectedAppointments += delegate { DeleteSelectedAppointments(); };
                 ShowListWindow(m_formEventListView);
+                // Each list takes the custom fields as columns before its layout is applied (new ones stay hidden until chosen).
+                m_formEventListView.ListView.UpdateCustomFields();
                 // Each list applies its layout settings before Initialize, as the link and task browser windows do.
                 m_formEventListView.ListView.LoadLayoutEvents();
                 m_formEventListView.ListView.Initialize();
@@ -56,6 +58,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formTaskListView.ListView.Synchronizer = this.Synchronizer;
                 m_formTaskListView.ListView.CalendarInfo = m_calendarInfo;
                 ShowListWindow(m_formTaskListView);
+                m_formTaskListView.ListView.UpdateCustomFields();
                 m_formTaskListView.ListView.LoadLayoutTasks();
                 m_formTaskListView.ListView.Initialize();
 
@@ -64,6 +67,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formNoteListView.ListView.Synchronizer = this.Synchronizer;
                 m_formNoteListView.ListView.CalendarInfo = m_calendarInfo;
                 ShowListWindow(m_formNoteListView);
+                m_formNoteListView.ListView.UpdateCustomFields();
                 m_formNoteListView.ListView.LoadLayoutNotes();
                 m_formNoteListView.ListView.Initialize();
 
@@ -73,6 +77,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formContactListView.ListViewDistributions.Contacts = m_contacts;
                 m_formContactListView.ListViewDistributions.Synchronizer = this.Synchronizer;
                 ShowListWindow(m_formContactListView);
+                m_formContactListView.ListViewContacts.UpdateCustomFields();
                 m_formContactListView.ListViewContacts.LoadLayout();
                 m_formContactListView.ListViewContacts.Initialize();
                 // The contact list shows the contacts loaded with the data (later changes come through its events).

@@ -95,7 +95,14 @@ namespace Pribedex.Applications.Selmezo
         {
             using (FormCustomFields form = new FormCustomFields())
             {
-                form.ShowDialog(this);
+                if (form.ShowDialog(this) == DialogResult.OK)
+                {
+                    // The lists follow the changed fields (a new field's column stays hidden until chosen).
+                    m_formEventListView.ListView.UpdateCustomFields();
+                    m_formTaskListView.ListView.UpdateCustomFields();
+                    m_formNoteListView.ListView.UpdateCustomFields();
+                    m_formContactListView.ListViewContacts.UpdateCustomFields();
+                }
             }
         }
 

@@ -160,7 +160,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Keeps the rows in step with the bound list: a row for an added item, none for a deleted one,
-		/// all rows made again (band and columns kept) when the list was reset or reordered.</summary>
+		/// all rows made again (band kept) when the list was reset or reordered or its items' columns changed.</summary>
 		private void OnBoundListChanged( object sender, ListChangedEventArgs e )
 		{
 			IList list = sender as IList;
@@ -183,6 +183,16 @@ namespace Infragistics.Win.UltraWinGrid
 						goto default;
 					this.ForgetRow( deleted );
 					break;
+				case ListChangedType.PropertyDescriptorChanged:
+					// a column added to or removed from the list's items is one of band zero's, or no longer
+					PropertyDescriptorCollection properties = this.GetBoundProperties();
+					foreach ( PropertyDescriptor property in properties )
+						if ( !typeof( IList ).IsAssignableFrom( property.PropertyType ) && !this.bandZero.Columns.Exists( property.Name ) )
+							this.bandZero.Columns.Add( property.Name ).PropertyDescriptor = property;
+					for ( int i = this.bandZero.Columns.Count - 1; i >= 0; i-- )
+						if ( this.bandZero.Columns[i].PropertyDescriptor != null && properties.Find( this.bandZero.Columns[i].Key, false ) == null )
+							this.bandZero.Columns.Remove( this.bandZero.Columns[i] );
+					goto default;
 				default:
 					foreach ( UltraGridRow row in this.rows )
 						this.ForgetRow( row );
