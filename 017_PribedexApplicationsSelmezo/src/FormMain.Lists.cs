@@ -83,6 +83,9 @@ namespace Pribedex.Applications.Selmezo
                 // The contact list shows the contacts loaded with the data (later changes come through its events).
                 m_formContactListView.ListViewContacts.UpdateList();
 
+                // Each refresh of the event and note lists (one follows a calendar shown or hidden) hides the rows of hidden calendars, as the task list's own refresh does.
+                m_formEventListView.ListView.ListRefreshed += delegate { m_formEventListView.ListView.UpdateVisibleEventRows(); };
+                m_formNoteListView.ListView.ListRefreshed += delegate { m_formNoteListView.ListView.UpdateVisibleNoteRows(); };
                 // The lists fill themselves once their processing is switched on.
                 m_formEventListView.ListView.ProcessEvents = true;
                 m_formTaskListView.ListView.ProcessEvents = true;
