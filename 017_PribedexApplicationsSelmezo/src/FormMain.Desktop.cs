@@ -27,11 +27,25 @@ namespace Pribedex.Applications.Selmezo
                 if (m_desktopCalendar == null || m_desktopCalendar.IsDisposed)
                 {
                     m_desktopCalendar = new FormDesktopCalendar();
+                    // Where the user left it (its Move and Resize save the place for the screen it was on).
+                    System.Drawing.Rectangle place = ProgramSettings.GetDesktopCalendarRect(System.Windows.Forms.Screen.FromPoint(new System.Drawing.Point(ProgramSettings.DesktopCalendarLeft, ProgramSettings.DesktopCalendarTop)).WorkingArea);
+                    if (place.Width > 0 && place.Height > 0)
+                    {
+                        m_desktopCalendar.Bounds = place;
+                    }
                     m_desktopCalendar.MainForm = this;
                     m_desktopCalendar.CalendarInfo = m_calendarInfo;
                     m_desktopCalendar.SwitchToMiniMode += delegate { ShowDesktopCalendar(true); };
                     m_desktopCalendar.HideDesktopCalendar += delegate { HideDesktopCalendar(); };
                     m_desktopCalendar.ShowMainWindow += delegate { Show(); Activate(); };
+                    m_desktopCalendar.RefreshWithCurrentOptions();
+                    // Its Undo follows the main window's undo stack.
+                    FormDesktopCalendar desktop = m_desktopCalendar;
+                    UndoStack undoStack = Utilities.UndoStack;
+                    EventHandler followUndo = delegate { desktop.UpdateUndo(undoStack); };
+                    undoStack.EnableUndoChanged += followUndo;
+                    desktop.Disposed += delegate { undoStack.EnableUndoChanged -= followUndo; };
+                    desktop.UpdateUndo(undoStack);
                 }
                 return m_desktopCalendar;
             }
@@ -52,6 +66,7 @@ namespace Pribedex.Applications.Selmezo
                     m_miniDesktopCalendar.CalendarInfo = m_calendarInfo;
                     m_miniDesktopCalendar.SwitchToFullMode += delegate { ShowDesktopCalendar(false); };
                     m_miniDesktopCalendar.ShowMainWindow += delegate { Show(); Activate(); };
+                    m_miniDesktopCalendar.RefreshWithCurrentOptions();
                 }
                 return m_miniDesktopCalendar;
             }
@@ -77,6 +92,12 @@ namespace Pribedex.Applications.Selmezo
             System.Windows.Forms.Form form = mini ? (System.Windows.Forms.Form)this.MiniDesktopCalendar : this.DesktopCalendar;
             form.Show();
             form.Activate();
+            if (!mini)
+            {
+                // Shown, it lists the tasks and shows what the main window's status bar shows.
+                m_desktopCalendar.RefreshTaskList();
+                UpdateStatusBar();
+            }
         }
 
         /// <summary>

@@ -20,7 +20,20 @@ namespace Pribedex.Applications.Selmezo
         {
             using (FormOptions form = new FormOptions(m_calendarInfo, initialTabKey))
             {
-                form.ShowDialog(this);
+                if (form.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                {
+                    // The week numbers and the desktop calendar's status bar follow the options at once.
+                    m_formMonthView.UpdateWeekHeader();
+                    m_formYearView.UpdateWeekHeader();
+                    if (m_desktopCalendar != null && !m_desktopCalendar.IsDisposed)
+                    {
+                        m_desktopCalendar.RefreshWithCurrentOptions();
+                    }
+                    if (m_miniDesktopCalendar != null && !m_miniDesktopCalendar.IsDisposed)
+                    {
+                        m_miniDesktopCalendar.RefreshWithCurrentOptions();
+                    }
+                }
             }
         }
     }

@@ -691,6 +691,13 @@ namespace Pribedex.Applications.Selmezo
             string text = m_currentStatus;
             AppendItemCounts(ref text);
             this.toolStripStatusLabelStatus.Text = text;
+            if (m_desktopCalendar != null && !m_desktopCalendar.IsDisposed)
+            {
+                // The desktop calendar's status bar shows the same: the status and the item counts.
+                string counts = string.Empty;
+                AppendItemCounts(ref counts);
+                m_desktopCalendar.UpdateStatusBar(m_currentStatus, string.Empty, counts, string.Empty, string.Empty);
+            }
         }
 
         #endregion

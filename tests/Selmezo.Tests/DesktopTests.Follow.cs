@@ -1,0 +1,120 @@
+// The desktop calendars follow the main window: its options, its status bar, its undo stack and its tasks.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinStatusBar;
+using Infragistics.Win.UltraWinToolbars;
+using Pribedex.Applications.Selmezo;
+using Pribedex.Applications.Selmezo.Data;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    public class DesktopFollowTests
+    {
+        private static FormMain NewMainForm()
+        {
+            Utilities.UndoStack = new UndoStack();
+            ErrorHandler.ErrorStack.Clear();
+            FormMain form = new FormMain();
+            Utilities.MainForm = form;
+            return form;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void DesktopCalendarsShowWeekNumbersAsTheOptionsSay()
+        {
+            bool weekNumbers = ProgramSettings.ShowWeekNumbers;
+            ProgramSettings.ShowWeekNumbers = false;
+            FormMain form = NewMainForm();
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                UltraMonthViewMulti desktop = Field<UltraMonthViewMulti>(form.DesktopCalendar, "ultraMonthViewMulti");
+                UltraMonthViewMulti mini = Field<UltraMonthViewMulti>(form.MiniDesktopCalendar, "ultraMonthViewMulti");
+                Assert.False(desktop.WeekNumbersVisible);
+                Assert.False(mini.WeekNumbersVisible);
+
+                // Tools > Options: "Show week numbers" ticked, OK.
+                Timer answer = new Timer { Interval = 200 };
+                answer.Tick += delegate
+                {
+                    FormOptions options = Application.OpenForms.OfType<FormOptions>().FirstOrDefault();
+                    if (options != null && options.Visible)
+                    {
+                        answer.Stop();
+                        ((CheckBox)options.Controls.Find("ultraCheckEditorShowWeekNumbers", true)[0]).Checked = true;
+                        ((Button)options.Controls.Find("ultraButtonOK", true)[0]).PerformClick();
+                    }
+                };
+                answer.Start();
+                form.ShowOptions(null);
+                answer.Dispose();
+                Assert.True(desktop.WeekNumbersVisible);
+                Assert.True(mini.WeekNumbersVisible);
+            }
+            finally
+            {
+                ProgramSettings.ShowWeekNumbers = weekNumbers;
+                form.MiniDesktopCalendar.Close();
+                form.DesktopCalendar.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DesktopCalendarShowsTheMainStatusUndoAndTasksWhenShown()
+        {
+            FormMain form = NewMainForm();
+            Owner tasksCalendar = form.CreateNewTaskCalendar("Follow tasks", "", false, true, false);
+            Appointment task = new Appointment(DateTime.MinValue, DateTime.MinValue) { Owner = tasksCalendar, Subject = "Someday" };
+            task.Tag = new SerializableTaskData(new TaskData { UID = Guid.NewGuid().ToString() });
+            form.CalendarInfo.Appointments.Add(task);
+            Owner calendar = form.CreateNewCalendar("Follow", "", false, true, false);
+            Appointment dentist = new Appointment(DateTime.Today.AddHours(10), DateTime.Today.AddHours(11), "Dentist") { Owner = calendar };
+            dentist.Tag = new SerializableEventData(new EventData { UID = "follow-" + Guid.NewGuid().ToString("N") });
+            form.CalendarInfo.Appointments.Add(dentist);
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                FormDesktopCalendar desktop = form.DesktopCalendar;
+
+                // The task made before the window was opened is listed.
+                UltraGrid tasks = Field<UltraGrid>(Field<ControlTasks>(desktop, "controlTasks"), "ultraGridTasks");
+                Assert.True(TestWait.Until(() => tasks.Rows.Cast<UltraGridRow>().Any(r => r.GetCellValue("Object") == task), 5));
+
+                // The status bar shows the main window's status and counts, not its designer text.
+                form.SetCurrentStatus("Ready");
+                UltraStatusBar status = Field<UltraStatusBar>(desktop, "ultraStatusBar");
+                Assert.Equal("Ready", status.Panels["Current Status"].Text);
+                Assert.Equal("", status.Panels["Calendar"].Text);
+                Assert.DoesNotContain("[N]", status.Panels["Event Count"].Text);
+
+                // Deleting the event enables the desktop Undo, which brings it back.
+                ToolBase undo = Field<UltraToolbarsManager>(desktop, "ultraToolbarsManager").Tools["Undo"];
+                Assert.False(undo.SharedProps.Enabled);
+                form.DeleteEvents(new Appointment[] { dentist }, false, true);
+                Assert.DoesNotContain(dentist, form.CalendarInfo.Appointments.Cast<Appointment>());
+                Assert.True(undo.SharedProps.Enabled);
+                typeof(ToolBase).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(undo, null);
+                Assert.Contains(form.CalendarInfo.Appointments.Cast<Appointment>(), a => a.Subject == "Dentist");
+                Assert.False(undo.SharedProps.Enabled);
+            }
+            finally
+            {
+                form.DesktopCalendar.Close();
+                form.DeleteCalendar(tasksCalendar, false, false);
+                form.DeleteCalendar(calendar, false, false);
+                form.Dispose();
+            }
+        }
+    }
+}
