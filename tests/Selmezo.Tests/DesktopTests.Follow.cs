@@ -1,5 +1,6 @@
 // The desktop calendars follow the main window: its options, its status bar, its undo stack and its tasks.
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -73,15 +74,21 @@ namespace Selmezo.Tests
         [Fact]
         public void DesktopCalendarShowsTheMainStatusUndoAndTasksWhenShown()
         {
-            FormMain form = NewMainForm();
-            Owner tasksCalendar = form.CreateNewTaskCalendar("Follow tasks", "", false, true, false);
-            Appointment task = new Appointment(DateTime.MinValue, DateTime.MinValue) { Owner = tasksCalendar, Subject = "Someday" };
-            task.Tag = new SerializableTaskData(new TaskData { UID = Guid.NewGuid().ToString() });
-            form.CalendarInfo.Appointments.Add(task);
-            Owner calendar = form.CreateNewCalendar("Follow", "", false, true, false);
+            // A task without a due date and an event, kept from the last run.
+            FormMain first = NewMainForm();
+            string file = Path.Combine(first.DataFolder, FormMain.CALENDAR_INFO_FILE);
+            byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            Owner tasksCalendar = first.CreateNewTaskCalendar("Follow tasks", "", false, true, false);
+            Appointment saved = new Appointment(DateTime.MinValue, DateTime.MinValue) { Owner = tasksCalendar, Subject = "Someday" };
+            saved.Tag = new SerializableTaskData(new TaskData { UID = Guid.NewGuid().ToString() });
+            first.CalendarInfo.Appointments.Add(saved);
+            Owner calendar = first.CreateNewCalendar("Follow", "", false, true, false);
             Appointment dentist = new Appointment(DateTime.Today.AddHours(10), DateTime.Today.AddHours(11), "Dentist") { Owner = calendar };
             dentist.Tag = new SerializableEventData(new EventData { UID = "follow-" + Guid.NewGuid().ToString("N") });
-            form.CalendarInfo.Appointments.Add(dentist);
+            first.CalendarInfo.Appointments.Add(dentist);
+            first.CalendarInfo.Save(file, CalendarInfoCategories.All);
+            first.Dispose();
+            FormMain form = NewMainForm();
             try
             {
                 form.ShowDesktopCalendar(false);
@@ -89,7 +96,7 @@ namespace Selmezo.Tests
 
                 // The task made before the window was opened is listed.
                 UltraGrid tasks = Field<UltraGrid>(Field<ControlTasks>(desktop, "controlTasks"), "ultraGridTasks");
-                Assert.True(TestWait.Until(() => tasks.Rows.Cast<UltraGridRow>().Any(r => r.GetCellValue("Object") == task), 5));
+                Assert.True(TestWait.Until(() => tasks.Rows.Cast<UltraGridRow>().Any(r => ((Appointment)r.GetCellValue("Object")).Subject == "Someday"), 5));
 
                 // The status bar shows the main window's status and counts, not its designer text.
                 form.SetCurrentStatus("Ready");
@@ -101,8 +108,9 @@ namespace Selmezo.Tests
                 // Deleting the event enables the desktop Undo, which brings it back.
                 ToolBase undo = Field<UltraToolbarsManager>(desktop, "ultraToolbarsManager").Tools["Undo"];
                 Assert.False(undo.SharedProps.Enabled);
-                form.DeleteEvents(new Appointment[] { dentist }, false, true);
-                Assert.DoesNotContain(dentist, form.CalendarInfo.Appointments.Cast<Appointment>());
+                Appointment loaded = form.CalendarInfo.Appointments.Cast<Appointment>().Single(a => a.Subject == "Dentist");
+                form.DeleteEvents(new Appointment[] { loaded }, false, true);
+                Assert.DoesNotContain(form.CalendarInfo.Appointments.Cast<Appointment>(), a => a.Subject == "Dentist");
                 Assert.True(undo.SharedProps.Enabled);
                 typeof(ToolBase).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(undo, null);
                 Assert.Contains(form.CalendarInfo.Appointments.Cast<Appointment>(), a => a.Subject == "Dentist");
@@ -111,9 +119,12 @@ namespace Selmezo.Tests
             finally
             {
                 form.DesktopCalendar.Close();
-                form.DeleteCalendar(tasksCalendar, false, false);
-                form.DeleteCalendar(calendar, false, false);
                 form.Dispose();
+                // The data folder is shared by the tests: what was there before goes back.
+                if (before != null)
+                    File.WriteAllBytes(file, before);
+                else
+                    File.Delete(file);
             }
         }
     }
