@@ -16,13 +16,11 @@ namespace Selmezo.Tests
     /// </summary>
     public class DayViewFollowTests
     {
-        private static readonly DateTime Day = new DateTime(2025, 3, 12);
+        private static readonly DateTime Day = DayViewTests.Day;
 
         private static UltraDayView CreateDayView(UltraCalendarInfo info, int days)
         {
-            info.ActiveDay = info.GetDay(Day, true);
-            UltraDayView dayView = new UltraDayView();
-            dayView.CalendarInfo = info;
+            UltraDayView dayView = DayViewTests.CreateDayView(info);
             dayView.Size = new Size(700, 600);
             if (days > 1)
                 info.SelectedDateRanges.Add(Day, Day.AddDays(days - 1));

@@ -12,7 +12,7 @@ namespace Selmezo.Tests
     /// </summary>
     public class DayViewTests
     {
-        private static readonly DateTime Day = new DateTime(2025, 3, 12);
+        internal static readonly DateTime Day = new DateTime(2025, 3, 12);
 
         private static void Collect<T>(UIElement element, List<T> found) where T : UIElement
         {
@@ -30,7 +30,7 @@ namespace Selmezo.Tests
             return found;
         }
 
-        private static UltraDayView CreateDayView(UltraCalendarInfo info)
+        internal static UltraDayView CreateDayView(UltraCalendarInfo info)
         {
             info.ActiveDay = info.GetDay(Day, true);
             UltraDayView dayView = new UltraDayView();

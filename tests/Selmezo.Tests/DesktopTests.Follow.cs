@@ -20,31 +20,14 @@ namespace Selmezo.Tests
             TestLanguage.UseEnglish();
         }
 
-        private static FormMain NewMainForm()
-        {
-            ErrorHandler.Silent = true;
-            Utilities.UndoStack = new UndoStack();
-            FormMain form = new FormMain();
-            Utilities.MainForm = form;
-            foreach (Owner saved in form.CalendarInfo.Owners.Cast<Owner>().Where(o => o.Tag != null).ToList())
-                form.DeleteCalendar(saved, false, false);
-            Utilities.UndoStack = new UndoStack();
-            return form;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         [Fact]
         public void DesktopCalendarSettingsMenusShowTheirCaptions()
         {
-            FormMain form = NewMainForm();
+            FormMain form = PaneTests.NewMainForm();
             try
             {
                 form.ShowDesktopCalendar(false);
-                UltraToolbarsManager toolbars = Field<UltraToolbarsManager>(form.DesktopCalendar, "ultraToolbarsManager");
+                UltraToolbarsManager toolbars = DesktopTests.Field<UltraToolbarsManager>(form.DesktopCalendar, "ultraToolbarsManager");
                 TestWait.Until(() => false, 1);
                 foreach (string key in new[] { "Day View Settings", "Week View Settings", "Month View Settings" })
                 {
@@ -63,12 +46,12 @@ namespace Selmezo.Tests
         [Fact]
         public void EventEditorDateDropDownFitsItsDays()
         {
-            FormMain form = NewMainForm();
+            FormMain form = PaneTests.NewMainForm();
             try
             {
                 form.CreateAndOpenNewEvent();
                 FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single();
-                UltraCalendarCombo start = Field<UltraCalendarCombo>(editor, "ultraCalendarComboStartDate");
+                UltraCalendarCombo start = DesktopTests.Field<UltraCalendarCombo>(editor, "ultraCalendarComboStartDate");
                 // The drop-down's day rows are its font's Height tall; a day's number must fit one to be drawn.
                 Font font = start.CalendarFont;
                 using (Bitmap bitmap = new Bitmap(1, 1))
@@ -85,14 +68,13 @@ namespace Selmezo.Tests
         [Fact]
         public void CalendarGroupMenuMakesANewGroupToRename()
         {
-            FormMain form = NewMainForm();
-            UltraTree tree = Field<UltraTree>(form.ControlCalendarItems, "ultraTreeCalendars");
-            UltraToolbarsManager toolbars = Field<UltraToolbarsManager>(form, "ultraToolbarsManager");
+            FormMain form = PaneTests.NewMainForm();
+            UltraTree tree = DesktopTests.Field<UltraTree>(form.ControlCalendarItems, "ultraTreeCalendars");
+            UltraToolbarsManager toolbars = DesktopTests.Field<UltraToolbarsManager>(form, "ultraToolbarsManager");
             PopupMenuTool opened = null;
             toolbars.BeforeToolDropdown += (s, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
             tree.SelectedNodes.Clear();
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, -5, -5, 0) });
+            PaneTests.RightClick(tree);
             Assert.NotNull(opened);
             ToolBase newGroup = opened.Tools.Cast<ToolBase>().Single(t => t.Key == "New Group");
             Assert.Equal("New group", newGroup.SharedProps.Caption);

@@ -16,31 +16,17 @@ namespace Selmezo.Tests
 {
     public class DesktopMainFollowTests
     {
-        private static FormMain NewMainForm()
-        {
-            Utilities.UndoStack = new UndoStack();
-            ErrorHandler.ErrorStack.Clear();
-            FormMain form = new FormMain();
-            Utilities.MainForm = form;
-            return form;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         [Fact]
         public void DesktopCalendarsShowWeekNumbersAsTheOptionsSay()
         {
             bool weekNumbers = ProgramSettings.ShowWeekNumbers;
             ProgramSettings.ShowWeekNumbers = false;
-            FormMain form = NewMainForm();
+            FormMain form = DesktopTests.NewMainForm();
             try
             {
                 form.ShowDesktopCalendar(false);
-                UltraMonthViewMulti desktop = Field<UltraMonthViewMulti>(form.DesktopCalendar, "ultraMonthViewMulti");
-                UltraMonthViewMulti mini = Field<UltraMonthViewMulti>(form.MiniDesktopCalendar, "ultraMonthViewMulti");
+                UltraMonthViewMulti desktop = DesktopTests.Field<UltraMonthViewMulti>(form.DesktopCalendar, "ultraMonthViewMulti");
+                UltraMonthViewMulti mini = DesktopTests.Field<UltraMonthViewMulti>(form.MiniDesktopCalendar, "ultraMonthViewMulti");
                 Assert.False(desktop.WeekNumbersVisible);
                 Assert.False(mini.WeekNumbersVisible);
 
@@ -75,7 +61,7 @@ namespace Selmezo.Tests
         public void DesktopCalendarShowsTheMainStatusUndoAndTasksWhenShown()
         {
             // A task without a due date and an event, kept from the last run.
-            FormMain first = NewMainForm();
+            FormMain first = DesktopTests.NewMainForm();
             string file = Path.Combine(first.DataFolder, FormMain.CALENDAR_INFO_FILE);
             byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
             Owner tasksCalendar = first.CreateNewTaskCalendar("Follow tasks", "", false, true, false);
@@ -88,25 +74,25 @@ namespace Selmezo.Tests
             first.CalendarInfo.Appointments.Add(dentist);
             first.CalendarInfo.Save(file, CalendarInfoCategories.All);
             first.Dispose();
-            FormMain form = NewMainForm();
+            FormMain form = DesktopTests.NewMainForm();
             try
             {
                 form.ShowDesktopCalendar(false);
                 FormDesktopCalendar desktop = form.DesktopCalendar;
 
                 // The task made before the window was opened is listed.
-                UltraGrid tasks = Field<UltraGrid>(Field<ControlTasks>(desktop, "controlTasks"), "ultraGridTasks");
+                UltraGrid tasks = DesktopTests.Field<UltraGrid>(DesktopTests.Field<ControlTasks>(desktop, "controlTasks"), "ultraGridTasks");
                 Assert.True(TestWait.Until(() => tasks.Rows.Cast<UltraGridRow>().Any(r => ((Appointment)r.GetCellValue("Object")).Subject == "Someday"), 5));
 
                 // The status bar shows the main window's status and counts, not its designer text.
                 form.SetCurrentStatus("Ready");
-                UltraStatusBar status = Field<UltraStatusBar>(desktop, "ultraStatusBar");
+                UltraStatusBar status = DesktopTests.Field<UltraStatusBar>(desktop, "ultraStatusBar");
                 Assert.Equal("Ready", status.Panels["Current Status"].Text);
                 Assert.Equal("", status.Panels["Calendar"].Text);
                 Assert.DoesNotContain("[N]", status.Panels["Event Count"].Text);
 
                 // Deleting the event enables the desktop Undo, which brings it back.
-                ToolBase undo = Field<UltraToolbarsManager>(desktop, "ultraToolbarsManager").Tools["Undo"];
+                ToolBase undo = DesktopTests.Field<UltraToolbarsManager>(desktop, "ultraToolbarsManager").Tools["Undo"];
                 Assert.False(undo.SharedProps.Enabled);
                 Appointment loaded = form.CalendarInfo.Appointments.Cast<Appointment>().Single(a => a.Subject == "Dentist");
                 form.DeleteEvents(new Appointment[] { loaded }, false, true);
@@ -120,11 +106,7 @@ namespace Selmezo.Tests
             {
                 form.DesktopCalendar.Close();
                 form.Dispose();
-                // The data folder is shared by the tests: what was there before goes back.
-                if (before != null)
-                    File.WriteAllBytes(file, before);
-                else
-                    File.Delete(file);
+                DesktopTests.PutBack(file, before);
             }
         }
     }

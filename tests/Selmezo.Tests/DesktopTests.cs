@@ -15,7 +15,7 @@ namespace Selmezo.Tests
 {
     public class DesktopTests
     {
-        private static FormMain NewMainForm()
+        internal static FormMain NewMainForm()
         {
             Utilities.UndoStack = new UndoStack();
             ErrorHandler.ErrorStack.Clear();
@@ -24,9 +24,20 @@ namespace Selmezo.Tests
             return form;
         }
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// The data folder is shared by the tests: what was in the file before goes back (no file, when there was none).
+        /// </summary>
+        internal static void PutBack(string file, byte[] before)
+        {
+            if (before != null)
+                File.WriteAllBytes(file, before);
+            else
+                File.Delete(file);
         }
 
         /// <summary>Pumps messages until the condition holds or the time is up.</summary>
@@ -221,11 +232,7 @@ namespace Selmezo.Tests
             }
             finally
             {
-                // The data folder is shared by the tests: what was there before goes back.
-                if (before != null)
-                    File.WriteAllBytes(file, before);
-                else
-                    File.Delete(file);
+                PutBack(file, before);
             }
         }
     }

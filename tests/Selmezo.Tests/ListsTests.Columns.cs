@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
@@ -39,11 +38,6 @@ namespace Selmezo.Tests
             Utilities.MainForm = m_previous;
         }
 
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, ANY).GetValue(target);
-        }
-
         /// <summary>Answers the window of the given kind once it shows while <paramref name="open"/> runs; whether it showed.</summary>
         private static bool Answer<T>(Action<T> answer, Action open) where T : Form
         {
@@ -77,10 +71,10 @@ namespace Selmezo.Tests
         {
             UltraGrid[] grids =
             {
-                Field<UltraGrid>(main.EventListView.ListView, "ultraGridEvents"),
-                Field<UltraGrid>(main.TaskListView.ListView, "ultraGridTasks"),
-                Field<UltraGrid>(main.NoteListView.ListView, "ultraGridNotes"),
-                Field<UltraGrid>(main.ContactListView.ListViewContacts, "ultraGridContacts"),
+                ListsFollowTests.Field<UltraGrid>(main.EventListView.ListView, "ultraGridEvents"),
+                ListsFollowTests.Field<UltraGrid>(main.TaskListView.ListView, "ultraGridTasks"),
+                ListsFollowTests.Field<UltraGrid>(main.NoteListView.ListView, "ultraGridNotes"),
+                ListsFollowTests.Field<UltraGrid>(main.ContactListView.ListViewContacts, "ultraGridContacts"),
             };
             return grids.Select((g, i) => g.Rows.Band.Columns.Exists(key + TYPES[i]) ? g.Rows.Band.Columns[key + TYPES[i]] : null).ToArray();
         }
@@ -107,7 +101,7 @@ namespace Selmezo.Tests
                 AddFields(main, key);
                 try
                 {
-                    Assert.True(Answer<FormCustomFields>(dialog => Field<Button>(dialog, "ultraButtonOK").PerformClick(), main.ShowCustomFields));
+                    Assert.True(Answer<FormCustomFields>(dialog => ListsFollowTests.Field<Button>(dialog, "ultraButtonOK").PerformClick(), main.ShowCustomFields));
 
                     UltraGridColumn[] columns = ListColumns(main, key);
                     Assert.All(columns, c => Assert.NotNull(c));
@@ -158,14 +152,14 @@ namespace Selmezo.Tests
                 {
                     Utilities.MainForm = main;
                     ControlEventList list = main.EventListView.ListView;
-                    UltraGridColumn column = Field<UltraGrid>(list, "ultraGridEvents").Rows.Band.Columns["Description"];
+                    UltraGridColumn column = ListsFollowTests.Field<UltraGrid>(list, "ultraGridEvents").Rows.Band.Columns["Description"];
                     Assert.True(column.Hidden);
-                    UltraToolbarsManager manager = Field<UltraToolbarsManager>(list, "ultraToolbarsManager");
+                    UltraToolbarsManager manager = ListsFollowTests.Field<UltraToolbarsManager>(list, "ultraToolbarsManager");
 
                     Assert.True(Answer<FormShowColumns>(dialog =>
                     {
-                        Field<UltraListView>(dialog, "ultraListViewColumns").Items["Description"].CheckState = CheckState.Checked;
-                        Field<Button>(dialog, "ultraButtonOK").PerformClick();
+                        ListsFollowTests.Field<UltraListView>(dialog, "ultraListViewColumns").Items["Description"].CheckState = CheckState.Checked;
+                        ListsFollowTests.Field<Button>(dialog, "ultraButtonOK").PerformClick();
                     }, () => typeof(UltraToolbarsManager).GetMethod("OnToolClick", ANY).Invoke(manager, new object[] { new ToolClickEventArgs(manager.Tools["Column Chooser"], null) })));
 
                     Assert.False(column.Hidden);
@@ -198,12 +192,12 @@ namespace Selmezo.Tests
                         System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
                         Assert.True(Answer<FormConnectToData>(dialog =>
                         {
-                            Field<Control>(dialog, "ultraTextEditorPassword").Text = "secret1";
-                            Button ok = Field<Button>(dialog, "ultraButtonOK");
-                            (ok.Enabled ? ok : Field<Button>(dialog, "ultraButtonCancel")).PerformClick();
+                            ListsFollowTests.Field<Control>(dialog, "ultraTextEditorPassword").Text = "secret1";
+                            Button ok = ListsFollowTests.Field<Button>(dialog, "ultraButtonOK");
+                            (ok.Enabled ? ok : ListsFollowTests.Field<Button>(dialog, "ultraButtonCancel")).PerformClick();
                         }, () => typeof(FormOptions).GetMethod("ultraTextEditorDataPassword_BeforeEnterEditMode", ANY).Invoke(options, new object[] { options, e })));
                         Assert.False(e.Cancel);
-                        Assert.True(Field<bool>(options, "m_passwordVerified"));
+                        Assert.True(ListsFollowTests.Field<bool>(options, "m_passwordVerified"));
                     }
                 }
                 finally
@@ -230,8 +224,8 @@ namespace Selmezo.Tests
                     using (FormTask editor = new FormTask(main, task, false))
                     {
                         editor.Show();
-                        Control calendar = Field<Control>(editor, "ultraComboEditorCalendar");
-                        Assert.True(Answer<FormApplyDefaults>(dialog => Field<Button>(dialog, "ultraButtonNo").PerformClick(), () => calendar.Text = work.Name));
+                        Control calendar = ListsFollowTests.Field<Control>(editor, "ultraComboEditorCalendar");
+                        Assert.True(Answer<FormApplyDefaults>(dialog => ListsFollowTests.Field<Button>(dialog, "ultraButtonNo").PerformClick(), () => calendar.Text = work.Name));
                     }
                 }
                 finally
@@ -241,14 +235,6 @@ namespace Selmezo.Tests
                     main.DeleteCalendar(work, false, false);
                 }
             }
-        }
-
-        private static UltraGridRow EventRow(FormMain main, Appointment appointment)
-        {
-            ControlEventList list = main.EventListView.ListView;
-            List<UltraGridRow> rows = new List<UltraGridRow>();
-            list.GetType().GetMethod("GetEventRows", ANY).Invoke(list, new object[] { Field<UltraGrid>(list, "ultraGridEvents").Rows, rows });
-            return rows.FirstOrDefault(r => r.GetCellValue("Object") == appointment);
         }
 
         [Fact]
@@ -264,13 +250,13 @@ namespace Selmezo.Tests
                     main.CalendarInfo.Appointments.Add(appointment);
                     main.EventListView.ListView.SetListOptions("All dates");
                     main.UpdateCalendarList();
-                    Assert.True(TestWait.Until(() => EventRow(main, appointment) != null && !EventRow(main, appointment).Hidden));
+                    Assert.True(TestWait.Until(() => ListsFollowTests.EventListRow(main, appointment) != null && !ListsFollowTests.EventListRow(main, appointment).Hidden));
 
                     main.ControlCalendarItems.GetCalendarNode(calendar).CheckedState = CheckState.Unchecked;
 
                     Assert.False(calendar.Visible);
                     // The list's refresh follows the calendar hidden.
-                    Assert.True(TestWait.Until(() => EventRow(main, appointment).Hidden));
+                    Assert.True(TestWait.Until(() => ListsFollowTests.EventListRow(main, appointment).Hidden));
                 }
                 finally
                 {

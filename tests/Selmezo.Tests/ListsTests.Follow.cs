@@ -26,7 +26,7 @@ namespace Selmezo.Tests
             TestLanguage.UseEnglish();
         }
 
-        private static T Field<T>(object target, string name)
+        internal static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
@@ -115,12 +115,18 @@ namespace Selmezo.Tests
             }
         }
 
-        private static string EventListCell(FormMain main, Appointment appointment, string column)
+        /// <summary>The event list's row of the appointment, or null.</summary>
+        internal static UltraGridRow EventListRow(FormMain main, Appointment appointment)
         {
             ControlEventList list = main.EventListView.ListView;
             List<UltraGridRow> rows = new List<UltraGridRow>();
             list.GetType().GetMethod("GetEventRows", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { Field<UltraGrid>(list, "ultraGridEvents").Rows, rows });
-            UltraGridRow row = rows.FirstOrDefault(r => r.GetCellValue("Object") == appointment);
+            return rows.FirstOrDefault(r => r.GetCellValue("Object") == appointment);
+        }
+
+        private static string EventListCell(FormMain main, Appointment appointment, string column)
+        {
+            UltraGridRow row = EventListRow(main, appointment);
             return row == null ? null : Convert.ToString(row.GetCellValue(column));
         }
 

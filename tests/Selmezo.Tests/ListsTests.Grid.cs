@@ -29,17 +29,17 @@ namespace Selmezo.Tests
         [Fact]
         public void TaskListExportWritesTheShownColumnsUnderTheirCaptionsAndTheSubtaskBelowItsTask()
         {
-            WithMain(main =>
+            TrayTests.WithMain(main =>
             {
                 Owner calendar = main.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, true, false);
-                Appointment task = AddTask(main, calendar, "Move house", string.Empty);
-                AddTask(main, calendar, "Pack the books", Utilities.GetTaskData(task).UID);
+                Appointment task = SubtaskBandTests.AddTask(main, calendar, "Move house", string.Empty);
+                SubtaskBandTests.AddTask(main, calendar, "Pack the books", Utilities.GetTaskData(task).UID);
                 ControlTaskList list = main.TaskListView.ListView;
                 list.RefreshTaskList(true);
-                UltraGrid grid = Field<UltraGrid>(list, "ultraGridTasks");
+                UltraGrid grid = TrayTests.Field<UltraGrid>(list, "ultraGridTasks");
                 UltraGridRow taskRow = grid.Rows.Single(r => r.GetCellValue("Object") == task);
 
-                Worksheet sheet = Field<UltraGridExcelExporter>(list, "ultraGridExcelExporter").Export(grid, new Workbook()).Worksheets[0];
+                Worksheet sheet = TrayTests.Field<UltraGridExcelExporter>(list, "ultraGridExcelExporter").Export(grid, new Workbook()).Worksheets[0];
 
                 List<UltraGridColumn> shown = taskRow.Band.Columns.Cast<UltraGridColumn>().Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList();
                 Assert.Equal(shown.Select(c => (object)Caption(c)), Enumerable.Range(0, shown.Count).Select(c => sheet.Rows[0].Cells[c].Value));
@@ -55,7 +55,7 @@ namespace Selmezo.Tests
             WithContactFileAsCell((main, list, grid, cell) =>
             {
                 PopupMenuTool opened = null;
-                Field<UltraToolbarsManager>(list, "ultraToolbarsManager").BeforeToolDropdown += (sender, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
+                TrayTests.Field<UltraToolbarsManager>(list, "ultraToolbarsManager").BeforeToolDropdown += (sender, e) => { opened = (PopupMenuTool)e.Tool; e.Cancel = true; };
 
                 // the user right-clicks the contact's File as cell
                 ClickCell(grid, cell, MouseButtons.Right);
@@ -91,7 +91,7 @@ namespace Selmezo.Tests
         /// </summary>
         private static void WithContactFileAsCell(Action<FormMain, ControlContactList, UltraGrid, UltraGridCell> test)
         {
-            WithMain(main =>
+            TrayTests.WithMain(main =>
             {
                 ContactData contact = ContactList.CreateNewContact();
                 contact.FileAs = "Contact, P8 " + Guid.NewGuid().ToString("N");
@@ -102,7 +102,7 @@ namespace Selmezo.Tests
                     main.GetType().GetMethod("ProcessListToolClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { "Contact List" });
                     Assert.True(TestWait.Until(() => main.ActiveMdiChild == main.ContactListView, 5));
                     ControlContactList list = main.ContactListView.ListViewContacts;
-                    UltraGrid grid = Field<UltraGrid>(list, "ultraGridContacts");
+                    UltraGrid grid = TrayTests.Field<UltraGrid>(list, "ultraGridContacts");
                     UltraGridCell cell = null;
                     Assert.True(TestWait.Until(() => (cell = grid.Rows.FirstOrDefault(r => r.GetCellValue("ContactData") == contact)?.Cells["File As"]) != null, 5));
                     test(main, list, grid, cell);
@@ -128,47 +128,9 @@ namespace Selmezo.Tests
                 typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
         }
 
-        private static Appointment AddTask(FormMain main, Owner calendar, string subject, string parentId)
-        {
-            Appointment task = new Appointment(DateTime.Today, DateTime.Today);
-            task.Owner = calendar;
-            task.Subject = subject;
-            task.Tag = new SerializableTaskData(new TaskData { UID = Guid.NewGuid().ToString(), ParentId = parentId });
-            main.CalendarInfo.Appointments.Add(task);
-            return task;
-        }
-
         private static string Caption(UltraGridColumn column)
         {
             return (string)column.Header.GetType().GetProperty("Caption", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(column.Header);
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
-        /// <summary>
-        /// Runs a test on a new main window that is the program's main window meanwhile.
-        /// </summary>
-        private static void WithMain(Action<FormMain> test)
-        {
-            bool wasSilent = ErrorHandler.Silent;
-            ErrorHandler.Silent = true;
-            FormMain previous = Utilities.MainForm;
-            try
-            {
-                using (FormMain main = new FormMain())
-                {
-                    Utilities.MainForm = main;
-                    test(main);
-                }
-            }
-            finally
-            {
-                Utilities.MainForm = previous;
-                ErrorHandler.Silent = wasSilent;
-            }
         }
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
-using Infragistics.Win.UltraWinTree;
 using Pribedex.Applications.Selmezo;
 using Xunit;
 
@@ -13,8 +11,6 @@ namespace Selmezo.Tests
     /// <summary>A colour chosen in a calendar's properties shows on the occurrences of its recurring events.</summary>
     public class PaneColourSeriesTests
     {
-        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
         [Fact]
         public void CalendarPropertiesColourShowsOnTheOccurrencesOfItsRecurringEvents()
         {
@@ -38,21 +34,7 @@ namespace Selmezo.Tests
                         DateTime day = series.StartDateTime.Date.AddDays(2);
                         Func<Appointment> occurrence = () => main.CalendarInfo.GetAppointmentsInRange(day, day.AddDays(1).AddTicks(-1)).Cast<Appointment>().Single(a => a.Owner == calendar);
                         Assert.True(occurrence().IsOccurrence);
-                        main.UpdateCalendarList();
-                        ((UltraTree)typeof(ControlCalendarItems).GetField("ultraTreeCalendars", ANY).GetValue(main.ControlCalendarItems)).SelectedNodes.Clear();
-                        main.ControlCalendarItems.SelectedCalendar = calendar;
-                        timer.Tick += delegate
-                        {
-                            FormCalendarProperties form = Application.OpenForms.OfType<FormCalendarProperties>().FirstOrDefault(f => f.Visible);
-                            if (form == null)
-                                return;
-                            timer.Stop();
-                            object properties = typeof(FormCalendarProperties).GetField("controlAppearanceProperties", ANY).GetValue(form);
-                            ((ControlColorPicker)typeof(ControlAppearanceProperties).GetField("controlColorPickerBack1", ANY).GetValue(properties)).CurrentColor = Color.Orange;
-                            typeof(FormCalendarProperties).GetMethod("ultraButtonOK_Click", ANY).Invoke(form, new object[] { form, EventArgs.Empty });
-                        };
-                        timer.Start();
-                        typeof(FormMain).GetMethod("ProcessItemToolClick", ANY).Invoke(main, new object[] { "Calendar Properties" });
+                        PaneColourTests.ChooseOrangeInCalendarProperties(main, calendar, timer);
 
                         Assert.Equal(Color.Orange, occurrence().Appearance.BackColor);
                     }

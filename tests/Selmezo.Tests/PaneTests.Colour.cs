@@ -18,6 +18,29 @@ namespace Selmezo.Tests
     {
         private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        /// <summary>
+        /// Selects the calendar in the pane, opens its properties (Calendar Properties) and chooses
+        /// orange there, then OK; the timer answers the dialog.
+        /// </summary>
+        internal static void ChooseOrangeInCalendarProperties(FormMain main, Owner calendar, Timer timer)
+        {
+            main.UpdateCalendarList();
+            ((UltraTree)typeof(ControlCalendarItems).GetField("ultraTreeCalendars", ANY).GetValue(main.ControlCalendarItems)).SelectedNodes.Clear();
+            main.ControlCalendarItems.SelectedCalendar = calendar;
+            timer.Tick += delegate
+            {
+                FormCalendarProperties form = Application.OpenForms.OfType<FormCalendarProperties>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                object properties = typeof(FormCalendarProperties).GetField("controlAppearanceProperties", ANY).GetValue(form);
+                ((ControlColorPicker)typeof(ControlAppearanceProperties).GetField("controlColorPickerBack1", ANY).GetValue(properties)).CurrentColor = Color.Orange;
+                typeof(FormCalendarProperties).GetMethod("ultraButtonOK_Click", ANY).Invoke(form, new object[] { form, EventArgs.Empty });
+            };
+            timer.Start();
+            typeof(FormMain).GetMethod("ProcessItemToolClick", ANY).Invoke(main, new object[] { "Calendar Properties" });
+        }
+
         [Fact]
         public void CalendarPropertiesColourShowsOnItsEventsAndInThePaneAndIsKept()
         {
@@ -37,21 +60,7 @@ namespace Selmezo.Tests
                         Appointment appointment = main.CreateNewEvent(calendar);
                         main.CalendarInfo.Appointments.Add(appointment);
                         // The calendar is the one selected (clicked) in the pane.
-                        main.UpdateCalendarList();
-                        ((UltraTree)typeof(ControlCalendarItems).GetField("ultraTreeCalendars", ANY).GetValue(main.ControlCalendarItems)).SelectedNodes.Clear();
-                        main.ControlCalendarItems.SelectedCalendar = calendar;
-                        timer.Tick += delegate
-                        {
-                            FormCalendarProperties form = Application.OpenForms.OfType<FormCalendarProperties>().FirstOrDefault(f => f.Visible);
-                            if (form == null)
-                                return;
-                            timer.Stop();
-                            object properties = typeof(FormCalendarProperties).GetField("controlAppearanceProperties", ANY).GetValue(form);
-                            ((ControlColorPicker)typeof(ControlAppearanceProperties).GetField("controlColorPickerBack1", ANY).GetValue(properties)).CurrentColor = Color.Orange;
-                            typeof(FormCalendarProperties).GetMethod("ultraButtonOK_Click", ANY).Invoke(form, new object[] { form, EventArgs.Empty });
-                        };
-                        timer.Start();
-                        typeof(FormMain).GetMethod("ProcessItemToolClick", ANY).Invoke(main, new object[] { "Calendar Properties" });
+                        ChooseOrangeInCalendarProperties(main, calendar, timer);
 
                         Assert.Equal(Color.Orange, appointment.Appearance.BackColor);
                         Assert.Equal(Color.Orange, main.ControlCalendarItems.GetCalendarNode(calendar).Override.NodeAppearance.BackColor);

@@ -25,7 +25,7 @@ namespace Selmezo.Tests
             TestLanguage.UseEnglish();
         }
 
-        private static FormMain NewMainForm()
+        internal static FormMain NewMainForm()
         {
             ErrorHandler.Silent = true;
             Utilities.UndoStack = new UndoStack();
@@ -43,7 +43,7 @@ namespace Selmezo.Tests
         }
 
         /// <summary>Right-clicks the tree off any node (the selection stays as it is).</summary>
-        private static void RightClick(UltraTree tree)
+        internal static void RightClick(UltraTree tree)
         {
             MethodInfo onMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
             onMouseDown.Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, -5, -5, 0) });

@@ -128,7 +128,7 @@ namespace Selmezo.Tests
             }
         }
 
-        private static Appointment AddTask(FormMain main, Owner calendar, string subject, string parentId)
+        internal static Appointment AddTask(FormMain main, Owner calendar, string subject, string parentId)
         {
             Appointment task = new Appointment(DateTime.Today, DateTime.Today);
             task.Owner = calendar;

@@ -120,7 +120,7 @@ namespace Selmezo.Tests
             return timer;
         }
 
-        private static T Field<T>(object target, string name)
+        internal static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
@@ -128,7 +128,7 @@ namespace Selmezo.Tests
         /// <summary>
         /// Runs a test on a new main window that is the program's main window meanwhile.
         /// </summary>
-        private static void WithMain(Action<FormMain> test)
+        internal static void WithMain(Action<FormMain> test)
         {
             bool wasSilent = ErrorHandler.Silent;
             ErrorHandler.Silent = true;
