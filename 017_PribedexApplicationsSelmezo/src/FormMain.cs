@@ -688,14 +688,12 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         public void UpdateStatusBar()
         {
-            string text = m_currentStatus;
-            AppendItemCounts(ref text);
-            this.toolStripStatusLabelStatus.Text = text;
+            // The items are counted once, for this status bar and the desktop calendar's.
+            string counts = string.Empty;
+            AppendItemCounts(ref counts);
+            this.toolStripStatusLabelStatus.Text = string.Format("{0}    {1}", m_currentStatus, counts).Trim();
             if (m_desktopCalendar != null && !m_desktopCalendar.IsDisposed)
             {
-                // The desktop calendar's status bar shows the same: the status and the item counts.
-                string counts = string.Empty;
-                AppendItemCounts(ref counts);
                 m_desktopCalendar.UpdateStatusBar(m_currentStatus, string.Empty, counts, string.Empty, string.Empty);
             }
         }
