@@ -84,6 +84,20 @@ namespace Pribedex.Applications.Selmezo
                 InitializeYearView();
                 InitializeTimelineView();
 
+                // The saved time slot lengths and weeks come back: ticking their View menu items
+                // applies them to the views (ProcessViewToolClick), as the desktop calendar's Load
+                // does for its own views; the whole month has no item.
+                CheckMenuItem("Day View Time Slot Length " + ProgramSettings.TimeSlotIntervalDayView);
+                CheckMenuItem("Week View Time Slot Length " + ProgramSettings.TimeSlotIntervalWeekView);
+                if (ProgramSettings.MonthViewWholeMonth)
+                {
+                    m_formMonthView.ShowWholeMonth();
+                }
+                else
+                {
+                    CheckMenuItem(ProgramSettings.MonthViewWeekCount == 1 ? "1 Week" : ProgramSettings.MonthViewWeekCount + " Weeks");
+                }
+
                 // The view that was active when the program last closed comes to the front, now
                 // and again once the main window is shown.
                 Form activeView = m_formMonthView;

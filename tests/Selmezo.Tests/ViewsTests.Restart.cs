@@ -77,5 +77,40 @@ namespace Selmezo.Tests
                 ProgramSettings.ViewEventListEndDate = end;
             }
         }
+
+        [Fact]
+        public void Views_TheirWeeksAndTimeSlotLengthsComeBackAfterARestart()
+        {
+            string day = ProgramSettings.TimeSlotIntervalDayView, week = ProgramSettings.TimeSlotIntervalWeekView;
+            bool wholeMonth = ProgramSettings.MonthViewWholeMonth;
+            int weeks = ProgramSettings.MonthViewWeekCount;
+            try
+            {
+                TrayTests.WithMain(main =>
+                {
+                    // View > Weeks > 3 Weeks, Day View Time Slot Length > 15 Minutes, Week View Time Slot Length > 10 Minutes.
+                    main.CheckMenuItem("3 Weeks");
+                    main.CheckMenuItem("Day View Time Slot Length 15 Minutes");
+                    main.CheckMenuItem("Week View Time Slot Length 10 Minutes");
+                    Restart(main);
+                });
+                TrayTests.WithMain(main =>
+                {
+                    Assert.Equal(3, main.MonthView.MonthView.VisibleWeeks);
+                    Assert.Equal(TimeSlotInterval.FifteenMinutes, main.DayView.DayView.TimeSlotInterval);
+                    Assert.Equal(TimeSlotInterval.TenMinutes, main.WeekView.WeekViewCols.TimeSlotInterval);
+                    Assert.True(main.IsMenuItemChecked("3 Weeks"));
+                    Assert.True(main.IsMenuItemChecked("Day View Time Slot Length 15 Minutes"));
+                    Assert.True(main.IsMenuItemChecked("Week View Time Slot Length 10 Minutes"));
+                });
+            }
+            finally
+            {
+                ProgramSettings.TimeSlotIntervalDayView = day;
+                ProgramSettings.TimeSlotIntervalWeekView = week;
+                ProgramSettings.MonthViewWholeMonth = wholeMonth;
+                ProgramSettings.MonthViewWeekCount = weeks;
+            }
+        }
     }
 }
