@@ -112,5 +112,56 @@ namespace Selmezo.Tests
                 ProgramSettings.MonthViewWeekCount = weeks;
             }
         }
+
+        [Fact]
+        public void MonthView_KeepsItsMonthWhenTheFirstDayOfTheWeekChanges()
+        {
+            bool wholeMonth = ProgramSettings.MonthViewWholeMonth;
+            int weeks = ProgramSettings.MonthViewWeekCount;
+            TrayTests.WithMain(main =>
+            {
+                FirstDayOfWeek firstDay = main.CalendarInfo.FirstDayOfWeek;
+                main.CalendarInfo.FirstDayOfWeek = FirstDayOfWeek.Sunday;
+                try
+                {
+                    // Five weeks of December 2026; the navigator's back and forward leave the
+                    // active day at the first shown day, 29 November.
+                    main.CheckMenuItem("5 Weeks");
+                    main.GoToDate(new DateTime(2026, 12, 15));
+                    ControlDateNavigator navigator = TrayTests.Field<ControlDateNavigator>(main.MonthView, "controlDateNavigator");
+                    NavigationToolbar bar = TrayTests.Field<UltraToolbarsManager>(navigator, "ultraToolbarsManager").NavigationToolbar;
+                    bar.NavigateBack(1);
+                    bar.NavigateForward(1);
+                    Assert.Equal(new DateTime(2026, 11, 29), main.MonthView.FirstDisplayedDate);
+
+                    // Tools > Options: the first day of the week Monday, OK.
+                    Timer answer = new Timer { Interval = 200 };
+                    answer.Tick += delegate
+                    {
+                        FormOptions options = Application.OpenForms.OfType<FormOptions>().FirstOrDefault();
+                        if (options != null && options.Visible)
+                        {
+                            answer.Stop();
+                            ((UltraComboEditor)options.Controls.Find("ultraComboEditorFirstDay", true)[0]).Value = "Monday";
+                            ((Button)options.Controls.Find("ultraButtonOK", true)[0]).PerformClick();
+                        }
+                    };
+                    answer.Start();
+                    main.ShowOptions(null);
+                    answer.Dispose();
+
+                    Assert.Equal(new DateTime(2026, 11, 30), main.MonthView.FirstDisplayedDate);
+                    Assert.Equal(new DateTime(2027, 1, 3), main.MonthView.LastDisplayedDate);
+                    Assert.Equal(navigator.StartDate, main.MonthView.FirstDisplayedDate);
+                    Assert.Equal(navigator.EndDate, main.MonthView.LastDisplayedDate);
+                }
+                finally
+                {
+                    main.CalendarInfo.FirstDayOfWeek = firstDay;
+                    ProgramSettings.MonthViewWholeMonth = wholeMonth;
+                    ProgramSettings.MonthViewWeekCount = weeks;
+                }
+            });
+        }
     }
 }
