@@ -279,6 +279,13 @@ namespace Pribedex.Applications.Selmezo
             break;
         }
 
+        // The password is kept with the calendar data, encrypted as FormConnectToData reads it, once
+        // both boxes hold the same 5 or more letters; unticking the box removes it.
+        if (!ultraCheckEditorPassword.Checked)
+          m_calendarInfo.Tag = null;
+        else if (ultraTextEditorDataPassword1.Text.Length >= 5 && ultraTextEditorDataPassword1.Text == ultraTextEditorDataPassword2.Text)
+          m_calendarInfo.Tag = Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(ultraTextEditorDataPassword1.Text, "{ENCRYPTION-KEY-PLACEHOLDER}", true);
+
         TimeSpan startspan = controlTimePickerDropDownStartTime.Value;
         TimeSpan endspan = controlTimePickerDropDownEndTime.Value;
 

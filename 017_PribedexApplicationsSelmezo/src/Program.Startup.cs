@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace Pribedex.Applications.Selmezo
 {
@@ -38,6 +39,22 @@ namespace Pribedex.Applications.Selmezo
                 {
                     SR.CurrentLanguage = english;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Asks for the password when the calendar data the main window loaded is password protected
+        /// (FormConnectToData checks it against CalendarInfo.Tag); false when the user closes it instead.
+        /// </summary>
+        private static bool SignIn()
+        {
+            if (Utilities.MainForm.CalendarInfo.Tag == null)
+            {
+                return true;
+            }
+            using (FormConnectToData signIn = new FormConnectToData())
+            {
+                return signIn.ShowDialog() == DialogResult.OK;
             }
         }
     }

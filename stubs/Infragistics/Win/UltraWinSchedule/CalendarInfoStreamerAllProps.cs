@@ -18,6 +18,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Each owner's tag (as bytes, or null), visibility, lock and header appearance (as bytes, or null), in the order of the owners.</summary>
 		[System.Runtime.Serialization.OptionalField]
 		private List<object[]> ownerData = new List<object[]>();
+		/// <summary>The calendar info's own tag (as bytes, or null).</summary>
+		[System.Runtime.Serialization.OptionalField]
+		private byte[] tag;
 
 		internal CalendarInfoStreamerAllProps( UltraCalendarInfo calendarInfo, CalendarInfoCategories categories )
 		{
@@ -26,6 +29,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.firstDayOfWeek = (int)calendarInfo.FirstDayOfWeek;
 			this.logicalDayOffset = calendarInfo.LogicalDayOffset.Ticks;
 			this.logicalDayDuration = calendarInfo.LogicalDayDuration.Ticks;
+			this.tag = TagToBytes( calendarInfo.Tag );
 			for ( int i = 0; i < calendarInfo.Owners.Count; i++ )
 			{
 				Owner owner = calendarInfo.Owners[ i ];
@@ -46,7 +50,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/// <summary>The tag (the program keeps its calendar data there) or appearance as bytes when it can be serialized, else null.</summary>
+		/// <summary>The tag (the program keeps its calendar data and its password there) or appearance as bytes when it can be serialized, else null.</summary>
 		private static byte[] TagToBytes( object tag )
 		{
 			if ( tag == null || !tag.GetType().IsSerializable )
@@ -74,6 +78,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			calendarInfo.LogicalDayOffset = new TimeSpan( this.logicalDayOffset );
 			if ( this.logicalDayDuration > 0 )
 				calendarInfo.LogicalDayDuration = new TimeSpan( this.logicalDayDuration );
+			calendarInfo.Tag = null;
+			if ( this.tag != null )
+				using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( this.tag ) )
+					calendarInfo.Tag = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
 			for ( int i = 0; i < this.owners.Count; i++ )
 			{
 				string[] o = this.owners[ i ];
