@@ -353,6 +353,27 @@ namespace Infragistics.Win.UltraWinSchedule
 				IEditableActivity activity = ownerContext as IEditableActivity;
 				return activity == null || activity.IsReadOnly;
 			}
+
+			/// <summary>
+			/// An activity's text takes the colours and font the control resolves for the activity
+			/// (its edit appearance); outside edit mode it has no fill, so it sits on the activity's own.
+			/// </summary>
+			public override bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea)
+			{
+				IEditableActivity activity = ownerContext as IEditableActivity;
+				IEmbeddableEditorOwner owner = this.control.GetIEmbeddableEditorOwnerImplementation();
+				if (activity != null && owner != null)
+				{
+					bool editing = owner.IsActivityInEditMode(activity);
+					if (!editing && (requestedProps & AppearancePropFlags.BackColor) != 0)
+					{
+						appearance.BackColor = Color.Transparent;
+						requestedProps &= ~AppearancePropFlags.BackColor;
+					}
+					owner.ResolveEditAppearance(activity, editing, ref appearance, ref requestedProps);
+				}
+				return base.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, area, hotTracking, customArea);
+			}
 		}
 
 		#endregion Shared editing, drag and layout helpers

@@ -1,0 +1,60 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo;
+using Xunit;
+using AppointmentUIElement = Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// The main window's day view draws an event in its calendar's colours, as the month view does.
+    /// </summary>
+    public class DayViewColourTests
+    {
+        [Fact]
+        public void DayView_FillsAnEventWithItsCalendarsColourUnderItsText()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Pribedex.Applications.Selmezo.Utilities.MainForm;
+                Pribedex.Applications.Selmezo.Utilities.MainForm = form;
+                Owner calendar = form.CreateNewCalendar("Orange " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                calendar.HeaderAppearance.BackColor = Color.Orange;
+                calendar.HeaderAppearance.BackGradientStyle = GradientStyle.None;
+                try
+                {
+                    form.Show();
+                    Appointment appointment = form.CreateNewEvent(calendar);
+                    appointment.StartDateTime = DateTime.Today.AddHours(10);
+                    appointment.EndDateTime = DateTime.Today.AddHours(11);
+                    form.CalendarInfo.Appointments.Add(appointment);
+                    // As after the event editor saved it: the event takes its calendar's look.
+                    form.UpdateAppointmentAppearance(appointment);
+                    form.ShowDay(form.CalendarInfo.GetDay(DateTime.Today, true));
+                    Application.DoEvents();
+
+                    UltraDayView dayView = form.DayView.DayView;
+                    dayView.UIElement.VerifyChildElements(true);
+                    UIElement element = dayView.UIElement.GetDescendant(typeof(AppointmentUIElement), appointment);
+                    UIElement subject = element.GetDescendant(typeof(EmbeddableUIElementBase));
+                    using (Bitmap bitmap = new Bitmap(dayView.Width, dayView.Height))
+                    {
+                        dayView.DrawToBitmap(bitmap, new Rectangle(0, 0, dayView.Width, dayView.Height));
+
+                        // Inside the subject's area, below and right of its text.
+                        Assert.Equal(Color.Orange.ToArgb(), bitmap.GetPixel(subject.Rect.Right - 3, subject.Rect.Bottom - 3).ToArgb());
+                    }
+                }
+                finally
+                {
+                    form.Hide();
+                    form.DeleteCalendar(calendar, false, false);
+                    Pribedex.Applications.Selmezo.Utilities.MainForm = previous;
+                }
+            }
+        }
+    }
+}
