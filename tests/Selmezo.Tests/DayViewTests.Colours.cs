@@ -56,5 +56,47 @@ namespace Selmezo.Tests
                 }
             }
         }
+
+        [Fact]
+        public void WeekView_DragFromAnUnselectedEventStartsMovingIt()
+        {
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Pribedex.Applications.Selmezo.Utilities.MainForm;
+                Pribedex.Applications.Selmezo.Utilities.MainForm = form;
+                Owner calendar = form.CreateNewCalendar("Drag " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    form.Show();
+                    Appointment appointment = form.CreateNewEvent(calendar);
+                    appointment.StartDateTime = DateTime.Today.AddHours(10);
+                    appointment.EndDateTime = DateTime.Today.AddHours(11);
+                    form.CalendarInfo.Appointments.Add(appointment);
+                    form.CalendarInfo.SelectedAppointments.Clear();
+                    typeof(FormMain).GetMethod("ProcessViewToolClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { "Week View" });
+                    Application.DoEvents();
+
+                    UltraDayView weekView = form.WeekView.WeekViewCols;
+                    weekView.UIElement.VerifyChildElements(true);
+                    Rectangle rect = weekView.UIElement.GetDescendant(typeof(AppointmentUIElement), appointment).Rect;
+                    Point press = new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
+                    AppointmentDragPhase? phase = null;
+                    weekView.AppointmentsDragging += (sender, e) => { if (phase == null) phase = e.Phase; };
+
+                    // Pressed on the event and moved past the drag threshold, as a drag begins.
+                    weekView.UIElement.ProcessMouseDown(new MouseEventArgs(MouseButtons.Left, 1, press.X, press.Y, 0));
+                    weekView.UIElement.ProcessMouseMove(new MouseEventArgs(MouseButtons.Left, 0, press.X + 20, press.Y, 0));
+                    weekView.UIElement.ProcessMouseUp(new MouseEventArgs(MouseButtons.Left, 1, press.X + 20, press.Y, 0));
+
+                    Assert.Equal(AppointmentDragPhase.Starting, phase);
+                }
+                finally
+                {
+                    form.Hide();
+                    form.DeleteCalendar(calendar, false, false);
+                    Pribedex.Applications.Selmezo.Utilities.MainForm = previous;
+                }
+            }
+        }
     }
 }

@@ -135,9 +135,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		private SelectType selectTypeActivity = SelectType.Extended;
+		private SelectType selectTypeActivity = SelectType.ExtendedAutoDrag;
 
-		/// <summary>How activities are selected with the mouse in the views.</summary>
+		/// <summary>How activities are selected with the mouse in the views (by default a press on one that is not selected selects it and may drag it at once).</summary>
 		public SelectType SelectTypeActivity
 		{
 			get { return this.selectTypeActivity; }
