@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.Printing;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
 using Pribedex.Applications.Selmezo;
 using Xunit;
@@ -10,10 +12,12 @@ using AppointmentUIElement = Infragistics.Win.UltraWinSchedule.DayView.Appointme
 namespace Selmezo.Tests
 {
     /// <summary>
-    /// The main window's day view draws an event in its calendar's colours, as the month view does.
+    /// The main window's day and week views draw an event in its calendar's colours, as the month
+    /// view does, and move it by a drag that starts on it; the weekly print shows what they show.
     /// </summary>
     public class DayViewColourTests
     {
+
         [Fact]
         public void DayView_FillsAnEventWithItsCalendarsColourUnderItsText()
         {
@@ -93,6 +97,56 @@ namespace Selmezo.Tests
                 finally
                 {
                     form.Hide();
+                    form.DeleteCalendar(calendar, false, false);
+                    Pribedex.Applications.Selmezo.Utilities.MainForm = previous;
+                }
+            }
+        }
+
+        [Fact]
+        public void WeeklyPrint_ShowsATaskDueAtMidnightAsTheMonthlyDoes()
+        {
+            // A task due on Monday 14 June 2032 at 00:00, as the task editor saves one due on a
+            // date with its time left at 00:00.
+            DateTime due = new DateTime(2032, 6, 14);
+            System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            // The page of the week as the preview draws it.
+            Func<UltraPrintDocument, Bitmap> firstPage = document => (Bitmap)((System.Collections.Generic.List<Image>)typeof(UltraPrintDocument).GetMethod("RenderPages", field).Invoke(document, null))[0];
+            using (FormMain form = new FormMain())
+            {
+                FormMain previous = Pribedex.Applications.Selmezo.Utilities.MainForm;
+                Pribedex.Applications.Selmezo.Utilities.MainForm = form;
+                Owner calendar = form.CreateNewTaskCalendar("Tasks " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    using (FormPrint print = new FormPrint(form, false, string.Empty))
+                    {
+                        print.Show();
+                        ((UltraComboEditor)typeof(FormPrint).GetField("ultraComboEditorPrintStyle", field).GetValue(print)).Value = FormPrint.PrintStyleType.WEEKLY;
+                        ((UltraCalendarCombo)typeof(FormPrint).GetField("ultraCalendarComboEndDate", field).GetValue(print)).Value = due;
+                        ((UltraCalendarCombo)typeof(FormPrint).GetField("ultraCalendarComboStartDate", field).GetValue(print)).Value = due;
+                        Bitmap empty = firstPage(print.SchedulePrintDocument);
+
+                        Appointment task = new Appointment(due, due);
+                        task.Subject = "Taxes";
+                        task.Owner = calendar;
+                        Pribedex.Applications.Selmezo.Data.TaskData data = new Pribedex.Applications.Selmezo.Data.TaskData();
+                        data.UID = Guid.NewGuid().ToString();
+                        task.Tag = new Pribedex.Applications.Selmezo.Data.SerializableTaskData(data);
+                        form.CalendarInfo.Appointments.Add(task);
+                        Bitmap drawn = firstPage(print.SchedulePrintDocument);
+                        print.Close();
+
+                        int changed = 0;
+                        for (int y = 0; y < drawn.Height; y++)
+                            for (int x = 0; x < drawn.Width; x++)
+                                if (drawn.GetPixel(x, y) != empty.GetPixel(x, y))
+                                    changed++;
+                        Assert.True(changed > 0, "the week's page does not show the task");
+                    }
+                }
+                finally
+                {
                     form.DeleteCalendar(calendar, false, false);
                     Pribedex.Applications.Selmezo.Utilities.MainForm = previous;
                 }

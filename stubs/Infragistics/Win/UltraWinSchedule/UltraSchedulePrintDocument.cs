@@ -744,15 +744,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			return appointments;
 		}
 
-		/// <summary>The texts of the appointments on the date (time and subject), in start order; the daily and weekly styles leave out those outside their hours.</summary>
+		/// <summary>The texts of the appointments on the date (time and subject), in start order: each one the views show on the date, whatever its hour.</summary>
 		private List<string> GetAppointmentTexts(DateTime day)
 		{
 			List<string> lines = new List<string>();
 			foreach (Appointment appointment in this.GetDayAppointments(day))
 			{
-				if (!appointment.AllDayEvent && (this.PrintStyle == SchedulePrintStyle.Daily || this.PrintStyle == SchedulePrintStyle.Weekly) && this.EndTime > this.StartTime
-					&& (appointment.EndDateTime.TimeOfDay < this.StartTime || appointment.StartDateTime.TimeOfDay > this.EndTime) && appointment.StartDateTime.Date == appointment.EndDateTime.Date)
-					continue;
 				lines.Add((appointment.AllDayEvent ? "" : appointment.StartDateTime.ToShortTimeString() + " ") + appointment.Subject);
 			}
 			return lines;
