@@ -39,7 +39,7 @@ namespace Selmezo.Tests
         }
 
         /// <summary>Answers the window of the given kind once it shows while <paramref name="open"/> runs; whether it showed.</summary>
-        private static bool Answer<T>(Action<T> answer, Action open) where T : Form
+        internal static bool Answer<T>(Action<T> answer, Action open) where T : Form
         {
             bool shown = false;
             int ticks = 0;

@@ -65,7 +65,7 @@ namespace Infragistics.Win.UltraWinGrid
 			drawParams.DrawString( rect, header.Caption, false, false );
 		}
 
-		/// <summary>A click on a column header sorts by its column when the layout sorts on header clicks
+		/// <summary>A left click on a column header sorts by its column when the layout sorts on header clicks
 		/// (ascending first, then turning the order round); with SortMulti and Ctrl the column is added to the sort.</summary>
 		protected override void OnClick()
 		{
@@ -73,7 +73,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridColumn column = header != null ? header.Column : null;
 			UltraGridBase grid = this.Control as UltraGridBase;
 			UltraGridUIElement main = this.ControlElement as UltraGridUIElement;
-			if ( ( main != null && main.TakeGroupByDropped() ) || column == null || grid == null || column.Band == null || column.SortIndicator == SortIndicator.Disabled )
+			if ( ( main != null && ( main.TakeGroupByDropped() || main.mouseDownButton != MouseButtons.Left ) ) || column == null || grid == null || column.Band == null || column.SortIndicator == SortIndicator.Disabled )
 				return;
 			HeaderClickAction action = grid.DisplayLayout.Override.HeaderClickAction;
 			if ( action == HeaderClickAction.Default )

@@ -216,16 +216,36 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>InternalGetVisiblePosition.</summary>
+		/// <summary>The column's place among its band's columns in the order they are shown, or -1 without a band.</summary>
 		internal int InternalGetVisiblePosition(  )
 		{
-			return default( int );
+			return this.Band == null ? -1 : this.GetBandColumnsInVisibleOrder( ).IndexOf( this );
 		}
 
-		/// <summary>InternalSetVisiblePosition.</summary>
-		internal void InternalSetVisiblePosition( object a0 = null )
+		/// <summary>Moves the column to the place among its band's columns (the others keep their order); the grid lays itself out again when it moved.</summary>
+		internal void InternalSetVisiblePosition( int position )
 		{
-			
+			List<UltraGridColumn> order = this.GetBandColumnsInVisibleOrder( );
+			int from = order.IndexOf( this );
+			order.Remove( this );
+			int to = Math.Max( 0, Math.Min( position, order.Count ) );
+			order.Insert( to, this );
+			for ( int i = 0; i < order.Count; i++ )
+				order[i].Header.visiblePos = i;
+			if ( from != to && this.Band.Layout != null )
+				this.Band.Layout.DirtyGridElement( true );
+		}
+
+		/// <summary>The band's columns by the positions their headers keep (a column given none after the others), else in the band's order.</summary>
+		private List<UltraGridColumn> GetBandColumnsInVisibleOrder( )
+		{
+			List<UltraGridColumn> order = new List<UltraGridColumn>( this.Band.Columns );
+			order.Sort( delegate( UltraGridColumn a, UltraGridColumn b )
+			{
+				int r = ( (uint)a.Header.visiblePos ).CompareTo( (uint)b.Header.visiblePos );
+				return r != 0 ? r : a.Index.CompareTo( b.Index );
+			} );
+			return order;
 		}
 
 		/// <summary>IsBound (kept as set).</summary>

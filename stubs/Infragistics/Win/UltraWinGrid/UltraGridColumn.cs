@@ -53,8 +53,21 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The position of the column in its band.</summary>
 		public int Index { get { return this.band == null ? -1 : this.band.Columns.IndexOf( this ); } }
 
-		/// <summary>Whether the column is hidden.</summary>
-		public bool Hidden { get; set; }
+		/// <summary>Whether the column is hidden; the grid lays itself out again when it changes.</summary>
+		public bool Hidden
+		{
+			get { return this.hidden; }
+			set
+			{
+				if ( this.hidden == value )
+					return;
+				this.hidden = value;
+				if ( this.band != null && this.band.Layout != null )
+					this.band.Layout.DirtyGridElement( true );
+			}
+		}
+
+		private bool hidden;
 
 		/// <summary>The header of the column.</summary>
 		public ColumnHeader Header { get { if ( this.header == null ) this.header = new ColumnHeader( this ); return this.header; } }

@@ -21,7 +21,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private int topRowIndex;
 		private VScrollBar scrollBar;
 		private UltraGridRow mouseDownRow;
-		private MouseButtons mouseDownButton;
+		/// <summary>The button of the last mouse down (a click that follows is a left click only when it was the left button).</summary>
+		internal MouseButtons mouseDownButton;
 
 		/// <summary>Creates the element of the layout's grid.</summary>
 		public UltraGridUIElement( Control control, UltraGridLayout layout ) : base( control ) { this.layout = layout; }
@@ -492,6 +493,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			UIElement element = this.ElementFromPoint( e.Location );
 			this.groupByDropped = false;
+			this.mouseDownButton = e.Button;
 			if ( e.Button == MouseButtons.Left && this.StartGroupByDrag( element ) )
 			{
 				captureMouseForElement = this;
@@ -501,7 +503,6 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridCell cell = element != null ? element.GetContext( typeof( UltraGridCell ) ) as UltraGridCell : null;
 			UltraGrid grid = this.Control as UltraGrid;
 			this.mouseDownRow = row;
-			this.mouseDownButton = e.Button;
 			if ( row == null || grid == null )
 				return false;
 			if ( grid.CanFocus && !grid.Focused )
