@@ -20,7 +20,7 @@ namespace Pribedex.Applications.Selmezo
     /// FormMain.Calendar.cs, so that this piece builds on its own; the partial methods below are
     /// the places where those pieces join in.
     /// </remarks>
-    public partial class FormMain : Form
+    public partial class FormMain : LocalizableForm
     {
         #region Constants
 
@@ -141,6 +141,8 @@ namespace Pribedex.Applications.Selmezo
             // The bars dock first (across the whole width), the side panes within what they leave.
             this._FormMain_Toolbars_Dock_Area_Top.SendToBack();
             this.statusStrip.SendToBack();
+            // The menus are all made: they take their captions from the language file.
+            InitializeStrings();
 
             m_isInitialized = true;
         }

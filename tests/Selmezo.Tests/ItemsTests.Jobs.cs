@@ -22,7 +22,7 @@ namespace Selmezo.Tests
         private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>Runs a test on a new main window (with its own settings file) that the program's pieces reach as theirs.</summary>
-        private static void WithMainForm(Action<FormMain> test)
+        internal static void WithMainForm(Action<FormMain> test)
         {
             // The screens fill their lists from the language the program loads at start (as in ItemsTests).
             TestLanguage.UseEnglish();
@@ -52,7 +52,7 @@ namespace Selmezo.Tests
             return (T)target.GetType().GetField(name, ANY).GetValue(target);
         }
 
-        private static object Call(object target, string name, params object[] args)
+        internal static object Call(object target, string name, params object[] args)
         {
             MethodInfo method = target.GetType().GetMethods(ANY).First(m => m.Name == name && m.GetParameters().Length == args.Length &&
                 m.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
@@ -64,7 +64,7 @@ namespace Selmezo.Tests
         /// <paramref name="except"/>) to <paramref name="drive"/> and closes it, and answers with OK
         /// the message boxes that open after it (so no modal window is left waiting).
         /// </summary>
-        private static void WithDialog<T>(Action<T> drive, Action action, Form except = null) where T : Form
+        internal static void WithDialog<T>(Action<T> drive, Action action, Form except = null) where T : Form
         {
             bool driven = false;
             using (Timer timer = new Timer())
