@@ -222,6 +222,8 @@ namespace Pribedex.Applications.Selmezo
             int notes = 0;
             foreach (Appointment appointment in m_calendarInfo.Appointments)
             {
+                // An occurrence changed or deleted within its series belongs to the series: it is no item of its own.
+                if (appointment.IsVariance) continue;
                 if (appointment.Tag is SerializableTaskData) tasks++;
                 else if (appointment.Tag is SerializableNoteData) notes++;
                 else events++;

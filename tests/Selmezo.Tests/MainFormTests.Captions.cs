@@ -41,5 +41,37 @@ namespace Selmezo.Tests
                 }
             });
         }
+
+        [Fact]
+        public void StatusBar_ADeletedOccurrenceIsNoExtraEvent()
+        {
+            TrayTests.WithMain(main =>
+            {
+                Owner calendar = main.CreateNewCalendar("Captions " + Guid.NewGuid().ToString("N"), string.Empty, false, false, false);
+                try
+                {
+                    Appointment weekly = main.CreateNewEvent(calendar);
+                    weekly.StartDateTime = DateTime.Today.AddHours(9);
+                    weekly.EndDateTime = DateTime.Today.AddHours(10);
+                    weekly.Recurrence = new AppointmentRecurrence();
+                    weekly.Recurrence.PatternFrequency = RecurrencePatternFrequency.Weekly;
+                    weekly.Recurrence.PatternDaysOfWeek = (RecurrencePatternDaysOfWeek)(1 << (int)DateTime.Today.DayOfWeek);
+                    main.CalendarInfo.Appointments.Add(weekly);
+                    ToolStripItem status = DesktopTests.Field<ToolStripItem>(main, "toolStripStatusLabelStatus");
+                    string before = status.Text;
+                    Appointment second = main.CalendarInfo.GetAppointmentsInRange(DateTime.Today.AddDays(7), DateTime.Today.AddDays(8))
+                        .Cast<Appointment>().Single(a => a.Owner == calendar);
+
+                    Assert.Equal(1, main.DeleteEvents(new[] { second }, false, true).Result);
+
+                    Assert.Contains(main.CalendarInfo.Appointments.Cast<Appointment>(), a => a.IsVariance && a.IsRemoved);
+                    Assert.Equal(before, status.Text);
+                }
+                finally
+                {
+                    main.DeleteCalendar(calendar, false, false);
+                }
+            });
+        }
     }
 }
