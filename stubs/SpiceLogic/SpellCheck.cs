@@ -107,7 +107,8 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 		/// <summary>The English word list the built-in dictionary is (Debian's wamerican package).</summary>
 		private const string ENGLISH_WORD_LIST = "/usr/share/dict/american-english";
 
-		private readonly HashSet<string> m_words = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>The words of the list, each as written ("Brown" and "brown" are two words).</summary>
+		private readonly HashSet<string> m_words = new HashSet<string>();
 		private readonly HashSet<string> m_ignored = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 		public WordDictionary(string path)
@@ -130,7 +131,8 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 
 		public bool Contains(string word)
 		{
-			return m_words.Count == 0 || m_words.Contains(word) || m_ignored.Contains(word) || Regex.IsMatch(word, @"\d");
+			// A word is known as written or in lower case (as a capital at the start of a sentence).
+			return m_words.Count == 0 || m_words.Contains(word) || m_words.Contains(word.ToLowerInvariant()) || m_ignored.Contains(word) || Regex.IsMatch(word, @"\d");
 		}
 
 		public void Ignore(string word) { m_ignored.Add(word); }

@@ -73,5 +73,31 @@ namespace Selmezo.Tests
                 }
             });
         }
+
+        [Fact]
+        public void EventEditor_SpellCheckOffersTheLowerCaseWordOfTheList()
+        {
+            ItemsJobsTests.WithMainForm(main =>
+            {
+                // No dictionary chosen: the built-in English word list, which holds "Brown" and "brown".
+                ProgramSettings.DictionaryFile = "";
+                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Work", string.Empty, false, true, false));
+                using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                {
+                    editor.Show();
+                    object formatted = DesktopTests.Field<object>(DesktopTests.Field<object>(editor, "controlTextEditorDescription"), "controlFormattedTextEditor");
+                    DesktopTests.Field<SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor>(formatted, "winFormHtmlEditor").BodyHtml = "<p>brwon</p>";
+                    List<string> suggestions = null;
+                    ItemsJobsTests.WithDialog<FormSpellChecker>(dialog =>
+                    {
+                        suggestions = new List<string>(dialog.Context.Suggestions);
+                        dialog.Close(true);
+                    }, () => ItemsJobsTests.Call(DesktopTests.Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
+
+                    Assert.Contains("brown", suggestions);
+                    Assert.Contains("Brown", suggestions);
+                }
+            });
+        }
     }
 }
