@@ -226,6 +226,8 @@ namespace Selmezo.Tests
         [Fact]
         public void FileMenuOpensTheArchiveWindowOnTheUnlockedCalendars()
         {
+            // The menus are captioned from the language file.
+            TestLanguage.UseEnglish();
             using (FormMain main = NewMainWindow())
             using (Timer timer = new Timer())
             {
@@ -255,7 +257,7 @@ namespace Selmezo.Tests
                 // The File menu fills its items as it opens.
                 ToolStripDropDownItem fileMenu = (ToolStripDropDownItem)FindMenuItem(main, "File");
                 fileMenu.ShowDropDown();
-                ToolStripItem item = FindMenuItem(fileMenu.DropDownItems, "Archive Old Data...");
+                ToolStripItem item = FindMenuItem(fileMenu.DropDownItems, SR.GetString("ARCHIVE_OLD_DATA"));
                 fileMenu.HideDropDown();
                 Assert.NotNull(item);
                 item.PerformClick();

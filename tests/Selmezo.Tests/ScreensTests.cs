@@ -159,6 +159,8 @@ namespace Selmezo.Tests
         [Fact]
         public void GoToDate_FromTheMainWindowsViewMenuShowsTheChosenDay()
         {
+            // The menus are captioned from the language file.
+            TestLanguage.UseEnglish();
             using (FormMain main = new FormMain())
             using (Timer timer = new Timer())
             {
@@ -184,7 +186,7 @@ namespace Selmezo.Tests
                 // The View menu fills its items as it opens.
                 ToolStripDropDownItem viewMenu = (ToolStripDropDownItem)FindMenuItem(main, "View");
                 viewMenu.ShowDropDown();
-                ToolStripItem item = FindMenuItem(viewMenu.DropDownItems, "Go To Date");
+                ToolStripItem item = FindMenuItem(viewMenu.DropDownItems, SR.GetString("GO_TO_DATE"));
                 viewMenu.HideDropDown();
                 Assert.NotNull(item);
                 item.PerformClick();

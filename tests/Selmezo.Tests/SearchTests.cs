@@ -213,7 +213,7 @@ namespace Selmezo.Tests
             WithMain(main =>
             {
                 LanguageFile english = UseEnglish();
-                ToolStripItem item = FindMenuItem(main, "Translation Editor");
+                ToolStripItem item = FindMenuItem(main, SR.GetString("TRANSLATION_EDITOR"));
                 Assert.NotNull(item);
                 item.PerformClick();
                 FormTranslationEditor editor = Application.OpenForms.OfType<FormTranslationEditor>().SingleOrDefault();

@@ -92,12 +92,14 @@ namespace Selmezo.Tests
         [Fact]
         public void AddGoogleTasks_TheSignInRefusesWithNoSecretsToSignInWith()
         {
+            // The menus are captioned from the language file.
+            TestLanguage.UseEnglish();
             using (ErrorLog log = new ErrorLog())
             using (FormMain main = new FormMain())
             {
                 using (Drive<FormAddGoogleTasks>((screen, ticks) => ticks >= 10))
                 {
-                    ClickMenu(main, "File", "Add Google Tasks");
+                    ClickMenu(main, "File", SR.GetString("ADD_GOOGLE_TASKS"));
                 }
 
                 Assert.Contains("Selmezo: InvalidOperationException: " + SR.GetString("UNABLE_TO_CONNECT_TO_GOOGLE_CALENDAR"), log.Text);

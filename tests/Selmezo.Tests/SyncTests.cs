@@ -486,6 +486,8 @@ namespace Selmezo.Tests
         [Fact]
         public void AddGoogleCalendar_TheSignInRefusesAndTheScreenClosesWithoutACalendar()
         {
+            // The menus are captioned from the language file.
+            TestLanguage.UseEnglish();
             GoogleCalendar.ResetAuthentication();
             using (FormMain main = new FormMain())
             {
@@ -498,7 +500,7 @@ namespace Selmezo.Tests
                     return true;
                 }))
                 {
-                    ClickMenu(main, "File", "Add Google Calendar");
+                    ClickMenu(main, "File", SR.GetString("ADD_GOOGLE_CALENDAR"));
                 }
 
                 Assert.NotNull(message);
@@ -511,6 +513,8 @@ namespace Selmezo.Tests
         [Fact]
         public void AddGoogleTasks_TheSignInRefusesAndNoTaskListIsOffered()
         {
+            // The menus are captioned from the language file.
+            TestLanguage.UseEnglish();
             using (ErrorLog log = new ErrorLog())
             using (FormMain main = new FormMain())
             {
@@ -524,7 +528,7 @@ namespace Selmezo.Tests
                     return true;
                 }))
                 {
-                    ClickMenu(main, "File", "Add Google Tasks");
+                    ClickMenu(main, "File", SR.GetString("ADD_GOOGLE_TASKS"));
                 }
 
                 Assert.Equal(0, offered);
