@@ -94,6 +94,8 @@ namespace Pribedex.Applications.Selmezo
             form.Activate();
             if (!mini)
             {
+                // Made and shown, it is set up: its day count, tab, tooltip and place handlers run from now on.
+                m_desktopCalendar.Initialized = true;
                 // Shown, it lists the tasks and shows what the main window's status bar shows.
                 m_desktopCalendar.RefreshTaskList();
                 UpdateStatusBar();
