@@ -65,7 +65,8 @@ namespace Pribedex.Applications.Selmezo
 
         /// <summary>
         /// Runs what a program start shows once the window is up: the configuration wizard on a
-        /// first start (until it has run once) and the update check when the settings make it due.
+        /// first start (until it has run once), the desktop calendar (full or mini) when it was open
+        /// at the last exit, and the update check when the settings make it due.
         /// </summary>
         public void RunStartScreens()
         {
@@ -74,6 +75,10 @@ namespace Pribedex.Applications.Selmezo
                 if (!ProgramSettings.WizardExecuted)
                 {
                     ShowConfigurationWizard();
+                }
+                if (ProgramSettings.DesktopCalendarEnabled)
+                {
+                    ShowDesktopCalendar(ProgramSettings.DesktopCalendarMiniMode);
                 }
                 if (IsUpdateCheckDue(DateTime.Now))
                 {

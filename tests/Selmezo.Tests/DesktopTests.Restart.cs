@@ -48,5 +48,35 @@ namespace Selmezo.Tests
                 ProgramSettings.WeekViewIsActiveDesktop = weekActive;
             }
         }
+
+        [Fact]
+        public void MiniDesktopCalendarOpenAtExitComesBackAtStart()
+        {
+            bool wizard = ProgramSettings.WizardExecuted, updates = ProgramSettings.CheckForUpdates;
+            bool enabled = ProgramSettings.DesktopCalendarEnabled, mini = ProgramSettings.DesktopCalendarMiniMode;
+            ProgramSettings.WizardExecuted = true;
+            ProgramSettings.CheckForUpdates = false;
+            // Open in mini mode when the program last closed.
+            FormMain first = DesktopTests.NewMainForm();
+            first.ShowDesktopCalendar(true);
+            first.Dispose();
+            FormMain form = DesktopTests.NewMainForm();
+            try
+            {
+                // The start, as the program runs it once the main window is shown.
+                form.Show();
+                form.RunStartScreens();
+                Assert.True(TestWait.Until(() => form.MiniDesktopCalendar.Visible, 5));
+                Assert.False(form.DesktopCalendar.Visible);
+            }
+            finally
+            {
+                form.Dispose();
+                ProgramSettings.WizardExecuted = wizard;
+                ProgramSettings.CheckForUpdates = updates;
+                ProgramSettings.DesktopCalendarEnabled = enabled;
+                ProgramSettings.DesktopCalendarMiniMode = mini;
+            }
+        }
     }
 }
