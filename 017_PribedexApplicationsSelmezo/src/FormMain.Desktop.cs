@@ -46,6 +46,8 @@ namespace Pribedex.Applications.Selmezo
                     undoStack.EnableUndoChanged += followUndo;
                     desktop.Disposed += delegate { undoStack.EnableUndoChanged -= followUndo; };
                     desktop.UpdateUndo(undoStack);
+                    // It goes with the main window, on the window's thread (nothing else closes it at exit).
+                    this.Disposed += delegate { desktop.Dispose(); };
                 }
                 return m_desktopCalendar;
             }

@@ -78,5 +78,63 @@ namespace Selmezo.Tests
                 ProgramSettings.DesktopCalendarMiniMode = mini;
             }
         }
+
+        [Fact]
+        public void ClosingTheMainWindowDisposesTheDesktopCalendarsHostedControlsOnItsThread()
+        {
+            FormMain form = DesktopTests.NewMainForm();
+            string file = Path.Combine(form.DataFolder, FormMain.CALENDAR_INFO_FILE);
+            byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            bool enabled = ProgramSettings.DesktopCalendarEnabled, mini = ProgramSettings.DesktopCalendarMiniMode;
+            try
+            {
+                form.Show();
+                FormDesktopCalendar desktop = form.DesktopCalendar;
+                // The status bar's link and the toolbar's opacity slider stand in tool strip items: those of the
+                // window as made, and as shown (its toolbars are built again as it is shown).
+                Control top = DesktopTests.Field<Control>(desktop, "_FormDesktopCalendar_Toolbars_Dock_Area_Top");
+                Func<IEnumerable<ToolStripControlHost>> shownHosts = () => DesktopTests.Field<UltraStatusBar>(desktop, "ultraStatusBar").Items.OfType<ToolStripControlHost>()
+                    .Concat(top.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripControlHost>())).ToList();
+                List<ToolStripControlHost> hosts = shownHosts().ToList();
+                form.ShowDesktopCalendar(false);
+                TestWait.Until(() => false, 1);
+                hosts.AddRange(shownHosts());
+
+                // The user closes the main window.
+                form.Close();
+                Assert.True(form.IsDisposed);
+                Assert.All(hosts, host => Assert.True(host.IsDisposed, host.Control.Name));
+                Assert.True(desktop.IsDisposed);
+            }
+            finally
+            {
+                form.Dispose();
+                DesktopTests.PutBack(file, before);
+                ProgramSettings.DesktopCalendarEnabled = enabled;
+                ProgramSettings.DesktopCalendarMiniMode = mini;
+            }
+        }
+
+        [Fact]
+        public void ClosingTheContactEditorDisposesItsAddressDropDown()
+        {
+            FormMain form = DesktopTests.NewMainForm();
+            try
+            {
+                FormContactEditor editor = new FormContactEditor(form, form.Contacts, ContactList.CreateNewContact());
+                editor.Show();
+                UltraDropDownButton button = (UltraDropDownButton)editor.Controls.Find("ultraDropDownButtonAddress", true).Single();
+                button.DropDown();
+                Application.DoEvents();
+                UltraPopupControlContainer popup = (UltraPopupControlContainer)button.PopupItem;
+                popup.Close();
+                editor.Dispose();
+                Assert.True(popup.PopupControl.IsDisposed);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }

@@ -47,20 +47,32 @@ namespace Infragistics.Win.Misc
 					return;
 			}
 			this.Close();
-			this.dropDown = new ToolStripDropDown();
-			this.dropDown.Padding = Padding.Empty;
+			// one drop-down (with the host of the control), made on the first show and disposed of with the container
+			if (this.dropDown == null)
+			{
+				this.dropDown = new ToolStripDropDown();
+				this.dropDown.Padding = Padding.Empty;
+				ToolStripControlHost host = new ToolStripControlHost(this.PopupControl);
+				host.Margin = Padding.Empty;
+				host.Padding = Padding.Empty;
+				this.dropDown.Items.Add(host);
+				this.dropDown.Closed += delegate
+				{
+					if (this.Closed != null)
+						this.Closed(this, EventArgs.Empty);
+				};
+			}
 			// the popup control is kept hidden on its form until it drops down
 			this.PopupControl.Visible = true;
-			ToolStripControlHost host = new ToolStripControlHost(this.PopupControl);
-			host.Margin = Padding.Empty;
-			host.Padding = Padding.Empty;
-			this.dropDown.Items.Add(host);
-			this.dropDown.Closed += delegate
-			{
-				if (this.Closed != null)
-					this.Closed(this, EventArgs.Empty);
-			};
 			this.dropDown.Show(owner, location);
+		}
+
+		/// <summary>Disposes of the drop-down, its host and the control with the container (its form's components, on the window's thread).</summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.dropDown != null)
+				this.dropDown.Dispose();
+			base.Dispose(disposing);
 		}
 
 		/// <summary>Shows the popup control at the cursor.</summary>

@@ -38,17 +38,23 @@ namespace Infragistics.Win.UltraWinEditors
 			if (this.Control == null || this.Owner == null)
 				return;
 			this.CloseUp();
-			this.dropDown = new ToolStripDropDown();
-			this.dropDown.Padding = Padding.Empty;
-			ToolStripControlHost host = new ToolStripControlHost(this.Control);
-			host.Margin = Padding.Empty;
-			host.Padding = Padding.Empty;
-			this.dropDown.Items.Add(host);
-			this.dropDown.Closed += delegate
+			// one drop-down (with the host of the control), made on the first drop and disposed of with the editor on its thread
+			if (this.dropDown == null)
 			{
-				if (this.AfterCloseUp != null)
-					this.AfterCloseUp(this, EventArgs.Empty);
-			};
+				this.dropDown = new ToolStripDropDown();
+				this.dropDown.Padding = Padding.Empty;
+				ToolStripControlHost host = new ToolStripControlHost(this.Control);
+				host.Margin = Padding.Empty;
+				host.Padding = Padding.Empty;
+				this.dropDown.Items.Add(host);
+				this.dropDown.Closed += delegate
+				{
+					if (this.AfterCloseUp != null)
+						this.AfterCloseUp(this, EventArgs.Empty);
+				};
+				ToolStripDropDown made = this.dropDown;
+				this.Owner.Disposed += delegate { made.Dispose(); };
+			}
 			int x = this.RightAlignDropDown == DefaultableBoolean.True ? this.Owner.Width - this.Control.Width : 0;
 			this.dropDown.Show(this.Owner, new System.Drawing.Point(x, this.Owner.Height));
 		}

@@ -7,6 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class ControlContainerTool : ToolBase
 	{
 		private Control control;
+		private ToolStripControlHost host;
 
 		/// <summary>Creates a control container tool with a key.</summary>
 		public ControlContainerTool(string key) : base(key) { }
@@ -47,7 +48,11 @@ namespace Infragistics.Win.UltraWinToolbars
 				return new ToolStripLabel();
 			// the control may be kept hidden on its form: it shows on the tool
 			c.Visible = true;
-			return new ToolStripControlHost(c);
+			// one host moves from strip to strip as the toolbars are rebuilt and goes with the last strip on the
+			// window's thread (a host let go would dispose of the control from the finalizer thread)
+			if (this.host == null || this.host.IsDisposed || this.host.Control != c)
+				this.host = new ToolStripControlHost(c);
+			return this.host;
 		}
 
 		internal override void UpdateItem(ToolStripItem item)
