@@ -46,6 +46,8 @@ namespace Pribedex.Applications.Selmezo
                     undoStack.EnableUndoChanged += followUndo;
                     desktop.Disposed += delegate { undoStack.EnableUndoChanged -= followUndo; };
                     desktop.UpdateUndo(undoStack);
+                    // It goes with the main window, on the window's thread (nothing else closes it at exit).
+                    this.Disposed += delegate { desktop.Dispose(); };
                 }
                 return m_desktopCalendar;
             }
@@ -94,6 +96,8 @@ namespace Pribedex.Applications.Selmezo
             form.Activate();
             if (!mini)
             {
+                // Made and shown, it is set up: its day count, tab, tooltip and place handlers run from now on.
+                m_desktopCalendar.Initialized = true;
                 // Shown, it lists the tasks and shows what the main window's status bar shows.
                 m_desktopCalendar.RefreshTaskList();
                 UpdateStatusBar();
