@@ -13,6 +13,9 @@ namespace Pribedex.Applications.Selmezo
         private FormDesktopCalendar m_desktopCalendar = null;
         private FormDesktopCalendarMini m_miniDesktopCalendar = null;
 
+        /// <summary>The desktop calendar's pane layout file, in the settings folder.</summary>
+        public const string DESKTOP_CALENDAR_LAYOUT_FILE = "DesktopCalendarLayout.xml";
+
         #endregion
 
         #region Properties
@@ -33,6 +36,7 @@ namespace Pribedex.Applications.Selmezo
                     {
                         m_desktopCalendar.Bounds = place;
                     }
+                    m_desktopCalendar.DockingFile = System.IO.Path.Combine(ProgramSettings.SettingsFolder, DESKTOP_CALENDAR_LAYOUT_FILE);
                     m_desktopCalendar.MainForm = this;
                     m_desktopCalendar.CalendarInfo = m_calendarInfo;
                     m_desktopCalendar.SwitchToMiniMode += delegate { ShowDesktopCalendar(true); };
@@ -118,6 +122,17 @@ namespace Pribedex.Applications.Selmezo
             }
             ProgramSettings.DesktopCalendarEnabled = false;
             m_desktopCalendar.Hide();
+        }
+
+        /// <summary>
+        /// Writes the desktop calendar's pane layout once it was shown (and so read its layout).
+        /// </summary>
+        private void SaveDesktopCalendarLayout()
+        {
+            if (m_desktopCalendar != null && !m_desktopCalendar.IsDisposed && m_desktopCalendar.IsHandleCreated)
+            {
+                m_desktopCalendar.SaveSettings(System.IO.Path.Combine(ProgramSettings.SettingsFolder, DESKTOP_CALENDAR_LAYOUT_FILE));
+            }
         }
 
         #endregion

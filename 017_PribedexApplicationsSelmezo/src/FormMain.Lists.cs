@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 
@@ -26,6 +27,13 @@ namespace Pribedex.Applications.Selmezo
         private const string LIST_ITEM_MENU = "List Item Menu";
         private static readonly string[] LIST_ITEM_COMMANDS = { "Open", "Delete" };
 
+        /// <summary>The layout files of the lists (columns' order, width, sort and grouping) and of the contact list's panes, in the settings folder.</summary>
+        public const string EVENT_LIST_LAYOUT_FILE = "EventListLayout.xml";
+        public const string TASK_LIST_LAYOUT_FILE = "TaskListLayout.xml";
+        public const string NOTE_LIST_LAYOUT_FILE = "NoteListLayout.xml";
+        public const string CONTACT_LIST_LAYOUT_FILE = "ContactListLayout.xml";
+        public const string CONTACT_LIST_PANES_LAYOUT_FILE = "ContactListPanesLayout.xml";
+
         #endregion
 
         #region Joining pieces
@@ -50,6 +58,7 @@ namespace Pribedex.Applications.Selmezo
                 // Each list takes the custom fields as columns before its layout is applied (new ones stay hidden until chosen).
                 m_formEventListView.ListView.UpdateCustomFields();
                 // Each list applies its layout settings before Initialize, as the link and task browser windows do.
+                m_formEventListView.ListView.LayoutFileNameEvents = Path.Combine(ProgramSettings.SettingsFolder, EVENT_LIST_LAYOUT_FILE);
                 m_formEventListView.ListView.LoadLayoutEvents();
                 m_formEventListView.ListView.Initialize();
 
@@ -59,6 +68,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formTaskListView.ListView.CalendarInfo = m_calendarInfo;
                 ShowListWindow(m_formTaskListView);
                 m_formTaskListView.ListView.UpdateCustomFields();
+                m_formTaskListView.ListView.LayoutFileNameTasks = Path.Combine(ProgramSettings.SettingsFolder, TASK_LIST_LAYOUT_FILE);
                 m_formTaskListView.ListView.LoadLayoutTasks();
                 m_formTaskListView.ListView.Initialize();
 
@@ -68,6 +78,7 @@ namespace Pribedex.Applications.Selmezo
                 m_formNoteListView.ListView.CalendarInfo = m_calendarInfo;
                 ShowListWindow(m_formNoteListView);
                 m_formNoteListView.ListView.UpdateCustomFields();
+                m_formNoteListView.ListView.LayoutFileNameNotes = Path.Combine(ProgramSettings.SettingsFolder, NOTE_LIST_LAYOUT_FILE);
                 m_formNoteListView.ListView.LoadLayoutNotes();
                 m_formNoteListView.ListView.Initialize();
 
@@ -77,7 +88,9 @@ namespace Pribedex.Applications.Selmezo
                 m_formContactListView.ListViewDistributions.Contacts = m_contacts;
                 m_formContactListView.ListViewDistributions.Synchronizer = this.Synchronizer;
                 ShowListWindow(m_formContactListView);
+                m_formContactListView.LoadLayout(Path.Combine(ProgramSettings.SettingsFolder, CONTACT_LIST_PANES_LAYOUT_FILE));
                 m_formContactListView.ListViewContacts.UpdateCustomFields();
+                m_formContactListView.ListViewContacts.LayoutFileName = Path.Combine(ProgramSettings.SettingsFolder, CONTACT_LIST_LAYOUT_FILE);
                 m_formContactListView.ListViewContacts.LoadLayout();
                 m_formContactListView.ListViewContacts.Initialize();
                 // The contact list shows the contacts loaded with the data (later changes come through its events).
@@ -253,6 +266,20 @@ namespace Pribedex.Applications.Selmezo
             m_formNoteListView.ListView.ResetSearchHistory();
             m_formContactListView.ListViewContacts.ResetSearchHistory();
             return true;
+        }
+
+        /// <summary>
+        /// Writes the lists' layouts and the contact list's panes into the files named at the start.
+        /// </summary>
+        private void SaveListLayouts()
+        {
+            if (m_formContactListView == null)
+                return;
+            m_formEventListView.ListView.SaveEventsLayout();
+            m_formTaskListView.ListView.SaveTasksLayout();
+            m_formNoteListView.ListView.SaveNotesLayout();
+            m_formContactListView.ListViewContacts.SaveLayout();
+            m_formContactListView.SaveLayout(Path.Combine(ProgramSettings.SettingsFolder, CONTACT_LIST_PANES_LAYOUT_FILE));
         }
 
         /// <summary>

@@ -602,8 +602,11 @@ namespace Pribedex.Applications.Selmezo
                 m_locations.FileName = Path.Combine(folder, LOCATIONS_FILE);
                 m_locations.Save();
 
+                // The lists' and the desktop calendar's layouts go to the settings folder with the settings.
+                SaveListLayouts();
                 SaveProgramData(folder);
                 SaveCalendarData();
+                SaveDesktopCalendarLayout();
             }
             catch (Exception ex)
             {

@@ -33,10 +33,15 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>InitializeFrom.</summary>
+		/// <summary>Gives each band the settings of the loaded band (of a saved layout's bands) of its key.</summary>
 		internal void InitializeFrom( object a0 = null, object a1 = null )
 		{
-			
+			BandsCollection source = a0 as BandsCollection;
+			if ( source == null )
+				return;
+			foreach ( UltraGridBand band in source )
+				if ( this[band.Key] != null )
+					this[band.Key].InitializeFrom( band );
 		}
 	}
 }

@@ -13,9 +13,27 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The group-by box above the grid where headers are dropped to group rows.
 	/// </summary>
-	public partial class GroupByBox : SubObjectBase
+	[Serializable]
+	public partial class GroupByBox : SubObjectBase, System.Runtime.Serialization.ISerializable
 	{
 		private bool hidden;
+
+		/// <summary>Creates the box (shown).</summary>
+		public GroupByBox()
+		{
+		}
+
+		/// <summary>Reads the box of a saved layout: whether it is hidden.</summary>
+		protected GroupByBox( System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context )
+		{
+			this.hidden = info.GetBoolean( "Hidden" );
+		}
+
+		/// <summary>Writes whether the box is hidden into the saved layout.</summary>
+		void System.Runtime.Serialization.ISerializable.GetObjectData( System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context )
+		{
+			info.AddValue( "Hidden", this.hidden );
+		}
 
 		/// <summary>Whether the box is hidden, resolved.</summary>
 		internal bool HiddenResolved { get { return this.hidden; } }

@@ -343,10 +343,10 @@ namespace Infragistics.Win.UltraWinGrid
 			return default( bool );
 		}
 
-		/// <summary>ShouldSerializeBands.</summary>
+		/// <summary>Whether the layout has bands to save.</summary>
 		internal bool ShouldSerializeBands(  )
 		{
-			return default( bool );
+			return this.Bands.Count > 0;
 		}
 
 		/// <summary>ShouldSerializeBorderStyle.</summary>
@@ -451,10 +451,10 @@ namespace Infragistics.Win.UltraWinGrid
 			return default( bool );
 		}
 
-		/// <summary>ShouldSerializeGroupByBox.</summary>
+		/// <summary>Whether the layout has a group-by box to save (whether it is shown).</summary>
 		internal bool ShouldSerializeGroupByBox(  )
 		{
-			return default( bool );
+			return this.groupByBox != null;
 		}
 
 		/// <summary>ShouldSerializeInterBandSpacing.</summary>
