@@ -47,12 +47,13 @@ namespace Selmezo.Tests
                 try
                 {
                     // The user shows the event list's group-by box, groups it by location and widens its title, widens the
-                    // task and note columns, sorts the contacts by company alone (descending) and widens the distribution lists pane.
+                    // task and note columns, moves the task column first, sorts the contacts by company alone (descending) and widens the distribution lists pane.
                     UltraGrid events = DesktopTests.Field<UltraGrid>(first.EventListView.ListView, "ultraGridEvents");
                     ((GroupByBox)typeof(UltraGridLayout).GetProperty("GroupByBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(events.DisplayLayout)).Hidden = false;
                     events.Rows.Band.SortedColumns.Add("Location", false, true);
                     WIDTH.SetValue(Column(first.EventListView.ListView, "ultraGridEvents", "Title"), 333);
                     WIDTH.SetValue(Column(first.TaskListView.ListView, "ultraGridTasks", "Task"), 321);
+                    Column(first.TaskListView.ListView, "ultraGridTasks", "Task").Header.VisiblePosition = 0;
                     WIDTH.SetValue(Column(first.NoteListView.ListView, "ultraGridNotes", "Note"), 312);
                     SortedColumnsCollection contactsSort = DesktopTests.Field<UltraGrid>(first.ContactListView.ListViewContacts, "ultraGridContacts").Rows.Band.SortedColumns;
                     contactsSort.Clear();
@@ -77,6 +78,7 @@ namespace Selmezo.Tests
                     Assert.True((bool)GROUP_BY.GetValue(events.Rows.Band.SortedColumns[0]));
                     Assert.Equal(333, WIDTH.GetValue(Column(second.EventListView.ListView, "ultraGridEvents", "Title")));
                     Assert.Equal(321, WIDTH.GetValue(Column(second.TaskListView.ListView, "ultraGridTasks", "Task")));
+                    Assert.Equal(0, Column(second.TaskListView.ListView, "ultraGridTasks", "Task").Header.VisiblePosition);
                     Assert.Equal(312, WIDTH.GetValue(Column(second.NoteListView.ListView, "ultraGridNotes", "Note")));
                     UltraGridColumn company = Column(second.ContactListView.ListViewContacts, "ultraGridContacts", "Company");
                     Assert.Equal(new[] { company }, DesktopTests.Field<UltraGrid>(second.ContactListView.ListViewContacts, "ultraGridContacts").Rows.Band.SortedColumns);
