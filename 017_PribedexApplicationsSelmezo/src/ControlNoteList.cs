@@ -85,9 +85,14 @@ namespace Pribedex.Applications.Selmezo
       }
     }
 
+    /// <summary>
+    /// Whether the list answers its own events: false while processing is switched off or
+    /// while a change of its own (marked with AddCurrentProcessing) runs, so the range combo's
+    /// handler setting the date combos is not taken as the user's edit of a range.
+    /// </summary>
     public bool ProcessEvents
     {
-      get { return m_processEvents; }
+      get { return m_processEvents && m_processingInProgress.Count == 0; }
       set
       {
         m_processEvents = value;
