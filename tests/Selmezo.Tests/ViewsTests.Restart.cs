@@ -1,5 +1,5 @@
-// The event list's date range and the views' weeks and time slot lengths after a restart, the
-// event list's month ranges, and the month view after the first day of the week changes.
+// The event and note lists' date ranges and the views' weeks and time slot lengths after a restart, the
+// lists' month ranges, and the month view after the first day of the week changes.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,51 +23,67 @@ namespace Selmezo.Tests
         /// The user's picks are saved as the main window saves them when it closes, and read again
         /// as the program reads them when it starts.
         /// </summary>
-        internal static void Restart(FormMain main)
+        private static void Restart(FormMain main)
         {
             main.SaveSettingsAndData();
             ProgramSettings.Load();
         }
 
-        [Fact]
-        public void EventList_AllDatesComesBackAfterARestart()
+        /// <summary>The note list's date range box (Lists, Note List).</summary>
+        private static UltraComboEditor NoteRangeBox(FormMain main)
         {
-            string range = ProgramSettings.ViewEventListRange;
+            return TrayTests.Field<UltraComboEditor>(main.NoteListView.ListView, "ultraComboEditorShowRangeNotes");
+        }
+
+        [Fact]
+        public void EventAndNoteLists_AllDatesComesBackAfterARestart()
+        {
+            string range = ProgramSettings.ViewEventListRange, noteRange = ProgramSettings.ViewNoteListRange;
             try
             {
                 TrayTests.WithMain(main =>
                 {
                     RangeBox(main).Value = "All dates";
+                    NoteRangeBox(main).Value = "All dates";
                     Restart(main);
                 });
                 TrayTests.WithMain(main =>
                 {
                     Assert.Equal("All dates", RangeBox(main).Value);
                     Assert.Equal("All dates", ProgramSettings.ViewEventListRange);
+                    Assert.Equal("All dates", NoteRangeBox(main).Value);
+                    Assert.Equal("All dates", ProgramSettings.ViewNoteListRange);
                 });
             }
             finally
             {
                 ProgramSettings.ViewEventListRange = range;
+                ProgramSettings.ViewNoteListRange = noteRange;
             }
         }
 
         [Fact]
-        public void EventList_ThisCalendarMonthRunsFromItsFirstToItsLastDay()
+        public void EventAndNoteLists_ThisCalendarMonthRunsFromItsFirstToItsLastDay()
         {
-            string range = ProgramSettings.ViewEventListRange;
+            string range = ProgramSettings.ViewEventListRange, noteRange = ProgramSettings.ViewNoteListRange;
             DateTime start = ProgramSettings.ViewEventListStartDate, end = ProgramSettings.ViewEventListEndDate;
+            DateTime noteStart = ProgramSettings.ViewNoteListStartDate, noteEnd = ProgramSettings.ViewNoteListEndDate;
             try
             {
                 TrayTests.WithMain(main =>
                 {
                     RangeBox(main).Value = "This calendar month";
+                    NoteRangeBox(main).Value = "This calendar month";
 
                     DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                     Assert.Equal("This calendar month", RangeBox(main).Value);
                     Assert.Equal(first, ProgramSettings.ViewEventListStartDate);
                     Assert.Equal(first.AddMonths(1).AddSeconds(-1), ProgramSettings.ViewEventListEndDate);
                     Assert.Equal(first.AddMonths(1).AddDays(-1), ((DateTime)TrayTests.Field<UltraCalendarCombo>(main.EventListView.ListView, "ultraCalendarComboEndDateEvents").Value).Date);
+                    Assert.Equal("This calendar month", NoteRangeBox(main).Value);
+                    Assert.Equal(first, ProgramSettings.ViewNoteListStartDate);
+                    Assert.Equal(first.AddMonths(1).AddSeconds(-1), ProgramSettings.ViewNoteListEndDate);
+                    Assert.Equal(first.AddMonths(1).AddDays(-1), ((DateTime)TrayTests.Field<UltraCalendarCombo>(main.NoteListView.ListView, "ultraCalendarComboEndDateNotes").Value).Date);
                 });
             }
             finally
@@ -75,6 +91,9 @@ namespace Selmezo.Tests
                 ProgramSettings.ViewEventListRange = range;
                 ProgramSettings.ViewEventListStartDate = start;
                 ProgramSettings.ViewEventListEndDate = end;
+                ProgramSettings.ViewNoteListRange = noteRange;
+                ProgramSettings.ViewNoteListStartDate = noteStart;
+                ProgramSettings.ViewNoteListEndDate = noteEnd;
             }
         }
 
