@@ -50,6 +50,33 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void DesktopCalendarOpensOnTheTabActiveAtTheLastExit()
+        {
+            bool dayActive = ProgramSettings.DayViewIsActiveDesktop, weekActive = ProgramSettings.WeekViewIsActiveDesktop;
+            bool monthActive = ProgramSettings.MonthViewIsActiveDesktop;
+            // The Day tab was active when the program last closed.
+            ProgramSettings.DayViewIsActiveDesktop = true;
+            ProgramSettings.WeekViewIsActiveDesktop = false;
+            ProgramSettings.MonthViewIsActiveDesktop = false;
+            FormMain form = DesktopTests.NewMainForm();
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                TestWait.Until(() => false, 1);
+                Assert.True(form.DesktopCalendar.IsDayViewActive);
+                Assert.False(form.DesktopCalendar.IsMonthViewActive);
+                Assert.True(ProgramSettings.DayViewIsActiveDesktop);
+            }
+            finally
+            {
+                form.Dispose();
+                ProgramSettings.DayViewIsActiveDesktop = dayActive;
+                ProgramSettings.WeekViewIsActiveDesktop = weekActive;
+                ProgramSettings.MonthViewIsActiveDesktop = monthActive;
+            }
+        }
+
+        [Fact]
         public void MiniDesktopCalendarOpenAtExitComesBackAtStart()
         {
             bool wizard = ProgramSettings.WizardExecuted, updates = ProgramSettings.CheckForUpdates;

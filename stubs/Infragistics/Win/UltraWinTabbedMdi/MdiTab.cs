@@ -30,6 +30,8 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		/// <summary>Activates the tab's form.</summary>
 		public void Activate()
 		{
+			if (!this.Form.IsHandleCreated)
+				this.manager.PendingActiveTab = this;
 			this.Form.Activate();
 			this.manager.OnChildActivated(this.Form);
 		}

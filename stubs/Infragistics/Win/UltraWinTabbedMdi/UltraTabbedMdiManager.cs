@@ -44,6 +44,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				if (this.mdiParent != null)
 				{
 					this.mdiParent.MdiChildActivate -= this.OnMdiChildActivate;
+					this.mdiParent.Shown -= this.OnMdiParentShown;
 					if (this.tabStrip != null)
 					{
 						this.mdiParent.Controls.Remove(this.tabStrip);
@@ -66,6 +67,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 					if (this.mdiClient != null)
 						this.mdiClientSubclasser = new MdiClientSubclasser(this, this.mdiClient);
 					value.MdiChildActivate += this.OnMdiChildActivate;
+					value.Shown += this.OnMdiParentShown;
 					this.tabStrip = new ToolStrip();
 					this.tabStrip.GripStyle = ToolStripGripStyle.Hidden;
 					this.tabStrip.Dock = DockStyle.Top;
@@ -176,6 +178,20 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		private void OnMdiChildActivate(object sender, EventArgs e)
 		{
 			this.OnChildActivated(this.mdiParent.ActiveMdiChild);
+		}
+
+		/// <summary>
+		/// The tab last activated before its form was made (while the MDI parent was not yet shown): Mono shows and
+		/// activates the parent's children one by one as the parent shows, so the tab is activated again once it has.
+		/// </summary>
+		internal MdiTab PendingActiveTab;
+
+		private void OnMdiParentShown(object sender, EventArgs e)
+		{
+			MdiTab tab = this.PendingActiveTab;
+			this.PendingActiveTab = null;
+			if (tab != null && !tab.Form.IsDisposed)
+				tab.Activate();
 		}
 
 		/// <summary>Makes the tab of a form the active one and raises TabActivated.</summary>
