@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinGrid
 		void ISerializable.GetObjectData( SerializationInfo info, StreamingContext context )
 		{
 			info.AddValue( "Key", this.Key );
-			info.AddValue( "Columns", this.Columns.OrderBy( c => c.Header.VisiblePosition ).ToArray() );
+			info.AddValue( "Columns", UltraGridColumn.GetColumnsInVisibleOrder( this ).ToArray() );
 			info.AddValue( "SortedColumns", this.SortedColumns.Select( c => c.Key ).ToArray() );
 		}
 

@@ -219,13 +219,13 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The column's place among its band's columns in the order they are shown, or -1 without a band.</summary>
 		internal int InternalGetVisiblePosition(  )
 		{
-			return this.Band == null ? -1 : this.GetBandColumnsInVisibleOrder( ).IndexOf( this );
+			return this.Band == null ? -1 : GetColumnsInVisibleOrder( this.Band ).IndexOf( this );
 		}
 
 		/// <summary>Moves the column to the place among its band's columns (the others keep their order); the grid lays itself out again when it moved.</summary>
 		internal void InternalSetVisiblePosition( int position )
 		{
-			List<UltraGridColumn> order = this.GetBandColumnsInVisibleOrder( );
+			List<UltraGridColumn> order = GetColumnsInVisibleOrder( this.Band );
 			int from = order.IndexOf( this );
 			order.Remove( this );
 			int to = Math.Max( 0, Math.Min( position, order.Count ) );
@@ -237,9 +237,9 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>The band's columns by the positions their headers keep (a column given none after the others), else in the band's order.</summary>
-		private List<UltraGridColumn> GetBandColumnsInVisibleOrder( )
+		internal static List<UltraGridColumn> GetColumnsInVisibleOrder( UltraGridBand band )
 		{
-			List<UltraGridColumn> order = new List<UltraGridColumn>( this.Band.Columns );
+			List<UltraGridColumn> order = new List<UltraGridColumn>( band.Columns );
 			order.Sort( delegate( UltraGridColumn a, UltraGridColumn b )
 			{
 				int r = ( (uint)a.Header.visiblePos ).CompareTo( (uint)b.Header.visiblePos );

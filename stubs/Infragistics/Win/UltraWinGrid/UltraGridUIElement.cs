@@ -122,20 +122,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The visible columns of the band, by visible position.</summary>
 		internal static List<UltraGridColumn> GetDisplayedColumns( UltraGridBand band )
 		{
-			List<UltraGridColumn> columns = new List<UltraGridColumn>();
-			foreach ( UltraGridColumn column in band.Columns )
-			{
-				if ( !column.Hidden )
-					columns.Add( column );
-			}
-			Dictionary<UltraGridColumn, int> order = new Dictionary<UltraGridColumn, int>();
-			for ( int i = 0; i < columns.Count; i++ )
-				order[columns[i]] = i;
-			columns.Sort( delegate( UltraGridColumn a, UltraGridColumn b )
-			{
-				int r = a.Header.VisiblePosition.CompareTo( b.Header.VisiblePosition );
-				return r != 0 ? r : order[a].CompareTo( order[b] );
-			} );
+			List<UltraGridColumn> columns = UltraGridColumn.GetColumnsInVisibleOrder( band );
+			columns.RemoveAll( column => column.Hidden );
 			return columns;
 		}
 
