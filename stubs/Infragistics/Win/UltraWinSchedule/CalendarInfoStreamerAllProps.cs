@@ -69,6 +69,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>The tag or appearance that TagToBytes wrote, or null for none.</summary>
+		private static object BytesToTag( byte[] bytes )
+		{
+			if ( bytes == null )
+				return null;
+			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( bytes ) )
+				return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
+		}
+
 		/// <summary>Puts the saved settings and activities into the calendar info.</summary>
 		internal void ApplyTo( UltraCalendarInfo calendarInfo, CalendarInfoCategories categories )
 		{
@@ -78,10 +87,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			calendarInfo.LogicalDayOffset = new TimeSpan( this.logicalDayOffset );
 			if ( this.logicalDayDuration > 0 )
 				calendarInfo.LogicalDayDuration = new TimeSpan( this.logicalDayDuration );
-			calendarInfo.Tag = null;
-			if ( this.tag != null )
-				using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( this.tag ) )
-					calendarInfo.Tag = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
+			calendarInfo.Tag = BytesToTag( this.tag );
 			for ( int i = 0; i < this.owners.Count; i++ )
 			{
 				string[] o = this.owners[ i ];
@@ -91,14 +97,12 @@ namespace Infragistics.Win.UltraWinSchedule
 					continue;
 				byte[] tag = this.ownerData[ i ][ 0 ] as byte[];
 				if ( tag != null )
-					using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( tag ) )
-						owner.Tag = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
+					owner.Tag = BytesToTag( tag );
 				owner.Visible = (bool)this.ownerData[ i ][ 1 ];
 				owner.Locked = (bool)this.ownerData[ i ][ 2 ];
 				byte[] appearance = this.ownerData[ i ].Length > 3 ? this.ownerData[ i ][ 3 ] as byte[] : null;
 				if ( appearance != null )
-					using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( appearance ) )
-						owner.HeaderAppearance = (Infragistics.Win.AppearanceBase)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize( stream );
+					owner.HeaderAppearance = (Infragistics.Win.AppearanceBase)BytesToTag( appearance );
 			}
 			calendarInfo.Appointments.Clear();
 			foreach ( byte[] a in this.appointments )
