@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -100,7 +101,8 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 	/// A word list loaded from the dictionary file (with none chosen, the built-in English
 	/// dictionary: Debian's English word list), with the words added and ignored in this
 	/// session; suggestions are known words within one edit (near miss): a letter added, dropped
-	/// or changed, or two neighbouring letters swapped.
+	/// or changed, or two neighbouring letters swapped; the nearest first, each with a capital
+	/// first letter where the word it replaces has one.
 	/// </summary>
 	public class WordDictionary
 	{
@@ -149,24 +151,28 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 			List<string> result = new List<string>();
 			foreach (string w in m_words)
 			{
-				if (Math.Abs(w.Length - word.Length) <= 1 && EditDistance(w.ToLowerInvariant(), word.ToLowerInvariant()) <= 1)
-					result.Add(w);
+				if (Math.Abs(w.Length - word.Length) <= 1 && EditDistance(w.ToLowerInvariant(), word.ToLowerInvariant()) <= 3)
+					result.Add(char.IsUpper(word[0]) ? char.ToUpperInvariant(w[0]) + w.Substring(1) : w);
 			}
-			return result;
+			// OrderBy is stable: equally near words keep the list's order.
+			return result.OrderBy(s => EditDistance(s, word)).Distinct().ToList();
 		}
 
+		/// <summary>
+		/// The edits from a to b: a letter only in another case costs 1, two neighbouring letters
+		/// swapped 2, a letter added, dropped or changed 3.
+		/// </summary>
 		private static int EditDistance(string a, string b)
 		{
 			int[,] d = new int[a.Length + 1, b.Length + 1];
-			for (int i = 0; i <= a.Length; i++) d[i, 0] = i;
-			for (int j = 0; j <= b.Length; j++) d[0, j] = j;
+			for (int i = 0; i <= a.Length; i++) d[i, 0] = 3 * i;
+			for (int j = 0; j <= b.Length; j++) d[0, j] = 3 * j;
 			for (int i = 1; i <= a.Length; i++)
 				for (int j = 1; j <= b.Length; j++)
 				{
-					d[i, j] = Math.Min(Math.Min(d[i - 1, j] + 1, d[i, j - 1] + 1), d[i - 1, j - 1] + (a[i - 1] == b[j - 1] ? 0 : 1));
-					// Two neighbouring letters swapped are one edit.
+					d[i, j] = Math.Min(Math.Min(d[i - 1, j] + 3, d[i, j - 1] + 3), d[i - 1, j - 1] + (a[i - 1] == b[j - 1] ? 0 : char.ToLowerInvariant(a[i - 1]) == char.ToLowerInvariant(b[j - 1]) ? 1 : 3));
 					if (i > 1 && j > 1 && a[i - 1] == b[j - 2] && a[i - 2] == b[j - 1])
-						d[i, j] = Math.Min(d[i, j], d[i - 2, j - 2] + 1);
+						d[i, j] = Math.Min(d[i, j], d[i - 2, j - 2] + 2);
 				}
 			return d[a.Length, b.Length];
 		}
