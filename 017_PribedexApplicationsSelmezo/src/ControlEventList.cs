@@ -293,10 +293,11 @@ namespace Pribedex.Applications.Selmezo
             {
                 m_processEvents = value;
 
-                // The flag starts out true, so the first time processing is switched on the list
-                // refreshes once even if no data change was recorded. After that, a refresh
-                // happens only when a change arrived while processing was off.
-                if (m_processEvents && m_dataChangedWhileProcessingDisabled)
+                // The flag starts out true, so the first time processing is switched on once the
+                // list has the calendar data (not the designer's, before it has) the list refreshes
+                // even if no data change was recorded. After that, a refresh happens only when a
+                // change arrived while processing was off.
+                if (m_processEvents && m_calendarInfo != null && m_dataChangedWhileProcessingDisabled)
                 {
                     RefreshEventList(false);
                     // Cleared only after the refresh, so a refresh that throws leaves the pending

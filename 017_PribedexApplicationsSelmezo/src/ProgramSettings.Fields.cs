@@ -421,7 +421,7 @@ namespace Pribedex.Applications.Selmezo
         static StringCollection m_userNames = new StringCollection();
         static string m_version = "";
         static DateTime m_viewEventListEndDate;
-        static string m_viewEventListRange = "";
+        static string m_viewEventListRange = "All dates";
         static DateTime m_viewEventListStartDate;
         static DateTime m_viewEventSearchEndDate;
         static string m_viewEventSearchRange = "All dates";
