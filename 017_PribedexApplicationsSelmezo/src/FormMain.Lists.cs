@@ -283,10 +283,12 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Makes a list window a maximized child window of the main window, behind the views.
+        /// Makes a list window a maximized child window of the main window, behind the views. Its
+        /// close box closes nothing: it is made once, and the Lists menu only brings it back.
         /// </summary>
         private void ShowListWindow(Form listWindow)
         {
+            listWindow.FormClosing += (sender, e) => e.Cancel |= e.CloseReason == CloseReason.UserClosing;
             listWindow.MdiParent = this;
             listWindow.WindowState = FormWindowState.Maximized;
             listWindow.Show();

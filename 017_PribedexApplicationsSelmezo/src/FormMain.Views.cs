@@ -35,10 +35,12 @@ namespace Pribedex.Applications.Selmezo
 
         /// <summary>
         /// Shows a view window as a maximized child of the main window on its calendar data, and
-        /// keeps it under the View menu command that brings it to the front.
+        /// keeps it under the View menu command that brings it to the front. Its close box closes
+        /// nothing: it is made once, and the menu only brings it back.
         /// </summary>
         private void AddView(string key, Form view)
         {
+            view.FormClosing += (sender, e) => e.Cancel |= e.CloseReason == CloseReason.UserClosing;
             view.MdiParent = this;
             view.WindowState = FormWindowState.Maximized;
             view.Show();
@@ -112,6 +114,16 @@ namespace Pribedex.Applications.Selmezo
                 ShowView(activeView);
                 // The views start on today (the week view builds its days from the selected date).
                 this.Shown += delegate { GoToTodayNow(); ShowView(activeView); };
+                // The view in front is kept for the next start, as the desktop calendar keeps its own.
+                this.MdiChildActivate += delegate
+                {
+                    if (m_isInitialized && !m_isDisposing)
+                    {
+                        ProgramSettings.DayViewIsActive = this.IsDayViewActive;
+                        ProgramSettings.WeekViewIsActive = this.IsWeekViewActive;
+                        ProgramSettings.MonthViewIsActive = this.IsMonthViewActive;
+                    }
+                };
             }
             catch (Exception ex)
             {

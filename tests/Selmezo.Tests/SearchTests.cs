@@ -402,7 +402,7 @@ namespace Selmezo.Tests
             timer.Start();
         }
 
-        private static ToolStripItem FindMenuItem(Control parent, string text)
+        internal static ToolStripItem FindMenuItem(Control parent, string text)
         {
             foreach (Control control in parent.Controls)
             {
