@@ -288,7 +288,7 @@ namespace Pribedex.Applications.Selmezo
                 {
                     row.SetCellValue(COL_DATE, null, false);
                 }
-                row.SetCellValue(COL_NOTE, nd.Details, false);
+                row.SetCellValue(COL_NOTE, Utilities.HtmlToPlainText(nd.Details), false);
                 row.SetCellValue(COL_CALENDAR, note.Owner != null ? note.Owner.Name : "", false);
                 row.SetCellValue(COL_CATEGORY, Utilities.CategoriesToString(nd.Categories), false);
                 row.SetCellValue(COL_SORTABLE_DATE, note.StartDateTime, false);

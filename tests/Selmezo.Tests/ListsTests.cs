@@ -294,7 +294,7 @@ namespace Selmezo.Tests
         /// <summary>
         /// Clicks a tool of a list's toolbars manager (raises its ToolClick).
         /// </summary>
-        private static void ClickTool(Control owner, string key)
+        internal static void ClickTool(Control owner, string key)
         {
             UltraToolbarsManager manager = Field<UltraToolbarsManager>(owner, "ultraToolbarsManager");
             typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -586,7 +586,7 @@ namespace Selmezo.Tests
             return rows;
         }
 
-        private static UltraGridRow RowOf(List<UltraGridRow> rows, Appointment item)
+        internal static UltraGridRow RowOf(List<UltraGridRow> rows, Appointment item)
         {
             return rows.FirstOrDefault(r => r.GetCellValue("Object") == item);
         }
@@ -615,7 +615,7 @@ namespace Selmezo.Tests
         /// <summary>
         /// Calls a private method that fills a list passed by reference.
         /// </summary>
-        private static void Call(object target, string name, RowsCollection rows, List<UltraGridRow> result)
+        internal static void Call(object target, string name, RowsCollection rows, List<UltraGridRow> result)
         {
             object[] args = { rows, result };
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
