@@ -40,12 +40,13 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Starts the drag of items in a view; a single event (not an occurrence of a series) is
-        /// kept as it is, so that moving it can be undone.
+        /// Starts the drag of items in a view (the day and week views start it with Starting, the
+        /// month and timeline views with Beginning); a single event (not an occurrence of a series)
+        /// is kept as it is, so that moving it can be undone.
         /// </summary>
         private void View_AppointmentsDragging(object sender, AppointmentsDraggingEventArgs e)
         {
-            if (e.Phase != AppointmentDragPhase.Beginning || e.Appointments.Count == 0)
+            if ((e.Phase != AppointmentDragPhase.Starting && e.Phase != AppointmentDragPhase.Beginning) || e.Appointments.Count == 0)
                 return;
             Appointment appointment = e.Appointments[0];
             BeginDrag(appointment);
