@@ -66,7 +66,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>A left click on a column header sorts by its column when the layout sorts on header clicks
-		/// (ascending first, then turning the order round); with SortMulti and Ctrl the column is added to the sort.</summary>
+		/// (ascending first, then turning the order round), in one sort change; with SortMulti and Ctrl the column is added to the sort.</summary>
 		protected override void OnClick()
 		{
 			ColumnHeader header = this.Header as ColumnHeader;
@@ -83,16 +83,7 @@ namespace Infragistics.Win.UltraWinGrid
 			SortedColumnsCollection sorted = column.Band.SortedColumns;
 			bool descending = sorted.GetColumnIndex( column ) >= 0 && column.SortIndicator == SortIndicator.Ascending;
 			bool keepOthers = action == HeaderClickAction.SortMulti && ( Control.ModifierKeys & Keys.Control ) != 0;
-			if ( !keepOthers )
-			{
-				for ( int i = sorted.Count - 1; i >= 0; i-- )
-				{
-					UltraGridColumn other = sorted[i];
-					if ( other != column && !other.IsGroupByColumn )
-						sorted.Remove( other );
-				}
-			}
-			sorted.Add( column, descending, column.IsGroupByColumn );
+			sorted.Add( column, descending, column.IsGroupByColumn, !keepOthers );
 			this.ControlElement.DirtyChildElements( true );
 		}
 	}

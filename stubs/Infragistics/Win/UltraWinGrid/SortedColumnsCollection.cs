@@ -42,6 +42,12 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Sorts (and groups) by the column; group-by columns come before the plain sort columns.</summary>
 		public UltraGridColumn Add( UltraGridColumn column, bool descending, bool groupBy )
 		{
+			return this.Add( column, descending, groupBy, false );
+		}
+
+		/// <summary>Sorts (and groups) by the column, alone among the plain sort columns when asked: one sort change, as a header click makes.</summary>
+		internal UltraGridColumn Add( UltraGridColumn column, bool descending, bool groupBy, bool alone )
+		{
 			UltraGridBase grid = this.Grid;
 			if ( grid != null )
 			{
@@ -51,6 +57,12 @@ namespace Infragistics.Win.UltraWinGrid
 					return column;
 			}
 			this.items.Remove( column );
+			if ( alone )
+				foreach ( UltraGridColumn other in this.items.FindAll( c => !c.IsGroupByColumn ) )
+				{
+					this.items.Remove( other );
+					other.SortIndicator = SortIndicator.None;
+				}
 			int index = groupBy ? this.LastGroupByColIndex + 1 : this.items.Count;
 			column.SortIndicator = descending ? SortIndicator.Descending : SortIndicator.Ascending;
 			this.Insert( index, column, groupBy );
