@@ -509,8 +509,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.allDayEvent )
 			{
 				start = start.Date;
-				if ( end.TimeOfDay != TimeSpan.Zero || end.Date == start )
-					end = end.Date.AddDays( 1 );
+				end = end.Date.AddDays( 1 );
 			}
 			if ( end <= start )
 				return start >= rangeStart && start <= rangeEnd;
