@@ -72,7 +72,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			date = date.Date;
 			Appointment appt = this.eventReference as Appointment;
 			if ( appt != null )
-				return date >= appt.StartDateTime.Date && ( date < appt.EndDateTime || date == appt.StartDateTime.Date || ( appt.AllDayEvent && date == appt.EndDateTime.Date ) );
+				return appt.Intersects( appt.StartDateTime, appt.EndDateTime, date, date.AddDays( 1 ).AddTicks( -1 ) );
 			Holiday holiday = this.eventReference as Holiday;
 			if ( holiday != null )
 				return date >= holiday.StartDate.Date && date <= holiday.EndDate.Date;

@@ -504,7 +504,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		private bool Intersects( DateTime start, DateTime end, DateTime rangeStart, DateTime rangeEnd )
+		/// <summary>Whether an appointment from start to end falls in the range (its end inclusive); an all-day one covers its start and end dates whole.</summary>
+		internal bool Intersects( DateTime start, DateTime end, DateTime rangeStart, DateTime rangeEnd )
 		{
 			if ( this.allDayEvent )
 			{
