@@ -288,7 +288,7 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         private void ShowListWindow(Form listWindow)
         {
-            listWindow.FormClosing += (sender, e) => e.Cancel |= e.CloseReason == CloseReason.UserClosing;
+            listWindow.FormClosing += KeepChildWindowOpen;
             listWindow.MdiParent = this;
             listWindow.WindowState = FormWindowState.Maximized;
             listWindow.Show();

@@ -34,13 +34,22 @@ namespace Pribedex.Applications.Selmezo
         partial void GetTimelineViewDisplayedDates(ref DateTime first, ref DateTime last);
 
         /// <summary>
+        /// Keeps a view or list window open when the user closes it with its close box: it is made
+        /// once, and its menu only brings it back. Closing the main window still closes it.
+        /// </summary>
+        private static void KeepChildWindowOpen(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel |= e.CloseReason == CloseReason.UserClosing;
+        }
+
+        /// <summary>
         /// Shows a view window as a maximized child of the main window on its calendar data, and
         /// keeps it under the View menu command that brings it to the front. Its close box closes
         /// nothing: it is made once, and the menu only brings it back.
         /// </summary>
         private void AddView(string key, Form view)
         {
-            view.FormClosing += (sender, e) => e.Cancel |= e.CloseReason == CloseReason.UserClosing;
+            view.FormClosing += KeepChildWindowOpen;
             view.MdiParent = this;
             view.WindowState = FormWindowState.Maximized;
             view.Show();
