@@ -17,6 +17,9 @@ namespace Pribedex.Applications.Selmezo
         private Infragistics.Win.Misc.UltraButton ultraButtonCancel;
         private Infragistics.Win.UltraWinEditors.UltraPictureBox ultraPictureBox1;
 
+        /// <summary>The key the password is kept with in the calendar data (encrypted by the Options screen).</summary>
+        internal const string PASSWORD_KEY = "{ENCRYPTION-KEY-PLACEHOLDER}";
+
         public string ButtonTextOK
         {
             get { return this.ultraButtonOK.Text; }
@@ -84,7 +87,7 @@ namespace Pribedex.Applications.Selmezo
                     string data = Utilities.MainForm.CalendarInfo.Tag.ToString();
                     try
                     {
-                        data = Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(Utilities.MainForm.CalendarInfo.Tag.ToString(), "{ENCRYPTION-KEY-PLACEHOLDER}", false);
+                        data = Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(Utilities.MainForm.CalendarInfo.Tag.ToString(), PASSWORD_KEY, false);
                     }
                     catch
                     {

@@ -284,7 +284,7 @@ namespace Pribedex.Applications.Selmezo
         if (!ultraCheckEditorPassword.Checked)
           m_calendarInfo.Tag = null;
         else if (ultraTextEditorDataPassword1.Text.Length >= 5 && ultraTextEditorDataPassword1.Text == ultraTextEditorDataPassword2.Text)
-          m_calendarInfo.Tag = Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(ultraTextEditorDataPassword1.Text, "{ENCRYPTION-KEY-PLACEHOLDER}", true);
+          m_calendarInfo.Tag = Pribedex.Utilities.Licensing.Encryption.EncryptDecrypt(ultraTextEditorDataPassword1.Text, FormConnectToData.PASSWORD_KEY, true);
 
         TimeSpan startspan = controlTimePickerDropDownStartTime.Value;
         TimeSpan endspan = controlTimePickerDropDownEndTime.Value;
