@@ -91,6 +91,10 @@ namespace Pribedex.Applications.Selmezo
                 m_formDayView.KeyDown += (sender, e) => KeyEvent(false, e);
                 m_formWeekView.KeyDown += (sender, e) => KeyEvent(false, e);
                 m_formMonthView.KeyDown += (sender, e) => KeyEvent(false, e);
+                // Their Settings buttons open their submenus of the View menu (FormMain.cs), as the desktop calendar opens its own.
+                m_formDayView.SettingsButtonClicked += (sender, e) => this.ultraToolbarsManager.ShowPopup("Day View Time Slot Length", this);
+                m_formWeekView.SettingsButtonClicked += (sender, e) => this.ultraToolbarsManager.ShowPopup("Week View Time Slot Length", this);
+                m_formMonthView.SettingsButtonClicked += (sender, e) => this.ultraToolbarsManager.ShowPopup("Weeks", this);
 
                 InitializeYearView();
                 InitializeTimelineView();

@@ -388,7 +388,7 @@ namespace Selmezo.Tests
             }
         }
 
-        private static List<T> FindAll<T>(Control parent) where T : Control
+        internal static List<T> FindAll<T>(Control parent) where T : Control
         {
             List<T> found = new List<T>();
             foreach (Control child in parent.Controls)
