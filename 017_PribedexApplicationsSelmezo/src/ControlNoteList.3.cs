@@ -859,10 +859,10 @@ namespace Pribedex.Applications.Selmezo
                 Appointment note = e.Row.GetCellValue(COL_OBJECT) as Appointment;
                 if (note != null)
                 {
-                    // The note opens in the main window's details pane, where it is edited.
+                    // The note opens in the note editor, as Open Note does.
                     if (m_openOnDoubleClick)
                     {
-                        m_mainForm.DetailsPane.CurrentObject = note;
+                        m_mainForm.DetailsPane.CurrentObject = EditNote(note);
                     }
 
                     if (DoubleClickNote != null)

@@ -867,7 +867,7 @@ namespace Pribedex.Applications.Selmezo
                 // Enter opens the active note, as a double-click does.
                 if (e.KeyCode == Keys.Enter && ultraGridNotes.ActiveRow != null && ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT) != null && m_openOnDoubleClick)
                 {
-                    m_mainForm.DetailsPane.CurrentObject = (Appointment)ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT);
+                    m_mainForm.DetailsPane.CurrentObject = EditNote((Appointment)ultraGridNotes.ActiveRow.GetCellValue(COL_OBJECT));
                     e.Handled = true;
                 }
             }

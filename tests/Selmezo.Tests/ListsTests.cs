@@ -599,7 +599,7 @@ namespace Selmezo.Tests
         /// <summary>
         /// Raises a control's KeyDown handling (its OnKeyDown) for a key.
         /// </summary>
-        private static void PressKey(Control control, KeyEventArgs key)
+        internal static void PressKey(Control control, KeyEventArgs key)
         {
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { key });
         }

@@ -351,7 +351,7 @@ namespace Selmezo.Tests
             return Rows(list, grid, walker).Where(r => !r.Hidden).Select(r => r.GetCellValue(column)).ToList();
         }
 
-        private static void FireDoubleClickRow(UltraGrid grid, UltraGridRow row)
+        internal static void FireDoubleClickRow(UltraGrid grid, UltraGridRow row)
         {
             MethodInfo fire = typeof(UltraGridBase).GetMethod("FireEvent", BindingFlags.Instance | BindingFlags.NonPublic);
             fire.Invoke(grid, new object[] { GridEventIds.DoubleClickRow, new DoubleClickRowEventArgs(row, RowArea.Cells) });
