@@ -117,6 +117,15 @@ namespace Pribedex.Applications.Selmezo
 
                 PopupMenuTool listsMenu = CreateMenu("Lists", LIST_COMMANDS);
                 this.ultraToolbarsManager.Toolbars["MainMenu"].Tools.AddTool(listsMenu.Key);
+
+                // The list that was in front when the program last closed comes to the front, now
+                // and again once the main window is shown (after the view of InitializeViews).
+                Form activeList = ProgramSettings.EventListViewIsActive ? m_formEventListView
+                    : ProgramSettings.TaskListViewIsActive ? m_formTaskListView
+                    : ProgramSettings.NoteListViewIsActive ? m_formNoteListView
+                    : ProgramSettings.ContactListViewIsActive ? (Form)m_formContactListView : null;
+                ShowList(activeList);
+                this.Shown += delegate { ShowList(activeList); };
             }
             catch (Exception ex)
             {

@@ -120,10 +120,18 @@ namespace Pribedex.Applications.Selmezo
                 {
                     activeView = m_formWeekView;
                 }
+                else if (ProgramSettings.YearViewIsActive)
+                {
+                    activeView = m_formYearView;
+                }
+                else if (ProgramSettings.TimelineViewIsActive)
+                {
+                    activeView = m_formTimelineView;
+                }
                 ShowView(activeView);
                 // The views start on today (the week view builds its days from the selected date).
                 this.Shown += delegate { GoToTodayNow(); ShowView(activeView); };
-                // The view in front is kept for the next start, as the desktop calendar keeps its own.
+                // The view or list in front is kept for the next start, as the desktop calendar keeps its own.
                 this.MdiChildActivate += delegate
                 {
                     if (m_isInitialized && !m_isDisposing)
@@ -131,6 +139,12 @@ namespace Pribedex.Applications.Selmezo
                         ProgramSettings.DayViewIsActive = this.IsDayViewActive;
                         ProgramSettings.WeekViewIsActive = this.IsWeekViewActive;
                         ProgramSettings.MonthViewIsActive = this.IsMonthViewActive;
+                        ProgramSettings.YearViewIsActive = this.IsYearViewActive;
+                        ProgramSettings.TimelineViewIsActive = this.IsTimelineViewActive;
+                        ProgramSettings.EventListViewIsActive = this.ActiveMdiChild == m_formEventListView;
+                        ProgramSettings.TaskListViewIsActive = this.ActiveMdiChild == m_formTaskListView;
+                        ProgramSettings.NoteListViewIsActive = this.ActiveMdiChild == m_formNoteListView;
+                        ProgramSettings.ContactListViewIsActive = this.ActiveMdiChild == m_formContactListView;
                     }
                 };
             }

@@ -23,7 +23,7 @@ namespace Selmezo.Tests
         /// The user's picks are saved as the main window saves them when it closes, and read again
         /// as the program reads them when it starts.
         /// </summary>
-        private static void Restart(FormMain main)
+        internal static void Restart(FormMain main)
         {
             main.SaveSettingsAndData();
             ProgramSettings.Load();
