@@ -99,8 +99,8 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 
 	/// <summary>
 	/// A word list loaded from the dictionary file (with none chosen, the built-in English
-	/// dictionary: Debian's English word list), with the words added and ignored in this
-	/// session; suggestions are known words within one edit (near miss): a letter added, dropped
+	/// dictionary: Debian's English word list), with the words added and ignored while the
+	/// program runs; suggestions are known words within one edit (near miss): a letter added, dropped
 	/// or changed, or two neighbouring letters swapped; the nearest first, each with a capital
 	/// first letter where the word it replaces has one.
 	/// </summary>
@@ -111,7 +111,9 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 
 		/// <summary>The words of the list, each as written ("Brown" and "brown" are two words).</summary>
 		private readonly HashSet<string> m_words = new HashSet<string>();
-		private readonly HashSet<string> m_ignored = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+		/// <summary>The words added and ignored while the program runs: every later check knows them.</summary>
+		private static readonly HashSet<string> s_added = new HashSet<string>();
+		private static readonly HashSet<string> s_ignored = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 		public WordDictionary(string path)
 		{
@@ -126,6 +128,7 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 						m_words.Add(w);
 				}
 			}
+			m_words.UnionWith(s_added);
 		}
 
 		public string Path { get; private set; }
@@ -134,14 +137,15 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 		public bool Contains(string word)
 		{
 			// A word is known as written or in lower case (as a capital at the start of a sentence).
-			return m_words.Count == 0 || m_words.Contains(word) || m_words.Contains(word.ToLowerInvariant()) || m_ignored.Contains(word) || Regex.IsMatch(word, @"\d");
+			return m_words.Count == 0 || m_words.Contains(word) || m_words.Contains(word.ToLowerInvariant()) || s_ignored.Contains(word) || Regex.IsMatch(word, @"\d");
 		}
 
-		public void Ignore(string word) { m_ignored.Add(word); }
+		public void Ignore(string word) { s_ignored.Add(word); }
 
-		/// <summary>Adds a word and writes it to the dictionary file.</summary>
+		/// <summary>Adds a word (known in every later check) and writes it to the dictionary file.</summary>
 		public void Add(string word)
 		{
+			s_added.Add(word);
 			if (m_words.Add(word) && !string.IsNullOrEmpty(Path))
 				File.AppendAllText(Path, word + Environment.NewLine);
 		}
