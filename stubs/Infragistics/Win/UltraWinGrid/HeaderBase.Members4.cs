@@ -25,8 +25,8 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>Enabled (kept as set).</summary>
-		internal bool Enabled { get; set; }
+		/// <summary>Whether the header is enabled: its activation is not Disabled.</summary>
+		internal bool Enabled { get { return this.ActivationResolved != Activation.Disabled; } }
 
 		/// <summary>ExclusiveColScrollRegionResolved (kept as set).</summary>
 		internal ColScrollRegion ExclusiveColScrollRegionResolved { get; set; }

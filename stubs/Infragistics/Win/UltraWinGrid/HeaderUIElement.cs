@@ -11,13 +11,31 @@ using Infragistics.Win;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>
-	/// The element of a column or group header: its caption drawn in the header appearance.
+	/// The element of a column or group header: its caption drawn in the header appearance; a drag on its right edge sizes its column.
 	/// </summary>
-	public partial class HeaderUIElement : UIElement
+	public partial class HeaderUIElement : AdjustableUIElement
 	{
 		/// <summary>Creates the element under its parent.</summary>
-		public HeaderUIElement( UIElement parent ) : base( parent )
+		public HeaderUIElement( UIElement parent ) : base( parent, true, false )
 		{
+		}
+
+		/// <summary>The header's right edge sizes it where the header allows sizing.</summary>
+		public override bool Adjustable { get { return this.Header != null && this.Header.AllowSizing; } }
+
+		/// <summary>A press on the sizing edge sizes the header: the click that follows is not a sorting left click.</summary>
+		protected override void OnElementAdjustmentStart( bool isUpDownAdjustment, bool initialUpDownAdjustmentPointInBottomBorder, bool isLeftRightAdjustment, bool initialLeftRightAdjustmentPointInRightBorder )
+		{
+			UltraGridUIElement main = this.ControlElement as UltraGridUIElement;
+			if ( main != null )
+				main.mouseDownButton = MouseButtons.None;
+		}
+
+		/// <summary>Sets the header's new width (its shown width and the drag) and lays the grid out again.</summary>
+		public override void ApplyAdjustment( Point delta )
+		{
+			this.Header.InternalSetWidth( this.Rect.Width + delta.X, false );
+			this.ControlElement.DirtyChildElements( true );
 		}
 
 		/// <summary>Headers in the layout's header appearance, else in the control colours.</summary>

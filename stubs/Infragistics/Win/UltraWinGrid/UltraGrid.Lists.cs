@@ -70,7 +70,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>
-		/// Tracks the element under the mouse (raising the enter and leave events) and starts a
+		/// Tracks the element under the mouse (raising the enter and leave events; the sizing cursor over a sizing edge) and starts a
 		/// selection drag when the left button moves over selected rows.
 		/// </summary>
 		protected override void OnMouseMove( MouseEventArgs e )
@@ -86,6 +86,8 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( element != null && this.MouseEnterElement != null )
 					this.MouseEnterElement( this, new UIElementEventArgs( element ) );
 			}
+			if ( !this.Capture )
+				this.Cursor = element != null && element.PointInAdjustableArea( e.Location ) ? element.Cursor : null;
 
 			if ( e.Button == MouseButtons.Left && this.Selected.Rows.Count > 0 && this.selectionDragStart != Point.Empty )
 			{
@@ -99,13 +101,13 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Remembers where a possible selection drag starts (none when a column header is being dragged to the group-by box).</summary>
+		/// <summary>Remembers where a possible selection drag starts (none when a column header is being dragged to the group-by box or sized).</summary>
 		protected override void OnMouseDown( MouseEventArgs e )
 		{
 			this.selectionDragStart = e.Location;
 			base.OnMouseDown( e );
 			UltraGridUIElement main = this.DisplayLayout.GetUIElement( false ) as UltraGridUIElement;
-			if ( main != null && main.IsGroupByDragging )
+			if ( main != null && ( main.IsGroupByDragging || main.CaptureElement is HeaderUIElement ) )
 				this.selectionDragStart = Point.Empty;
 		}
 

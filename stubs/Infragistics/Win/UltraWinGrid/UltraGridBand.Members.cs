@@ -37,8 +37,15 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>AllowColMovingResolved (kept as set).</summary>
 		internal AllowColMoving AllowColMovingResolved { get; set; }
 
-		/// <summary>AllowColSizingResolved (kept as set).</summary>
-		internal AllowColSizing AllowColSizingResolved { get; set; }
+		/// <summary>The band's AllowColSizing, or the layout's when the band's is Default.</summary>
+		internal AllowColSizing AllowColSizingResolved
+		{
+			get
+			{
+				AllowColSizing allow = this.Override.AllowColSizing;
+				return allow == AllowColSizing.Default && this.Layout != null ? this.Layout.Override.AllowColSizing : allow;
+			}
+		}
 
 		/// <summary>AllowDelete.</summary>
 		internal bool AllowDelete( UltraGridRow row )

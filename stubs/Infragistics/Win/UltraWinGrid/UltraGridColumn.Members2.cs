@@ -51,10 +51,11 @@ namespace Infragistics.Win.UltraWinGrid
 			
 		}
 
-		/// <summary>SetWidth.</summary>
+		/// <summary>Sets the width (the first argument), kept within MinWidth and MaxWidth (when set) and at least one pixel.</summary>
 		internal void SetWidth( object a0 = null, object a1 = null, object a2 = null, object a3 = null, object a4 = null, object a5 = null, object a6 = null, object a7 = null )
 		{
-			
+			int width = Math.Max( Math.Max( 1, this.MinWidth ), (int)a0 );
+			this.Width = this.MaxWidth > 0 ? Math.Min( this.MaxWidth, width ) : width;
 		}
 
 		/// <summary>Swap.</summary>
