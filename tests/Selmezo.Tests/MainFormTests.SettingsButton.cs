@@ -49,8 +49,13 @@ namespace Selmezo.Tests
         /// </summary>
         private static void PickInSettingsMenu(Form view, UltraToolbarsManager toolbars, string menuKey, string command)
         {
-            ViewsTests.FindAll<ToolStrip>(view).SelectMany(s => s.Items.Cast<ToolStripItem>())
-                .Single(i => i.Tag is ToolBase && ((ToolBase)i.Tag).Key == "Settings").PerformClick();
+            // As wide as on screen between the main window's panes: the long date range gives up room, so the button stays on its row.
+            view.Width = 517;
+            Application.DoEvents();
+            List<ToolStripItem> tools = ViewsTests.FindAll<ToolStrip>(view).SelectMany(s => s.Items.Cast<ToolStripItem>()).Where(i => i.Tag is ToolBase).ToList();
+            ToolStripItem settings = tools.Single(i => ((ToolBase)i.Tag).Key == "Settings");
+            Assert.Equal(tools.Single(i => ((ToolBase)i.Tag).Key == "DateRange").Bounds.Top, settings.Bounds.Top);
+            settings.PerformClick();
             PopupMenuTool menu = (PopupMenuTool)toolbars.Tools[menuKey];
             Assert.True(menu.IsOpen, "the Settings button of " + view.Name + " opened no " + menuKey + " menu");
 

@@ -181,7 +181,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			return tool.InstanceProps.Spring == DefaultableBoolean.True || tool.SharedProps.Spring;
 		}
 
-		/// <summary>Gives the free room of a horizontal toolbar to its spring tools, in equal shares over the widths their contents need.</summary>
+		/// <summary>Gives the free room of a horizontal toolbar to its spring tools, in equal shares over the widths their contents need
+		/// (a row too narrow for its tools takes the shortfall from them, so the tools after them stay on the row).</summary>
 		private void SizeSprings(ToolStrip strip)
 		{
 			List<ToolStripItem> springs = new List<ToolStripItem>();
@@ -207,7 +208,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				int width = item.Width;
 				item.AutoSize = false;
-				item.Width = width + System.Math.Max(0, free / springs.Count);
+				item.Width = System.Math.Max(0, width + free / springs.Count);
 			}
 			strip.PerformLayout();
 		}
