@@ -296,15 +296,19 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Brings a list window to the front.
+        /// Brings a list window to the front, filling the main window again after the Restore or
+        /// Minimize box.
         /// </summary>
         private void ShowList(Form listWindow)
         {
             if (listWindow != null)
             {
                 listWindow.Show();
+                // Through its normal state: straight from minimized it would be maximized a caption too high.
+                listWindow.WindowState = FormWindowState.Normal;
                 listWindow.BringToFront();
                 listWindow.Activate();
+                listWindow.WindowState = FormWindowState.Maximized;
             }
         }
 

@@ -173,13 +173,16 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Brings a view to the front of the main window and makes it the active view (also
-        /// before the main window is shown).
+        /// Brings a view to the front of the main window, filling it again after the Restore or
+        /// Minimize box, and makes it the active view (also before the main window is shown).
         /// </summary>
         private void ShowView(Form view)
         {
+            // Through its normal state: straight from minimized it would be maximized a caption too high.
+            view.WindowState = FormWindowState.Normal;
             view.BringToFront();
             view.Activate();
+            view.WindowState = FormWindowState.Maximized;
         }
 
         partial void GetDisplayedDates(ref DateTime first, ref DateTime last)
