@@ -18,7 +18,7 @@ namespace Selmezo.Tests
         private static readonly PropertyInfo SORT = typeof(UltraGridColumn).GetProperty("SortIndicator", BindingFlags.Instance | BindingFlags.NonPublic);
 
         /// <summary>Runs the test with the layout files of the settings folder put back afterwards (the folder is shared by the tests).</summary>
-        private static void KeepingFiles(string[] names, Action test)
+        internal static void KeepingFiles(string[] names, Action test)
         {
             string[] files = names.Select(n => Path.Combine(ProgramSettings.SettingsFolder, n)).ToArray();
             byte[][] before = files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();

@@ -18,10 +18,11 @@ namespace Infragistics.Shared.Serialization
 			return type.IsPrimitive || type.IsEnum || value is string || value is decimal || value is DateTime || value is TimeSpan || type.IsSerializable;
 		}
 
-		/// <summary>Adds a property value to the serialized data.</summary>
+		/// <summary>Adds a property value to the serialized data (an enum value by name, which DeserializeProperty parses back).</summary>
 		public static void SerializeProperty(SerializationInfo info, string name, object value)
 		{
-			info.AddValue(name, value);
+			// by name: under Mono the XML formatter reads an enum value back as its first member
+			info.AddValue(name, value is Enum ? value.ToString() : value);
 		}
 
 		/// <summary>Adds an object property value (an image, a custom object) to the serialization info.</summary>

@@ -337,10 +337,10 @@ namespace Infragistics.Win.UltraWinGrid
 			return default( bool );
 		}
 
-		/// <summary>ShouldSerializeAutoFitStyle.</summary>
+		/// <summary>Whether the layout fits its columns to the grid's width (AutoFitStyle other than None), to save.</summary>
 		internal bool ShouldSerializeAutoFitStyle(  )
 		{
-			return default( bool );
+			return this.AutoFitStyle != AutoFitStyle.None;
 		}
 
 		/// <summary>Whether the layout has bands to save.</summary>

@@ -13,13 +13,18 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// The grid's main element. Laid out plainly: a header element for each visible column of band zero,
 	/// then a row element for each visible root row (and the child rows of an expanded row, set in below it) from the
-	/// scroll position on, holding a cell element for each visible column. Mouse input over a row activates and selects it and raises the grid's click events.
+	/// scroll position on, holding a cell element for each visible column; columns wider than the grid scroll sideways.
+	/// Mouse input over a row activates and selects it and raises the grid's click events.
 	/// </summary>
 	public partial class UltraGridUIElement : ControlUIElementBase
 	{
 		private readonly UltraGridLayout layout;
 		private int topRowIndex;
 		private VScrollBar scrollBar;
+		private HScrollBar columnScrollBar;
+		private int columnScrollPosition;
+		/// <summary>The height of the column scroll bar shown (0 when it is hidden).</summary>
+		private int columnScrollBarHeight;
 		private UltraGridRow mouseDownRow;
 		/// <summary>The button of the last mouse down (a click that follows is a left click only when it was the left button).</summary>
 		internal MouseButtons mouseDownButton;
@@ -38,6 +43,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>One pixel of border, none when the layout sets none.</summary>
 		protected override int BorderWidth { get { return this.layout != null && this.layout.BorderStyle == UIElementBorderStyle.None ? 0 : 1; } }
+
+		/// <summary>The headers and cells shifted by the column scroll position are drawn only inside the border.</summary>
+		protected override bool ClipChildren { get { return true; } }
 
 		/// <summary>The rows shown, in order: the root rows that are neither hidden nor filtered out.</summary>
 		internal List<UltraGridRow> GetDisplayedRows()
@@ -157,7 +165,8 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Lays out the headers, then the rows from the scroll position on, and their cells.</summary>
+		/// <summary>Lays out the headers, then the rows from the scroll position on, and their cells; the headers and cells
+		/// are shifted by the column scroll position.</summary>
 		protected override void PositionChildElements()
 		{
 			this.childElementsCollection = null;
@@ -170,22 +179,40 @@ namespace Infragistics.Win.UltraWinGrid
 			this.PositionGroupByBox( ref area, height );
 			int rowsFit = Math.Max( 1, ( area.Height - headerHeight ) / height );
 
+			bool childBands = columns.Count > 0 && this.GridBase.GetChildBands().Count > 0;
+			int groupLevels = this.GetGroupByColumns().Count;
+			int indent = ( groupLevels + ( childBands ? 1 : 0 ) ) * RowIndent;
+
+			// The column scroll bar shows below the rows when the columns (as set) are wider than the grid, less the vertical
+			// scroll bar (none when the columns are resized to the grid's width).
 			bool needScroll = rows.Count > rowsFit;
+			int columnsWidth = indent;
+			foreach ( UltraGridColumn column in columns )
+				columnsWidth += Math.Max( 1, column.Width );
+			bool needColumnScroll = this.layout != null && this.layout.AutoFitStyle != AutoFitStyle.ResizeAllColumns
+				&& columnsWidth > area.Width - ( needScroll ? SystemInformation.VerticalScrollBarWidth : 0 );
+			this.columnScrollBarHeight = needColumnScroll ? SystemInformation.HorizontalScrollBarHeight : 0;
+			if ( needColumnScroll )
+			{
+				area.Height -= this.columnScrollBarHeight;
+				rowsFit = Math.Max( 1, ( area.Height - headerHeight ) / height );
+				needScroll = rows.Count > rowsFit;
+			}
+
 			this.UpdateScrollBar( needScroll, rows.Count, rowsFit, area );
 			if ( needScroll )
 				area.Width -= SystemInformation.VerticalScrollBarWidth;
 			if ( this.topRowIndex > Math.Max( 0, rows.Count - rowsFit ) )
 				this.topRowIndex = Math.Max( 0, rows.Count - rowsFit );
+			this.columnScrollPosition = Math.Min( this.columnScrollPosition, needColumnScroll ? columnsWidth - area.Width : 0 );
+			this.UpdateColumnScrollBar( needColumnScroll, columnsWidth, area );
 
-			bool childBands = columns.Count > 0 && this.GridBase.GetChildBands().Count > 0;
-			int groupLevels = this.GetGroupByColumns().Count;
-			int indent = ( groupLevels + ( childBands ? 1 : 0 ) ) * RowIndent;
 			int[] widths = this.GetColumnWidths( columns, area.Width - indent );
 			if ( columns.Count == 0 )
 				return;
 
 			// Headers (after the rows' expansion indicators when there are child bands, and set in by the group-by levels).
-			int x = area.Left + indent;
+			int x = area.Left + indent - this.columnScrollPosition;
 			for ( int i = 0; i < columns.Count; i++ )
 			{
 				HeaderUIElement header = new HeaderUIElement( this );
@@ -232,7 +259,7 @@ namespace Infragistics.Win.UltraWinGrid
 					indicator.Rect = new Rectangle( area.Left + level * RowIndent + ( RowIndent - size ) / 2, y + ( height - size ) / 2, size, size );
 					rowElement.ChildElements.Add( indicator );
 				}
-				int cx = area.Left + ( level + ( childBands ? 1 : 0 ) ) * RowIndent;
+				int cx = area.Left + ( level + ( childBands ? 1 : 0 ) ) * RowIndent - this.columnScrollPosition;
 				for ( int i = 0; i < columns.Count; i++ )
 				{
 					UltraGridColumn column = columns[i];
@@ -416,6 +443,36 @@ namespace Infragistics.Win.UltraWinGrid
 				this.scrollBar.Visible = show;
 		}
 
+		/// <summary>Shows the column scroll bar below the rows (beside the vertical one) when the columns are wider than the
+		/// grid, and hides it when they are not; scrolling it shifts the headers and cells.</summary>
+		private void UpdateColumnScrollBar( bool show, int columnsWidth, Rectangle area )
+		{
+			Control control = this.Control;
+			if ( control == null || ( !show && this.columnScrollBar == null ) )
+				return;
+			if ( this.columnScrollBar == null )
+			{
+				this.columnScrollBar = new HScrollBar();
+				this.columnScrollBar.Scroll += delegate( object sender, ScrollEventArgs e )
+				{
+					this.columnScrollPosition = e.NewValue;
+					this.DirtyChildElements( true );
+				};
+				control.Controls.Add( this.columnScrollBar );
+			}
+			if ( show )
+			{
+				this.columnScrollBar.Bounds = new Rectangle( area.Left, area.Bottom, area.Width, this.columnScrollBarHeight );
+				this.columnScrollBar.Minimum = 0;
+				this.columnScrollBar.LargeChange = area.Width;
+				this.columnScrollBar.SmallChange = RowIndent;
+				this.columnScrollBar.Maximum = columnsWidth - 1;
+				this.columnScrollBar.Value = this.columnScrollPosition;
+			}
+			if ( this.columnScrollBar.Visible != show )
+				this.columnScrollBar.Visible = show;
+		}
+
 		/// <summary>Lays the elements out afresh each time: rows may have come or gone since the last time.</summary>
 		protected internal override void Draw( ref UIElementDrawParams parentParams )
 		{
@@ -437,7 +494,7 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			int index = row != null ? rows.IndexOf( row ) : -1;
-			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.HeaderHeight ) / this.RowHeight );
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.HeaderHeight - this.columnScrollBarHeight ) / this.RowHeight );
 			if ( index >= 0 && index < this.topRowIndex )
 				this.TopRowIndex = index;
 			else if ( index >= this.topRowIndex + page )
@@ -452,7 +509,7 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridRow> rows = this.GetDisplayedRows();
 			if ( grid == null || rows.Count == 0 )
 				return false;
-			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.HeaderHeight ) / this.RowHeight );
+			int page = Math.Max( 1, ( this.RectInsideBorders.Height - this.groupByBoxHeight - this.HeaderHeight - this.columnScrollBarHeight ) / this.RowHeight );
 			int index = grid.ActiveRow != null ? rows.IndexOf( grid.ActiveRow ) : -1;
 			switch ( key )
 			{
