@@ -334,7 +334,7 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 						lineEnd = end;
 					box.Select(lineStart, 0);
 					bool bullet = box.SelectionBullet;
-					HorizontalAlignment align = box.SelectionAlignment;
+					HorizontalAlignment align = editor.SelectionAlignment;
 					if (bullet && !inList)
 						html.Append("<ul>");
 					if (!bullet && inList)
@@ -543,7 +543,7 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 					box.Select(blockStart, Math.Max(0, blockEnd - blockStart));
 					string align = CssValue(child.GetAttributeValue("style", ""), "text-align") ?? child.GetAttributeValue("align", null);
 					if (align != null)
-						box.SelectionAlignment = align.Equals("center", StringComparison.OrdinalIgnoreCase) ? HorizontalAlignment.Center :
+						editor.SelectionAlignment = align.Equals("center", StringComparison.OrdinalIgnoreCase) ? HorizontalAlignment.Center :
 							align.Equals("right", StringComparison.OrdinalIgnoreCase) ? HorizontalAlignment.Right : HorizontalAlignment.Left;
 					if (name == "li")
 						box.SelectionBullet = true;

@@ -123,6 +123,35 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 
 		internal RichTextBox Box { get { return m_box; } }
 
+		/// <summary>
+		/// The alignment of the selected paragraphs. Mono's box fails (a null reference) on a wrapped line of the text's first
+		/// paragraph, looking for that paragraph's start before the first line: there the selection is taken from the text's start.
+		/// </summary>
+		internal HorizontalAlignment SelectionAlignment
+		{
+			get { return FromFirstParagraphStart(delegate { return m_box.SelectionAlignment; }); }
+			set { FromFirstParagraphStart(delegate { m_box.SelectionAlignment = value; return value; }); }
+		}
+
+		private HorizontalAlignment FromFirstParagraphStart(Func<HorizontalAlignment> alignment)
+		{
+			int start = m_box.SelectionStart, length = m_box.SelectionLength;
+			if (start == 0 || m_box.Text.LastIndexOf('\n', start - 1) >= 0)
+				return alignment();
+			bool updating = m_updating;
+			m_updating = true;
+			try
+			{
+				m_box.Select(0, start + length);
+				return alignment();
+			}
+			finally
+			{
+				m_box.Select(start, length);
+				m_updating = updating;
+			}
+		}
+
 		#region Properties set by the designer
 
 		public string BackgroundImagePath { get; set; }
@@ -442,9 +471,9 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 			Changed();
 		}
 
-		public void AlignLeft() { Box.SelectionAlignment = HorizontalAlignment.Left; Changed(); }
-		public void AlignCenter() { Box.SelectionAlignment = HorizontalAlignment.Center; Changed(); }
-		public void AlignRight() { Box.SelectionAlignment = HorizontalAlignment.Right; Changed(); }
+		public void AlignLeft() { m_editor.SelectionAlignment = HorizontalAlignment.Left; Changed(); }
+		public void AlignCenter() { m_editor.SelectionAlignment = HorizontalAlignment.Center; Changed(); }
+		public void AlignRight() { m_editor.SelectionAlignment = HorizontalAlignment.Right; Changed(); }
 		public void RemoveAlignment() { AlignLeft(); }
 	}
 
@@ -485,9 +514,9 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 		public bool IsStrikeThrough() { return CurrentFont.Strikeout; }
 		public bool IsSuperscript() { return Box.SelectionCharOffset > 0; }
 		public bool IsSubscript() { return Box.SelectionCharOffset < 0; }
-		public bool IsJustifyLeft() { return Box.SelectionAlignment == HorizontalAlignment.Left; }
-		public bool IsJustifyCenter() { return Box.SelectionAlignment == HorizontalAlignment.Center; }
-		public bool IsJustifyRight() { return Box.SelectionAlignment == HorizontalAlignment.Right; }
+		public bool IsJustifyLeft() { return m_editor.SelectionAlignment == HorizontalAlignment.Left; }
+		public bool IsJustifyCenter() { return m_editor.SelectionAlignment == HorizontalAlignment.Center; }
+		public bool IsJustifyRight() { return m_editor.SelectionAlignment == HorizontalAlignment.Right; }
 		public bool IsUnorderedList() { return Box.SelectionBullet; }
 		public bool IsOrderedList() { return false; }
 		public bool IsTable() { return false; }
