@@ -61,7 +61,9 @@ namespace Selmezo.Tests
         {
             ListsLayoutTests.KeepingFiles(new[] { FormMain.NOTE_LIST_LAYOUT_FILE }, delegate
             {
-                // The user narrows the Date column so that the columns are narrower than the list, and quits.
+                // From the designer's layout (a layout saved before the fit was kept would bring no fit back), the user
+                // narrows the Date column so that the columns are narrower than the list, and quits.
+                System.IO.File.Delete(System.IO.Path.Combine(ProgramSettings.SettingsFolder, FormMain.NOTE_LIST_LAYOUT_FILE));
                 TrayTests.WithMain(main =>
                 {
                     WIDTH.SetValue(TrayTests.Field<UltraGrid>(main.NoteListView.ListView, "ultraGridNotes").Rows.Band.Columns["Date"], 50);
