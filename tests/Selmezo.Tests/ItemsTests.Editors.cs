@@ -190,7 +190,7 @@ namespace Selmezo.Tests
         }
 
         /// <summary>Runs a test on the description editor of a new event's editor.</summary>
-        private static void WithDescription(Action<FormEvent, object, SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor> test)
+        internal static void WithDescription(Action<FormEvent, object, SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor> test)
         {
             WithMainForm(main =>
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Xunit;
@@ -13,26 +12,20 @@ namespace Selmezo.Tests
         [Fact]
         public void EventEditor_SpellCheckSuggestsTheWordWithTwoNeighbouringLettersSwapped()
         {
-            WithMainForm(main =>
+            ProgramSettings.DictionaryFile = "";
+            ItemsEditorsTests.WithDescription((editor, formatted, html) =>
             {
-                ProgramSettings.DictionaryFile = "";
-                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Work", string.Empty, false, true, false));
-                using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                html.BodyHtml = "<p>teh</p>";
+                string word = null;
+                System.Collections.Generic.List<string> suggestions = null;
+                WithDialog<FormSpellChecker>(dialog =>
                 {
-                    editor.Show();
-                    object formatted = Field<object>(Field<object>(editor, "controlTextEditorDescription"), "controlFormattedTextEditor");
-                    Field<SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor>(formatted, "winFormHtmlEditor").BodyHtml = "<p>teh</p>";
-                    string word = null;
-                    System.Collections.Generic.List<string> suggestions = null;
-                    WithDialog<FormSpellChecker>(dialog =>
-                    {
-                        word = dialog.Context.CurrentWord;
-                        suggestions = new System.Collections.Generic.List<string>(dialog.Context.Suggestions);
-                        dialog.Close(true);
-                    }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
-                    Assert.Equal("teh", word);
-                    Assert.Contains("the", suggestions);
-                }
+                    word = dialog.Context.CurrentWord;
+                    suggestions = new System.Collections.Generic.List<string>(dialog.Context.Suggestions);
+                    dialog.Close(true);
+                }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
+                Assert.Equal("teh", word);
+                Assert.Contains("the", suggestions);
             });
         }
     }

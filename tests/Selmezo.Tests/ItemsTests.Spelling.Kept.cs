@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Xunit;
@@ -14,35 +13,29 @@ namespace Selmezo.Tests
         [Fact]
         public void EventEditor_SpellCheckKnowsTheWordsAddedOrIgnoredInAnEarlierCheck()
         {
-            WithMainForm(main =>
+            ProgramSettings.DictionaryFile = "";
+            ItemsEditorsTests.WithDescription((editor, formatted, html) =>
             {
-                ProgramSettings.DictionaryFile = "";
-                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Work", string.Empty, false, true, false));
-                using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                html.BodyHtml = "<p>Zorblat met Quixbee at teh door</p>";
+                object tool = Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"];
+                List<string> flagged = new List<string>();
+                WithDialog<FormSpellChecker>(dialog =>
                 {
-                    editor.Show();
-                    object formatted = Field<object>(Field<object>(editor, "controlTextEditorDescription"), "controlFormattedTextEditor");
-                    Field<SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor>(formatted, "winFormHtmlEditor").BodyHtml = "<p>Zorblat met Quixbee at teh door</p>";
-                    object tool = Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"];
-                    List<string> flagged = new List<string>();
-                    WithDialog<FormSpellChecker>(dialog =>
-                    {
-                        flagged.Add(dialog.Context.CurrentWord);
-                        Call(dialog, "ultraButtonAddToDictionary_Click", dialog, EventArgs.Empty);
-                        Application.DoEvents();
-                        flagged.Add(dialog.Context.CurrentWord);
-                        Call(dialog, "ultraButtonIgnoreAll_Click", dialog, EventArgs.Empty);
-                        Application.DoEvents();
-                        dialog.Close(true);
-                    }, () => Call(tool, "OnClick"), editor);
-                    // The next check starts at the first word neither added nor ignored.
-                    WithDialog<FormSpellChecker>(dialog =>
-                    {
-                        flagged.Add(dialog.Context.CurrentWord);
-                        dialog.Close(true);
-                    }, () => Call(tool, "OnClick"), editor);
-                    Assert.Equal(new[] { "Zorblat", "Quixbee", "teh" }, flagged);
-                }
+                    flagged.Add(dialog.Context.CurrentWord);
+                    Call(dialog, "ultraButtonAddToDictionary_Click", dialog, EventArgs.Empty);
+                    Application.DoEvents();
+                    flagged.Add(dialog.Context.CurrentWord);
+                    Call(dialog, "ultraButtonIgnoreAll_Click", dialog, EventArgs.Empty);
+                    Application.DoEvents();
+                    dialog.Close(true);
+                }, () => Call(tool, "OnClick"), editor);
+                // The next check starts at the first word neither added nor ignored.
+                WithDialog<FormSpellChecker>(dialog =>
+                {
+                    flagged.Add(dialog.Context.CurrentWord);
+                    dialog.Close(true);
+                }, () => Call(tool, "OnClick"), editor);
+                Assert.Equal(new[] { "Zorblat", "Quixbee", "teh" }, flagged);
             });
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Xunit;
@@ -15,30 +14,23 @@ namespace Selmezo.Tests
         [Fact]
         public void EventEditor_SpellCheckPreFillsTheNearestWordInTheCaseOfTheWordItReplaces()
         {
-            WithMainForm(main =>
+            ProgramSettings.DictionaryFile = "";
+            ItemsEditorsTests.WithDescription((editor, formatted, html) =>
             {
-                ProgramSettings.DictionaryFile = "";
-                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Work", string.Empty, false, true, false));
-                using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                html.BodyHtml = "<p>Teh brwon fox met john in paris.</p>";
+                List<string> preFilled = new List<string>();
+                WithDialog<FormSpellChecker>(dialog =>
                 {
-                    editor.Show();
-                    object formatted = Field<object>(Field<object>(editor, "controlTextEditorDescription"), "controlFormattedTextEditor");
-                    var html = Field<SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor>(formatted, "winFormHtmlEditor");
-                    html.BodyHtml = "<p>Teh brwon fox met john in paris.</p>";
-                    List<string> preFilled = new List<string>();
-                    WithDialog<FormSpellChecker>(dialog =>
+                    // Change each flagged word to what the dialog offers first.
+                    for (int i = 0; i < 5 && dialog.Visible && dialog.Context != null; i++)
                     {
-                        // Change each flagged word to what the dialog offers first.
-                        for (int i = 0; i < 5 && dialog.Visible && dialog.Context != null; i++)
-                        {
-                            preFilled.Add(dialog.Context.CurrentWord + " > " + Field<UltraTextEditor>(dialog, "ultraTextEditorChangeTo").Text);
-                            Call(dialog, "ultraButtonChange_Click", dialog, EventArgs.Empty);
-                            Application.DoEvents();
-                        }
-                    }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
-                    Assert.Equal(new[] { "Teh > The", "brwon > brown", "paris > Paris" }, preFilled);
-                    Assert.Contains("The brown fox met john in Paris.", html.BodyHtml);
-                }
+                        preFilled.Add(dialog.Context.CurrentWord + " > " + Field<UltraTextEditor>(dialog, "ultraTextEditorChangeTo").Text);
+                        Call(dialog, "ultraButtonChange_Click", dialog, EventArgs.Empty);
+                        Application.DoEvents();
+                    }
+                }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
+                Assert.Equal(new[] { "Teh > The", "brwon > brown", "paris > Paris" }, preFilled);
+                Assert.Contains("The brown fox met john in Paris.", html.BodyHtml);
             });
         }
     }

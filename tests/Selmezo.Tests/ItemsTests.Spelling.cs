@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Xunit;
@@ -14,32 +13,26 @@ namespace Selmezo.Tests
         [Fact]
         public void EventEditor_SpellCheckWithNoDictionaryChosenFlagsMisspeltWordsOneAfterAnother()
         {
-            WithMainForm(main =>
+            // No dictionary chosen on the Language screen (the built-in English one).
+            ProgramSettings.DictionaryFile = "";
+            ItemsEditorsTests.WithDescription((editor, formatted, html) =>
             {
-                // No dictionary chosen on the Language screen (the built-in English one).
-                ProgramSettings.DictionaryFile = "";
-                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Work", string.Empty, false, true, false));
-                using (FormEvent editor = new FormEvent(main, appointment, false, ""))
+                html.BodyHtml = "<p>Bring teh insurence card</p>";
+                string first = null, next = null;
+                bool buttonsEnabled = false;
+                WithDialog<FormSpellChecker>(dialog =>
                 {
-                    editor.Show();
-                    object formatted = Field<object>(Field<object>(editor, "controlTextEditorDescription"), "controlFormattedTextEditor");
-                    Field<SpiceLogic.WinHTMLEditor.WinForm.WinFormHtmlEditor>(formatted, "winFormHtmlEditor").BodyHtml = "<p>Bring teh insurence card</p>";
-                    string first = null, next = null;
-                    bool buttonsEnabled = false;
-                    WithDialog<FormSpellChecker>(dialog =>
-                    {
-                        first = dialog.Context.CurrentWord;
-                        Field<UltraTextEditor>(dialog, "ultraTextEditorChangeTo").Text = "the";
-                        Call(dialog, "ultraButtonChange_Click", dialog, EventArgs.Empty);
-                        Application.DoEvents();
-                        next = dialog.Context == null ? null : dialog.Context.CurrentWord;
-                        buttonsEnabled = Field<Control>(dialog, "ultraButtonIgnoreOnce").Enabled && Field<Control>(dialog, "ultraButtonChange").Enabled;
-                        dialog.Close(true);
-                    }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
-                    Assert.Equal("teh", first);
-                    Assert.Equal("insurence", next);
-                    Assert.True(buttonsEnabled, "The dialog's buttons stay disabled after Change");
-                }
+                    first = dialog.Context.CurrentWord;
+                    Field<UltraTextEditor>(dialog, "ultraTextEditorChangeTo").Text = "the";
+                    Call(dialog, "ultraButtonChange_Click", dialog, EventArgs.Empty);
+                    Application.DoEvents();
+                    next = dialog.Context == null ? null : dialog.Context.CurrentWord;
+                    buttonsEnabled = Field<Control>(dialog, "ultraButtonIgnoreOnce").Enabled && Field<Control>(dialog, "ultraButtonChange").Enabled;
+                    dialog.Close(true);
+                }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
+                Assert.Equal("teh", first);
+                Assert.Equal("insurence", next);
+                Assert.True(buttonsEnabled, "The dialog's buttons stay disabled after Change");
             });
         }
     }

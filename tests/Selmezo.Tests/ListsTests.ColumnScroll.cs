@@ -23,7 +23,7 @@ namespace Selmezo.Tests
         }
 
         /// <summary>The bounds of the column's header as the grid shows it now.</summary>
-        private static Rectangle HeaderRect(UltraGrid grid, string key)
+        internal static Rectangle HeaderRect(UltraGrid grid, string key)
         {
             grid.Refresh();
             return grid.DisplayLayout.UIElement.GetDescendant(typeof(HeaderUIElement), grid.Rows.Band.Columns[key].Header).Rect;

@@ -28,11 +28,7 @@ namespace Selmezo.Tests
                 ListsTests.ClickTool(main, "Note List");
                 UltraGrid grid = TrayTests.Field<UltraGrid>(main.NoteListView.ListView, "ultraGridNotes");
                 UltraGridColumn category = grid.Rows.Band.Columns["Category"];
-                Func<Rectangle> header = () =>
-                {
-                    grid.Refresh();
-                    return grid.DisplayLayout.UIElement.GetDescendant(typeof(HeaderUIElement), category.Header).Rect;
-                };
+                Func<Rectangle> header = () => ListsColumnScrollTests.HeaderRect(grid, "Category");
                 // The columns and their sort arrows.
                 PropertyInfo arrow = typeof(UltraGridColumn).GetProperty("SortIndicator", BindingFlags.Instance | BindingFlags.NonPublic);
                 Func<string[]> sorted = () => grid.Rows.Band.Columns.Cast<UltraGridColumn>().Select(c => c.Key + " " + arrow.GetValue(c)).ToArray();

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -41,55 +40,30 @@ namespace Selmezo.Tests
         /// </summary>
         private static void OpensNoteEditor(Action<UltraGrid, UltraGridRow> open)
         {
-            FormMain previous = Utilities.MainForm;
-            bool wasSilent = ErrorHandler.Silent;
-            ErrorHandler.Silent = true;
-            try
+            ListsNoteTextTests.WithNoteList((main, list, timer) =>
             {
-                using (FormMain main = new FormMain())
-                using (Timer timer = new Timer { Interval = 50 })
+                // Each note editor that shows is closed, and the note it showed is kept.
+                Appointment shown = null;
+                timer.Tick += delegate
                 {
-                    Utilities.MainForm = main;
-                    main.Show();
-                    ListsTests.ClickTool(main, "Note List");
-                    Assert.True(TestWait.Until(() => main.ActiveMdiChild == main.NoteListView, 5));
-                    ControlNoteList list = main.NoteListView.ListView;
-                    UltraGrid grid = ListsFollowTests.Field<UltraGrid>(list, "ultraGridNotes");
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<ControlNoteEditor>().Any());
+                    if (form == null)
+                        return;
+                    shown = ListsFollowTests.Field<Appointment>(form.Controls.OfType<ControlNoteEditor>().Single(), "m_note");
+                    form.Close();
+                };
+                timer.Start();
+                ListsTests.ClickTool(list, "New Note");
+                Appointment note = shown;
+                Assert.NotNull(note);
 
-                    // Each note editor that shows is closed, and the note it showed is kept.
-                    Appointment shown = null;
-                    timer.Tick += delegate
-                    {
-                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<ControlNoteEditor>().Any());
-                        if (form == null)
-                            return;
-                        shown = ListsFollowTests.Field<Appointment>(form.Controls.OfType<ControlNoteEditor>().Single(), "m_note");
-                        form.Close();
-                    };
-                    timer.Start();
-                    ListsTests.ClickTool(list, "New Note");
-                    Appointment note = shown;
-                    Assert.NotNull(note);
+                UltraGridRow row = ListsNoteTextTests.RowOfNote(list, note);
+                shown = null;
+                open(ListsFollowTests.Field<UltraGrid>(list, "ultraGridNotes"), row);
 
-                    List<UltraGridRow> rows = new List<UltraGridRow>();
-                    Assert.True(TestWait.Until(() =>
-                    {
-                        rows.Clear();
-                        ListsTests.Call(list, "GetNoteRows", grid.Rows, rows);
-                        return ListsTests.RowOf(rows, note) != null;
-                    }, 5));
-                    shown = null;
-                    open(grid, ListsTests.RowOf(rows, note));
-
-                    Assert.Same(note, shown);
-                    main.CalendarInfo.Appointments.Remove(note);
-                }
-            }
-            finally
-            {
-                Utilities.MainForm = previous;
-                ErrorHandler.Silent = wasSilent;
-            }
+                Assert.Same(note, shown);
+                main.CalendarInfo.Appointments.Remove(note);
+            });
         }
     }
 }
