@@ -128,7 +128,9 @@ namespace SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck
 						m_words.Add(w);
 				}
 			}
-			m_words.UnionWith(s_added);
+			// The words added while the program runs join a list that has words (one with none knows every word).
+			if (m_words.Count > 0)
+				m_words.UnionWith(s_added);
 		}
 
 		public string Path { get; private set; }
