@@ -305,19 +305,15 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Brings a list window to the front, filling the main window again after the Restore or
-        /// Minimize box.
+        /// Brings a list window to the front as a view is brought (ShowView), filling the main
+        /// window again after the Restore or Minimize box.
         /// </summary>
         private void ShowList(Form listWindow)
         {
             if (listWindow != null)
             {
                 listWindow.Show();
-                // Through its normal state: straight from minimized it would be maximized a caption too high.
-                listWindow.WindowState = FormWindowState.Normal;
-                listWindow.BringToFront();
-                listWindow.Activate();
-                listWindow.WindowState = FormWindowState.Maximized;
+                ShowView(listWindow);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
@@ -7,7 +8,7 @@ using Xunit;
 
 namespace Selmezo.Tests
 {
-    /// <summary>The description's spell check as a new user runs it: no dictionary chosen.</summary>
+    /// <summary>The description's spell check as a new user runs it: no dictionary chosen (the built-in English one).</summary>
     public partial class ItemsJobsTests
     {
         [Fact]
@@ -33,6 +34,81 @@ namespace Selmezo.Tests
                 Assert.Equal("teh", first);
                 Assert.Equal("insurence", next);
                 Assert.True(buttonsEnabled, "The dialog's buttons stay disabled after Change");
+            });
+        }
+
+        /// <summary>The spell check's suggestions for a misspelt word, as the description's spell check shows them.</summary>
+        [Fact]
+        public void EventEditor_SpellCheckSuggestsTheWordWithTwoNeighbouringLettersSwapped()
+        {
+            ProgramSettings.DictionaryFile = "";
+            ItemsEditorsTests.WithDescription((editor, formatted, html) =>
+            {
+                html.BodyHtml = "<p>teh</p>";
+                string word = null;
+                System.Collections.Generic.List<string> suggestions = null;
+                WithDialog<FormSpellChecker>(dialog =>
+                {
+                    word = dialog.Context.CurrentWord;
+                    suggestions = new System.Collections.Generic.List<string>(dialog.Context.Suggestions);
+                    dialog.Close(true);
+                }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
+                Assert.Equal("teh", word);
+                Assert.Contains("the", suggestions);
+            });
+        }
+
+        /// <summary>The order and case of the spell check's suggestions: the one the dialog pre-fills is what Change writes.</summary>
+        [Fact]
+        public void EventEditor_SpellCheckPreFillsTheNearestWordInTheCaseOfTheWordItReplaces()
+        {
+            ProgramSettings.DictionaryFile = "";
+            ItemsEditorsTests.WithDescription((editor, formatted, html) =>
+            {
+                html.BodyHtml = "<p>Teh brwon fox met john in paris.</p>";
+                List<string> preFilled = new List<string>();
+                WithDialog<FormSpellChecker>(dialog =>
+                {
+                    // Change each flagged word to what the dialog offers first.
+                    for (int i = 0; i < 5 && dialog.Visible && dialog.Context != null; i++)
+                    {
+                        preFilled.Add(dialog.Context.CurrentWord + " > " + Field<UltraTextEditor>(dialog, "ultraTextEditorChangeTo").Text);
+                        Call(dialog, "ultraButtonChange_Click", dialog, EventArgs.Empty);
+                        Application.DoEvents();
+                    }
+                }, () => Call(Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"], "OnClick"), editor);
+                Assert.Equal(new[] { "Teh > The", "brwon > brown", "paris > Paris" }, preFilled);
+                Assert.Contains("The brown fox met john in Paris.", html.BodyHtml);
+            });
+        }
+
+        /// <summary>The words added to the spelling dictionary or ignored with Ignore all, known in the checks after it.</summary>
+        [Fact]
+        public void EventEditor_SpellCheckKnowsTheWordsAddedOrIgnoredInAnEarlierCheck()
+        {
+            ProgramSettings.DictionaryFile = "";
+            ItemsEditorsTests.WithDescription((editor, formatted, html) =>
+            {
+                html.BodyHtml = "<p>Zorblat met Quixbee at teh door</p>";
+                object tool = Field<UltraToolbarsManager>(formatted, "ultraToolbarsManager").Tools["Run Spell Checker"];
+                List<string> flagged = new List<string>();
+                WithDialog<FormSpellChecker>(dialog =>
+                {
+                    flagged.Add(dialog.Context.CurrentWord);
+                    Call(dialog, "ultraButtonAddToDictionary_Click", dialog, EventArgs.Empty);
+                    Application.DoEvents();
+                    flagged.Add(dialog.Context.CurrentWord);
+                    Call(dialog, "ultraButtonIgnoreAll_Click", dialog, EventArgs.Empty);
+                    Application.DoEvents();
+                    dialog.Close(true);
+                }, () => Call(tool, "OnClick"), editor);
+                // The next check starts at the first word neither added nor ignored.
+                WithDialog<FormSpellChecker>(dialog =>
+                {
+                    flagged.Add(dialog.Context.CurrentWord);
+                    dialog.Close(true);
+                }, () => Call(tool, "OnClick"), editor);
+                Assert.Equal(new[] { "Zorblat", "Quixbee", "teh" }, flagged);
             });
         }
     }
