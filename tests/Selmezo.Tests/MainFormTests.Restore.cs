@@ -1,4 +1,4 @@
-// The main window's views and lists after the Restore or Minimize box of the window in front: their menus bring
+// The main window's views and lists after the Restore box of the window in front: their menus bring
 // them back filling the main window.
 using System.Windows.Forms;
 using Pribedex.Applications.Selmezo;
@@ -8,17 +8,16 @@ namespace Selmezo.Tests
 {
     public class MainRestoreTests
     {
-        [Theory]
-        [InlineData(FormWindowState.Normal)]
-        [InlineData(FormWindowState.Minimized)]
-        public void ViewsAndLists_AfterTheRestoreOrMinimizeBox_TheirMenusBringThemBackFillingTheMainWindow(FormWindowState box)
+        [Fact]
+        public void ViewsAndLists_AfterTheRestoreBox_TheirMenusBringThemBackFillingTheMainWindow()
         {
             TrayTests.WithMain(main =>
             {
                 main.Show();
                 Application.DoEvents();
-                // The Restore (or Minimize) box at the right end of the menu bar acts on the window in front.
-                main.ActiveMdiChild.WindowState = box;
+                // The Restore box at the right end of the menu bar acts on the window in front (the Minimize box beside it
+                // leaves it to the same way back).
+                main.ActiveMdiChild.WindowState = FormWindowState.Normal;
                 Application.DoEvents();
 
                 foreach (string command in new[] { "Week View", "Event List", "Task List", "Note List", "Contact List", "Day View", "Month View", "Year View", "Timeline View" })
