@@ -89,7 +89,7 @@ namespace Selmezo.Tests
         /// <summary>
         /// Runs a test on the main window's contact list, shown, holding a new contact, with the File as cell of its row.
         /// </summary>
-        private static void WithContactFileAsCell(Action<FormMain, ControlContactList, UltraGrid, UltraGridCell> test)
+        internal static void WithContactFileAsCell(Action<FormMain, ControlContactList, UltraGrid, UltraGridCell> test)
         {
             TrayTests.WithMain(main =>
             {
@@ -119,7 +119,7 @@ namespace Selmezo.Tests
         /// <summary>
         /// Clicks a shown cell of the grid with a mouse button (mouse down, up and click).
         /// </summary>
-        private static void ClickCell(UltraGrid grid, UltraGridCell cell, MouseButtons button)
+        internal static void ClickCell(UltraGrid grid, UltraGridCell cell, MouseButtons button)
         {
             grid.Refresh();
             UIElement element = grid.DisplayLayout.UIElement.GetDescendant(typeof(CellUIElement), cell);

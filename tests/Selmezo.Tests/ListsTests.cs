@@ -305,7 +305,7 @@ namespace Selmezo.Tests
         /// Does something that opens the contact editor, closes the editor (declining to save) and
         /// returns the contact it showed, or null when none showed.
         /// </summary>
-        private static ContactData ContactShownByEditor(Action open)
+        internal static ContactData ContactShownByEditor(Action open)
         {
             ContactData shown = null;
             using (Timer timer = new Timer { Interval = 50 })

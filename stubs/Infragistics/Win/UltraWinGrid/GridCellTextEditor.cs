@@ -7,7 +7,8 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>
 	/// The plain text editor a grid cell is edited with: a text box shown over the cell while it is in edit mode.
-	/// Enter commits the edit, Escape cancels it; leaving the text box commits it.
+	/// Enter reaches the grid's KeyDown first and, unless handled there, commits the edit; Escape cancels it; leaving the
+	/// text box commits it. A double-click on the text box (its first press may be the grid's) is the grid's row double-click.
 	/// </summary>
 	internal class GridCellTextEditor : EmbeddableEditorBase
 	{
@@ -62,21 +63,39 @@ namespace Infragistics.Win.UltraWinGrid
 			return null;
 		}
 
-		/// <summary>The text box: Enter commits and Escape cancels the cell's edit before the form sees the keys.</summary>
+		/// <summary>The text box: Enter (unless the grid's KeyDown handles it) commits and Escape cancels the cell's edit before
+		/// the form sees the keys; a double-click raises the grid's DoubleClickCell and DoubleClickRow.</summary>
 		private class CellTextBox : TextBox
 		{
 			internal readonly UltraGridCell Cell;
+			private bool doubleClicked;
 
 			internal CellTextBox( UltraGridCell cell ) { this.Cell = cell; }
 
 			protected override bool ProcessCmdKey( ref Message msg, Keys keyData )
 			{
+				UltraGrid grid = this.Parent as UltraGrid;
+				if ( keyData == Keys.Enter && grid != null && grid.OnEditKeyDown( keyData ) )
+					return true;
 				if ( keyData == Keys.Escape || keyData == Keys.Enter )
 				{
 					this.Cell.ExitEditMode( keyData == Keys.Escape, false );
 					return true;
 				}
 				return base.ProcessCmdKey( ref msg, keyData );
+			}
+
+			/// <summary>A left press ending a double-click, on the text box (counted once) or begun by a press on the grid, is the
+			/// grid's double-click on the cell.</summary>
+			protected override void OnMouseDown( MouseEventArgs e )
+			{
+				base.OnMouseDown( e );
+				UltraGrid grid = this.Parent as UltraGrid;
+				if ( e.Button != MouseButtons.Left || grid == null )
+					return;
+				this.doubleClicked = e.Clicks > 1 ? !this.doubleClicked : grid.TakeSecondClick( this.PointToScreen( e.Location ) );
+				if ( this.doubleClicked )
+					grid.DisplayLayout.UIElement.OnRowDoubleClick( this.Cell.Row, this.Cell );
 			}
 
 			protected override void OnLeave( EventArgs e )

@@ -15,6 +15,8 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private UIElement elementUnderMouse;
 		private Point selectionDragStart = Point.Empty;
+		private Point? leftPressPoint;
+		private int leftPressTime;
 
 		/// <summary>Raised when the mouse enters an element of the grid.</summary>
 		public event UIElementEventHandler MouseEnterElement;
@@ -101,14 +103,28 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Remembers where a possible selection drag starts (none when a column header is being dragged to the group-by box or sized).</summary>
+		/// <summary>Remembers where a possible selection drag starts (none when a column header is being dragged to the group-by box or sized),
+		/// and where and when the left button was pressed.</summary>
 		protected override void OnMouseDown( MouseEventArgs e )
 		{
 			this.selectionDragStart = e.Location;
+			this.leftPressPoint = e.Button == MouseButtons.Left ? this.PointToScreen( e.Location ) : (Point?)null;
+			this.leftPressTime = Environment.TickCount;
 			base.OnMouseDown( e );
 			UltraGridUIElement main = this.DisplayLayout.GetUIElement( false ) as UltraGridUIElement;
 			if ( main != null && ( main.IsGroupByDragging || main.CaptureElement is HeaderUIElement ) )
 				this.selectionDragStart = Point.Empty;
+		}
+
+		/// <summary>Whether a left press at a screen point (on a cell's edit box) ends a double-click begun by the last left press on
+		/// the grid; that press is used once.</summary>
+		internal bool TakeSecondClick( Point screenPoint )
+		{
+			Point? first = this.leftPressPoint;
+			Size size = SystemInformation.DoubleClickSize;
+			this.leftPressPoint = null;
+			return first.HasValue && unchecked( Environment.TickCount - this.leftPressTime ) <= SystemInformation.DoubleClickTime
+				&& Math.Abs( screenPoint.X - first.Value.X ) <= size.Width / 2 && Math.Abs( screenPoint.Y - first.Value.Y ) <= size.Height / 2;
 		}
 
 		/// <summary>Forgets the element under the mouse (raising the leave event).</summary>

@@ -61,6 +61,14 @@ namespace Infragistics.Win.UltraWinGrid
 				e.Handled = true;
 		}
 
+		/// <summary>Raises KeyDown for a key pressed in the edit box of a cell; true when it was handled.</summary>
+		internal bool OnEditKeyDown( Keys keyData )
+		{
+			KeyEventArgs e = new KeyEventArgs( keyData );
+			this.OnKeyDown( e );
+			return e.Handled;
+		}
+
 		/// <summary>A character typed on the active cell not in edit mode, when the cell can be edited and its click action edits
 		/// (not RowSelect or CellSelect), puts the cell into edit mode with that character in place of its text.</summary>
 		internal void EditActiveCellOnKeyPress( KeyPressEventArgs e )
