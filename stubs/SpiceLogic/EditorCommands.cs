@@ -391,7 +391,7 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 					continue;
 				}
 				List<string> style = new List<string>();
-				if (!string.Equals(font.Name, editor.DefaultFontFamily, StringComparison.OrdinalIgnoreCase))
+				if (!string.Equals(font.Name, box.Font.Name, StringComparison.OrdinalIgnoreCase))
 					style.Add("font-family:" + font.Name);
 				if (Math.Abs(font.SizeInPoints - box.Font.SizeInPoints) > 0.1)
 					style.Add("font-size:" + font.SizeInPoints.ToString(CultureInfo.InvariantCulture) + "pt");
@@ -548,10 +548,19 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 					if (name == "li")
 						box.SelectionBullet = true;
 					box.Select(blockEnd, 0);
-					if (name != "ul" && name != "ol" && name != "table")
+					if (name != "ul" && name != "ol" && name != "table" && (box.SelectionStart < box.TextLength || !IsLast(child)))
 						Write(editor, "\n", style);
 				}
 			}
+		}
+
+		/// <summary>Whether nothing follows the node in its document: its block then ends the text with no line break after it.</summary>
+		private static bool IsLast(HtmlNode node)
+		{
+			for (; node != null; node = node.ParentNode)
+				if (node.NextSibling != null)
+					return false;
+			return true;
 		}
 
 		private static void ApplyCss(string css, Style s)

@@ -169,10 +169,11 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
 		public EditorOptions Options { get; private set; }
 		public SpellCheckOptions SpellCheckOptions { get; private set; }
 
+		/// <summary>The body's colour, also the background of text that has none of its own.</summary>
 		public Color BodyColor
 		{
 			get { return m_box.BackColor; }
-			set { m_box.BackColor = value; }
+			set { m_box.BackColor = value; m_box.SelectionBackColor = value; }
 		}
 
 		/// <summary>The font of new text.</summary>
