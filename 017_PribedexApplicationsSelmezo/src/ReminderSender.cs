@@ -786,15 +786,17 @@ namespace Pribedex.Applications.Selmezo
                 MailKit.Security.SecureSocketOptions security = ProgramSettings.EmailUseSSL
                     ? (port == 465 ? MailKit.Security.SecureSocketOptions.SslOnConnect : MailKit.Security.SecureSocketOptions.StartTls)
                     : MailKit.Security.SecureSocketOptions.StartTlsWhenAvailable;
-                await client.ConnectAsync(ProgramSettings.EmailServerName, port, security);
+                // the exchange with the server goes on off the window's thread, so the mail goes out
+                // whether or not that thread handles its messages meanwhile
+                await client.ConnectAsync(ProgramSettings.EmailServerName, port, security).ConfigureAwait(false);
 
                 // a login is only tried where the server offers one
                 if (ProgramSettings.EmailAuthenticationRequired && (client.Capabilities & MailKit.Net.Smtp.SmtpCapabilities.Authentication) != 0)
                 {
-                    await client.AuthenticateAsync(ProgramSettings.EmailUsername, Encryption.EncryptDecrypt(ProgramSettings.EmailEncryptedPassword, Utilities.LicenseUtil.SystemKey, false));
+                    await client.AuthenticateAsync(ProgramSettings.EmailUsername, Encryption.EncryptDecrypt(ProgramSettings.EmailEncryptedPassword, Utilities.LicenseUtil.SystemKey, false)).ConfigureAwait(false);
                 }
-                await client.SendAsync(message);
-                await client.DisconnectAsync(true);
+                await client.SendAsync(message).ConfigureAwait(false);
+                await client.DisconnectAsync(true).ConfigureAwait(false);
             }
             return true;
         }
