@@ -220,8 +220,9 @@ namespace Selmezo.Tests
                         using (ClickWhenShown<FormMessageBox>(box => box.DialogResult = DialogResult.Yes))
                         {
                             ToolStripItemsOf(editor).First(item => item.Text == "Save and Close").PerformClick();
-                            Assert.True(TestWait.Until(() => server.Mails.Count > 0, 35));
                         }
+                        // The request goes out by itself, though the window's thread handles no messages meanwhile.
+                        Assert.True(server.WaitForMail(35000));
                         form.CalendarInfo.Appointments.Remove(appointment);
                         Assert.Equal(new List<string> { "bob@example.org", "carol@example.org" }, server.Mails.Single().To);
                     });
