@@ -207,7 +207,11 @@ namespace Pribedex.Applications.Selmezo
             int fontSize = ProgramSettings.PrintMonthFontSizeOverride;
             ultraCheckEditorFontSize.Checked = fontSize > 0;
             ultraComboEditorFontSize.Enabled = fontSize > 0;
+            // The size shown while unticked is no choice: its handler, which stores every size
+            // change, is left out while the box is filled.
+            ultraComboEditorFontSize.ValueChanged -= ultraComboEditorMonthFontSize_ValueChanged;
             ultraComboEditorFontSize.Text = (fontSize > 0 ? fontSize : 9).ToString();
+            ultraComboEditorFontSize.ValueChanged += ultraComboEditorMonthFontSize_ValueChanged;
             m_creationOverrides.FontSize = fontSize;
 
             PageSettings page = ultraSchedulePrintDocument.DefaultPageSettings;
