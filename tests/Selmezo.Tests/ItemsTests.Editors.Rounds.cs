@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -49,42 +50,38 @@ namespace Selmezo.Tests
         [Fact]
         public void EventDescription_OpenedAndSavedWithNoChangeIsStoredAsItWas()
         {
-            WithMainForm(main =>
-            {
-                Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Rounds", string.Empty, false, true, false));
-                main.CalendarInfo.Appointments.Add(appointment);
-                string stored = "<p>Line one</p>";
-                Utilities.GetEventData(appointment).Description = stored;
-                using (FormEvent editor = new FormEvent(main, appointment, true, ""))
-                {
-                    editor.Show();
-                    // Ctrl+End in the description, then Save.
-                    RichTextBox box = DescriptionBox(editor);
-                    box.Select(box.TextLength, 0);
-                    Task<bool> save = (Task<bool>)Call(editor, "Save");
-                    Pump(() => save.IsCompleted);
-                }
-                Assert.Equal(stored, Utilities.GetEventData(appointment).Description);
-            });
+            // Ctrl+End in the description, then Save.
+            Assert.Equal("<p>Line one</p>", DescriptionSaved("<p>Line one</p>", box => box.Select(box.TextLength, 0)));
         }
 
         [Fact]
         public void EventDescription_TypedTextIsStoredWithNoBackgroundColour()
         {
+            string saved = DescriptionSaved(null, box => box.SelectedText = "Line one");
+            Assert.Contains("Line one", saved);
+            Assert.DoesNotContain("background-color", saved);
+        }
+
+        /// <summary>The description an event's editor saves after an edit of its box, the event holding a stored description.</summary>
+        private static string DescriptionSaved(string stored, Action<RichTextBox> edit)
+        {
+            string saved = null;
             WithMainForm(main =>
             {
                 Appointment appointment = main.CreateNewEvent(main.CreateNewCalendar("Rounds", string.Empty, false, true, false));
                 main.CalendarInfo.Appointments.Add(appointment);
+                if (stored != null)
+                    Utilities.GetEventData(appointment).Description = stored;
                 using (FormEvent editor = new FormEvent(main, appointment, true, ""))
                 {
                     editor.Show();
-                    DescriptionBox(editor).SelectedText = "Line one";
+                    edit(DescriptionBox(editor));
                     Task<bool> save = (Task<bool>)Call(editor, "Save");
                     Pump(() => save.IsCompleted);
                 }
-                Assert.Contains("Line one", Utilities.GetEventData(appointment).Description);
-                Assert.DoesNotContain("background-color", Utilities.GetEventData(appointment).Description);
+                saved = Utilities.GetEventData(appointment).Description;
             });
+            return saved;
         }
 
         private static RichTextBox NoteBox(Form form)
