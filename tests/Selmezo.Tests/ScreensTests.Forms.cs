@@ -12,7 +12,7 @@ using Xunit;
 namespace Selmezo.Tests
 {
     /// <summary>
-    /// The print window, the task editor and the calendar properties window.
+    /// The print window, the task editor, the calendar properties window and the email settings page.
     /// </summary>
     public partial class ScreensFormsTests
     {
@@ -408,6 +408,13 @@ namespace Selmezo.Tests
                     ErrorHandler.Silent = wasSilent;
                 }
             }
+        }
+
+        [Fact]
+        public void EmailSettings_TheSendersNameBoxHasItsLabel()
+        {
+            using (ControlEmailSettings page = new ControlEmailSettings())
+                Assert.Equal("Name:", Field<UltraLabel>(page, "ultraLabelName").Text);
         }
     }
 }
