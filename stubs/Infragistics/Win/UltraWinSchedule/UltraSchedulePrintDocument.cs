@@ -204,8 +204,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		private DateTime DrawSchedulePage(Graphics g, Rectangle bounds, DateTime first, DateTime last)
 		{
 			Rectangle area = new Rectangle(bounds.Left, bounds.Top + 40, bounds.Width, bounds.Height - 40);
-			using (Font font = new Font(FontFamily.GenericSansSerif, 8f))
-			using (Font bold = new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Bold))
+			float size = this.GetFilteredFontSize(g, 8f);
+			using (Font font = new Font(FontFamily.GenericSansSerif, size))
+			using (Font bold = new Font(FontFamily.GenericSansSerif, size, FontStyle.Bold))
 			{
 				switch (this.PrintStyle)
 				{
@@ -260,6 +261,27 @@ namespace Infragistics.Win.UltraWinSchedule
 			return last;
 		}
 
+		/// <summary>
+		/// The size in points a printed text takes: its appearance, in the page's own size, goes
+		/// through the <see cref="DrawFilter"/> as a text element's does before it draws (e.g. to
+		/// the font size chosen for the print); without a filter, the page's own size.
+		/// </summary>
+		private float GetFilteredFontSize(Graphics g, float size)
+		{
+			if (this.DrawFilter == null)
+				return size;
+			if (this.printControl == null)
+				this.printControl = new System.Windows.Forms.Control();
+			UIElementDrawParams drawParams = new UIElementDrawParams(new TextUIElement(new PrintControlUIElement(this.printControl), string.Empty), g, Rectangle.Empty, AlphaBlendMode.Disabled);
+			drawParams.AppearanceData.FontData.SizeInPoints = size;
+			if ((this.DrawFilter.GetPhasesToFilter(ref drawParams) & DrawPhase.BeforeDrawElement) != 0)
+			{
+				drawParams.DrawPhase = DrawPhase.BeforeDrawElement;
+				this.DrawFilter.DrawElement(DrawPhase.BeforeDrawElement, ref drawParams);
+			}
+			return drawParams.AppearanceData.FontData.SizeInPoints > 0 ? drawParams.AppearanceData.FontData.SizeInPoints : size;
+		}
+
 		/// <summary>Whether the date lies in the printed range.</summary>
 		private bool InRange(DateTime day)
 		{
@@ -291,7 +313,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			float columnWidth = (area.Width - timeWidth) / Math.Max(1, days.Length);
 			float headerHeight = this.IncludeDateHeaderArea ? lineHeight + 6 : 0;
-			Font headerFont = days.Length == 1 ? new Font(bold.FontFamily, 11f, FontStyle.Bold) : bold;
+			Font headerFont = days.Length == 1 ? new Font(bold.FontFamily, this.GetFilteredFontSize(g, 11f), FontStyle.Bold) : bold;
 			if (days.Length == 1 && g.MeasureString(days[0].ToLongDateString(), headerFont).Width > columnWidth)
 			{
 				headerFont.Dispose();
