@@ -1101,7 +1101,11 @@ namespace Pribedex.Applications.Selmezo
                     }
                 }
 
+                // The same recipients come back: that is no change, so Changed is not raised for it.
+                EventHandler changed = this.Changed;
+                this.Changed = null;
                 this.Recipients = currentRecipients;
+                this.Changed = changed;
             }
         }
 
