@@ -192,7 +192,7 @@ namespace Selmezo.Tests
         }
 
         [Fact]
-        public void ExistingEvent_AttendeesAddedAndUpdateSent_TheRequestGoesToThem()
+        public void ExistingEvent_AttendeesAddedAndUpdateSent_TheRequestGoesToThemAndClosingItUnchangedAsksNothing()
         {
             string[] names = { "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL", "EmailAuthenticationRequired" };
             Dictionary<string, object> saved = names.ToDictionary(name => name, name => typeof(ProgramSettings).GetProperty(name).GetValue(null));
@@ -223,8 +223,13 @@ namespace Selmezo.Tests
                         }
                         // The request goes out by itself, though the window's thread handles no messages meanwhile.
                         Assert.True(server.WaitForMail(35000));
-                        form.CalendarInfo.Appointments.Remove(appointment);
                         Assert.Equal(new List<string> { "bob@example.org", "carol@example.org" }, server.Mails.Single().To);
+
+                        // Opened and closed at once: nothing to save. After a new attendee is typed in: asked.
+                        Assert.False(OpenAndClose(form, appointment, null));
+                        Assert.True(OpenAndClose(form, appointment, opened =>
+                            EditorField<FlowLayoutPanel>(EditorField<ControlRecipients>(opened, "controlRecipientsRequired"), "flowLayoutPanel").Controls[1].Text = "dan@example.org"));
+                        form.CalendarInfo.Appointments.Remove(appointment);
                     });
                 }
                 finally
@@ -233,6 +238,25 @@ namespace Selmezo.Tests
                         typeof(ProgramSettings).GetProperty(setting.Key).SetValue(null, setting.Value);
                 }
             }
+        }
+
+        /// <summary>
+        /// Opens the event's editor, makes the given change, if any, and presses Close: whether it
+        /// asked to save the changes (answered No).
+        /// </summary>
+        private static bool OpenAndClose(FormMain form, Appointment appointment, System.Action<FormEvent> change)
+        {
+            form.OpenEvent(appointment, true, "");
+            FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single(f => f.Visible);
+            Application.DoEvents();
+            change?.Invoke(editor);
+            bool asked = false;
+            using (ClickWhenShown<FormMessageBox>(box => { asked = true; box.DialogResult = DialogResult.No; }))
+            {
+                ToolStripItemsOf(editor).First(item => item.Text == "Close").PerformClick();
+                Assert.True(TestWait.Until(() => editor.IsDisposed, 5));
+            }
+            return asked;
         }
 
         [Fact]
