@@ -738,6 +738,7 @@ namespace Pribedex.Applications.Selmezo
             this.ultraTrackBarOpacity.MaxValue = 100;
             this.ultraListViewThemeList.View = Infragistics.Win.UltraWinListView.UltraListViewStyle.List;
             this.ultraListViewReminderColumns.View = Infragistics.Win.UltraWinListView.UltraListViewStyle.List;
+            this.ultraListViewReminderColumns.ViewSettingsList.CheckBoxStyle = Infragistics.Win.UltraWinListView.CheckBoxStyle.CheckBox;
             this.ultraOptionSetDateColors.Size = new Size(260, 66);
             this.ultraButtonOK.DialogResult = DialogResult.OK;
             this.ultraButtonCancel.DialogResult = DialogResult.Cancel;
@@ -830,6 +831,8 @@ namespace Pribedex.Applications.Selmezo
             y = AddRow(this.ultraTabControl.Tabs["Reminders"].TabPage, y, this.ultraLabelDateTimeFormat, this.ultraComboEditorDateTimeFormat);
             y = AddRow(this.ultraTabControl.Tabs["Reminders"].TabPage, y, this.ultraCheckEditorOnTop, this.ultraCheckEditorReminderCombine);
             y = AddRow(this.ultraTabControl.Tabs["Reminders"].TabPage, y, this.ultraLabelPopupDocking, this.ultraComboEditorPopupDocking);
+            // The voice box reaches the position box's right edge once shown, so the check box of its row sits past that edge.
+            this.ultraCheckEditorSpeakLettersOfAllCaps.Left = this.ultraComboEditorPopupDocking.Right + 6;
             y = AddRow(this.ultraTabControl.Tabs["Reminders"].TabPage, y, this.ultraLabelOpacity, this.ultraTrackBarOpacity);
             y = AddRow(this.ultraTabControl.Tabs["Reminders"].TabPage, y, this.ultraListViewReminderColumns);
             y = 8;

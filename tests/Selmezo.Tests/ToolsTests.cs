@@ -89,6 +89,35 @@ namespace Selmezo.Tests
             }
         }
 
+        [Fact]
+        public void Options_AReminderColumnTickedInTheListIsKeptAndTheVoiceBoxLeavesItsCheckBoxFree()
+        {
+            ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
+            Utilities.MainForm = new FormMain();
+            Utilities.LicenseUtil = null; // as the program starts
+            ProgramSettings.PopupReminderWindowColumnVisibleDueIn = false;
+            using (FormOptions form = new FormOptions(new UltraCalendarInfo(), "Reminders"))
+            {
+                form.Show();
+                Application.DoEvents(); // the form's Shown lays out the voice box
+                Assert.False(Find(form, "ultraComboEditorVoice").Bounds.IntersectsWith(Find(form, "ultraCheckEditorSpeakLettersOfAllCaps").Bounds));
+                // A click on the check box of "Due In", through the list's own mouse handling.
+                ListView list = (ListView)Find(form, "ultraListViewReminderColumns");
+                System.Drawing.Rectangle item = list.Items["Due In"].Bounds;
+                Control items = (Control)typeof(ListView).GetField("item_control", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(items, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.Left + 8, item.Top + item.Height / 2, 0) });
+                WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
+            }
+            Assert.True(ProgramSettings.PopupReminderWindowColumnVisibleDueIn);
+            using (FormOptions form = new FormOptions(new UltraCalendarInfo(), "Reminders"))
+            {
+                form.Show();
+                ListView list = (ListView)Find(form, "ultraListViewReminderColumns");
+                Assert.True(list.CheckBoxes && list.Items["Due In"].Checked);
+            }
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)] // sharing of categories etc. ticked in the same visit syncs with the server just typed in
