@@ -63,20 +63,32 @@ namespace Selmezo.Tests
             Utilities.MainForm = new FormMain();
             Utilities.LicenseUtil = null; // as the program starts
             bool prompt = ProgramSettings.ShowDeletionPrompt;
+            ProgramSettings.PopupReminderWindowColumnVisibleDueIn = false;
             try
             {
-                using (FormOptions form = new FormOptions(new UltraCalendarInfo(), null))
+                using (FormOptions form = new FormOptions(new UltraCalendarInfo(), "Reminders"))
                 {
                     form.Show();
+                    Application.DoEvents(); // the form's Shown lays out the voice box
+                    Assert.False(Find(form, "ultraComboEditorVoice").Bounds.IntersectsWith(Find(form, "ultraCheckEditorSpeakLettersOfAllCaps").Bounds));
+                    // A click on the check box of the reminder column "Due In", through the list's own mouse handling.
+                    ListView list = (ListView)Find(form, "ultraListViewReminderColumns");
+                    System.Drawing.Rectangle item = list.Items["Due In"].Bounds;
+                    Control items = (Control)typeof(ListView).GetField("item_control", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
+                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(items, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.Left + 8, item.Top + item.Height / 2, 0) });
                     ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked = !prompt;
                     ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownEndTime")).Value = TimeSpan.FromHours(17);
                     ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownStartTime")).Value = TimeSpan.FromHours(8);
                     WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
                 }
                 Assert.Equal(!prompt, ProgramSettings.ShowDeletionPrompt);
+                Assert.True(ProgramSettings.PopupReminderWindowColumnVisibleDueIn);
                 using (FormOptions form = new FormOptions(new UltraCalendarInfo(), null))
                 {
                     Assert.Equal(!prompt, ((CheckBox)Find(form, "ultraCheckEditorPromptToDelete")).Checked);
+                    ListView list = (ListView)Find(form, "ultraListViewReminderColumns");
+                    Assert.True(list.CheckBoxes && list.Items["Due In"].Checked);
                     // The visible time range (the printed hours) is kept too.
                     Assert.Equal(TimeSpan.FromHours(8), ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownStartTime")).Value);
                     Assert.Equal(TimeSpan.FromHours(17), ((ControlTimePickerDropDown)Find(form, "controlTimePickerDropDownEndTime")).Value);
@@ -86,35 +98,7 @@ namespace Selmezo.Tests
             {
                 // The deletion prompt is on again for the tests that answer it.
                 ProgramSettings.ShowDeletionPrompt = prompt;
-            }
-        }
-
-        [Fact]
-        public void Options_AReminderColumnTickedInTheListIsKeptAndTheVoiceBoxLeavesItsCheckBoxFree()
-        {
-            ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
-            Utilities.MainForm = new FormMain();
-            Utilities.LicenseUtil = null; // as the program starts
-            ProgramSettings.PopupReminderWindowColumnVisibleDueIn = false;
-            using (FormOptions form = new FormOptions(new UltraCalendarInfo(), "Reminders"))
-            {
-                form.Show();
-                Application.DoEvents(); // the form's Shown lays out the voice box
-                Assert.False(Find(form, "ultraComboEditorVoice").Bounds.IntersectsWith(Find(form, "ultraCheckEditorSpeakLettersOfAllCaps").Bounds));
-                // A click on the check box of "Due In", through the list's own mouse handling.
-                ListView list = (ListView)Find(form, "ultraListViewReminderColumns");
-                System.Drawing.Rectangle item = list.Items["Due In"].Bounds;
-                Control items = (Control)typeof(ListView).GetField("item_control", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
-                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(items, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.Left + 8, item.Top + item.Height / 2, 0) });
-                WithMessageBoxesClosed(() => ((Button)Find(form, "ultraButtonOK")).PerformClick());
-            }
-            Assert.True(ProgramSettings.PopupReminderWindowColumnVisibleDueIn);
-            using (FormOptions form = new FormOptions(new UltraCalendarInfo(), "Reminders"))
-            {
-                form.Show();
-                ListView list = (ListView)Find(form, "ultraListViewReminderColumns");
-                Assert.True(list.CheckBoxes && list.Items["Due In"].Checked);
+                ProgramSettings.PopupReminderWindowColumnVisibleDueIn = false;
             }
         }
 
