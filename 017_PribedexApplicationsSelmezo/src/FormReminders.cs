@@ -8,9 +8,10 @@ using Pribedex.Applications.Selmezo.Data;
 namespace Pribedex.Applications.Selmezo
 {
     /// <summary>
-    /// The popup reminder window: a list of the events and tasks whose reminder is due, with
-    /// their start times; a reminder is snoozed for the chosen length, dismissed from the list (one or
-    /// all), or its event or task opened.
+    /// The popup reminder window: a list of the events and tasks whose reminder is due, with the
+    /// columns ticked in the options (calendar, location, start time, how long until it is due),
+    /// in the options' place and opacity and the size the user left it at; a reminder is snoozed
+    /// for the chosen length, dismissed from the list (one or all), or its event or task opened.
     /// The editors show it on a throwaway appointment as a preview (<see cref="PreviewAppointment"/>):
     /// then nothing is written back.
     /// </summary>
@@ -19,11 +20,18 @@ namespace Pribedex.Applications.Selmezo
         /// <summary>The snooze lengths offered.</summary>
         private static readonly string[] SNOOZE_CHOICES = { "1 minute", "5 minutes", "10 minutes", "15 minutes", "30 minutes", "1 hour", "2 hours", "4 hours", "1 day", "1 week" };
 
+        /// <summary>The list's columns: the title, then those the options tick (calendar, location, start time, due in).</summary>
+        private static readonly string[] COLUMN_TEXTS = { "Title", "Calendar", "Location", "Start Time", "Due In" };
+
+        /// <summary>The language keys of the column headers ("Due In" has none).</summary>
+        private static readonly string[] COLUMN_TEXT_KEYS = { "TITLE", "CALENDAR", "LOCATION", "START_TIME", null };
+
         private UltraCalendarInfo m_calendarInfo;
         private Appointment m_previewAppointment;
         private readonly List<Appointment> m_reminders = new List<Appointment>();
         private readonly List<int> m_reminderIndexes = new List<int>();
-        private readonly ListBox m_listBox = new ListBox();
+        private readonly ListView m_listView = new ListView();
+        private readonly Timer m_timerDueIn = new Timer();
         private readonly Label m_labelSnooze = new Label();
         private readonly ComboBox m_comboSnooze = new ComboBox();
         private readonly Button m_buttonSnooze = new Button();
@@ -33,7 +41,8 @@ namespace Pribedex.Applications.Selmezo
         private readonly Button m_buttonClose = new Button();
 
         /// <summary>
-        /// Creates the window with its list, the snooze choice and the buttons.
+        /// Creates the window with its list, the snooze choice and the buttons, in the size and place
+        /// and with the opacity of the options.
         /// </summary>
         public FormReminders()
         {
@@ -41,8 +50,20 @@ namespace Pribedex.Applications.Selmezo
             ClientSize = new Size(440, 250);
             StartPosition = FormStartPosition.CenterScreen;
             TopMost = ProgramSettings.PopupReminderWindowTopMost;
-            m_listBox.SetBounds(8, 8, 424, 170);
-            m_listBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            Opacity = ProgramSettings.PopupReminderWindowOpacity > 0 ? ProgramSettings.PopupReminderWindowOpacity / 100.0 : 1.0;
+            m_listView.SetBounds(8, 8, 424, 170);
+            m_listView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            m_listView.View = View.Details;
+            m_listView.FullRowSelect = true;
+            m_listView.HideSelection = false;
+            m_listView.MultiSelect = false;
+            m_listView.AllowColumnReorder = true;
+            AddColumns();
+            m_timerDueIn.Interval = 15000;
+            m_timerDueIn.Tick += delegate { RefreshItemTexts(); };
+            m_timerDueIn.Enabled = ProgramSettings.PopupReminderWindowColumnVisibleDueIn;
+            Disposed += delegate { m_timerDueIn.Dispose(); };
+            FormClosed += FormReminders_FormClosed;
             m_labelSnooze.Text = "Snooze for:";
             m_labelSnooze.SetBounds(8, 189, 80, 20);
             m_labelSnooze.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
@@ -53,11 +74,11 @@ namespace Pribedex.Applications.Selmezo
             m_buttonSnooze.Text = "Snooze";
             m_buttonSnooze.SetBounds(216, 185, 90, 26);
             m_buttonSnooze.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            m_buttonSnooze.Click += delegate { Snooze(m_listBox.SelectedIndex, m_comboSnooze.Text); };
+            m_buttonSnooze.Click += delegate { Snooze(SelectedIndex, m_comboSnooze.Text); };
             m_buttonDismiss.Text = "Dismiss";
             m_buttonDismiss.SetBounds(8, 216, 90, 26);
             m_buttonDismiss.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            m_buttonDismiss.Click += delegate { Dismiss(m_listBox.SelectedIndex); };
+            m_buttonDismiss.Click += delegate { Dismiss(SelectedIndex); };
             m_buttonDismissAll.Text = "Dismiss All";
             m_buttonDismissAll.SetBounds(104, 216, 90, 26);
             m_buttonDismissAll.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
@@ -65,13 +86,13 @@ namespace Pribedex.Applications.Selmezo
             m_buttonOpen.Text = "Open";
             m_buttonOpen.SetBounds(200, 216, 90, 26);
             m_buttonOpen.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            m_buttonOpen.Click += delegate { OpenItem(m_listBox.SelectedIndex); };
-            m_listBox.DoubleClick += delegate { OpenItem(m_listBox.SelectedIndex); };
+            m_buttonOpen.Click += delegate { OpenItem(SelectedIndex); };
+            m_listView.DoubleClick += delegate { OpenItem(SelectedIndex); };
             m_buttonClose.Text = "Close";
             m_buttonClose.SetBounds(342, 216, 90, 26);
             m_buttonClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             m_buttonClose.Click += delegate { Close(); };
-            Controls.Add(m_listBox);
+            Controls.Add(m_listView);
             Controls.Add(m_labelSnooze);
             Controls.Add(m_comboSnooze);
             Controls.Add(m_buttonSnooze);
@@ -79,7 +100,84 @@ namespace Pribedex.Applications.Selmezo
             Controls.Add(m_buttonDismissAll);
             Controls.Add(m_buttonOpen);
             Controls.Add(m_buttonClose);
+            Size = new Size(ProgramSettings.ReminderWindowWidthDefault > 0 ? ProgramSettings.ReminderWindowWidthDefault : Width, ProgramSettings.ReminderWindowHeightDefault > 0 ? ProgramSettings.ReminderWindowHeightDefault : Height);
+            string docking = ProgramSettings.ReminderWindowDocking;
+            if (docking != "")
+            {
+                Rectangle area = Screen.PrimaryScreen.WorkingArea;
+                StartPosition = FormStartPosition.Manual;
+                Location = new Point(docking.EndsWith("Left") ? area.Left : docking.EndsWith("Right") ? area.Right - Width : area.Left + (area.Width - Width) / 2,
+                    docking.StartsWith("Top") ? area.Top : docking.StartsWith("Bottom") ? area.Bottom - Height : area.Top + (area.Height - Height) / 2);
+            }
+            else if (ProgramSettings.ReminderWindowLeft != 0 || ProgramSettings.ReminderWindowTop != 0)
+            {
+                StartPosition = FormStartPosition.Manual;
+                Location = new Point(ProgramSettings.ReminderWindowLeft, ProgramSettings.ReminderWindowTop);
+            }
             InitializeStrings();
+        }
+
+        /// <summary>
+        /// Adds the title column and the columns ticked in the options, in the order and widths
+        /// the user left them in (a column not placed yet, at -1, in its own place).
+        /// </summary>
+        private void AddColumns()
+        {
+            bool[] visible = { true, ProgramSettings.PopupReminderWindowColumnVisibleCalendar, ProgramSettings.PopupReminderWindowColumnVisibleLocation, ProgramSettings.PopupReminderWindowColumnVisibleStartTime, ProgramSettings.PopupReminderWindowColumnVisibleDueIn };
+            int[] positions = { ProgramSettings.ReminderWindowTitleColumnPosition, ProgramSettings.ReminderWindowCalendarColumnPosition, ProgramSettings.ReminderWindowLocationColumnPosition, ProgramSettings.ReminderWindowStartTimeColumnPosition, ProgramSettings.ReminderWindowDueInColumnPosition };
+            int[] widths = { ProgramSettings.ReminderWindowTitleColumnWidth, ProgramSettings.ReminderWindowCalendarColumnWidth, ProgramSettings.ReminderWindowLocationColumnWidth, ProgramSettings.ReminderWindowStartTimeColumnWidth, ProgramSettings.ReminderWindowDueInColumnWidth };
+            List<int> columns = new List<int>();
+            for (int column = 0; column < COLUMN_TEXTS.Length; column++)
+            {
+                if (positions[column] < 0)
+                    positions[column] = column;
+                if (visible[column])
+                    columns.Add(column);
+            }
+            columns.Sort((a, b) => positions[a] != positions[b] ? positions[a].CompareTo(positions[b]) : a.CompareTo(b));
+            foreach (int column in columns)
+                m_listView.Columns.Add(new ColumnHeader { Text = COLUMN_TEXTS[column], Width = widths[column], Tag = column });
+        }
+
+        /// <summary>
+        /// Keeps the window's size and place (when no docking is chosen) and its columns' order and
+        /// widths for the next time it shows.
+        /// </summary>
+        private void FormReminders_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            ProgramSettings.ReminderWindowWidthDefault = Width;
+            ProgramSettings.ReminderWindowHeightDefault = Height;
+            if (ProgramSettings.ReminderWindowDocking == "")
+            {
+                ProgramSettings.ReminderWindowLeft = Left;
+                ProgramSettings.ReminderWindowTop = Top;
+            }
+            foreach (ColumnHeader column in m_listView.Columns)
+            {
+                switch ((int)column.Tag)
+                {
+                    case 0:
+                        ProgramSettings.ReminderWindowTitleColumnPosition = column.DisplayIndex;
+                        ProgramSettings.ReminderWindowTitleColumnWidth = column.Width;
+                        break;
+                    case 1:
+                        ProgramSettings.ReminderWindowCalendarColumnPosition = column.DisplayIndex;
+                        ProgramSettings.ReminderWindowCalendarColumnWidth = column.Width;
+                        break;
+                    case 2:
+                        ProgramSettings.ReminderWindowLocationColumnPosition = column.DisplayIndex;
+                        ProgramSettings.ReminderWindowLocationColumnWidth = column.Width;
+                        break;
+                    case 3:
+                        ProgramSettings.ReminderWindowStartTimeColumnPosition = column.DisplayIndex;
+                        ProgramSettings.ReminderWindowStartTimeColumnWidth = column.Width;
+                        break;
+                    default:
+                        ProgramSettings.ReminderWindowDueInColumnPosition = column.DisplayIndex;
+                        ProgramSettings.ReminderWindowDueInColumnWidth = column.Width;
+                        break;
+                }
+            }
         }
 
         /// <summary>
@@ -90,6 +188,11 @@ namespace Pribedex.Applications.Selmezo
             if (!SR.IsInitialized)
                 return;
             m_buttonClose.Text = SR.GetString("CLOSE");
+            foreach (ColumnHeader column in m_listView.Columns)
+            {
+                if (COLUMN_TEXT_KEYS[(int)column.Tag] != null)
+                    column.Text = SR.GetString(COLUMN_TEXT_KEYS[(int)column.Tag]);
+            }
         }
 
         /// <summary>Gets or sets the calendar data the reminders belong to.</summary>
@@ -130,8 +233,53 @@ namespace Pribedex.Applications.Selmezo
                 return;
             m_reminders.Add(appointment);
             m_reminderIndexes.Add(Math.Max(0, reminderIndex));
-            m_listBox.Items.Add(appointment.Subject + "  -  " + appointment.StartDateTime.ToString("g"));
-            m_listBox.SelectedIndex = m_listBox.Items.Count - 1;
+            string[] texts = new string[m_listView.Columns.Count];
+            foreach (ColumnHeader column in m_listView.Columns)
+                texts[column.Index] = ColumnText((int)column.Tag, appointment);
+            m_listView.Items.Add(new ListViewItem(texts)).Selected = true;
+        }
+
+        /// <summary>
+        /// Gets the text of a reminder in a column: its title, calendar, location, start, or how long
+        /// until it is due (an event: starts; a task: is due) or since.
+        /// </summary>
+        /// <param name="column">The column (the index of its text in <see cref="COLUMN_TEXTS"/>).</param>
+        /// <param name="appointment">The event or task.</param>
+        private static string ColumnText(int column, Appointment appointment)
+        {
+            switch (column)
+            {
+                case 0:
+                    return appointment.Subject;
+                case 1:
+                    return appointment.Owner != null ? appointment.Owner.Name : "";
+                case 2:
+                    return appointment.Location;
+                case 3:
+                    return appointment.StartDateTime.ToString("g");
+                default:
+                    TimeSpan dueIn = (appointment.Tag is SerializableTaskData ? appointment.EndDateTime : appointment.StartDateTime) - DateTime.Now;
+                    return dueIn >= TimeSpan.Zero ? Utilities.TimeSpanToRoundedString(dueIn) : Utilities.TimeSpanToRoundedString(dueIn) + " overdue";
+            }
+        }
+
+        /// <summary>
+        /// Writes the reminders' texts again, so the time until each is due stays right while the
+        /// window shows.
+        /// </summary>
+        private void RefreshItemTexts()
+        {
+            for (int index = 0; index < m_reminders.Count; index++)
+            {
+                foreach (ColumnHeader column in m_listView.Columns)
+                    m_listView.Items[index].SubItems[column.Index].Text = ColumnText((int)column.Tag, m_reminders[index]);
+            }
+        }
+
+        /// <summary>Gets the index of the selected reminder (-1 when none is).</summary>
+        private int SelectedIndex
+        {
+            get { return m_listView.SelectedIndices.Count > 0 ? m_listView.SelectedIndices[0] : -1; }
         }
 
         /// <summary>
@@ -223,9 +371,9 @@ namespace Pribedex.Applications.Selmezo
         {
             m_reminders.RemoveAt(index);
             m_reminderIndexes.RemoveAt(index);
-            m_listBox.Items.RemoveAt(index);
-            if (m_listBox.Items.Count > 0)
-                m_listBox.SelectedIndex = Math.Min(index, m_listBox.Items.Count - 1);
+            m_listView.Items.RemoveAt(index);
+            if (m_listView.Items.Count > 0)
+                m_listView.Items[Math.Min(index, m_listView.Items.Count - 1)].Selected = true;
             if (m_reminders.Count == 0)
                 Close();
         }
