@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
 using Pribedex.Applications.Selmezo.Data;
@@ -31,6 +32,12 @@ namespace Pribedex.Applications.Selmezo
         private readonly Button m_buttonDismissAll = new Button();
         private readonly Button m_buttonOpen = new Button();
         private readonly Button m_buttonClose = new Button();
+        private readonly Panel m_panelDetails = new Panel();
+        private readonly TextBox m_textBoxDescription = new TextBox();
+        private readonly PictureBox m_pictureBox = new PictureBox();
+        private readonly LinkLabel m_linkLabelWebPage = new LinkLabel();
+        private System.Media.SoundPlayer m_soundPlayer;
+        private Appointment m_soundAppointment;
 
         /// <summary>
         /// Creates the window with its list, the snooze choice and the buttons.
@@ -71,6 +78,25 @@ namespace Pribedex.Applications.Selmezo
             m_buttonClose.SetBounds(342, 216, 90, 26);
             m_buttonClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             m_buttonClose.Click += delegate { Close(); };
+            // The selected reminder's description, picture and web page show below the list.
+            m_panelDetails.SetBounds(8, 88, 424, 90);
+            m_panelDetails.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            m_panelDetails.Visible = false;
+            m_textBoxDescription.Multiline = true;
+            m_textBoxDescription.ReadOnly = true;
+            m_textBoxDescription.ScrollBars = ScrollBars.Vertical;
+            m_textBoxDescription.Dock = DockStyle.Fill;
+            m_linkLabelWebPage.Dock = DockStyle.Bottom;
+            m_linkLabelWebPage.LinkClicked += delegate { OpenWebPage(); };
+            m_pictureBox.SizeMode = PictureBoxSizeMode.Zoom;
+            m_pictureBox.Width = 90;
+            m_pictureBox.Dock = DockStyle.Left;
+            m_panelDetails.Controls.Add(m_textBoxDescription);
+            m_panelDetails.Controls.Add(m_linkLabelWebPage);
+            m_panelDetails.Controls.Add(m_pictureBox);
+            m_listBox.SelectedIndexChanged += delegate { ShowDetails(m_listBox, m_listBox.SelectedIndex); };
+            FormClosed += delegate { StopSound(); };
+            Controls.Add(m_panelDetails);
             Controls.Add(m_listBox);
             Controls.Add(m_labelSnooze);
             Controls.Add(m_comboSnooze);
@@ -221,6 +247,8 @@ namespace Pribedex.Applications.Selmezo
 
         private void RemoveAt(int index)
         {
+            if (m_reminders[index] == m_soundAppointment)
+                StopSound();
             m_reminders.RemoveAt(index);
             m_reminderIndexes.RemoveAt(index);
             m_listBox.Items.RemoveAt(index);
@@ -228,6 +256,137 @@ namespace Pribedex.Applications.Selmezo
                 m_listBox.SelectedIndex = Math.Min(index, m_listBox.Items.Count - 1);
             if (m_reminders.Count == 0)
                 Close();
+        }
+
+        /// <summary>
+        /// Shows the popup reminder options of the selected reminder: its description (when Show
+        /// description is ticked), its picture and a link to its web page, below the list, which
+        /// makes room for them; the window takes the size kept for a picture or for the details
+        /// where one is set. Its sound plays as often as chosen, in place of another's.
+        /// </summary>
+        /// <param name="list">The list of reminders.</param>
+        /// <param name="index">The index of the selected reminder in the list.</param>
+        private void ShowDetails(Control list, int index)
+        {
+            try
+            {
+                Appointment appointment = index >= 0 && index < m_reminders.Count ? m_reminders[index] : null;
+                PopupReminderSettings popup = appointment == null ? null : GetPopupSettings(appointment, m_reminderIndexes[index]);
+                bool description = popup != null && popup.ShowDescription && !string.IsNullOrEmpty(appointment.Description);
+                bool picture = popup != null && !string.IsNullOrEmpty(popup.PicturePath) && File.Exists(popup.PicturePath);
+                bool webPage = popup != null && !string.IsNullOrEmpty(popup.URL);
+                m_textBoxDescription.Text = description ? appointment.Description : "";
+                m_textBoxDescription.Visible = description;
+                if (m_pictureBox.Image != null)
+                    m_pictureBox.Image.Dispose();
+                m_pictureBox.Image = picture ? new Bitmap(popup.PicturePath) : null;
+                m_pictureBox.Visible = picture;
+                m_linkLabelWebPage.Text = webPage ? popup.URL : "";
+                m_linkLabelWebPage.Visible = webPage;
+                bool details = description || picture || webPage;
+                m_panelDetails.Visible = details;
+                m_panelDetails.TabIndex = list.TabIndex + 1;
+                // With details the list keeps its height and they take the room the window gains.
+                list.Anchor = details ? AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right : AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+                list.Height = (details ? m_panelDetails.Top - 6 : m_panelDetails.Bottom) - list.Top;
+                int width = picture ? ProgramSettings.ReminderWindowWidthPicture : details ? ProgramSettings.ReminderWindowWidthDetails : 0;
+                int height = picture ? ProgramSettings.ReminderWindowHeightPicture : details ? ProgramSettings.ReminderWindowHeightDetails : 0;
+                if (width > 0)
+                    Width = width;
+                if (height > 0)
+                    Height = height;
+                if (popup != null && appointment != m_soundAppointment && !string.IsNullOrEmpty(popup.MediaPath) && File.Exists(popup.MediaPath))
+                    PlaySound(appointment, popup.MediaPath, popup.MediaRepeatCount);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Gets the popup reminder options of an event or task (null when it has none).
+        /// </summary>
+        /// <param name="appointment">The event or task.</param>
+        /// <param name="reminderIndex">The number of the appointment's reminder.</param>
+        private static PopupReminderSettings GetPopupSettings(Appointment appointment, int reminderIndex)
+        {
+            ReminderSettings reminder = null;
+            if (appointment.Tag is SerializableTaskData)
+                reminder = Utilities.GetTaskData(appointment).Reminder;
+            else if (appointment.Tag is SerializableEventData)
+                reminder = Utilities.GetEventData(appointment).Reminder;
+            if (reminder == null)
+                return null;
+            return reminderIndex == 1 ? reminder.Popup2 : reminder.Popup;
+        }
+
+        /// <summary>
+        /// Plays the sound of a reminder ("Play once", "Play 3 times" or "Play unlimited"), stopping
+        /// the one playing.
+        /// </summary>
+        /// <param name="appointment">The event or task of the reminder.</param>
+        /// <param name="path">The sound file.</param>
+        /// <param name="repeatCount">How often it plays.</param>
+        private void PlaySound(Appointment appointment, string path, string repeatCount)
+        {
+            StopSound();
+            System.Media.SoundPlayer player = new System.Media.SoundPlayer(path);
+            player.Load();
+            m_soundPlayer = player;
+            m_soundAppointment = appointment;
+            if (repeatCount == "Play unlimited")
+            {
+                player.PlayLooping();
+            }
+            else if (repeatCount == "Play once")
+            {
+                player.Play();
+            }
+            else
+            {
+                // Three times in a row: each play waits for the one before, until the sound is stopped.
+                System.Threading.Thread thread = new System.Threading.Thread(delegate()
+                {
+                    try
+                    {
+                        for (int time = 0; time < 3 && m_soundPlayer == player; time++)
+                            player.PlaySync();
+                    }
+                    catch (Exception ex)
+                    {
+                        ErrorHandler.DisplayError(ex);
+                    }
+                });
+                thread.IsBackground = true;
+                thread.Start();
+            }
+        }
+
+        /// <summary>
+        /// Stops the sound of the reminder that plays one.
+        /// </summary>
+        private void StopSound()
+        {
+            if (m_soundPlayer != null)
+                m_soundPlayer.Stop();
+            m_soundPlayer = null;
+            m_soundAppointment = null;
+        }
+
+        /// <summary>
+        /// Opens the web page of the selected reminder as the program opens other links.
+        /// </summary>
+        private void OpenWebPage()
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(m_linkLabelWebPage.Text);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
+            }
         }
     }
 }

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinSchedule;
+using Pribedex.Applications.Selmezo;
+using Pribedex.Applications.Selmezo.Data;
+using Xunit;
+
+namespace Selmezo.Tests
+{
+    /// <summary>
+    /// The popup reminder window shows what the event's popup reminder options ask for: the
+    /// description (when Show description is ticked), the picture, a link to the web page, and plays
+    /// the sound until the reminder leaves the window.
+    /// </summary>
+    public partial class RemindersTests
+    {
+        private static IEnumerable<Control> ShownControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().Where(c => c.Visible).SelectMany(c => new[] { c }.Concat(ShownControls(c)));
+        }
+
+        [Fact]
+        public void PopupReminder_ShowsTheDescriptionPictureAndWebPageAndPlaysTheSoundUntilDismissed()
+        {
+            string picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            string sound = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
+            using (Bitmap bitmap = new Bitmap(4, 4))
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            File.WriteAllBytes(sound, new byte[] { 82, 73, 70, 70, 40, 0, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 64, 31, 0, 0, 1, 0, 8, 0, 100, 97, 116, 97, 4, 0, 0, 0, 128, 128, 128, 128 });
+            FieldInfo playing = typeof(FormReminders).GetField("m_soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance);
+            bool combine = ProgramSettings.ReminderWindowCombine;
+            ProgramSettings.ReminderWindowCombine = true;
+            try
+            {
+                using (Setup setup = new Setup())
+                {
+                    setup.Event.Description = "Bring the card";
+                    EventData data = Utilities.GetEventData(setup.Event);
+                    data.Reminder.Popup.ShowDescription = true;
+                    data.Reminder.Popup.PicturePath = picture;
+                    data.Reminder.Popup.URL = "http://example.invalid/dentist";
+                    data.Reminder.Popup.MediaPath = sound;
+                    data.Reminder.Popup.MediaRepeatCount = "Play unlimited";
+                    setup.Event.Tag = new SerializableEventData(data);
+                    Appointment second = setup.Main.CreateNewEvent(setup.Calendar);
+                    second.Subject = "Plumber";
+                    second.Description = "Fix the sink";
+                    second.StartDateTime = DateTime.Now.AddMinutes(12);
+                    second.EndDateTime = DateTime.Now.AddMinutes(50);
+                    data = Utilities.GetEventData(second);
+                    data.Reminder = new ReminderSettings { Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" } };
+                    second.Tag = new SerializableEventData(data);
+                    second.Reminder.Enabled = true;
+                    setup.Main.CalendarInfo.Appointments.Add(second);
+                    try
+                    {
+                        CheckReminders();
+                        FormReminders window = setup.Main.RemindersWindow;
+                        Assert.Equal(new List<Appointment> { second, setup.Event }, window.Reminders);
+                        List<Control> shown = ShownControls(window).ToList();
+                        Assert.Equal("Bring the card", shown.OfType<TextBox>().Single(box => box.Multiline).Text);
+                        Assert.NotNull(shown.OfType<PictureBox>().Single().Image);
+                        LinkLabel link = shown.OfType<LinkLabel>().Single();
+                        Assert.Equal("http://example.invalid/dentist", link.Text);
+                        Assert.Equal(sound, ((System.Media.SoundPlayer)playing.GetValue(window)).SoundLocation);
+
+                        // The user clicks the link: no browser here, so the open call's error reaches the error handler.
+                        using (System.Diagnostics.TextWriterTraceListener traced = new System.Diagnostics.TextWriterTraceListener(new StringWriter()))
+                        {
+                            System.Diagnostics.Trace.Listeners.Add(traced);
+                            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                            System.Diagnostics.Trace.Listeners.Remove(traced);
+                            traced.Flush();
+                            Assert.Contains("Selmezo: Win32Exception", traced.Writer.ToString());
+                        }
+
+                        // Dismissed: its sound stops; the plumber's reminder, without Show description, shows no description.
+                        window.Dismiss(1);
+                        Assert.Equal(new List<Appointment> { second }, window.Reminders);
+                        Assert.Null(playing.GetValue(window));
+                        shown = ShownControls(window).ToList();
+                        Assert.Empty(shown.OfType<TextBox>().Where(box => box.Multiline));
+                        Assert.Empty(shown.OfType<PictureBox>());
+                    }
+                    finally
+                    {
+                        setup.Main.CalendarInfo.Appointments.Remove(second);
+                    }
+                }
+            }
+            finally
+            {
+                ProgramSettings.ReminderWindowCombine = combine;
+                File.Delete(picture);
+                File.Delete(sound);
+            }
+        }
+    }
+}
