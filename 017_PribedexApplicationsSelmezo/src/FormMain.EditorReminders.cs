@@ -12,8 +12,11 @@ namespace Pribedex.Applications.Selmezo
         {
             if (closeShown)
             {
-                if (RemindersWindow != null)
-                    RemindersWindow.RemoveReminder(appointment);
+                foreach (FormReminders window in m_reminderWindows.ToArray())
+                {
+                    if (!window.IsDisposed)
+                        window.RemoveReminder(appointment);
+                }
                 if (m_desktopAlert != null)
                 {
                     foreach (Infragistics.Win.Misc.UltraDesktopAlertWindowInfo open in m_desktopAlert.WindowInfoManager.WindowInfoList.ToArray())

@@ -16,7 +16,7 @@ namespace Pribedex.Applications.Selmezo
         #region Fields
 
         private UltraDesktopAlert m_desktopAlert = null;
-        private FormReminders m_formReminders = null;
+        private readonly List<FormReminders> m_reminderWindows = new List<FormReminders>();
         private const int MAX_RECENT_REMINDERS = 50;
         private System.Threading.Thread m_reminderThread = null;
 
@@ -81,33 +81,41 @@ namespace Pribedex.Applications.Selmezo
         }
 
         /// <summary>
-        /// Shows the popup reminder of an event or task in the reminders window (opened if need
-        /// be), where the user snoozes or dismisses it.
+        /// Shows the popup reminder of an event or task (once while it is shown), where the user
+        /// snoozes or dismisses it: in a window of its own, or with the option to combine reminders
+        /// set, in the reminders window last opened. The window comes to the front.
         /// </summary>
         /// <param name="appointment">The event or task.</param>
         /// <param name="reminderIndex">The number of the reminder of the item.</param>
         /// <param name="isRecentReminder">Whether it is shown again from the recent reminders.</param>
         public void ShowPopupReminder(Appointment appointment, int reminderIndex, bool isRecentReminder)
         {
-            if (m_formReminders == null || m_formReminders.IsDisposed)
+            FormReminders window = RemindersWindow;
+            if (m_reminderWindows.Exists(open => open.Reminders.Contains(appointment)))
+                return;
+            if (window == null || !ProgramSettings.ReminderWindowCombine)
             {
-                m_formReminders = new FormReminders();
-                m_formReminders.CalendarInfo = m_calendarInfo;
+                window = new FormReminders();
+                window.CalendarInfo = m_calendarInfo;
+                m_reminderWindows.Add(window);
             }
-            bool added = !m_formReminders.Reminders.Contains(appointment);
-            m_formReminders.AddReminder(appointment, reminderIndex);
-            if (!m_formReminders.Visible)
-                m_formReminders.Show();
-            if (added && !isRecentReminder)
+            window.AddReminder(appointment, reminderIndex);
+            window.Show();
+            window.BringToFront();
+            if (!isRecentReminder)
                 AddRecentReminder(appointment, "POPUP", Math.Max(0, reminderIndex));
         }
 
         /// <summary>
-        /// Gets the reminders window while it is open (null otherwise).
+        /// Gets the reminders window last opened while it is open (null when none is).
         /// </summary>
         public FormReminders RemindersWindow
         {
-            get { return m_formReminders == null || m_formReminders.IsDisposed ? null : m_formReminders; }
+            get
+            {
+                m_reminderWindows.RemoveAll(open => open.IsDisposed);
+                return m_reminderWindows.Count == 0 ? null : m_reminderWindows[m_reminderWindows.Count - 1];
+            }
         }
 
         /// <summary>

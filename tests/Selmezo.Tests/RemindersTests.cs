@@ -31,6 +31,7 @@ namespace Selmezo.Tests
             private readonly FormMain m_previousMain = Utilities.MainForm;
             private readonly bool m_wasSilent = ErrorHandler.Silent;
             private readonly bool m_warn = ProgramSettings.WarnWhenSnoozePastStartTime;
+            private readonly bool m_combine = ProgramSettings.ReminderWindowCombine;
             private readonly System.Collections.Specialized.StringCollection m_recent = ProgramSettings.RecentReminders;
 
             public Setup()
@@ -79,6 +80,7 @@ namespace Selmezo.Tests
                 Utilities.LicenseUtil = m_licence;
                 ErrorHandler.Silent = m_wasSilent;
                 ProgramSettings.WarnWhenSnoozePastStartTime = m_warn;
+                ProgramSettings.ReminderWindowCombine = m_combine;
                 ProgramSettings.RecentReminders = m_recent;
             }
         }
@@ -156,6 +158,7 @@ namespace Selmezo.Tests
                 second.Tag = new SerializableEventData(data);
                 second.Reminder.Enabled = true;
                 setup.Main.CalendarInfo.Appointments.Add(second);
+                ProgramSettings.ReminderWindowCombine = true;
                 try
                 {
                     CheckReminders();
