@@ -33,12 +33,11 @@ namespace Selmezo.Tests
                 bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
             File.WriteAllBytes(sound, new byte[] { 82, 73, 70, 70, 40, 0, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 64, 31, 0, 0, 1, 0, 8, 0, 100, 97, 116, 97, 4, 0, 0, 0, 128, 128, 128, 128 });
             FieldInfo playing = typeof(FormReminders).GetField("m_soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance);
-            bool combine = ProgramSettings.ReminderWindowCombine;
-            ProgramSettings.ReminderWindowCombine = true;
             try
             {
                 using (Setup setup = new Setup())
                 {
+                    ProgramSettings.ReminderWindowCombine = true;
                     setup.Event.Description = "Bring the card";
                     EventData data = Utilities.GetEventData(setup.Event);
                     data.Reminder.Popup.ShowDescription = true;
@@ -47,55 +46,39 @@ namespace Selmezo.Tests
                     data.Reminder.Popup.MediaPath = sound;
                     data.Reminder.Popup.MediaRepeatCount = "Play unlimited";
                     setup.Event.Tag = new SerializableEventData(data);
-                    Appointment second = setup.Main.CreateNewEvent(setup.Calendar);
-                    second.Subject = "Plumber";
+                    Appointment second = setup.AddDueEvent("Plumber", 12);
                     second.Description = "Fix the sink";
-                    second.StartDateTime = DateTime.Now.AddMinutes(12);
-                    second.EndDateTime = DateTime.Now.AddMinutes(50);
-                    data = Utilities.GetEventData(second);
-                    data.Reminder = new ReminderSettings { Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" } };
-                    second.Tag = new SerializableEventData(data);
-                    second.Reminder.Enabled = true;
-                    setup.Main.CalendarInfo.Appointments.Add(second);
-                    try
-                    {
-                        CheckReminders();
-                        FormReminders window = setup.Main.RemindersWindow;
-                        Assert.Equal(new List<Appointment> { second, setup.Event }, window.Reminders);
-                        List<Control> shown = ShownControls(window).ToList();
-                        Assert.Equal("Bring the card", shown.OfType<TextBox>().Single(box => box.Multiline).Text);
-                        Assert.NotNull(shown.OfType<PictureBox>().Single().Image);
-                        LinkLabel link = shown.OfType<LinkLabel>().Single();
-                        Assert.Equal("http://example.invalid/dentist", link.Text);
-                        Assert.Equal(sound, ((System.Media.SoundPlayer)playing.GetValue(window)).SoundLocation);
+                    CheckReminders();
+                    FormReminders window = setup.Main.RemindersWindow;
+                    Assert.Equal(new List<Appointment> { second, setup.Event }, window.Reminders);
+                    List<Control> shown = ShownControls(window).ToList();
+                    Assert.Equal("Bring the card", shown.OfType<TextBox>().Single(box => box.Multiline).Text);
+                    Assert.NotNull(shown.OfType<PictureBox>().Single().Image);
+                    LinkLabel link = shown.OfType<LinkLabel>().Single();
+                    Assert.Equal("http://example.invalid/dentist", link.Text);
+                    Assert.Equal(sound, ((System.Media.SoundPlayer)playing.GetValue(window)).SoundLocation);
 
-                        // The user clicks the link: no browser here, so the open call's error reaches the error handler.
-                        using (System.Diagnostics.TextWriterTraceListener traced = new System.Diagnostics.TextWriterTraceListener(new StringWriter()))
-                        {
-                            System.Diagnostics.Trace.Listeners.Add(traced);
-                            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
-                            System.Diagnostics.Trace.Listeners.Remove(traced);
-                            traced.Flush();
-                            Assert.Contains("Selmezo: Win32Exception", traced.Writer.ToString());
-                        }
-
-                        // Dismissed: its sound stops; the plumber's reminder, without Show description, shows no description.
-                        window.Dismiss(1);
-                        Assert.Equal(new List<Appointment> { second }, window.Reminders);
-                        Assert.Null(playing.GetValue(window));
-                        shown = ShownControls(window).ToList();
-                        Assert.Empty(shown.OfType<TextBox>().Where(box => box.Multiline));
-                        Assert.Empty(shown.OfType<PictureBox>());
-                    }
-                    finally
+                    // The user clicks the link: no browser here, so the open call's error reaches the error handler.
+                    using (System.Diagnostics.TextWriterTraceListener traced = new System.Diagnostics.TextWriterTraceListener(new StringWriter()))
                     {
-                        setup.Main.CalendarInfo.Appointments.Remove(second);
+                        System.Diagnostics.Trace.Listeners.Add(traced);
+                        typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                        System.Diagnostics.Trace.Listeners.Remove(traced);
+                        traced.Flush();
+                        Assert.Contains("Selmezo: Win32Exception", traced.Writer.ToString());
                     }
+
+                    // Dismissed: its sound stops; the plumber's reminder, without Show description, shows no description.
+                    window.Dismiss(1);
+                    Assert.Equal(new List<Appointment> { second }, window.Reminders);
+                    Assert.Null(playing.GetValue(window));
+                    shown = ShownControls(window).ToList();
+                    Assert.Empty(shown.OfType<TextBox>().Where(box => box.Multiline));
+                    Assert.Empty(shown.OfType<PictureBox>());
                 }
             }
             finally
             {
-                ProgramSettings.ReminderWindowCombine = combine;
                 File.Delete(picture);
                 File.Delete(sound);
             }

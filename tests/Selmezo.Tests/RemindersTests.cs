@@ -67,6 +67,24 @@ namespace Selmezo.Tests
 
             public Appointment Event { get; private set; }
 
+            private readonly List<Appointment> m_added = new List<Appointment>();
+
+            /// <summary>Adds another event of the calendar, with a popup reminder 15 minutes before its start.</summary>
+            public Appointment AddDueEvent(string subject, int startsInMinutes)
+            {
+                Appointment due = Main.CreateNewEvent(Calendar);
+                due.Subject = subject;
+                due.StartDateTime = DateTime.Now.AddMinutes(startsInMinutes);
+                due.EndDateTime = DateTime.Now.AddMinutes(50);
+                EventData data = Utilities.GetEventData(due);
+                data.Reminder = new ReminderSettings { Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" } };
+                due.Tag = new SerializableEventData(data);
+                due.Reminder.Enabled = true;
+                Main.CalendarInfo.Appointments.Add(due);
+                m_added.Add(due);
+                return due;
+            }
+
             public void Dispose()
             {
                 foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != Main).ToList())
@@ -74,6 +92,8 @@ namespace Selmezo.Tests
                     open.Dispose();
                 }
                 Main.CalendarInfo.Appointments.Remove(Event);
+                foreach (Appointment added in m_added)
+                    Main.CalendarInfo.Appointments.Remove(added);
                 Main.DeleteCalendar(Calendar, false, false);
                 Utilities.MainForm = m_previousMain;
                 Main.Dispose();
@@ -149,37 +169,22 @@ namespace Selmezo.Tests
         {
             using (Setup setup = new Setup())
             {
-                Appointment second = setup.Main.CreateNewEvent(setup.Calendar);
-                second.Subject = "Lunch";
-                second.StartDateTime = DateTime.Now.AddMinutes(5);
-                second.EndDateTime = DateTime.Now.AddMinutes(50);
-                EventData data = Utilities.GetEventData(second);
-                data.Reminder = new ReminderSettings { Popup = new PopupReminderSettings { ShowReminderWhen = "15 minutes" } };
-                second.Tag = new SerializableEventData(data);
-                second.Reminder.Enabled = true;
-                setup.Main.CalendarInfo.Appointments.Add(second);
+                Appointment second = setup.AddDueEvent("Lunch", 5);
                 ProgramSettings.ReminderWindowCombine = true;
-                try
-                {
-                    CheckReminders();
-                    FormReminders window = setup.Main.RemindersWindow;
-                    Assert.Equal(2, window.Reminders.Count);
+                CheckReminders();
+                FormReminders window = setup.Main.RemindersWindow;
+                Assert.Equal(2, window.Reminders.Count);
 
-                    // Open: the event's editor shows.
-                    window.OpenItem(window.Reminders.IndexOf(setup.Event));
-                    Assert.Contains(Application.OpenForms.OfType<FormEvent>(), editor => editor.Visible);
-                    foreach (FormEvent editor in Application.OpenForms.OfType<FormEvent>().ToList())
-                        editor.Dispose();
+                // Open: the event's editor shows.
+                window.OpenItem(window.Reminders.IndexOf(setup.Event));
+                Assert.Contains(Application.OpenForms.OfType<FormEvent>(), editor => editor.Visible);
+                foreach (FormEvent editor in Application.OpenForms.OfType<FormEvent>().ToList())
+                    editor.Dispose();
 
-                    window.DismissAll();
-                    Assert.True(PopupStatus(setup.Event).Dismissed);
-                    Assert.True(PopupStatus(second).Dismissed);
-                    Assert.Null(setup.Main.RemindersWindow);
-                }
-                finally
-                {
-                    setup.Main.CalendarInfo.Appointments.Remove(second);
-                }
+                window.DismissAll();
+                Assert.True(PopupStatus(setup.Event).Dismissed);
+                Assert.True(PopupStatus(second).Dismissed);
+                Assert.Null(setup.Main.RemindersWindow);
             }
         }
 
