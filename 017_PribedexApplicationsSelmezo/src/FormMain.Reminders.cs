@@ -280,7 +280,7 @@ namespace Pribedex.Applications.Selmezo
         /// <summary>
         /// Gets the reminder settings of an event or task (null when it has none).
         /// </summary>
-        private static ReminderSettings GetReminderSettings(Appointment appointment)
+        internal static ReminderSettings GetReminderSettings(Appointment appointment)
         {
             if (appointment.Tag is SerializableTaskData)
                 return Utilities.GetTaskData(appointment).Reminder;

@@ -259,10 +259,16 @@ namespace Pribedex.Applications.Selmezo
                 return;
             m_reminders.Add(appointment);
             m_reminderIndexes.Add(Math.Max(0, reminderIndex));
-            string[] texts = new string[m_listView.Columns.Count];
-            foreach (ColumnHeader column in m_listView.Columns)
-                texts[column.Index] = ColumnText((int)column.Tag, appointment);
-            m_listView.Items.Add(new ListViewItem(texts)).Selected = true;
+            m_listView.Items.Add(new ListViewItem(new string[m_listView.Columns.Count])).Selected = true;
+            SetItemTexts(m_listView.Items.Count - 1);
+        }
+
+        /// <summary>
+        /// Gets when an event or task is due: an event when it starts, a task at its due (end) time.
+        /// </summary>
+        private static DateTime DueTime(Appointment appointment)
+        {
+            return appointment.Tag is SerializableTaskData ? appointment.EndDateTime : appointment.StartDateTime;
         }
 
         /// <summary>
@@ -284,8 +290,8 @@ namespace Pribedex.Applications.Selmezo
                 case 3:
                     return appointment.StartDateTime.ToString("g");
                 default:
-                    TimeSpan dueIn = (appointment.Tag is SerializableTaskData ? appointment.EndDateTime : appointment.StartDateTime) - DateTime.Now;
-                    return dueIn >= TimeSpan.Zero ? Utilities.TimeSpanToRoundedString(dueIn) : Utilities.TimeSpanToRoundedString(dueIn) + " overdue";
+                    TimeSpan dueIn = DueTime(appointment) - DateTime.Now;
+                    return Utilities.TimeSpanToRoundedString(dueIn) + (dueIn >= TimeSpan.Zero ? "" : " overdue");
             }
         }
 
@@ -296,10 +302,17 @@ namespace Pribedex.Applications.Selmezo
         private void RefreshItemTexts()
         {
             for (int index = 0; index < m_reminders.Count; index++)
-            {
-                foreach (ColumnHeader column in m_listView.Columns)
-                    m_listView.Items[index].SubItems[column.Index].Text = ColumnText((int)column.Tag, m_reminders[index]);
-            }
+                SetItemTexts(index);
+        }
+
+        /// <summary>
+        /// Writes a reminder's texts in its row, a column's text under that column.
+        /// </summary>
+        /// <param name="index">The index of the reminder in the list.</param>
+        private void SetItemTexts(int index)
+        {
+            foreach (ColumnHeader column in m_listView.Columns)
+                m_listView.Items[index].SubItems[column.Index].Text = ColumnText((int)column.Tag, m_reminders[index]);
         }
 
         /// <summary>Gets the index of the selected reminder (-1 when none is).</summary>
@@ -378,7 +391,7 @@ namespace Pribedex.Applications.Selmezo
                 return false;
             Appointment appointment = m_reminders[index];
             DateTime until = DateTime.Now + length;
-            DateTime due = appointment.Tag is SerializableTaskData ? appointment.EndDateTime : appointment.StartDateTime;
+            DateTime due = DueTime(appointment);
             if (ProgramSettings.WarnWhenSnoozePastStartTime && DateTime.Now < due && until > due)
             {
                 using (FormSnoozeWarning warning = new FormSnoozeWarning(until, appointment))
@@ -418,7 +431,8 @@ namespace Pribedex.Applications.Selmezo
             try
             {
                 Appointment appointment = index >= 0 && index < m_reminders.Count ? m_reminders[index] : null;
-                PopupReminderSettings popup = appointment == null ? null : GetPopupSettings(appointment, m_reminderIndexes[index]);
+                ReminderSettings reminder = appointment == null ? null : FormMain.GetReminderSettings(appointment);
+                PopupReminderSettings popup = reminder == null ? null : m_reminderIndexes[index] == 1 ? reminder.Popup2 : reminder.Popup;
                 bool description = popup != null && popup.ShowDescription && !string.IsNullOrEmpty(appointment.Description);
                 bool picture = popup != null && !string.IsNullOrEmpty(popup.PicturePath) && File.Exists(popup.PicturePath);
                 bool webPage = popup != null && !string.IsNullOrEmpty(popup.URL);
@@ -449,23 +463,6 @@ namespace Pribedex.Applications.Selmezo
             {
                 ErrorHandler.DisplayError(ex);
             }
-        }
-
-        /// <summary>
-        /// Gets the popup reminder options of an event or task (null when it has none).
-        /// </summary>
-        /// <param name="appointment">The event or task.</param>
-        /// <param name="reminderIndex">The number of the appointment's reminder.</param>
-        private static PopupReminderSettings GetPopupSettings(Appointment appointment, int reminderIndex)
-        {
-            ReminderSettings reminder = null;
-            if (appointment.Tag is SerializableTaskData)
-                reminder = Utilities.GetTaskData(appointment).Reminder;
-            else if (appointment.Tag is SerializableEventData)
-                reminder = Utilities.GetEventData(appointment).Reminder;
-            if (reminder == null)
-                return null;
-            return reminderIndex == 1 ? reminder.Popup2 : reminder.Popup;
         }
 
         /// <summary>
