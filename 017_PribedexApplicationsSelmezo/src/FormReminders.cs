@@ -489,21 +489,31 @@ namespace Pribedex.Applications.Selmezo
             }
             else
             {
-                // Three times in a row: each play waits for the one before, until the sound is stopped.
-                System.Threading.Thread thread = new System.Threading.Thread(delegate()
-                {
-                    try
-                    {
-                        for (int time = 0; time < 3 && m_soundPlayer == player; time++)
-                            player.PlaySync();
-                    }
-                    catch (Exception ex)
-                    {
-                        ErrorHandler.DisplayError(ex);
-                    }
-                });
+                System.Threading.Thread thread = new System.Threading.Thread(PlayThreeTimes);
                 thread.IsBackground = true;
-                thread.Start();
+                thread.Start(player);
+            }
+        }
+
+        /// <summary>
+        /// Plays the sound three times in a row, each play waiting for the one before, until it is
+        /// stopped. Quitting the program aborts this thread while it plays, which is no error.
+        /// </summary>
+        /// <param name="sound">The SoundPlayer to play.</param>
+        private void PlayThreeTimes(object sound)
+        {
+            System.Media.SoundPlayer player = (System.Media.SoundPlayer)sound;
+            try
+            {
+                for (int time = 0; time < 3 && m_soundPlayer == player; time++)
+                    player.PlaySync();
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError(ex);
             }
         }
 

@@ -462,8 +462,8 @@ namespace Pribedex.Applications.Selmezo
             this.Controls.Add(this.ultraTabControl);
             this.Controls.Add(this.ultraPanelTop);
             this.Controls.Add(this._FormTask_Toolbars_Dock_Area_Top);
-            this.ultraPanelTop.Width = 630;
-            this.ClientSize = new Size(630, 480);
+            this.ultraPanelTop.Width = 740;
+            this.ClientSize = new Size(740, 480);
             this.StartPosition = FormStartPosition.CenterParent;
             this.KeyPreview = true;
             this.Name = "FormTask";

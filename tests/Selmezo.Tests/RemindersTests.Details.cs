@@ -83,5 +83,56 @@ namespace Selmezo.Tests
                 File.Delete(sound);
             }
         }
+
+        [Fact]
+        public void PopupReminder_QuittingWhileTheSoundPlaysThreeTimesShowsNoError()
+        {
+            string sound = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
+            // Four seconds of sound, so that each play lasts while the program quits.
+            using (BinaryWriter wav = new BinaryWriter(File.Create(sound)))
+            {
+                wav.Write(new[] { 'R', 'I', 'F', 'F' });
+                wav.Write(36 + 32000);
+                wav.Write(new[] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' });
+                wav.Write(new int[] { 16, 0x10001, 8000, 8000, 0x80001 }.SelectMany(BitConverter.GetBytes).ToArray());
+                wav.Write(new[] { 'd', 'a', 't', 'a' });
+                wav.Write(32000);
+                wav.Write(Enumerable.Range(0, 32000).Select(i => (byte)(128 + 60 * Math.Sin(i / 3.0))).ToArray());
+            }
+            try
+            {
+                using (Setup setup = new Setup())
+                {
+                    EventData data = Utilities.GetEventData(setup.Event);
+                    data.Reminder.Popup.MediaPath = sound;
+                    data.Reminder.Popup.MediaRepeatCount = "Play 3 times";
+                    setup.Event.Tag = new SerializableEventData(data);
+                    CheckReminders();
+                    FormReminders window = setup.Main.RemindersWindow;
+                    object player = typeof(FormReminders).GetField("m_soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                    Assert.NotNull(player);
+
+                    // Quitting aborts the thread that plays the sound, while it plays.
+                    using (System.Diagnostics.TextWriterTraceListener traced = new System.Diagnostics.TextWriterTraceListener(new StringWriter()))
+                    {
+                        System.Diagnostics.Trace.Listeners.Add(traced);
+                        MethodInfo play = typeof(FormReminders).GetMethod("PlayThreeTimes", BindingFlags.NonPublic | BindingFlags.Instance);
+                        System.Threading.Thread thread = new System.Threading.Thread(() => play.Invoke(window, new[] { player }));
+                        thread.Start();
+                        System.Threading.Thread.Sleep(500);
+                        Assert.True(thread.IsAlive);
+                        thread.Abort();
+                        Assert.True(thread.Join(5000));
+                        System.Diagnostics.Trace.Listeners.Remove(traced);
+                        traced.Flush();
+                        Assert.DoesNotContain("ThreadAbortException", traced.Writer.ToString());
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(sound);
+            }
+        }
     }
 }

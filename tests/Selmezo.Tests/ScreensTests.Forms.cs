@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -237,6 +238,11 @@ namespace Selmezo.Tests
             }
         }
 
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
         private static ToolStripItem ToolbarItem(Form form, string text)
         {
             return ToolStripsOf(form).SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Text == text);
@@ -260,6 +266,34 @@ namespace Selmezo.Tests
                     Assert.True(yes.Answered);
                 }
                 Assert.DoesNotContain(task, main.CalendarInfo.Appointments.Cast<Appointment>());
+            });
+        }
+
+        [Fact]
+        public void TaskEditor_EveryPartOfThePopupReminderAndDesktopAlertShowsWhole()
+        {
+            WithTask((main, calendar, task) =>
+            {
+                ProgramSettings.FormTaskWidth = 0;
+                using (FormTask editor = new FormTask(main, task, false))
+                {
+                    editor.Show();
+                    Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(editor, "ultraTabControl");
+                    tabs.SelectedTab = tabs.Tabs["REMINDER"];
+                    Control page = Field<Control>(editor, "ultraTabPageControlReminder");
+                    ControlEventActions actions = Field<ControlEventActions>(editor, "controlEventActions");
+                    foreach (string key in new[] { "POPUP", "ALERT" })
+                    {
+                        // The user ticks the action: its settings show beside the list.
+                        Field<Infragistics.Win.UltraWinListView.UltraListView>(actions, "ultraListViewAction").Items[key].CheckState = CheckState.Checked;
+                        Application.DoEvents();
+                        Control action = Field<Control>(actions, key == "POPUP" ? "controlEventActionPopupReminder" : "controlEventActionDesktopAlert");
+                        Assert.True(action.Visible);
+                        Rectangle shown = page.RectangleToScreen(page.ClientRectangle);
+                        foreach (Control part in Descendants(action).Where(part => part.Visible))
+                            Assert.True(shown.Contains(part.RectangleToScreen(part.ClientRectangle)), part.Name + " " + part.Text + " is cut off");
+                    }
+                }
             });
         }
 
