@@ -24,14 +24,32 @@ namespace Selmezo.Tests
             return parent.Controls.Cast<Control>().Where(c => c.Visible).SelectMany(c => new[] { c }.Concat(ShownControls(c)));
         }
 
+        /// <summary>
+        /// Writes a temporary WAV file of the given number of samples, 8000 a second.
+        /// </summary>
+        private static string WriteSound(int samples)
+        {
+            string sound = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
+            using (BinaryWriter wav = new BinaryWriter(File.Create(sound)))
+            {
+                wav.Write(new[] { 'R', 'I', 'F', 'F' });
+                wav.Write(36 + samples);
+                wav.Write(new[] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' });
+                wav.Write(new int[] { 16, 0x10001, 8000, 8000, 0x80001 }.SelectMany(BitConverter.GetBytes).ToArray());
+                wav.Write(new[] { 'd', 'a', 't', 'a' });
+                wav.Write(samples);
+                wav.Write(Enumerable.Range(0, samples).Select(i => (byte)(128 + 60 * Math.Sin(i / 3.0))).ToArray());
+            }
+            return sound;
+        }
+
         [Fact]
         public void PopupReminder_ShowsTheDescriptionPictureAndWebPageAndPlaysTheSoundUntilDismissed()
         {
             string picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-            string sound = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
+            string sound = WriteSound(4);
             using (Bitmap bitmap = new Bitmap(4, 4))
                 bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
-            File.WriteAllBytes(sound, new byte[] { 82, 73, 70, 70, 40, 0, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 64, 31, 0, 0, 1, 0, 8, 0, 100, 97, 116, 97, 4, 0, 0, 0, 128, 128, 128, 128 });
             FieldInfo playing = typeof(FormReminders).GetField("m_soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance);
             try
             {
@@ -87,18 +105,8 @@ namespace Selmezo.Tests
         [Fact]
         public void PopupReminder_QuittingWhileTheSoundPlaysThreeTimesShowsNoError()
         {
-            string sound = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
             // Four seconds of sound, so that each play lasts while the program quits.
-            using (BinaryWriter wav = new BinaryWriter(File.Create(sound)))
-            {
-                wav.Write(new[] { 'R', 'I', 'F', 'F' });
-                wav.Write(36 + 32000);
-                wav.Write(new[] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' });
-                wav.Write(new int[] { 16, 0x10001, 8000, 8000, 0x80001 }.SelectMany(BitConverter.GetBytes).ToArray());
-                wav.Write(new[] { 'd', 'a', 't', 'a' });
-                wav.Write(32000);
-                wav.Write(Enumerable.Range(0, 32000).Select(i => (byte)(128 + 60 * Math.Sin(i / 3.0))).ToArray());
-            }
+            string sound = WriteSound(32000);
             try
             {
                 using (Setup setup = new Setup())
