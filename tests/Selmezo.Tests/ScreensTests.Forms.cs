@@ -298,6 +298,34 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void TaskEditor_AReopenedTaskWithBothActionsShowsTheClickedActionAlone()
+        {
+            WithTask((main, calendar, task) =>
+            {
+                using (FormTask editor = new FormTask(main, task, false))
+                {
+                    foreach (string key in new[] { "POPUP", "ALERT" })
+                        Field<Infragistics.Win.UltraWinListView.UltraListView>(Field<ControlEventActions>(editor, "controlEventActions"), "ultraListViewAction").Items[key].CheckState = CheckState.Checked;
+                    CallPrivate(editor, "Save");
+                }
+                using (FormTask editor = new FormTask(main, task, true))
+                {
+                    editor.Show();
+                    Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(editor, "ultraTabControl");
+                    tabs.SelectedTab = tabs.Tabs["REMINDER"];
+                    ControlEventActions actions = Field<ControlEventActions>(editor, "controlEventActions");
+                    Infragistics.Win.UltraWinListView.UltraListView list = Field<Infragistics.Win.UltraWinListView.UltraListView>(actions, "ultraListViewAction");
+                    // The user clicks the desktop alert: the single-selection list drops the popup reminder.
+                    list.Items["ALERT"].Selected = true;
+                    Application.DoEvents();
+                    Assert.Equal(new[] { "ALERT" }, list.SelectedItems.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(item => item.Key));
+                    Assert.True(Field<Control>(actions, "controlEventActionDesktopAlert").Visible);
+                    Assert.False(Field<Control>(actions, "controlEventActionPopupReminder").Visible);
+                }
+            });
+        }
+
+        [Fact]
         public void TaskEditor_ASavedTaskReopensWithItsStartAndDueDates()
         {
             WithTask((main, calendar, task) =>

@@ -77,8 +77,11 @@ namespace Infragistics.Win.UltraWinListView
 				item.Checked = true;
 			else
 			{
+				// A single-selection list keeps one item; before it has a window only the items know theirs.
 				if (!this.owner.MultiSelect)
-					this.owner.SelectedItemsBase.Clear();
+					foreach (ListViewItem selected in new ArrayList(this.Items))
+						if (selected != item)
+							selected.Selected = false;
 				item.Selected = true;
 			}
 		}
