@@ -183,12 +183,15 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 				! this.ElementBeingEdited.Owner.IsEnabled( this.ElementBeingEdited.OwnerContext ) )
 				return false;
 
-			// This is cleared again in DoCloseUp. Early returns after this point leave it set.
+			// This is cleared again in DoCloseUp, or by the early returns below.
 			TextBox.DisableOwnerOnLeaveNotification = true;
 
 			CalendarComboEditorUIElement comboUIElem = this.ElementBeingEdited as CalendarComboEditorUIElement;
 			if ( null == comboUIElem )
+			{
+				TextBox.DisableOwnerOnLeaveNotification = false;
 				return false;
+			}
 
 			// After the drop down is closed, the button's state remains pressed which
 			// it shouldn't be. To have it look pressed when the drop down is shown,
@@ -214,6 +217,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 					dropDownButtonUIElement.ButtonState = UIElementButtonState.MouseOver;
 				}
 
+				TextBox.DisableOwnerOnLeaveNotification = false;
 				return false;
 			}
 			
@@ -285,7 +289,10 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 				System.ComponentModel.CancelEventArgs cancelArgs = new System.ComponentModel.CancelEventArgs( );
 				this.CalendarComboControl.FireEvent( CalendarComboEventIds.BeforeDropDown, cancelArgs );
 				if ( cancelArgs.Cancel )
+				{
+					TextBox.DisableOwnerOnLeaveNotification = false;
 					return false;
+				}
 			}
 
 			// The drop-down element is sized to the drop-down control's client area before it is
