@@ -57,6 +57,22 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void SelectedDayShowsItsSelectionInTheAllDayArea()
+        {
+            UltraDayView dayView = CreateDayView(new UltraCalendarInfo());
+            dayView.SelectedVisibleDays.Add(dayView.VisibleDays[0]);
+
+            Infragistics.Win.UltraWinSchedule.DayView.AllDayEventAreaDayUIElement area =
+                LaidOut<Infragistics.Win.UltraWinSchedule.DayView.AllDayEventAreaDayUIElement>(dayView.UIElement)
+                    .Find(e => Day.Equals(e.GetContext(typeof(DateTime), false)));
+            AppearanceData appearance = new AppearanceData();
+            AppearancePropFlags requested = AppearancePropFlags.BackColor;
+            area.ResolveAppearance(ref appearance, ref requested);
+
+            Assert.NotEqual(Color.Transparent, appearance.BackColor);
+        }
+
+        [Fact]
         public void PressOnAnAppointmentSelectsIt()
         {
             UltraCalendarInfo info = new UltraCalendarInfo();

@@ -195,9 +195,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			bool displayAsSelected = this.DisplayAsSelected;
 
 			dayView.ResolveAllDayEventAreaAppearance( ref appearance, ref requestedProps, date, this.owner, displayAsSelected );
-			// The back color is forced to transparent after resolving. This keeps the resolved
-			// selected color from being painted here.
-			appearance.BackColor = Color.Transparent;
+			// The back color is forced to transparent after resolving unless the element is
+			// displayed as selected, so that only the resolved selected color is painted here.
+			if (!displayAsSelected)
+				appearance.BackColor = Color.Transparent;
 		}
 
 		#endregion
