@@ -122,13 +122,15 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 							borderSides |= Border3DSide.Left;
 
 						DateTime endDate = dayView.VisibleDays[this.endDay].Date;
-						if (appt.EndDateTime.Date == endDate)
+						if (appt.EndDateTime.Date == endDate ||
+							(appt.EndDateTime == appt.EndDateTime.Date && appt.EndDateTime.AddDays(-1) == endDate))
 							borderSides |= Border3DSide.Right;
 					}
 
 					// With owner-within-date grouping, each group shows one date column. A side
 					// keeps its border only if the appointment starts or ends on that column's
-					// date, whatever the logical-day tests above decided.
+					// date (an end at the next midnight counts), whatever the logical-day tests
+					// above decided.
 					if (dayView.GroupingStyle == DayViewGroupingStyle.OwnerWithinDate)
 					{
 						GroupUIElement groupElem = this.GetAncestor(typeof(GroupUIElement)) as GroupUIElement;
@@ -139,7 +141,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 							if (appt.StartDateTime.Date != colDate)
 								borderSides &= ~Border3DSide.Left;
 
-							if (appt.EndDateTime.Date != colDate)
+							if (appt.EndDateTime.Date != colDate && appt.EndDateTime != colDate.AddDays(1))
 								borderSides &= ~Border3DSide.Right;
 						}
 					}
