@@ -229,10 +229,10 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						}
 
 						int spn = 0;
-						// Here the count walks the whole list range (this.startDate to
-						// this.endDate), not just from the startDate argument. Each visible day
+						// Here the count walks from the startDate argument to the end of the list
+						// range (this.endDate). Each visible day
 						// whose logical extent overlaps the appointment counts once.
-						DateTime dt = this.startDate;
+						DateTime dt = startDate;
 						while (dt <= this.endDate)
 						{
 							if (appointmentCalInfo.DaysOfWeek[dt.DayOfWeek].Visible)
