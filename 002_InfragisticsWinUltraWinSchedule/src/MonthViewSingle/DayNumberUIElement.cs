@@ -236,10 +236,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				Image image = (Image)appData.Image;
 
 				if (image != null)
+				{
 					imageElement = new ImageUIElement(this, image);
 
-				this.ChildElements.Add(imageElement);
-				monthView.AlignImageUIElement(imageElement, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign));
+					this.ChildElements.Add(imageElement);
+					monthView.AlignImageUIElement(imageElement, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign));
+				}
 			}
 			Rectangle remainingSpace = rect;
 

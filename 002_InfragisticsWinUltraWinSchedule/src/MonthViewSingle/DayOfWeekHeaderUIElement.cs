@@ -206,11 +206,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				Image image = (Image)appData.Image;
 
 				if ( image != null)
+				{
 					imageElement = new ImageUIElement(this, image);
 
-				this.ChildElements.Add(imageElement);
+					this.ChildElements.Add(imageElement);
 
-				monthView.AlignImageUIElement( imageElement, monthView.ConvertHAlignVAlignToContentAlignment( appData.ImageHAlign, appData.ImageVAlign ) );
+					monthView.AlignImageUIElement( imageElement, monthView.ConvertHAlignVAlignToContentAlignment( appData.ImageHAlign, appData.ImageVAlign ) );
+				}
 			}
 			
 			// add a text UIElement formatted for the day of week header 
