@@ -295,6 +295,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 					// crossing adds only the difference. Going from the 5th to the 7th adds 2
 					// days.
 					TimeSpan deltaDateTime = nonNullableDate.Subtract(this.dragInfo.LastDragDate.Date);
+					bool rangeApplied = false;
 
 					if (this.IsRightResize)
 					{
@@ -303,19 +304,26 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						// The new range is applied only if it still covers at least one logical
 						// day, so dragging one edge past the other is refused.
 						if (monthView.CalendarInfo.DoesDateRangeIntersectWithAnyLogicalDay(appt.StartDateTime, endTime))
+						{
 							appt.EndDateTime = endTime;
+							rangeApplied = true;
+						}
 					}
 					else
 					{
 						DateTime startTime = appt.StartDateTime.Add(deltaDateTime);
 
 						if (monthView.CalendarInfo.DoesDateRangeIntersectWithAnyLogicalDay(startTime, appt.EndDateTime))
+						{
 							appt.StartDateTime = startTime;
+							rangeApplied = true;
+						}
 					}
 
-					// LastDragDate moves forward even when the range was refused, so the next
-					// shift is measured from the pointer's current day.
-					this.dragInfo.LastDragDate = nonNullableDate.Date;
+					// LastDragDate moves forward only when the range was applied, so the next
+					// shift is measured from the last applied day.
+					if (rangeApplied)
+						this.dragInfo.LastDragDate = nonNullableDate.Date;
 
 					var controlUIElement = monthView.GetControlUIElement();
 					// The layout is rebuilt right away, so the appointment is redrawn at its new
