@@ -75,22 +75,24 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			ImageUIElement imageUIElement = null;
 
 			// The image element is added only when the resolved appearance explicitly sets an
-			// image, even if that image ends up null.
+			// image and that image is not null.
 			if (stateAppearance.HasPropertyBeenSet(AppearancePropFlags.Image))
 			{
 				Image image = (Image)stateAppearance.Image;
 
+				// When the image is null, imageUIElement stays null and nothing is added to the child
+				// collection; the text layout below then uses the full bounds.
 				if (null != image)
+				{
 					imageUIElement = new ImageUIElement(this, image);
 
-				// When the image is null, imageUIElement stays null and null is added to the child
-				// collection; the text layout below then uses the full bounds.
-				this.ChildElements.Add(imageUIElement);
+					this.ChildElements.Add(imageUIElement);
 
-				// Align the image.
-				control.AlignImageUIElement(imageUIElement,
-					control.ConvertHAlignVAlignToContentAlignment(
-					stateAppearance.ImageHAlign, stateAppearance.ImageVAlign));
+					// Align the image.
+					control.AlignImageUIElement(imageUIElement,
+						control.ConvertHAlignVAlignToContentAlignment(
+						stateAppearance.ImageHAlign, stateAppearance.ImageVAlign));
+				}
 			}
 
 			// The control's font is the fallback when the appearance carries no font data.
