@@ -366,7 +366,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 UltraMonthViewSingle monthViewSingle = (UltraMonthViewSingle)this.Control;
 
                 // get the week for the week number and year
-                Week week = monthViewSingle.CalendarInfo.GetWeek(this.weekNumber, this.firstVisibleDayInWeek.Year);
+                int year;
+                monthViewSingle.CalendarInfo.GetWeekNumberForDate(this.firstVisibleDayInWeek, out year);
+                Week week = monthViewSingle.CalendarInfo.GetWeek(this.weekNumber, year);
 
                 // Alternate selection mode selects through the week's alternate item instead of
                 // through the week.
