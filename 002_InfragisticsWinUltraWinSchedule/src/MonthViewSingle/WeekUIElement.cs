@@ -1387,8 +1387,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			public override void DoDefaultAction()
 			{
 				AccessibleStates state = this.State;
-				// The default action returns early unless the week is already selected.
-				if ((state & AccessibleStates.Selected) != AccessibleStates.Selected)
+				// The default action returns early unless the week can be selected.
+				if ((state & AccessibleStates.Selectable) != AccessibleStates.Selectable)
 					return;
 
 
