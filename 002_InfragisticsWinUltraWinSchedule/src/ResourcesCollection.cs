@@ -314,8 +314,7 @@ namespace Infragistics.Win.UltraWinSchedule
         }
 
         /// <summary>
-        /// Raises the change under TaskPropertyIds.Tasks, unlike Add and Remove which use
-        /// Resources.
+        /// Raises the change under TaskPropertyIds.Resources, like Add and Remove.
         /// </summary>
         internal void Clear(bool notify)
         {
@@ -323,7 +322,7 @@ namespace Infragistics.Win.UltraWinSchedule
             this.OnCollectionChanged();
 
             if (notify)
-                this.NotifyPropChange(TaskPropertyIds.Tasks);
+                this.NotifyPropChange(TaskPropertyIds.Resources);
         }
         #endregion //Clear
 
