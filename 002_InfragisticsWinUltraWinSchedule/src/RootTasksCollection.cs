@@ -299,11 +299,10 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 // create a lookup of known projects
                 ProjectsCollection projects = this.calendarInfo != null ? this.calendarInfo.Projects : null;
-                // Assumes calendarInfo is set; with a null calendar info projects is null and this
-                // line throws.
-                int count = projects.Count;
+                // With a null calendar info projects is null and the table is built empty.
+                int count = projects != null ? projects.Count : 0;
                 this.projectTasksTable = new Dictionary<Project, List<Task>>(count);
-                for (int i = 0, len = projects.Count; i < len; i++)
+                for (int i = 0, len = count; i < len; i++)
                     this.projectTasksTable.Add(projects[i], new List<Task>());
 
                 // fill out the lists of tasks by project
