@@ -66,8 +66,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="source">Collection to copy from.</param>
 		internal void InitializeFrom(Task owningTask, TaskDependenciesCollection source)
 		{
-			// The owning task is replaced before copying so that the dependents fix-up below
-			// compares against the new owner.
+			// The owning task is replaced before copying; the dependents fix-up below
+			// compares against the source collection's owner.
 			this.owningTask	= owningTask;
 			this.tagValue	= source.tagValue;
 
@@ -96,9 +96,9 @@ namespace Infragistics.Win.UltraWinSchedule
 					foreach (TaskDependency.DependentTaskInfo info in predecessorTask.Dependents)
 					{
 						Task task = info.Dependent;
-						// Dependents entries equal to the owning task are re-pointed at this
+						// Dependents entries equal to the source's owning task are re-pointed at this
 						// owningTask instance, so the predecessor links back to the copy.
-						if (task != null && task.Equals(owningTask))
+						if (task != null && task.Equals(source.OwningTask))
 							info.SetDependent(owningTask);
 					}
 				}
@@ -486,9 +486,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			for (int i = 0; i < count; i++)
 			{
 				TaskDependency dependency = list[i] as TaskDependency;
-				// Each clone is made with this collection as its argument even though it is added
-				// to newCol.
-				TaskDependency clone = null != dependency ? dependency.Clone(this) : null;
+				// Each clone is made with newCol as its argument, the collection it is added to.
+				TaskDependency clone = null != dependency ? dependency.Clone(newCol) : null;
 
 				if ( null != clone )
 					newCol.AddHelper( clone, false, Verify.None, false );
