@@ -413,7 +413,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     }
                     else if (dependencyType == TaskDependencyType.FinishToStart)
                     {
-                        if (latestFTForStF == null || dependentEnd > latestFTForStF.StartDateTime)
+                        if (latestFTForStF == null || dependentEnd > latestFTForStF.EndDateTime)
                             latestFTForStF = dependent;
                     }
                 }
