@@ -192,7 +192,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					int currIdx = list.IndexOf( task );
 					if ( currIdx >= 0 )
+					{
 						list.RemoveAt( currIdx );
+						task.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+						addToDataSource = false;
+					}
 				}
 				else
 					throw new Exception( SR.GetString( "TasksCollection_Exception_TaskAlreadyParented" ) );
@@ -318,7 +322,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// A task that is not in this collection, or an uncreated list, gives -1, and
 			// RemoveHelper then throws IndexOutOfRangeException.
-			int index = null != this.internalList ? this.internalList.IndexOf( task ) : -1;
+			int index = null != this.internalList ? this.InternalList.IndexOf( task ) : -1;
 			this.RemoveHelper( index, Notification.All );
         }
 
@@ -898,9 +902,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			finally
 			{
 				DataBindingsBase.EndEdit( item );
+				tasksDataBinding.WireDataSource( true );
 			}
-			
-			tasksDataBinding.WireDataSource( true );
 
 			// The following code is equivalent to calling "BindingListObject.IndexOf( item )" but will also work
 			// with lists that do not implement IBindingList.
@@ -963,9 +966,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			//
 			List<Task> tasks = new List<Task>();
 			// Removing a row moves every later row, so the cached BindingListIndex of every bound
-			// task in this collection's subtree is rebuilt from the list. Tasks that share a bound
+			// task in the whole task tree is rebuilt from the list. Tasks that share a bound
 			// object are matched only through the first task found.
-			RootTasksCollection.PopulateList( this, ref tasks );
+			RootTasksCollection.PopulateList( this.RootCollection, ref tasks );
 
 			Dictionary<object, Task> boundItems = new Dictionary<object, Task>( );
 			foreach ( Task t in tasks )
