@@ -598,10 +598,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( forward )
 					startOffset += normalSpan;
 				
-				// ns now holds the offset from the day start rather than the tick span, and that
-				// offset is what gets passed to VerifyForLogicalDay below.
-				ns = TimeSpan.FromMinutes( startOffset );
-				nextDate = startOfDay.Add( ns );
+				// ns keeps the tick span; only nextDate is moved to the tick boundary, and the
+				// tick span is what gets passed to VerifyForLogicalDay below.
+				nextDate = startOfDay.Add( TimeSpan.FromMinutes( startOffset ) );
 			}
 			else
 				nextDate = base.GetNextDate( nextDate, forward );
@@ -708,7 +707,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						if ( normalSpanStart < logicalStart )
 							verifiedDate = dayAfter.Subtract( intervalSpan );
 						else if ( normalSpanStart > dayAfter )
-							verifiedDate = dayAfter.Subtract( intervalSpan );
+							verifiedDate = logicalEnd.Subtract( intervalSpan );
 					}
 				}
 			}
@@ -876,6 +875,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Only the name is copied, and the target resolves the zone on its first read of
 			// TimeZone, so the source's zone object is never shared.
 			this.timeZoneInfoStandardName = source.timeZoneInfo != null ? source.timeZoneInfo.StandardName : source.timeZoneInfoStandardName;
+			this.timeZoneInfo = null;
 
 			base.NotifyPropChange( TimelineViewPropertyIds.DateTimeInterval_InitializeFrom );
 		}
