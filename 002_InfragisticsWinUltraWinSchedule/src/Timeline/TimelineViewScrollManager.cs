@@ -194,7 +194,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 
 			// determine whether we should scroll horizontally
 			//
-			if (!vsbAvailable && !hasVsb)
+			if (!vsbAvailable || !hasVsb)
 			{
 				// make sure we set up the horizontal info
 				ScrollBarInfo h = this.HScrollBarInfo;
