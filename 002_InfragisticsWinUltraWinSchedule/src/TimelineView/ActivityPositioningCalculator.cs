@@ -303,15 +303,13 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				activityAreaScrollPosition = Math.Min( activityAreaScrollPosition, moveRowsBy );
 				activityAreaScrollPosition = Math.Max( activityAreaScrollPosition, 0 );
 
-				AdjustRowTops( rows, activityAreaScrollPosition, activityHeightPlusPadding );
+				AdjustRowTops( rows, activityAreaScrollPosition, activityHeightPlusPadding, containerBounds.Top + activityPadding );
 			}
 
 			foreach ( Row row in rows )
 			{
-				// Rows scrolled above the view are left out of the result, as are rows whose top
-				// lies above the container.
-				if ( row.Index >= activityAreaScrollPosition &&
-					row.Top >= containerBounds.Top )
+				// Rows scrolled above the view are left out of the result.
+				if ( row.Index >= activityAreaScrollPosition )
 				{
 					foreach ( KeyValuePair<ActivityBase, ActivityPositioningHelper> kvp in row.Helpers )
 					{
@@ -333,10 +331,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 		/// <summary>
 		/// Moves each visible row's boxes to its position relative to the new scroll offset. Y is
-		/// measured from 0 here rather than from the container top, and the padding added at first
-		/// placement is not applied.
+		/// measured from top, the container top plus the padding added at first placement.
 		/// </summary>
-		private static void AdjustRowTops( List<Row> rows, int activityAreaScrollPosition, int activityHeightWithPadding )
+		private static void AdjustRowTops( List<Row> rows, int activityAreaScrollPosition, int activityHeightWithPadding, int top )
 		{
 			foreach ( Row row in rows )
 			{
@@ -346,13 +343,14 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				if ( row.Index < activityAreaScrollPosition )
 					continue;
 
-				foreach ( KeyValuePair<ActivityBase, ActivityPositioningHelper> kvp in row.Helpers )
+				foreach ( ActivityBase key in new List<ActivityBase>( row.Helpers.Keys ) )
 				{
-					ActivityPositioningHelper helper = kvp.Value;
+					ActivityPositioningHelper helper = row.Helpers[key];
 					Rectangle bounds = helper.Rect;
 					int rowIndex = row.Index - activityAreaScrollPosition;
-					bounds.Y = rowIndex * activityHeightWithPadding;
+					bounds.Y = top + rowIndex * activityHeightWithPadding;
 					helper.Rect = bounds;
+					row.Helpers[key] = helper;
 				}
 			}			
 		}
@@ -621,13 +619,11 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			}
 
 			/// <summary>
-			/// Only tests whether either end of the new range falls inside this range, inclusive of
-			/// both ends.
+			/// Tests whether the new range overlaps this range, inclusive of both ends.
 			/// </summary>
 			public bool IntersectsWith( int start, int end )
 			{
-				return (    start >= this.Start && start <= this.End
-							|| end >= this.Start && end <= this.End );
+				return (    start <= this.End && end >= this.Start );
 			}
 		}
 		#endregion 
