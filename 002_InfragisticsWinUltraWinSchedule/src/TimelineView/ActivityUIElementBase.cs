@@ -65,6 +65,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			bool startTimeVisible, bool endTimeVisible)
 			: base(parent, true, false)
 		{
+			this.PrimaryContext = activity;
+			this.startTimeVisible = startTimeVisible;
+			this.endTimeVisible = endTimeVisible;
 		}
 		#endregion //Constructor
 
