@@ -327,6 +327,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
                         // The owner header height is added to X because in this layout the header
                         // sits to the left of the items area.
                         itemsArea.X += ownerHeaderAreaWidth;
+                        itemsArea.Width -= ownerHeaderAreaWidth;
                         // The vertical scroll bar width is removed so the right edge zone does not
                         // fall under the scroll bar.
                         itemsArea.Width -= hasVScrollBar ? SystemInformation.VerticalScrollBarWidth : 0;
