@@ -606,8 +606,7 @@ namespace Infragistics.Win.UltraWinSchedule
             if ( completelyResolve )
             {
                 // Completely resolving goes through the eight-argument overload, which appends
-                // ResolveRemainingDayAppearance rather than the day header defaults, and always
-                // passes hotTracking as false.
+                // the day header defaults, and always passes hotTracking as false.
                 this.ResolveDayHeaderAppearance( componentRole, date, ref appearance, ref requestedPropFlags, selected, active, alternateMonth, calendarInfo );
                 return;
             }
@@ -642,10 +641,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( 0 == requestedPropFlags )
 				return;
 
-			// The remaining properties are resolved with the day fallbacks, not
-			// ResolveRemainingDayHeaderAppearance, and selected is passed as false here regardless
-			// of the caller's value.
-			this.ResolveRemainingDayAppearance( ref appearance, ref requestedPropFlags, false, alternateMonth );
+			// The remaining properties are resolved with the day header fallbacks.
+			this.ResolveRemainingDayHeaderAppearance( ref appearance, ref requestedPropFlags, alternateMonth );
 		}
 
         /// <summary>
