@@ -597,7 +597,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// Owner header properties still unresolved fall back to the day header, going through
 			// the same style-before, control, style-after order with the day header role.
-			uiRole = role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleDayHeader);
+			uiRole = null != role ? role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleDayHeader) : null;
 
 			if (useStyleBefore)
 				ApplicationStylingUtilities.ResolveAppearance(uiRole, state, ref appearance, ref requestedProps);
@@ -614,7 +614,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (useStyleAfter)
 				ApplicationStylingUtilities.ResolveAppearance(uiRole, state, ref appearance, ref requestedProps);
 
-			uiRole = role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleOwnerHeader);
+			uiRole = null != role ? role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleOwnerHeader) : null;
 
 			if (office2007)
 			{
