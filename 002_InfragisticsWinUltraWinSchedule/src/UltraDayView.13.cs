@@ -975,7 +975,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					// whichever one is earlier, this is what should be our new range
 					if ( this.timeSlotPivot.StartDateTime > sendingTimeSlot.EndDateTime )
 					{
-						newRange = new SelectedTimeSlotRange(this, this.timeSlotPivot.StartDateTime, sendingTimeSlot.StartDateTime);
+						// The pivot stays the end the user started at, so Shift+Up extends from the new slot.
+						newRange = new SelectedTimeSlotRange(this, this.timeSlotPivot.EndDateTime, sendingTimeSlot.StartDateTime);
 					}
 					else
 					{

@@ -186,6 +186,26 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ShiftUpTwiceFromAClickedSlotSelectsItAndTheTwoSlotsAbove()
+        {
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            UltraDayView dayView = CreateDayView(info);
+            dayView.FirstVisibleTimeSlot = dayView.TimeSlots[dayView.TimeSlots.GetTimeSlotFromTime(Day.AddHours(8))];
+            int interval = (int)dayView.TimeSlotInterval;
+            Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement ten = LaidOut<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>(dayView.UIElement)
+                .Find(t => ((SelectableTimeSlot)t.SelectableItem).StartDateTime == Day.AddHours(10));
+            Point middle = new Point(ten.Rect.X + ten.Rect.Width / 2, ten.Rect.Y + ten.Rect.Height / 2);
+            Mouse(dayView, System.Windows.Forms.MouseButtons.Left, middle, 0);
+            Mouse(dayView, System.Windows.Forms.MouseButtons.Left, middle, 2);
+
+            dayView.PerformKeyAction(UltraDayViewAction.PreviousTimeSlot, true, false);
+            dayView.PerformKeyAction(UltraDayViewAction.PreviousTimeSlot, true, false);
+
+            Assert.Equal(Day.AddHours(10).AddMinutes(-2 * interval), dayView.SelectedTimeSlotRange.StartDateTime);
+            Assert.Equal(Day.AddHours(10).AddMinutes(interval - 1), dayView.SelectedTimeSlotRange.EndDateTime);
+        }
+
+        [Fact]
         public void WeekViewScrollsUpFromItsOpeningHourByItsScrollBarAndTheUpKey()
         {
             using (Pribedex.Applications.Selmezo.FormMain form = new Pribedex.Applications.Selmezo.FormMain())
