@@ -104,7 +104,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				// timer runs out, etc. So if the activity is no longer in edit mode
 				// and widget it was associated with was disposed, return.
 				//
-				if (activity.EditModeControl == null || activity.EditModeControl.EditorInfoProvider.IsInEditMode)
+				if (activity.EditModeControl != null && activity.EditModeControl.EditorInfoProvider.IsInEditMode)
 					return;
 			}
 
@@ -647,7 +647,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
             UltraCalendarInfo calInfo = this.CalendarInfo;
 
-            if (calInfo.LogicalTimeSlotOffset == TimeSpan.Zero || additionalTimeZone != false)
+            if (calInfo.LogicalTimeSlotOffset == TimeSpan.Zero && additionalTimeZone == false)
                 return this.TimeSlotsPerDescriptor;
 
             DateTime today = DateTime.Today;
