@@ -150,6 +150,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 				#endregion
 
+				// When the vertical scrollbar is not needed, the single scrollbar slot is the
+				// horizontal one.
+				if ( childIndex >= 0 && !this.dayView.NeedTimeSlotScrollBar )
+					childIndex++;
+
 				if ( childIndex == 0 )
 				{
 					childIndex--;
@@ -873,8 +878,7 @@ namespace Infragistics.Win.UltraWinSchedule
             foreach (AllDayEvent ade in this.events)
             {
                 // Appointments are matched with IsSameAppointment rather than Equals. Their EndDay
-                // moves forward only on the visible day whose date equals the appointment's end
-                // date.
+                // moves forward on each visible day up to the appointment's end date.
                 if (ade.EventReference is Appointment && eventToAdd is Appointment)
                 {
                     Appointment app1 = ade.EventReference as Appointment;
@@ -886,7 +890,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     if (originatingDay < this.dayView.VisibleDays.Count)
                     {
                         DateTime originatingDateTime = this.dayView.VisibleDays[originatingDay].Date;
-                        if (app2.EndDateTime.Date == originatingDateTime)
+                        if (app2.EndDateTime.Date >= originatingDateTime)
                             ade.EndDay = originatingDay;
                     }
 
