@@ -497,7 +497,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetScrollbarVisible()
 		{
-			this.scrollbarVisible = true;
+			this.ScrollbarVisible = true;
 		}
 		#endregion HideScrollbar
 
@@ -549,7 +549,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetHideTimeSlotDescriptorArea()
 		{
-			this.hideTimeSlotDescriptorArea = false;
+			this.HideTimeSlotDescriptorArea = false;
 		}
 		#endregion HideTimeSlotDescriptorArea
 
