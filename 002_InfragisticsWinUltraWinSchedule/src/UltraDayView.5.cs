@@ -730,7 +730,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					case DayViewGroupingStyle.OwnerWithinDate:
 					{
-						groupPosition = this.VisibleDays.IndexOf( date );
+						groupPosition = this.VisibleDays.IndexOf( date.Date );
 						columnPosition = this.GetOwnerIndex( owner );
 						break;
 					}
@@ -738,7 +738,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					case DayViewGroupingStyle.DateWithinOwner:
 					{
 						groupPosition = this.GetOwnerIndex( owner );
-						columnPosition = this.VisibleDays.IndexOf( date );
+						columnPosition = this.VisibleDays.IndexOf( date.Date );
 						break;
 					}
 
