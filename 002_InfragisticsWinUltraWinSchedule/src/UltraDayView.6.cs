@@ -953,8 +953,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						DateTime startDT = this.SelectedTimeSlotRange.StartDateTime;
 
-						// Use today's date with the selection's start time.
-						selectedDate = new DateTime( DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day,
+						// Use the selection's start date and time.
+						selectedDate = new DateTime( startDT.Year, startDT.Month, startDT.Day,
 							startDT.Hour, startDT.Minute, 0 );
 					}
 					else
