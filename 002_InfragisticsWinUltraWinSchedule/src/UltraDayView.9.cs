@@ -250,6 +250,9 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (dayAreaUIElement == null)
 						dayAreaUIElement = this.UIElement.GetDescendant(typeof(DayView.DayAreaUIElement)) as DayView.DayAreaUIElement;
 
+					if (dayAreaUIElement == null)
+						return null;
+
 					// since days are preserved when grouping changes there is a chance that the day area conatins more day elements than we need, but its not like we need them anyway
 					// if day is visible find it and return its time slot.
 					DayView.DayUIElement dayUIElement = null;
