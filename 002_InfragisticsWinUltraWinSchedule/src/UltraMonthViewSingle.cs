@@ -2815,7 +2815,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( previous )
 			{
-				Point attemptPoint = new Point(dayUIElement.Rect.Left, dayUIElement.Rect.Top);
+				Point attemptPoint = new Point(dayUIElement.Rect.Left, dayUIElement.Rect.Bottom);
 				return this.GetPreviousVisibleActivity( startDate, attemptPoint );
 			}
 			else
