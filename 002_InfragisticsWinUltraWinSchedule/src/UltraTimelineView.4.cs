@@ -383,7 +383,7 @@ namespace Infragistics.Win.UltraWinSchedule
                             return true;
 
                         // Determine new max rows at 'height' and exit early if we're not supposed to continue.
-                        int newOwnersInView = (startRect.Height / newHeight);
+                        int newOwnersInView = Math.Max(startRect.Height / newHeight, 1);
 
                         int yPos = startRect.Top;
                         // Compares against the count last shown during this drag, or the current
@@ -446,12 +446,17 @@ namespace Infragistics.Win.UltraWinSchedule
                     {
                         if (resizeInfo.InProgress)
                         {
+                            int? lastOwnersInView = resizeInfo.LastOwnersInView;
+
+                            // Remove the indicators and finish the resize before applying.
+                            resizeInfo.End(invertRectImpl);
+
                             // If the drag never produced a new owner count, nothing is applied and
                             // no Resized event fires.
-                            if (resizeInfo.LastOwnersInView.HasValue)
+                            if (lastOwnersInView.HasValue)
                             {
                                 // Minimum of one owner
-                                int ownersInView = Math.Max(resizeInfo.LastOwnersInView.Value, 1);
+                                int ownersInView = Math.Max(lastOwnersInView.Value, 1);
 
                                 // Fire RowResizing
                                 RowResizingEventArgs e = new RowResizingEventArgs(action, element, phase, ownersInView);
