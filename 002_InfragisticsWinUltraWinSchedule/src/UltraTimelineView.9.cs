@@ -654,8 +654,9 @@ namespace Infragistics.Win.UltraWinSchedule
 
 
 			}
-			catch
+			finally
 			{
+				this.DecrementInProgress(id);
 			}
 
 		}
