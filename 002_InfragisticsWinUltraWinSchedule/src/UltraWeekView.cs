@@ -673,9 +673,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			else
 			{
-				// When no events are fired, the forward step is tested only against Maximum before
-				// it is added. The value written can therefore go past Maximum when the step is
-				// larger than one week.
+				// When no events are fired, the thumb moves the same way, and the forward step is
+				// clamped to Maximum.
 				if (!backward)
 				{
 					if (newFirstVisibleDate <= this.GetEarliestThumbDate())
@@ -684,7 +683,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					}
 					else
 					{
-						if (this.VerticalScrollBar.Value < this.VerticalScrollBar.Maximum)
+						if ((this.VerticalScrollBar.Value + numberOfWeeks) <= this.VerticalScrollBar.Maximum)
 							this.VerticalScrollBar.Value = this.VerticalScrollBar.Value + numberOfWeeks;
 						else
 							this.VerticalScrollBar.Value = this.VerticalScrollBar.Maximum;
