@@ -261,7 +261,7 @@ namespace Infragistics.Win.UltraWinSchedule
             catch { }
 
 			// A variance that is already in the calendar is left alone; anything else is added to
-			// the calendar list, and the next read picks it up as a member.
+			// the calendar list and to this collection.
 			if ( !appointment.IsVariance || !this.CalendarInfo.Appointments.Contains( appointment ) )
 			{
 				if ( !appointment.IsRemoved )
@@ -271,6 +271,9 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.RootAppointment.Recurrence.BumpVariancesVersion();
 
 				this.CalendarInfo.Appointments.Add(appointment, false);
+
+				if ( !appointment.IsRemoved && !this.List.Contains( appointment ) )
+					base.InternalAdd(appointment);
 			} // was if ( !appointment.IsVariance || !this.CalendarInfo.Appointments.Contains( appointment ) )
 
         }
