@@ -1530,7 +1530,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
             System.Drawing.Image image = appData.Image as System.Drawing.Image;
 
             // No image yields 0, so the header height comes from the text alone.
-            if (appData.Image == null)
+            if (image == null)
                 return 0;
 
             return image.Height;
