@@ -268,7 +268,7 @@ namespace Infragistics.Win.AppStyling
 			try
 			{
 				this.library = StyleManager.GetLibrary( this.libraryName );
-				this.libraryVersion = this.library != null ? this.library.Version : 0;
+				this.libraryVersion = this.library != null ? this.library.StyleVersion : 0;
 
 				this.info = this.library == null ? null : this.library.LibraryInfo != null ? 
 					this.library.LibraryInfo.GetResource(this.resourceName) : null;
