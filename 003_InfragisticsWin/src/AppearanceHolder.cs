@@ -345,6 +345,7 @@ namespace Infragistics.Win
 
 			this.linkedAppearance = null;
 			this.internalId = 0;
+			this.appearanceCreated = false;
 		}
 		#endregion ShouldSerialize & Reset
 
