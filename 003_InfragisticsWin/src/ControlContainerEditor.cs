@@ -1682,7 +1682,7 @@ namespace Infragistics.Win
 		{
 			// An unchanged value returns early. This skips both the control update and the
 			// ValueChanged event.
-			if ( AreValuesEqual( this.lastEditorValue, newVal ) )
+			if ( AreValuesEqual( this.EditorValue, newVal ) )
 				return;
 
 			this.EditorValue = newVal;
