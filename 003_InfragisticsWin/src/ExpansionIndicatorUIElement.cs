@@ -79,6 +79,9 @@ namespace Infragistics.Win
 			if( e.Button != System.Windows.Forms.MouseButtons.Left )
 				return base.OnMouseDown( e, adjustableArea, ref captureMouseForElement );
 
+			if( ! this.isOpen && ! this.CanExpand )
+				return false;
+
 			// The open state flips before Toggle runs, so overrides see the new value. Returning
 			// false means the mouse is not captured.
 			this.isOpen = ! this.isOpen;
