@@ -440,6 +440,7 @@ namespace Infragistics.Win
             }
             catch
             {
+                throw;
             }
         }
 
