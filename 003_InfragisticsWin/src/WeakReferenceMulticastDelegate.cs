@@ -119,20 +119,18 @@ namespace Infragistics.Win
 		{
 			lock (eventLock)
 			{
-				for (int i = 0; i < proxies.Count; i++)
+				WeakReferenceProxyEventHandler[] snapshot = proxies.ToArray();
+				for (int i = 0; i < snapshot.Length; i++)
 				{
 					// Handlers run while the lock is held, so a handler that adds or removes
-					// handlers on this same thread re-enters the lock and changes the list during
-					// this loop.
-					if (false == proxies[i].OnEventFired(sender, e, this.delegateType))
+					// handlers on this same thread re-enters the lock and changes the list; the
+					// loop walks a snapshot so such changes do not disturb it.
+					if (false == snapshot[i].OnEventFired(sender, e, this.delegateType))
 					{
 						// in case the OnEventFired method returns false it 
 						// means that the instance method was claimed by the GC
 						//
-						proxies.RemoveAt(i);
-						// Stepping back keeps the element that shifted into slot i from being
-						// skipped.
-						i--;
+						proxies.Remove(snapshot[i]);
 					}
 				}
 			}
