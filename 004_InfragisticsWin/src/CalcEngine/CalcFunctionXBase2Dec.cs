@@ -81,8 +81,8 @@ namespace Infragistics.Win.CalcEngine
 						System.Globalization.CultureInfo.InvariantCulture, out val ) )
 					{
 						// Any other character is read as a letter digit, counting from 'A' as 10.
-						// Only uppercase letters produce values in 10 to 15.
-						val = (long)num - 65;
+						// Letters of either case produce values in 10 to 15.
+						val = (long)char.ToUpperInvariant( num ) - 65;
 						val += 10;
 					}
 
