@@ -212,9 +212,9 @@ namespace Infragistics.Win.UltraWinCalcManager
                 object obj3 = null;
                 try
                 {
-                    if (descriptor.Converter.CanConvertTo(descriptor.PropertyType))
+                    if (original != null && descriptor.Converter.CanConvertFrom(original.GetType()))
                     {
-                        obj3 = descriptor.Converter.ConvertTo(original, descriptor.PropertyType);
+                        obj3 = descriptor.Converter.ConvertFrom(original);
                         // Writing only when conversion changed the value leaves unchanged values
                         // to the later attempts; the last attempt writes the raw value.
                         if (!object.Equals(original, obj3))
