@@ -43,9 +43,9 @@ namespace Infragistics.Win.UltraWinCalcManager
                 if (value != null)
                 {
                     UltraCalcErrorValue errorValue = value.Value as UltraCalcErrorValue;
-                    if (errorValue != null)
+                    if (errorValue != null && namedReference.ParentCollection != null)
                     {
-                        // Every error value is reported, even when it equals the current value.
+                        // Every error value of a reference in a collection is reported, even when it equals the current value.
                         namedReference.ParentCollection.CalcManager.RaiseFormulaError(this, null, errorValue, null);
                     }
                 }
