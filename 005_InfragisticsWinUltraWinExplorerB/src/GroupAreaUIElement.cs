@@ -137,7 +137,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     // global flag is cleared once after the loop.
                     if (this.ExplorerBar.AllContainerControlsNeedRefresh || group.ContainerControlNeedsRefresh)
                     {
-                        containerControl.Invalidate();
+                        if (containerControl != null)
+                            containerControl.Invalidate();
                         group.ContainerControlNeedsRefresh = false;
                     }
                 }
