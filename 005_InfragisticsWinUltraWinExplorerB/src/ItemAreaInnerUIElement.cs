@@ -472,7 +472,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			{
 				if ( clientPoint.Y > this.Rect.Bottom - UltraExplorerBar.DRAG_SCROLL_AREA_HEIGHT )
 				{
-					distance = clientPoint.Y - this.Rect.Bottom - UltraExplorerBar.DRAG_SCROLL_AREA_HEIGHT;
+					distance = clientPoint.Y - this.Rect.Bottom + UltraExplorerBar.DRAG_SCROLL_AREA_HEIGHT;
 					return true;
 				}
 			}
