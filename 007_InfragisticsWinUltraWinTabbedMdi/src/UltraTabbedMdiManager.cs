@@ -541,14 +541,15 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			else if (createIfNull)
 			{
 				// A tab is created only for a live MDI child of this manager's parent, and never
-				// while tabs or groups are being restored. Even then, the return value is still
-				// null for this call.
+				// while tabs or groups are being restored. The newly created tab, if any, is
+				// returned.
 				if ( this.MdiParent != null && this.IsRestoringTabs == false &&
 					 this.restoringTabGroup == false && form != null && form.IsMdiChild &&
 					Utilities.GetMdiParent( form ) == this.MdiParent &&
 					 false == form.IsDisposed && false == form.Disposing && false == IsDisposing)
 				{
 					CreateTabsForForms(new System.Windows.Forms.Form[] { form });
+					tab = this.GetTabFromForm(form);
 				}
 			}
 
