@@ -224,7 +224,12 @@ namespace Infragistics.Win.UltraWinTree
 
 				// This count matches GetChild only in column mode. In plain mode GetChild can
 				// still return the editor at index 0 even though the count is 0.
-				return node.DisplayColumnSetResolved.VisibleColumns.Count;
+				UltraTreeColumnSet columnSet = node.DisplayColumnSetResolved;
+
+				if (null == columnSet)
+					return 0;
+
+				return columnSet.VisibleColumns.Count;
 			}
 	
 
@@ -846,14 +851,13 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null == this.owningControl )
 				return;
 
-			// Call EndCellEdit with cancelEdit set to false
+			// Call EndCellEdit with cancelEdit set to true
 			//
 			if ( this.owningControl.IsCellInEditMode )
 			{
-				// Ending the edit is not canceled here. The edit is committed to pending values
-				// first, and UndoEdit then discards them.
-				if ( this.EndCellEdit( false ) == false )
-					return;
+				// Ending the edit is canceled here, and UndoEdit then discards any pending
+				// values.
+				this.EndCellEdit( true );
 			}
 
 			this.UndoEdit( true, true );
@@ -915,7 +919,7 @@ namespace Infragistics.Win.UltraWinTree
 			// A left-edge overflow is handled first. The right edge is considered only when the
 			// node's left side is already visible.
 			if ( myBounds.Left < viewableArea.Left )
-				targetArbitraryPosition = viewableArea.Left + myBounds.Left;
+				targetArbitraryPosition = myBounds.Left - viewableArea.Left;
 			else if ( maxRight > viewableArea.Right && !leftOnly )
 			{
 				targetArbitraryPosition = maxRight - viewableArea.Right;
