@@ -207,21 +207,21 @@ namespace Infragistics.Win.UltraWinTree
 				// be committed through the pending path.
 				if ( null != val )
 				{
-					this.SetCellValue( column, val );
-
 					// The pending entry is nulled rather than removed, so the key stays for later
 					// edits.
 					cellValues[ column ] = null;
+
+					this.SetCellValue( column, val );
 
 					needNotification = true;
 				}
 			}
 
-			if ( needNotification )
+			if ( needNotification && null != this.owningControl )
 			{	
 				NodeEventArgs args = new NodeEventArgs( this );
-				// This point is reached only when needNotification is true, which can only follow
-				// a commit that passed the owningControl checks above.
+				// This point is reached only when something was committed and the node belongs
+				// to a control.
 				this.owningControl.FireEvent( TreeEventIds.AfterNodeUpdate, args );
 			}
 
