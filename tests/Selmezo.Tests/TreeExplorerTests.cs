@@ -64,6 +64,25 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ExpandingANodeUnderACollapsedGrandparentShowsItsChildrenOnceTheGrandparentOpens()
+        {
+            using (UltraTree tree = new UltraTree())
+            {
+                UltraTreeNode root = tree.Nodes.Add("root", "Root");
+                UltraTreeNode group = root.Nodes.Add("group", "Group");
+                UltraTreeNode calendar = group.Nodes.Add("calendar", "Calendar");
+                calendar.Nodes.Add("a", "A");
+                group.Expanded = true;
+                Assert.Same(root, tree.GetNodeFromPoint(0, 0));
+
+                calendar.Expanded = true;
+                root.Expanded = true;
+
+                Assert.Equal(3, calendar.Nodes[0].VisibleIndex);
+            }
+        }
+
+        [Fact]
         public void AccessibleSelectTakesTheSelectionAndTheFocusNode()
         {
             using (UltraTree tree = new UltraTree())

@@ -464,7 +464,7 @@ namespace Infragistics.Win.UltraWinTree
 			// likely that ancestor node with a visibility that will in an eventual visibility chane
 			// will be processed soon after
 			//
-			if ( !node.Visible || IsHiddenByAncestor(node) )
+			if ( !node.Visible || IsHiddenByAncestor(node) || node.VisibleIndex < 0 )
 				return;
 
 			this.ProcessDescendantVisibilityChange( node, expand, node.VisibleIndex );
