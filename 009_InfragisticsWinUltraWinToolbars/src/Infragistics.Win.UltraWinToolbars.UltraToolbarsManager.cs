@@ -609,7 +609,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     floatingWindow.SetWindowSize();
                 }
 
-                if (!floatingWindow.Visible && floatingWindow.Toolbar.VisibleResolved && floatingWindow.Toolbar.DockedPosition == DockedPosition.Floating)
+                if (floatingWindow != null && floatingWindow.Toolbar != null && !floatingWindow.Visible && floatingWindow.Toolbar.VisibleResolved && floatingWindow.Toolbar.DockedPosition == DockedPosition.Floating)
                 {
                     floatingWindow.ShowNoActivate();
                 }
