@@ -794,10 +794,10 @@ namespace Infragistics.Win.UltraWinToolbars
                         this.IsFormActiveInternal)
                     {
                         Point point = ToolbarsManagerUtilities.PointFromLParam(msg.LParam);
-                        // The high word of WParam carries the signed wheel delta; shifting the
-                        // 64-bit value keeps the sign on both 32- and 64-bit processes, so a wheel
-                        // pulled toward the user gives a negative delta.
-                        int delta = (int)(msg.WParam.ToInt64() >> 16);
+                        // The high word of WParam carries the signed wheel delta; reading the
+                        // shifted word as a 16-bit signed value keeps the sign on both 32- and
+                        // 64-bit processes, so a wheel pulled toward the user gives a negative delta.
+                        int delta = (short)(msg.WParam.ToInt64() >> 16);
 
                         if (null != this.CurrentPopupControl && ((Control)this.CurrentPopupControl).IsHandleCreated)
                         {
