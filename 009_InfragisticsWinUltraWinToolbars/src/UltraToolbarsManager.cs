@@ -448,9 +448,9 @@ namespace Infragistics.Win.UltraWinToolbars
                                 break;
                             }
 
-                            // When the display style is External, control returns without base
-                            // processing.
-                            return;
+                            // When the display style is External, the default calculation runs
+                            // through base processing.
+                            break;
 
                         case NativeWindowMethods.WM_GETMINMAXINFO:
                             {
