@@ -625,7 +625,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 		
 						memValue = memValue + currValue;
 		
-						this.MemoryValue.Key = memValue.ToString();
+						this.MemoryValue.Key = memValue.ToString(this.FormatProvider);
 					}
 				}
 				catch
@@ -656,7 +656,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 					memValue = decimal.Parse(this.MemoryValue.Key, this.FormatProvider);
 				}
 				memValue += number;
-				this.MemoryValue.Key = memValue.ToString();
+				this.MemoryValue.Key = memValue.ToString(this.FormatProvider);
 			}
 			catch
 			{
@@ -712,7 +712,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 		/// </summary>
 		public void MemoryStore(decimal number)
 		{
-			this.memoryValue.Key = number.ToString();
+			this.memoryValue.Key = number.ToString(this.FormatProvider);
 		}
 
 		/// <summary>
@@ -1751,7 +1751,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 											// %, the current value becomes 200 × 10 × 0.01 = 20.
 											// With no left operand PreviousValue gives "0", so the
 											// result is 0.
-											decimal d =   System.Convert.ToDecimal(this.PreviousValue.Key);
+											decimal d =   System.Convert.ToDecimal(this.PreviousValue.Key, this.FormatProvider);
 											// This decimal is 1 with scale 2, that is 0.01.
 											decimal dec = (decimal) curValue * (new decimal(1,0,0,false, (byte) 2));
 											curValue = d * dec;
@@ -1765,7 +1765,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 									{
 										try
 										{
-											double d = System.Convert.ToDouble(this.PreviousValue.Key);
+											double d = System.Convert.ToDouble(this.PreviousValue.Key, this.FormatProvider);
 											double dbl = (double) curValue * 0.01;
 											curValue = d * dbl;
 										}
