@@ -608,10 +608,11 @@ namespace Infragistics.Win.UltraWinDock
 
                                 if ( null != pane )
                                 {
-                                    // Activation can happen at more than one level; each later
-                                    // activation overrides the earlier one.
+                                    // The nearest level with a visible pane wins; outer levels
+                                    // are not searched.
                                     pane.Activate( );
                                     callHostControlSelectNextControl = false;
+                                    break;
                                 }
                             }
 
