@@ -106,6 +106,7 @@ namespace Infragistics.Win.Misc
                     windowImageRect.Offset(animationManager.WindowOriginOffset);
                     windowImageUIElement.Rect = windowImageRect;
 
+                    this.childElementsCollection = null;
                     this.ChildElements.Add(windowImageUIElement);
 
                     return;
