@@ -471,11 +471,11 @@ namespace Infragistics.Win.Misc
 				// value passes through without throwing.
 				if (value != this.dropDownButtonVisible)
 				{
-					// Only Always is accepted for the root. Because ResetDropDownButtonVisible
-					// assigns Default, calling Reset on a root's settings throws once the stored
-					// value differs from Default.
+					// Only Always and Default are accepted for the root; the getter reports
+					// Always for the root in either case.
 					if (this.Owner is UltraNavigationBarRootLocation &&
-						value != Infragistics.Win.Misc.DropDownButtonVisible.Always)
+						value != Infragistics.Win.Misc.DropDownButtonVisible.Always &&
+						value != Infragistics.Win.Misc.DropDownButtonVisible.Default)
 					{
 						throw new NotSupportedException( SR.GetString("UltraNavigationBarRootLocation_Exception_CannotSetDropDownButtonVisible"));
 					}
