@@ -527,15 +527,15 @@ namespace Infragistics.Win.Misc.UltraWinNavigationBar
 			HandledMouseEventArgs mouseEventArgs = e as HandledMouseEventArgs;
 			if ( ( null == mouseEventArgs || ! mouseEventArgs.Handled ) && this.NeedsScrollbar && focused )
 			{
-				// One wheel notch is 120 units; less than one notch rounds to 0 and scrolls down
-				// by a small step.
+				// One wheel notch is 120 units; less than one notch rounds to 0 and scrolls by a
+				// small step in the direction of the delta.
 				int numberOfWheelNotches = e.Delta / 120;
 
 				// More than 3 notches at once pages; otherwise it steps. A negative delta (wheel
 				// toward the user) scrolls down.
 				ScrollEventType scrollEvent = (ScrollEventType)( Math.Abs( numberOfWheelNotches ) > 3
 					? ( numberOfWheelNotches < 0 ? ScrollEventType.LargeIncrement : ScrollEventType.LargeDecrement )
-					: ( numberOfWheelNotches < 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement ) );
+					: ( e.Delta < 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement ) );
 
 				this.ScrollManager.Scroll( scrollEvent );
 			}
