@@ -326,7 +326,7 @@ namespace Infragistics.Win.Misc.UltraWinNavigationBar
 				textHeight += NavigationBarMetrics.LocationListItemTextPadding.Height;
 				// The row height is the taller of the padded image and the padded text, plus the
 				// item borders.
-				return Math.Max( this.navigationBar.ImageSize.Height
+				return Math.Max( this.navigationBar.ImageSizeResolved.Height
 					+ NavigationBarMetrics.LocationListItemImagePadding.Height, textHeight )
 					+ NavigationBarMetrics.LocationListItemBorders.Height;
 			}
