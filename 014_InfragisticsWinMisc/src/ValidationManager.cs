@@ -743,7 +743,7 @@ namespace Infragistics.Win.Misc
 
 							// Skipped when conversion failed, because the value is then unchanged
 							// and of the wrong type for the condition.
-							if (value != null)
+							if (value != null && !conversionFailure)
 							{
 								ICondition condition = validationSettings.Condition;
 								if (condition != null)
@@ -870,7 +870,7 @@ namespace Infragistics.Win.Misc
             for (int i = 0; i < controls.Count; i++)
             {
                 Control c = controls[i];
-                ValidationSettings s = validationManager.Controls[c];
+                ValidationSettings s = validationManager.ValidationSettingsTable[c];
                 if (null != s)
                 {
                     object value = s.GetControlPropertyValue();
