@@ -463,7 +463,7 @@ namespace Infragistics.Win.UltraWinGrid
 					{
 						headerRect.Y = rect.Top + headerHeight + band.GroupHeaderHeight;
 						// Leaf headers fill the height below the caption and the group header row.
-						headerRect.Height = rect.Height - ( headerHeight - band.GroupHeaderHeight );
+						headerRect.Height = rect.Height - ( headerHeight + band.GroupHeaderHeight );
 					}
 
 					headerRect.X = visibleHeader.Header.GetOnScreenOrigin( colScrollRegion, true );
