@@ -531,15 +531,15 @@ namespace Infragistics.Win.UltraWinGrid
 					return CheckState.Indeterminate;
 
 				// In a string column, true/false text (matched without case) wins over CheckState
-				// names. It only maps to Checked when the case matches exactly; any other case
-				// maps to Unchecked.
+				// names. The true text maps to Checked in any case; the false text maps to
+				// Unchecked.
 				string trueString = true.ToString( checkStateColumn.FormatInfo );
 				string falseString = false.ToString( checkStateColumn.FormatInfo );
 
 				if ( string.Equals( tmp, trueString, StringComparison.InvariantCultureIgnoreCase ) 
 					|| string.Equals( tmp, falseString, StringComparison.InvariantCultureIgnoreCase ) )
 				{
-					return string.Equals( tmp, trueString ) ? CheckState.Checked : CheckState.Unchecked;
+					return string.Equals( tmp, trueString, StringComparison.InvariantCultureIgnoreCase ) ? CheckState.Checked : CheckState.Unchecked;
 				}
 
 				string checkedString = CheckState.Checked.ToString( );
