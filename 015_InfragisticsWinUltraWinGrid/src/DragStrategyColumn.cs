@@ -176,8 +176,9 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			// Walks the child elements from the front, or from the back when last is true, and
 			// returns the first one of the exact given type that belongs to the band. With no
-			// children start is -1 or end is -1, the bounds test fails at once, and null is
-			// returned.
+			// children null is returned at once.
+			if ( groupByBoxElem.ChildElements.Count == 0 )
+				return null;
 			int start = last ? groupByBoxElem.ChildElements.Count - 1 : 0;
 			int end = last ? 0 : groupByBoxElem.ChildElements.Count - 1;
 			int inc = last ? -1 : 1;
