@@ -428,6 +428,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( band.UseRowLayoutResolved )
 			{
 				grid.StartGridBagLayoutDrag( this.group, false );
+
+				return true;
 			}
 
 			DragStrategyGroup strategy = new DragStrategyGroup( band, grid );
