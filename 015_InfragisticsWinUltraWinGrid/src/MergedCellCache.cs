@@ -86,7 +86,7 @@ namespace Infragistics.Win.UltraWinGrid
 			// When the band's columns change, the array is rebuilt by column identity, not
 			// position. Collections whose column still exists move to that column's new index, and
 			// those for removed columns are dropped.
-			if (this.verifiedColumnsVersion != this.Band.ColumnsVersion)
+			if (this.verifiedColumnsVersion != this.Band.ColumnsVersion || null == this.mergedCellCollArr)
 			{
 				this.verifiedColumnsVersion = this.Band.ColumnsVersion;
 
