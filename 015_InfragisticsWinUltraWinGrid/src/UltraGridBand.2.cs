@@ -448,7 +448,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal int GetExtentLayout( bool minimum, BandOrigin bandOrigin )
 		{
 			int extent = minimum ? Math.Max( this.MinimumRowLayoutSize.Width, this.MinimumHeaderLayoutSize.Width ) 
-				: this.PreferredRowLayoutSize.Width;
+				: Math.Max( this.PreferredRowLayoutSize.Width, this.PreferredHeaderLayoutSize.Width );
 
 			if ( BandOrigin.RowCellArea == bandOrigin )
 				return extent;
@@ -634,6 +634,12 @@ namespace Infragistics.Win.UltraWinGrid
 				RowLayoutColumnInfo rlci = columns[i].RowLayoutColumnInfo;
 				// The comparison is made against the cell area's logical height measured in grid
 				// cells, not pixels.
+				rlci.InternalSetSpansEntireLayoutHeight( rlci.SpanYResolved == logicalLayoutHeight );
+			}
+
+			for ( i = 0; i < groups.Length; i++ )
+			{
+				RowLayoutColumnInfo rlci = groups[i].RowLayoutGroupInfo;
 				rlci.InternalSetSpansEntireLayoutHeight( rlci.SpanYResolved == logicalLayoutHeight );
 			}
 
