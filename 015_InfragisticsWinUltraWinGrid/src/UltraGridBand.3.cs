@@ -627,10 +627,9 @@ namespace Infragistics.Win.UltraWinGrid
 
                 for ( int i = 0; i < maxIterations; i++ )
                 {
-                    // This snapshot is taken before the recalculation below. Passes after the
-                    // first therefore check alignment against the previous pass's dimensions,
-                    // while the scale factors and the new bounds come from the recalculated
-                    // preferred dimensions.
+                    // This snapshot is refreshed after the recalculation below, so every pass
+                    // checks alignment and scales against dimensions from the same layout pass
+                    // as the recalculated preferred dimensions.
                     Infragistics.Win.Layout.GridBagLayoutItemDimensionsCollection itemDims = actualItemDims;
 
                     // if we are retrying, each time we need to recalculate our target size and set
@@ -666,6 +665,7 @@ namespace Infragistics.Win.UltraWinGrid
                         // dimensions. The first pass checked this, and the same manager and item
                         // are reused.
                         dims = actualItemDims[resizeItem];
+                        itemDims = actualItemDims;
 
                         // if our target size has been reached, bail out
                         if ( itemTargetSize.Width == dims.Bounds.Width || i + 1 == maxIterations )
