@@ -279,10 +279,9 @@ namespace Infragistics.Win.UltraWinGrid
 				// Only clear the row edit template when unwiring from a data source
 				if ( null != this.rowEditTemplate )
 				{
-					// The template is detached from the band and the reference is dropped, so a
-					// later WireDataSource does not re-initialize it.
+					// The template is detached from the band and the reference is kept, so a
+					// later WireDataSource re-initializes it.
 					this.rowEditTemplate.Initialize( null );
-					this.rowEditTemplate = null;
 				}
 			}
 
@@ -1351,7 +1350,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			// First calculate how many can be displayed in the card area.
 			if ( remainingWidth > 0 )
-				result += remainingWidth / ( newWidth + this.CardSpacingHorizontal );
+				result += remainingWidth / Math.Max( 1, ( newWidth + this.CardSpacingHorizontal ) );
 			
 			if ( this.CardSettings.MaxCardAreaCols > 0 )
 			{
