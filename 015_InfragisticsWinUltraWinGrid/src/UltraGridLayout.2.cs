@@ -217,7 +217,7 @@ namespace Infragistics.Win.UltraWinGrid
 							roleRow, RoleState.AlternateItem );
 					else
 						this.MergeOverrideAppearances( ref appData, ref context2, UltraGridOverride.OverrideAppearanceIndex.Row,
-							roleRow, RoleState.AlternateItem );
+							roleRow, RoleState.Normal );
 
 					context2.UnresolvedProps &= ~( AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundOrigin );
 					context2UnresolvedProps |= AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundOrigin;
