@@ -174,7 +174,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 				if ( !value || (this.colScrollRegions != null && !this.colScrollRegions.InitializingMetrics))
 				{
-					this.synchronizedColListsDirty = true;
+					this.synchronizedColListsDirty = value;
 				}
 
 			}
@@ -557,7 +557,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 					for ( int i = 1; i < bands.Count; i++ )
 					{
-						if ( bands[ i ].HiddenResolved )
+						if ( !bands[ i ].HiddenResolved )
 							topMinHeight = Math.Min(topMinHeight, 
 								bands[ i ].GetMinRowHeight() );
 					}
