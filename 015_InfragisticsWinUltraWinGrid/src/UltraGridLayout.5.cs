@@ -840,7 +840,7 @@ namespace Infragistics.Win.UltraWinGrid
 				&& ( c.IsDisabled
 				|| ! ((ISelectionManager)this.grid ).GetSelectionStrategy( c ).CanItemBeNavigatedTo( c, shiftKeyDown, ctlKeyDown) )
 				&& c != activeCell )
-				c = GetNextCell( first, activeRow, c, shiftKeyDown, ctlKeyDown, false, false, false );
+				c = GetNextCell( first, r, c, shiftKeyDown, ctlKeyDown, false, false, false );
 			
 			return c;
 		}
