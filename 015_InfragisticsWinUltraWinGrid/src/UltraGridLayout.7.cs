@@ -97,8 +97,6 @@ namespace Infragistics.Win.UltraWinGrid
 						break;
 
 					this.appearances = (Infragistics.Win.AppearancesCollection)Shared.Serialization.Utils.DeserializeProperty( entry, typeof( Infragistics.Win.AppearancesCollection ),  null );
-
-																					   this.appearances = (Infragistics.Win.AppearancesCollection)entry.Value;
 					break;
 				
 				case "AutoFitColumns":
