@@ -681,7 +681,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
             // Enumerate the sortedBands.
             //
-			BandEnumerator e = this.sortedBands.GetEnumerator( );
+			BandEnumerator e = this.SortedBands.GetEnumerator( );
             
 			while ( e.MoveNext( ) )
 			{
