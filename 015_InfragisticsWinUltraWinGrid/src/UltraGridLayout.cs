@@ -704,13 +704,13 @@ namespace Infragistics.Win.UltraWinGrid
 						this.cachedCaptionHeight = imageDimensions.Height;
 						if ( null != imageText )
 						{
-							this.cachedCaptionHeight = this.CalculateFontSize( ref context_appData, imageText ).Height;
-							if ( this.cachedCaptionHeight != 0 )
+							int textHeight = this.CalculateFontSize( ref context_appData, imageText ).Height;
+							if ( textHeight != 0 )
 							{
 								// Four pixels of padding are added to the text height, so 13-pixel
-								// text gives 17. Empty text that measures 0 stays 0 and gets no
-								// padding.
-								this.cachedCaptionHeight = this.cachedCaptionHeight + 4;
+								// text adds 17 to the image height. Empty text that measures 0 adds
+								// nothing and gets no padding.
+								this.cachedCaptionHeight = this.cachedCaptionHeight + textHeight + 4;
 							}
 						}
 					}
