@@ -655,7 +655,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			// Main elements that are not an UltraGridUIElement are kept; only their child list is
 			// emptied and marked dirty for rebuilding.
-			if ( null == ultraGridUIElement )
+			if ( null == ultraGridUIElement && null != this.element )
 			{
 				( (Infragistics.Win.ArrayListEx)this.element.ChildElements ).Clear( );
 				this.element.DirtyChildElements( true );
