@@ -151,9 +151,9 @@ namespace Infragistics.Win.UltraWinGrid
                             context.IsCellOnly = false;
                         }
 
-                        // The cell's own active appearance is merged only when the row is treated
+                        // The cell's own active appearance is merged only when the cell is treated
                         // as active.
-                        if (null != cell && cell.HasActiveAppearance && context.IsActiveRow)
+                        if (null != cell && cell.HasActiveAppearance && context.IsActiveCell)
                             cell.ActiveAppearance.MergeData(ref appData, ref context.UnresolvedProps);
 
                         band.ResolveAppearance(ref appData, ref context);
