@@ -1411,13 +1411,13 @@ namespace Infragistics.Win.UltraWinGrid {
 			this.cachedLogicalPageLayoutInfo = new LogicalPageLayoutInfo( this.grid );
 			this.cachedPrintDocument = new PrintDocument( );
 
-			this.cachedLogicalPageLayoutInfo.FitWidthToPages = this.defaultLayoutInfo.FitWidthToPages;
-			this.cachedLogicalPageLayoutInfo.PageFooter = this.defaultLayoutInfo.PageFooter;
-			this.cachedLogicalPageLayoutInfo.PageFooterBorderStyle = this.defaultLayoutInfo.PageFooterBorderStyle;
-			this.cachedLogicalPageLayoutInfo.PageFooterHeight = this.defaultLayoutInfo.PageFooterHeight;
-			this.cachedLogicalPageLayoutInfo.PageHeader = this.defaultLayoutInfo.PageHeader;
-			this.cachedLogicalPageLayoutInfo.PageHeaderBorderStyle = this.defaultLayoutInfo.PageHeaderBorderStyle;
-			this.cachedLogicalPageLayoutInfo.PageHeaderHeight = this.defaultLayoutInfo.PageHeaderHeight;
+			this.cachedLogicalPageLayoutInfo.FitWidthToPages = this.DefaultLayoutInfo.FitWidthToPages;
+			this.cachedLogicalPageLayoutInfo.PageFooter = this.DefaultLayoutInfo.PageFooter;
+			this.cachedLogicalPageLayoutInfo.PageFooterBorderStyle = this.DefaultLayoutInfo.PageFooterBorderStyle;
+			this.cachedLogicalPageLayoutInfo.PageFooterHeight = this.DefaultLayoutInfo.PageFooterHeight;
+			this.cachedLogicalPageLayoutInfo.PageHeader = this.DefaultLayoutInfo.PageHeader;
+			this.cachedLogicalPageLayoutInfo.PageHeaderBorderStyle = this.DefaultLayoutInfo.PageHeaderBorderStyle;
+			this.cachedLogicalPageLayoutInfo.PageHeaderHeight = this.DefaultLayoutInfo.PageHeaderHeight;
 
 			// The page settings are cloned, so later edits to the live document don't change the
 			// cached copy used for comparison.
@@ -1593,15 +1593,14 @@ namespace Infragistics.Win.UltraWinGrid {
 
 			int rowWidth = rowUIElement.Rect.Right;
 			
-			// Width stays at zero when the card row fits on one page. With zero width, page
-			// numbering and the page count are both zero unless something else sets it.
+			// Width is one page with origin zero when the card row fits on one page. Further
+			// pages are added below only when the card row is wider than a page.
 			this.logicalPageDimensions.Width = this.logicalPageDimensions.Height = 0;
+			this.SetPageHOrigin( this.logicalPageDimensions.Width, 0 );
+			this.logicalPageDimensions.Width += 1;
 			if ( rowWidth > availablePageSize.Width )
 			{
 				ClipRowBehavior clipRowBehavior = this.ClipRowBehaviorResolved;
-
-				this.SetPageHOrigin( this.logicalPageDimensions.Width, 0 );
-				this.logicalPageDimensions.Width += 1;
 
 				// Each further page begins one available width to the right, moved back to a cell
 				// edge in cell-based mode. The temporary card area is shifted so the next check
