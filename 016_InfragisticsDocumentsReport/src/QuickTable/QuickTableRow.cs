@@ -235,7 +235,7 @@ namespace Infragistics.Documents.Report.QuickTable
                             offset +=
                                 linehight;
                         }
-                        if( composition.ResidualHeight < offset )
+                        if( !this._freshBreak && composition.ResidualHeight < offset )
                         {
                             this._state = MeasureState.FreshBreak;
                             return MeasureResult.BreakBefore;
@@ -355,6 +355,9 @@ namespace Infragistics.Documents.Report.QuickTable
                                 this._state = MeasureState.FreshBreak;
                                 return MeasureResult.BreakBefore;
                             }
+                            composition.SaveScene();
+                            composition.Scene.Top += composition.ActiveHeight;
+                            composition.Scene.Height = composition.ResidualHeight;
                             this._state = MeasureState.Flush;
                         }
                         else
