@@ -125,9 +125,9 @@ namespace Infragistics.Documents.Report
                             height += _margins.Top + _margins.Bottom;
                         }
 
-                        // If the line plus its margins does not fit, the rule requests a break and
-                        // resumes at FreshBreak on the next page.
-                        if (composition.ResidualHeight < height)
+                        // If the line plus its margins does not fit and no break was just taken, the
+                        // rule requests a break and resumes at FreshBreak on the next page.
+                        if (composition.ResidualHeight < height && !_freshBreak)
                         {
                             _state = MeasureState.FreshBreak;
                             return MeasureResult.BreakBefore;
