@@ -281,7 +281,7 @@ namespace Infragistics.Documents.Report.Table
 						{
 							top = top + solidHeight;
 						}
-						if (composition.ResidualHeight < top)
+						if (!this._freshBreak && composition.ResidualHeight < top)
 						{
 							this._state = MeasureState.FreshBreak;
 							return Infragistics.Documents.Report.MeasureResult.BreakBefore;
@@ -437,6 +437,9 @@ namespace Infragistics.Documents.Report.Table
 							}
 							else
 							{
+								composition.SaveScene();
+								composition.Scene.Top = composition.Scene.Top + composition.ActiveHeight + this.MarginsResolved.Top;
+								composition.Scene.Height = (composition.ResidualHeight - this.MarginsResolved.Top) - this.MarginsResolved.Bottom;
 								this._state = MeasureState.Flush;
 								continue;
 							}

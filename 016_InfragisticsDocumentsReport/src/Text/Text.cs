@@ -1425,7 +1425,7 @@ namespace Infragistics.Documents.Report.Text
                         {
                             offset += height;
                         }
-                        if (composition.ResidualHeight < offset)
+                        if (!_freshBreak && composition.ResidualHeight < offset)
                         {
                             _state = MeasureState.FreshBreak;
                             return MeasureResult.BreakBefore;
