@@ -2086,7 +2086,7 @@ namespace Infragistics.Documents.Report.Text
                     // the first line. It takes the place of the First indent.
                     if (isFirst)
                     {
-                        if (body.ResidualHeight < frame.Height)
+                        if (!flush && body.ResidualHeight < frame.Height)
                         {
                             return MeasureResult.BreakBefore;
                         }
@@ -2307,14 +2307,14 @@ namespace Infragistics.Documents.Report.Text
                             else
                             {
                                 // A word that still does not fit beside the frames on the new line
-                                // is retried. The loop goes back one unit, and the later
-                                // unitIndex++ brings it to the same unit again.
+                                // is retried. The loop stays on the same unit, and the marker
+                                // points to it as the start of the new line.
                                 if (line.Width + unit.Width > bodyWidth)
                                 {
                                     if (unit.Type == UnitType.Word || unit.Type == UnitType.MixedWord)
                                     {
                                         line.ActiveWidth = line.Width;
-                                        marker.UnitIndex = unitIndex - 1;
+                                        marker.UnitIndex = unitIndex;
                                         continue;
                                     }
                                 }
