@@ -174,8 +174,8 @@ namespace Pribedex.Applications.Selmezo
          int DD = Convert.ToInt32(dtStart.Substring(6, 2));
          dtStart = dtStart.Substring(8);
          DateTime dt = DateTime.MinValue;
-         // A date with nothing after it, or with a suffix that does not start with "T", returns
-         // DateTime.MinValue and not the parsed date.
+         // A suffix that does not start with "T" returns DateTime.MinValue and not the parsed
+         // date. A date with nothing after it returns that date at midnight.
          if (dtStart.Length > 0)
          {
             TimeSpan tzOffset = new TimeSpan(0);
@@ -207,15 +207,17 @@ namespace Pribedex.Applications.Selmezo
                }
                else if (!dtStart.EndsWith("Z"))
                {
-                  tzOffset = TimeZone.CurrentTimeZone.GetUtcOffset(dt);
+                  tzOffset = -TimeZone.CurrentTimeZone.GetUtcOffset(dt);
                }
                // A "-hhmm" suffix adds the offset and a "+hhmm" suffix subtracts it, which turns
                // the parsed wall time into UTC. A stamp with no suffix and no "Z" gets the local
-               // offset added instead. For example, "20240105T093000-0500" gives 09:30 plus 5
+               // offset subtracted instead. For example, "20240105T093000-0500" gives 09:30 plus 5
                // hours, which is 14:30.
                dt = dt + tzOffset;
             }
          }
+         else
+            dt = new DateTime(YYYY, MM, DD);
          return dt;
       }
 
