@@ -492,11 +492,11 @@ namespace Pribedex.Applications.Selmezo
                             }
                             rp.Interval = appRecurrence.PatternInterval;
                             rpDaysOfWeek = appRecurrence.PatternDaysOfWeek;
-                            // With all days selected the item is written as the last day of the
-                            // month (-1), whatever the chosen position.
+                            // With all days selected the item is written as the chosen day of the
+                            // month, with -1 for the last day.
                             if (rpDaysOfWeek == RecurrencePatternDaysOfWeek.AllDays)
                             {
-                                rp.ByMonthDay.Add(-1);
+                                rp.ByMonthDay.Add(occurrence == FrequencyOccurrence.None ? -1 : (int)occurrence);
                             }
                             else
                             {
@@ -563,6 +563,7 @@ namespace Pribedex.Applications.Selmezo
                             }
                             rp.Interval = appRecurrence.PatternInterval;
                             rpDaysOfWeek = appRecurrence.PatternDaysOfWeek;
+                            rp.ByMonth.Add(appRecurrence.PatternMonthOfYear);
                             if ((rpDaysOfWeek & RecurrencePatternDaysOfWeek.Sunday) != 0)
                             {
                                 rp.ByDay.Add(new WeekDay(DayOfWeek.Sunday, occurrence));
