@@ -715,7 +715,7 @@ namespace Pribedex.Applications.Selmezo
                             if (recurrence.PatternFrequency == RecurrencePatternFrequency.Weekly)
                             {
 
-                                Utilities.ConvertDateToPatternDayOfWeek(startDate);
+                                recurrence.PatternDaysOfWeek = Utilities.ConvertDateToPatternDayOfWeek(startDate);
                             }
                             else if (recurrence.PatternFrequency == RecurrencePatternFrequency.Monthly)
                             {
