@@ -233,16 +233,18 @@ namespace Pribedex.Applications.Selmezo
                             {
                                 string[] rowValues = new string[dataTable.Columns.Count];
                                 string[] values = lineIn.Split((char)'\t');
+                                int col = 0;
                                 // Extra values beyond the header are dropped. A short row leaves
                                 // its remaining cells null.
                                 for (int i = 0; i < values.Length && i < columns.Length; i++)
                                 {
                                     string s = values[i];
                                     // rowValues is sized to the added columns, which can be fewer
-                                    // than the header cells when some names are empty. This check
-                                    // keeps the index in range.
-                                    if (columns[i].Length > 0 && i < rowValues.Length)
-                                        rowValues[i] = s;
+                                    // than the header cells when some names are empty. Values are
+                                    // placed by added-column position, and this check keeps that
+                                    // index in range.
+                                    if (columns[i].Length > 0 && col < rowValues.Length)
+                                        rowValues[col++] = s;
                                 }
                                 dataTable.Rows.Add(rowValues);
 
