@@ -91,12 +91,14 @@ namespace Pribedex.Applications.Selmezo
 
 			if (evt.Start.TZID != null)
 			{
-				// A TZID of "GMT" is read as UTC. End is dereferenced here without a null check,
-				// so this path assumes End was set.
+				// A TZID of "GMT" is read as UTC. End is marked as UTC only when it is set.
 				if (evt.Start.TZID == "GMT")
 				{
 					evt.Start.IsUniversalTime = true;
-					evt.End.IsUniversalTime = true;
+					if (evt.End != null)
+					{
+						evt.End.IsUniversalTime = true;
+					}
 				}
 			}
 
@@ -955,11 +957,14 @@ namespace Pribedex.Applications.Selmezo
 				    existingAppointment = Utilities.GetAppointmentFromId(evt.UID);
 
 				    // A UID match in another calendar is not treated as an update. Instead the
-				    // event gets a fresh UID and the lookup falls back to matching by content.
+				    // event gets its substituted UID or a fresh one, and the lookup falls back to
+				    // matching by content.
 				    if ((existingAppointment != null) && (existingAppointment.Owner != state.calendar))
 				    {
 				        existingAppointment = null;
-				        evt.UID = Guid.NewGuid().ToString();
+				        evt.UID = state.substituteIds.ContainsKey(evt.UID)
+				            ? state.substituteIds[evt.UID]
+				            : Guid.NewGuid().ToString();
 				    }
 
 				    if (existingAppointment == null)

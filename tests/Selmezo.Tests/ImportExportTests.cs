@@ -177,6 +177,22 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void EventInGmtWithNoEndImports()
+        {
+            using (FormMain main = NewMainWindow())
+            {
+                string file = Path.Combine(TempDir(), "talks.ics");
+                File.WriteAllText(file, "BEGIN:VCALENDAR\r\nVERSION:2.0\r\nPRODID:-//Club//EN\r\nBEGIN:VEVENT\r\nUID:talk-1\r\n" +
+                    "DTSTART;TZID=GMT:20270603T190000\r\nSUMMARY:Talk\r\nEND:VEVENT\r\nEND:VCALENDAR\r\n");
+
+                Owner imported = main.ImportCalendarFile(file, false);
+
+                Assert.NotNull(imported);
+                Assert.Equal("Talk", Assert.Single(ItemsOf(main, imported)).Subject);
+            }
+        }
+
+        [Fact]
         public void NotesExportToCsvAndToAnICalendarFileOfNotes()
         {
             using (FormMain main = NewMainWindow())
