@@ -92,9 +92,9 @@ namespace Pribedex.Applications.Selmezo
     {
       try
       {
-        // Every activity of the calendar across the whole date range is exported.
+        // Every activity of the calendar across the whole date range is gathered; old ones are left out by the day count.
         Appointment[] apps = info.GetActivities(calendar, info.DateTimeInfo.MinDate, info.DateTimeInfo.MaxDate);
-        string result = ExportICalendarEvents(apps, filename, includeActions, includeAppearance);
+        string result = ExportICalendarEvents(apps, filename, includeActions, includeAppearance, excludeOldEvents);
         // When the export reports that nothing needed updating, the cloud upload is skipped.
         if (result == RESULT_NO_UPDATE_REQUIRED)
           return result;
@@ -278,6 +278,11 @@ namespace Pribedex.Applications.Selmezo
     /// <param name="filename">Full path to save the file to</param>
     public static string ExportICalendarEvents(Appointment[] appointments, string filename, bool includeActions, bool includeAppearances)
     {
+      return ExportICalendarEvents(appointments, filename, includeActions, includeAppearances, 0);
+    }
+
+    private static string ExportICalendarEvents(Appointment[] appointments, string filename, bool includeActions, bool includeAppearances, int excludeOldEvents)
+    {
       Cursor.Current = Cursors.WaitCursor;
       string s = "";
       using (iCalendar iCal = new iCalendar())
@@ -287,7 +292,7 @@ namespace Pribedex.Applications.Selmezo
           // With no appointments, no file is written and an empty summary is returned.
           if (appointments.Length > 0)
           {
-            s = ExportAppointments(appointments, iCal, includeActions, includeAppearances, 0);
+            s = ExportAppointments(appointments, iCal, includeActions, includeAppearances, excludeOldEvents);
             iCal.ProductID = "-//PribeDex//SelmeZo//EN";
             // The calendar name comes from the owner of the first appointment.
             iCal.AddProperty("X-WR-CALNAME", appointments[0].Owner.Name);
