@@ -185,7 +185,7 @@ namespace Pribedex.Applications.Selmezo
 				{
 					category = new Category();
 					category.Name = categoryName.Trim();
-					AddCategory(categoryName.Trim());
+					category = AddCategory(categoryName.Trim());
 				}
 			}
 			catch (Exception ex)
@@ -377,7 +377,8 @@ namespace Pribedex.Applications.Selmezo
 				// A change only in case or spacing finds the new key already present, so it
 				// returns false without renaming.
 				if ((m_categories.ContainsKey(oldName.Trim().ToLower()))
-					&& !m_categories.ContainsKey(newName.Trim().ToLower()))
+					&& !m_categories.ContainsKey(newName.Trim().ToLower())
+					&& newName.Trim().Length > 0 && !newName.Contains(",") && !newName.Contains(";"))
 				{
                     object obj = Utilities.MainForm.Synchronizer;  // Force synchronizer to load because needed during rename
 					m_categoryRenameInProgress = oldName;
@@ -604,6 +605,7 @@ namespace Pribedex.Applications.Selmezo
 			catch (Exception ex)
 			{
 				loaded = false;
+				m_loadInProgress = false;
 				ErrorHandler.StackError(ex);
 				throw;				
 			}
@@ -1008,7 +1010,7 @@ namespace Pribedex.Applications.Selmezo
 			set
 			{
                 // Skipped when nothing differs, so assigning the current appearance is a no-op.
-                if (Utilities.AppearancesAreDifferent(value, this.Appearance))
+                if (ReferenceEquals(value, m_appearance) || Utilities.AppearancesAreDifferent(value, this.Appearance))
                 {
                     Color color1 = Color.FromArgb(value.BackColorArgb1);
                     Color color2 = Color.FromArgb(value.BackColorArgb2);
