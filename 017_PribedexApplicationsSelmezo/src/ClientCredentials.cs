@@ -603,6 +603,8 @@ namespace Pribedex.Applications.Selmezo
                         // available even while the sign-in is still waiting.
                         ClientCredentials.m_secrets = secrets;
                         m_waitingForAuthorization = true;
+                        try
+                        {
                         // The "user" key picks the token entry inside the store. All methods must
                         // use the same key, or they will not see each other's tokens.
                         var credential = await GoogleWebAuthorizationBroker.AuthorizeAsync(secrets,
@@ -611,7 +613,11 @@ namespace Pribedex.Applications.Selmezo
                         CancellationToken.None,
                         store);
                         ClientCredentials.m_credential = credential;
+                        }
+                        finally
+                        {
                         m_waitingForAuthorization = false;
+                        }
 
                     }
                 }
