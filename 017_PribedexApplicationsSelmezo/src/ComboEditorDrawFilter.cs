@@ -15,7 +15,7 @@ namespace Pribedex.Applications.Selmezo
         #region Private Methods
 
         /// <summary>
-        /// Runs before borders are drawn, so the changed appearance is what the item is painted
+        /// Runs before the back colour is drawn, so the changed appearance is what the item is painted
         /// with.
         /// </summary>
         private static void InitAppearance(ref UIElementDrawParams drawParams)
@@ -102,7 +102,7 @@ namespace Pribedex.Applications.Selmezo
             try
             {
                 if (drawParams.Element is ValueListItemUIElement)
-                    return DrawPhase.BeforeDrawBorders;
+                    return DrawPhase.BeforeDrawBackColor;
             }
             catch (Exception) { }
 
