@@ -1237,6 +1237,17 @@ namespace Pribedex.Applications.Selmezo
 			to.Urls.Clear();
 			to.Urls.AddRange(from.Urls);
 			to.UserName = from.UserName;
+			to.AnniversaryDate = from.AnniversaryDate;
+			to.Birthdate = from.Birthdate;
+			to.BusinessAddress = from.BusinessAddress;
+			to.BusinessFax = from.BusinessFax;
+			to.BusinessPhone = from.BusinessPhone;
+			to.EmailAddress = from.EmailAddress;
+			to.HomeAddress = from.HomeAddress;
+			to.HomePhone = from.HomePhone;
+			to.MobilePhoneNumber = from.MobilePhoneNumber;
+			to.Pager = from.Pager;
+			to.Website = from.Website;
 		}
 		#endregion
 	}
