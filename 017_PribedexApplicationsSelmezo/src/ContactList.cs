@@ -46,7 +46,7 @@ namespace Pribedex.Applications.Selmezo
 
         /// <summary>
         /// These three maps are lookup caches filled on demand by the GetContactFrom* methods. They
-        /// are never cleared here, so a cached entry can survive Load, a UID change or a FileAs
+        /// are cleared only by Load, so a cached entry can survive a UID change or a FileAs
         /// change, and each reader has to re-check what it gets back.
         /// </summary>
         private Dictionary<string, ContactData> m_contactIdDataMap = new Dictionary<string, ContactData>();
@@ -1686,6 +1686,9 @@ namespace Pribedex.Applications.Selmezo
                 // place, not emptied.
                 if (filename.Length > 0 && File.Exists(filename))
                 {
+                    m_contactIdDataMap.Clear();
+                    m_contactEmailAddressDataMap.Clear();
+                    m_contactPhoneNumberDataMap.Clear();
                     using (FileStream file = new FileStream(filename, FileMode.Open, FileAccess.Read))
                     {
                         try
