@@ -27,7 +27,8 @@ namespace Pribedex.Applications.Selmezo
         private bool m_processEvents = true;
         private static CalendarSynchronizer m_synchronizer;
         /// <summary>
-        /// Set by Abort; once true, a later completion does not parse the stream.
+        /// Set by Abort and cleared when a new download starts; while true, a completion does not
+        /// parse the stream.
         /// </summary>
         private bool m_aborted;
         private WebClient m_webClient;
@@ -97,6 +98,7 @@ namespace Pribedex.Applications.Selmezo
                     // 8 * 1000 = 8000 is passed to the WebDownload constructor.
                     WebDownload webClient = new WebDownload(8 * 1000);
                     m_webClient = webClient;
+                    m_aborted = false;
                     m_webClient.OpenReadCompleted += webClient_OpenReadCompleted;
                     m_webClient.Proxy = WebRequest.DefaultWebProxy;
                     webClient.OpenReadAsync(new Uri("http://www.public-calendars.example/calendars/calendars.xml"));
@@ -469,6 +471,12 @@ namespace Pribedex.Applications.Selmezo
                 Cursor.Current = Cursors.Default;
                 ErrorHandler.DisplayError(error);
                 flag = false;
+            }
+            if (m_webClient != null && m_webClient == sender)
+            {
+                m_webClient.OpenReadCompleted -= webClient_OpenReadCompleted;
+                m_webClient.Dispose();
+                m_webClient = null;
             }
             Cursor.Current = Cursors.Default;
             // A list loaded earlier still counts as success, so the instructions stay in place
