@@ -39,7 +39,12 @@ namespace Pribedex.Applications.Selmezo
 						// filled in still update m_appearance but do not raise AppearanceChanged.
 						m_batchChangeInProgress = true;
 
-						m_appearance = value;
+						if (m_appearance != null)
+						{
+							m_appearance.Dispose();
+							m_appearance = null;
+						}
+						m_appearance = (AppearanceBase)(value.Clone());
 
 						if (value.HasFontData == true)
 						{
@@ -116,13 +121,6 @@ namespace Pribedex.Applications.Selmezo
 							default:
 								break;
 						}
-
-						if (m_appearance != null)
-						{
-							m_appearance.Dispose();
-							m_appearance = null;
-						}
-						m_appearance = (AppearanceBase)(value.Clone());
 
 					    m_batchChangeInProgress = false;
 					}
