@@ -310,10 +310,10 @@ namespace Pribedex.Applications.Selmezo
 							childNode.CheckedState = e.TreeNode.CheckedState;
 						}
 					}
-					else  // A calendar node is checked.  Record whether a task / notes calendar is being checked.
+					else if (e.TreeNode.Tag is string)  // A calendar node is checked.  Record whether a task / notes calendar is being checked.
 					{
-						// A node with no children is treated as a calendar here, so an empty group
-						// node reaches this line; its Tag is null and ToString() would throw.
+						// Only nodes carrying a calendar ID reach this line; an empty group
+						// node has a null Tag and is skipped.
 						Owner calendar = Utilities.GetCalendar(m_calendarInfo, e.TreeNode.Tag.ToString());
 						if (calendar != null)
 						{
@@ -635,9 +635,12 @@ namespace Pribedex.Applications.Selmezo
 						break;
 				}
 
-				// Only the last dragged calendar gets its GroupName and Sequence rewritten from
+				// Each dragged calendar gets its GroupName and Sequence rewritten from
 				// its new parent. The data object is wrapped again and put back in Tag, so the
 				// change is stored on the calendar.
+				foreach (UltraTreeNode nodeMoved in selectedNodes)
+				{
+				last = nodeMoved;
 				if ((last != null) && (last.Tag is string))
 				{
 					// Update new group name for dragged calendars.
@@ -669,6 +672,7 @@ namespace Pribedex.Applications.Selmezo
 						calendar.Tag = new SerializableCalendarData(dataTemp);
 					}
 					SelectedCalendar = calendar;
+				}
 				}
 
 				m_treeDrawFilter.ClearDropHighlight();
