@@ -324,6 +324,7 @@ namespace Pribedex.Applications.Selmezo
                     ultraToolTipManager.HideToolTip();
 
                     treeToolTip.ToolTipTitle = node.Text;
+                    treeToolTip.ToolTipText = string.Empty;
 
                     if (node.Tag is string)
                     {
