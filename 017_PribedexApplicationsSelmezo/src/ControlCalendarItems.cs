@@ -208,6 +208,12 @@ namespace Pribedex.Applications.Selmezo
                                 // Selecting a calendar then never opens or collapses its group as
                                 // a side effect.
                                 bool expanded = node.Expanded;
+                                // A node already selected (a click, or a re-entry from
+                                // AfterSelect) keeps the selection as it is.
+                                if (!subnode.Selected)
+                                {
+                                    ultraTreeCalendars.SelectedNodes.Clear();
+                                }
                                 subnode.Selected = true;
                                 ultraTreeCalendars.ActiveNode = subnode;
                                 node.Expanded = expanded;
@@ -308,7 +314,7 @@ namespace Pribedex.Applications.Selmezo
             }
             set
             {
-                foreach (UltraTreeNode node in ultraTreeCalendars.SelectedNodes)
+                foreach (UltraTreeNode node in ultraTreeCalendars.Nodes)
                 {
                     if (node.Text.Equals(value))
                     {

@@ -60,6 +60,20 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void SelectingAnotherCalendarInCodeReplacesTheSelectedCalendar()
+        {
+            FormMain form = NewMainForm();
+            Owner work = form.CreateNewCalendar("Work", "", false, false, false);
+            Owner home = form.CreateNewCalendar("Home", "", false, false, false);
+            ControlCalendarItems pane = form.ControlCalendarItems;
+
+            pane.SelectedCalendar = work;
+            pane.SelectedCalendar = home;
+
+            Assert.Same(home, pane.SelectedCalendar);
+        }
+
+        [Fact]
         public void CalendarAddedRenamedAndDeletedInThePaneIsPutBackByUndo()
         {
             FormMain form = NewMainForm();
