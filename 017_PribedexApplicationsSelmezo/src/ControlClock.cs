@@ -9,7 +9,9 @@ namespace Pribedex.Applications.Selmezo {
     public partial class ControlClock : LocalizableControl
     {
         public ControlClock()
-        {}
+        {
+            InitializeComponent();
+        }
 
         protected override void InitializeStrings()
         {
