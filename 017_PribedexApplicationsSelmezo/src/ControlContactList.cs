@@ -128,7 +128,7 @@ namespace Pribedex.Applications.Selmezo {
 
         /// <summary>
         /// Excluded ids only accumulate here; SelectedContacts drops those contacts from selected
-        /// rows, but the active cell's contact is added without checking this set.
+        /// rows and from the active cell's row.
         /// </summary>
         public ContactData ExcludeContact {
             set {
@@ -286,7 +286,7 @@ namespace Pribedex.Applications.Selmezo {
                 // keeps it from being listed twice.
                 if (ultraGridContacts.ActiveCell != null && ultraGridContacts.ActiveCell.Row.GetCellValue(KEY_OBJECT) != null && ultraGridContacts.ActiveCell.Row.GetCellValue(KEY_OBJECT) != DBNull.Value) {
                     ContactData contact = (ContactData)ultraGridContacts.ActiveCell.Row.GetCellValue(KEY_OBJECT);
-                    if (contact != null && !contacts.Contains(contact)) {
+                    if (contact != null && !contacts.Contains(contact) && !m_excludeContactIds.Contains(contact.UID)) {
                         contacts.Add(contact);
                     }
                 }
