@@ -309,6 +309,7 @@ namespace Pribedex.Applications.Selmezo
             if (Utilities.CustomFields != null)
             {
                 m_dataType = dataType;
+                RemoveCustomFieldHandlers();
                 // The control follows field changes made elsewhere and rebuilds its grid when they
                 // happen.
                 Utilities.CustomFields.CustomFieldAdded += new CustomFieldManager.CustomFieldAddedEventHandler(CustomFields_CustomFieldAdded);
@@ -341,6 +342,7 @@ namespace Pribedex.Applications.Selmezo
             if (Utilities.CustomFields != null)
             {
                 m_dataType = DataType.DATA_TASK;
+                RemoveCustomFieldHandlers();
                 Utilities.CustomFields.CustomFieldAdded += new CustomFieldManager.CustomFieldAddedEventHandler(CustomFields_CustomFieldAdded);
                 Utilities.CustomFields.CustomFieldModified += new CustomFieldManager.CustomFieldModifiedEventHandler(CustomFields_CustomFieldModified);
                 Utilities.CustomFields.CustomFieldRemoved += new CustomFieldManager.CustomFieldRemovedEventHandler(CustomFields_CustomFieldRemoved);
@@ -365,6 +367,7 @@ namespace Pribedex.Applications.Selmezo
             if (Utilities.CustomFields != null)
             {
                 m_dataType = DataType.DATA_CONTACT;
+                RemoveCustomFieldHandlers();
                 Utilities.CustomFields.CustomFieldAdded += new CustomFieldManager.CustomFieldAddedEventHandler(CustomFields_CustomFieldAdded);
                 Utilities.CustomFields.CustomFieldModified += new CustomFieldManager.CustomFieldModifiedEventHandler(CustomFields_CustomFieldModified);
                 Utilities.CustomFields.CustomFieldRemoved += new CustomFieldManager.CustomFieldRemovedEventHandler(CustomFields_CustomFieldRemoved);
@@ -895,6 +898,19 @@ namespace Pribedex.Applications.Selmezo
 
         #region Helpers
         /// <summary>
+        /// Detach this control from the field manager events
+        /// </summary>
+        private void RemoveCustomFieldHandlers()
+        {
+            if (Utilities.CustomFields != null)
+            {
+                Utilities.CustomFields.CustomFieldAdded -= CustomFields_CustomFieldAdded;
+                Utilities.CustomFields.CustomFieldModified -= CustomFields_CustomFieldModified;
+                Utilities.CustomFields.CustomFieldRemoved -= CustomFields_CustomFieldRemoved;
+            }
+        }
+
+        /// <summary>
         /// Cache the current values in the m_customValues dictionary
         /// </summary>
         private void CacheCurrentValues()
@@ -1077,6 +1093,8 @@ namespace Pribedex.Applications.Selmezo
                 }
                 components.Dispose();
             }
+            if (disposing)
+                RemoveCustomFieldHandlers();
             base.Dispose(disposing);
         }
 
