@@ -648,6 +648,9 @@ namespace Pribedex.Applications.Selmezo
             }
             catch (Exception ex)
             {
+                m_processEvents = true;
+                m_startDate = default(DateTime);
+                m_endDate = default(DateTime);
                 // The error is recorded and then rethrown, so the owner learns that the range was
                 // not applied.
                 ErrorHandler.StackError(ex);
