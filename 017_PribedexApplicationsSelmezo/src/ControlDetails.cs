@@ -551,7 +551,8 @@ namespace Pribedex.Applications.Selmezo
                     int nextIndex = -1;
 
                     // Names are matched with an exact, case-sensitive comparison. If the current
-                    // contact's name is not found, nextIndex stays -1.
+                    // contact's name is not found, nextIndex stays -1 and the first name (forward)
+                    // or the last is taken below.
                     for (int i = 0; i < contactNames.Count; i++)
                     {
                         if (contactNames[i] == currentContact.FileAs)
@@ -584,6 +585,10 @@ namespace Pribedex.Applications.Selmezo
                         }
                     }
 
+                    if (nextIndex < 0)
+                    {
+                        nextIndex = forward ? 0 : contactNames.Count - 1;
+                    }
                     // Duplicate FileAs names map to one entry in the lookup, so stepping can land
                     // on the same contact again.
                     ContactData nextContact = m_mainForm.Contacts.GetContact(contactNames[nextIndex]);
