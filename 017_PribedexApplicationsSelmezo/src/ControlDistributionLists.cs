@@ -55,7 +55,7 @@ namespace Pribedex.Applications.Selmezo {
 		private bool m_processEvents = true;
 		public bool ProcessEvents {
 			get {
-				return false;
+				return m_processEvents;
 			}
 			set {
 				m_processEvents = value;
