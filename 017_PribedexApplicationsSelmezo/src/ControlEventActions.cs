@@ -1044,11 +1044,11 @@ namespace Pribedex.Applications.Selmezo
                 // --------------------------------------------------------------------------------------
                 //
                 bool checkedAction =
-                    ultraListViewAction.Items[KEY_POPUP].CheckState == CheckState.Unchecked ||
-                    ultraListViewAction.Items[KEY_ALERT].CheckState == CheckState.Unchecked ||
-                    ultraListViewAction.Items[KEY_EMAIL].CheckState == CheckState.Unchecked ||
-                    ultraListViewAction.Items[KEY_TEXT].CheckState == CheckState.Unchecked ||
-                    ultraListViewAction.Items[KEY_VOICE].CheckState == CheckState.Unchecked;
+                    ultraListViewAction.Items[KEY_POPUP].CheckState != CheckState.Unchecked ||
+                    ultraListViewAction.Items[KEY_ALERT].CheckState != CheckState.Unchecked ||
+                    ultraListViewAction.Items[KEY_EMAIL].CheckState != CheckState.Unchecked ||
+                    ultraListViewAction.Items[KEY_TEXT].CheckState != CheckState.Unchecked ||
+                    ultraListViewAction.Items[KEY_VOICE].CheckState != CheckState.Unchecked;
 
 
                 // --------------------------------------------------------------------------------------
