@@ -494,6 +494,10 @@ namespace Pribedex.Applications.Selmezo
                     }
                     else
                     {
+                        if (eventsInRange is AppointmentsSubsetCollection)
+                        {
+                            ((AppointmentsSubsetCollection)eventsInRange).Dispose();
+                        }
                         eventsInRange = m_calendarInfo.GetAppointmentsInRange(m_startDateEvents,
                             m_endDateEvents.Date.AddSeconds(86399), (Owner[])m_calendarInfo.Owners.All);
                     }
