@@ -195,7 +195,7 @@ namespace Pribedex.Applications.Selmezo
 
 				if (m_fileNames.Count > 0)
 				{
-					ultraToolbarsManagerFiles.Tools["Remove"].SharedProps.Enabled = true;
+					ultraToolbarsManagerFiles.Tools["Remove"].SharedProps.Enabled = !m_readOnly;
 					ultraToolbarsManagerFiles.Tools["Open"].SharedProps.Enabled = true;
 					ultraToolbarsManagerFiles.Tools["Copy"].SharedProps.Enabled = true;
 					ultraToolbarsManagerFiles.Tools["View"].SharedProps.Enabled = true;
@@ -312,7 +312,10 @@ namespace Pribedex.Applications.Selmezo
 					{
 						// Bitmaps, PNGs and JPEGs show their own picture, loaded from disk once
 						// for each item.
-						item.Appearance.Image = new Bitmap(path);
+						using (Bitmap source = new Bitmap(path))
+						{
+							item.Appearance.Image = new Bitmap(source);
+						}
 						return;
 					}
 
@@ -699,7 +702,10 @@ namespace Pribedex.Applications.Selmezo
 			{
 				if (e.KeyCode == Keys.Delete)
 				{
-					RemoveSelectedFileLink();
+					if (!m_readOnly)
+					{
+						RemoveSelectedFileLink();
+					}
 				}
 				else if (e.KeyCode == Keys.Enter)
 				{
@@ -838,7 +844,7 @@ namespace Pribedex.Applications.Selmezo
 				// Tool states are recalculated just before a menu opens. Paste is enabled only
 				// when the clipboard holds files.
 				_ButtonTool_ = (ButtonTool)ultraToolbarsManagerFiles.Tools["Remove"];
-				_ButtonTool_.SharedProps.Enabled = (ultraListViewFiles.SelectedItems.Count > 0);
+				_ButtonTool_.SharedProps.Enabled = !m_readOnly && (ultraListViewFiles.SelectedItems.Count > 0);
 
 				_ButtonTool_ = (ButtonTool)ultraToolbarsManagerFiles.Tools["Open"];
 				_ButtonTool_.SharedProps.Enabled = (ultraListViewFiles.SelectedItems.Count > 0);
