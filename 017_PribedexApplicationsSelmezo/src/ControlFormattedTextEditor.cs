@@ -901,10 +901,10 @@ namespace Pribedex.Applications.Selmezo
 						if (html.Contains("SelmeZoEventID="))
 						{
 							// Ctrl+left-click opens the linked calendar event. The id runs from
-							// just past the 17-character "SelmeZoEventID=" marker up to the next
+							// just past the 15-character "SelmeZoEventID=" marker up to the next
 							// double quote. If no quote follows the marker, end is -1 and
 							// Substring throws; the catch below reports the error.
-							int start = html.IndexOf("SelmeZoEventID=") + 17;
+							int start = html.IndexOf("SelmeZoEventID=") + "SelmeZoEventID=".Length;
 							int end = html.IndexOf("\"", start);
 							Appointment a = Utilities.GetAppointmentFromId(html.Substring(start, end - start));
 							Utilities.MainForm.OpenEvent(a, true, "");

@@ -512,9 +512,9 @@ namespace Pribedex.Applications.Selmezo
                 {
                     if (Utilities.MainForm != null)
                     {
-                        // Skips past "SelmeZoEventID=", which is 17 characters long. The rest is
-                        // the event UID, optionally followed by "_DateTicks=" and a tick count.
-                        string id = href.Substring(href.IndexOf("SelmeZoEventID=") + 17);
+                        // Skips past "SelmeZoEventID=". The rest is the event UID, optionally
+                        // followed by "_DateTicks=" and a tick count.
+                        string id = href.Substring(href.IndexOf("SelmeZoEventID=") + "SelmeZoEventID=".Length);
                     
                         Appointment activity = null;
 
