@@ -100,7 +100,10 @@ namespace Pribedex.Applications.Selmezo
                 formPriorities.ShowDialog();
                 // Rebuild before applying the dialog's choice, so that a priority added in the
                 // dialog is already an item.
-                UpdatePriorityList();
+                // The rebuild is programmatic, so it must not be reported as a user change.
+                m_initialized = false;
+                try { UpdatePriorityList(); }
+                finally { m_initialized = true; }
 
                 if (formPriorities.SelectedPriority != null)
                 {
