@@ -202,7 +202,10 @@ namespace Pribedex.Applications.Selmezo
                         else
                         {
                             WebProxy webProxy = new WebProxy();
-                            webProxy.Address = new Uri(ultraTextEditorProxyServer.Text + ":" + ultraNumericEditorProxyPort.Value.ToString());
+                            string proxyServer = ultraTextEditorProxyServer.Text.Trim();
+                            if (proxyServer.IndexOf("://") < 0)
+                                proxyServer = "http://" + proxyServer;
+                            webProxy.Address = new Uri(proxyServer + ":" + ultraNumericEditorProxyPort.Value.ToString());
                             if(ultraCheckEditorAuthentication.Checked)
                             {
                                 webProxy.Credentials = new NetworkCredential(ultraTextEditorUsername.Text, ultraTextEditorPassword.Text);
