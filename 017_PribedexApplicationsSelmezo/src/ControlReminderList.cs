@@ -111,8 +111,8 @@ namespace Pribedex.Applications.Selmezo
                     // already-sent reminders are never serialized again and only pending ones are
                     // returned.
                     if ((row.GetCellValue(COL_REMINDER) is DBNull) == false
-                        && (row.GetCellValue(COL_PROCESSED) is DBNull) == false
-                        && Convert.ToBoolean(row.GetCellValue(COL_PROCESSED)) == false)
+                        && ((row.GetCellValue(COL_PROCESSED) is DBNull)
+                        || Convert.ToBoolean(row.GetCellValue(COL_PROCESSED)) == false))
                     {
                         string text = row.GetCellValue(COL_REMINDER).ToString();
                         // Only rows set to "After end" get a leading "-", so a stored "-15
