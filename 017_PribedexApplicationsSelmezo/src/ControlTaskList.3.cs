@@ -176,8 +176,9 @@ namespace Pribedex.Applications.Selmezo
 					ultraGridTasks.DisplayLayout.Bands[0].Columns[COL_DETAILS].Hidden = false;
 				}
 			}
-			catch(Exception)
+			catch(Exception exception)
 			{
+				ErrorHandler.StackError(exception);
 			}
 			finally
 			{
