@@ -597,9 +597,9 @@ namespace Pribedex.Applications.Selmezo
                 }
 
                 Utilities.SelectAppointments(appointments, m_calendarInfo);
-                // The grid selection takes every collected row, including filtered-out rows and
+                // The grid selection takes every collected row that is not filtered out, including
                 // subtasks, so it can be wider than the appointment list above.
-                ultraGridTasks.Selected.Rows.AddRange(gridRows.ToArray());
+                ultraGridTasks.Selected.Rows.AddRange(gridRows.Where(r => !r.IsFilteredOut).ToArray());
 
             }
             catch (Exception ex) {ErrorHandler.StackError(ex); throw;}
