@@ -625,7 +625,7 @@ namespace Pribedex.Applications.Selmezo
                             // with a new one
                             if (Utilities.GetTaskData(task).ParentId != parentData.UID)
                             {
-                                this.ultraDataSourceTasks.Rows.Remove(taskDataRow, false);
+                                taskDataRow.ParentRow.GetChildRows(taskDataRow.Band).Remove(taskDataRow, false);
                                 m_taskGridRowCache.Remove(taskData.UID);
                                 m_taskDataRowCache.Remove(taskData.UID);
                                 parentIsSame = false;
@@ -708,7 +708,8 @@ namespace Pribedex.Applications.Selmezo
                                 taskRow.SetCellValue(COL_DUE, task.EndDateTime, false);
                             }
                         }
-                        else if (taskRow.GetCellValue(COL_DUE).ToString().Length > 0)
+                        else if (taskRow.GetCellValue(COL_DUE) != null &&
+                                 taskRow.GetCellValue(COL_DUE).ToString().Length > 0)
                         {
                             taskRow.SetCellValue(COL_DUE, null, false);
                         }
@@ -801,6 +802,16 @@ namespace Pribedex.Applications.Selmezo
                     if (remove)
                     {
                         this.ultraDataSourceTasks.Rows.Remove(taskDataRow);
+
+                        foreach (KeyValuePair<string, UltraDataRow> entry in new List<KeyValuePair<string, UltraDataRow>>(m_taskDataRowCache))
+                        {
+                            if (entry.Value == taskDataRow)
+                            {
+                                m_taskDataRowCache.Remove(entry.Key);
+                            }
+                        }
+
+                        this.m_taskGridRowCache.Clear();
                     }
                 }
             }
@@ -1105,7 +1116,7 @@ namespace Pribedex.Applications.Selmezo
 
                                             if (taskData.ParentId != parentData.UID)
                                             {
-                                                this.ultraDataSourceTasks.Rows.Remove(taskRow, false);
+                                                taskRow.ParentRow.GetChildRows(taskRow.Band).Remove(taskRow, false);
                                                 this.m_taskGridRowCache.Remove(taskData.UID);
                                                 this.m_taskDataRowCache.Remove(taskData.UID);
                                                 taskRow = null;
