@@ -161,13 +161,13 @@ namespace Pribedex.Applications.Selmezo
                             }
                             // Rows.Add(false) adds the row without the default path used
                             // elsewhere, and the before/after value is set right after from the
-                            // sign of the parsed span.
+                            // sign.
                             UltraDataRow row = ultraDataSource.Rows.Add(false);
                             row.SetCellValue(COL_REMINDER, text2);
-                            // A negative span marks an after-end reminder; the row keeps the text
-                            // without its sign and the direction is carried by the second column
-                            // instead.
-                            if (timeSpan.TotalSeconds < 0)
+                            // A leading "-" or a negative span marks an after-end reminder; the
+                            // row keeps the text without its sign and the direction is carried by
+                            // the second column instead.
+                            if (timeSpan.TotalSeconds < 0 || text.StartsWith("-"))
                             {
                                 row.SetCellValue(COL_BEFORE_OR_AFTER, "After end");
                             }
@@ -284,7 +284,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 if (ultraGrid.ActiveCell != null)
                 {
-                    ultraDataSource.Rows.RemoveAt(ultraGrid.ActiveCell.Row.Index);
+                    ultraDataSource.Rows.RemoveAt(ultraGrid.ActiveCell.Row.ListIndex);
                 }
                 // Changed is raised with null event args, so handlers must not rely on the second
                 // argument.

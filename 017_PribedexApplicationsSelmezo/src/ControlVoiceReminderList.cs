@@ -120,6 +120,7 @@ namespace Pribedex.Applications.Selmezo
 				ultraDataSource.Rows.Clear();
 				if (value == null)
 				{
+					m_initialized = true;
 					return;
 				}
 				foreach (VoiceReminderTransmitWhen vr in value)
@@ -138,7 +139,7 @@ namespace Pribedex.Applications.Selmezo
 
 							UltraDataRow row = ultraDataSource.Rows.Add(false);
 							row.SetCellValue(COL_REMINDER, strReminderInterval);
-							if (ts.TotalSeconds < 0)
+							if (ts.TotalSeconds < 0 || strWhen.StartsWith("-"))
 								row.SetCellValue(COL_BEFORE_OR_AFTER, "After end");
 							else
 								row.SetCellValue(COL_BEFORE_OR_AFTER, "Before start");
@@ -300,7 +301,7 @@ namespace Pribedex.Applications.Selmezo
 			{
 				if (ultraGrid.ActiveCell != null)
 				{
-					ultraDataSource.Rows.RemoveAt(ultraGrid.ActiveCell.Row.Index);
+					ultraDataSource.Rows.RemoveAt(ultraGrid.ActiveCell.Row.ListIndex);
 				}
 			}
 			catch(Exception ex)
