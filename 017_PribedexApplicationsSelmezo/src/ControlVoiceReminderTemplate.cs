@@ -93,9 +93,13 @@ namespace Pribedex.Applications.Selmezo
 				// Turns every localized label back into its tag. Labels must therefore differ from
 				// one another and from ordinary words, because any matching text the user typed
 				// also becomes a tag. With an empty mapping the text is returned unchanged.
-				foreach (string key in this.m_templateKeyMapping.Keys)
+				foreach (ToolBase tool in this.ultraToolbarsManager.Tools)
 				{
-					interpretedValue = interpretedValue.Replace(this.m_templateKeyMapping[key], key);
+					string key = tool.Key;
+					if (this.m_templateKeyMapping.ContainsKey(key))
+					{
+						interpretedValue = interpretedValue.Replace(this.m_templateKeyMapping[key], key);
+					}
 				}
 
 				return interpretedValue;
@@ -106,9 +110,13 @@ namespace Pribedex.Applications.Selmezo
 				// to identify the message fields.
 				string interpretedValue = value;
 
-				foreach (string key in this.m_templateKeyMapping.Keys)
+				foreach (ToolBase tool in this.ultraToolbarsManager.Tools)
 				{
-					interpretedValue = interpretedValue.Replace(key, this.m_templateKeyMapping[key]);
+					string key = tool.Key;
+					if (this.m_templateKeyMapping.ContainsKey(key))
+					{
+						interpretedValue = interpretedValue.Replace(key, this.m_templateKeyMapping[key]);
+					}
 				}
 
 				this.ultraFormattedTextEditor.Text = interpretedValue;
