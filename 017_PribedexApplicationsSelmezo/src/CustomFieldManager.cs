@@ -340,9 +340,8 @@ namespace Pribedex.Applications.Selmezo
                 switch ( dataType )
                 {
                     case DataType.DATA_CONTACT:
-                        // Uses the backing field directly, so the lists must already exist, for
-                        // example after reading CustomFields once.
-                        m_customFields.ContactFields.Fields.Add( field );
+                        // Goes through the list properties, which create the lists when missing.
+                        ContactFields.Fields.Add( field );
                         if ( CustomFieldAdded != null )
                         {
                             CustomFieldAdded( this, new CustomFieldEventArgs( field, dataType ) );
@@ -350,14 +349,14 @@ namespace Pribedex.Applications.Selmezo
                         
                         break;
                     case DataType.DATA_EVENT:
-                        m_customFields.EventFields.Fields.Add( field );
+                        EventFields.Fields.Add( field );
                         if ( CustomFieldAdded != null )
                         {
                             CustomFieldAdded( this, new CustomFieldEventArgs( field, dataType ) );
                         }
                         break;
                     case DataType.DATA_NOTE:
-                        m_customFields.NoteFields.Fields.Add( field );
+                        NoteFields.Fields.Add( field );
                         if ( CustomFieldAdded != null )
                         {
                             CustomFieldAdded( this, new CustomFieldEventArgs( field, dataType ) );
@@ -365,7 +364,7 @@ namespace Pribedex.Applications.Selmezo
                         
                         break;
                     case DataType.DATA_TASK:
-                        m_customFields.TaskFields.Fields.Add( field );
+                        TaskFields.Fields.Add( field );
                         if ( CustomFieldAdded != null )
                         {
                             CustomFieldAdded( this, new CustomFieldEventArgs( field, dataType ) );
