@@ -138,7 +138,7 @@ namespace Pribedex.Applications.Selmezo
                 }
                 else
                 {
-                    if (localEvent.Action.Enabled)
+                    if (localEvent.Action != null && localEvent.Action.Enabled)
                     {
                         localEvent.Action.Enabled = false;
                         appointmentChanged = true;
@@ -342,7 +342,10 @@ namespace Pribedex.Applications.Selmezo
                     ReminderChecker.ResetNextReminderTime();
                 }
 
-                if (localEvent.Owner != localEventCalendar)
+                if (localEventCalendar == null)
+                    localEventCalendar = Utilities.GetCalendar(Utilities.CalendarInfo, remoteEvent.CalendarId);
+
+                if (localEventCalendar != null && localEvent.Owner != localEventCalendar)
                     localEvent.Owner = localEventCalendar;
             }
         }
@@ -671,7 +674,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 foreach (var category in Utilities.MainForm.Categories.CategoryValues)
                 {
-                    if (category.Name == remoteCategory.CategoryName)
+                    if (remoteCategory != null && category.Name == remoteCategory.CategoryName)
                     {
                         localCategory = category;
                         break;
@@ -820,7 +823,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 foreach (var priority in Utilities.MainForm.Priorities.PriorityValues)
                 {
-                    if (priority.Name == remotePriority.PriorityName)
+                    if (remotePriority != null && priority.Name == remotePriority.PriorityName)
                     {
                         localPriority = priority;
                         break;
