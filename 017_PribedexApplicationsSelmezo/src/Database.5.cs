@@ -121,6 +121,10 @@ namespace Pribedex.Applications.Selmezo
                         {
                         }
                     }
+                    // If Commit throws, the catch below rolls back and the ids in removeList stay
+                    // queued, so those changes are retried on the next sync.
+                    trans.Commit();
+
                     // Entries are removed by item id after the loop, not during it. A change
                     // queued for the same id while the sync was running is therefore removed too,
                     // even though it was never sent.
@@ -131,10 +135,6 @@ namespace Pribedex.Applications.Selmezo
                             m_pendingTransactions.Remove(itemId);
                         }
                     }
-
-                    // If Commit throws, the catch below rolls back, but the ids in removeList have
-                    // already left the queue. Those changes are not retried.
-                    trans.Commit();
                 }
                 catch (Exception)
                 {
@@ -390,13 +390,13 @@ namespace Pribedex.Applications.Selmezo
                                 if ((e.PropChangeInfo.Trigger == null) || (e.PropChangeInfo.Trigger.Trigger == null) ||
                                     (e.PropChangeInfo.Trigger.Trigger.PropId.ToString() != "DayAppearance"))
                                 {
-                                    // Trigger.Trigger is dereferenced here without the null checks
-                                    // used above. When the trigger chain is null, control still
-                                    // reaches this line through the first two conditions.
-                                    if ((e.PropChangeInfo.Trigger.Trigger.PropId.ToString() != "AlternateMonthDayAppearance") &&
+                                    // A null trigger chain counts as a real change here too, as in
+                                    // the checks used above.
+                                    if ((e.PropChangeInfo.Trigger == null) || (e.PropChangeInfo.Trigger.Trigger == null) ||
+                                            ((e.PropChangeInfo.Trigger.Trigger.PropId.ToString() != "AlternateMonthDayAppearance") &&
                                             (e.PropChangeInfo.Trigger.Trigger.PropId.ToString() != "NonWorkingHourTimeSlotAppearance") &&
                                             (e.PropChangeInfo.Trigger.Trigger.PropId.ToString() != "WorkingHourTimeSlotAppearance") &&
-                                            (e.PropChangeInfo.Trigger.Trigger.PropId.ToString() != "SelectedTimeSlotAppearance"))
+                                            (e.PropChangeInfo.Trigger.Trigger.PropId.ToString() != "SelectedTimeSlotAppearance")))
                                     {
                                         string id = Utilities.GetCalendarId(calendar);
                                         // Having sharing settings means the calendar is shared. If
