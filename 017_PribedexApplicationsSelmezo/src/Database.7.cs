@@ -494,6 +494,7 @@ namespace Pribedex.Applications.Selmezo
                         insertCommand.Transaction = batchIsolation;
                         insertCommand.CommandTimeout = 60;
                         InitializeCategoryCommand(category, insertCommand);
+                        categoryId = category.UID;
                         insertCommand.ExecuteNonQuery();
                     }
                     InsertTransaction(categoryId, TransactionType.AddEventCategory, connection, batchIsolation);
@@ -615,6 +616,7 @@ namespace Pribedex.Applications.Selmezo
                         insertCommand.Transaction = batchIsolation;
                         insertCommand.CommandTimeout = 60;
                         InitializeLocationCommand(location, insertCommand);
+                        locationId = location.UID;
                         insertCommand.ExecuteNonQuery();
                     }
                     InsertTransaction(locationId, TransactionType.AddEventLocation, connection, batchIsolation);

@@ -29,8 +29,8 @@ namespace Pribedex.Applications.Selmezo
 
             if (remotePriority != null)
             {
-                // Stays false unless the lookup by PriorityId finds a row. The lookup by
-                // PriorityNumber never sets it, so that path always goes on to the INSERT below.
+                // Stays false unless the lookup by PriorityId or by PriorityNumber finds a row,
+                // in which case the UPDATE below is used instead of the INSERT.
                 bool serverHasPriority = false;
 
                 if (String.IsNullOrEmpty(remotePriority.UID))
@@ -60,6 +60,7 @@ namespace Pribedex.Applications.Selmezo
                             if (priorities.Rows.Count > 0)
                             {
                                 //Remote priority exists
+                                serverHasPriority = true;
                                 try
                                 {
                                     // Set while the local priority is rewritten from server data,
@@ -123,6 +124,7 @@ namespace Pribedex.Applications.Selmezo
                         command.CommandTimeout = 60;
 
                         InitializePriorityCommand(remotePriority, command);
+                        priorityId = remotePriority.UID;
 
                         command.ExecuteNonQuery();
                     }
