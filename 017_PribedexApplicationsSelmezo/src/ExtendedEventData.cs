@@ -2048,6 +2048,7 @@ namespace Pribedex.Applications.Selmezo
                 newEvent.m_showOccurrenceNumber = this.m_showOccurrenceNumber;
                 newEvent.m_startOccurrenceNumber = this.m_startOccurrenceNumber;
                 newEvent.m_popupReminder = this.m_popupReminder;
+                newEvent.m_popupReminderDismissed = this.m_popupReminderDismissed;
                 newEvent.m_popupReminderSnoozeLength = this.m_popupReminderSnoozeLength;
                 newEvent.m_picturePath = this.m_picturePath;
                 newEvent.m_mediaPath = this.m_mediaPath;
@@ -2056,6 +2057,7 @@ namespace Pribedex.Applications.Selmezo
                 newEvent.m_popupReminderShowDescription = this.m_popupReminderShowDescription;
                 newEvent.m_desktopAlert = this.m_desktopAlert;
                 newEvent.m_desktopAlertAutoSnoozeDelay = this.m_desktopAlertAutoSnoozeDelay;
+                newEvent.m_desktopAlertDismissed = this.m_desktopAlertDismissed;
                 newEvent.m_desktopAlertSnoozeLength = this.m_desktopAlertSnoozeLength;
                 newEvent.m_desktopAlertThumbnail = this.m_desktopAlertThumbnail;
                 newEvent.m_desktopAlertSound = this.m_desktopAlertSound;
@@ -2064,16 +2066,16 @@ namespace Pribedex.Applications.Selmezo
                 newEvent.m_emailReminder = this.m_emailReminder;
                 newEvent.m_emailMyself = this.m_emailMyself;
                 newEvent.m_useBCC = this.m_useBCC;
-                newEvent.m_emailRecipients = this.m_emailRecipients;
-                newEvent.m_emailDistributionLists = this.m_emailDistributionLists;
-                newEvent.m_emailContactGroups = this.m_emailContactGroups;
+                newEvent.m_emailRecipients = new List<ContactData>(this.m_emailRecipients);
+                newEvent.m_emailDistributionLists = new List<string>(this.m_emailDistributionLists);
+                newEvent.m_emailContactGroups = new List<string>(this.m_emailContactGroups);
                 newEvent.m_emailSent = this.m_emailSent;
                 newEvent.m_emailSendTime = this.m_emailSendTime;
                 newEvent.m_textMessageReminder = this.m_textMessageReminder;
                 newEvent.m_textMessageMyself = this.m_textMessageMyself;
-                newEvent.m_textMessageRecipients = this.m_textMessageRecipients;
-                newEvent.m_textMessageDistributionLists = this.m_textMessageDistributionLists;
-                newEvent.m_textMessageContactGroups = this.m_textMessageContactGroups;
+                newEvent.m_textMessageRecipients = new List<ContactData>(this.m_textMessageRecipients);
+                newEvent.m_textMessageDistributionLists = new List<string>(this.m_textMessageDistributionLists);
+                newEvent.m_textMessageContactGroups = new List<string>(this.m_textMessageContactGroups);
                 newEvent.m_textMessageSent = this.m_textMessageSent;
                 newEvent.m_textMessageSendTime = this.m_textMessageSendTime;
                 newEvent.m_popupReminderTime = this.m_popupReminderTime;
@@ -2396,10 +2398,10 @@ namespace Pribedex.Applications.Selmezo
                         data.Reminder.Popup.Status.Add(status);
                     }
                     data.Reminder.Popup.URL = m_url;
-                    data.Priority = m_priority;
-                    data.ShowOccurrenceNumber = m_showOccurrenceNumber;
-                    data.StartOccurrenceNumber = m_startOccurrenceNumber;
                 }
+                data.Priority = m_priority;
+                data.ShowOccurrenceNumber = m_showOccurrenceNumber;
+                data.StartOccurrenceNumber = m_startOccurrenceNumber;
                 if (m_textMessageReminder)
                 {
                     data.Reminder.TextMessage = new TransmitReminderSettings();
@@ -2413,12 +2415,12 @@ namespace Pribedex.Applications.Selmezo
                         data.Reminder.TextMessage.TransmissionTimeLatest = m_textMessageSendTime.Ticks;
                     data.Reminder.TextMessage.TransmitReminderWhen.Add(m_textMessageReminderTime);
                     data.Reminder.TextMessage.TransmitToCreator = m_textMessageMyself;
-                    DateTime dt = Utilities.GetCurrentTimestamp();
-                    // On a failed parse, TryParse leaves MinValue in dt, and the record's ticks
-                    // are left untouched.
-                    if (DateTime.TryParse(m_timeStamp, out dt))
-                        data.TimeStampTicks = dt.Ticks;
                 }
+                DateTime dt = Utilities.GetCurrentTimestamp();
+                // On a failed parse, TryParse leaves MinValue in dt, and the record's ticks
+                // are left untouched.
+                if (DateTime.TryParse(m_timeStamp, out dt))
+                    data.TimeStampTicks = dt.Ticks;
                 data.UID = m_uid;
             }
             catch (Exception ex)
