@@ -212,7 +212,7 @@ namespace Pribedex.Applications.Selmezo
                             // Before a drag starts, a move past this threshold resets the grab
                             // point and restarts the hold timer. The delay is therefore counted
                             // from the last such move.
-                            if (Math.Sqrt(Math.Abs(e.X * m_startPoint.X) + Math.Abs(e.Y * m_startPoint.Y)) > 4)
+                            if (Math.Sqrt(Math.Abs(e.X - m_startPoint.X) + Math.Abs(e.Y - m_startPoint.Y)) > 4)
                             {
                                 m_startPoint = new Point(e.X, e.Y);
                                 if (m_dragTimer != null)
@@ -353,6 +353,7 @@ namespace Pribedex.Applications.Selmezo
                 this.ControlAdded -= new System.Windows.Forms.ControlEventHandler(this.FormBorderlessBase_ControlAdded);
                 this.MouseDown -= new System.Windows.Forms.MouseEventHandler(this.FormBorderlessBase_MouseDown);
                 this.MouseMove -= new System.Windows.Forms.MouseEventHandler(this.FormBorderlessBase_MouseMove);
+                Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= new EventHandler(SystemEvents_DisplaySettingsChanged);
             }
             catch
             {
