@@ -561,7 +561,10 @@ namespace Pribedex.Applications.Selmezo
             }
 
             m_originalAppearance.Dispose();
-            m_appointment.Dispose();
+            if (m_appointment != null && !m_appointment.Disposed)
+            {
+                m_appointment.Dispose();
+            }
 
             // Designer-created components are released only on an explicit Dispose, not during
             // finalization.
