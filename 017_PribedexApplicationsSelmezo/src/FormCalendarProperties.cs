@@ -117,6 +117,7 @@ namespace Pribedex.Applications.Selmezo
 
                 // Items are keyed by the SYNC_ constants. InitializeSyncTab looks items up by
                 // these same keys, so the keys and the items added here must stay in step.
+                this.ultraListViewSyncType.Items.Clear();
                 this.ultraListViewSyncType.Items.Add(SYNC_DO_NOT_SYNC, SR.GetString("DO_NOT_SYNC")).Appearance.Image = Pribedex.Applications.Selmezo.Properties.Resources.calendar_16x16;
                
                 this.ultraListViewSyncType.Items.Add(SYNC_SHARE, SR.GetString("SHARE_WITH_SELMEZO_ON_OTHER_COMPUTERS")).Appearance.Image = Pribedex.Applications.Selmezo.Properties.Resources.calendar_shared_16x16;
@@ -479,7 +480,7 @@ namespace Pribedex.Applications.Selmezo
                         {
                             m_appointment.AllDayEvent = false;
                             // Minutes and seconds are dropped so the preview starts on the hour
-                            // before any chosen start time is added.
+                            // unless a start time is chosen, which then applies to today.
                             DateTime start = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, 0, 0);
 
                             TimeSpan tst = new TimeSpan(0, 0, 0);
@@ -490,7 +491,7 @@ namespace Pribedex.Applications.Selmezo
                             // the preview runs 14:00 to 14:30.
                             if (GetStartTime(out tst, false))
                             {
-                                start += tst;
+                                start = DateTime.Today + tst;
                             }
 
                             DateTime end = start + ts;
