@@ -563,9 +563,9 @@ namespace Pribedex.Applications.Selmezo
                         // The tooltip is centred horizontally above the pointer: with a width of
                         // 200 and a height of 80 at (500, 400) it is placed at (400, 320).
                         Point p2 = new Point(p.X - (FormTooltip.Width / 2), p.Y - (FormTooltip.Height));
-                        // Hiding first clears the tracked object, so the assignment above is
-                        // undone; the object is only remembered when no tooltip is built.
+                        // Hiding first clears the tracked object, so it is set again afterwards.
                         HideTooltip();
+                        m_tooltipObject = obj;
                         FormTooltip.UpdateRegion(FormTooltip.Width / 2);
                         FormTooltip.Location = p2;
                         // The tooltip is kept hidden while its text changes and is shown only
