@@ -112,6 +112,7 @@ namespace Pribedex.Applications.Selmezo
 				if (Utilities.MainForm.InvokeRequired)
 				{
 					BeginInvoke(new calendarInfo_AfterSelectedDateRangeChangeDelegate(calendarInfo_AfterSelectedDateRangeChange), new object[] { sender, e });
+					return;
 				}
 				else if (FormMain.AllowLocalProcessing)
 				{
