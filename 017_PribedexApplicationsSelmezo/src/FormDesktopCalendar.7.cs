@@ -296,7 +296,7 @@ namespace Pribedex.Applications.Selmezo {
 
                 } else {
                     m_toolViewWeekViewSettingsOverlayModeDisabledGroupByCalendar.Checked = true;
-                    m_formWeekView.WeekViewCols.GroupingStyle = (DayViewGroupingStyle)2;
+                    m_formWeekView.WeekViewCols.GroupingStyle = DayViewGroupingStyle.DateWithinOwner;
                 }
 
                 // Show Descriptions follows the saved flag and overrides the true default set when
