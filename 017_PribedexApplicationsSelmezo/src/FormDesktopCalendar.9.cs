@@ -1274,7 +1274,7 @@ namespace Pribedex.Applications.Selmezo
         #region FormDesktopCalendar_KeyDown
 
         /// <summary>
-        /// Shortcuts are matched by KeyCode alone: C copies, X cuts, V pastes and Z undoes. The
+        /// Shortcuts need Ctrl: Ctrl+C copies, Ctrl+X cuts, Ctrl+V pastes and Ctrl+Z undoes. The
         /// tooltip is hidden on any key.
         /// </summary>
         private void FormDesktopCalendar_KeyDown(Object sender, KeyEventArgs e)
@@ -1282,22 +1282,22 @@ namespace Pribedex.Applications.Selmezo
             try
             {
                 HideTooltip();
-                if (e.KeyCode == Keys.C)
+                if (e.Control && e.KeyCode == Keys.C)
                 {
                     m_mainForm.Copy(false);
                     e.Handled = true;
                 }
-                else if (e.KeyCode == Keys.X)
+                else if (e.Control && e.KeyCode == Keys.X)
                 {
                     m_mainForm.Cut();
                     e.Handled = true;
                 }
-                else if (e.KeyCode == Keys.V)
+                else if (e.Control && e.KeyCode == Keys.V)
                 {
                     m_mainForm.Paste();
                     e.Handled = true;
                 }
-                else if (e.KeyCode == Keys.Z)
+                else if (e.Control && e.KeyCode == Keys.Z)
                 {
                     m_mainForm.Undo();
                     e.Handled = true;

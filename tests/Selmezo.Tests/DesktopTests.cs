@@ -52,15 +52,21 @@ namespace Selmezo.Tests
             return condition();
         }
 
+        /// <summary>Adds a "Dentist" event at 23:00 today to a new calendar shown on the desktop.</summary>
+        private static Appointment AddDentist(FormMain form, string calendarName)
+        {
+            Appointment dentist = new Appointment(DateTime.Today.AddHours(23), DateTime.Today.AddHours(23).AddMinutes(30), "Dentist");
+            dentist.Owner = form.CreateNewCalendar(calendarName, "", false, true, false);
+            dentist.Tag = new SerializableEventData(new EventData { UID = "desk-" + Guid.NewGuid().ToString("N") });
+            form.CalendarInfo.Appointments.Add(dentist);
+            return dentist;
+        }
+
         [Fact]
         public void DesktopCalendarAndItsMiniModeOpenAndListTodaysEvent()
         {
             FormMain form = NewMainForm();
-            Owner calendar = form.CreateNewCalendar("Desk", "", false, true, false);
-            Appointment dentist = new Appointment(DateTime.Today.AddHours(23), DateTime.Today.AddHours(23).AddMinutes(30), "Dentist");
-            dentist.Owner = calendar;
-            dentist.Tag = new SerializableEventData(new EventData { UID = "desk-" + Guid.NewGuid().ToString("N") });
-            form.CalendarInfo.Appointments.Add(dentist);
+            Appointment dentist = AddDentist(form, "Desk");
             try
             {
                 form.ShowDesktopCalendar(false);
@@ -79,6 +85,31 @@ namespace Selmezo.Tests
             {
                 form.MiniDesktopCalendar.Close();
                 form.DesktopCalendar.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DesktopCalendarPlainLettersTypedNeitherCutNorPasteTheSelectedEvent()
+        {
+            FormMain form = NewMainForm();
+            Appointment dentist = AddDentist(form, "Desk keys");
+            Owner calendar = dentist.Owner;
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                form.CalendarInfo.SelectedAppointments.Add(dentist);
+                MethodInfo keyDown = typeof(FormDesktopCalendar).GetMethod("FormDesktopCalendar_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                // "x" and "v" typed without Ctrl.
+                keyDown.Invoke(form.DesktopCalendar, new object[] { form.DesktopCalendar, new KeyEventArgs(Keys.X) });
+                keyDown.Invoke(form.DesktopCalendar, new object[] { form.DesktopCalendar, new KeyEventArgs(Keys.V) });
+                Assert.Contains(dentist, form.CalendarInfo.Appointments.Cast<Appointment>());
+                Assert.Single(form.CalendarInfo.Appointments.Cast<Appointment>(), a => a.Subject == "Dentist" && a.Owner == calendar);
+            }
+            finally
+            {
+                form.DesktopCalendar.Close();
+                form.DeleteCalendar(calendar, false, false);
                 form.Dispose();
             }
         }
