@@ -238,7 +238,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 // Reassigning the instance already held does nothing, so repeated assignments
                 // don't attach the four handlers below a second time.
-                if(m_calendarInfo != value)
+                if(this.ultraMonthViewMulti.CalendarInfo != value)
                 {
                     // The value must not be null: the handler subscriptions below dereference it
                     // right away. The three view forms must also exist before this setter runs,
