@@ -65,7 +65,7 @@ namespace Pribedex.Applications.Selmezo
       // older lists stored the contact names instead of the contact ids
       if (this.m_distributionList.RecipientIds.Count > 0)
       {
-        ContactData contactData = m_mainForm.Contacts.GetContactFromId( this.m_distributionList.RecipientIds[0] );
+        ContactData contactData = m_mainForm.Contacts.GetContact( this.m_distributionList.RecipientIds[0] );
 
         // Only the first entry is tested. Old lists are recognised when that entry resolves to a
         // contact whose FileAs equals the stored string itself, meaning a name was stored instead
