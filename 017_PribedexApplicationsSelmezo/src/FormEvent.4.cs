@@ -209,9 +209,8 @@ namespace Pribedex.Applications.Selmezo
                                             ultraComboEditorCalendar.Text = owner.Name;
                                             showWarning = false;
                                             EventData eventData2 = Utilities.GetEventData(m_appointment);
-                                            // Defaults come from the calendar data read before the
-                                            // switch, not from the newly chosen calendar.
-                                            Utilities.ApplyEventDefaults(calData, eventData2, m_appointment);
+                                            // Defaults come from the newly chosen calendar.
+                                            Utilities.ApplyEventDefaults(cd, eventData2, m_appointment);
 
                                             break;
                                         }
@@ -665,12 +664,11 @@ namespace Pribedex.Applications.Selmezo
                             {
                                 varianceAppointment.Subject = appointment.Subject;
                             }
-
-                            // The original title is moved forward, so later variances in this loop
-                            // are compared against the title just written.
-                            m_originalTitle = appointment.Subject;
                         }
                     }
+
+                    // The original title is moved forward once every variance has been compared.
+                    m_originalTitle = appointment.Subject;
                 }
                 else
                 {
