@@ -343,7 +343,7 @@ namespace Pribedex.Applications.Selmezo
 					// A sound file outside the alert sound folder is copied into it. The
 					// comparison ignores case. The folder path is joined to the name without
 					// adding a separator, so it must end with one.
-					if (Path.GetDirectoryName(sourcePath).ToLower() != destPath.ToLower())
+					if (Path.GetDirectoryName(sourcePath).ToLower() != destPath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).ToLower())
 					{
 						try
 						{
@@ -494,6 +494,7 @@ namespace Pribedex.Applications.Selmezo
 		async Task<bool> Save()
 		{
 			bool success = true;
+			bool undoEditOpen = false;
 
 			try
 			{
@@ -567,6 +568,7 @@ namespace Pribedex.Applications.Selmezo
 					// undo step for the edited event is opened.
 					undo = new UndoEditEvent(m_originalSeriesToSplit);
 					Utilities.UndoStack.BeginEdit(undo);
+					undoEditOpen = true;
 					// Ending the series by date stops it at m_dateToSplit. Variances whose start
 					// date falls after that day are then deleted so none are left outside the
 					// range.
@@ -590,6 +592,7 @@ namespace Pribedex.Applications.Selmezo
 						Utilities.DeleteAppointment(variance, m_mainForm.CalendarInfo);
 					}
 					Utilities.UndoStack.EndEdit();
+					undoEditOpen = false;
 				}
 
 				// An existing event opens its undo step before any change so the step captures the
@@ -598,6 +601,7 @@ namespace Pribedex.Applications.Selmezo
 				{
 					undo = new UndoEditEvent(m_appointment);
 					Utilities.UndoStack.BeginEdit(undo);
+					undoEditOpen = true;
 				}
 
 				DateTime startTime;
@@ -862,10 +866,12 @@ namespace Pribedex.Applications.Selmezo
 							Utilities.UndoStack.BeginEdit(undo);
 						}
 						Utilities.UndoStack.EndEdit();
+						undoEditOpen = false;
 					}
 					else if (m_isExistingAppointment)
 					{
 						Utilities.UndoStack.CancelEdit();
+						undoEditOpen = false;
 					}
 				}
 
@@ -888,7 +894,15 @@ namespace Pribedex.Applications.Selmezo
 					m_mainForm.ProcessEventEditorUpdates(this, m_appointment);
 				}
 			}
-			catch (Exception ex) { ErrorHandler.DisplayError(ex); }
+			catch (Exception ex)
+			{
+				success = false;
+				if (undoEditOpen)
+				{
+					Utilities.UndoStack.CancelEdit();
+				}
+				ErrorHandler.DisplayError(ex);
+			}
 			finally
 			{
 				m_calendarInfo.EventManager.SetEnabled(CalendarInfoEventGroups.AllEvents, true);
