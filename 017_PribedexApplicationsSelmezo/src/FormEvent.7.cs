@@ -193,8 +193,9 @@ namespace Pribedex.Applications.Selmezo
 						MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (result == DialogResult.Yes)
 					{
-						await Save();
-						m_closeForm = true;
+						// Save runs to its end before this handler returns. The form stays open
+						// when the save fails or is refused (m_closeForm false).
+						m_closeForm = await Save() && m_closeForm;
 					}
 					else if (result == DialogResult.Cancel)
 						m_closeForm = false;

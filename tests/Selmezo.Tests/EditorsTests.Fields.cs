@@ -260,6 +260,52 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void EventEditor_ClosedWithYesToSaving_StaysOpenWhenTheSaveStopsAtAConflict()
+        {
+            WithMainAndCalendar((form, calendar) =>
+            {
+                DateTime start = form.CalendarInfo.ActiveDay.Date.AddHours(9);
+                Appointment dentist = form.CreateNewEvent(calendar);
+                dentist.Subject = "Dentist";
+                dentist.StartDateTime = start;
+                dentist.EndDateTime = start.AddHours(1);
+                form.CalendarInfo.Appointments.Add(dentist);
+                Appointment appointment = form.CreateNewEvent(calendar);
+                appointment.Subject = "Planning";
+                appointment.StartDateTime = start;
+                appointment.EndDateTime = start.AddHours(1);
+                form.CalendarInfo.Appointments.Add(appointment);
+                form.OpenEvent(appointment, true, "");
+                FormEvent editor = Application.OpenForms.OfType<FormEvent>().Single(f => f.Visible);
+                Application.DoEvents();
+                EditorField<UltraTextEditor>(editor, "ultraTextEditorTitle").Text = "Planning review";
+
+                // "Save the changes?": Yes. "Conflicting events detected": Cancel, to adjust the time.
+                List<Form> answered = new List<Form>();
+                using (Timer answer = new Timer { Interval = 50 })
+                {
+                    answer.Tick += delegate
+                    {
+                        FormMessageBox box = Application.OpenForms.OfType<FormMessageBox>().FirstOrDefault(f => f.Visible && !answered.Contains(f));
+                        if (box != null)
+                        {
+                            answered.Add(box);
+                            box.DialogResult = answered.Count == 1 ? DialogResult.Yes : DialogResult.Cancel;
+                        }
+                    };
+                    answer.Start();
+                    ToolStripItemsOf(editor).First(item => item.Text == "Close").PerformClick();
+                    TestWait.Until(() => editor.IsDisposed, 2);
+                }
+                Assert.Equal(2, answered.Count);
+                Assert.False(editor.IsDisposed);
+                Assert.Equal("Planning review", EditorField<UltraTextEditor>(editor, "ultraTextEditorTitle").Text);
+                form.CalendarInfo.Appointments.Remove(appointment);
+                form.CalendarInfo.Appointments.Remove(dentist);
+            });
+        }
+
+        [Fact]
         public void NewMeeting_AttendeesPickedAndTyped_AreKeptAndInvitedThroughTheProgramsMailSettings()
         {
             string[] names = { "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL", "EmailAuthenticationRequired" };
