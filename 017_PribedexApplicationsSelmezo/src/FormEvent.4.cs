@@ -49,7 +49,7 @@ namespace Pribedex.Applications.Selmezo
 
                 // The lock is cleared only when the new calendar is unlocked, the stored data is
                 // not locked, and the user may write to that calendar.
-                if (m_appointment.Locked && !m_appointment.Owner.Locked &&
+                if (m_appointment.Locked && m_appointment.Owner != null && !m_appointment.Owner.Locked &&
                     eventData.Locked == false && Database.Instance.IsOwnerOrContributor(m_appointment.Owner))
                 {
                     m_appointment.Locked = false; // calendar was changed to unlock item.
@@ -75,7 +75,7 @@ namespace Pribedex.Applications.Selmezo
                             SR.GetString("EVENT_IS_READ_ONLY_CAN_CHANGE_REMINDER");
                         isReadonly = true;
                     }
-                    else if (m_appointment.Locked || m_appointment.Owner.Locked)
+                    else if (m_appointment.Locked || (m_appointment.Owner != null && m_appointment.Owner.Locked))
                     {
                         isReadonly = true;
                         ultraToolbarsManager.Tools[TOOL_LOCK].SharedProps.Visible = false;

@@ -177,7 +177,7 @@ namespace Pribedex.Applications.Selmezo
                     // editor locked.
                     controlTextEditorDescription.Text = description;
                     // if locked then the descrption is not allowed to change
-                    if (m_appointment.Locked || m_appointment.Owner.Locked || m_locked)
+                    if (m_appointment.Locked || (m_appointment.Owner != null && m_appointment.Owner.Locked) || m_locked)
                     {
                         // Any one of three sources makes the editor read-only: the appointment,
                         // its calendar, or the form's own lock flag.
