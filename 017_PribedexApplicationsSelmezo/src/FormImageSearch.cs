@@ -92,7 +92,7 @@ namespace Pribedex.Applications.Selmezo
             m_webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
 
             // Select the first one
-            if( m_dates.Count > 0 )
+            if( m_dates != null && m_dates.Count > 0 )
             {
                 // The first chosen day's existing image URL is prefilled. Setting Text raises
                 // ValueChanged, which starts the download, and it also stops ProcessClipboard from
@@ -349,15 +349,16 @@ namespace Pribedex.Applications.Selmezo
                             // becomes the file name. For "a/b/pic.png" the name is "pic.png".
                             string filename = url.Substring(url.LastIndexOf('/') + 1);
 
-                            // The temp path is set before the busy check, so a later edit can
-                            // repoint it while an earlier download is still running.
-                            m_tempImageFileName = System.IO.Path.GetTempPath() + System.IO.Path.DirectorySeparatorChar + PathSanitizer.SanitizeFilename(filename, '_');
+                            // The temp path is set only when a download starts, so a later edit
+                            // cannot repoint it while an earlier download is still running.
 
                             // A download already in progress is not interrupted. A URL typed while
                             // it is busy starts no download, and the completion handler still
                             // loads whatever name m_tempImageFileName holds at that moment.
                             if (!m_webClient.IsBusy)
                             {
+                                m_tempImageFileName = System.IO.Path.GetTempPath() + System.IO.Path.DirectorySeparatorChar + PathSanitizer.SanitizeFilename(filename, '_');
+
                                 // The previous preview is disposed before the new download
                                 // replaces it.
                                 if (ultraPictureBoxPreview.Image != null)
