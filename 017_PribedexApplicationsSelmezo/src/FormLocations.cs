@@ -278,7 +278,7 @@ namespace Pribedex.Applications.Selmezo
                 if (e.SelectedItems.Count > 0)
                 {
                     // This name is what SelectedLocation returns when the dialog is used to pick a
-                    // location, so it always follows the latest non-empty selection event.
+                    // location, so it always follows the latest selection event.
                     m_selectedLocationName = ((UltraListViewItem)e.SelectedItems[0]).Text;
                     EventLocation location = m_locations.GetLocation(m_selectedLocationName);
                     this.ultraTextEditorName.Text = m_selectedLocationName;
@@ -307,6 +307,7 @@ namespace Pribedex.Applications.Selmezo
                 else
                 {
                     ultraButtonDelete.Enabled = false;
+                    m_selectedLocationName = "";
                     ultraLabelSelection.Text = "Selected location: (none)";
                 }
             }
