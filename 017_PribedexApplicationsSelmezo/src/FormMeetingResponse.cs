@@ -73,7 +73,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 if (owner.Name == calendarName)
                 {
-                    targetCalendar = owner;
+                    m_targetCalendar = owner;
                     break;
                 }
             }
@@ -83,6 +83,15 @@ namespace Pribedex.Applications.Selmezo
         }
         #endregion
         #region Methods
+        /// <summary>
+        /// Makes text from the file safe inside the labels' markup: the characters that the
+        /// markup reads are written as entities.
+        /// </summary>
+        private static string EscapeMarkup(string text)
+        {
+            return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
+        }
+
         private async System.Threading.Tasks.Task ImportMeeting(string filename, Infragistics.Win.UltraWinSchedule.UltraCalendarInfo calendarInfo, Infragistics.Win.UltraWinSchedule.Owner targetCalendar)
         {
             List<Infragistics.Win.UltraWinSchedule.Appointment> appointments = new List<Infragistics.Win.UltraWinSchedule.Appointment>();
@@ -118,9 +127,9 @@ namespace Pribedex.Applications.Selmezo
                     // address the result reads "Name <address>". With only an address the address
                     // is shown alone. Otherwise UNKNOWN is shown.
                     if (ed.MeetingRequest.OrganizerName.Length > 0 && ed.MeetingRequest.OrganizerEmail.Length > 0)
-                        ultraFormattedLinkLabelOrganizer.Value = "<span><a href=\"mailto:" + ed.MeetingRequest.OrganizerEmail + "\">" + ed.MeetingRequest.OrganizerName + " &lt;" + ed.MeetingRequest.OrganizerEmail + "&gt;</a></span>";
+                        ultraFormattedLinkLabelOrganizer.Value = "<span><a href=\"mailto:" + EscapeMarkup(ed.MeetingRequest.OrganizerEmail) + "\">" + EscapeMarkup(ed.MeetingRequest.OrganizerName) + " &lt;" + EscapeMarkup(ed.MeetingRequest.OrganizerEmail) + "&gt;</a></span>";
                     else if (ed.MeetingRequest.OrganizerEmail.Length > 0)
-                        ultraFormattedLinkLabelOrganizer.Value = "<span><a href=\"mailto:" + ed.MeetingRequest.OrganizerEmail + "\">" + ed.MeetingRequest.OrganizerEmail + "</a></span>";
+                        ultraFormattedLinkLabelOrganizer.Value = "<span><a href=\"mailto:" + EscapeMarkup(ed.MeetingRequest.OrganizerEmail) + "\">" + EscapeMarkup(ed.MeetingRequest.OrganizerEmail) + "</a></span>";
                     else
                         ultraFormattedLinkLabelOrganizer.Value = SR.GetString("UNKNOWN");
 
@@ -132,9 +141,9 @@ namespace Pribedex.Applications.Selmezo
                         // A known contact with a non-empty FileAs is shown by that name, followed
                         // by the address. Otherwise the bare address is shown.
                         if (cd != null && cd.FileAs.Length > 0)
-                            text += "<a href=\"mailto:" + email + "\">" + cd.FileAs + " &lt;" + email + "&gt;</a>; ";
+                            text += "<a href=\"mailto:" + EscapeMarkup(email) + "\">" + EscapeMarkup(cd.FileAs) + " &lt;" + EscapeMarkup(email) + "&gt;</a>; ";
                         else
-                            text += "<a href=\"mailto:" + email + "\">" + email + "</a>; ";
+                            text += "<a href=\"mailto:" + EscapeMarkup(email) + "\">" + EscapeMarkup(email) + "</a>; ";
                     }
                     // Each entry ends with "; ", so the last separator is cut off. With no
                     // addresses the text is only "<span>", the check fails, and the label gets
@@ -152,9 +161,9 @@ namespace Pribedex.Applications.Selmezo
                         {
                             ContactData cd = Utilities.MainForm.Contacts.GetContactFromEmailAddress(email);
                             if (cd != null && cd.FileAs.Length > 0)
-                                text += "<a href=\"mailto:" + email + "\">" + cd.FileAs + " &lt;" + email + "&gt;</a>; ";
+                                text += "<a href=\"mailto:" + EscapeMarkup(email) + "\">" + EscapeMarkup(cd.FileAs) + " &lt;" + EscapeMarkup(email) + "&gt;</a>; ";
                             else
-                                text += "<a href=\"mailto:" + email + "\">" + email + "</a>; ";
+                                text += "<a href=\"mailto:" + EscapeMarkup(email) + "\">" + EscapeMarkup(email) + "</a>; ";
                         }
                         if (text.EndsWith("; "))
                             text = text.Substring(0, text.Length - 2);
