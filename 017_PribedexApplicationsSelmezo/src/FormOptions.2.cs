@@ -510,11 +510,17 @@ namespace Pribedex.Applications.Selmezo
 		{
 			try
 			{
-				// The confirm box checks only that the two entries match. The length rule is
-				// enforced from the first box.
+				// The confirm box checks that the two entries match and, while protection is on,
+				// that the password meets the length rule.
 				if(ultraTextEditorDataPassword2.Text != ultraTextEditorDataPassword1.Text)
 				{
 					errorProvider.SetError(ultraTextEditorDataPassword2, SR.GetString("PASSWORDS_DONT_MATCH"));
+					ultraButtonOK.Enabled = false;
+				}
+				else if(ultraCheckEditorPassword.Checked && ultraTextEditorDataPassword1.Text.Length < 5)
+				{
+					errorProvider.SetError(ultraTextEditorDataPassword2, "");
+					errorProvider.SetError(ultraTextEditorDataPassword1, SR.GetString("PASSWORD_IS_TOO_SHORT"));
 					ultraButtonOK.Enabled = false;
 				}
 				else
