@@ -231,7 +231,7 @@ namespace Pribedex.Applications.Selmezo
                 // If the text does not parse, TryParse leaves testDate at DateTime.MinValue rather
                 // than Today. With that value the end-date check below never fires.
                 DateTime testDate = DateTime.Today;
-                DateTime.TryParse(ultraCalendarComboStartDate.Text, out testDate);
+                bool startParsed = DateTime.TryParse(ultraCalendarComboStartDate.Text, out testDate);
 
                 // Changing start date should move end date if not after start date.
                 if (m_endDate < testDate)
@@ -247,8 +247,11 @@ namespace Pribedex.Applications.Selmezo
 
                 // m_startDate and the saved setting change only when the text parses, so a
                 // half-typed date keeps the previous start.
-                if (DateTime.TryParse(ultraCalendarComboStartDate.Text, out m_startDate))
+                if (startParsed)
+                {
+                    m_startDate = testDate;
                     ProgramSettings.PrintStartDate = m_startDate;
+                }
 
                 // The guard is restored before UpdatePrintDocument, which may depend on other
                 // handlers running normally.
@@ -273,11 +276,11 @@ namespace Pribedex.Applications.Selmezo
                 m_processEvents = false;
 
                 DateTime testDate = DateTime.Today;
-                DateTime.TryParse(ultraCalendarComboEndDate.Text, out testDate);
+                bool endParsed = DateTime.TryParse(ultraCalendarComboEndDate.Text, out testDate);
 
                 // This mirrors the start-date handler. An end date earlier than the start pulls
                 // the start back to the end day.
-                if (m_startDate > testDate)
+                if (endParsed && m_startDate > testDate)
                 {
                     m_startDate = testDate;
                     ultraCalendarComboStartDate.Value = m_startDate;
@@ -287,9 +290,9 @@ namespace Pribedex.Applications.Selmezo
 
                 // The end date is stored as 23:59:59 of the chosen day, so the last day is
                 // included when the document range is compared.
-                if (DateTime.TryParse(ultraCalendarComboEndDate.Text, out m_endDate))
+                if (endParsed)
                 {
-                    m_endDate = m_endDate.Add(new TimeSpan(23, 59, 59));
+                    m_endDate = testDate.Add(new TimeSpan(23, 59, 59));
                     ProgramSettings.PrintEndDate = m_endDate;
                 }
 
