@@ -424,14 +424,20 @@ namespace Pribedex.Applications.Selmezo
                         undoEditPriority.Operation = SR.GetString("MODIFY_PRIORITY_APPEARANCE");
 
                         Utilities.UndoStack.BeginEdit(undoEditPriority);
-                        // The change is applied through the main form's collection and then saved,
-                        // all within one undo edit. Undo therefore reverts both the appearance
-                        // change and the save.
-                        m_mainForm.Priorities.ModifyPriorityAppearance(priority, Utilities.AppearanceSettingsFromAppearance(controlAppearanceProperties.Appearance));
-                        m_priorities.Save();
-                        Utilities.UndoStack.EndEdit();
+                        try
+                        {
+                            // The change is applied through the main form's collection and then saved,
+                            // all within one undo edit. Undo therefore reverts both the appearance
+                            // change and the save.
+                            m_mainForm.Priorities.ModifyPriorityAppearance(priority, Utilities.AppearanceSettingsFromAppearance(controlAppearanceProperties.Appearance));
+                            m_priorities.Save();
+                        }
+                        finally
+                        {
+                            Utilities.UndoStack.EndEdit();
 
-                        m_processEvents = true;
+                            m_processEvents = true;
+                        }
                     }
                 }
             }
