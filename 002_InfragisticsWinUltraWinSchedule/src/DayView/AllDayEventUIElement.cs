@@ -122,8 +122,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 							borderSides |= Border3DSide.Left;
 
 						DateTime endDate = dayView.VisibleDays[this.endDay].Date;
-						if (appt.EndDateTime.Date == endDate ||
-							(appt.EndDateTime == appt.EndDateTime.Date && appt.EndDateTime.AddDays(-1) == endDate))
+						if (appt.EndDateTime.Date == endDate || appt.EndDateTime == endDate.AddDays(1))
 							borderSides |= Border3DSide.Right;
 					}
 
