@@ -329,7 +329,7 @@ namespace Pribedex.Applications.Selmezo
                                     ultraListViewItem.Appearance = (Infragistics.Win.AppearanceBase)eventAppointment.Appearance.Clone();
                                     // The alpha values are reset so the cloned appointment colors
                                     // draw fully opaque in the list.
-                                    ultraListViewItem.Appearance.ForegroundAlpha = Infragistics.Win.Alpha.Transparent;
+                                    ultraListViewItem.Appearance.ForegroundAlpha = Infragistics.Win.Alpha.Opaque;
                                     ultraListViewItem.Appearance.BackColorAlpha = Infragistics.Win.Alpha.Default;
                                     ultraListViewItem.Appearance.AlphaLevel = 255;
                                     ultraListViewItem.Appearance.Image = imageListReminderTypes.Images[reminderType];
