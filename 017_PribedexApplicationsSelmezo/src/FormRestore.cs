@@ -205,6 +205,7 @@ namespace Pribedex.Applications.Selmezo
 					else
 					{
 						// Only CalendarInfo.bin, CalendarInfo1.backup and CalendarInfo2.backup are valid files to restore
+						string tempPath = null;
 						try
 						{
 							FileInfo fi = new FileInfo(filename);
@@ -226,9 +227,12 @@ namespace Pribedex.Applications.Selmezo
 									{
 										string source = fi.FullName;
 										// RestoreData looks for a file with this exact name in the
-										// folder, so the chosen backup is copied over it. Any
-										// existing CalendarInfo.bin in that folder is overwritten.
-										File.Copy(source, fi.DirectoryName + Path.DirectorySeparatorChar + "CalendarInfo.bin", true);
+										// folder, so the chosen backup is copied under that name into
+										// a temporary folder. The chosen folder is left untouched.
+										tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+										Directory.CreateDirectory(tempPath);
+										backupPath = tempPath;
+										File.Copy(source, tempPath + Path.DirectorySeparatorChar + "CalendarInfo.bin", true);
 									}
 
 									Cursor.Current = Cursors.WaitCursor;
@@ -265,6 +269,12 @@ namespace Pribedex.Applications.Selmezo
 						finally
 						{
 							Cursor.Current = Cursors.Default;
+							try
+							{
+								if (tempPath != null && Directory.Exists(tempPath))
+									Directory.Delete(tempPath, true);
+							}
+							catch { }
 						}
 					}
 				}
