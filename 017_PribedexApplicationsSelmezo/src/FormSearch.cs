@@ -222,7 +222,7 @@ namespace Pribedex.Applications.Selmezo
 														testEventCopy.Reminder != null  &&  testEventCopy.Reminder.Popup != null  &&  testEventCopy.Reminder.Popup.PicturePath.ToLower().Contains(upperSearch)  || 
 														testEventCopy.Reminder != null  &&  testEventCopy.Reminder.Popup != null  &&  testEventCopy.Reminder.Popup.URL.ToLower().Contains(upperSearch) ||
 														tAppt.Action != null  &&  tAppt.Action.Command.ToLower().Contains(upperSearch) ||
-														tAppt.Action.Parameters.ToLower().Contains(upperSearch))) 
+														tAppt.Action != null  &&  tAppt.Action.Parameters.ToLower().Contains(upperSearch))) 
 												{
 													appt = tAppt;
 												}
