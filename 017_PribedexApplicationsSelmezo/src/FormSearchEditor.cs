@@ -65,7 +65,7 @@ namespace Pribedex.Applications.Selmezo
     /// <summary>
     /// Constructor to be used when a text value should be preloaded into the search editor.
     /// </summary>
-    /// <param name="preloadedSearchText">The string of text to find. A search for it is started immediately.</param>
+    /// <param name="preloadedSearchText">The string of text to find. A search for it is started as soon as the dialog is shown.</param>
     public FormSearchEditor(string preloadedSearchText)
     {
       this.InitializeComponent();
@@ -74,8 +74,8 @@ namespace Pribedex.Applications.Selmezo
       // Preload the find text
       this.ultraComboEditorText.Text = preloadedSearchText;
 
-      // Immediately search for the next instance of the find string.
-      this.ultraButtonFindNext_Click(this, null);
+      // Search for the next instance of the find string as soon as the dialog is shown.
+      this.Shown += delegate { this.ultraButtonFindNext_Click(this, null); };
     }
 
 
@@ -184,17 +184,14 @@ namespace Pribedex.Applications.Selmezo
     /// <param name="e"></param>
     public void OnFindNextClicked(object sender, SpiceLogic.HtmlEditorControl.Domain.BOs.EditorEventArgs.SearchEventArg e)
     {
-      // If nobody is subscribed but an earlier subscriber was cached, that handler is reattached.
-      // Each successful raise refreshes the cache, so a handler lasts beyond the subscriber list
-      // it came from.
-      if (FindNextClicked == null && m_findNextHandler != null)
-      {
-        FindNextClicked = m_findNextHandler.Invoke;
-      }
+      // If nobody is subscribed, a handler assigned directly to m_findNextHandler is used instead.
       if (FindNextClicked != null)
       {
-        m_findNextHandler = FindNextClicked;
         FindNextClicked(sender, e);
+      }
+      else if (m_findNextHandler != null)
+      {
+        m_findNextHandler(sender, e);
       }
     }
 
