@@ -136,6 +136,27 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void EnterInTheSearchTextOnTheTasksTab_SearchesTheChosenTaskField()
+        {
+            WithMain(main =>
+            {
+                using (FormSearchPro search = new FormSearchPro(main, "Tasks"))
+                {
+                    search.Show();
+                    Application.DoEvents();
+                    UltraComboEditor field = Find<UltraComboEditor>(search, "ultraComboEditorFieldTasks");
+                    string title = field.Items[1].DataValue.ToString();
+                    field.Value = title;
+                    UltraComboEditor text = Find<UltraComboEditor>(search, "ultraComboEditorText");
+                    text.Text = "invoice";
+                    ListsTests.PressKey(text, new KeyEventArgs(Keys.Enter));
+                    Assert.Equal("invoice", search.SearchText);
+                    Assert.Equal(title, search.SearchField);
+                }
+            });
+        }
+
+        [Fact]
         public void SearchType_PicksTheListThatIsSearchedAndBroughtToTheFront()
         {
             WithMain(main =>
