@@ -74,6 +74,7 @@ namespace Pribedex.Applications.Selmezo
                 ultraLabelFile.Enabled = ultraOptionSetLanguage.CheckedIndex == 1;
                 ultraTextEditorFile.Enabled = ultraOptionSetLanguage.CheckedIndex == 1;
                 ultraButtonDownload.Enabled = ultraOptionSetLanguage.CheckedIndex == 1;
+                ultraButtonOK.Enabled = ultraOptionSetLanguage.CheckedIndex == 0 || (ultraTextEditorFile.Text.Length > 0 && System.IO.File.Exists(ultraTextEditorFile.Text));
             }
             catch (Exception ex)
             {

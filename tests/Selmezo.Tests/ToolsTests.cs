@@ -174,6 +174,30 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void SpellCheckerDictionary_EnglishCanBeConfirmedWhenTheStoredWordListIsGone()
+        {
+            TestLanguage.UseEnglish();
+            ProgramSettings.SetSettingsFile(Path.Combine(TempDir(), "ProgramSettings.xml"));
+            ProgramSettings.DictionaryFile = Path.Combine(TempDir(), "gone.dic");
+            try
+            {
+                using (FormSpellCheckerDictionary screen = new FormSpellCheckerDictionary())
+                {
+                    screen.Show();
+                    Control ok = Find(screen, "ultraButtonOK");
+                    Assert.False(ok.Enabled);
+                    // The user picks the built-in English dictionary instead.
+                    ((Infragistics.Win.UltraWinEditors.UltraOptionSet)Find(screen, "ultraOptionSetLanguage")).CheckedIndex = 0;
+                    Assert.True(ok.Enabled);
+                }
+            }
+            finally
+            {
+                ProgramSettings.DictionaryFile = "";
+            }
+        }
+
+        [Fact]
         public void SpellChecker_TheWordListChosenOnTheDictionaryScreenFlagsAWordNotInIt()
         {
             TestLanguage.UseEnglish();
