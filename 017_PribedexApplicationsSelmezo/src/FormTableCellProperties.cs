@@ -167,12 +167,9 @@ namespace Pribedex.Applications.Selmezo
                         case "Left": m_element.HorizontalAlign = "left"; borderCss += "TEXT-ALIGN: left; "; break;
                         case "Center": m_element.HorizontalAlign = "center"; borderCss += "TEXT-ALIGN: center; "; break;
                         case "Right": m_element.HorizontalAlign = "right"; borderCss += "TEXT-ALIGN: right; "; break;
-                        case "Justify": m_element.HorizontalAlign = "middle"; borderCss += "TEXT-ALIGN: middle; "; break;
+                        case "Justify": m_element.HorizontalAlign = "justify"; borderCss += "TEXT-ALIGN: justify; "; break;
                     }
                 }
-
-                if (borderCss.EndsWith("; "))
-                    borderCss = borderCss.Substring(0, borderCss.Length - 2);
 
                 //create style for vertical alignment
                 if (ultraComboEditorVerticalAlignment.Value != null)
@@ -252,7 +249,7 @@ namespace Pribedex.Applications.Selmezo
                     {
                         // Everything after the "border-right:" marker is taken and split on
                         // spaces.
-                        style = style.Substring(style.IndexOf("border-right:") + 14);
+                        style = style.Substring(style.IndexOf("border-right:") + 13);
                         string[] values = style.Split(new char[]{' '}, StringSplitOptions.RemoveEmptyEntries);
                         // At most three tokens are examined: colour, width and line style, in any
                         // order.
@@ -302,7 +299,7 @@ namespace Pribedex.Applications.Selmezo
                         ultraComboEditorHorizontalAlignment.Value = "Center";
                     else if (style.Contains("text-align:right") || style.Contains("text-align: right"))
                         ultraComboEditorHorizontalAlignment.Value = "Right";
-                    else if (style.Contains("text-align:middle") || style.Contains("text-align: middle"))
+                    else if (style.Contains("text-align:justify") || style.Contains("text-align: justify") || style.Contains("text-align:middle") || style.Contains("text-align: middle"))
                         ultraComboEditorHorizontalAlignment.Value = "Justify";
                     else
                         ultraComboEditorHorizontalAlignment.Value = "Default";

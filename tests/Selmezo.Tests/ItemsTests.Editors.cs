@@ -235,5 +235,22 @@ namespace Selmezo.Tests
                 Assert.Contains("Example", html.BodyHtml);
             });
         }
+
+        [Fact]
+        public void EventDescription_TheCellDialogKeepsTheBorderAndTheVerticalAlignmentApart()
+        {
+            WithDescription((editor, formatted, html) =>
+            {
+                string style = null;
+                WithDialog<FormTableCellProperties>(dialog =>
+                {
+                    Field<UltraNumericEditor>(dialog, "ultraNumericEditorBorderSize").Value = 1;
+                    Field<UltraComboEditor>(dialog, "ultraComboEditorVerticalAlignment").Value = "Top";
+                    style = dialog.Element.CSSStyle;
+                    dialog.DialogResult = DialogResult.OK;
+                }, () => Call(formatted, "contextMenuItem_cellProperties_Click", null, EventArgs.Empty), editor);
+                Assert.Contains("1px solid; VERTICAL-ALIGN: top", style);
+            });
+        }
     }
 }
