@@ -483,6 +483,10 @@ namespace Pribedex.Applications.Selmezo
                 {
                     controlEventActions.EndTime = dateTime;
                 }
+                if (m_initialized)
+                {
+                    m_dirtyFlag = true;
+                }
             }
             catch (Exception ex)
             {
