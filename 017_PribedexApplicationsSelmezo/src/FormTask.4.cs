@@ -44,6 +44,8 @@ namespace Pribedex.Applications.Selmezo
 
                         ultraLabelDue.Visible = true;
                         ultraComboEditorDue.Visible = true;
+                        controlCalendarComboDueDate.Visible = ultraComboEditorDue.Value.ToString() == "On date" || ultraComboEditorDue.Value.ToString() == "On date/time";
+                        controlTimePickerDropDownDueTime.Visible = ultraComboEditorDue.Value.ToString() == "On date/time";
 
                         ultraComboEditorEstimatedTimeToComplete.Visible = false;
 
@@ -64,6 +66,7 @@ namespace Pribedex.Applications.Selmezo
                         // handler writes "On date" back to the start combo only when the start is
                         // not "No start date", so the start and due kinds stay matched.
                         ultraComboEditorDue.Value = "On date";
+                        controlCalendarComboDueDate.Visible = true;
 
 
                         ultraComboEditorEstimatedTimeToComplete.Visible = false;
@@ -81,6 +84,8 @@ namespace Pribedex.Applications.Selmezo
                         ultraLabelDue.Visible = true;
                         ultraComboEditorDue.Visible = true;
                         ultraComboEditorDue.Value = "On date/time";
+                        controlCalendarComboDueDate.Visible = true;
+                        controlTimePickerDropDownDueTime.Visible = true;
 
 
                         ultraComboEditorEstimatedTimeToComplete.Visible = false;

@@ -349,6 +349,30 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void TaskEditor_TheDueDateShowsAgainWhenTheStartGoesBackFromAnotherTaskToADate()
+        {
+            WithTask((main, calendar, task) =>
+            {
+                using (FormTask editor = new FormTask(main, task, false))
+                {
+                    editor.Show();
+                    Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(editor, "ultraTabControl");
+                    tabs.SelectedTab = tabs.Tabs["START_DUE"];
+                    UltraComboEditor start = Field<UltraComboEditor>(editor, "ultraComboEditorStart");
+                    start.Value = "On date";
+                    // A preceding task is already linked, so no task picker opens.
+                    Field<UltraTextEditor>(editor, "ultraTextEditorPrecedingTask").Text = "Order tiles";
+                    start.Value = "When another task is completed";
+                    start.Value = "On date";
+                    Application.DoEvents();
+                    Assert.Equal("On date", Field<UltraComboEditor>(editor, "ultraComboEditorDue").Value);
+                    Assert.True(Field<UltraComboEditor>(editor, "ultraComboEditorDue").Visible);
+                    Assert.True(Field<ControlCalendarCombo>(editor, "controlCalendarComboDueDate").Visible);
+                }
+            });
+        }
+
+        [Fact]
         public void TaskEditor_LoadFromDefaultsTakesTheSavedTaskDefaults()
         {
             WithTask((main, calendar, task) =>
