@@ -355,7 +355,7 @@ namespace Pribedex.Applications.Selmezo
                             }
                             else
                             {
-                                ultraComboEditorStart.Value = "No start date";
+                                ultraComboEditorDue.Value = "No due date";
                                 // Reminders need a due date, so the Reminder tab is turned off and
                                 // its tooltip gives the reason.
                                 this.ultraTabControl.Tabs["REMINDER"].Enabled = false;
