@@ -23,6 +23,7 @@ namespace Pribedex.Applications.Selmezo
                 this.Activated -= new System.EventHandler(this.FormDesktopCalendarMini_Activated);
                 this.VisibleChanged -= new System.EventHandler(this.FormDesktopCalendarMini_VisibleChanged);
                 this.Move -= new System.EventHandler(this.FormDesktopCalendarMini_Move);
+                this.ultraMonthViewMulti.CalendarInfo.AfterActiveDayChanged -= new Infragistics.Win.UltraWinSchedule.AfterActiveDayChangedEventHandler(this.CalendarInfo_AfterActiveDayChanged);
             }
             catch
             {

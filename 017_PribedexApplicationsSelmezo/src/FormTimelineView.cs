@@ -570,6 +570,7 @@ namespace Pribedex.Applications.Selmezo
       try
       {
         this.ultraTimelineView.CalendarInfo.AfterSelectedAppointmentsChange -= new EventHandler(this.CalendarInfo_AfterSelectedAppointmentsChange);
+        this.ultraTimelineView.CalendarInfo.AfterActiveDayChanged -= new AfterActiveDayChangedEventHandler(this.CalendarInfo_AfterActiveDayChanged);
         this.ultraTimelineView.AppointmentEnteringEditMode -= new AppointmentEnteringEditModeHandler(this.ultraTimelineView_AppointmentEnteringEditMode);
         this.ultraTimelineView.AppointmentToolTipDisplaying -= new AppointmentToolTipDisplayingHandler(this.ultraTimelineView_AppointmentToolTipDisplaying);
         this.ultraTimelineView.AppointmentEditModeExited -= new AppointmentEditModeExitedHandler(this.ultraTimelineView_AppointmentEditModeExited);
