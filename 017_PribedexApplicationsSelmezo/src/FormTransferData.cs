@@ -224,10 +224,12 @@ namespace Pribedex.Applications.Selmezo {
 
         private void ultraTextEditorLocalDataLocation_ValueChanged(object sender, EventArgs e) {
             try {
-                // Text that does not name an existing folder is not validated. An existing folder
+                // Text that does not name an existing folder disables Transfer. An existing folder
                 // is checked without message boxes.
                 if( Directory.Exists( ultraTextEditorLocalDataLocation.Text )) {
                     ValidateSelectedFolder(ultraTextEditorLocalDataLocation.Text, false );
+                } else {
+                    ultraButtonTransfer.Enabled = false;
                 }
             }
             catch( Exception ex ) {
