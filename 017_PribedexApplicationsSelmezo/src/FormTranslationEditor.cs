@@ -471,12 +471,22 @@ namespace Pribedex.Applications.Selmezo
         bool done = false;
         int count = 0;
         string status = "";
+        int lastRowIndex = -1;
+
+        this.ultraGrid.ActiveCell = null;
 
         while( !done )
         {
           if( this.Replace(ref status) )
           {
             count++;
+
+            if( this.ultraGrid.ActiveCell.Row.Index < lastRowIndex )
+            {
+              done = true;
+            }
+
+            lastRowIndex = this.ultraGrid.ActiveCell.Row.Index;
           }
           else
           {
@@ -524,7 +534,6 @@ namespace Pribedex.Applications.Selmezo
     {
       try
       {
-        this.ultraGrid.PerformAction(UltraGridAction.Undo);
         string status = "";
         this.FindNext(ref status);
         m_findReplaceForm.Results = status;
@@ -598,7 +607,7 @@ namespace Pribedex.Applications.Selmezo
 
             startRow++;
 
-            if( startRow >= this.ultraGrid.Rows.Count )
+            if( startRow >= this.ultraGrid.Rows.Count && lastRow != this.ultraGrid.Rows.Count )
             {
               startRow = 0;
             }

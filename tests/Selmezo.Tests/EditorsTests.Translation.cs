@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -56,6 +57,51 @@ namespace Selmezo.Tests
                 finally
                 {
                     System.Diagnostics.Trace.Listeners.Remove(errors);
+                    Utilities.MainForm = previous;
+                    Utilities.LicenseUtil = licence;
+                    ErrorHandler.Silent = wasSilent;
+                }
+            }
+        }
+
+        [Fact]
+        public void TranslationEditor_ReplaceAllWithTextThatHoldsTheFoundTextReplacesEachPlaceOnce()
+        {
+            TestLanguage.UseEnglish();
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            FormMain previous = Utilities.MainForm;
+            LicenseUtil licence = Utilities.LicenseUtil;
+            if (licence == null)
+                Utilities.LicenseUtil = new LicenseUtil(1);
+            using (FormMain main = new FormMain())
+            {
+                Utilities.MainForm = main;
+                FormTranslationEditor editor = main.ShowTranslationEditor();
+                try
+                {
+                    UltraGrid grid = ControlsOf<UltraGrid>(editor).Single();
+                    UltraGridRow cancel = grid.Rows.Cast<UltraGridRow>().Single(r => (string)r.GetCellValue("Key") == "CANCEL");
+                    UltraGridRow help = grid.Rows.Cast<UltraGridRow>().Single(r => (string)r.GetCellValue("Key") == "HELP");
+                    cancel.Cells["Translation"].Value = "Budget";
+                    help.Cells["Translation"].Value = "Budget review";
+                    // Stops a Replace All that goes on past what the grid holds.
+                    int updates = 0;
+                    grid.AfterCellUpdate += delegate { if (++updates > 20) throw new InvalidOperationException("Replace All does not stop"); };
+
+                    ToolStripItemsOf(editor).First(item => item.Text.Replace("&", "") == "Find and Replace").PerformClick();
+                    FormTranslationSearchReplace find = Application.OpenForms.OfType<FormTranslationSearchReplace>().Single();
+                    find.FindText = "Budget";
+                    find.ReplaceWith = "Yearly Budget";
+                    EditorField<Infragistics.Win.Misc.UltraButton>(find, "ultraButtonReplaceAll").PerformClick();
+
+                    Assert.Equal("Found and replaced 2 instances of the specified text.", find.Results);
+                    Assert.Equal("Yearly Budget", cancel.GetCellValue("Translation"));
+                    Assert.Equal("Yearly Budget review", help.GetCellValue("Translation"));
+                }
+                finally
+                {
+                    editor.Dispose();
                     Utilities.MainForm = previous;
                     Utilities.LicenseUtil = licence;
                     ErrorHandler.Silent = wasSilent;
