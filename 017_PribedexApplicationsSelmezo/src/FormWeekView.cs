@@ -228,7 +228,7 @@ namespace Pribedex.Applications.Selmezo
                 string setting = ProgramSettings.TimeSlotIntervalWeekView.ToLower();
                 if (this.MdiParent is FormDesktopCalendar)
                 {
-                    setting = ProgramSettings.DesktopTimeSlotIntervalWeekView;
+                    setting = ProgramSettings.DesktopTimeSlotIntervalWeekView.ToLower();
                 }
 
                 switch (setting)
