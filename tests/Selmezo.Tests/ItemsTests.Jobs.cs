@@ -397,19 +397,40 @@ namespace Selmezo.Tests
                 using (FormTask editor = new FormTask(main, task, false))
                 {
                     editor.Show();
-                    UltraComboEditor combo = Field<UltraComboEditor>(editor, "ultraComboEditorCategories");
-                    string[] names = null;
-                    WithDialog<FormCategories>(dialog =>
-                    {
-                        ListViewItem[] items = Field<ListView>(dialog, "listViewCategories").Items.Cast<ListViewItem>().Where(i => i.Text.Length > 0 && i.Text != main.Categories.DefaultCategory.Name).Take(2).ToArray();
-                        foreach (ListViewItem item in items)
-                            item.Checked = true;
-                        names = items.Select(i => i.Text).ToArray();
-                        Field<Button>(dialog, "buttonClose").PerformClick();
-                    }, () => Call(editor, "ultraComboEditorCategories_EditorButtonClick", combo, null), editor);
-                    Assert.Equal(names, combo.CheckedItems.Select(i => i.DataValue.ToString()).ToArray());
+                    AssertCategoryButtonChecksEveryCategoryChosen(main, editor, editor);
                 }
             });
+        }
+
+        [Fact]
+        public void ContactEditor_CategoryButtonChecksEveryCategoryChosen()
+        {
+            WithMainForm(main =>
+            {
+                using (FormContactEditor editor = new FormContactEditor(main, main.Contacts, ContactList.CreateNewContact()))
+                {
+                    editor.Show();
+                    Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlContactEditor fields = Field<Pribedex.Applications.Selmezo.GUI_Layer.Controls.ControlContactEditor>(editor, "controlContactEditor");
+                    AssertCategoryButtonChecksEveryCategoryChosen(main, editor, fields);
+                }
+            });
+        }
+
+        // Checks two categories in the dialog that the categories combo's button opens, and expects
+        // both checked in the combo once the dialog closes.
+        private static void AssertCategoryButtonChecksEveryCategoryChosen(FormMain main, Form editor, object fields)
+        {
+            UltraComboEditor combo = Field<UltraComboEditor>(fields, "ultraComboEditorCategories");
+            string[] names = null;
+            WithDialog<FormCategories>(dialog =>
+            {
+                ListViewItem[] items = Field<ListView>(dialog, "listViewCategories").Items.Cast<ListViewItem>().Where(i => i.Text.Length > 0 && i.Text != main.Categories.DefaultCategory.Name).Take(2).ToArray();
+                foreach (ListViewItem item in items)
+                    item.Checked = true;
+                names = items.Select(i => i.Text).ToArray();
+                Field<Button>(dialog, "buttonClose").PerformClick();
+            }, () => Call(fields, "ultraComboEditorCategories_EditorButtonClick", combo, null), editor);
+            Assert.Equal(names, combo.CheckedItems.Select(i => i.DataValue.ToString()).ToArray());
         }
 
         [Fact]

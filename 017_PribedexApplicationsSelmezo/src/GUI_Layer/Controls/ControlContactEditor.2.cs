@@ -692,7 +692,7 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
 										{
 											item.CheckState = CheckState.Checked;
 										}
-										else
+										else if (!source.Any(s => s.Trim() == item.DataValue.ToString()))
 										{
 											item.CheckState = CheckState.Unchecked;
 										}
