@@ -27,8 +27,9 @@ namespace Selmezo.Tests
                     yield return inner;
         }
 
-        /// <summary>Runs a test on a contact editor for a new contact, shown over a new main window.</summary>
-        private static void WithContactEditor(Action<FormContactEditor> test)
+        /// <summary>Runs a test on a contact editor for a new contact, shown over a new main window;
+        /// <paramref name="fill"/> may give the contact data before the editor opens.</summary>
+        private static void WithContactEditor(Action<FormContactEditor> test, Action<ContactData> fill = null)
         {
             TestLanguage.UseEnglish();
             bool wasSilent = ErrorHandler.Silent;
@@ -39,7 +40,9 @@ namespace Selmezo.Tests
                 Utilities.MainForm = form;
                 try
                 {
-                    using (FormContactEditor editor = new FormContactEditor(form, form.Contacts, ContactList.CreateNewContact()))
+                    ContactData contact = ContactList.CreateNewContact();
+                    fill?.Invoke(contact);
+                    using (FormContactEditor editor = new FormContactEditor(form, form.Contacts, contact))
                     {
                         editor.Show();
                         Application.DoEvents();
@@ -141,6 +144,16 @@ namespace Selmezo.Tests
                 Assert.Equal("555-0100", phones.GetValue(0));
                 Assert.NotEqual("", phones.GetValueType(0));
             });
+        }
+
+        [Fact]
+        public void ContactEditor_ShowsAStoredAddressThatHasNoState()
+        {
+            WithContactEditor(editor =>
+            {
+                UltraGrid grid = ControlsOf<UltraGrid>(RepeatingData(editor, "controlContactRepeatingDataAddress")).Single();
+                Assert.Equal("1 Main St\r\nSpringfield  12345", grid.Rows[0].Cells["Value"].Text);
+            }, contact => contact.MailingAddresses.Add(new Pribedex.Applications.Selmezo.Data.AddressData { Type = "Home", Street = "1 Main St", City = "Springfield", StateProvince = null, ZIPPostalCode = "12345" }));
         }
 
         [Fact]

@@ -37,13 +37,12 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls {
             /// <summary>Initializes a new instance of this class from an address object.</summary>
             /// <param name="address">The address object from which to extract its data.</param>
             public AddressData(Data.AddressData address) {
-                // The address must not be null. Its values are copied as they are, including any
-                // nulls.
-                this.Street = address.Street;
-                this.City = address.City;
-                this.State = address.StateProvince;
-                this.ZipCode = address.ZIPPostalCode;
-                this.Country = address.CountryRegion;
+                // The address must not be null. Its null values are copied as empty strings.
+                this.Street = address.Street ?? "";
+                this.City = address.City ?? "";
+                this.State = address.StateProvince ?? "";
+                this.ZipCode = address.ZIPPostalCode ?? "";
+                this.Country = address.CountryRegion ?? "";
             }
             /// <summary>Implements serialization handling to serialize instances of this class. The context argument is ignored.</summary>
             /// <param name="info">Serialization information.</param>
@@ -93,8 +92,8 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls {
                 // print in typical mailing address format, if enough data is available
                 string result = string.Empty;
                 // All five fields must be non-null here, because Length is read on each one. The
-                // default constructor guarantees this, but the other two constructors copy values
-                // as they come.
+                // default and address constructors guarantee this, but the serialization constructor
+                // copies values as they come.
                 if (this.Street.Length > 0) { result += this.Street + "\r\n"; }
                 if (this.City.Length > 0) {
                     result += this.City;
