@@ -424,6 +424,9 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls {
 
             //--------------------
             //Setup Mobile Carrier List
+            while (ultraComboEditorMobileCarrier.Items.Count > 1) {
+                ultraComboEditorMobileCarrier.Items.RemoveAt(1);
+            }
             foreach (MobileCarrier carrier in m_mobileCarriers.Carriers) {
                 if (carrier != null) {
                     ultraComboEditorMobileCarrier.Items.Add(carrier, carrier.CarrierName);
