@@ -774,9 +774,10 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
                             {
                                 // Substring(7) removes the "Action-" prefix added in
                                 // AddActionButton. Example: "Action-Mobile" compares as "Mobile".
-                                // A tool is shown only when its type matches the row and the
+                                // A tool is shown only when its type matches the row (or it is
+                                // the "*" tool and the row type has no own button) and the
                                 // Action column is visible for that row.
-                                if (tool.Key.Substring(7) == rType && !ultraGrid.DisplayLayout.Bands[0].Columns[COL_KEY_ACTION].Hidden)
+                                if ((tool.Key.Substring(7) == rType || (tool.Key.Substring(7) == "*" && !m_actionButtonImages.ContainsKey(rType))) && !ultraGrid.DisplayLayout.Bands[0].Columns[COL_KEY_ACTION].Hidden)
                                 {
                                     tool.SharedProps.Visible = true;
                                 }
