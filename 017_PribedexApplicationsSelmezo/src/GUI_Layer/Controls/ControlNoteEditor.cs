@@ -128,7 +128,7 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
             try
             {
                 // The date picker is enabled only while the note is pinned.
-                this.ultraCalendarComboDate.Enabled = this.ultraCheckEditorPinToDate.Checked;
+                this.ultraCalendarComboDate.Enabled = this.ultraCheckEditorPinToDate.Checked && !this.ReadOnly;
                 if (m_initialized && Changed != null)
                 {
                     Changed(this, null);
