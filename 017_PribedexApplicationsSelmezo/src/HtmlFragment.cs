@@ -31,6 +31,7 @@ namespace Pribedex.Applications.Selmezo
         {
             int startHtml = 0, endHtml = 0;
             int startFragment = 0, endFragment = 0;
+            byte[] rawBytes = Encoding.UTF8.GetBytes(rawClipboardText);
 
             // The value is matched lazily up to the first CR or LF, so it never includes the line
             // break. Keys are lower-cased, so "StartHTML" and "StartHtml" count as the same key.
@@ -55,12 +56,12 @@ namespace Pribedex.Applications.Selmezo
                         break;
                     case "endhtml":
                         // The substring is cut as soon as EndHtml is read, so StartHtml has to
-                        // come first. The offsets are used as character indexes into
+                        // come first. The offsets are used as UTF-8 byte offsets into
                         // rawClipboardText.
                         if (startHtml == 0)
                             throw new FormatException("StartHTML must be declared before endHTML");
                         endHtml = int.Parse(value);
-                        m_fullText = rawClipboardText.Substring(startHtml, endHtml - startHtml);
+                        m_fullText = Encoding.UTF8.GetString(rawBytes, startHtml, endHtml - startHtml);
                         break;
                     case "startfragment":
                         if (startFragment != 0)
@@ -71,7 +72,7 @@ namespace Pribedex.Applications.Selmezo
                         if (startFragment == 0)
                             throw new FormatException("StartFragment must be declared before EndFragment");
                         endFragment = int.Parse(value);
-                        m_fragment = rawClipboardText.Substring(startFragment, endFragment - startFragment);
+                        m_fragment = Encoding.UTF8.GetString(rawBytes, startFragment, endFragment - startFragment);
                         break;
                     case "sourceurl":
                         // Throws UriFormatException when the value is not an absolute URI.
@@ -201,13 +202,13 @@ namespace Pribedex.Applications.Selmezo
             // each replacement has the same length. Without a source URL the header plus CRLF is
             // 97 characters, so StartHTML is 97. With a 50-character fragment that contains
             // "<html", StartFragment is 97 and both EndFragment and EndHTML are 147.
-            int numTagBytes = sb.Length;
+            int numTagBytes = Encoding.UTF8.GetByteCount(sb.ToString());
             sb.Append(pre);
-            int numPreBytes = sb.Length;
+            int numPreBytes = Encoding.UTF8.GetByteCount(sb.ToString());
             sb.Append(htmlFragment);
-            int numFragBytes = sb.Length;
+            int numFragBytes = Encoding.UTF8.GetByteCount(sb.ToString());
             sb.Append(post);
-            int numPostBytes = sb.Length;
+            int numPostBytes = Encoding.UTF8.GetByteCount(sb.ToString());
 
                      
             //StartHTML
@@ -254,18 +255,18 @@ namespace Pribedex.Applications.Selmezo
                 "</html>";
 
             // The header is appended without a line break, so without a source URL StartHTML is
-            // 95. The 32-character pre makes StartFragment 127. For an n-character fragment,
+            // 95. The 32-character pre makes StartFragment 127. For a fragment of n UTF-8 bytes,
             // EndFragment is 127+n and EndHTML is 159+n.
             sb.Append(header);
             if (sourceUrl != null) sb.AppendFormat("SourceURL:{0}", sourceUrl);
 
-            int numTagBytes = sb.Length;
+            int numTagBytes = Encoding.UTF8.GetByteCount(sb.ToString());
             sb.Append(pre);
-            int numPreBytes = sb.Length;
+            int numPreBytes = Encoding.UTF8.GetByteCount(sb.ToString());
             sb.Append(htmlFragment);
-            int numFragBytes = sb.Length;
+            int numFragBytes = Encoding.UTF8.GetByteCount(sb.ToString());
             sb.Append(post);
-            int numPostBytes = sb.Length;
+            int numPostBytes = Encoding.UTF8.GetByteCount(sb.ToString());
 
 
             //StartHTML

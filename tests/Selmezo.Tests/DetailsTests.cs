@@ -101,6 +101,31 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void Copy_PutsHtmlWhoseOffsetsCountUtf8Bytes()
+        {
+            WithMainForm(DetailsPaneModeType.SELECTION, form =>
+            {
+                Appointment appointment = form.CreateNewEvent(null);
+                appointment.Subject = "Lunch";
+                Utilities.GetEventData(appointment).Description = "Café au lait";
+                form.CalendarInfo.Appointments.Add(appointment);
+                try
+                {
+                    form.DetailsPane.CurrentObject = appointment;
+                    typeof(ControlDetails).GetMethod("Copy", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.DetailsPane, null);
+                    string html = Clipboard.GetText(TextDataFormat.Html);
+                    string endHtml = html.Split('\n').First(line => line.StartsWith("EndHTML:")).Substring(8).Trim();
+                    Assert.Contains("Café au lait", html);
+                    Assert.Equal(System.Text.Encoding.UTF8.GetByteCount(html), int.Parse(endHtml));
+                }
+                finally
+                {
+                    form.CalendarInfo.Appointments.Remove(appointment);
+                }
+            });
+        }
+
+        [Fact]
         public void TodayMode_KeepsTodaysItemsWhenAnotherDayIsActivated()
         {
             WithMainForm(DetailsPaneModeType.TODAY, form =>
