@@ -293,7 +293,7 @@ namespace Pribedex.Applications.Selmezo
 					    // Week view path: the same stacking rules apply, but no bar rectangles are
 					    // recorded and the day's items are not checked against them.
 					    WeekView.WeekAreaUIElement weekAreaElement = parent.GetAncestor(typeof(WeekView.WeekAreaUIElement)) as WeekView.WeekAreaUIElement;
-					    parent.GetAncestor(typeof(WeekView.DayUIElement));
+					    WeekView.DayUIElement weekDayElement = parent.GetAncestor(typeof(WeekView.DayUIElement)) as WeekView.DayUIElement;
 
 					    if (weekAreaElement != null)
 					    {
@@ -325,11 +325,11 @@ namespace Pribedex.Applications.Selmezo
 									    }
 									    parent.Rect = new Rectangle(parent.Rect.X, top, parent.Rect.Width, parent.Rect.Height);									    
 								    }
-                                    else if (sibling is WeekView.DayUIElement && dayElement != null)
+                                    else if (sibling is WeekView.DayUIElement && weekDayElement != null)
 								    {
 									    top = 0;
 
-									    foreach(UIElement uie in dayElement.ChildElements)
+									    foreach(UIElement uie in weekDayElement.ChildElements)
 									    {
 										    if(uie is MonthViewSingle.AppointmentUIElement)
 										    {
