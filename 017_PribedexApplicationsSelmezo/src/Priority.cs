@@ -135,7 +135,7 @@ namespace Pribedex.Applications.Selmezo
                 // one. Each ARGB integer is split into byte components; for example, the red
                 // 0xFFFF0000 gives A=255, R=255, G=0, B=0. The alpha of the font colour is not
                 // kept.
-                if (Utilities.AppearancesAreDifferent(value, Appearance))
+                if (ReferenceEquals(value, m_appearance) || Utilities.AppearancesAreDifferent(value, Appearance))
                 {
                     Color backColor1 = Color.FromArgb(value.BackColorArgb1);
                     Color backColor2 = Color.FromArgb(value.BackColorArgb2);
