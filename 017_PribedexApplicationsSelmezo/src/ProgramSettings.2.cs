@@ -904,12 +904,12 @@ namespace Pribedex.Applications.Selmezo
 
         public static bool DesktopDayViewGroupByCalendar
         {
-            get { return m_desktopDayViewGroupByDate; }
+            get { return m_desktopDayViewGroupByCalendar; }
             set
             {
-                if (m_desktopDayViewGroupByDate != value)
+                if (m_desktopDayViewGroupByCalendar != value)
                 {
-                    m_desktopDayViewGroupByDate = value;
+                    m_desktopDayViewGroupByCalendar = value;
                     IsDirty = true;
                 }
             }

@@ -163,5 +163,33 @@ namespace Selmezo.Tests
                 form.Dispose();
             }
         }
+
+        [Fact]
+        public void DesktopDayViewGroupedByDateFromItsSettingsGroupsByDate()
+        {
+            bool overlay = ProgramSettings.DesktopSingleOverlayInDayView, byDate = ProgramSettings.DesktopDayViewGroupByDate, byCalendar = ProgramSettings.DesktopDayViewGroupByCalendar;
+            ProgramSettings.DesktopSingleOverlayInDayView = false;
+            ProgramSettings.DesktopDayViewGroupByDate = false;
+            FormMain form = DesktopTests.NewMainForm();
+            try
+            {
+                form.ShowDesktopCalendar(false);
+                FormDesktopCalendar desktop = form.DesktopCalendar;
+                TestWait.Until(() => false, 1);
+
+                // Day > Settings > group by date.
+                ToolBase groupByDate = DesktopTests.Field<UltraToolbarsManager>(desktop, "ultraToolbarsManager").Tools["Day View Group By Date"];
+                typeof(ToolBase).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(groupByDate, null);
+                Assert.True(ProgramSettings.DesktopDayViewGroupByDate);
+                Assert.Equal(Infragistics.Win.UltraWinSchedule.DayViewGroupingStyle.OwnerWithinDate, DesktopTests.Field<FormDayView>(desktop, "m_formDayView").DayView.GroupingStyle);
+            }
+            finally
+            {
+                form.Dispose();
+                ProgramSettings.DesktopSingleOverlayInDayView = overlay;
+                ProgramSettings.DesktopDayViewGroupByDate = byDate;
+                ProgramSettings.DesktopDayViewGroupByCalendar = byCalendar;
+            }
+        }
     }
 }
