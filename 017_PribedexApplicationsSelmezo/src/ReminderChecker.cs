@@ -862,8 +862,13 @@ namespace Pribedex.Applications.Selmezo
 								m_nextReminderAppointmentId = "";
 							}
 
+							if (ProgramSettings.ReminderWakeFromSleep && cachedReminderAppointment != null && snoozeReminderTimeEnd.CompareTo(now) > 0)
+							{
+								cachedReminderTime = snoozeReminderTimeEnd;
+							}
+
 							// save next wakeup time.
-							if (cachedReminderTime.CompareTo(m_nextWakeupTime) != 0)
+							if (cachedReminderTime.CompareTo(m_nextWakeupTime) != 0 || m_wakeUp == null)
 							{
 								// With no wake time, the wake timer is disposed. Otherwise it is
 								// created on first use along with the power event handler, and

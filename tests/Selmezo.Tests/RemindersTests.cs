@@ -434,5 +434,35 @@ namespace Selmezo.Tests
                 }
             }
         }
+
+        [Fact]
+        public void WakeFromSleep_TheReminderCheckSetsTheWakeTimeToTheNextReminder()
+        {
+            bool wake = ProgramSettings.ReminderWakeFromSleep;
+            FieldInfo wakeUp = typeof(ReminderChecker).GetField("m_wakeUp", BindingFlags.NonPublic | BindingFlags.Static);
+            using (Setup setup = new Setup())
+            {
+                try
+                {
+                    ProgramSettings.ReminderWakeFromSleep = true;
+                    // The event starts in an hour, so its reminders are due in 45 minutes.
+                    setup.Event.StartDateTime = DateTime.Now.AddMinutes(60);
+                    CheckReminders();
+
+                    WakeUp armed = (WakeUp)wakeUp.GetValue(null);
+                    Assert.NotNull(armed);
+                    Assert.Equal(setup.Event.StartDateTime.AddMinutes(-15), armed.WakeUpTime);
+                }
+                finally
+                {
+                    ProgramSettings.ReminderWakeFromSleep = wake;
+                    if (wakeUp.GetValue(null) != null)
+                    {
+                        ((WakeUp)wakeUp.GetValue(null)).Dispose();
+                        wakeUp.SetValue(null, null);
+                    }
+                }
+            }
+        }
     }
 }
