@@ -218,14 +218,14 @@ namespace Pribedex.Applications.Selmezo
             {
                 if (m_repeats != value)
                 {
-                    m_repeats = value;
-
-                    // IsCompleted is set before this point would matter: because m_repeats is
-                    // already true, this call is ignored by the guard in the IsCompleted setter.
-                    if (m_repeats)
+                    // Completion is cleared while m_repeats is still false, so the guard in the
+                    // IsCompleted setter accepts the change.
+                    if (value)
                     {
                         IsCompleted = false;
                     }
+
+                    m_repeats = value;
 
                     // Turning repeating on also turns on the due date, since NextDueDate and
                     // IsOverdue both depend on m_dueDate.
@@ -1025,11 +1025,11 @@ namespace Pribedex.Applications.Selmezo
                                 // The existing list is cleared only after a full deserialize
                                 // succeeds, so a failed read never leaves the list half replaced.
                                 m_tasks.Clear();
-                                // Tasks loaded here get no DataChanged handler, so later edits to
-                                // them do not raise TaskChanged; the Tasks setter attaches one for
-                                // each task it receives.
+                                // Each loaded task gets this list's DataChanged handler, so later
+                                // edits to them raise TaskChanged here.
                                 foreach (Task task in taskList.Tasks)
                                 {
+                                    task.DataChanged += new EventHandler(task_DataChanged);
                                     m_tasks.Add( task);
                                 }
                             }
