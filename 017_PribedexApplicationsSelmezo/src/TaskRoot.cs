@@ -278,6 +278,7 @@ namespace Pribedex.Applications.Selmezo
     {
       if ( m_taskIdNodeMap.Count == 0 )
       {
+        this.Children.Clear();
         foreach (Appointment app in Utilities.MainForm.CalendarInfo.Appointments)
         {
           if(app != null && app.Tag is SerializableTaskData && !app.IsRemoved)
