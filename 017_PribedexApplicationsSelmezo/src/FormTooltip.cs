@@ -311,10 +311,12 @@ namespace Pribedex.Applications.Selmezo
                 }
                 else
                 {
-                    // Handlers are attached on every completed load. The Navigating handler
-                    // removes them before the next document replaces this one.
+                    // Handlers are attached on every completed load, and any left from an earlier
+                    // call for the same document are removed first, so each link has one. The
+                    // Navigating handler removes them before the next document replaces this one.
                     foreach (HtmlElement o in webBrowser.Document.Links)
                     {
+                        o.Click -= new HtmlElementEventHandler(link_Click);
                         o.Click += new HtmlElementEventHandler(link_Click);
                     }
 
