@@ -603,8 +603,8 @@ namespace Pribedex.Applications.Selmezo
 
         /// <summary>
         /// Handles keys in the shared text combo; this is the only KeyDown handler wired to it.
-        /// Enter sets OK before running the active tab's search and closing. Escape hides the form
-        /// rather than closing it.
+        /// Enter sets OK before clicking the active tab's Find button (AcceptButton, which follows the
+        /// tab) and closing. Escape hides the form rather than closing it.
         /// </summary>
         private void ultraComboEditorTextEvents_KeyDown(object sender, KeyEventArgs e)
         {
@@ -614,21 +614,7 @@ namespace Pribedex.Applications.Selmezo
                 if (e.KeyCode == Keys.Enter)
                 {
                     this.DialogResult = DialogResult.OK;
-                    switch (SearchType)
-                    {
-                        case "Tasks":
-                            ultraButtonFindNextTasks_Click(this, null);
-                            break;
-                        case "Notes":
-                            ultraButtonFindNotes_Click(this, null);
-                            break;
-                        case "Contacts":
-                            ultraButtonFindContacts_Click(this, null);
-                            break;
-                        default:
-                            ultraButtonFindNextEvents_Click(this, null);
-                            break;
-                    }
+                    this.AcceptButton.PerformClick();
                     this.Close();
                 }
                 else if (e.KeyCode == Keys.F1)
