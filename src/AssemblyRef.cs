@@ -16,10 +16,10 @@ internal class AssemblyRef
     /// Shared by the name constants below, so a change here renames both the assembly and the
     /// product.
     /// </summary>
-    private const string AssemblyPrefix = "Pelvalio"; // 100%
+    private const string AssemblyPrefix = "Infragistics"; // 100%
 
     /// <summary>
-    /// Gives "Pelvalio.Win.UltraWinCalcManager.v10.1.FormulaBuilder".
+    /// Gives "Infragistics.Win.UltraWinCalcManager.v10.1.FormulaBuilder".
     /// </summary>
     internal const string AssemblyName = AssemblyPrefix + ".Win.UltraWinCalcManager.v10.1.FormulaBuilder"; // 100%
 

@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinGauge
 {
     internal class AssemblyRef
     {
-        internal const string AssemblyPrefix = "Pelvalio";
+        internal const string AssemblyPrefix = "Infragistics";
         private const string AssemblyVersionString = "Version=10.1.20101.1008, Culture=neutral";
         internal const string AssemblyProductString = AssemblyPrefix + ".Win.UltraWinGauge.v10.1";
 

@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </remarks>
 	[ ToolboxBitmap( typeof( UltraCalendarInfo ), "ToolboxBitmaps.CLR2.UltraDayView.bmp" )]
 	[ LocalizedDescription("LD_UltraDayView") ]
-	[Designer("Infragistics.Win.UltraWinSchedule.UltraDayViewDesigner, Pelvalio.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral" )]
+	[Designer("Infragistics.Win.UltraWinSchedule.UltraDayViewDesigner, Infragistics.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral" )]
 	[ DefaultProperty("TimeSlotInterval") ]
 	[ DefaultEvent("BeforeTimeSlotSelectionChanged") ]
     public partial class UltraDayView : ControlWithActivityBase, IUltraLicensedComponent, ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner, IValidatorClient

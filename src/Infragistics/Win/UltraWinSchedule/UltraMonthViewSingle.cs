@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <seealso cref="Year.Weeks"/>
 	/// <seealso cref="WeekOfYearHeaderStyle"/>
 	[System.Drawing.ToolboxBitmap(typeof(Infragistics.Win.UltraWinSchedule.UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraMonthViewSingle.bmp")]
-	[Designer( "Infragistics.Win.UltraWinSchedule.UltraMonthViewSingleDesigner, Pelvalio.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral" )]				
+	[Designer( "Infragistics.Win.UltraWinSchedule.UltraMonthViewSingleDesigner, Infragistics.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral" )]				
 	[DefaultProperty("Name")]
 	[DefaultEvent("Click")]
 	[LocalizedDescription("LD_UltraMonthViewSingle")]

@@ -1025,7 +1025,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// is set to <b>FitToColumnWidth</b>.
 		/// </summary>
 		[ TypeConverter( typeof( Infragistics.Win.UltraWinSchedule.TimelineView.Design.DateTimeIntervalTypeConverter ) ) ]
-		[ Editor( "Infragistics.Win.UltraWinSchedule.TimelineView.Design.PrimaryIntervalUITypeEditor, Pelvalio.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral", typeof( UITypeEditor ) ) ]
+		[ Editor( "Infragistics.Win.UltraWinSchedule.TimelineView.Design.PrimaryIntervalUITypeEditor, Infragistics.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral", typeof( UITypeEditor ) ) ]
 		[ LocalizedDescription("LD_UltraTimelineView_PrimaryInterval") ]
 		[ LocalizedCategory("LC_DateTimeInterval") ]
 		[ DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]

@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// A control that displays activities graphically on a timeline.
 	/// </summary>
 	[ToolboxBitmap(typeof(UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraTimeLineView.bmp")]
-	[Designer("Infragistics.Win.UltraWinSchedule.TimelineView.Design.UltraTimelineViewDesigner, Pelvalio.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral")]
+	[Designer("Infragistics.Win.UltraWinSchedule.TimelineView.Design.UltraTimelineViewDesigner, Infragistics.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral")]
 	[DefaultProperty("TimeSlotInterval")]
 	[DefaultEvent("SelectedDateTimeRangeChanging")]
 	[Infragistics.Shared.LocalizedDescriptionAttribute("LD_UltraTimelineView")]
@@ -658,7 +658,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
         [LocalizedDescription("LD_UltraTimelineView_AdditionalIntervals")]
         [LocalizedCategory("LC_DateTimeInterval")]
-        [Editor( "Infragistics.Win.UltraWinSchedule.TimelineView.Design.AdditionalIntervalsUITypeEditor, Pelvalio.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral", typeof( System.Drawing.Design.UITypeEditor ) )]
+        [Editor( "Infragistics.Win.UltraWinSchedule.TimelineView.Design.AdditionalIntervalsUITypeEditor, Infragistics.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral", typeof( System.Drawing.Design.UITypeEditor ) )]
         [TypeConverter( typeof( Infragistics.Win.UltraWinSchedule.TimelineView.Design.AdditionalIntervalsTypeConverter ) )]
 		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
 		public DateTimeIntervalsCollection AdditionalIntervals

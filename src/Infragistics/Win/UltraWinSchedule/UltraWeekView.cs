@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// Displays a calendar control in the Schedule Component which can be bound to an UltraCalendarInfo (DataMember is not supported) component or to some other node.
 	/// </summary>
     [ToolboxBitmap(typeof(Infragistics.Win.UltraWinSchedule.UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraWeekView.bmp")]
-    [Designer("Infragistics.Win.UltraWinSchedule.UltraWeekViewDesigner, Pelvalio.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral")]
+    [Designer("Infragistics.Win.UltraWinSchedule.UltraWeekViewDesigner, Infragistics.Win.v10.1.Design, Version=10.1.20101.1008, Culture=neutral")]
     [DefaultProperty("Name")]
     [DefaultEvent("Click")]
 	[LocalizedDescription("LD_UltraWeekView")]

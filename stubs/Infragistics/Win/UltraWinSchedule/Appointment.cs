@@ -782,7 +782,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			sb.Append( "BEGIN:VCALENDAR\r\n" );
 			sb.Append( "VERSION:2.0\r\n" );
-			sb.Append( "PRODID:-//Pelvalio//UltraWinSchedule//EN\r\n" );
+			sb.Append( "PRODID:-//Infragistics//UltraWinSchedule//EN\r\n" );
 		}
 
 		internal static void AppendICalendarFooter( System.Text.StringBuilder sb )

@@ -33,7 +33,7 @@ namespace Infragistics.Win.UltraWinTree.Serialization
 				{
 					// If reading the loaded assembly's name throws, this fixed name is used
 					// instead.
-					assemblyName = "Pelvalio.Win.UltraWinTree.v10.1";
+					assemblyName = "Infragistics.Win.UltraWinTree.v10.1";
 				}
 
                 result = Type.GetType( string.Format( "{0}, {1}",
