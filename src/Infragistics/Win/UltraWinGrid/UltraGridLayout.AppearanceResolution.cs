@@ -76,7 +76,6 @@ namespace Infragistics.Win.UltraWinGrid
 					return;
 				}
 
-				// SSP 2/18/03 UWG2003
 				// Added support for the row appearance to affect the cell appearance.
 				// 
 				if ( typeof( UltraGridCell ) == context.ObjectType )
@@ -200,7 +199,6 @@ namespace Infragistics.Win.UltraWinGrid
 				context2.UnresolvedProps &= ~( AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundOrigin );
 				context2UnresolvedProps |= AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundOrigin;
 
-				// SSP 7/21/03 UWG2557
 				// Cell element resolves additional appearance properties than header element and row shouldn't be resolving
 				// the additional properties that the cell resolves because the cell will be attempting the resolve them.
 				// 
@@ -350,7 +348,6 @@ namespace Infragistics.Win.UltraWinGrid
 					}
 					else
 					{
-						// SSP 7/24/02 UWG1512
 						// Changed the background color from SystemColors.Window to Control.
 						// We have no official color scheme in control. Microsoft's guidelines
 						// is Control color however most Microsoft's own controls and Infragistic's
@@ -514,7 +511,6 @@ namespace Infragistics.Win.UltraWinGrid
 				? !appData.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) 
 				: false;
 
-			// SSP 11/20/03 UWG2292 ControlForeColor
 			// Added a new ForeColor substitution for forecolor on container controls (AppearanceBase contains
 			// a new color property ControlForeColor among others).
 			// 
@@ -555,7 +551,6 @@ namespace Infragistics.Win.UltraWinGrid
 			// If at this point the fore color is still NOT a color then we should set what 
 			// ever the preference is which is left up to the caller to decide.
 			//
-			// SSP 8/30/02 UWG990
 			// Draw blank area with the area's forecolor instead of always drawing it with black color.
 			//
 			if ( doesAppearanceHasProperty_ForeColor && !preferenceFore.IsEmpty )

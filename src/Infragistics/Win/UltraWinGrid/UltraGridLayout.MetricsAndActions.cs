@@ -234,7 +234,7 @@ namespace Infragistics.Win.UltraWinGrid
             return GetUIElement(verify, false);
         }
 
-        // UWG1992 Specified print templates that use GetUIElement(false) can crash VS.
+        // Specified print templates that use GetUIElement(false) can crash VS.
         //
         internal void EnsureUIElementRectInitialized()
         {

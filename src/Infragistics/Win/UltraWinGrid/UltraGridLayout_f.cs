@@ -278,9 +278,9 @@ namespace Infragistics.Win.UltraWinGrid
 			this.scrollBounds = source.scrollBounds;
 			this.loadStyle = source.loadStyle;
 			this.columnChooserEnabled = source.columnChooserEnabled;
-			this.clipboardCellDelimiter = source.clipboardCellDelimiter;		// MRS 4/21/06 BR11247
-			this.clipboardCellSeparator = source.clipboardCellSeparator;		// MRS 4/21/06 BR11247
-			this.clipboardRowSeparator = source.clipboardRowSeparator;			// MRS 4/21/06 BR11247
+			this.clipboardCellDelimiter = source.clipboardCellDelimiter;
+			this.clipboardCellSeparator = source.clipboardCellSeparator;
+			this.clipboardRowSeparator = source.clipboardRowSeparator;
 
 			// The target's empty-row settings are either replaced or reset, so none of its own
 			// values survive the copy.
@@ -364,8 +364,6 @@ namespace Infragistics.Win.UltraWinGrid
 			//Clone the Override
 			if ( 0 != ( propertyCategories & PropertyCategories.Override ) )
 			{
-                // SSP 8/27/08 BR35553
-                // 
                 if ( source.OverrideOwner != null )
                 {
                     // JAS v5.2 Office2007 Color Scheme Support 4/28/05 and 11/3/05
@@ -400,7 +398,6 @@ namespace Infragistics.Win.UltraWinGrid
 					//
 					this.Bands.DirtyBandOrder( );
 
-					// MBS 8/31/06 - BR15330
 					this.Bands.DirtyEditStyle();
 
 					// Column metrics are dirtied only for display, print and export layouts.
@@ -604,7 +601,6 @@ namespace Infragistics.Win.UltraWinGrid
 		/// </summary>
 		internal void ClearMainUIElement( )
 		{
-			// SSP 2/9/04 UWG2835
 			// Release all the row references in the colScrollRegions and rowScrollRegions.
 			// Otherwise rows that were added to grid and discarded will never be garbage
 			// collected.
@@ -646,7 +642,6 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( null != ultraGrid && ultraGrid.HasSelectedBeenAllocated )
 				ultraGrid.Selected.ClearAllSelected( );
 
-			// SSP 11/12/01 UWG667
 			// Dispose the cached editors in clear main ui elemtn too.
 			//
 			this.DisposeCachedEditors( );
@@ -750,8 +745,6 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         private void ReInitializeScrollBarLook()
         {
-            // JAS 11/3/04 - UWG3146
-            //
             if (null != this.colScrollRegions)
             {
                foreach ( ColScrollRegion csr in this.ColScrollRegions )
@@ -1158,11 +1151,9 @@ namespace Infragistics.Win.UltraWinGrid
 					UltraGridColumn column = activeCell.Column;
 					FilterOperandStyle operandStyle = column.FilterOperandStyleResolved;
 					
-					// SSP 11/21/03 UWG2764 - Filter Row
 					// Load the filter dropdown before we send out the BeforeRowFilterDropDown event if
 					// the value list is empty so the user can add more items to it if he or she wishes
 					// to.
-					// JAS BR08247 9/30/05
 					// Combo and DropDownList drop downs can now be switched out if a FilterUIProvider
 					// has been set. The SortedList and MultiSelectList are not as easily switched
 					// so if they are the drop down, we need to keep them.
@@ -1174,7 +1165,6 @@ namespace Infragistics.Win.UltraWinGrid
 						&& filterDropDown.ValueListItems.Count <= 0 
 						)
 					{
-						// JAS BR08247 9/30/05
 						// This sort of backwards logic is pretty ugly but bottom line is that if a FUIP is set
 						// we need to load the drop down on the fly or else we end up getting a blank drop down
 						// because the FUIP set it a value in from the OperatorDropDownItemsQuerying.
