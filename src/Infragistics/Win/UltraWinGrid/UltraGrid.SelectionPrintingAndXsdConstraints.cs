@@ -836,12 +836,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 			if ( xsdValueConstraint.HasDefaultValue && 0 != ( XsdConstraintFlags.DefaultValue & constraintFlags ) )
 			{
-				object notsure = Infragistics.Win.ValueConstraint.ValueToDataValue( 
+				object defaultValue = Infragistics.Win.ValueConstraint.ValueToDataValue( 
 					xsdValueConstraint.DefaultValue, column.DataType, null, null );
 
-				if ( null != notsure )
+				if ( null != defaultValue )
 				{
-					column.DefaultCellValue = notsure;
+					column.DefaultCellValue = defaultValue;
 					column.XsdSuppliedConstraints |= XsdConstraintFlags.DefaultValue;
 				}
 			}
@@ -856,19 +856,19 @@ namespace Infragistics.Win.UltraWinGrid
 
 			if ( vc.HasFixedValue && 0 != ( XsdConstraintFlags.FixedValue & constraintFlags ) )
 			{
-				object notsure = Infragistics.Win.ValueConstraint.ValueToDataValue( 
+				object fixedValue = Infragistics.Win.ValueConstraint.ValueToDataValue( 
 					vc.FixedValue, column.DataType, null, null );
 
-				if ( null != notsure )
+				if ( null != fixedValue )
 				{
-					column.DefaultCellValue = notsure;
+					column.DefaultCellValue = fixedValue;
 					column.XsdSuppliedConstraints |= XsdConstraintFlags.FixedValue;
 
 					// Set the constraints fixed value as well. Even if another value got into the cells
 					// while using databinding and such, FixupData call on the ValueConstraint object 
 					// in the UltraGridColumn will fix it.
 					//
-					column.Constraint.FixedValue = notsure;
+					column.Constraint.FixedValue = fixedValue;
 				}
 			}
 
