@@ -153,11 +153,11 @@ namespace Infragistics.Documents.Report.QuickTable
 
         public override MeasureResult Measure( Composition composition, IGraphics graphics, MeasureMode mode )
         {
-            Composition orphe = null;
+            Composition frame = null;
             Composition heading = null;
             Composition footing = null;
             Composition pause = null;
-            Composition falindone = null;
+            Composition body = null;
 
             // Each case sets _state and then either breaks so the loop runs the next state, or
             // returns a result. _state persists between calls, which lets a BreakBefore or
@@ -251,39 +251,39 @@ namespace Infragistics.Documents.Report.QuickTable
                     }
                     case MeasureState.Create:
                     {
-                        orphe = new Composition();
-                        orphe.Parent = composition;
+                        frame = new Composition();
+                        frame.Parent = composition;
                         if( this._margins != null )
                         {
-                            orphe.Left = composition.Scene.Left + this._margins.Left;
-                            orphe.Top = composition.Scene.Top + composition.ActiveHeight + this._margins.Top;
+                            frame.Left = composition.Scene.Left + this._margins.Left;
+                            frame.Top = composition.Scene.Top + composition.ActiveHeight + this._margins.Top;
                             // The body width comes from GetBounds. It is therefore fixed by the
                             // column widths and does not depend on the width of the parent.
-                            orphe.Width = this.GetBounds( composition, graphics ).Max - this._margins.Left - this._margins.Right;
-                            orphe.Height = composition.ResidualHeight - this._margins.Top - this._margins.Bottom;
+                            frame.Width = this.GetBounds( composition, graphics ).Max - this._margins.Left - this._margins.Right;
+                            frame.Height = composition.ResidualHeight - this._margins.Top - this._margins.Bottom;
                         }
                         else
                         {
-                            orphe.Left = composition.Scene.Left;
-                            orphe.Top = composition.Scene.Top + composition.ActiveHeight;
-                            orphe.Width = this.GetBounds( composition, graphics ).Max;
-                            orphe.Height = composition.ResidualHeight;
+                            frame.Left = composition.Scene.Left;
+                            frame.Top = composition.Scene.Top + composition.ActiveHeight;
+                            frame.Width = this.GetBounds( composition, graphics ).Max;
+                            frame.Height = composition.ResidualHeight;
                         }
-                        orphe.Borders = this.BordersResolved;
-                        orphe.Margins = this._margins;
-                        orphe.Paddings = this._paddings;
-                        orphe.Background = this._background;
-                        orphe.ResetScene();
+                        frame.Borders = this.BordersResolved;
+                        frame.Margins = this._margins;
+                        frame.Paddings = this._paddings;
+                        frame.Background = this._background;
+                        frame.ResetScene();
                         
-                        // falindone holds the rows. Its height starts as the whole scene, and the
+                        // body holds the rows. Its height starts as the whole scene, and the
                         // height of the header, the footer and the divider is taken off below, so
                         // rows are measured only against the space that remains.
-                        falindone = new Composition();
-                        falindone.Parent = orphe;
-                        falindone.Left = orphe.Scene.Left;
-                        falindone.Top = orphe.Scene.Top;
-                        falindone.Width = orphe.Scene.Width;
-                        falindone.Height = orphe.Scene.Height;
+                        body = new Composition();
+                        body.Parent = frame;
+                        body.Left = frame.Scene.Left;
+                        body.Top = frame.Scene.Top;
+                        body.Width = frame.Scene.Width;
+                        body.Height = frame.Scene.Height;
                         
                         if( mode == MeasureMode.Normal )
                         {
@@ -294,24 +294,24 @@ namespace Infragistics.Documents.Report.QuickTable
                             this._state = MeasureState.Flush;
                         }
                         // Header, footer and divider are measured in Fake compositions with
-                        // MasterFlush only to obtain their heights. They are attached to orphe
+                        // MasterFlush only to obtain their heights. They are attached to frame
                         // later, and only if a body is emitted.
                         if( this._header.Cells.Count > 0 )
                         {
                             if( this._header.Repeat || this._bodyCounter == 0 )
                             {
                                 heading = new Composition();
-                                heading.Parent = orphe;
+                                heading.Parent = frame;
                                 heading.Fake = true;
-                                heading.Left = orphe.Scene.Left;
-                                heading.Top = orphe.Scene.Top;
-                                heading.Width = orphe.Scene.Width;
-                                heading.Height = orphe.Scene.Height;
+                                heading.Left = frame.Scene.Left;
+                                heading.Top = frame.Scene.Top;
+                                heading.Width = frame.Scene.Width;
+                                heading.Height = frame.Scene.Height;
                                 heading.ResetScene();
                                 this._header.Reset();
                                 this._header.Measure( heading, graphics, MeasureMode.MasterFlush );
                                 heading.Height = this._header.ActiveHeight;
-                                falindone.Height -= heading.Height;
+                                body.Height -= heading.Height;
                             }
                         }
                         if( this._footer.Cells.Count > 0 )
@@ -321,17 +321,17 @@ namespace Infragistics.Documents.Report.QuickTable
                             if( this._footer.Repeat || this._state == MeasureState.Flush )
                             {
                                 footing = new Composition();
-                                footing.Parent = orphe;
+                                footing.Parent = frame;
                                 footing.Fake = true;
-                                footing.Left = orphe.Scene.Left;
-                                footing.Top = orphe.Scene.Top;
-                                footing.Width = orphe.Scene.Width;
-                                footing.Height = orphe.Scene.Height;
+                                footing.Left = frame.Scene.Left;
+                                footing.Top = frame.Scene.Top;
+                                footing.Width = frame.Scene.Width;
+                                footing.Height = frame.Scene.Height;
                                 footing.ResetScene();
                                 this._footer.Reset();
                                 this._footer.Measure( footing, graphics, MeasureMode.MasterFlush );
                                 footing.Height = this._footer.ActiveHeight;
-                                falindone.Height -= footing.Height;
+                                body.Height -= footing.Height;
                             }
                         }
                         if( this._divider.Cells.Count > 0 )
@@ -341,21 +341,21 @@ namespace Infragistics.Documents.Report.QuickTable
                             if( this._state == MeasureState.Layout )
                             {
                                 pause = new Composition();
-                                pause.Parent = orphe;
+                                pause.Parent = frame;
                                 pause.Fake = true;
-                                pause.Left = orphe.Scene.Left;
-                                pause.Top = orphe.Scene.Top;
-                                pause.Width = orphe.Scene.Width;
-                                pause.Height = orphe.Scene.Height;
+                                pause.Left = frame.Scene.Left;
+                                pause.Top = frame.Scene.Top;
+                                pause.Width = frame.Scene.Width;
+                                pause.Height = frame.Scene.Height;
                                 pause.ResetScene();
                                 this._divider.Reset();
                                 this._divider.Measure( pause, graphics, MeasureMode.MasterFlush );
                                 pause.Height = this._divider.ActiveHeight;
-                                falindone.Height -= pause.Height;
+                                body.Height -= pause.Height;
                             }
                         }
 
-                        falindone.ResetScene();
+                        body.ResetScene();
                         break;
                     }
                     case MeasureState.Layout:
@@ -378,30 +378,30 @@ namespace Infragistics.Documents.Report.QuickTable
                                 if( position == count - 1 && this._footer.Cells.Count > 0 && !this._footer.Repeat )
                                 {
                                     footing = new Composition();
-                                    footing.Parent = orphe;
+                                    footing.Parent = frame;
                                     footing.Fake = true;
-                                    footing.Left = orphe.Scene.Left;
-                                    footing.Top = orphe.Scene.Top;
-                                    footing.Width = orphe.Scene.Width;
-                                    footing.Height = orphe.Scene.Height;
+                                    footing.Left = frame.Scene.Left;
+                                    footing.Top = frame.Scene.Top;
+                                    footing.Width = frame.Scene.Width;
+                                    footing.Height = frame.Scene.Height;
                                     footing.ResetScene();
                                     this._footer.Reset();
                                     this._footer.Measure( footing, graphics, MeasureMode.MasterFlush );
                                     footing.Height = this._footer.ActiveHeight;
-                                    falindone.Height -= footing.Height;
-                                    falindone.Scene.Height -= footing.Height;
-                                    if( falindone.Height < 0f )
+                                    body.Height -= footing.Height;
+                                    body.Scene.Height -= footing.Height;
+                                    if( body.Height < 0f )
                                     {
-                                        falindone.Height = 0f;
+                                        body.Height = 0f;
                                     }
-                                    if (falindone.Scene.Height < 0f) 
+                                    if (body.Scene.Height < 0f) 
                                     {
-                                        falindone.Scene.Height = 0f;
+                                        body.Scene.Height = 0f;
                                     }
                                 }
                                 // A ContentBreak counts as a row that has been placed (edict), but
                                 // in this branch it also ends the page.
-                                MeasureResult result = row.Measure( falindone, graphics, MeasureMode.Normal );
+                                MeasureResult result = row.Measure( body, graphics, MeasureMode.Normal );
                                 if( result != MeasureResult.BreakBefore )
                                 {
                                     edict = row;
@@ -440,7 +440,7 @@ namespace Infragistics.Documents.Report.QuickTable
                         else
                         {
                             // solid is the first row of a run of KeepWithNext rows.
-                            // falindone.Mark() is called there, so that a break inside the run can
+                            // body.Mark() is called there, so that a break inside the run can
                             // roll the whole run back to the next page. On a fresh page no run is
                             // tracked, which stops the rollback from looping forever.
                             bool fresh = this._freshBreak;
@@ -451,33 +451,33 @@ namespace Infragistics.Documents.Report.QuickTable
                                 if( position == count - 1 && this._footer.Cells.Count > 0 && !this._footer.Repeat )
                                 {
                                     footing = new Composition();
-                                    footing.Parent = orphe;
+                                    footing.Parent = frame;
                                     footing.Fake = true;
-                                    footing.Left = orphe.Scene.Left;
-                                    footing.Top = orphe.Scene.Top;
-                                    footing.Width = orphe.Scene.Width;
-                                    footing.Height = orphe.Scene.Height;
+                                    footing.Left = frame.Scene.Left;
+                                    footing.Top = frame.Scene.Top;
+                                    footing.Width = frame.Scene.Width;
+                                    footing.Height = frame.Scene.Height;
                                     footing.ResetScene();
                                     this._footer.Reset();
                                     this._footer.Measure( footing, graphics, MeasureMode.MasterFlush );
                                     footing.Height = this._footer.ActiveHeight;
-                                    falindone.Height -= footing.Height;
-                                    falindone.Scene.Height -= footing.Height;
-                                    if( falindone.Height < 0f )
+                                    body.Height -= footing.Height;
+                                    body.Scene.Height -= footing.Height;
+                                    if( body.Height < 0f )
                                     {
-                                        falindone.Height = 0f;
+                                        body.Height = 0f;
                                     }
-                                    if( falindone.Scene.Height < 0f )
+                                    if( body.Scene.Height < 0f )
                                     {
-                                        falindone.Scene.Height = 0f;
+                                        body.Scene.Height = 0f;
                                     }
                                 }
                                 if (!fresh && row.KeepWithNext && solid == -1)
                                 {
                                     solid = position;
-                                    falindone.Mark();
+                                    body.Mark();
                                 }
-                                MeasureResult result = row.Measure( falindone, graphics, MeasureMode.Normal );
+                                MeasureResult result = row.Measure( body, graphics, MeasureMode.Normal );
                                 if( result != MeasureResult.BreakBefore )
                                 {
                                     edict = row;
@@ -494,7 +494,7 @@ namespace Infragistics.Documents.Report.QuickTable
                                     // only if further rows are left.
                                     if( fresh && result == MeasureResult.BreakBefore )
                                     {
-                                        row.Measure( falindone, graphics, MeasureMode.Flush );
+                                        row.Measure( body, graphics, MeasureMode.Flush );
                                         solid = -1;
                                         position++;
                                         if (position < count) 
@@ -518,7 +518,7 @@ namespace Infragistics.Documents.Report.QuickTable
                                             // run, or null when the run began at row 0.
                                             if( solid >= 0 && ( row.KeepWithNext || result == MeasureResult.BreakBefore ) )
                                             {
-                                                falindone.Rollback();
+                                                body.Rollback();
                                                 for( int index = solid; index <= position; index++ )
                                                 {
                                                     row = this._rows[ index ];
@@ -552,28 +552,28 @@ namespace Infragistics.Documents.Report.QuickTable
                         }
                         // A body is emitted only when rows produced content, so a cut with nothing
                         // placed does not add an empty frame or increase _bodyCounter.
-                        if( falindone.Content.Count != 0 )
+                        if( body.Content.Count != 0 )
                         {
-                            composition.Content.Add( orphe );
+                            composition.Content.Add( frame );
                             this._bodyCounter++;
                             if( heading != null )
                             {
-                                orphe.Content.Add( heading );
-                                heading.Parent = orphe;
-                                heading.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                                orphe.ActiveHeight += heading.Height;
+                                frame.Content.Add( heading );
+                                heading.Parent = frame;
+                                heading.Top = frame.Scene.Top + frame.ActiveHeight;
+                                frame.ActiveHeight += heading.Height;
                             }
-                            orphe.Content.Add( falindone );
-                            falindone.Parent = orphe;
+                            frame.Content.Add( body );
+                            body.Parent = frame;
                             // Without Stretch the unused height is trimmed. With Stretch the last
                             // placed row grows to fill the body. When no cut happened, the height
                             // reserved for the divider is given back first, because no divider
                             // will be inserted.
                             if( !this._stretch )
                             {
-                                if( falindone.ResidualHeight > 0f )
+                                if( body.ResidualHeight > 0f )
                                 {
-                                    falindone.Height -= falindone.ResidualHeight;
+                                    body.Height -= body.ResidualHeight;
                                 }
                             }
                             else
@@ -582,24 +582,24 @@ namespace Infragistics.Documents.Report.QuickTable
                                 {
                                     if( pause != null && !cut )
                                     {
-                                        falindone.Height += pause.Height;
-                                        falindone.Scene.Height += pause.Height;
+                                        body.Height += pause.Height;
+                                        body.Scene.Height += pause.Height;
                                     }
-                                    edict.Stretch( falindone );
+                                    edict.Stretch( body );
                                 }
                             }
-                            falindone.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                            orphe.ActiveHeight += falindone.Height;
-                            falindone.ResetScene();
+                            body.Top = frame.Scene.Top + frame.ActiveHeight;
+                            frame.ActiveHeight += body.Height;
+                            body.ResetScene();
                             // Inner dividers go between the body and the footer, and outer ones go
                             // after the footer. A divider is only added at a cut. The
                             // non-short-circuit & gives the same result as && here.
                             if( this._divider.Inner && pause != null & cut )
                             {
-                                orphe.Content.Add( pause );
-                                pause.Parent = orphe;
-                                pause.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                                orphe.ActiveHeight += pause.Height;
+                                frame.Content.Add( pause );
+                                pause.Parent = frame;
+                                pause.Top = frame.Scene.Top + frame.ActiveHeight;
+                                frame.ActiveHeight += pause.Height;
                             }
                             if( footing != null )
                             {
@@ -607,28 +607,28 @@ namespace Infragistics.Documents.Report.QuickTable
                                 // on this page.
                                 if( this._footer.Repeat || !cut )
                                 {
-                                    orphe.Content.Add( footing );
-                                    footing.Parent = orphe;
-                                    footing.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                                    orphe.ActiveHeight += footing.Height;
+                                    frame.Content.Add( footing );
+                                    footing.Parent = frame;
+                                    footing.Top = frame.Scene.Top + frame.ActiveHeight;
+                                    frame.ActiveHeight += footing.Height;
                                 }
                             }
                             if( !this._divider.Inner && pause != null & cut )
                             {
-                                orphe.Content.Add( pause );
-                                pause.Parent = orphe;
-                                pause.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                                orphe.ActiveHeight += pause.Height;
+                                frame.Content.Add( pause );
+                                pause.Parent = frame;
+                                pause.Top = frame.Scene.Top + frame.ActiveHeight;
+                                frame.ActiveHeight += pause.Height;
                             }
-                            if( orphe.ResidualHeight > 0f )
+                            if( frame.ResidualHeight > 0f )
                             {
-                                orphe.Height -= orphe.ResidualHeight;
+                                frame.Height -= frame.ResidualHeight;
                             }
                             // When _panel is set the parent height is left unchanged here, so the
                             // caller is responsible for advancing it.
                             if( this._panel == null )
                             {
-                                composition.ActiveHeight += orphe.Height;
+                                composition.ActiveHeight += frame.Height;
                                 if( this._margins != null )
                                 {
                                     composition.ActiveHeight += this._margins.Top + this._margins.Bottom;
@@ -654,61 +654,61 @@ namespace Infragistics.Documents.Report.QuickTable
                         int count = this._rows.Count;
                         for( ; position < count; position++ )
                         {
-                            this._rows[ position ].Measure( falindone, graphics, MeasureMode.MasterFlush );
+                            this._rows[ position ].Measure( body, graphics, MeasureMode.MasterFlush );
                         }
-                        composition.Content.Add( orphe );
+                        composition.Content.Add( frame );
                         this._bodyCounter++;
                         if( heading != null )
                         {
-                            orphe.Content.Add( heading );
-                            heading.Parent = orphe;
-                            heading.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                            orphe.ActiveHeight += heading.Height;
+                            frame.Content.Add( heading );
+                            heading.Parent = frame;
+                            heading.Top = frame.Scene.Top + frame.ActiveHeight;
+                            frame.ActiveHeight += heading.Height;
                         }
                         // With an Auto height the body shrinks to its content. Otherwise the body
-                        // fills whatever orphe has left after the footer.
+                        // fills whatever frame has left after the footer.
                         if( this._height.Type == HeightType.Auto )
                         {
-                            if( falindone.ResidualHeight > 0f )
+                            if( body.ResidualHeight > 0f )
                             {
-                                falindone.Height -= falindone.ResidualHeight;
+                                body.Height -= body.ResidualHeight;
                             }
                         }
                         else
                         {
                             if( footing != null )
                             {
-                                falindone.Height = orphe.ResidualHeight - footing.Height;
+                                body.Height = frame.ResidualHeight - footing.Height;
                             }
                             else
                             {
-                                falindone.Height = orphe.ResidualHeight;
+                                body.Height = frame.ResidualHeight;
                             }
                         }
                         // A body whose height is zero or negative is left out, but the header and
                         // footer are still added.
-                        if( falindone.Height > 0f )
+                        if( body.Height > 0f )
                         {
-                            orphe.Content.Add( falindone );
-                            falindone.Parent = orphe;
-                            falindone.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                            orphe.ActiveHeight += falindone.Height;
-                            falindone.ResetScene();
+                            frame.Content.Add( body );
+                            body.Parent = frame;
+                            body.Top = frame.Scene.Top + frame.ActiveHeight;
+                            frame.ActiveHeight += body.Height;
+                            body.ResetScene();
                         }
                         if( footing != null )
                         {
-                            orphe.Content.Add( footing );
-                            footing.Parent = orphe;
-                            footing.Top = orphe.Scene.Top + orphe.ActiveHeight;
-                            orphe.ActiveHeight += footing.Height;
+                            frame.Content.Add( footing );
+                            footing.Parent = frame;
+                            footing.Top = frame.Scene.Top + frame.ActiveHeight;
+                            frame.ActiveHeight += footing.Height;
                         }
-                        if( this._height.Type == HeightType.Auto && orphe.ResidualHeight > 0f )
+                        if( this._height.Type == HeightType.Auto && frame.ResidualHeight > 0f )
                         {
-                            orphe.Height -= orphe.ResidualHeight;
+                            frame.Height -= frame.ResidualHeight;
                         }
                         if( this._panel == null )
                         {
-                            composition.ActiveHeight += orphe.Height;
+                            composition.ActiveHeight += frame.Height;
                             if( this._margins != null )
                             {
                                 composition.ActiveHeight += this._margins.Top + this._margins.Bottom;
