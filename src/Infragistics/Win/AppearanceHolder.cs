@@ -367,16 +367,16 @@ namespace Infragistics.Win
 
 			while ( e.MoveNext() )
 			{
-				SerializationEntry selped = e.Current;
+				SerializationEntry entry = e.Current;
 
-				switch ( selped.Name )
+				switch ( entry.Name )
 				{
 					case "Id" :
-						this.internalId = (int)Utils.DeserializeProperty( selped, typeof( int ), this.internalId );
+						this.internalId = (int)Utils.DeserializeProperty( entry, typeof( int ), this.internalId );
 						break;
 
 					case "Appearance" :
-						this.appearance = (Appearance)Utils.DeserializeProperty( selped, typeof( Appearance ), this.appearance );
+						this.appearance = (Appearance)Utils.DeserializeProperty( entry, typeof( Appearance ), this.appearance );
 						break;
 				}
 			}

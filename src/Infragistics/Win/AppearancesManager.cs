@@ -64,19 +64,19 @@ namespace Infragistics.Win
 			
 			while  ( eEnum.MoveNext( ) )
 			{
-				SysRes.SerializationEntry selped = eEnum.Current;
-				if ( selped.ObjectType == typeof( AppearanceHolder ) )
+				SysRes.SerializationEntry entry = eEnum.Current;
+				if ( entry.ObjectType == typeof( AppearanceHolder ) )
 				{
 					// The entry name is the slot index written by GetObjectData. An index outside
 					// the array is dropped.
-					int index = int.Parse( selped.Name );
-					AppearanceHolder holder = (AppearanceHolder)Utils.DeserializeProperty( selped, typeof( AppearanceHolder ), null );
+					int index = int.Parse( entry.Name );
+					AppearanceHolder holder = (AppearanceHolder)Utils.DeserializeProperty( entry, typeof( AppearanceHolder ), null );
 					if ( null != holder && index >= 0 && index < this.appearanceHolders.Length )
 						this.appearanceHolders[ index ] = holder;
 				}
-				else if ( selped.Name == "Count" )
+				else if ( entry.Name == "Count" )
 				{
-					int count = (int)Utils.DeserializeProperty( selped, typeof( int ), 0 );
+					int count = (int)Utils.DeserializeProperty( entry, typeof( int ), 0 );
 					this.appearanceHolders = new AppearanceHolder[ count ];
 				}
 			}
