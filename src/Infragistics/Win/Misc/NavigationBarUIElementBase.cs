@@ -40,13 +40,13 @@ namespace Infragistics.Win.Misc
         {
             get
             {
-                UltraNavigationBar uselement = this.NavigationBar;
+                UltraNavigationBar navigationBar = this.NavigationBar;
 
                 // Empty when there is no navigation bar. Rect is relative to the control, so the
                 // control converts it to screen coordinates.
-                return uselement == null
+                return navigationBar == null
                     ? Rectangle.Empty
-                    : uselement.RectangleToScreen(this.Rect);
+                    : navigationBar.RectangleToScreen(this.Rect);
             }
         }
         #endregion // ScreenRect
