@@ -276,12 +276,12 @@ namespace Infragistics.Documents.Report.Table
 					{
 						// Only margins are known up front for auto rows; fixed, relative and max
 						// rows also need their full height to fit.
-						float top = this.MarginsResolved.Top + this.MarginsResolved.Bottom;
+						float offset = this.MarginsResolved.Top + this.MarginsResolved.Bottom;
 						if (this._height.Type != HeightType.Auto)
 						{
-							top = top + solidHeight;
+							offset = offset + solidHeight;
 						}
-						if (!this._freshBreak && composition.ResidualHeight < top)
+						if (!this._freshBreak && composition.ResidualHeight < offset)
 						{
 							this._state = MeasureState.FreshBreak;
 							return Infragistics.Documents.Report.MeasureResult.BreakBefore;
@@ -338,23 +338,23 @@ namespace Infragistics.Documents.Report.Table
 					{
 						// Content index where this row's areas begin, so a failed attempt can be
 						// removed and later areas matched to cells by offset.
-						int count = composition.Content.Count;
-						bool flag = false;
-						bool flag1 = false;
-						float top1 = 0f;
-						bool newLength = true;
-						int num = 0;
-						int count1 = this._cells.Count;
-						while (!flag && num < count1)
+						int start = composition.Content.Count;
+						bool cut = false;
+						bool contentBreak = false;
+						float rowHeight = 0f;
+						bool empty = true;
+						int index = 0;
+						int end = this._cells.Count;
+						while (!cut && index < end)
 						{
-							TableCell item = this._cells[num];
-							if (!item.Measured)
+							TableCell cell = this._cells[index];
+							if (!cell.Measured)
 							{
-								switch (item.Width.Type)
+								switch (cell.Width.Type)
 								{
 									case WidthType.Fixed:
 									{
-										item.ActiveWidth = ((FixedWidth)item.Width).Value;
+										cell.ActiveWidth = ((FixedWidth)cell.Width).Value;
 										break;
 									}
 									case WidthType.Relative:
@@ -366,69 +366,69 @@ namespace Infragistics.Documents.Report.Table
 											// Width is shared in proportion to each cell's maximum
 											// bounds, e.g. dw 300, sw 600, bounds 200 gives 100,
 											// less the cell's side margins.
-											item.ActiveWidth = item.GetBounds(composition, graphics).Max * this._dw / this._sw - item.MarginsResolved.Left - item.MarginsResolved.Right;
+											cell.ActiveWidth = cell.GetBounds(composition, graphics).Max * this._dw / this._sw - cell.MarginsResolved.Left - cell.MarginsResolved.Right;
 										}
 										break;
 									}
 								}
-								switch (item.Measure(composition, graphics, MeasureMode.Normal))
+								switch (cell.Measure(composition, graphics, MeasureMode.Normal))
 								{
 									case Infragistics.Documents.Report.MeasureResult.BreakBefore:
 									{
-										flag = true;
+										cut = true;
 										break;
 									}
 									case Infragistics.Documents.Report.MeasureResult.ContentBreak:
 									{
-										flag1 = true;
+										contentBreak = true;
 										break;
 									}
 								}
 								// The last area is assumed to be the one this cell just added; an
 								// empty area does not count toward the row height.
-								if (!flag)
+								if (!cut)
 								{
-									Infragistics.Documents.Report.Projection.Area height = composition.Content[composition.Content.Count - 1];
-									if (!height.Empty)
+									Infragistics.Documents.Report.Projection.Area lastArea = composition.Content[composition.Content.Count - 1];
+									if (!lastArea.Empty)
 									{
-										float single = height.Height;
-										if (top1 < single)
+										float areaHeight = lastArea.Height;
+										if (rowHeight < areaHeight)
 										{
-											top1 = single;
+											rowHeight = areaHeight;
 										}
-										newLength = false;
+										empty = false;
 									}
 								}
 							}
 							else
 							{
 								Infragistics.Documents.Report.Projection.Area area = new Infragistics.Documents.Report.Projection.Area();
-								area.Left = composition.Scene.Left + item.MarginsResolved.Left;
+								area.Left = composition.Scene.Left + cell.MarginsResolved.Left;
 								area.Top = composition.Scene.Top;
-								area.Width = item.ActiveWidth;
-								area.Borders = item.BordersResolved;
-								if (item.MarginsResolved.Left > 0f || item.MarginsResolved.Right > 0f)
+								area.Width = cell.ActiveWidth;
+								area.Borders = cell.BordersResolved;
+								if (cell.MarginsResolved.Left > 0f || cell.MarginsResolved.Right > 0f)
 								{
-									area.Margins = new Infragistics.Documents.Report.Projection.Margins(item.MarginsResolved.Left, item.MarginsResolved.Right, 0f, 0f);
+									area.Margins = new Infragistics.Documents.Report.Projection.Margins(cell.MarginsResolved.Left, cell.MarginsResolved.Right, 0f, 0f);
 								}
-								area.Paddings = item.Paddings;
-								area.Background = item.Background;
+								area.Paddings = cell.Paddings;
+								area.Background = cell.Background;
 								composition.Content.Add(area);
 								area.Parent = composition;
 							}
-							composition.Scene.Left = composition.Scene.Left + (item.ActiveWidth + item.MarginsResolved.Left + item.MarginsResolved.Right);
-							num++;
+							composition.Scene.Left = composition.Scene.Left + (cell.ActiveWidth + cell.MarginsResolved.Left + cell.MarginsResolved.Right);
+							index++;
 						}
 						// A keep-solid row that would split is moved whole to a new page, unless
 						// it is already on a fresh page, where moving again could not help.
-						if (!this._freshBreak && this._keepSolid && flag1)
+						if (!this._freshBreak && this._keepSolid && contentBreak)
 						{
-							flag = true;
+							cut = true;
 						}
-						if (flag)
+						if (cut)
 						{
 							this.Reset();
-							composition.Content.RemoveRange(count, composition.Content.Count - count);
+							composition.Content.RemoveRange(start, composition.Content.Count - start);
 							composition.RestoreScene();
 							if (!this._freshBreak)
 							{
@@ -448,33 +448,33 @@ namespace Infragistics.Documents.Report.Table
 						{
 							// Every cell area is set to the tallest cell height so the row has
 							// even bottoms, then content is realigned to that height.
-							if (!newLength)
+							if (!empty)
 							{
-								num = count;
-								count1 = composition.Content.Count;
-								while (num < count1)
+								index = start;
+								end = composition.Content.Count;
+								while (index < end)
 								{
-									TableCell tableCell = this._cells[num - count];
-									Infragistics.Documents.Report.Projection.Area item1 = composition.Content[num];
-									item1.Height = top1;
-									if (item1 is Infragistics.Documents.Report.Projection.Composition)
+									TableCell cell = this._cells[index - start];
+									Infragistics.Documents.Report.Projection.Area area = composition.Content[index];
+									area.Height = rowHeight;
+									if (area is Infragistics.Documents.Report.Projection.Composition)
 									{
-										item1.ResetScene();
-										Infragistics.Documents.Report.Projection.Composition composition1 = (Infragistics.Documents.Report.Projection.Composition)item1;
-										Infragistics.Documents.Report.Projection.Composition.AlignHorizontal(composition1, tableCell.AlignmentResolved, Layout.Vertical);
-										Infragistics.Documents.Report.Projection.Composition.AlignVertical(composition1, tableCell.AlignmentResolved, Layout.Vertical);
+										area.ResetScene();
+										Infragistics.Documents.Report.Projection.Composition cellComposition = (Infragistics.Documents.Report.Projection.Composition)area;
+										Infragistics.Documents.Report.Projection.Composition.AlignHorizontal(cellComposition, cell.AlignmentResolved, Layout.Vertical);
+										Infragistics.Documents.Report.Projection.Composition.AlignVertical(cellComposition, cell.AlignmentResolved, Layout.Vertical);
 									}
-									num++;
+									index++;
 								}
-								composition.ActiveHeight = (composition.ActiveHeight + top1) + this.MarginsResolved.Top + this.MarginsResolved.Bottom;
+								composition.ActiveHeight = (composition.ActiveHeight + rowHeight) + this.MarginsResolved.Top + this.MarginsResolved.Bottom;
 							}
 							else
 							{
-								composition.Content.RemoveRange(count, composition.Content.Count - count);
+								composition.Content.RemoveRange(start, composition.Content.Count - start);
 							}
-							this._activeHeight = top1;
+							this._activeHeight = rowHeight;
 							composition.RestoreScene();
-							if (!flag1)
+							if (!contentBreak)
 							{
 								this._state = MeasureState.End;
 								continue;
@@ -488,22 +488,22 @@ namespace Infragistics.Documents.Report.Table
 					}
 					case MeasureState.Flush:
 					{
-						int count2 = composition.Content.Count;
-						float solidHeight1 = 0f;
-						bool flag2 = true;
-						int num1 = 0;
-						int count3 = this._cells.Count;
-						while (num1 < count3)
+						int start = composition.Content.Count;
+						float rowHeight = 0f;
+						bool empty = true;
+						int index = 0;
+						int end = this._cells.Count;
+						while (index < end)
 						{
-							TableCell item2 = this._cells[num1];
-							bool flag3 = true;
-							if (!item2.Measured)
+							TableCell cell = this._cells[index];
+							bool addPlaceholder = true;
+							if (!cell.Measured)
 							{
-								switch (item2.Width.Type)
+								switch (cell.Width.Type)
 								{
 									case WidthType.Fixed:
 									{
-										item2.ActiveWidth = ((FixedWidth)item2.Width).Value;
+										cell.ActiveWidth = ((FixedWidth)cell.Width).Value;
 										break;
 									}
 									case WidthType.Relative:
@@ -512,53 +512,53 @@ namespace Infragistics.Documents.Report.Table
 									{
 										if (this._sw > 0f)
 										{
-											item2.ActiveWidth = item2.GetBounds(composition, graphics).Max * this._dw / this._sw - item2.MarginsResolved.Left - item2.MarginsResolved.Right;
+											cell.ActiveWidth = cell.GetBounds(composition, graphics).Max * this._dw / this._sw - cell.MarginsResolved.Left - cell.MarginsResolved.Right;
 										}
 										break;
 									}
 								}
-								int count4 = composition.Content.Count;
+								int countBefore = composition.Content.Count;
 								// MasterFlush tells the cell to place what it can without
 								// breaking.
-								item2.Measure(composition, graphics, MeasureMode.MasterFlush);
-								int num2 = composition.Content.Count;
-								if (count4 < num2)
+								cell.Measure(composition, graphics, MeasureMode.MasterFlush);
+								int countAfter = composition.Content.Count;
+								if (countBefore < countAfter)
 								{
-									Infragistics.Documents.Report.Projection.Area area1 = composition.Content[composition.Content.Count - 1];
-									if (!area1.Empty)
+									Infragistics.Documents.Report.Projection.Area lastArea = composition.Content[composition.Content.Count - 1];
+									if (!lastArea.Empty)
 									{
-										float single1 = area1.Height;
-										if (solidHeight1 < single1)
+										float areaHeight = lastArea.Height;
+										if (rowHeight < areaHeight)
 										{
-											solidHeight1 = single1;
+											rowHeight = areaHeight;
 										}
-										flag2 = false;
+										empty = false;
 									}
-									flag3 = false;
+									addPlaceholder = false;
 								}
 							}
-							if (flag3)
+							if (addPlaceholder)
 							{
-								Infragistics.Documents.Report.Projection.Area area2 = new Infragistics.Documents.Report.Projection.Area();
-								area2.Left = composition.Scene.Left + item2.MarginsResolved.Left;
-								area2.Top = composition.Scene.Top;
-								area2.Width = item2.ActiveWidth;
-								area2.Borders = item2.BordersResolved;
-								if (item2.MarginsResolved.Left > 0f || item2.MarginsResolved.Right > 0f)
+								Infragistics.Documents.Report.Projection.Area area = new Infragistics.Documents.Report.Projection.Area();
+								area.Left = composition.Scene.Left + cell.MarginsResolved.Left;
+								area.Top = composition.Scene.Top;
+								area.Width = cell.ActiveWidth;
+								area.Borders = cell.BordersResolved;
+								if (cell.MarginsResolved.Left > 0f || cell.MarginsResolved.Right > 0f)
 								{
-									area2.Margins = new Infragistics.Documents.Report.Projection.Margins(item2.MarginsResolved.Left, item2.MarginsResolved.Right, 0f, 0f);
+									area.Margins = new Infragistics.Documents.Report.Projection.Margins(cell.MarginsResolved.Left, cell.MarginsResolved.Right, 0f, 0f);
 								}
-								area2.Paddings = item2.Paddings;
-								area2.Background = item2.Background;
-								composition.Content.Add(area2);
-								area2.Parent = composition;
+								area.Paddings = cell.Paddings;
+								area.Background = cell.Background;
+								composition.Content.Add(area);
+								area.Parent = composition;
 							}
-							composition.Scene.Left = composition.Scene.Left + (item2.ActiveWidth + item2.MarginsResolved.Left + item2.MarginsResolved.Right);
-							num1++;
+							composition.Scene.Left = composition.Scene.Left + (cell.ActiveWidth + cell.MarginsResolved.Left + cell.MarginsResolved.Right);
+							index++;
 						}
-						if (flag2)
+						if (empty)
 						{
-							composition.Content.RemoveRange(count2, composition.Content.Count - count2);
+							composition.Content.RemoveRange(start, composition.Content.Count - start);
 						}
 						else
 						{
@@ -566,27 +566,27 @@ namespace Infragistics.Documents.Report.Table
 							// the tallest cell.
 							if (this._height.Type != HeightType.Auto)
 							{
-								solidHeight1 = solidHeight;
+								rowHeight = solidHeight;
 							}
-							num1 = count2;
-							count3 = composition.Content.Count;
-							while (num1 < count3)
+							index = start;
+							end = composition.Content.Count;
+							while (index < end)
 							{
-								TableCell tableCell1 = this._cells[num1 - count2];
-								Infragistics.Documents.Report.Projection.Area composition2 = composition.Content[num1];
-								composition2.Height = solidHeight1;
-								if (composition2 is Infragistics.Documents.Report.Projection.Composition)
+								TableCell cell = this._cells[index - start];
+								Infragistics.Documents.Report.Projection.Area area = composition.Content[index];
+								area.Height = rowHeight;
+								if (area is Infragistics.Documents.Report.Projection.Composition)
 								{
-									composition2.ResetScene();
-									Infragistics.Documents.Report.Projection.Composition projection = (Infragistics.Documents.Report.Projection.Composition)composition2;
-									Infragistics.Documents.Report.Projection.Composition.AlignHorizontal(projection, tableCell1.AlignmentResolved, Layout.Vertical);
-									Infragistics.Documents.Report.Projection.Composition.AlignVertical(projection, tableCell1.AlignmentResolved, Layout.Vertical);
+									area.ResetScene();
+									Infragistics.Documents.Report.Projection.Composition cellComposition = (Infragistics.Documents.Report.Projection.Composition)area;
+									Infragistics.Documents.Report.Projection.Composition.AlignHorizontal(cellComposition, cell.AlignmentResolved, Layout.Vertical);
+									Infragistics.Documents.Report.Projection.Composition.AlignVertical(cellComposition, cell.AlignmentResolved, Layout.Vertical);
 								}
-								num1++;
+								index++;
 							}
-							composition.ActiveHeight = (composition.ActiveHeight + solidHeight1) + this.MarginsResolved.Top + this.MarginsResolved.Bottom;
+							composition.ActiveHeight = (composition.ActiveHeight + rowHeight) + this.MarginsResolved.Top + this.MarginsResolved.Bottom;
 						}
-						this._activeHeight = solidHeight1;
+						this._activeHeight = rowHeight;
 						composition.RestoreScene();
 						this._state = MeasureState.End;
 						continue;
@@ -610,9 +610,9 @@ namespace Infragistics.Documents.Report.Table
 		public override void Process(Visitor visitor)
 		{
 			visitor.Process(this);
-			foreach (TableCell _cell in this._cells)
+			foreach (TableCell cell in this._cells)
 			{
-				_cell.Process(visitor);
+				cell.Process(visitor);
 			}
 			visitor.Exit(this);
 		}
@@ -623,20 +623,20 @@ namespace Infragistics.Documents.Report.Table
 		/// </summary>
 		public void Stretch(Infragistics.Documents.Report.Projection.Composition composition)
 		{
-			float top = composition.Scene.Top + composition.Scene.Height;
-			int count = composition.Content.Count - this._cells.Count;
-			foreach (TableCell _cell in this._cells)
+			float bottom = composition.Scene.Top + composition.Scene.Height;
+			int index = composition.Content.Count - this._cells.Count;
+			foreach (TableCell cell in this._cells)
 			{
-				Infragistics.Documents.Report.Projection.Area item = composition.Content[count];
-				item.Height = top - item.Top;
-				if (item is Infragistics.Documents.Report.Projection.Composition)
+				Infragistics.Documents.Report.Projection.Area area = composition.Content[index];
+				area.Height = bottom - area.Top;
+				if (area is Infragistics.Documents.Report.Projection.Composition)
 				{
-					item.ResetScene();
-					Infragistics.Documents.Report.Projection.Composition composition1 = (Infragistics.Documents.Report.Projection.Composition)item;
-					Infragistics.Documents.Report.Projection.Composition.AlignHorizontal(composition1, _cell.AlignmentResolved, Layout.Vertical);
-					Infragistics.Documents.Report.Projection.Composition.AlignVertical(composition1, _cell.AlignmentResolved, Layout.Vertical);
+					area.ResetScene();
+					Infragistics.Documents.Report.Projection.Composition cellComposition = (Infragistics.Documents.Report.Projection.Composition)area;
+					Infragistics.Documents.Report.Projection.Composition.AlignHorizontal(cellComposition, cell.AlignmentResolved, Layout.Vertical);
+					Infragistics.Documents.Report.Projection.Composition.AlignVertical(cellComposition, cell.AlignmentResolved, Layout.Vertical);
 				}
-				count++;
+				index++;
 			}
 		}
 
@@ -645,9 +645,9 @@ namespace Infragistics.Documents.Report.Table
 		/// </summary>
 		public override void Reset()
 		{
-			foreach (TableCell _cell in this._cells)
+			foreach (TableCell cell in this._cells)
 			{
-				_cell.Reset();
+				cell.Reset();
 			}
 			this._activeHeight = 0f;
 			base.Reset();
