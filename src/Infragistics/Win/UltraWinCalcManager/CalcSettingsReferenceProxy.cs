@@ -89,9 +89,9 @@ namespace Infragistics.Win.UltraWinCalcManager
                                     {
                                         string message = exception.Message;
                                         lastUltraCalcErrorValue = new UltraCalcErrorValue(UltraCalcErrorCode.Generic, message);
-                                        FormulaCalculationErrorEventArgs args2 = calcSettings.calcManager.RaiseFormulaError(this, calcSettings.ErrorValue, lastUltraCalcErrorValue, GetDefaultErrorIcon());
-                                        lastErrorMessage = args2.ErrorDisplayText;
-                                        lastErrorIcon = args2.ErrorDisplayIcon;
+                                        FormulaCalculationErrorEventArgs args = calcSettings.calcManager.RaiseFormulaError(this, calcSettings.ErrorValue, lastUltraCalcErrorValue, GetDefaultErrorIcon());
+                                        lastErrorMessage = args.ErrorDisplayText;
+                                        lastErrorIcon = args.ErrorDisplayIcon;
                                         VerifyErrorProvider();
                                         return new UltraCalcValue(lastUltraCalcErrorValue);
                                     }
@@ -109,7 +109,7 @@ namespace Infragistics.Win.UltraWinCalcManager
             {
                 // Saves the previous flag and restores it in finally, so a nested set does not
                 // clear the flag early.
-                bool flag = isInSetValue;
+                bool wasInSetValue = isInSetValue;
                 isInSetValue = true;
                 try
                 {
@@ -118,7 +118,7 @@ namespace Infragistics.Win.UltraWinCalcManager
                 }
                 finally
                 {
-                    isInSetValue = flag;
+                    isInSetValue = wasInSetValue;
                 }
             }
         }
@@ -209,17 +209,17 @@ namespace Infragistics.Win.UltraWinCalcManager
                 catch
                 {
                 }
-                object obj3 = null;
+                object convertedValue = null;
                 try
                 {
                     if (original != null && descriptor.Converter.CanConvertFrom(original.GetType()))
                     {
-                        obj3 = descriptor.Converter.ConvertFrom(original);
+                        convertedValue = descriptor.Converter.ConvertFrom(original);
                         // Writing only when conversion changed the value leaves unchanged values
                         // to the later attempts; the last attempt writes the raw value.
-                        if (!object.Equals(original, obj3))
+                        if (!object.Equals(original, convertedValue))
                         {
-                            descriptor.SetValue(calcSettings.Control, obj3);
+                            descriptor.SetValue(calcSettings.Control, convertedValue);
                             return;
                         }
                     }
@@ -231,10 +231,10 @@ namespace Infragistics.Win.UltraWinCalcManager
                 {
                     if (original is IConvertible)
                     {
-                        obj3 = Convert.ChangeType(original, descriptor.PropertyType);
-                        if (!object.Equals(original, obj3))
+                        convertedValue = Convert.ChangeType(original, descriptor.PropertyType);
+                        if (!object.Equals(original, convertedValue))
                         {
-                            descriptor.SetValue(calcSettings.Control, obj3);
+                            descriptor.SetValue(calcSettings.Control, convertedValue);
                             return;
                         }
                     }
@@ -259,47 +259,47 @@ namespace Infragistics.Win.UltraWinCalcManager
         {
             // The icon is cleared when alignment is None, there is no current error, or the error
             // event supplied no icon.
-            bool flag = calcSettings.ErrorIconAlignmentResolved == CalcErrorIconAlignment.None;
-            bool flag2 = lastUltraCalcErrorValue != null;
-            if (flag || !flag2 || lastErrorIcon == null)
+            bool alignmentIsNone = calcSettings.ErrorIconAlignmentResolved == CalcErrorIconAlignment.None;
+            bool hasError = lastUltraCalcErrorValue != null;
+            if (alignmentIsNone || !hasError || lastErrorIcon == null)
             {
                 ClearErrorProvider();
             }
             else
             {
                 // Defaults to MiddleRight for any alignment value not listed below.
-                ErrorIconAlignment middleRight = ErrorIconAlignment.MiddleRight;
+                ErrorIconAlignment iconAlignment = ErrorIconAlignment.MiddleRight;
                 switch (calcSettings.ErrorIconAlignmentResolved)
                 {
                     case CalcErrorIconAlignment.BottomLeft:
-                        middleRight = ErrorIconAlignment.BottomLeft;
+                        iconAlignment = ErrorIconAlignment.BottomLeft;
                         break;
 
                     case CalcErrorIconAlignment.BottomRight:
-                        middleRight = ErrorIconAlignment.BottomRight;
+                        iconAlignment = ErrorIconAlignment.BottomRight;
                         break;
 
                     case CalcErrorIconAlignment.MiddleLeft:
-                        middleRight = ErrorIconAlignment.MiddleLeft;
+                        iconAlignment = ErrorIconAlignment.MiddleLeft;
                         break;
 
                     case CalcErrorIconAlignment.MiddleRight:
-                        middleRight = ErrorIconAlignment.MiddleRight;
+                        iconAlignment = ErrorIconAlignment.MiddleRight;
                         break;
 
                     case CalcErrorIconAlignment.TopLeft:
-                        middleRight = ErrorIconAlignment.TopLeft;
+                        iconAlignment = ErrorIconAlignment.TopLeft;
                         break;
 
                     case CalcErrorIconAlignment.TopRight:
-                        middleRight = ErrorIconAlignment.TopRight;
+                        iconAlignment = ErrorIconAlignment.TopRight;
                         break;
                 }
                 if ((calcSettings.calcManager is UltraCalcManager) && (CalcErrorProvider.Icon != lastErrorIcon))
                 {
                     CalcErrorProvider.Icon = lastErrorIcon;
                 }
-                CalcErrorProvider.SetIconAlignment(calcSettings.control, middleRight);
+                CalcErrorProvider.SetIconAlignment(calcSettings.control, iconAlignment);
                 CalcErrorProvider.SetError(calcSettings.control, lastErrorMessage);
             }
         }
