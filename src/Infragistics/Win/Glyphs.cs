@@ -350,8 +350,7 @@ namespace Infragistics.Win
                 {
                     case "CombinedGlyphImage":
 
-                        object object1 = Shared.Serialization.Utils.DeserializeObjectProperty(entry);
-                        Image combinedGlyphImage = (Image)object1;
+                        Image combinedGlyphImage = (Image)Shared.Serialization.Utils.DeserializeObjectProperty(entry);
 
                         InitializeFrom(combinedGlyphImage);
                         break;
