@@ -58,9 +58,9 @@ namespace Infragistics.Win.SupportDialogs.Glyphs.Design
 			// returned as is.
 			if (provider != null)
 			{
-				IWindowsFormsEditorService service1 =
+				IWindowsFormsEditorService editorService =
 						provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
-				if (service1 != null)
+				if (editorService != null)
 				{
 					// Runs before the form is built so the designer style library is in place when
 					// the dialog first paints.
@@ -73,7 +73,7 @@ namespace Infragistics.Win.SupportDialogs.Glyphs.Design
 
 					// Only OK replaces the value; cancelling returns the original object
 					// unchanged.
-					if (service1.ShowDialog(form) == System.Windows.Forms.DialogResult.OK)
+					if (editorService.ShowDialog(form) == System.Windows.Forms.DialogResult.OK)
 						value = form.GlyphInfo;
 				}
 			}
