@@ -766,9 +766,9 @@ namespace Infragistics.Documents.PDF
                         // style.Length rows high. The most significant bit is the leftmost pixel.
                         // A set bit uses the foreground color and a clear bit the background
                         // color.
-                        ShadingImage pattern1 = new ShadingImage(8, length);
+                        ShadingImage tileImage = new ShadingImage(8, length);
 
-                        pattern1.Preferences.Compressor = ShadingImageCompressors.Flate;
+                        tileImage.Preferences.Compressor = ShadingImageCompressors.Flate;
                         for (int i = 0; i < length; i++)
                         {
                             byte line = style[i];
@@ -777,11 +777,11 @@ namespace Infragistics.Documents.PDF
                             {
                                 if ((line & 0x80) == 0)
                                 {
-                                    pattern1.SetPixel(j, i, backColor);
+                                    tileImage.SetPixel(j, i, backColor);
                                 }
                                 else
                                 {
-                                    pattern1.SetPixel(j, i, foreColor);
+                                    tileImage.SetPixel(j, i, foreColor);
                                 }
                                 // Shifting left brings the next bit into 0x80. The cast keeps the
                                 // value in byte range.
@@ -789,7 +789,7 @@ namespace Infragistics.Documents.PDF
                             }
                         }
 
-                        pattern = new TilingPattern(++(_indexes[3]), pattern1);
+                        pattern = new TilingPattern(++(_indexes[3]), tileImage);
                         break;
                     }
 
