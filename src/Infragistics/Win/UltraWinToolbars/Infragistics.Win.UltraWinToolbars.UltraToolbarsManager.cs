@@ -416,19 +416,19 @@ namespace Infragistics.Win.UltraWinToolbars
                     permission.Assert();
                 }
 
-                System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(potentialDescendant);
-                System.Windows.Forms.Control control2 = System.Windows.Forms.Control.FromHandle(potentialAncestor);
-                if ((control == null) || (control2 == null))
+                System.Windows.Forms.Control descendantControl = System.Windows.Forms.Control.FromHandle(potentialDescendant);
+                System.Windows.Forms.Control ancestorControl = System.Windows.Forms.Control.FromHandle(potentialAncestor);
+                if ((descendantControl == null) || (ancestorControl == null))
                 {
                     return false;
                 }
-                else if (control.InvokeRequired || control2.InvokeRequired)
+                else if (descendantControl.InvokeRequired || ancestorControl.InvokeRequired)
                 {
                     return false;
                 }
                 else
                 {
-                    System.Windows.Forms.Control parent = control.Parent;
+                    System.Windows.Forms.Control parent = descendantControl.Parent;
                     while ((parent != null) && (parent.Handle != potentialAncestor))
                     {
                         parent = parent.Parent;
