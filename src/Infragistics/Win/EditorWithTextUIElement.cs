@@ -590,7 +590,7 @@ namespace Infragistics.Win
 					textElement.TextVAlign = VAlign.Top;
 				else
 					textElement.TextVAlign = VAlign.Default;
-				// BR05926 Drop down lists in edit mode should always use the text display area.
+				// Drop down lists in edit mode should always use the text display area.
 				// Cache the drop down list check.
 				bool isDropDownList = editorWithText.IsDropDownList( this.Owner, this.OwnerContext );
 
