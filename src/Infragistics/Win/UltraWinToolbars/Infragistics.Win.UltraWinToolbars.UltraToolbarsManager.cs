@@ -402,7 +402,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 return false;
             }
             Infragistics.Win.EmbeddableUIElementBase elementBeingEdited = editor.ElementBeingEdited;
-            System.Windows.Forms.Control control = (elementBeingEdited == null) ? null : ((Infragistics.Win.UIElement)elementBeingEdited).Control;
+            System.Windows.Forms.Control control = (elementBeingEdited == null) ? null : elementBeingEdited.Control;
             return ((control != null) && Infragistics.Win.Utilities.IsActiveFormRelated(control));
         }
 
@@ -456,9 +456,9 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 return false;
             }
-            if (!parent.Controls.Contains((System.Windows.Forms.Control)dockArea))
+            if (!parent.Controls.Contains(dockArea))
             {
-                ((System.Windows.Forms.Control)dockArea).Parent = parent;
+                dockArea.Parent = parent;
             }
             return true;
         }
