@@ -361,7 +361,7 @@ namespace Infragistics.Documents.Report.QuickTable
                     case MeasureState.Layout:
                     {
                         bool cut = false;
-                        QuickTableRow edict = null;
+                        QuickTableRow lastPlacedRow = null;
                         int position = this._marker;
                         int count = this._rows.Count;
                         // KeepSolid: if any row breaks on a page that is not fresh, every row
@@ -399,12 +399,12 @@ namespace Infragistics.Documents.Report.QuickTable
                                         body.Scene.Height = 0f;
                                     }
                                 }
-                                // A ContentBreak counts as a row that has been placed (edict), but
+                                // A ContentBreak counts as a row that has been placed (lastPlacedRow), but
                                 // in this branch it also ends the page.
                                 MeasureResult result = row.Measure( body, graphics, MeasureMode.Normal );
                                 if( result != MeasureResult.BreakBefore )
                                 {
-                                    edict = row;
+                                    lastPlacedRow = row;
                                 }
                                 if( result == MeasureResult.BreakBefore || result == MeasureResult.ContentBreak )
                                 {
@@ -480,7 +480,7 @@ namespace Infragistics.Documents.Report.QuickTable
                                 MeasureResult result = row.Measure( body, graphics, MeasureMode.Normal );
                                 if( result != MeasureResult.BreakBefore )
                                 {
-                                    edict = row;
+                                    lastPlacedRow = row;
                                 }
                                 if( result == MeasureResult.Ok )
                                 {
@@ -514,7 +514,7 @@ namespace Infragistics.Documents.Report.QuickTable
                                             // The rollback happens only when a run is open and the
                                             // break fell within it: either the row is
                                             // KeepWithNext, or it could not start at all. After
-                                            // the rollback, edict becomes the row just before the
+                                            // the rollback, lastPlacedRow becomes the row just before the
                                             // run, or null when the run began at row 0.
                                             if( solid >= 0 && ( row.KeepWithNext || result == MeasureResult.BreakBefore ) )
                                             {
@@ -528,11 +528,11 @@ namespace Infragistics.Documents.Report.QuickTable
                                                 solid = -1;
                                                 if( position > 0 )
                                                 {
-                                                    edict = this._rows[ position - 1 ];
+                                                    lastPlacedRow = this._rows[ position - 1 ];
                                                 }
                                                 else
                                                 {
-                                                    edict = null;
+                                                    lastPlacedRow = null;
                                                 }
                                             }
                                         }
@@ -578,14 +578,14 @@ namespace Infragistics.Documents.Report.QuickTable
                             }
                             else
                             {
-                                if( edict != null )
+                                if( lastPlacedRow != null )
                                 {
                                     if( pause != null && !cut )
                                     {
                                         body.Height += pause.Height;
                                         body.Scene.Height += pause.Height;
                                     }
-                                    edict.Stretch( body );
+                                    lastPlacedRow.Stretch( body );
                                 }
                             }
                             body.Top = frame.Scene.Top + frame.ActiveHeight;
