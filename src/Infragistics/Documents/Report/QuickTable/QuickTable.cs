@@ -156,7 +156,7 @@ namespace Infragistics.Documents.Report.QuickTable
             Composition frame = null;
             Composition heading = null;
             Composition footing = null;
-            Composition pause = null;
+            Composition divider = null;
             Composition body = null;
 
             // Each case sets _state and then either breaks so the loop runs the next state, or
@@ -340,18 +340,18 @@ namespace Infragistics.Documents.Report.QuickTable
                             // Layout can end with a cut where a divider is inserted.
                             if( this._state == MeasureState.Layout )
                             {
-                                pause = new Composition();
-                                pause.Parent = frame;
-                                pause.Fake = true;
-                                pause.Left = frame.Scene.Left;
-                                pause.Top = frame.Scene.Top;
-                                pause.Width = frame.Scene.Width;
-                                pause.Height = frame.Scene.Height;
-                                pause.ResetScene();
+                                divider = new Composition();
+                                divider.Parent = frame;
+                                divider.Fake = true;
+                                divider.Left = frame.Scene.Left;
+                                divider.Top = frame.Scene.Top;
+                                divider.Width = frame.Scene.Width;
+                                divider.Height = frame.Scene.Height;
+                                divider.ResetScene();
                                 this._divider.Reset();
-                                this._divider.Measure( pause, graphics, MeasureMode.MasterFlush );
-                                pause.Height = this._divider.ActiveHeight;
-                                body.Height -= pause.Height;
+                                this._divider.Measure( divider, graphics, MeasureMode.MasterFlush );
+                                divider.Height = this._divider.ActiveHeight;
+                                body.Height -= divider.Height;
                             }
                         }
 
@@ -580,10 +580,10 @@ namespace Infragistics.Documents.Report.QuickTable
                             {
                                 if( lastPlacedRow != null )
                                 {
-                                    if( pause != null && !cut )
+                                    if( divider != null && !cut )
                                     {
-                                        body.Height += pause.Height;
-                                        body.Scene.Height += pause.Height;
+                                        body.Height += divider.Height;
+                                        body.Scene.Height += divider.Height;
                                     }
                                     lastPlacedRow.Stretch( body );
                                 }
@@ -594,12 +594,12 @@ namespace Infragistics.Documents.Report.QuickTable
                             // Inner dividers go between the body and the footer, and outer ones go
                             // after the footer. A divider is only added at a cut. The
                             // non-short-circuit & gives the same result as && here.
-                            if( this._divider.Inner && pause != null & cut )
+                            if( this._divider.Inner && divider != null & cut )
                             {
-                                frame.Content.Add( pause );
-                                pause.Parent = frame;
-                                pause.Top = frame.Scene.Top + frame.ActiveHeight;
-                                frame.ActiveHeight += pause.Height;
+                                frame.Content.Add( divider );
+                                divider.Parent = frame;
+                                divider.Top = frame.Scene.Top + frame.ActiveHeight;
+                                frame.ActiveHeight += divider.Height;
                             }
                             if( footing != null )
                             {
@@ -613,12 +613,12 @@ namespace Infragistics.Documents.Report.QuickTable
                                     frame.ActiveHeight += footing.Height;
                                 }
                             }
-                            if( !this._divider.Inner && pause != null & cut )
+                            if( !this._divider.Inner && divider != null & cut )
                             {
-                                frame.Content.Add( pause );
-                                pause.Parent = frame;
-                                pause.Top = frame.Scene.Top + frame.ActiveHeight;
-                                frame.ActiveHeight += pause.Height;
+                                frame.Content.Add( divider );
+                                divider.Parent = frame;
+                                divider.Top = frame.Scene.Top + frame.ActiveHeight;
+                                frame.ActiveHeight += divider.Height;
                             }
                             if( frame.ResidualHeight > 0f )
                             {
