@@ -317,19 +317,19 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				{
 					while (e.MoveNext())
 					{
-						MdiTabGroup using_parent = e.Current;
+						MdiTabGroup sibling = e.Current;
 
 						// we want all of the tab groups up to but not
 						// including that group whose origin we're interested
 						// in calculating
 						//
-						if (using_parent == parent)
+						if (sibling == parent)
 							break;
 
 						if (isVertical)
-							relativeOrigin.X += using_parent.Extent;
+							relativeOrigin.X += sibling.Extent;
 						else
-							relativeOrigin.Y += using_parent.Extent;
+							relativeOrigin.Y += sibling.Extent;
 					}
 				}
                 parent = parent.Parent;
