@@ -410,7 +410,7 @@ namespace Infragistics.Documents.Report.QuickTable
                             // A placeholder area is created when the cell had been measured
                             // already or when Measure added nothing, so that the areas stay
                             // aligned with the cells.
-                            bool area = true;
+                            bool addPlaceholder = true;
                             if( !cell.Measured )
                             {
                                 float width = 0f;
@@ -427,35 +427,35 @@ namespace Infragistics.Documents.Report.QuickTable
                                 int after = composition.Content.Count;
                                 if( before < after )
                                 {
-                                    Area area2 = composition.Content[ composition.Content.Count - 1 ];
-                                    if( !area2.Empty )
+                                    Area lastArea = composition.Content[ composition.Content.Count - 1 ];
+                                    if( !lastArea.Empty )
                                     {
-                                        float height = area2.Height + area2.MarginsResolved.Top + area2.MarginsResolved.Bottom;
+                                        float height = lastArea.Height + lastArea.MarginsResolved.Top + lastArea.MarginsResolved.Bottom;
                                         if( max < height )
                                         {
                                             max = height;
                                         }
                                         empty = false;
                                     }
-                                    area = false;
+                                    addPlaceholder = false;
                                 }
                             }
                             else
                             {
                                 bound += cell.ColSpan;
                             }
-                            if( area )
+                            if( addPlaceholder )
                             {
-                                Area area2 = new Area();
-                                area2.Left = composition.Scene.Left + cell.MarginsResolved.Left;
-                                area2.Top = composition.Scene.Top + cell.MarginsResolved.Top;
-                                area2.Width = cell.ActiveWidth - cell.MarginsResolved.Left - cell.MarginsResolved.Right;
-                                area2.Borders = cell.BordersResolved;
-                                area2.Margins = cell.MarginsResolved;
-                                area2.Paddings = cell.Paddings;
-                                area2.Background = cell.Background;
-                                composition.Content.Add( area2 );
-                                area2.Parent = composition;
+                                Area area = new Area();
+                                area.Left = composition.Scene.Left + cell.MarginsResolved.Left;
+                                area.Top = composition.Scene.Top + cell.MarginsResolved.Top;
+                                area.Width = cell.ActiveWidth - cell.MarginsResolved.Left - cell.MarginsResolved.Right;
+                                area.Borders = cell.BordersResolved;
+                                area.Margins = cell.MarginsResolved;
+                                area.Paddings = cell.Paddings;
+                                area.Background = cell.Background;
+                                composition.Content.Add( area );
+                                area.Parent = composition;
                             }
                             composition.Scene.Left += cell.ActiveWidth;
                         }
