@@ -19,7 +19,7 @@ using ColumnAutoSizeMode = Infragistics.Win.UltraWinGrid.ColumnAutoSizeMode;
 namespace Pribedex.Applications.Selmezo {
 	public partial class ControlTaskList : LocalizableControl {
 
-		// private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.7.cs
+		// private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.SharedState.cs
 
 		#region InitializeBand
 

@@ -550,9 +550,9 @@ namespace Pribedex.Applications.Selmezo
 		}
 		#endregion
 
-		// static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.7.cs
-		// static FormMain m_mainForm;  // declared in ControlTaskList.7.cs
-		// static List<ProcessingInProgressInfo> m_processingInProgress;  // declared in ControlTaskList.7.cs
+		// static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.SharedState.cs
+		// static FormMain m_mainForm;  // declared in ControlTaskList.SharedState.cs
+		// static List<ProcessingInProgressInfo> m_processingInProgress;  // declared in ControlTaskList.SharedState.cs
 
 		private void ControlTaskList_Enter(object sender, EventArgs e)
 		{

@@ -21,7 +21,7 @@ namespace Pribedex.Applications.Selmezo
 {
 	public partial class ControlTaskList : LocalizableControl
 	{
-		// private static FormMain m_mainForm;  // declared in ControlTaskList.7.cs
+		// private static FormMain m_mainForm;  // declared in ControlTaskList.SharedState.cs
 
 		public void LoadLayoutTasks()
 		{

@@ -16,11 +16,11 @@ namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlTaskList : LocalizableControl
     {
-        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.7.cs
-        // private static FormMain m_mainForm;  // declared in ControlTaskList.7.cs
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.SharedState.cs
+        // private static FormMain m_mainForm;  // declared in ControlTaskList.SharedState.cs
 
-        // private static string m_searchStringTasks;  // declared in ControlTaskList.6.cs
-        // private static string m_searchFieldTasks;  // declared in ControlTaskList.6.cs
+        // private static string m_searchStringTasks;  // declared in ControlTaskList.TimersAndDispose.cs
+        // private static string m_searchFieldTasks;  // declared in ControlTaskList.TimersAndDispose.cs
         public void RefreshTaskSearchResults(string searchString, string searchField)
         {
             try

@@ -47,8 +47,8 @@ namespace Pribedex.Applications.Selmezo
         /// Starts empty and with the any-field choice, so the first task search matches on every
         /// text field.
         /// </summary>
-        // private static string m_searchStringTasks = "";  // declared in ControlTaskList.6.cs
-        // private static string m_searchFieldTasks = "Any text field";  // declared in ControlTaskList.6.cs
+        // private static string m_searchStringTasks = "";  // declared in ControlTaskList.TimersAndDispose.cs
+        // private static string m_searchFieldTasks = "Any text field";  // declared in ControlTaskList.TimersAndDispose.cs
         /// <summary>
         /// Static and created once, so operations listed here are shared by all instances for the
         /// life of the process.

@@ -382,9 +382,9 @@ namespace Pribedex.Applications.Selmezo
 
 		# region Private Variables
 
-		// private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.7.cs
+		// private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.SharedState.cs
 
-		// private static FormMain m_mainForm;  // declared in ControlTaskList.7.cs
+		// private static FormMain m_mainForm;  // declared in ControlTaskList.SharedState.cs
 
 
 		private static string m_searchStringTasks = "";

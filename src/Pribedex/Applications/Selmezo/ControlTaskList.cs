@@ -102,9 +102,9 @@ namespace Pribedex.Applications.Selmezo
         private bool m_layoutLoaded = false;
         private bool m_showCompletedColumn = true;
 
-        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.7.cs
-        // private static CalendarSynchronizer m_synchronizer;  // declared in ControlTaskList.7.cs
-        // private static FormMain m_mainForm;  // declared in ControlTaskList.7.cs
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlTaskList.SharedState.cs
+        // private static CalendarSynchronizer m_synchronizer;  // declared in ControlTaskList.SharedState.cs
+        // private static FormMain m_mainForm;  // declared in ControlTaskList.SharedState.cs
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ImageList imageList;
