@@ -582,8 +582,8 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.7.cs
-        // private static FormMain m_mainForm;  // declared in ControlEventList.7.cs
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.SharedState.cs
+        // private static FormMain m_mainForm;  // declared in ControlEventList.SharedState.cs
 
         private void ultraGridEvents_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)
         {

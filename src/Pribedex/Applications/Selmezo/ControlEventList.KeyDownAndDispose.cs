@@ -16,8 +16,8 @@ namespace Pribedex.Applications.Selmezo
 	/// </summary>
 	public partial class ControlEventList : LocalizableControl
 	{
-		// private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.7.cs
-		// private static FormMain m_mainForm;  // declared in ControlEventList.7.cs
+		// private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.SharedState.cs
+		// private static FormMain m_mainForm;  // declared in ControlEventList.SharedState.cs
 
 		/// <summary>
 		/// Opens the active event when the Enter key is pressed.

@@ -21,8 +21,8 @@ namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlEventList : LocalizableControl
     {
-        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.7.cs
-        // private static FormMain m_mainForm;  // declared in ControlEventList.7.cs
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.SharedState.cs
+        // private static FormMain m_mainForm;  // declared in ControlEventList.SharedState.cs
 
         /// <summary>
         /// Loads the saved layout, then reapplies fixed column and grid settings over it, so the

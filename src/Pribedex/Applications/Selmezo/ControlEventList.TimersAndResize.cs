@@ -19,10 +19,10 @@ namespace Pribedex.Applications.Selmezo
     {
         #region Variables
 
-        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.7.cs
-        // private static FormMain m_mainForm;  // declared in ControlEventList.7.cs
-        // private static string m_searchStringEvents;  // declared in ControlEventList.7.cs
-        // private static string m_searchFieldEvents;  // declared in ControlEventList.7.cs
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.SharedState.cs
+        // private static FormMain m_mainForm;  // declared in ControlEventList.SharedState.cs
+        // private static string m_searchStringEvents;  // declared in ControlEventList.SharedState.cs
+        // private static string m_searchFieldEvents;  // declared in ControlEventList.SharedState.cs
 
         #endregion
 
@@ -76,7 +76,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        // private static List<ProcessingInProgressInfo> m_processingInProgress;  // declared in ControlEventList.7.cs
+        // private static List<ProcessingInProgressInfo> m_processingInProgress;  // declared in ControlEventList.SharedState.cs
 
         /// <summary>
         /// Records the method as running so that other code can tell a refresh is in progress; each

@@ -107,9 +107,9 @@ namespace Pribedex.Applications.Selmezo
         /// These three are static, so every instance of the list shares the calendar, synchronizer
         /// and main form that was set last.
         /// </summary>
-        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.7.cs
-        // private static CalendarSynchronizer m_synchronizer;  // declared in ControlEventList.7.cs
-        // private static FormMain m_mainForm;  // declared in ControlEventList.7.cs
+        // private static UltraCalendarInfo m_calendarInfo;  // declared in ControlEventList.SharedState.cs
+        // private static CalendarSynchronizer m_synchronizer;  // declared in ControlEventList.SharedState.cs
+        // private static FormMain m_mainForm;  // declared in ControlEventList.SharedState.cs
 
         private SortIndicator m_startEventsSortIndicator = SortIndicator.Ascending;
         private ButtonTool m_columnChooserTool;
