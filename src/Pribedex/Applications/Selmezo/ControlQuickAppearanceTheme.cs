@@ -52,23 +52,23 @@ namespace Pribedex.Applications.Selmezo
                 foreach (Panel panel in this.tableLayoutPanel.Controls)
                 {
                     // Skip the clicked panel, so every other swatch loses its checkmark.
-                    if (!(p != (Control) panel))
+                    if (!(p != panel))
                         continue;
                     foreach (Control control in panel.Controls)
                     {
                         // Only the first PictureBox in a panel counts as its checkmark.
-                        if (control != (Control) null && control is PictureBox)
+                        if (control != null && control is PictureBox)
                         {
                             control.Visible = false;
                             break;
                         }
                     }
                 }
-                foreach (Control control1 in p.Controls)
+                foreach (Control control in p.Controls)
                 {
-                    if (control1 != (Control) null && control1 is PictureBox)
+                    if (control != null && control is PictureBox)
                     {
-                        control1.Visible = true;
+                        control.Visible = true;
                         break;
                     }
                 }
@@ -94,7 +94,7 @@ namespace Pribedex.Applications.Selmezo
             if (this.ThemeSelected == null)
                 return;
             // Listeners get null EventArgs.
-            this.ThemeSelected((object) this, (EventArgs) null);
+            this.ThemeSelected(this, null);
         }
         private void ControlQuickAppearanceTheme_Load(object sender, EventArgs e)
         {
