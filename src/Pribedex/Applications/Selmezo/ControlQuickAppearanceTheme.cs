@@ -98,9 +98,8 @@ namespace Pribedex.Applications.Selmezo
         }
         private void ControlQuickAppearanceTheme_Load(object sender, EventArgs e)
         {
-            string str = ProgramSettings.ThemeFile;
             // Only the file name is compared; a bare name is used as it is.
-            string name = Path.GetFileName(str);
+            string name = Path.GetFileName(ProgramSettings.ThemeFile);
             foreach (Panel panel in tableLayoutPanel.Controls)
             {
                 foreach (Control control in panel.Controls)
