@@ -646,8 +646,8 @@ namespace Pribedex.Applications.Selmezo
                         if (m_eventDataRowCache.ContainsKey(event1))
                         {
                             UltraDataRow dataRow = m_eventDataRowCache[event1];
-                            EventData event2 = Utilities.GetEventData(event1);
-                            RefreshEvent(event1, event2, dataRow, false);
+                            EventData eventData = Utilities.GetEventData(event1);
+                            RefreshEvent(event1, eventData, dataRow, false);
                         }
                     }
 
