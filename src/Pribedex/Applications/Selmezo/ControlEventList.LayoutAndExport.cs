@@ -39,22 +39,22 @@ namespace Pribedex.Applications.Selmezo
 
                 // Maps custom event field UIDs to their fields. Fields with an empty UID are
                 // skipped, and for a duplicate UID the first field keeps the entry.
-                Dictionary<string, CustomField> dictionary = new Dictionary<string, CustomField>();
+                Dictionary<string, CustomField> customEventFieldMap = new Dictionary<string, CustomField>();
                 foreach (CustomField field in m_mainForm.CustomFields.EventFields.Fields)
                 {
-                    if (field.UID.Length > 0 && !dictionary.ContainsKey(field.UID))
-                        dictionary.Add(field.UID, field);
+                    if (field.UID.Length > 0 && !customEventFieldMap.ContainsKey(field.UID))
+                        customEventFieldMap.Add(field.UID, field);
                 }
 
                 // A column whose key matches a custom field UID is made read-only, and its header
                 // shows that field's current name rather than the caption stored in the layout.
                 foreach (var column in ultraGridEvents.DisplayLayout.Bands[0].Columns)
                 {
-                    if (dictionary.ContainsKey(column.Key))
+                    if (customEventFieldMap.ContainsKey(column.Key))
                     {
                         column.CellActivation = Activation.ActivateOnly;
                         column.CellClickAction = CellClickAction.RowSelect;
-                        column.Header.Caption = dictionary[column.Key].Name;
+                        column.Header.Caption = customEventFieldMap[column.Key].Name;
                     }
                 }
 
