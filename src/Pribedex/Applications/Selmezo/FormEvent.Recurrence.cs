@@ -271,10 +271,10 @@ namespace Pribedex.Applications.Selmezo
                                 if (recurrenceData.PatternType != RecurrencePatternType.Calculated)
                                     recurrenceData.PatternType = RecurrencePatternType.Calculated;
 
-                                RecurrencePatternOccurrenceOfDayInMonth patternOccurenceOfDayInMonth2;
-                                patternOccurenceOfDayInMonth2 = Utilities.StringToRecurrencePatternOccurrenceOfDayInMonth(ultraComboEditorYearlyThePattern.Value.ToString());
-                                if (recurrenceData.PatternOccurrenceOfDayInMonth != patternOccurenceOfDayInMonth2)
-                                    recurrenceData.PatternOccurrenceOfDayInMonth = patternOccurenceOfDayInMonth2;
+                                RecurrencePatternOccurrenceOfDayInMonth patternOccurenceOfDayInMonth;
+                                patternOccurenceOfDayInMonth = Utilities.StringToRecurrencePatternOccurrenceOfDayInMonth(ultraComboEditorYearlyThePattern.Value.ToString());
+                                if (recurrenceData.PatternOccurrenceOfDayInMonth != patternOccurenceOfDayInMonth)
+                                    recurrenceData.PatternOccurrenceOfDayInMonth = patternOccurenceOfDayInMonth;
 
                                 RecurrencePatternDaysOfWeek daysOfWeek;
                                 daysOfWeek = Utilities.StringToRecurrencePatternDaysOfWeek(ultraComboEditorYearlyTheDay.Value.ToString());
