@@ -154,16 +154,16 @@ namespace Pribedex.Applications.Selmezo
                         TimeSpan timeSpan = new TimeSpan();
                         if (Utilities.StringToTimespan(DateTime.Now, text, ref timeSpan))
                         {
-                            string text2 = text;
+                            string textWithoutSign = text;
                             if (text.StartsWith("-"))
                             {
-                                text2 = text.Substring(1); //strip off - sign
+                                textWithoutSign = text.Substring(1); //strip off - sign
                             }
                             // Rows.Add(false) adds the row without the default path used
                             // elsewhere, and the before/after value is set right after from the
                             // sign.
                             UltraDataRow row = ultraDataSource.Rows.Add(false);
-                            row.SetCellValue(COL_REMINDER, text2);
+                            row.SetCellValue(COL_REMINDER, textWithoutSign);
                             // A leading "-" or a negative span marks an after-end reminder; the
                             // row keeps the text without its sign and the direction is carried by
                             // the second column instead.
@@ -192,17 +192,17 @@ namespace Pribedex.Applications.Selmezo
                 //write to data source
                 foreach (string text in value)
                 {
-                    string value2 = text;
+                    string textWithoutSign = text;
                     bool beforeOrAfter = false;
                     if (text.StartsWith("-"))
                     {
-                        value2 = text.Substring(1); //strip off - sign
+                        textWithoutSign = text.Substring(1); //strip off - sign
                         beforeOrAfter = true;
                     }
                     // Unlike the ActionTimes setter, these texts are not parsed, and m_initialized
                     // stays true, so each added row raises Changed through RowAdded.
                     UltraDataRow row = ultraDataSource.Rows.Add();
-                    row.SetCellValue(COL_REMINDER, value2);
+                    row.SetCellValue(COL_REMINDER, textWithoutSign);
                     row.SetCellValue(COL_PROCESSED, true);
                     if (beforeOrAfter)
                     {
