@@ -2712,8 +2712,7 @@ namespace Pribedex.Applications.Selmezo
             // empty name, and the caller falls back to Color.FromArgb.
             if (m_knownColorsHashtable.ContainsKey(argb))
             {
-                object obj = m_knownColorsHashtable[argb];
-                friendlyName = Convert.ToString(obj);
+                friendlyName = Convert.ToString(m_knownColorsHashtable[argb]);
             }
             else
             {
