@@ -85,8 +85,8 @@ namespace Pribedex.Applications.Selmezo
 
 				DateTime tempStartDate;
 				DateTime tempEndDate;
-				tempStartDate = (DateTime)DateTime.MinValue;
-				tempEndDate = (DateTime)DateTime.MinValue;
+				tempStartDate = DateTime.MinValue;
+				tempEndDate = DateTime.MinValue;
 
 				if (ultraCheckEditorAllDay.Checked == false)
 				{
