@@ -760,19 +760,19 @@ namespace Pribedex.Applications.Selmezo
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    List<ColumnVisibilityInfo> columns2 = dialog.Columns;
+                    List<ColumnVisibilityInfo> chosenColumns = dialog.Columns;
 
                     // Store the settings.
                     StringCollection settings = new StringCollection();
 
-                    foreach (ColumnVisibilityInfo c in columns2)
+                    foreach (ColumnVisibilityInfo c in chosenColumns)
                     {
                         UltraGridColumn col = ultraGridEvents.DisplayLayout.Bands[0].Columns[c.ColumnKey];
                         col.Hidden = !c.IsVisible;
                         // The order in the dialog becomes the new display order, and filters on
                         // hidden columns are cleared so rows are not filtered by a column the user
                         // can no longer see.
-                        col.Header.VisiblePosition = columns2.IndexOf(c);
+                        col.Header.VisiblePosition = chosenColumns.IndexOf(c);
                         if (c.IsVisible)
                         {
                             settings.Add(c.ColumnKey);
