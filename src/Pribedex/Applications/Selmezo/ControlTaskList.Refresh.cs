@@ -133,7 +133,7 @@ namespace Pribedex.Applications.Selmezo
                         ultraGridTasks.DisplayLayout.Bands[0].Columns[COL_TYPE].Width = ultraGridTasks.DisplayLayout.Bands[0].Columns[COL_TYPE].MaxWidth;
                     }
 
-                    bool match2 = false;
+                    bool found = false;
                     foreach (Infragistics.Win.UltraWinTabControl.UltraTab tab in ultraTabStripControlSearchResultsTasks.Tabs)
                     {
                         // Tab keys are the lower-cased search text, so repeating a search with
@@ -141,7 +141,7 @@ namespace Pribedex.Applications.Selmezo
                         // capitals it was first given.
                         if (tab.Key == searchString.ToLower())
                         {
-                            match2 = true;
+                            found = true;
                             tab.Visible = true;
                             tab.Tag = null;
                             // The tab stores the field that was searched, so that selecting the
@@ -152,7 +152,7 @@ namespace Pribedex.Applications.Selmezo
                         }
                     }
 
-                    if (!match2)
+                    if (!found)
                     {
                         Infragistics.Win.UltraWinTabControl.UltraTab tab = ultraTabStripControlSearchResultsTasks.Tabs.Add(searchString.ToLower(), searchString);
                         tab.Tag = null;
