@@ -52,7 +52,7 @@ namespace Pribedex.Applications.Selmezo
                 foreach (Panel panel in this.tableLayoutPanel.Controls)
                 {
                     // Skip the clicked panel, so every other swatch loses its checkmark.
-                    if (!(p != panel))
+                    if (p == panel)
                         continue;
                     foreach (Control control in panel.Controls)
                     {
