@@ -308,20 +308,20 @@ namespace Pribedex.Applications.Selmezo
 					List<ColumnVisibilityInfo> result = frm.Columns;
 					StringCollection visibleColumns = new StringCollection();
 
-					foreach (ColumnVisibilityInfo _ in result)
+					foreach (ColumnVisibilityInfo columnInfo in result)
 					{
 						foreach (UltraGridBand band in ultraGridTasks.DisplayLayout.Bands)
 						{
-							if (band.Columns.Exists(_.ColumnKey))
+							if (band.Columns.Exists(columnInfo.ColumnKey))
 							{
-								UltraGridColumn column = band.Columns[_.ColumnKey];
-								column.Hidden = !_.IsVisible;
+								UltraGridColumn column = band.Columns[columnInfo.ColumnKey];
+								column.Hidden = !columnInfo.IsVisible;
 								// The column's new position is its index in the list the dialog
 								// returns, applied to every band that has the column.
-								column.Header.VisiblePosition = result.IndexOf(_);
+								column.Header.VisiblePosition = result.IndexOf(columnInfo);
 
-								if (_.IsVisible)
-									visibleColumns.Add(_.ColumnKey);
+								if (columnInfo.IsVisible)
+									visibleColumns.Add(columnInfo.ColumnKey);
 								else ultraGridTasks.DisplayLayout.Bands[0].ColumnFilters[column].ClearFilterConditions();
 							}
 						}
