@@ -416,18 +416,18 @@ namespace Pribedex.Applications.Selmezo
 					path = ProgramSettings.AlertSoundDirectory + Path.GetFileName(path);
 				}
 
-				OpenFileDialog m_fd = new OpenFileDialog();
-				m_fd.InitialDirectory = "";
-				m_fd.FileName = path;
-				m_fd.Filter = "Wave Files (*.wav)|*.wav|MP3 Files (*.mp3)|*.mp3";
-				m_fd.FilterIndex = 0;
-				m_fd.CheckFileExists = true;
-				m_fd.RestoreDirectory = false;
-				m_fd.ReadOnlyChecked = false;
-				m_fd.Title = SR.GetString("SELECT_AN_ALERT_SOUND_FILE");
-				if (m_fd.ShowDialog(this) == DialogResult.OK)
+				OpenFileDialog fileDialog = new OpenFileDialog();
+				fileDialog.InitialDirectory = "";
+				fileDialog.FileName = path;
+				fileDialog.Filter = "Wave Files (*.wav)|*.wav|MP3 Files (*.mp3)|*.mp3";
+				fileDialog.FilterIndex = 0;
+				fileDialog.CheckFileExists = true;
+				fileDialog.RestoreDirectory = false;
+				fileDialog.ReadOnlyChecked = false;
+				fileDialog.Title = SR.GetString("SELECT_AN_ALERT_SOUND_FILE");
+				if (fileDialog.ShowDialog(this) == DialogResult.OK)
 				{
-					path = m_fd.FileName;
+					path = fileDialog.FileName;
 					textBoxAlertSoundPath.Text = path;
 					// A chosen file goes through the same copy-and-rename step as typed input.
 					TextBoxAlertFileName_Leave(null, null);
