@@ -19,8 +19,8 @@ namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlContactList : LocalizableControl
     {
-        // private delegate void UpdateCustomFieldsDelegate();  // declared in ControlContactList.4.cs
-        // public delegate void UpdateListDelegate();  // declared in ControlContactList.4.cs
+        // private delegate void UpdateCustomFieldsDelegate();  // declared in ControlContactList.ListAndCommands.cs
+        // public delegate void UpdateListDelegate();  // declared in ControlContactList.ListAndCommands.cs
 
         /// <summary>
         /// Static, so every instance of this panel shares one contact list, search text, work list
@@ -28,8 +28,8 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         static ContactList m_contacts = null;
         static string m_searchString = "";
-        // private delegate void contacts_ContactAddedDelegate(object sender, ContactAddedEventArgs e);  // declared in ControlContactList.3.cs
-        // private delegate void contacts_ContactModifiedDelegate(object sender, ContactModifiedEventArgs e);  // declared in ControlContactList.3.cs
+        // private delegate void contacts_ContactAddedDelegate(object sender, ContactAddedEventArgs e);  // declared in ControlContactList.RowsAndSearch.cs
+        // private delegate void contacts_ContactModifiedDelegate(object sender, ContactModifiedEventArgs e);  // declared in ControlContactList.RowsAndSearch.cs
         /// <summary>
         /// Created once at type load, so it is never null, but it is shared by all panels.
         /// </summary>
