@@ -17,7 +17,7 @@ namespace Pribedex.Applications.Selmezo
     /// <summary>
     /// The task editor's construction: the tool keys, the state its other pieces share, the
     /// controls InitializeComponent creates, and the save prompt. The fields are written back
-    /// into the task by <see cref="UpdateTask"/> and <see cref="Save"/> (FormTask.2.cs).
+    /// into the task by <see cref="UpdateTask"/> and <see cref="Save"/> (FormTask.UpdateAndSave.cs).
     /// </summary>
     public partial class FormTask : LocalizableForm
     {
