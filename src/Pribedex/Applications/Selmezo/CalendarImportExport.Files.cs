@@ -220,7 +220,7 @@ namespace Pribedex.Applications.Selmezo
                         string lineIn = sr.ReadLine();
                         // The first line is the tab-separated header. Empty header cells, such as
                         // one left by a trailing tab, get no column.
-                        string[] columns = lineIn.Split((char)'\t');
+                        string[] columns = lineIn.Split('\t');
                         foreach (string colName in columns)
                         {
                             if (colName.Length > 0)
@@ -232,7 +232,7 @@ namespace Pribedex.Applications.Selmezo
                             try
                             {
                                 string[] rowValues = new string[dataTable.Columns.Count];
-                                string[] values = lineIn.Split((char)'\t');
+                                string[] values = lineIn.Split('\t');
                                 int col = 0;
                                 // Extra values beyond the header are dropped. A short row leaves
                                 // its remaining cells null.
