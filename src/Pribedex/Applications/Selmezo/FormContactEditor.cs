@@ -208,25 +208,25 @@ namespace Pribedex.Applications.Selmezo     {
                 List<ValueListItem> toBeDeletedValueListItems = new List<ValueListItem>(cbt.ValueList.ValueListItems.Count);				
 					foreach(ValueListItem it in cbt.ValueList.ValueListItems)
 						toBeDeletedValueListItems.Add(it);
-                foreach(ContactData t1 in m_contacts.List.Contacts)  {
-                    if(!t1.Deleted)     {
+                foreach(ContactData contact in m_contacts.List.Contacts)  {
+                    if(!contact.Deleted)     {
 						bool foundit=false;
                         foreach(ValueListItem it in toBeDeletedValueListItems)
-							if(it.DataValue==t1)    {
+							if(it.DataValue==contact)    {
 								toBeDeletedValueListItems.Remove(it);
 								foundit=true;
-								if(it.DisplayText!=t1.FileAs)
-									it.DisplayText=t1.FileAs;
+								if(it.DisplayText!=contact.FileAs)
+									it.DisplayText=contact.FileAs;
 								break;
 							}   // if 
 						if(!foundit)   {
-							ValueListItem tvli=cbt.ValueList.ValueListItems.Add(t1, t1.FileAs);
+							ValueListItem tvli=cbt.ValueList.ValueListItems.Add(contact, contact.FileAs);
 							// The selection is set only when the current contact's item is newly
 							// added. An existing item for the current contact is not reselected
 							// here.
-							if(m_contact.UID==t1.UID)   {
+							if(m_contact.UID==contact.UID)   {
 								cbt.SelectedItem=tvli;
-								cbt.Text=t1.FileAs;
+								cbt.Text=contact.FileAs;
                             }   // if
                         }   // if
                     }   // if
