@@ -279,7 +279,7 @@ namespace Pribedex.Applications.Selmezo
 				else if (startMode == "When first subtask starts")
 				{                                
 					// Get max start date of subtasks
-					TaskRoot task1 = new TaskRoot();
+					TaskRoot taskRoot = new TaskRoot();
 					// The sentinels are inverted so that any real child span shrinks them into
 					// order. If the span is still inverted after the call, no subtask supplied
 					// dates, and the year-1 fallback below is used.
@@ -288,7 +288,7 @@ namespace Pribedex.Applications.Selmezo
 					bool allDayEvent = false;
 					bool spanFound = false;
 
-					TaskNode taskNode = task1.GetTaskNode (m_task);
+					TaskNode taskNode = taskRoot.GetTaskNode (m_task);
 					if (taskNode != null)
 					{
 						taskNode.GetChildSpan (ref startDate, ref endDate, ref allDayEvent);
