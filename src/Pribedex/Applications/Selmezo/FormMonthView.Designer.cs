@@ -80,9 +80,9 @@ namespace Pribedex.Applications.Selmezo
         {
             get
             {
-                System.DateTime week = this.FirstDisplayedDate;
-                int year = week.Year;
-                int month = week.Month + 1;
+                System.DateTime firstDate = this.FirstDisplayedDate;
+                int year = firstDate.Year;
+                int month = firstDate.Month + 1;
                 if (month > 12)
                 {
                     year++;
@@ -96,18 +96,18 @@ namespace Pribedex.Applications.Selmezo
         {
             get
             {
-                System.DateTime week = this.LastDisplayedDate;
-                int year = week.Year;
-                int month = week.Month - 1;
+                System.DateTime lastDate = this.LastDisplayedDate;
+                int year = lastDate.Year;
+                int month = lastDate.Month - 1;
                 if (month < 1)
                 {
                     year--;
                     month = 12;
                 }
 
-                System.DateTime stub = new System.DateTime(year, month, 1);
-                stub = stub.AddMonths(1);
-                return stub.AddDays(-1.0);
+                System.DateTime monthStart = new System.DateTime(year, month, 1);
+                monthStart = monthStart.AddMonths(1);
+                return monthStart.AddDays(-1.0);
             }
         }
 
