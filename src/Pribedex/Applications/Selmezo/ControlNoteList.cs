@@ -55,7 +55,7 @@ namespace Pribedex.Applications.Selmezo
     /// Static, so every ControlNoteList instance shares the calendar info last assigned through any
     /// of them.
     /// </summary>
-    // static UltraCalendarInfo m_calendarInfo;  // declared in ControlNoteList.5.cs
+    // static UltraCalendarInfo m_calendarInfo;  // declared in ControlNoteList.StaticFields.cs
 
     public FormMain MainForm
     {
@@ -404,8 +404,8 @@ namespace Pribedex.Applications.Selmezo
     bool m_clearSelections;
     bool m_openOnDoubleClick = true;
 
-    // static FormMain m_mainForm;  // declared in ControlNoteList.5.cs
-    // static CalendarSynchronizer m_synchronizer;  // declared in ControlNoteList.5.cs
+    // static FormMain m_mainForm;  // declared in ControlNoteList.StaticFields.cs
+    // static CalendarSynchronizer m_synchronizer;  // declared in ControlNoteList.StaticFields.cs
 
     public CalendarSynchronizer Synchronizer
     {

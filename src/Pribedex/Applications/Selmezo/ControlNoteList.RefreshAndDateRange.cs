@@ -431,9 +431,9 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-        // static UltraCalendarInfo m_calendarInfo;  // declared in ControlNoteList.5.cs
-        // static FormMain m_mainForm;  // declared in ControlNoteList.5.cs
-        // static string m_searchStringNotes;  // declared in ControlNoteList.5.cs
+        // static UltraCalendarInfo m_calendarInfo;  // declared in ControlNoteList.StaticFields.cs
+        // static FormMain m_mainForm;  // declared in ControlNoteList.StaticFields.cs
+        // static string m_searchStringNotes;  // declared in ControlNoteList.StaticFields.cs
 
         /// <summary>
         /// The method returns true when the note should be hidden. That is the case only when the
