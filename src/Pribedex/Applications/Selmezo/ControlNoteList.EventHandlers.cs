@@ -470,9 +470,9 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
-                ProcessingInProgressInfo getDataItemInfo = new ProcessingInProgressInfo();
-                getDataItemInfo.MethodInfo = method;
-                m_processingInProgress.Add(getDataItemInfo);
+                ProcessingInProgressInfo processInfo = new ProcessingInProgressInfo();
+                processInfo.MethodInfo = method;
+                m_processingInProgress.Add(processInfo);
             }
             catch (Exception ex)
             {
@@ -486,11 +486,11 @@ namespace Pribedex.Applications.Selmezo
             {
                 // The loop breaks right after Remove. Enumerating again after changing the list
                 // would throw.
-                foreach (ProcessingInProgressInfo getDataItemInfo in m_processingInProgress)
+                foreach (ProcessingInProgressInfo processInfo in m_processingInProgress)
                 {
-                    if (getDataItemInfo.MethodInfo == method)
+                    if (processInfo.MethodInfo == method)
                     {
-                        m_processingInProgress.Remove(getDataItemInfo);
+                        m_processingInProgress.Remove(processInfo);
                         break;
                     }
                 }
