@@ -385,9 +385,9 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
 						contact.Categories.Clear();
 						if (this.ultraComboEditorCategories.Text.Trim().Length > 0)
 						{
-							foreach (var getCategory in Utilities.CategoryNamesFromString(this.ultraComboEditorCategories.Text))
+							foreach (var categoryName in Utilities.CategoryNamesFromString(this.ultraComboEditorCategories.Text))
 							{
-								contact.Categories.Add(getCategory.Trim());
+								contact.Categories.Add(categoryName.Trim());
 							}
 						}
 						contact.Dates.Clear();
