@@ -500,30 +500,30 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
 								contact.PhoneNumbers.Add(phoneNumberData);
 							}
 						}
-						object value2 = this.controlContactRepeatingDataPhone.FindValue("Work Fax");
-						if (value2 != null)
+						object foundValue = this.controlContactRepeatingDataPhone.FindValue("Work Fax");
+						if (foundValue != null)
 						{
-							contact.BusinessFax = value2.ToString();
+							contact.BusinessFax = foundValue.ToString();
 						}
-						value2 = this.controlContactRepeatingDataPhone.FindValue("Work");
-						if (value2 != null)
+						foundValue = this.controlContactRepeatingDataPhone.FindValue("Work");
+						if (foundValue != null)
 						{
-							contact.BusinessPhone = value2.ToString();
+							contact.BusinessPhone = foundValue.ToString();
 						}
-						value2 = this.controlContactRepeatingDataPhone.FindValue("Home");
-						if (value2 != null)
+						foundValue = this.controlContactRepeatingDataPhone.FindValue("Home");
+						if (foundValue != null)
 						{
-							contact.HomePhone = value2.ToString();
+							contact.HomePhone = foundValue.ToString();
 						}
-						value2 = this.controlContactRepeatingDataPhone.FindValue("Mobile");
-						if (value2 != null)
+						foundValue = this.controlContactRepeatingDataPhone.FindValue("Mobile");
+						if (foundValue != null)
 						{
-							contact.MobilePhoneNumber = value2.ToString();
+							contact.MobilePhoneNumber = foundValue.ToString();
 						}
-						value2 = this.controlContactRepeatingDataPhone.FindValue("Pager");
-						if (value2 != null)
+						foundValue = this.controlContactRepeatingDataPhone.FindValue("Pager");
+						if (foundValue != null)
 						{
-							contact.Pager = value2.ToString();
+							contact.Pager = foundValue.ToString();
 						}
 
 						contact.EmailAddresses.Clear();
@@ -540,10 +540,10 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
 								contact.EmailAddresses.Add(emailAddressData);
 							}
 						}
-						value2 = this.controlContactRepeatingDataEmail.FindValue("Other");
-						if (value2 != null)
+						foundValue = this.controlContactRepeatingDataEmail.FindValue("Other");
+						if (foundValue != null)
 						{
-							contact.EmailAddress = value2.ToString();
+							contact.EmailAddress = foundValue.ToString();
 						}
 
 						contact.Urls.Clear();
@@ -560,10 +560,10 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls
 								contact.Urls.Add(urlData);
 							}
 						}
-						value2 = this.controlContactRepeatingDataURLs.FindValue("Home Page");
-						if (value2 != null)
+						foundValue = this.controlContactRepeatingDataURLs.FindValue("Home Page");
+						if (foundValue != null)
 						{
-							contact.Website = value2.ToString();
+							contact.Website = foundValue.ToString();
 						}
 
 
