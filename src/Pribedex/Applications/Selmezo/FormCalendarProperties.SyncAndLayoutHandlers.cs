@@ -239,13 +239,13 @@ namespace Pribedex.Applications.Selmezo
                 // added, renamed, or removed locations. The text is set only after the rebuild, so
                 // it can match a new item.
                 ultraComboEditorLocation.Items.Clear();
-                EventLocation[] u = Utilities.MainForm.Locations.LocationValues;
-                List<ValueListItem> o = new List<ValueListItem>();
-                foreach ( EventLocation m in u )
+                EventLocation[] locations = Utilities.MainForm.Locations.LocationValues;
+                List<ValueListItem> items = new List<ValueListItem>();
+                foreach ( EventLocation location in locations )
                 {
-                    o.Add(new ValueListItem(m));
+                    items.Add(new ValueListItem(location));
                 }
-                ultraComboEditorLocation.Items.AddRange(o.ToArray());
+                ultraComboEditorLocation.Items.AddRange(items.ToArray());
                 ultraComboEditorLocation.SortStyle = ValueListSortStyle.Ascending;
 
                 ultraComboEditorLocation.Text = f.SelectedLocation;
