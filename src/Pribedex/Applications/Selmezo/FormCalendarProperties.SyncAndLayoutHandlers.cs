@@ -458,12 +458,12 @@ namespace Pribedex.Applications.Selmezo
                 f.ShowDialog(this);
 
                 ultraComboEditorCategories.Items.Clear();
-                List<ValueListItem> o = new List<ValueListItem>();
-                foreach ( Category m in m_categories.CategoryValues )
+                List<ValueListItem> items = new List<ValueListItem>();
+                foreach ( Category category in m_categories.CategoryValues )
                 {
-                    o.Add(new ValueListItem(m));
+                    items.Add(new ValueListItem(category));
                 }
-                ultraComboEditorCategories.Items.AddRange(o.ToArray());
+                ultraComboEditorCategories.Items.AddRange(items.ToArray());
                 // No sorting, so the items keep the order of CategoryValues.
                 ultraComboEditorCategories.SortStyle = ValueListSortStyle.None;
 
@@ -472,22 +472,22 @@ namespace Pribedex.Applications.Selmezo
                 ultraComboEditorCategories.Text = "";
                 // Splits on ";" and trims each part. For example, "Work; Home" becomes "Work" and
                 // "Home". An empty selection yields one empty entry, which matches no category.
-                string[] z = { ";" };
+                string[] separators = { ";" };
                 List<string> selected = new List<string>();
-                foreach(string x in f.SelectedCategories.Split(z, StringSplitOptions.None))
+                foreach(string name in f.SelectedCategories.Split(separators, StringSplitOptions.None))
                 {
-                    selected.Add(x.Trim());
+                    selected.Add(name.Trim());
                 }
-                foreach ( ValueListItem m in ultraComboEditorCategories.Items )
+                foreach ( ValueListItem item in ultraComboEditorCategories.Items )
                 {
                     // The match is exact and case-sensitive against each item's DataValue text.
-                    if( selected.Contains(m.DataValue.ToString()) )
+                    if( selected.Contains(item.DataValue.ToString()) )
                     {
-                        m.CheckState = CheckState.Checked;
+                        item.CheckState = CheckState.Checked;
                     }
                     else
                     {
-                        m.CheckState = CheckState.Unchecked;
+                        item.CheckState = CheckState.Unchecked;
                     }
                 }
 
