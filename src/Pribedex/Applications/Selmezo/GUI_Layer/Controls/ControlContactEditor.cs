@@ -531,13 +531,13 @@ namespace Pribedex.Applications.Selmezo.GUI_Layer.Controls {
                     // the stored FileAs split into the five name parts. That overwrites the name
                     // fields, and the full name is then rebuilt from them.
                     if (myFullName.Length == 0 && m_contact.FileAs.Length > 0) {
-                        String s1 = "", s2 = "", s3 = "", s4 = "", s5 = "";
-                        ContactList.ParseFullName(m_contact.FileAs, out s1, out s2, out s3, out s4, out s5);
-                        ultraComboEditorTitle.Text = s1;
-                        ultraTextEditorFirst.Text = s2;
-                        ultraTextEditorMiddle.Text = s3;
-                        ultraTextEditorLast.Text = s4;
-                        ultraComboEditorSuffix.Text = s5;
+                        String title = "", firstName = "", middleInitial = "", lastName = "", suffix = "";
+                        ContactList.ParseFullName(m_contact.FileAs, out title, out firstName, out middleInitial, out lastName, out suffix);
+                        ultraComboEditorTitle.Text = title;
+                        ultraTextEditorFirst.Text = firstName;
+                        ultraTextEditorMiddle.Text = middleInitial;
+                        ultraTextEditorLast.Text = lastName;
+                        ultraComboEditorSuffix.Text = suffix;
 
                         // myFullName is empty here, so the parsed parts build it from scratch.
                         // This second pass has no Trim, so a trailing space from the last part
