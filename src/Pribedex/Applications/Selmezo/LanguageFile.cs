@@ -30,8 +30,8 @@ namespace Pribedex.Applications.Selmezo
     }
     public int CompareTo(object obj)
     {
-      LanguageFile file2 = (LanguageFile) obj;
-      return this.LanguageName.CompareTo(file2.LanguageName);
+      LanguageFile other = (LanguageFile) obj;
+      return this.LanguageName.CompareTo(other.LanguageName);
     }
     public string GetString(string key)
     {
