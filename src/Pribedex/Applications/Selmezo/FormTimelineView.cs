@@ -35,7 +35,7 @@ namespace Pribedex.Applications.Selmezo
             return;
           UndoEditEvent undoEditEvent = new UndoEditEvent(e.Appointment);
           undoEditEvent.Operation = SR.GetString("RESCHEDULE_EVENT");
-          Utilities.UndoStack.BeginEdit((UndoOperation)undoEditEvent);
+          Utilities.UndoStack.BeginEdit(undoEditEvent);
         }
         else
           Utilities.UndoStack.ClearStack();
@@ -164,7 +164,7 @@ namespace Pribedex.Applications.Selmezo
         this.timerTooltip.Enabled = false;
         if (this.MouseEnterElement == null)
           return;
-        this.MouseEnterElement((object) sender, (UIElementEventArgs) null);
+        this.MouseEnterElement(sender, null);
       }
       catch (Exception ex)
       {
@@ -277,7 +277,7 @@ namespace Pribedex.Applications.Selmezo
       // InitializeComponent sets the navigator to MONTH; it is switched to TIMELINE here, after
       // initialization.
       this.controlDateNavigator.View = ControlDateNavigator.ViewType.TIMELINE;
-      this.ultraTimelineView.DrawFilter = (IUIElementDrawFilter) new TimelineViewDrawFilter();
+      this.ultraTimelineView.DrawFilter = new TimelineViewDrawFilter();
     }
 
     public void UpdateZoomEnabled()
@@ -512,9 +512,9 @@ namespace Pribedex.Applications.Selmezo
         // Ctrl+Left and Ctrl+Right step one interval, as the navigator arrows do. The key is still
         // forwarded to KeyDown subscribers afterwards.
         if (e.KeyCode == Keys.Left && e.Control)
-          this.controlDateNavigator_NavigateBackward((object) this, (EventArgs) null);
+          this.controlDateNavigator_NavigateBackward(this, null);
         else if (e.KeyCode == Keys.Right && e.Control)
-          this.controlDateNavigator_NavigateForward((object) this, (EventArgs) null);
+          this.controlDateNavigator_NavigateForward(this, null);
         if (this.KeyDown == null)
           return;
         this.KeyDown(sender, e);
@@ -599,7 +599,7 @@ namespace Pribedex.Applications.Selmezo
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       DateInterval dateInterval = new DateInterval();
       Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
       Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
@@ -613,7 +613,7 @@ namespace Pribedex.Applications.Selmezo
       appearance1.TextHAlignAsString = "Center";
       dateInterval.HeaderAppearance = appearance1;
       dateInterval.HeaderTextFormat = "D";
-      this.ultraTimelineView.AdditionalIntervals.Add((DateTimeInterval) dateInterval);
+      this.ultraTimelineView.AdditionalIntervals.Add(dateInterval);
       this.ultraTimelineView.AllowDrop = true;
       appearance2.TextHAlignAsString = "Center";
       this.ultraTimelineView.ColumnHeaderAppearance = appearance2;
@@ -626,7 +626,7 @@ namespace Pribedex.Applications.Selmezo
       this.ultraTimelineView.OwnerHeaderTextOrientation = new TextOrientationInfo(0, TextFlowDirection.Horizontal);
       timeInterval.IntervalUnits = TimeIntervalUnits.Minutes;
       timeInterval.LabelText = "Primary";
-      this.ultraTimelineView.PrimaryInterval = (DateTimeInterval) timeInterval;
+      this.ultraTimelineView.PrimaryInterval = timeInterval;
       this.ultraTimelineView.Size = new Size(866, 512);
       this.ultraTimelineView.SynchronizeWithActiveDay = DefaultableBoolean.False;
       this.ultraTimelineView.TabIndex = 0;
@@ -668,8 +668,8 @@ namespace Pribedex.Applications.Selmezo
       this.AutoScaleMode = AutoScaleMode.Dpi;
       this.BackColor = Color.White;
       this.ClientSize = new Size(866, 546);
-      this.Controls.Add((Control) this.ultraTimelineView);
-      this.Controls.Add((Control) this.controlDateNavigator);
+      this.Controls.Add(this.ultraTimelineView);
+      this.Controls.Add(this.controlDateNavigator);
       this.DoubleBuffered = true;
       this.FormBorderStyle = FormBorderStyle.None;
       this.Icon = (Icon) resources.GetObject("$this.Icon");
