@@ -6,7 +6,6 @@ namespace Pribedex.Applications.Selmezo {
     using System.ServiceProcess;
     using Infragistics.Win;
     using Pribedex.Applications.Selmezo;
-    // using Pribedex.Applications.Selmezo.Library; (no such namespace in the program)
     using Pribedex.Applications.Selmezo.Data;
     using System.Windows.Forms;
     using Infragistics.Win.UltraWinGrid;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-// using Pribedex.Common; (no such namespace; nothing from it is used)
 using static Pribedex.Applications.Selmezo.GoogleContacts;
 // using GoogleContact = Pribedex.Applications.Selmezo.GoogleContacts.GoogleContact;
 using Pribedex.Applications.Selmezo.Data;
