@@ -1,114 +1,79 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Collections.Generic;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinStatusBar;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinSchedule;
 
 namespace Pribedex.Applications.Selmezo
 {
     public partial class ControlBackupList : LocalizableControl
     {
-        private IContainer components;
-
-        /// <summary>
-        /// Raised when the user selects an item in the backup list.
+        /// <summary> 
+        /// Required designer variable.
         /// </summary>
-        public event EventHandler BackupSelected;
+        private Infragistics.Win.UltraWinListView.UltraListView ultraListViewBackups;
 
-        /// <summary>
-        /// The path to the selected backup file.
-        /// </summary>
-        public string SelectedBackupFilename
-        {
-            get
-            {
-                string path = "";
-                if (ultraListViewBackups.SelectedItems.Count > 0)
-                {
-                    path = ultraListViewBackups.SelectedItems[0].SubItems["Path"].Value.ToString();
-                }
-                return path;
-            }
-        }
-
-        /// <summary>
-        /// Initializes a new ControlBackupList
-        /// </summary>
-        public ControlBackupList()
-        {
-            InitializeComponent();
-            InitializeStrings();
-        }
-
-        protected override void InitializeStrings()
-        {
-            if (SR.IsInitialized)
-            {
-                this.ultraListViewBackups.MainColumn.Text = SR.GetString("DATE_AND_TIME");
-                this.ultraListViewBackups.SubItemColumns["Type"].Text = SR.GetString("TYPE");
-                this.ultraListViewBackups.SubItemColumns["Description"].Text = SR.GetString("DESCRIPTION");
-                this.ultraListViewBackups.SubItemColumns["Path"].Text = SR.GetString("PATH");
-            }
-        }
-
-        /// <summary>
-        /// Refreshes the backup list with the information in the backup list file.
-        /// </summary>
-        public void RefreshList()
-        {
-            try
-            {
-                ultraListViewBackups.Items.Clear();
-                foreach (BackupInfo backup in BackupUtility.BackupList.Backups)
-                {
-                    try
-                    {
-                        //Naming each with the date/time prevents duplicates.
-                        DateTime date = new DateTime(backup.DateAndTimeTicks);
-                        String text = date.ToShortDateString() + " " + Utilities.GetShortTimeString(date);
-                        if (ultraListViewBackups.Items.Exists(text)==false)
-                        {
-                            Infragistics.Win.UltraWinListView.UltraListViewItem item = ultraListViewBackups.Items.Add(text, text);
-                            item.SubItems["Type"].Value = backup.BackupType;
-                            item.SubItems["Description"].Value = backup.Description;
-                            item.SubItems["Path"].Value = backup.Location;
-                        }
-                    }
-                    catch (Exception) { }
-                }
-            }
-            catch (Exception ex)
-            {
-                ErrorHandler.StackError(ex);
-                throw ex;
-            }
-        }
-
-        private void ultraListViewBackups_ItemSelectionChanged(object sender, Infragistics.Win.UltraWinListView.ItemSelectionChangedEventArgs e)
-        {
-            try
-            {
-                if (BackupSelected != null) BackupSelected(this, null);
-            }
-            catch (Exception ex)
-            {
-                ErrorHandler.DisplayError(ex);
-            }
-        }
+        #region Component Designer generated code
 
         /// <summary> 
-        /// Clean up any resources being used.
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
         /// </summary>
-        protected override void Dispose(bool disposing)
+        private void InitializeComponent()
         {
-            if (disposing)
-            {
-                if (components != null)
-                {
-                    components.Dispose();
-                }
-            }
+            Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn Type = new Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn("Type");
+            Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn Description = new Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn("Description");
+            Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn Path = new Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn("Path");
+            this.ultraListViewBackups = new Infragistics.Win.UltraWinListView.UltraListView();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraListViewBackups)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // ultraListViewBackups
+            // 
+            this.ultraListViewBackups.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ultraListViewBackups.Location = new System.Drawing.Point(0, 0);
+            this.ultraListViewBackups.MainColumn.Text = "Date and Time";
+            this.ultraListViewBackups.MainColumn.Width = 150;
+            this.ultraListViewBackups.Name = "ultraListViewBackups";
+            this.ultraListViewBackups.Size = new System.Drawing.Size(837, 370);
+            Type.Key = "Type";
+            Type.Text = "Type";
+            Type.Width = 75;
+            Description.Key = "Description";
+            Description.Text = "Description";
+            Description.Width = 250;
+            Path.Key = "Path";
+            Path.Text = "Path";
+            Path.Width = 700;
+            this.ultraListViewBackups.SubItemColumns.AddRange(new Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn[] {
+            Type,
+            Description,
+            Path});
+            this.ultraListViewBackups.TabIndex = 0;
+            this.ultraListViewBackups.View = Infragistics.Win.UltraWinListView.UltraListViewStyle.Details;
+            this.ultraListViewBackups.ViewSettingsDetails.ColumnAutoSizeMode = Infragistics.Win.UltraWinListView.ColumnAutoSizeMode.LastColumn;
+            this.ultraListViewBackups.ViewSettingsDetails.FullRowSelect = true;
+            this.ultraListViewBackups.ViewSettingsDetails.ImageSize = new System.Drawing.Size(0, 0);
+            this.ultraListViewBackups.ViewSettingsList.ColumnWidth = -1;
+            this.ultraListViewBackups.ItemSelectionChanged += new Infragistics.Win.UltraWinListView.ItemSelectionChangedEventHandler(this.ultraListViewBackups_ItemSelectionChanged);
+            // 
+            // ControlBackupList
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.Controls.Add(this.ultraListViewBackups);
+            this.Name = "ControlBackupList";
+            this.Size = new System.Drawing.Size(837, 370);
+            ((System.ComponentModel.ISupportInitialize)(this.ultraListViewBackups)).EndInit();
+            this.ResumeLayout(false);
 
-            ultraListViewBackups.ItemSelectionChanged -= new Infragistics.Win.UltraWinListView.ItemSelectionChangedEventHandler(ultraListViewBackups_ItemSelectionChanged);
-            base.Dispose(disposing);
         }
+        #endregion
     }
 }
