@@ -67,7 +67,7 @@ namespace Pribedex.Applications.Selmezo
         private const string IMAGE_ACTIVE = "Active";
         private const string IMAGE_INACTIVE = "Inactive";
 
-        // private System.ComponentModel.IContainer components;  // declared in ControlCalendarItems.2.Designer.cs
+        // private System.ComponentModel.IContainer components;  // declared in ControlCalendarItems.InitializeComponent.Designer.cs
         private UltraTabControl ultraTabControl;
         private UltraTabSharedControlsPage ultraTabSharedControlsPage1;
         private UltraTabPageControl ultraTabPageControl1;

@@ -161,7 +161,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region dayView_MouseDownDelegate
 
-        // private delegate void dayView_MouseDownDelegate(Object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void dayView_MouseDownDelegate(Object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion dayView_MouseDownDelegate
 
         #region dayView_MouseEnterElement
@@ -195,7 +195,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region dayView_MouseEnterElementDelegate
 
-        // private delegate void dayView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void dayView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion dayView_MouseEnterElementDelegate
 
         #region dayView_BeforeAppointmentToolTipDisplayed
@@ -222,12 +222,12 @@ namespace Pribedex.Applications.Selmezo
 
         #region dayView_BeforeAppointmentToolTipDisplayedDelegate
 
-        // private delegate void dayView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void dayView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion dayView_BeforeAppointmentToolTipDisplayedDelegate
 
         #region dayView_KeyDown
 
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_HANDLERDELEGATES  // this handler stands in FormDesktopCalendar.HandlerDelegates.cs too; that copy is built
         /// <summary>
         /// Sends keys to the main form's key handler. When local processing is off or an
         /// Outlook-style list box is editing, the call is first moved to the UI thread if needed.
@@ -262,7 +262,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region dayView_KeyDownDelegate
 
-        // private delegate void dayView_KeyDownDelegate(Object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void dayView_KeyDownDelegate(Object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion dayView_KeyDownDelegate
 
         #endregion Day View
@@ -338,12 +338,12 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_AppointmentsDraggingDelegate
 
-        // private delegate void weekView_AppointmentsDraggingDelegate(Object sender, AppointmentsDraggingEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void weekView_AppointmentsDraggingDelegate(Object sender, AppointmentsDraggingEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion weekView_AppointmentsDraggingDelegate
 
         #region weekView_AppointmentsDragDrop
 
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_HANDLERDELEGATES  // this handler stands in FormDesktopCalendar.HandlerDelegates.cs too; that copy is built
         /// <summary>
         /// Ends an appointment drag started in weekView_AppointmentsDragging.
         /// </summary>
@@ -404,7 +404,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_BeforeAppointmentEditedDelegate
 
-        // private delegate void weekView_BeforeAppointmentEditedDelegate(Object sender, CancelableAppointmentEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void weekView_BeforeAppointmentEditedDelegate(Object sender, CancelableAppointmentEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion weekView_BeforeAppointmentEditedDelegate
 
         #region weekView_BeforeAppointmentEdit
@@ -443,7 +443,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_BeforeAppointmentEditDelegate
 
-        // private delegate void weekView_BeforeAppointmentEditDelegate(Object sender, BeforeAppointmentEditEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void weekView_BeforeAppointmentEditDelegate(Object sender, BeforeAppointmentEditEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion weekView_BeforeAppointmentEditDelegate
 
         #region weekView_MouseDown
@@ -617,7 +617,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_MouseDownDelegate
 
-        // private delegate void weekView_MouseDownDelegate(Object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void weekView_MouseDownDelegate(Object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion weekView_MouseDownDelegate
 
         #region weekView_MouseEnterElement
@@ -656,7 +656,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_MouseEnterElementDelegate
 
-        // private delegate void weekView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void weekView_MouseEnterElementDelegate(Object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion weekView_MouseEnterElementDelegate
 
         #region weekView_BeforeAppointmentToolTipDisplayed
@@ -682,12 +682,12 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_BeforeAppointmentToolTipDisplayedDelegate
 
-        // private delegate void weekView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void weekView_BeforeAppointmentToolTipDisplayedDelegate(Object sender, BeforeAppointmentToolTipDisplayedEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion weekView_BeforeAppointmentToolTipDisplayedDelegate
 
         #region weekView_KeyDown
 
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_HANDLERDELEGATES  // this handler stands in FormDesktopCalendar.HandlerDelegates.cs too; that copy is built
         /// <summary>
         /// The same key routing as dayView_KeyDown.
         /// </summary>
@@ -721,7 +721,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region weekView_KeyDownDelegate
 
-        // private delegate void weekView_KeyDownDelegate(Object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void weekView_KeyDownDelegate(Object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion weekView_KeyDownDelegate
 
         #region weekView_SettingsButtonClicked
@@ -1079,7 +1079,7 @@ namespace Pribedex.Applications.Selmezo
 
         #region timerRefreshDelegate
 
-        // private delegate void timerRefresh_TickDelegate(Object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void timerRefresh_TickDelegate(Object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
         #endregion timerRefreshDelegate
 
         #region ultraDockManager_AfterDockChange

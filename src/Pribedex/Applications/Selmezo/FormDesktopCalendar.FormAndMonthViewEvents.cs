@@ -20,24 +20,24 @@ namespace Pribedex.Applications.Selmezo
     {
         #region Private Delegates
 
-        // private delegate void calendarInfo_AfterAppointmentAddedDelegate(object sender, AppointmentEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void calendarInfo_AfterAppointmentRemovedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void calendarInfo_AfterSelectedDateRangeChangeDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void calendarInfo_CalendarInfoChangedDelegate(object sender, CalendarInfoChangedEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void timerWindowState_TickDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void FormDesktopCalendar_ActivatedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void ultraTrackBarOpacity_ValueChangedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void FormDesktopCalendar_ResizeDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void FormDesktopCalendar_MoveDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void FormDesktopCalendar_FormClosingDelegate(object sender, FormClosingEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void ultraGridEvents_DoubleClickRowDelegate(object sender, DoubleClickRowEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void FormDesktopCalendar_ShownDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void FormDesktopCalendar_VisibleChangedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void monthView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void monthView_KeyDownDelegate(object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void monthView_MoreActivityIndicatorClickedDelegate(object sender, MoreActivityIndicatorClickedEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void monthView_MouseDownDelegate(object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.12.cs
-        // private delegate void monthView_WeekHeaderClickedDelegate(object sender, WeekHeaderClickedEventArgs e);  // declared in FormDesktopCalendar.12.cs
+        // private delegate void calendarInfo_AfterAppointmentAddedDelegate(object sender, AppointmentEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void calendarInfo_AfterAppointmentRemovedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void calendarInfo_AfterSelectedDateRangeChangeDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void calendarInfo_CalendarInfoChangedDelegate(object sender, CalendarInfoChangedEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void timerWindowState_TickDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void FormDesktopCalendar_ActivatedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void ultraTrackBarOpacity_ValueChangedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void FormDesktopCalendar_ResizeDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void FormDesktopCalendar_MoveDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void FormDesktopCalendar_FormClosingDelegate(object sender, FormClosingEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void ultraGridEvents_DoubleClickRowDelegate(object sender, DoubleClickRowEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void FormDesktopCalendar_ShownDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void FormDesktopCalendar_VisibleChangedDelegate(object sender, EventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void monthView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void monthView_KeyDownDelegate(object sender, KeyEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void monthView_MoreActivityIndicatorClickedDelegate(object sender, MoreActivityIndicatorClickedEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void monthView_MouseDownDelegate(object sender, MouseEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
+        // private delegate void monthView_WeekHeaderClickedDelegate(object sender, WeekHeaderClickedEventArgs e);  // declared in FormDesktopCalendar.HandlerDelegates.cs
 
         #endregion
 
@@ -381,7 +381,7 @@ namespace Pribedex.Applications.Selmezo
 
 			timerWindowState.Stop();
 		}
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_11  // this handler stands in FormDesktopCalendar.11.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_TOOLCLICK  // this handler stands in FormDesktopCalendar.ToolClick.cs too; that copy is built
 		private async void ultraToolbarsManager_ToolClick(object sender, ToolClickEventArgs e)
 		{
 			// Events are suppressed for the whole click; the finally block saves settings and
@@ -680,7 +680,7 @@ namespace Pribedex.Applications.Selmezo
 			{
 			}
 		}
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_HANDLERDELEGATES  // this handler stands in FormDesktopCalendar.HandlerDelegates.cs too; that copy is built
 		private async void monthView_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (Utilities.MainForm.InvokeRequired) { BeginInvoke(new monthView_KeyDownDelegate(monthView_KeyDown), new object[] { sender, e }); return; }

@@ -24,7 +24,7 @@ namespace Pribedex.Applications.Selmezo
   public partial class FormDesktopCalendar : FormBorderlessBase
   {
     private delegate void FormDesktopCalendar_ActivatedDelegate( object sender, EventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     /// <summary>
     /// Runs each time the window gains focus. It marks the window active and refreshes its
     /// activation state, but only while FormMain allows local processing.
@@ -55,7 +55,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void FormDesktopCalendar_FormClosingDelegate( object sender, FormClosingEventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     /// <summary>
     /// The window is never disposed by a close request. It is only hidden, so the same instance and
     /// its state can be shown again later.
@@ -82,7 +82,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void FormDesktopCalendar_LoadDelegate(object sender, EventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_MONTHVIEWSETTINGSMENUANDLOAD  // this handler stands in FormDesktopCalendar.MonthViewSettingsMenuAndLoad.cs too; that copy is built
     private void FormDesktopCalendar_Load( object sender, EventArgs e )
     {
       try
@@ -101,7 +101,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void FormDesktopCalendar_MoveDelegate(object sender, EventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     private void FormDesktopCalendar_Move( object sender, EventArgs e )
     {
       try
@@ -120,7 +120,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void FormDesktopCalendar_ResizeDelegate(object sender, EventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     private void FormDesktopCalendar_Resize( object sender, EventArgs e )
     {
       try
@@ -139,7 +139,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void FormDesktopCalendar_ShownDelegate(object sender, EventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     private void FormDesktopCalendar_Shown( object sender, EventArgs e )
     {
       try
@@ -165,7 +165,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void calendarInfo_AfterAppointmentAddedDelegate( object sender, AppointmentEventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     /// <summary>
     /// A newly added appointment is passed to the main form to be marked modified, so it is picked
     /// up like any edited item.
@@ -187,7 +187,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void calendarInfo_AfterAppointmentRemovedDelegate( object sender, EventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     private void calendarInfo_AfterAppointmentRemoved( object sender, EventArgs e )
     {
       try
@@ -203,7 +203,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void calendarInfo_AfterSelectedDateRangeChangeDelegate( object sender, EventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     /// <summary>
     /// A change of date range can leave a tooltip showing a stale day, and the title reflects the
     /// range. So the tooltip is hidden first and then the title is rebuilt.
@@ -228,7 +228,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void calendarInfo_CalendarInfoChangedDelegate( object sender, CalendarInfoChangedEventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     private void calendarInfo_CalendarInfoChanged( object sender, CalendarInfoChangedEventArgs e )
     {
       try
@@ -335,7 +335,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void dayView_AppointmentsDraggingDelegate(object sender, AppointmentsDraggingEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_MONTHVIEWSETTINGSMENUANDLOAD  // this handler stands in FormDesktopCalendar.MonthViewSettingsMenuAndLoad.cs too; that copy is built
     /// <summary>
     /// Drag in progress: this flag makes timerWindowState_Tick skip its checks until a drop clears
     /// it.
@@ -361,7 +361,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void dayView_BeforeAppointmentEditedDelegate( object sender, CancelableAppointmentEventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_MONTHVIEWSETTINGSMENUANDLOAD  // this handler stands in FormDesktopCalendar.MonthViewSettingsMenuAndLoad.cs too; that copy is built
     private async void dayView_BeforeAppointmentEdited( object sender, CancelableAppointmentEventArgs e )
     {
       try
@@ -386,7 +386,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void dayView_BeforeAppointmentToolTipDisplayedDelegate(object sender, BeforeAppointmentToolTipDisplayedEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     private void dayView_BeforeAppointmentToolTipDisplayed( object sender, BeforeAppointmentToolTipDisplayedEventArgs e )
     {
       if ( Utilities.MainForm.InvokeRequired )
@@ -429,7 +429,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void dayView_MouseDownDelegate(object sender, MouseEventArgs e);
 
     private delegate void dayView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     /// <summary>
     /// Moving the pointer onto another element hides the current tooltip, so it cannot linger over
     /// the wrong item.
@@ -473,7 +473,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void monthView_AppointmentsDraggingDelegate(object sender, AppointmentsDraggingEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_MONTHVIEWSETTINGSMENUANDLOAD  // this handler stands in FormDesktopCalendar.MonthViewSettingsMenuAndLoad.cs too; that copy is built
     private void monthView_AppointmentsDragging(object sender, AppointmentsDraggingEventArgs e)
     {
       try
@@ -495,7 +495,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void monthView_BeforeAppointmentEditDelegate(object sender, BeforeAppointmentEditEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_8  // this handler stands in FormDesktopCalendar.8.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_MONTHVIEWSETTINGSMENUANDLOAD  // this handler stands in FormDesktopCalendar.MonthViewSettingsMenuAndLoad.cs too; that copy is built
     private async void monthView_BeforeAppointmentEdit(object sender, BeforeAppointmentEditEventArgs e)
     {
       try
@@ -553,7 +553,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void monthView_MouseDownDelegate(object sender, MouseEventArgs e);
 
     private delegate void monthView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     private void monthView_MouseEnterElement( object sender, UIElementEventArgs e )
     {
       if ( Utilities.MainForm.InvokeRequired )
@@ -564,7 +564,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
     
     private delegate void monthView_MoreActivityIndicatorClickedDelegate(object sender, MoreActivityIndicatorClickedEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     private void monthView_MoreActivityIndicatorClicked(object sender, MoreActivityIndicatorClickedEventArgs e)
     {
       try
@@ -594,7 +594,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void monthView_WeekHeaderClickedDelegate(object sender, WeekHeaderClickedEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     /// <summary>
     /// Clicking a week header selects that week.
     /// </summary>
@@ -626,7 +626,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
     
     private delegate void timerRefresh_TickDelegate(object sender, EventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     private void timerRefresh_Tick(object sender, EventArgs e)
     {
       try
@@ -642,7 +642,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void timerWindowState_TickDelegate(object sender, EventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_5  // this handler stands in FormDesktopCalendar.5.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_FORMANDMONTHVIEWEVENTS  // this handler stands in FormDesktopCalendar.FormAndMonthViewEvents.cs too; that copy is built
     /// <summary>
     /// Periodically refreshes the window's activation state.
     /// </summary>
@@ -755,7 +755,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void ultraGridEvents_DoubleClickRowDelegate(object sender, DoubleClickRowEventArgs e);
 
     private delegate void ultraToolbarsManager_ToolClickDelegate(object sender, ToolClickEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_11  // this handler stands in FormDesktopCalendar.11.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_TOOLCLICK  // this handler stands in FormDesktopCalendar.ToolClick.cs too; that copy is built
     /// <summary>
     /// Any toolbar click counts as user activity and resets the main form's idle time.
     /// </summary>
@@ -807,7 +807,7 @@ namespace Pribedex.Applications.Selmezo
     }
 
     private delegate void weekView_AppointmentsDraggingDelegate(object sender, AppointmentsDraggingEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     private void weekView_AppointmentsDragging(object sender, AppointmentsDraggingEventArgs e)
     {
       try
@@ -829,7 +829,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void weekView_BeforeAppointmentEditDelegate(object sender, BeforeAppointmentEditEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     private async void weekView_BeforeAppointmentEdit(object sender, BeforeAppointmentEditEventArgs e)
     {
       try
@@ -852,7 +852,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void weekView_BeforeAppointmentEditedDelegate( object sender, CancelableAppointmentEventArgs e );
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     private async void weekView_BeforeAppointmentEdited( object sender, CancelableAppointmentEventArgs e )
     {
       try
@@ -874,7 +874,7 @@ namespace Pribedex.Applications.Selmezo
 #endif
 
     private delegate void weekView_BeforeAppointmentToolTipDisplayedDelegate(object sender, BeforeAppointmentToolTipDisplayedEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     private void weekView_BeforeAppointmentToolTipDisplayed( object sender, BeforeAppointmentToolTipDisplayedEventArgs e )
     {
       // In the week view, showing an appointment tooltip hides the form's own tooltip first, so
@@ -924,7 +924,7 @@ namespace Pribedex.Applications.Selmezo
     private delegate void weekView_MouseDownDelegate(object sender, MouseEventArgs e);
 
     private delegate void weekView_MouseEnterElementDelegate(object sender, UIElementEventArgs e);
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_9  // this handler stands in FormDesktopCalendar.9.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_CONTROLEVENTS  // this handler stands in FormDesktopCalendar.ControlEvents.cs too; that copy is built
     private void weekView_MouseEnterElement( object sender, UIElementEventArgs e )
     {
       if ( Utilities.MainForm.InvokeRequired )

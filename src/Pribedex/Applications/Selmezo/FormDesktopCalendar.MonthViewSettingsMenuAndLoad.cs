@@ -442,7 +442,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_HANDLERDELEGATES  // this handler stands in FormDesktopCalendar.HandlerDelegates.cs too; that copy is built
         private void monthView_AppointmentsDragDrop(object sender, AppointmentsDragDropEventArgs e)
         {
             try
@@ -499,7 +499,7 @@ namespace Pribedex.Applications.Selmezo
             }
         }
 
-#if DUPLICATE_OF_FORMDESKTOPCALENDAR_12  // this handler stands in FormDesktopCalendar.12.cs too; that copy is built
+#if DUPLICATE_OF_FORMDESKTOPCALENDAR_HANDLERDELEGATES  // this handler stands in FormDesktopCalendar.HandlerDelegates.cs too; that copy is built
         /// <summary>
         /// async void: the awaits run one after another, so each appointment's EndDrag finishes
         /// before the next begins, but exceptions here are not caught by any caller.

@@ -392,100 +392,100 @@ namespace Pribedex.Applications.Selmezo
         #region Week View Settings Tools
 
         //----Menu----//
-        // private PopupMenuTool m_toolViewWeekViewSettings;  // declared in FormDesktopCalendar.7.cs
+        // private PopupMenuTool m_toolViewWeekViewSettings;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         //Week View Mode-----------------------------------//
-        // private StateButtonTool m_toolViewWeekViewSettingsShowDaysInColumns;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsShowDaysInGrid;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsShowDaysInColumns;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsShowDaysInGrid;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
-        // private const string KEY_VIEWWEEKVIEWSETTINGS = "Week View Settings";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGS = "Week View Settings";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
         /// <summary>
         /// Columns and grid are the two week view layouts, each with its own key.
         /// </summary>
-        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINCOLUMNS = "Show Days in Columns";  // declared in FormDesktopCalendar.7.cs
-        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINGRID = "Show Days in Grid";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINCOLUMNS = "Show Days in Columns";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDAYSINGRID = "Show Days in Grid";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         //Visible Week Days--------------------------------//
-        // private StateButtonTool m_toolViewWeekViewSettingsEntireWeek;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsWeekdays;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsWorkDays;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsEntireWeek;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsWeekdays;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsWorkDays;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         /// <summary>
         /// Entire week, weekdays and work days are the three choices for which days the week view
         /// shows.
         /// </summary>
-        // private const string KEY_VIEWWEEKVIEWSETTINGSENTIREWEEK = "Entire Week";  // declared in FormDesktopCalendar.7.cs
-        // private const string KEY_VIEWWEEKVIEWSETTINGSWEEKDAYS = "Weekdays";  // declared in FormDesktopCalendar.7.cs
-        // private const string KEY_VIEWWEEKVIEWSETTINGSWORKDAYS = "Work Days";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSENTIREWEEK = "Entire Week";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSWEEKDAYS = "Weekdays";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSWORKDAYS = "Work Days";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         //Time Slot Length---------------------------------//
-        // private PopupMenuTool m_toolViewWeekViewSettingsTimeSlotLength;  // declared in FormDesktopCalendar.7.cs
+        // private PopupMenuTool m_toolViewWeekViewSettingsTimeSlotLength;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
         /// <summary>
         /// Same set of lengths as the day view, each paired with a "Week View" key of the same
         /// minutes.
         /// </summary>
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength1;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength2;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength3;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength4;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength5;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength6;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength10;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength12;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength15;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength20;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength30;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength60;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength1;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength2;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength3;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength4;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength5;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength6;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength10;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength12;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength15;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength20;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength30;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsTimeSlotLength60;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         /// <summary>
         /// Private, unlike the day view prefix, but the public keys built from it expose the full
         /// text anyway.
         /// </summary>
-        // private const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH = "Week View Time Slot Length";  // declared in FormDesktopCalendar.7.cs
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH1 =  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH = "Week View Time Slot Length";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH1 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 1 Minute";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH2 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH2 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 2 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH3 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH3 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 3 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH4 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH4 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 4 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH5 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH5 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 5 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH6 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH6 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 6 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH10 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH10 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 10 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH12 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH12 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 12 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH15 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH15 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 15 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH20 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH20 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 20 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH30 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH30 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 30 Minutes";
-        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH60 =  // declared in FormDesktopCalendar.7.cs
+        // public const string KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH60 =  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
             // KEY_VIEWWEEKVIEWSETTINGSTIMESLOTLENGTH + " 60 Minutes";
 
         //--Combine Calendars------------------------------//
-        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeEnabled;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeEnabled;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
         /// <summary>
         /// Matches the day view's three overlay choices, but with "Week View" keys so the two menus
         /// stay distinct.
         /// </summary>
-        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByDate;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByCalendar;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByDate;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsOverlayModeDisabledGroupByCalendar;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
-        // private const string KEY_VIEWWEEKVIEWSETTINGSCOMBINECALENDARS = "Week View Combine Calendars";  // declared in FormDesktopCalendar.7.cs
-        // private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYDATE = "Week View Group By Date";  // declared in FormDesktopCalendar.7.cs
-        // private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYCALENDAR = "Week View Group By Calendar";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSCOMBINECALENDARS = "Week View Combine Calendars";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYDATE = "Week View Group By Date";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSGROUPBYCALENDAR = "Week View Group By Calendar";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         //--Display----------------------------------------//
-        // private StateButtonTool m_toolViewWeekViewSettingsShowDescription;  // declared in FormDesktopCalendar.7.cs
-        // private StateButtonTool m_toolViewWeekViewSettingsShowTimes;  // declared in FormDesktopCalendar.7.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsShowDescription;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private StateButtonTool m_toolViewWeekViewSettingsShowTimes;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
-        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDESCRIPTIONS = "Week View Show Descriptions";  // declared in FormDesktopCalendar.7.cs
-        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWTIMES = "Week View Show Times";  // declared in FormDesktopCalendar.7.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWDESCRIPTIONS = "Week View Show Descriptions";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
+        // private const string KEY_VIEWWEEKVIEWSETTINGSSHOWTIMES = "Week View Show Times";  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         #endregion Week View Settings Tools
 
@@ -582,7 +582,7 @@ namespace Pribedex.Applications.Selmezo
         private Infragistics.Win.UltraWinEditors.UltraTrackBar ultraTrackBarOpacity;
         private ControlGrid ultraGridEvents;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSourceEvents;
-        // private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager;  // declared in FormDesktopCalendar.7.cs
+        // private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager;  // declared in FormDesktopCalendar.WeekViewSettingsMenu.cs
 
         #endregion Controls
 
