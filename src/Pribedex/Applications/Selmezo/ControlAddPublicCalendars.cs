@@ -133,24 +133,24 @@ namespace Pribedex.Applications.Selmezo
                             calendarDataStruct.Name = attribute.Value.ToString();
                         }
                     }
-                    foreach (XmlNode node2 in node.ChildNodes)
+                    foreach (XmlNode childNode in node.ChildNodes)
                     {
-                        switch (node2.Name)
+                        switch (childNode.Name)
                         {
                             case "category":
-                                calendarDataStruct.Category = node2.InnerText;
+                                calendarDataStruct.Category = childNode.InnerText;
                                 break;
 
                             case "url":
-                                calendarDataStruct.URL = node2.InnerText;
+                                calendarDataStruct.URL = childNode.InnerText;
                                 break;
 
                             case "description":
-                                calendarDataStruct.Description = node2.InnerText;
+                                calendarDataStruct.Description = childNode.InnerText;
                                 break;
 
                             case "source":
-                                calendarDataStruct.Source = node2.InnerText;
+                                calendarDataStruct.Source = childNode.InnerText;
                                 break;
                         }
                     }
@@ -161,22 +161,22 @@ namespace Pribedex.Applications.Selmezo
                 }
                 // The two website entries are always appended, so a successful parse returns true
                 // even when the XML holds no calendars.
-                CalendarDataStruct struct3 = new CalendarDataStruct
+                CalendarDataStruct webCalEntry = new CalendarDataStruct
                 {
                     IsWebsite = true,
                     URL = "http://www.webcal.fi",
                     Name = "WebCal.fi - Weather, Sunrise, Biorhythm, More!",
                     Category = SR.GetString("MORE_CALENDARS")
                 };
-                m_calendarList.Add(struct3.Name, struct3);
-                CalendarDataStruct struct4 = new CalendarDataStruct
+                m_calendarList.Add(webCalEntry.Name, webCalEntry);
+                CalendarDataStruct iCalShareEntry = new CalendarDataStruct
                 {
                     IsWebsite = true,
                     URL = "http://www.icalshare.com",
                     Name = "iCalShare - Thousands of Calendars",
                     Category = SR.GetString("MORE_CALENDARS")
                 };
-                m_calendarList.Add(struct4.Name, struct4);
+                m_calendarList.Add(iCalShareEntry.Name, iCalShareEntry);
             }
             catch (Exception error)
             {
@@ -202,12 +202,12 @@ namespace Pribedex.Applications.Selmezo
                 {
                     // Explorer bar item keys are the calendar names used as dictionary keys, so
                     // the active item maps straight back to its entry.
-                    CalendarDataStruct struct2 = this.m_calendarList[this.ultraExplorerBar.ActiveItem.Key];
+                    CalendarDataStruct selectedCalendar = this.m_calendarList[this.ultraExplorerBar.ActiveItem.Key];
                     if (this.ultraButtonCalendar.Text == SR.GetString("ADD_CALENDAR"))
                     {
                         if (m_synchronizer != null)
                         {
-                            string calendarName = Utilities.GenerateUniqueCalendarName(m_calendarInfo, struct2.Name, null);
+                            string calendarName = Utilities.GenerateUniqueCalendarName(m_calendarInfo, selectedCalendar.Name, null);
                             UndoNewCalendar undoPoint = new UndoNewCalendar(SR.GetString("ADD_PUBLIC_CALENDAR_TITLE"));
                             // The edit is opened before the owner is added and closed only after
                             // the undo point receives its CalendarData, so the undo entry covers
@@ -230,7 +230,7 @@ namespace Pribedex.Applications.Selmezo
                                 IncludeAppearance = false,
                                 IncludeReminders = false,
                                 UpdateInterval = "Every week",
-                                Source = struct2.URL,
+                                Source = selectedCalendar.URL,
                                 LastAttempted = DateTime.Now.ToString()
                             };
                             // The owner is locked and tagged before Subscribe is called, so the
@@ -260,7 +260,7 @@ namespace Pribedex.Applications.Selmezo
                             if (current.Tag is SerializableCalendarData)
                             {
                                 CalendarData calendarData = Utilities.GetCalendarData(current);
-                                if ((calendarData.Subscribe != null) && (calendarData.Subscribe.Source == struct2.URL))
+                                if ((calendarData.Subscribe != null) && (calendarData.Subscribe.Source == selectedCalendar.URL))
                                 {
                                     // The item image and button are reset only when the delete
                                     // actually happened, by replaying the active-item handler.
@@ -297,25 +297,25 @@ namespace Pribedex.Applications.Selmezo
                     // Items whose key is not in the current list leave the panel as it is.
                     if (m_calendarList.ContainsKey(key))
                     {
-                        CalendarDataStruct struct2 = m_calendarList[key];
-                        if (struct2.IsWebsite)
+                        CalendarDataStruct selectedCalendar = m_calendarList[key];
+                        if (selectedCalendar.IsWebsite)
                         {
                             webBrowser.Visible = true;
                             ultraGroupBoxCalendar.Visible = false;
-                            webBrowser.Navigate(struct2.URL);
+                            webBrowser.Navigate(selectedCalendar.URL);
                         }
                         else
                         {
                             webBrowser.Visible = false;
                             ultraGroupBoxCalendar.Visible = true;
-                            ultraGroupBoxCalendar.Text = struct2.Name;
-                            ultraFormattedLinkLabelDescription.Value = struct2.Description;
-                            ultraFormattedLinkLabelSource.Value = SR.GetString("SOURCE") + ": <a href=\"" + struct2.Source + "\">" + struct2.Source + "</a>";
+                            ultraGroupBoxCalendar.Text = selectedCalendar.Name;
+                            ultraFormattedLinkLabelDescription.Value = selectedCalendar.Description;
+                            ultraFormattedLinkLabelSource.Value = SR.GetString("SOURCE") + ": <a href=\"" + selectedCalendar.Source + "\">" + selectedCalendar.Source + "</a>";
                             // Events are suppressed while the button caption and image are
                             // rewritten; they are always switched back on at the end of this
                             // branch.
                             m_processEvents = false;
-                            bool flag = false;
+                            bool subscribed = false;
                             // The button shows Remove when any owner already subscribes to this
                             // entry's URL, otherwise Add.
                             foreach (Owner current in m_calendarInfo.Owners)
@@ -323,16 +323,16 @@ namespace Pribedex.Applications.Selmezo
                                 if (current.Tag is SerializableCalendarData)
                                 {
                                     CalendarData calendarData = Utilities.GetCalendarData(current);
-                                    if ((calendarData.Subscribe != null) && (calendarData.Subscribe.Source == struct2.URL))
+                                    if ((calendarData.Subscribe != null) && (calendarData.Subscribe.Source == selectedCalendar.URL))
                                     {
                                         this.ultraButtonCalendar.Text = SR.GetString("REMOVE_CALENDAR");
                                         this.ultraButtonCalendar.Appearance.Image = Properties.Resources.deletecalendar_16x16_2;
-                                        flag = true;
+                                        subscribed = true;
                                         break;
                                     }
                                 }
                             }
-                            if (!flag)
+                            if (!subscribed)
                             {
                                 this.ultraButtonCalendar.Text = SR.GetString("ADD_CALENDAR");
                                 this.ultraButtonCalendar.Appearance.Image = Properties.Resources.add_calendar;
@@ -358,7 +358,7 @@ namespace Pribedex.Applications.Selmezo
         /// </summary>
         private void webClient_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
-            bool flag = false;
+            bool loaded = false;
             try
             {
                 // A failed or cancelled download only sets the error flag; the status text below
@@ -373,28 +373,28 @@ namespace Pribedex.Applications.Selmezo
                     this.ultraButtonAbort.Visible = false;
                     this.ultraLabelInstructions.Text = SR.GetString("PUBLIC_CALENDAR_LIST_DOWNLOAD_COMPLETED");
                     base.Refresh();
-                    // After Abort no parsing is done, so flag stays false and the existing groups
+                    // After Abort no parsing is done, so loaded stays false and the existing groups
                     // are left untouched.
                     if (!m_aborted)
                     {
                         try
                         {
-                            // Parse errors are swallowed here; flag stays false and the error text
+                            // Parse errors are swallowed here; loaded stays false and the error text
                             // is shown instead of an empty list.
-                            flag = LoadCalendarsFromStream(e.Result);
+                            loaded = LoadCalendarsFromStream(e.Result);
                         }
                         catch
                         {
                         }
                     }
-                    if (flag)
+                    if (loaded)
                     {
                         // Groups are rebuilt from scratch on every successful load.
                         this.ultraExplorerBar.Groups.Clear();
                         try
                         {
                             this.ultraExplorerBar.SuspendLayout();
-                            List<string> list = new List<string>();
+                            List<string> subscribedSources = new List<string>();
                             // Collects the sources of every subscribed owner so matching list
                             // entries get the subscribed image.
                             foreach (Owner current in m_calendarInfo.Owners)
@@ -404,54 +404,54 @@ namespace Pribedex.Applications.Selmezo
                                     CalendarData calendarData = Utilities.GetCalendarData(current);
                                     if ((calendarData.Subscribe != null) && !string.IsNullOrEmpty(calendarData.Subscribe.Source))
                                     {
-                                        list.Add(calendarData.Subscribe.Source);
+                                        subscribedSources.Add(calendarData.Subscribe.Source);
                                     }
                                 }
                             }
                             // Groups entries by category; the two website entries share the
                             // MORE_CALENDARS group.
-                            Dictionary<string, List<CalendarDataStruct>> dictionary2 = new Dictionary<string, List<CalendarDataStruct>>();
-                            foreach (CalendarDataStruct struct2 in this.m_calendarList.Values)
+                            Dictionary<string, List<CalendarDataStruct>> calendarsByCategory = new Dictionary<string, List<CalendarDataStruct>>();
+                            foreach (CalendarDataStruct calendar in this.m_calendarList.Values)
                             {
-                                if (!dictionary2.ContainsKey(struct2.Category))
+                                if (!calendarsByCategory.ContainsKey(calendar.Category))
                                 {
-                                    dictionary2.Add(struct2.Category, new List<CalendarDataStruct>());
+                                    calendarsByCategory.Add(calendar.Category, new List<CalendarDataStruct>());
                                 }
-                                dictionary2[struct2.Category].Add(struct2);
+                                calendarsByCategory[calendar.Category].Add(calendar);
                             }
-                            foreach (string str2 in dictionary2.Keys)
+                            foreach (string category in calendarsByCategory.Keys)
                             {
-                                List<CalendarDataStruct> list2 = dictionary2[str2];
+                                List<CalendarDataStruct> categoryCalendars = calendarsByCategory[category];
                                 UltraExplorerBarGroup group = null;
-                                if (this.ultraExplorerBar.Groups.Exists(str2))
+                                if (this.ultraExplorerBar.Groups.Exists(category))
                                 {
-                                    group = this.ultraExplorerBar.Groups[str2];
+                                    group = this.ultraExplorerBar.Groups[category];
                                 }
                                 else
                                 {
-                                    group = this.ultraExplorerBar.Groups.Add(str2, str2);
+                                    group = this.ultraExplorerBar.Groups.Add(category, category);
                                     // New groups start collapsed; CollapseAll below also collapses
                                     // any that were reused.
                                     group.Expanded = false;
                                 }
-                                List<UltraExplorerBarItem> list3 = new List<UltraExplorerBarItem>();
-                                foreach (CalendarDataStruct struct3 in list2)
+                                List<UltraExplorerBarItem> items = new List<UltraExplorerBarItem>();
+                                foreach (CalendarDataStruct calendar in categoryCalendars)
                                 {
-                                    UltraExplorerBarItem item = new UltraExplorerBarItem(struct3.Name)
+                                    UltraExplorerBarItem item = new UltraExplorerBarItem(calendar.Name)
                                     {
-                                        Text = struct3.Name,
-                                        Tag = struct3,
+                                        Text = calendar.Name,
+                                        Tag = calendar,
                                         Checked = false
                                     };
-                                    list3.Add(item);
-                                    if (list.Contains(struct3.URL))
+                                    items.Add(item);
+                                    if (subscribedSources.Contains(calendar.URL))
                                     {
                                         item.Settings.AppearancesSmall.Appearance.Image = Properties.Resources.add_public_calendar;
                                     }
                                 }
-                                if (list3.Count > 0)
+                                if (items.Count > 0)
                                 {
-                                    group.Items.AddRange(list3.ToArray());
+                                    group.Items.AddRange(items.ToArray());
                                 }
                             }
                         }
@@ -470,7 +470,7 @@ namespace Pribedex.Applications.Selmezo
             {
                 Cursor.Current = Cursors.Default;
                 ErrorHandler.DisplayError(error);
-                flag = false;
+                loaded = false;
             }
             if (m_webClient != null && m_webClient == sender)
             {
@@ -481,7 +481,7 @@ namespace Pribedex.Applications.Selmezo
             Cursor.Current = Cursors.Default;
             // A list loaded earlier still counts as success, so the instructions stay in place
             // even if this attempt failed.
-            if (flag || m_downloadedLatest)
+            if (loaded || m_downloadedLatest)
             {
                 this.ultraLabelInstructions.Text = SR.GetString("ADD_PUBLIC_CALENDAR_INSTRUCTIONS");
             }
