@@ -479,10 +479,10 @@ namespace Pribedex.Applications.Selmezo
                     // then shown by the catch below.
                     using (MySqlConnection connection = Connection)
                     {
-                        bool update1 = UpdateLocalData(connection);
-                        bool update2 = UpdateRemoteData(connection);
+                        bool localUpdated = UpdateLocalData(connection);
+                        bool remoteUpdated = UpdateRemoteData(connection);
                         connection.Close();
-                        if (update1 || update2)
+                        if (localUpdated || remoteUpdated)
                         {
                             Utilities.MainForm.SetCurrentStatus(SR.GetString("READY"));
                         }
