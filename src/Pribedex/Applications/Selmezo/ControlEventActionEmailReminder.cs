@@ -670,7 +670,7 @@ namespace Pribedex.Applications.Selmezo
 					// again, so Changed is raised a second time.
 					Changed(this, null);
 
-					// Issue #649: Need at least one of these to be checked, so don't let the last checkbox be unchecked
+					// Need at least one of these to be checked, so don't let the last checkbox be unchecked
 					if(!ultraCheckEditorIncludeDescription.Checked && !ultraCheckEditorIncludeSummary.Checked)
 					{
 						ultraCheckEditorIncludeSummary.Checked = true;
@@ -694,7 +694,7 @@ namespace Pribedex.Applications.Selmezo
 				{
 					Changed(this, null);
 
-					// Issue #649: Need at least one of these to be checked, so don't let the last checkbox be unchecked
+					// Need at least one of these to be checked, so don't let the last checkbox be unchecked
 					if(!ultraCheckEditorIncludeDescription.Checked && !ultraCheckEditorIncludeSummary.Checked)
 					{
 						ultraCheckEditorIncludeSummary.Checked = true;
