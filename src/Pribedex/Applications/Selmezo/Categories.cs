@@ -664,11 +664,11 @@ namespace Pribedex.Applications.Selmezo
 				// or rethrown.
 				if (filename.Length > 0)
 				{
-					XmlSerializer writer2 = new XmlSerializer(typeof(Categories));
+					XmlSerializer serializer = new XmlSerializer(typeof(Categories));
                     using (StreamWriter file = new StreamWriter(filename))
                     {
                         writer = file;
-                        writer2.Serialize(writer, this);
+                        serializer.Serialize(writer, this);
                         writer.Flush();
                         writer.Close();
                     }
@@ -1012,26 +1012,26 @@ namespace Pribedex.Applications.Selmezo
                 // Skipped when nothing differs, so assigning the current appearance is a no-op.
                 if (ReferenceEquals(value, m_appearance) || Utilities.AppearancesAreDifferent(value, this.Appearance))
                 {
-                    Color color1 = Color.FromArgb(value.BackColorArgb1);
-                    Color color2 = Color.FromArgb(value.BackColorArgb2);
-                    Color color3 = Color.FromArgb(value.FontColorArgb);
-                    BackColorA = color1.A;
-                    BackColorA2 = color2.A;
-                    BackColorB = color1.B;
-                    BackColorB2 = color2.B;
-                    BackColorG = color1.G;
-                    BackColorG2 = color2.G;
-                    BackColorR = color1.R;
-                    BackColorR2 = color2.R;
+                    Color backColor1 = Color.FromArgb(value.BackColorArgb1);
+                    Color backColor2 = Color.FromArgb(value.BackColorArgb2);
+                    Color fontColor = Color.FromArgb(value.FontColorArgb);
+                    BackColorA = backColor1.A;
+                    BackColorA2 = backColor2.A;
+                    BackColorB = backColor1.B;
+                    BackColorB2 = backColor2.B;
+                    BackColorG = backColor1.G;
+                    BackColorG2 = backColor2.G;
+                    BackColorR = backColor1.R;
+                    BackColorR2 = backColor2.R;
                     FontBold = value.Bold;
                     FontItalic = value.Italic;
                     FontName = value.FontName;
                     // The cast drops any fractional part of the size.
                     FontSize = (int)value.FontSize;
                     FontUnderline = value.Underline;
-                    ForeColorB = color3.B;
-                    ForeColorG = color3.G;
-                    ForeColorR = color3.R;
+                    ForeColorB = fontColor.B;
+                    ForeColorG = fontColor.G;
+                    ForeColorR = fontColor.R;
                     GradientStyle = value.BackGradientStyle;
 
 
