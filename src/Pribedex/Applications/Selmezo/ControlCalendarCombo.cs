@@ -209,11 +209,11 @@ namespace Pribedex.Applications.Selmezo
                     else
                     {
                         this.m_tooltipTimer.Stop();
-                        UltraToolTipInfo info2 = this.ultraToolTipManager.GetUltraToolTip(this);
-                        info2.ToolTipText = "";
-                        info2.ToolTipTitle = "";
-                        info2.ToolTipTextFormatted = "";
-                        info2.Appearance.ResetImage();
+                        UltraToolTipInfo toolTipInfo = this.ultraToolTipManager.GetUltraToolTip(this);
+                        toolTipInfo.ToolTipText = "";
+                        toolTipInfo.ToolTipTitle = "";
+                        toolTipInfo.ToolTipTextFormatted = "";
+                        toolTipInfo.Appearance.ResetImage();
                         this.ultraToolTipManager.HideToolTip();
                         this.ultraToolTipManager.AutoPopDelay = 0;
                     }
