@@ -1108,19 +1108,19 @@ namespace Pribedex.Applications.Selmezo
 			{
 				// These fallbacks run only when the list is empty. Anniversary is added before
 				// Birthday, and the parsed times are not cut down to the date.
-				DateTime result1 = DateTime.MinValue;
-				DateTime result2 = DateTime.MinValue;
-				if (contact.AnniversaryDate.Length > 0 && DateTime.TryParse(contact.AnniversaryDate, out result1))
+				DateTime anniversary = DateTime.MinValue;
+				DateTime birthday = DateTime.MinValue;
+				if (contact.AnniversaryDate.Length > 0 && DateTime.TryParse(contact.AnniversaryDate, out anniversary))
 				{
 					DateData dataDate = new DateData();
-					dataDate.DateTicks = result1.Ticks;
+					dataDate.DateTicks = anniversary.Ticks;
 					dataDate.Type = "Anniversary";
 					dates.Add(dataDate);
 				}
-				if (contact.Birthdate.Length > 0 && DateTime.TryParse(contact.Birthdate, out result2))
+				if (contact.Birthdate.Length > 0 && DateTime.TryParse(contact.Birthdate, out birthday))
 				{
 					DateData dataDate = new DateData();
-					dataDate.DateTicks = result2.Ticks;
+					dataDate.DateTicks = birthday.Ticks;
 					dataDate.Type = "Birthday";
 					dates.Add(dataDate);
 				}
