@@ -443,7 +443,7 @@ namespace Pribedex.Applications.Selmezo
 					Infragistics.Win.UltraWinSchedule.Appointment appt = rptEnum.Current;
 					// Compares references, not values, so only appointments belonging to this
 					// exact owner instance are picked up.
-					if ((object)appt.Owner == (object)calendar)
+					if (appt.Owner == calendar)
 					{
 						if (appt.IsRecurringAppointmentRoot)
 						{
