@@ -24,7 +24,7 @@ namespace Pribedex.Applications.Selmezo
                 m_tempImageFileName = dayBackground.BackgroundFile;
                 if (imgCurrent != null)
                 {
-                    ((System.Drawing.Image)imgCurrent).Dispose();
+                    imgCurrent.Dispose();
                     ultraPictureBoxPreview.Image = null;
                 }
 
