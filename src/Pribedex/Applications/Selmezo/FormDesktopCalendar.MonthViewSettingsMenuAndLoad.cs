@@ -335,7 +335,7 @@ namespace Pribedex.Applications.Selmezo
 
                     // GetDayFromPoint expects client coordinates, so the screen position is
                     // converted first.
-                    Point pelDay = ((Control)ultraMonthViewMulti).PointToClient(mousePos);
+                    Point pelDay = ultraMonthViewMulti.PointToClient(mousePos);
 
 
                     m_hoveredDay = ultraMonthViewMulti.GetDayFromPoint(pelDay);
