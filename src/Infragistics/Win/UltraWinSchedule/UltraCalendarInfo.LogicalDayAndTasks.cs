@@ -898,7 +898,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/* The same nested class stands in UltraCalendarInfo.2.cs; this repeat is left out.
+		/* The same nested class stands in UltraCalendarInfo.SettingsAndDataBinding.cs; this repeat is left out.
 		/// <summary>
 		/// For internal use only. Not supported.
 		/// </summary>
