@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinSchedule
         ,   ref AppearancePropFlags requestedProps
         )
         {
-            UltraDayViewRole fdayViewRole = ComponentRole as UltraDayViewRole;
+            UltraDayViewRole dayViewRole = ComponentRole as UltraDayViewRole;
             bool isRoleDefinedStyleApplicationBefore = false;
             bool isRoleDefinedStyleApplicationAfter = false;
             // Without a role, the control's own appearance is the only source besides the
@@ -32,15 +32,15 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // ComponentRole may not be an UltraDayViewRole; role then stays null and the role
             // passes are skipped because both flags stay false.
-            if (fdayViewRole != null)
+            if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)fdayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
                 isRoleDefinedStyleApplicationAfter = roleInfo.UseStyleAfter;
 
-                role = fdayViewRole.GetRole(DayViewApplicationStylingRole.DayViewTimeSlotDescriptor);
+                role = dayViewRole.GetRole(DayViewApplicationStylingRole.DayViewTimeSlotDescriptor);
             }
 
             if (isRoleDefinedStyleApplicationBefore)
@@ -211,7 +211,7 @@ namespace Infragistics.Win.UltraWinSchedule
             bool isEditingAppearance = EditorInfoProvider.IsActivityInEditMode(appointment);
             UltraCalendarLook clook = CalendarLook;
 
-            UltraDayViewRole fdayViewRole = ComponentRole as UltraDayViewRole;
+            UltraDayViewRole dayViewRole = ComponentRole as UltraDayViewRole;
 
             bool isRoleDefinedStyleApplicationBefore = false;
             bool isRoleDefinedStyleApplicationAfter = false;
@@ -222,15 +222,15 @@ namespace Infragistics.Win.UltraWinSchedule
             Infragistics.Win.AppStyling.UIRole role = null;
             Infragistics.Win.AppStyling.RoleState roleState = Infragistics.Win.AppStyling.RoleState.Normal;
 
-            if (fdayViewRole != null)
+            if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)fdayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
                 isRoleDefinedStyleApplicationAfter = roleInfo.UseStyleAfter;
 
-                role = ((UltraScheduleControlRoleBase)fdayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAppointment);
+                role = ((UltraScheduleControlRoleBase)dayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAppointment);
             }
 
             // When printing, the print font size overrides every other source. It is applied first
@@ -439,7 +439,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // The helper runs after the alignment and colour defaults above but before the font,
             // fore colour and trimming defaults. So the control's font and text colour pass down
             // to appointments, but its back colour and alignment do not.
-            ResolveControlAppearanceHelper(ref appearance, ref requestedProps, fdayViewRole);
+            ResolveControlAppearanceHelper(ref appearance, ref requestedProps, dayViewRole);
 
             localPropFlags = AppearancePropFlags.FontName;
             if ((localPropFlags & requestedProps) == localPropFlags && !appearance.HasPropertyBeenSet(localPropFlags))
@@ -525,7 +525,7 @@ namespace Infragistics.Win.UltraWinSchedule
             ref AppearancePropFlags excludedProps
         )
         {
-            UltraDayViewRole fdayViewRole = ComponentRole as UltraDayViewRole;
+            UltraDayViewRole dayViewRole = ComponentRole as UltraDayViewRole;
             bool isRoleDefinedStyleApplicationBefore = false;
             bool isRoleDefinedStyleApplicationAfter = false;
 
@@ -535,9 +535,9 @@ namespace Infragistics.Win.UltraWinSchedule
             Infragistics.Win.AppStyling.UIRole role = null;
             Infragistics.Win.AppStyling.RoleState roleState = Infragistics.Win.AppStyling.RoleState.Normal;
 
-            if (fdayViewRole != null)
+            if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)fdayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
@@ -557,9 +557,9 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if (appointment != null)
             {
-                // fdayViewRole is cast without a null test. If the component role is not an
+                // dayViewRole is cast without a null test. If the component role is not an
                 // UltraDayViewRole, this call throws a NullReferenceException.
-                role = ((UltraScheduleControlRoleBase)fdayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent);
+                role = ((UltraScheduleControlRoleBase)dayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent);
 
                 //Edit
                 if (includeEditAppearance && isEditing)
@@ -670,9 +670,9 @@ namespace Infragistics.Win.UltraWinSchedule
             }
             else if (holiday != null)
             {
-                // fdayViewRole is cast here too without a null test, so a role of another type
+                // dayViewRole is cast here too without a null test, so a role of another type
                 // makes this call throw.
-                role = ((UltraScheduleControlRoleBase)fdayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleHoliday);
+                role = ((UltraScheduleControlRoleBase)dayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleHoliday);
 
                 //edit for holidays are not supported
 
@@ -796,7 +796,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // The helper runs between the two default merges. The back colour, border and
             // alignment defaults above win over the control's values, and the control's values win
             // over the fore colour, font and alpha defaults below.
-            ResolveControlAppearanceHelper(ref appearance, ref requestedProps, fdayViewRole);
+            ResolveControlAppearanceHelper(ref appearance, ref requestedProps, dayViewRole);
 
             fapptempAppearance.ForeColor = SystemColors.WindowText;
             fapptempAppearance.FontData.Name = Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement.FONT_NAME;
@@ -817,7 +817,7 @@ namespace Infragistics.Win.UltraWinSchedule
         ,   ref AppearancePropFlags requestedProps
         )
         {
-            UltraDayViewRole fdayViewRole = ComponentRole as UltraDayViewRole;
+            UltraDayViewRole dayViewRole = ComponentRole as UltraDayViewRole;
             bool isRoleDefinedStyleApplicationBefore = false;
             bool isRoleDefinedStyleApplicationAfter = false;
             bool isControlInfoApplication = true;
@@ -826,15 +826,15 @@ namespace Infragistics.Win.UltraWinSchedule
             Infragistics.Win.AppStyling.UIRole role = null;
             Infragistics.Win.AppStyling.RoleState roleState = Infragistics.Win.AppStyling.RoleState.Normal;
 
-            if (fdayViewRole != null)
+            if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)fdayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
                 isRoleDefinedStyleApplicationAfter = roleInfo.UseStyleAfter;
 
-                role = fdayViewRole.GetRole(DayViewApplicationStylingRole.DayViewAllDayEventArea);
+                role = dayViewRole.GetRole(DayViewApplicationStylingRole.DayViewAllDayEventArea);
             }
 
             UltraCalendarLook clookCalendarLook = CalendarLook;
@@ -912,7 +912,7 @@ namespace Infragistics.Win.UltraWinSchedule
             if ((requestedProps & AppearancePropFlags.ImageBackgroundDisabled) != 0)
                 requestedProps &= ~AppearancePropFlags.ImageBackgroundDisabled;
 
-            ResolveControlAppearanceHelper(ref appearance, ref requestedProps, fdayViewRole);
+            ResolveControlAppearanceHelper(ref appearance, ref requestedProps, dayViewRole);
         }
 
         /// <summary>
