@@ -34,7 +34,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // passes are skipped because both flags stay false.
             if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = dayViewRole.GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
@@ -224,13 +224,13 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = dayViewRole.GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
                 isRoleDefinedStyleApplicationAfter = roleInfo.UseStyleAfter;
 
-                role = ((UltraScheduleControlRoleBase)dayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAppointment);
+                role = dayViewRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAppointment);
             }
 
             // When printing, the print font size overrides every other source. It is applied first
@@ -537,7 +537,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = dayViewRole.GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
@@ -557,9 +557,9 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if (appointment != null)
             {
-                // dayViewRole is cast without a null test. If the component role is not an
+                // dayViewRole is used without a null test. If the component role is not an
                 // UltraDayViewRole, this call throws a NullReferenceException.
-                role = ((UltraScheduleControlRoleBase)dayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent);
+                role = dayViewRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent);
 
                 //Edit
                 if (includeEditAppearance && isEditing)
@@ -670,9 +670,9 @@ namespace Infragistics.Win.UltraWinSchedule
             }
             else if (holiday != null)
             {
-                // dayViewRole is cast here too without a null test, so a role of another type
+                // dayViewRole is used here too without a null test, so a role of another type
                 // makes this call throw.
-                role = ((UltraScheduleControlRoleBase)dayViewRole).GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleHoliday);
+                role = dayViewRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleHoliday);
 
                 //edit for holidays are not supported
 
@@ -828,7 +828,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if (dayViewRole != null)
             {
-                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = ((Infragistics.Win.AppStyling.ComponentRole)dayViewRole).GetResolutionOrderInfo();
+                Infragistics.Win.AppStyling.ResolutionOrderInfo roleInfo = dayViewRole.GetResolutionOrderInfo();
 
                 isRoleDefinedStyleApplicationBefore = roleInfo.UseStyleBefore;
                 isControlInfoApplication = roleInfo.UseControlInfo;
