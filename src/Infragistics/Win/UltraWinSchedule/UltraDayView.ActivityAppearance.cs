@@ -740,7 +740,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // This one scratch appearance is merged up to three times. Values set for an earlier
             // merge stay in it, but only flags still requested are taken, so leftovers are
             // harmless.
-            AppearanceData fapptempAppearance = new AppearanceData();
+            AppearanceData defaultAppearance = new AppearanceData();
 
             if (ViewStyleResolved == ViewStyle.Office2007)
             {
@@ -753,22 +753,22 @@ namespace Infragistics.Win.UltraWinSchedule
                 //
                 if (appointment != null)
                 {
-                    fapptempAppearance.BackColor = outlookColorScheme.AppointmentBackColor;
-                    fapptempAppearance.BackColor2 = outlookColorScheme.AppointmentBackColor2;
-                    fapptempAppearance.BorderColor = isSelected ? Color.Black : outlookColorScheme.AppointmentBorderColor;
+                    defaultAppearance.BackColor = outlookColorScheme.AppointmentBackColor;
+                    defaultAppearance.BackColor2 = outlookColorScheme.AppointmentBackColor2;
+                    defaultAppearance.BorderColor = isSelected ? Color.Black : outlookColorScheme.AppointmentBorderColor;
                 }
                 else
                 {
-                    fapptempAppearance.BackColor = outlookColorScheme.HolidayBackColor;
-                    fapptempAppearance.BackColor2 = outlookColorScheme.HolidayBackColor2;
-                    fapptempAppearance.BorderColor = isSelected ? Color.Black : outlookColorScheme.HolidayBorderColor;
+                    defaultAppearance.BackColor = outlookColorScheme.HolidayBackColor;
+                    defaultAppearance.BackColor2 = outlookColorScheme.HolidayBackColor2;
+                    defaultAppearance.BorderColor = isSelected ? Color.Black : outlookColorScheme.HolidayBorderColor;
                 }
 
                 // High contrast and edit mode both turn off the gradient so the colours stay
                 // plain.
-                fapptempAppearance.BackGradientStyle = isEditing || Utilities.IsHighContrast ? Infragistics.Win.GradientStyle.None : Infragistics.Win.GradientStyle.Vertical;
-                fapptempAppearance.FontData.Bold = DefaultableBoolean.True;
-                AppearanceData.Merge(ref appearance, ref fapptempAppearance, ref requestedProps);
+                defaultAppearance.BackGradientStyle = isEditing || Utilities.IsHighContrast ? Infragistics.Win.GradientStyle.None : Infragistics.Win.GradientStyle.Vertical;
+                defaultAppearance.FontData.Bold = DefaultableBoolean.True;
+                AppearanceData.Merge(ref appearance, ref defaultAppearance, ref requestedProps);
             }
 
             // These defaults are the reverse of the selected defaults above: white for Office2003
@@ -776,35 +776,35 @@ namespace Infragistics.Win.UltraWinSchedule
             // already filled, so it has no effect there.
             if (viewStyle == ViewStyle.Office2003 || viewStyle == ViewStyle.VisualStudio2005)
             {
-                fapptempAppearance.BackColor = Color.White;
+                defaultAppearance.BackColor = Color.White;
             }
             else
             {
-                fapptempAppearance.BackColor = SystemColors.Control;
+                defaultAppearance.BackColor = SystemColors.Control;
             }
 
-            fapptempAppearance.BorderColor = SystemColors.WindowFrame;
+            defaultAppearance.BorderColor = SystemColors.WindowFrame;
 
-            fapptempAppearance.TextHAlign = HAlign.Center;
-            fapptempAppearance.TextVAlign = VAlign.Middle;
+            defaultAppearance.TextHAlign = HAlign.Center;
+            defaultAppearance.TextVAlign = VAlign.Middle;
 
-            fapptempAppearance.ImageHAlign = HAlign.Left;
-            fapptempAppearance.ImageVAlign = VAlign.Top;
+            defaultAppearance.ImageHAlign = HAlign.Left;
+            defaultAppearance.ImageVAlign = VAlign.Top;
 
-            AppearanceData.Merge(ref appearance, ref fapptempAppearance, ref requestedProps);
+            AppearanceData.Merge(ref appearance, ref defaultAppearance, ref requestedProps);
 
             // The helper runs between the two default merges. The back colour, border and
             // alignment defaults above win over the control's values, and the control's values win
             // over the fore colour, font and alpha defaults below.
             ResolveControlAppearanceHelper(ref appearance, ref requestedProps, dayViewRole);
 
-            fapptempAppearance.ForeColor = SystemColors.WindowText;
-            fapptempAppearance.FontData.Name = Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement.FONT_NAME;
-            fapptempAppearance.FontData.SizeInPoints = (float)Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement.FONT_SIZE;
-            fapptempAppearance.BackColorAlpha = Alpha.UseAlphaLevel;
-            fapptempAppearance.ForegroundAlpha = Alpha.UseAlphaLevel;
+            defaultAppearance.ForeColor = SystemColors.WindowText;
+            defaultAppearance.FontData.Name = Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement.FONT_NAME;
+            defaultAppearance.FontData.SizeInPoints = (float)Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement.FONT_SIZE;
+            defaultAppearance.BackColorAlpha = Alpha.UseAlphaLevel;
+            defaultAppearance.ForegroundAlpha = Alpha.UseAlphaLevel;
 
-            AppearanceData.Merge(ref appearance, ref fapptempAppearance, ref requestedProps);
+            AppearanceData.Merge(ref appearance, ref defaultAppearance, ref requestedProps);
         }
     
         /// <summary>
