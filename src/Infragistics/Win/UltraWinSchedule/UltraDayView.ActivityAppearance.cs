@@ -544,7 +544,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 isRoleDefinedStyleApplicationAfter = roleInfo.UseStyleAfter;
             }
 
-            UltraCalendarLook clookCalendarLook = CalendarLook;
+            UltraCalendarLook calendarLook = CalendarLook;
             ViewStyle  viewStyle = ViewStyleResolved;
 
             IEmbeddableEditorOwner editorOwner = this;
@@ -605,9 +605,9 @@ namespace Infragistics.Win.UltraWinSchedule
                         ApplicationStylingUtilities.ResolveAppearance(role, roleState, ref appearance, ref requestedProps);
                     }
 
-                    if (isControlInfoApplication && clookCalendarLook.HasSelectedAppointmentAppearance)
+                    if (isControlInfoApplication && calendarLook.HasSelectedAppointmentAppearance)
                     {
-                        clookCalendarLook.SelectedAppointmentAppearance.MergeData(ref appearance, ref requestedProps);
+                        calendarLook.SelectedAppointmentAppearance.MergeData(ref appearance, ref requestedProps);
                     }
 
                     if (isRoleDefinedStyleApplicationAfter)
@@ -646,9 +646,9 @@ namespace Infragistics.Win.UltraWinSchedule
                     appointment.ResolveAppearance(ref appearance, ref requestedProps);
                 }
 
-                if (isControlInfoApplication && clookCalendarLook.HasAllDayEventAppearance)
+                if (isControlInfoApplication && calendarLook.HasAllDayEventAppearance)
                 {
-                    clookCalendarLook.AllDayEventAppearance.MergeData(ref appearance, ref requestedProps);
+                    calendarLook.AllDayEventAppearance.MergeData(ref appearance, ref requestedProps);
                 }
 
                 roleState = Infragistics.Win.AppStyling.RoleState.Normal;
@@ -658,9 +658,9 @@ namespace Infragistics.Win.UltraWinSchedule
                     ApplicationStylingUtilities.ResolveAppearance(role, roleState, ref appearance, ref requestedProps);
                 }
 
-                if (isControlInfoApplication && clookCalendarLook.HasAppointmentAppearance)
+                if (isControlInfoApplication && calendarLook.HasAppointmentAppearance)
                 {
-                    clookCalendarLook.AppointmentAppearance.MergeData(ref appearance, ref requestedProps);
+                    calendarLook.AppointmentAppearance.MergeData(ref appearance, ref requestedProps);
                 }
                 if (isRoleDefinedStyleApplicationAfter)
                 {
@@ -687,7 +687,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                     if ((isControlInfoApplication && CalendarLook.HasSelectedHolidayAppearance))
                     {
-                        clookCalendarLook.SelectedHolidayAppearance.MergeData(ref appearance, ref requestedProps);
+                        calendarLook.SelectedHolidayAppearance.MergeData(ref appearance, ref requestedProps);
                     }
 
                     if (isRoleDefinedStyleApplicationAfter)
@@ -722,9 +722,9 @@ namespace Infragistics.Win.UltraWinSchedule
                     ApplicationStylingUtilities.ResolveAppearance(role, roleState, ref appearance, ref requestedProps);
                 }
 
-                if (isControlInfoApplication && clookCalendarLook.HasHolidayAppearance)
+                if (isControlInfoApplication && calendarLook.HasHolidayAppearance)
                 {
-                    clookCalendarLook.HolidayAppearance.MergeData(ref appearance, ref requestedProps);
+                    calendarLook.HolidayAppearance.MergeData(ref appearance, ref requestedProps);
                 }
                 if (isRoleDefinedStyleApplicationAfter)
                 {
@@ -746,7 +746,7 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 // Rely on the owner's color scheme to resolve the all day appearance
                 Owner owner = appointment != null && GroupingStyle != DayViewGroupingStyle.NoGrouping ? appointment.Owner : null;
-                Outlook2007ColorSchemeCollection outlookColorTable = clookCalendarLook.Outlook2007ColorSchemes;
+                Outlook2007ColorSchemeCollection outlookColorTable = calendarLook.Outlook2007ColorSchemes;
                 Outlook2007ColorScheme outlookColorScheme = owner != null ? owner.GetResolvedOutlook2007ColorScheme(outlookColorTable) : outlookColorTable.DefaultScheme;
 
                 // Depending on whether it is an appointment or a holiday, we will get different colors.
@@ -837,7 +837,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 role = dayViewRole.GetRole(DayViewApplicationStylingRole.DayViewAllDayEventArea);
             }
 
-            UltraCalendarLook clookCalendarLook = CalendarLook;
+            UltraCalendarLook calendarLook = CalendarLook;
             ViewStyle  viewStyle = ViewStyleResolved;
             bool isOffice2003                       = viewStyle == ViewStyle.Office2003;
             bool isVisualStudio                     = viewStyle == ViewStyle.VisualStudio2005;
@@ -928,14 +928,14 @@ namespace Infragistics.Win.UltraWinSchedule
         ,   bool isSelected
         )
         {
-            UltraCalendarLook clookCalendarLook = CalendarLook;
+            UltraCalendarLook calendarLook = CalendarLook;
 
             //the AllDayEventArea background for day view is set by legacy code to Transparent. As a result, didn't want to touch that code.
             //todays date also has an colored background.  For these reasons, we do not use our role application code here
 
             bool isOffice2007Table                = ViewStyleResolved == ViewStyle.Office2007;
             bool isToday                          = date == System.DateTime.Today;
-            Outlook2007ColorSchemeCollection fallColorTables = clookCalendarLook.Outlook2007ColorSchemes;
+            Outlook2007ColorSchemeCollection fallColorTables = calendarLook.Outlook2007ColorSchemes;
             // fcolorTable is null unless the view style is Office2007, and it is only read inside
             // Office2007 branches.
             Outlook2007ColorScheme fcolorTable     = isOffice2007Table ? owner != null ? owner.GetResolvedOutlook2007ColorScheme(fallColorTables) : fallColorTables.DefaultScheme : null;
