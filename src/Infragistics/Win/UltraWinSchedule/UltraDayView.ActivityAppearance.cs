@@ -933,20 +933,20 @@ namespace Infragistics.Win.UltraWinSchedule
             //the AllDayEventArea background for day view is set by legacy code to Transparent. As a result, didn't want to touch that code.
             //todays date also has an colored background.  For these reasons, we do not use our role application code here
 
-            bool isOffice2007Table                = ViewStyleResolved == ViewStyle.Office2007;
+            bool isOffice2007                     = ViewStyleResolved == ViewStyle.Office2007;
             bool isToday                          = date == System.DateTime.Today;
-            Outlook2007ColorSchemeCollection fallColorTables = calendarLook.Outlook2007ColorSchemes;
-            // fcolorTable is null unless the view style is Office2007, and it is only read inside
+            Outlook2007ColorSchemeCollection colorSchemes = calendarLook.Outlook2007ColorSchemes;
+            // colorScheme is null unless the view style is Office2007, and it is only read inside
             // Office2007 branches.
-            Outlook2007ColorScheme fcolorTable     = isOffice2007Table ? owner != null ? owner.GetResolvedOutlook2007ColorScheme(fallColorTables) : fallColorTables.DefaultScheme : null;
+            Outlook2007ColorScheme colorScheme     = isOffice2007 ? owner != null ? owner.GetResolvedOutlook2007ColorScheme(colorSchemes) : colorSchemes.DefaultScheme : null;
 
-            if (isOffice2007Table)
+            if (isOffice2007)
             {
                 if ((requestedProps & AppearancePropFlags.BackColor) == AppearancePropFlags.BackColor &&
                     !appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
                 {
-                    appearance.BackColor = isSelected ? fcolorTable.SelectedAllDayEventAreaBackColor
-                        : fcolorTable.AllDayEventAreaBackColor;
+                    appearance.BackColor = isSelected ? colorScheme.SelectedAllDayEventAreaBackColor
+                        : colorScheme.AllDayEventAreaBackColor;
                     requestedProps &= ~AppearancePropFlags.BackColor;
                 }
 
@@ -955,7 +955,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 {
                     // Today's column gets the scheme's current day border, so today stands out in
                     // the all-day area.
-                    appearance.BorderColor = isToday ? fcolorTable.CurrentDayBorderColor : fcolorTable.DayBorderColor;
+                    appearance.BorderColor = isToday ? colorScheme.CurrentDayBorderColor : colorScheme.DayBorderColor;
                     requestedProps &= ~AppearancePropFlags.BorderColor;
                 }
             }
@@ -973,9 +973,9 @@ namespace Infragistics.Win.UltraWinSchedule
                     if ((requestedProps & AppearancePropFlags.BackColor) == AppearancePropFlags.BackColor &&
                         !appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
                     {
-                        // This branch only runs outside Office2007, so isOffice2007Table is always
+                        // This branch only runs outside Office2007, so isOffice2007 is always
                         // false here and the colour is always white.
-                        appearance.BackColor = isOffice2007Table ? fcolorTable.SelectedAllDayEventAreaBackColor
+                        appearance.BackColor = isOffice2007 ? colorScheme.SelectedAllDayEventAreaBackColor
                             : Color.White;
                         requestedProps &= ~AppearancePropFlags.BackColor;
                     }
