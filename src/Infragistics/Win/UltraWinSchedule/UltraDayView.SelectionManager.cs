@@ -234,8 +234,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (this.appointmentsWereDragged == false && this.CalendarInfo.SelectedAppointments.Count == 1)
 				{
 					Point point = new Point(msginfo.X, msginfo.Y);
-					DayUIElement ituiDay = this.DayNearestPoint(point);
-					if (ituiDay != null)
+					DayUIElement dayElement = this.DayNearestPoint(point);
+					if (dayElement != null)
 					{
 						// The pivot is preferred over the single selected appointment, because the
 						// pivot is the appointment that was clicked.
@@ -245,7 +245,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 						// The appointment is scrolled into view first. Whether scrolling happened
 						// is then passed on to StartEdit for body clicks.
-						bool bScrolled = this.ScrollAppointmentIntoView(a, ituiDay.Date);
+						bool bScrolled = this.ScrollAppointmentIntoView(a, dayElement.Date);
 
 						UIElement ele = this.GetAppointmentUIElementFromPoint(point);
 
@@ -258,12 +258,12 @@ namespace Infragistics.Win.UltraWinSchedule
 								if (a == null)
 									a = this.CalendarInfo.SelectedAppointments[0];
 
-								this.InPlaceApptEditManager.StartEdit(a, ituiDay.Date, true);
+								this.InPlaceApptEditManager.StartEdit(a, dayElement.Date, true);
 							}
 							else
 							{
-								AppointmentUIElement arse = (AppointmentUIElement)ele;
-								if (arse.PointInBodyArea(point))
+								AppointmentUIElement appointmentElement = (AppointmentUIElement)ele;
+								if (appointmentElement.PointInBodyArea(point))
 								{
 									if (bScrolled)
 									{
@@ -271,7 +271,7 @@ namespace Infragistics.Win.UltraWinSchedule
 										if (a == null)
 											a = this.CalendarInfo.SelectedAppointments[0];
 
-										this.InPlaceApptEditManager.StartEdit(a, ituiDay.Date, true);
+										this.InPlaceApptEditManager.StartEdit(a, dayElement.Date, true);
 									}
 									else
 									{
@@ -279,7 +279,7 @@ namespace Infragistics.Win.UltraWinSchedule
 										if (a == null)
 											a = this.CalendarInfo.SelectedAppointments[0];
 
-										this.InPlaceApptEditManager.StartEdit(a, ituiDay.Date, false);
+										this.InPlaceApptEditManager.StartEdit(a, dayElement.Date, false);
 									}
 								}
 							}
