@@ -429,20 +429,20 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if (itemType == typeof(SelectableTimeSlot))
 			{
-				SelectableTimeSlot ResolveTimeSlot = lastItem as SelectableTimeSlot;
+				SelectableTimeSlot lastTimeSlot = lastItem as SelectableTimeSlot;
 				
-				if (ResolveTimeSlot == null)
+				if (lastTimeSlot == null)
 				{
 					return null;
 				}
 				else
 				{
-					DayView.TimeSlotUIElement itui = TimeSlotNearestPoint(point, true);
+					DayView.TimeSlotUIElement timeSlotElement = TimeSlotNearestPoint(point, true);
 
 					// The nearest time slot can be null near day boundaries. Returning the last
 					// slot reached by dragging keeps the selection from snapping back to the
 					// pivot.
-					if (itui == null)
+					if (timeSlotElement == null)
 					{
                         // Return last selected time slot since TimeSlotNearestPoint can return null
                         // even when there are timeslots on next day.
@@ -452,11 +452,11 @@ namespace Infragistics.Win.UltraWinSchedule
 						return this.timeSlotPivot;
 					}
 
-					SelectableTimeSlot timeSlot = (SelectableTimeSlot)itui.SelectableItem;
+					SelectableTimeSlot timeSlot = (SelectableTimeSlot)timeSlotElement.SelectableItem;
 
 					// The new slot takes the type of the previous item. This keeps a resize drag
 					// from turning into a date selection.
-					timeSlot.Type = ResolveTimeSlot.Type;
+					timeSlot.Type = lastTimeSlot.Type;
 
                     this.lastTimeSlotSelectedViaDrag = timeSlot;
 
@@ -495,12 +495,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				for (int i = 0; i < elemDayArea.ChildElements.Count; i++)
 				{
-					DayView.DayUIElement itui = elemDayArea.ChildElements[i] as DayView.DayUIElement;
-					if (itui != null && itui.IsXCoordinateInElement(point.X))
+					DayView.DayUIElement dayElement = elemDayArea.ChildElements[i] as DayView.DayUIElement;
+					if (dayElement != null && dayElement.IsXCoordinateInElement(point.X))
 					{
 						// When grouped, only days of the active owner count.
-						if (this.GroupingStyle == DayViewGroupingStyle.NoGrouping || itui.Owner == this.ActiveOwner)
-							return this.VisibleDays[itui.Date];
+						if (this.GroupingStyle == DayViewGroupingStyle.NoGrouping || dayElement.Owner == this.ActiveOwner)
+							return this.VisibleDays[dayElement.Date];
 					}
 				}
 				// without grouping, a point that is not in any day returns the last visible day
