@@ -336,17 +336,17 @@ namespace Infragistics.Win.UltraWinSchedule
 				// of the user's selection type, only allows contiguous (shift key)
                 
 				// we need to make sure we are selecting a timeslot, and not an allday event
-				SelectableTimeSlot ResolveTimeSlot = (SelectableTimeSlot)item;
+				SelectableTimeSlot timeSlot = (SelectableTimeSlot)item;
 
 				// Time slots used for date selection, or for resizing, are always contiguous
 				// whatever SelectTypeActivity is. Time slots of any other type fall through and
 				// get no strategy.
-				if ( ResolveTimeSlot.Type == SelectableTimeSlotType.Date )
+				if ( timeSlot.Type == SelectableTimeSlotType.Date )
 				{
 					selectingTimeSlots = true;
 					return new SelectionStrategyContiguous(this);
 				}
-				else if ( ResolveTimeSlot.Type == SelectableTimeSlotType.AppointmentResizing )
+				else if ( timeSlot.Type == SelectableTimeSlotType.AppointmentResizing )
 				{
 					return new SelectionStrategyContiguous(this);
 				}
@@ -540,7 +540,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				VisibleDay vd = GetVisibleDayFromPoint(mousePosition);
                 TimeSlot ts = this.GetTimeSlotFromPoint(mousePosition);
-				DayView.TimeSlotUIElement itui = TimeSlotNearestPoint(mousePosition, false);
+				DayView.TimeSlotUIElement timeSlotElement = TimeSlotNearestPoint(mousePosition, false);
 
                 DateTime startDateTime;
                 DateTime endDateTime;
@@ -561,8 +561,8 @@ namespace Infragistics.Win.UltraWinSchedule
                 }
                 else
                 {
-                    startDateTime = itui.StartDateTime;
-                    endDateTime = itui.EndDateTime;
+                    startDateTime = timeSlotElement.StartDateTime;
+                    endDateTime = timeSlotElement.EndDateTime;
                 }
 
                 Owner originOwner = this.OwnerFromPoint(mousePosition);
@@ -570,7 +570,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				// The drag data must exist before the Starting event fires, because
 				// OnDragOperationEnded and the drag helpers read it.
 				this.appointmentDragData = new AppointmentDragData(this, item as Appointment, startDateTime, endDateTime, originOwner);
-				appointmentDragData.LastTimeSlot = itui;
+				appointmentDragData.LastTimeSlot = timeSlotElement;
 				appointmentDragData.InitialTimeSlot = TimeSlotNearestPoint(mousePosition, true);
 
 				if (vd != null)
@@ -1102,9 +1102,9 @@ namespace Infragistics.Win.UltraWinSchedule
         {
 			if (item is SelectableTimeSlot)
 			{
-				SelectableTimeSlot ResolveTimeSlot = item as SelectableTimeSlot;
+				SelectableTimeSlot timeSlot = item as SelectableTimeSlot;
 				// Only date slots are unselected. Resizing slots are ignored.
-				if (ResolveTimeSlot.Type == SelectableTimeSlotType.Date )
+				if (timeSlot.Type == SelectableTimeSlotType.Date )
 				{
 					this.selectingTimeSlots = true;
 					((ISelectionManager)this).UnselectItem(item, clearExistingSelection);
