@@ -376,10 +376,10 @@ namespace Infragistics.Win.UltraWinSchedule
                             // With separate owner rows the appointment goes to the active owner,
                             // and creation is skipped when there is none. In a grouped layout it
                             // is created with no owner.
-                            bool success1 = this.OwnerGroupingStyleResolved == TimelineViewOwnerGroupingStyle.Separate;
-                            Owner owner = success1 ? this.ActiveOwner : null;
+                            bool separateOwnerRows = this.OwnerGroupingStyleResolved == TimelineViewOwnerGroupingStyle.Separate;
+                            Owner owner = separateOwnerRows ? this.ActiveOwner : null;
 
-                            if (success1 == false || null != owner)
+                            if (separateOwnerRows == false || null != owner)
                             {
                                 DateTime start = this.selectedDateTimeRange.StartDateTime;
                                 // The end is rounded up by ActivityBase.Ceiling, so a selection
@@ -527,13 +527,13 @@ namespace Infragistics.Win.UltraWinSchedule
 							int totalDeletedCount = 0;
 							foreach ( Appointment appt in apptsToDelete )
 							{
-								bool success1 = false;
+								bool deleted = false;
 								// delete the recurring appointment if it belongs to one
 								if ( appt.RecurringAppointmentRoot != null )
-									success1 = this.CalendarInfo.DeleteRecurringAppointment( appt );
+									deleted = this.CalendarInfo.DeleteRecurringAppointment( appt );
 								else
-									success1 = this.CalendarInfo.Appointments.Remove( appt );
-								if ( success1 )
+									deleted = this.CalendarInfo.Appointments.Remove( appt );
+								if ( deleted )
 									totalDeletedCount++;
 							}
 
