@@ -1089,7 +1089,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 
-		protected bool PerformAction( int param1, bool param2, bool param3 )
+		protected bool PerformAction( int actionCode, bool shift, bool control )
 		{
 			return false;
 		}
