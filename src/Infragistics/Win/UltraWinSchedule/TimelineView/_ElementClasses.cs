@@ -195,13 +195,13 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             rect.Y = rect.Bottom - 3;
             rect.Height = 3;
 
-            bool adjuST = rect.Contains(point);
+            bool result = rect.Contains(point);
 
             // The result is cached as a side effect, so every hit test also records whether the
             // drag started in the bottom border.
-            this.initialUpDownAdjustmentPointInBottomBorder = adjuST;
+            this.initialUpDownAdjustmentPointInBottomBorder = result;
 
-            return adjuST;
+            return result;
         }
 
         #region OnElementAdjustmentStart
