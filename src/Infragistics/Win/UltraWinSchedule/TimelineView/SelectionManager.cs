@@ -958,12 +958,12 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             if (null == timelineControl)
                 return;
 
-            bool eventResult1 = UltraTimelineView.ColumnResizingHelper(timelineControl,
+            bool continueResize = UltraTimelineView.ColumnResizingHelper(timelineControl,
                 this, dlgt, TimelineViewAdjustableElementResizingPhase.Beginning,
                 UIAction.MouseDown, this.lastResizeWidth, this.lastResizeWidth);
 
             // A refusal at the Beginning phase cancels the resize at once and erases the line.
-            if (!eventResult1)
+            if (!continueResize)
                 this.EndResize(true);
         }
         #endregion OnElementAdjustmentStart
@@ -1020,16 +1020,16 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
             RectDelegate dlgt = new RectDelegate(this.InvertRect);
 
-            bool eventResult1 = UltraTimelineView.ColumnResizingHelper(timelineControl,
+            bool continueResize = UltraTimelineView.ColumnResizingHelper(timelineControl,
                 this, dlgt, TimelineViewAdjustableElementResizingPhase.Continuing,
                 UIAction.MouseDrag, this.lastResizeWidth, width);
 
             // The width is stored only when accepted, so the drawn line and the Ending
             // notification use the last accepted width.
-            if (eventResult1)
+            if (continueResize)
                 this.lastResizeWidth = width;
 
-            if (!eventResult1)
+            if (!continueResize)
                 this.EndResize(true);
         }
         #endregion // OnNewDeltaX
