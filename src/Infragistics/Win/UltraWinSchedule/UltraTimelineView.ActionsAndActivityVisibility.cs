@@ -462,10 +462,10 @@ namespace Infragistics.Win.UltraWinSchedule
                 case UltraTimelineViewAction.ExitEditModeSave:
                 case UltraTimelineViewAction.ExitEditModeCancel:
                 {
-                    bool trueFalse = actionCode == UltraTimelineViewAction.ExitEditModeSave;
+                    bool applyChanges = actionCode == UltraTimelineViewAction.ExitEditModeSave;
                     if (this.EmbeddableEditorManager.EditModeActivity is Appointment )
                     {
-                            success = this.EmbeddableEditorManager.ExitEditMode( false , trueFalse);
+                            success = this.EmbeddableEditorManager.ExitEditMode( false , applyChanges);
                     }
                     break;
                 }
