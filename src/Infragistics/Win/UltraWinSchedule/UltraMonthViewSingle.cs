@@ -1127,18 +1127,18 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			TimeSpan span = firstVisibleDate.Subtract( this.FirstScrollDate );
 			
-			int valueToAddOrSubtract7 = (this.VerticalScrollBar.Maximum - this.VerticalScrollBar.Minimum) / 2;
+			int middleVerticalScrollBarValue = (this.VerticalScrollBar.Maximum - this.VerticalScrollBar.Minimum) / 2;
 			// Integer division truncates toward zero, so a partial week does not move the thumb.
 			// For example, -10 days gives -1, not -2.
 			int changeAmount = span.Days / 7;
 
 			if (span.Days > 0)
 			{
-				this.VerticalScrollBar.Value = Math.Min(valueToAddOrSubtract7 + changeAmount, this.VerticalScrollBar.Maximum);
+				this.VerticalScrollBar.Value = Math.Min(middleVerticalScrollBarValue + changeAmount, this.VerticalScrollBar.Maximum);
 			}
 			else if (span.Days < 0)
 			{
-				this.VerticalScrollBar.Value = Math.Max(valueToAddOrSubtract7 + changeAmount, this.VerticalScrollBar.Minimum);
+				this.VerticalScrollBar.Value = Math.Max(middleVerticalScrollBarValue + changeAmount, this.VerticalScrollBar.Minimum);
 			}
 		}
 		#endregion Overrides
