@@ -256,14 +256,14 @@ namespace Infragistics.Win.UltraWinSchedule
                 if (appointments.Count > 0 && newDateTime != null)
                 {
                     // Start the drag.
-                    bool gDragging = dragManager.StartDrag(appointments, targetOwner, (DateTime)newDateTime);
+                    bool dragStarted = dragManager.StartDrag(appointments, targetOwner, (DateTime)newDateTime);
 
                     // The Beginning phase runs only after StartDrag succeeds. A false result from
                     // that phase also reports the drag as not started.
-                    if (gDragging)
-                        gDragging = dragManager.AppointmentsDraggingHelper(AppointmentDragPhase.Beginning, UIAction.MouseDrag, (DateTime)newDateTime, targetOwner);
+                    if (dragStarted)
+                        dragStarted = dragManager.AppointmentsDraggingHelper(AppointmentDragPhase.Beginning, UIAction.MouseDrag, (DateTime)newDateTime, targetOwner);
 
-                    return gDragging;
+                    return dragStarted;
                 }
             }
 
