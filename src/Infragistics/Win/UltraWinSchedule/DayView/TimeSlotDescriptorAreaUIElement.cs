@@ -201,15 +201,13 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				if ( firstIndex < 0 )
 					firstIndex = Math.Max( 0, timeSlots.Count + firstIndex );
 
-				int visibleIndex2 = visibleIndex;
-
 				TimeSlotDescriptorUIElement tsde = UIElement.ExtractExistingElement(oldElements, typeof(TimeSlotDescriptorUIElement), true) as TimeSlotDescriptorUIElement;
 
 				if ( null == tsde )
 					tsde = new TimeSlotDescriptorUIElement( this );
 
 				tsde.FirstTimeSlotIndex			= firstIndex;
-				tsde.FirstVisibleTimeSlotIndex	= visibleIndex2;
+				tsde.FirstVisibleTimeSlotIndex	= visibleIndex;
 				tsde.IsFirstDescriptor			= isFirstElement;
 				tsde.IsLastDescriptor			= isLastElement;
 				tsde.IsFirstCompletelyVisibleDescriptor = false;
