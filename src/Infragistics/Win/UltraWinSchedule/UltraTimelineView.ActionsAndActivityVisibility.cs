@@ -730,10 +730,10 @@ namespace Infragistics.Win.UltraWinSchedule
         /// <param name="point"></param>
         public Appointment AppointmentFromPoint( Point point )
         {
-            UIElement chute = this.UIElement;
+            UIElement mainElement = this.UIElement;
 
             // A null root element or a point that hits no element gives null, not an exception.
-            UIElement elem = chute != null ? chute.ElementFromPoint( point ) : null;
+            UIElement elem = mainElement != null ? mainElement.ElementFromPoint( point ) : null;
 
             return elem == null
                 ? null
