@@ -287,7 +287,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
             /// Creates or reuses the bar element for one all-day event and adds it to
             /// ChildElements. The rect comes in spanning whole columns and is narrowed here by
             /// style and grouping. Holds only when EventReference is an Appointment or a Holiday;
-            /// any other type would leave held null on the next lines.
+            /// any other type would leave holiday null on the next lines.
             /// </summary>
             private void AddAllDayEventElement( UIElementsCollection oldElements, AllDayEvent allDayEvent, Rectangle rect, GroupUIElement groupElement, bool isOffice2007 ) 
             {   
@@ -302,10 +302,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
                     element.Initialize(allDayEvent.EventReference, allDayEvent.StartDay, allDayEvent.EndDay);
 
                 Appointment appt = allDayEvent.EventReference as Appointment;
-                Holiday held = appt == null ? allDayEvent.EventReference as Holiday : null;
+                Holiday holiday = appt == null ? allDayEvent.EventReference as Holiday : null;
 
-                DateTime eventStartDate = appt != null ? appt.StartDateTime.Date : held.StartDate;
-                DateTime eventEndDate = appt != null ? appt.EndDateTime.Date : held.EndDate;
+                DateTime eventStartDate = appt != null ? appt.StartDateTime.Date : holiday.StartDate;
+                DateTime eventEndDate = appt != null ? appt.EndDateTime.Date : holiday.EndDate;
 
                 // These two flags are true when the event's own first or last date is the first or
                 // last visible day it covers, i.e. the bar ends inside the view there. Despite the
