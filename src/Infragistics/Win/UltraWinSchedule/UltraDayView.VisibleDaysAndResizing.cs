@@ -271,14 +271,14 @@ namespace Infragistics.Win.UltraWinSchedule
 								// with the matching index
 								if (dayUIElement.Date == targetDate.Date)
 								{										
-									DayView.TimeSlotUIElement tile = null;
+									DayView.TimeSlotUIElement timeSlotElement = null;
 									for (int j = 0; j < dayUIElement.ChildElements.Count; j++)
 									{
-										tile = dayUIElement.ChildElements[j] as DayView.TimeSlotUIElement;
+										timeSlotElement = dayUIElement.ChildElements[j] as DayView.TimeSlotUIElement;
 
-										if (tile != null)
-											if (tile.TimeSlotIndex == targetTimeSlotIndex)
-												return tile;
+										if (timeSlotElement != null)
+											if (timeSlotElement.TimeSlotIndex == targetTimeSlotIndex)
+												return timeSlotElement;
 									}
 								}
 							}
