@@ -1311,15 +1311,15 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				// We need to get this from the UltraScheduleControl's (which may be inherited)
 				// role, so that we share it with DayView, etc.
 				UltraScheduleControlBase scheduleControl = this.Control as UltraScheduleControlBase;
-				UltraScheduleControlRoleBase protector = scheduleControl != null ? scheduleControl.ScheduleControlRole : null;
+				UltraScheduleControlRoleBase scheduleRole = scheduleControl != null ? scheduleControl.ScheduleControlRole : null;
 				ScheduleControlBaseApplicationStylingRole scheduleControlRole = this.AllDayEvent is Appointment
 					? ScheduleControlBaseApplicationStylingRole.Appointment
 					: ScheduleControlBaseApplicationStylingRole.Holiday;
 
 				// The role comes from the hosting schedule control, so the element shares styling
-				// with the rest of the control. Outside an UltraScheduleControlBase, protector is
+				// with the rest of the control. Outside an UltraScheduleControlBase, scheduleRole is
 				// null and this line throws.
-				return protector.GetRole(scheduleControlRole);
+				return scheduleRole.GetRole(scheduleControlRole);
 			}
 		}
 		#endregion //UIRole
