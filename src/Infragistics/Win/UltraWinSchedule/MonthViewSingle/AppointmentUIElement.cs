@@ -517,23 +517,23 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				else
 					symbolElement.Initialize(appointment, null);
 
-				Size cometSize = symbolElement.GetSize();
+				Size symbolSize = symbolElement.GetSize();
 
 				Rectangle symbolRect = remainingRectInsideBorders;
 
-				symbolRect.X = remainingRectInsideBorders.Right - cometSize.Width - 1;
+				symbolRect.X = remainingRectInsideBorders.Right - symbolSize.Width - 1;
 
-				symbolRect.Width = cometSize.Width;
-				symbolRect.Height = cometSize.Height;
+				symbolRect.Width = symbolSize.Width;
+				symbolRect.Height = symbolSize.Height;
 
-				symbolRect.Y = remainingRectInsideBorders.Top + (remainingRectInsideBorders.Height / 2) - (cometSize.Height / 2);
+				symbolRect.Y = remainingRectInsideBorders.Top + (remainingRectInsideBorders.Height / 2) - (symbolSize.Height / 2);
 
 				symbolElement.Rect = symbolRect;
 
 				this.ChildElements.Add(symbolElement);
 
 				// The symbol is pinned at the right end, so only the width shrinks.
-				remainingRectInsideBorders.Width -= cometSize.Width;
+				remainingRectInsideBorders.Width -= symbolSize.Width;
 			}
 			#endregion //SymbolCharactersUIElement
 
