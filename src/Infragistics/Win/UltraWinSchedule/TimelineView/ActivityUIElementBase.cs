@@ -511,13 +511,13 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			{
 				get
 				{
-                    UltraTimelineView monthView = this.element.TimelineView;
+                    UltraTimelineView timelineView = this.element.TimelineView;
                     // Before the handle exists there are no screen coordinates, so empty bounds
                     // are reported.
-                    if (monthView == null || !monthView.IsHandleCreated)
+                    if (timelineView == null || !timelineView.IsHandleCreated)
                         return Rectangle.Empty;
 
-                    return monthView.RectangleToScreen(this.element.ClipRect);
+                    return timelineView.RectangleToScreen(this.element.ClipRect);
 				}
 			}
 
