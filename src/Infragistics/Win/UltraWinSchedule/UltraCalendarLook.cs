@@ -620,7 +620,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( null != componentRole )
 			{
-				ResolutionOrderInfo info = ((ComponentRole)componentRole).GetResolutionOrderInfo( );
+				ResolutionOrderInfo info = componentRole.GetResolutionOrderInfo( );
 				useStyleBefore = info.UseStyleBefore;
 				useControlInfo = info.UseControlInfo;
 				useStyleAfter = info.UseStyleAfter;
@@ -1204,7 +1204,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( null != componentRole )
 			{
-				ResolutionOrderInfo info = ((ComponentRole)componentRole).GetResolutionOrderInfo( );
+				ResolutionOrderInfo info = componentRole.GetResolutionOrderInfo( );
 				useStyleBefore = info.UseStyleBefore;
 				useControlInfo = info.UseControlInfo;
 				useStyleAfter = info.UseStyleAfter;
@@ -1324,7 +1324,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( null != componentRole )
 			{
-				ResolutionOrderInfo info = ((ComponentRole)componentRole).GetResolutionOrderInfo( );
+				ResolutionOrderInfo info = componentRole.GetResolutionOrderInfo( );
 				useStyleBefore = info.UseStyleBefore;
 				useControlInfo = info.UseControlInfo;
 				useStyleAfter = info.UseStyleAfter;
