@@ -328,7 +328,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.Section508
 						// For each owner, the order is the header (when shown), then its
 						// activities in child order, then its activity scroll buttons. The buttons
 						// therefore come after all of that owner's activities.
-						foreach (UIElement childElement in ((UIElement)activityArea).ChildElements)
+						foreach (UIElement childElement in activityArea.ChildElements)
 						{
 							ActivityUIElementBase activity = childElement as ActivityUIElementBase;
 							if (activity != null)
