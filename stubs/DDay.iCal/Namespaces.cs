@@ -1,4 +1,4 @@
-// Stand-in for the DDay.iCal library (iCalendar reading and writing): namespaces that part 017 imports but takes no names from.
+// Stand-in for the DDay.iCal library (iCalendar reading and writing): namespaces that the program imports but takes no names from.
 namespace DDay.Collections
 {
 }

@@ -1,4 +1,4 @@
-// Stand-in for the ETUtilities helper library: a namespace that part 017 imports but takes no names from.
+// Stand-in for the ETUtilities helper library: a namespace that the program imports but takes no names from.
 namespace ETUtilities.Controllers
 {
 }

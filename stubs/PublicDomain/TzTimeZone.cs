@@ -1,4 +1,4 @@
-// Stand-in for the PublicDomain utility library: its time zone class, as part 017 calls it.
+// Stand-in for the PublicDomain utility library: its time zone class, as the program calls it.
 using System;
 
 namespace PublicDomain

@@ -1,4 +1,4 @@
-// Stand-in for the MSHTML interop library (mshtml): the document selection and text range interfaces that part 017 calls.
+// Stand-in for the MSHTML interop library (mshtml): the document selection and text range interfaces that the program calls.
 namespace mshtml
 {
 	/// <summary>An HTML document.</summary>

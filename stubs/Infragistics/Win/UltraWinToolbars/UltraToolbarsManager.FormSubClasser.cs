@@ -1,4 +1,4 @@
-// Stand-in for the missing rest of the control library: the state of the toolbars manager's form subclasser (part 009 holds its message handling).
+// Stand-in for the missing rest of the control library: the state of the toolbars manager's form subclasser (the library's own code in src/Infragistics/Win/UltraWinToolbars/UltraToolbarsManager.cs holds its message handling).
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 

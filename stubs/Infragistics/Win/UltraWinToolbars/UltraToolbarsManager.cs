@@ -338,7 +338,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.EndInitImpl();
 		}
 
-		#region Initialization (called by part 009's EndInitImpl)
+		#region Initialization (called by the library's own EndInitImpl)
 
 		private bool formEventsAlreadyHooked;
 		private Form onParentChangedForm;
@@ -461,7 +461,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#endregion
 
-		#region Keyboard (called by part 009's message filter)
+		#region Keyboard (called by the library's own message filter)
 
 		private ToolsCollection mergedTools;
 
@@ -710,7 +710,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#endregion
 
-		#region Saved settings (called by part 009's LoadComponentSettings and SaveComponentSettings)
+		#region Saved settings (called by the library's own LoadComponentSettings and SaveComponentSettings)
 
 		private bool saveSettings;
 		private string settingsKey;
@@ -769,7 +769,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#endregion
 
-		#region Form frame, ribbon and system menu (called by part 009's form subclasser)
+		#region Form frame, ribbon and system menu (called by the library's own form subclasser)
 
 		private UltraRibbon ribbon;
 		internal SystemMenuTool captionSystemMenu;
@@ -940,7 +940,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#endregion
 
-		#region MDI child merging and layout loading (called by part 009's merge and load code)
+		#region MDI child merging and layout loading (called by the library's own merge and load code)
 
 		private UltraToolbarsManager activeMdiChildManager;
 		private UltraToolbarsManager newMdiChildInitializing;
