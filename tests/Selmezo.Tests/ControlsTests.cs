@@ -9,7 +9,7 @@ using Xunit;
 namespace Selmezo.Tests
 {
     /// <summary>
-    /// The desktop alert window of part 014, and the editors' calculator engine of part 010.
+    /// The library's desktop alert window, and the editors' calculator engine.
     /// </summary>
     public class ControlsTests
     {

@@ -151,7 +151,6 @@ namespace Selmezo.Tests
         [Fact]
         public void ControlContainerEditorSetsTheValuePropertyOfItsRenderingControlAndElseItsText()
         {
-            // Reached through reflection: the editor of part 003 joins the build with its host stand-ins.
             System.Type type = typeof(EmbeddableEditorBase).Assembly.GetType("Infragistics.Win.ControlContainerEditor", true);
             object editor = System.Activator.CreateInstance(type);
             System.Reflection.PropertyInfo rendererValue = type.GetProperty("RendererValue",
@@ -204,7 +203,6 @@ namespace Selmezo.Tests
                 EditorWithText editor = new EditorWithText(owner);
                 Host host = new Host(control);
                 host.Rect = new Rectangle(0, 0, 200, 50);
-                // Created by name: the element of part 003 joins the build with its stand-ins.
                 System.Type type = typeof(EditorWithText).Assembly.GetType("Infragistics.Win.EditorWithTextUIElement", true);
                 EmbeddableUIElementBase element = (EmbeddableUIElementBase)System.Activator.CreateInstance(type,
                     host, owner, editor, null, true, true, true, false);

@@ -1,5 +1,3 @@
-// The calendar list pane: rename to DataTests.CalendarPane.cs once ControlCalendarItems and FormMain.Panes.cs build
-// (they land with the desktop-calendar cycle: FormMain.Views.cs, FormMain.Desktop.cs, ControlAppearanceProperties).
 // The calendar list pane of the main window (ControlCalendarItems, FormMain.Panes.cs): calendars in
 // the tree with their checks and selection, adding, renaming and deleting a calendar, and undo.
 using System.Linq;

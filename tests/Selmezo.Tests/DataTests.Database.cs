@@ -1,6 +1,4 @@
-// Data-layer tests through Database, CalendarImportExport and Undo.cs: rename to DataTests.Database.cs
-// when the desktop-calendar cycle lands (all of it builds together with part 002's timeline view and part 005's
-// explorer bar; add the MariaDB lines to .ci/run with it). The shared-database test needs a
+// Data-layer tests through Database, CalendarImportExport and Undo.cs. The shared-database test needs a
 // MariaDB/MySQL server: SELMEZO_MYSQL_HOST/PORT/USER/PASSWORD (default localhost/3306/selmezo/selmezo),
 // the user allowed to create the database SelmeZo (see .ci/run).
 using System;

@@ -1,4 +1,4 @@
-// Data-layer tests that need the calendar (part 002) stand-ins.
+// Data-layer tests that need the calendar stand-ins (stubs/Infragistics/Win/UltraWinSchedule/).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,4 @@
-// Undo of a calendar edit through UndoEditCalendar: rename to DataTests.Undo.cs once UndoEditCalendar.cs
-// builds (it lands with the desktop-calendar cycle: FormMain.Panes.cs, ControlCalendarItems).
+// Undo of a calendar edit through UndoEditCalendar.
 using System;
 using System.Linq;
 using System.Reflection;

@@ -14,8 +14,7 @@ namespace Selmezo.Tests
 {
     /// <summary>
     /// A calendar kept in step with a web calendar server through its own subscribe and publish
-    /// settings; here the server is a plain HTTP stand-in on a free loopback port. Waits on
-    /// CalendarSynchronizer.Schedule.cs, which waits on CalendarImportExport (the big cycle).
+    /// settings; here the server is a plain HTTP stand-in on a free loopback port.
     /// </summary>
     public class ServicesCycleTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Selmezo.Tests
 {
-    /// <summary>Part 009's own toolbars manager code: its key message filter and its saved layout; the dock area's layout of its toolbars.</summary>
+    /// <summary>The library's own toolbars manager code: its key message filter and its saved layout; the dock area's layout of its toolbars.</summary>
     public class ToolbarsTests
     {
         private const int WM_KEYDOWN = 0x0100;
