@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Makes the row the grid's active row; true when it is.</summary>
 		public bool Activate()
 		{
-			UltraGridBase grid = this.GetGrid() as UltraGridBase;
+			UltraGridBase grid = this.GetGrid();
 			if ( grid == null )
 				return false;
 			grid.ActiveRow = this;
@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get
 			{
-				UltraGridBase grid = this.GetGrid() as UltraGridBase;
+				UltraGridBase grid = this.GetGrid();
 				return grid != null && grid.ActiveRow == this;
 			}
 		}

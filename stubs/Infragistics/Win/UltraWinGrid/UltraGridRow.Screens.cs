@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if ( displayPrompt && MessageBox.Show( "You have selected 1 row for deletion.\nChoose Yes to delete the row or No to exit.", "Delete Rows", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) != DialogResult.Yes )
 				return false;
-			UltraGridBase grid = this.GetGrid() as UltraGridBase;
+			UltraGridBase grid = this.GetGrid();
 			IList list = grid == null ? null : grid.GetBoundList();
 			if ( list != null && this.ListObject != null && list.Contains( this.ListObject ) && !list.IsFixedSize && !list.IsReadOnly )
 				list.Remove( this.ListObject );
