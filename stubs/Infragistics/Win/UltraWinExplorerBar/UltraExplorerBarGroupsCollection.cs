@@ -64,7 +64,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		/// <summary>Removes all groups.</summary>
 		public void Clear()
 		{
-			foreach (UltraExplorerBarGroup group in (object[])this.All)
+			foreach (UltraExplorerBarGroup group in this.All)
 				this.Remove(group);
 		}
 	}

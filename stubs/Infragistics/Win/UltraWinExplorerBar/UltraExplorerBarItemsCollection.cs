@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		/// <summary>Removes all items.</summary>
 		public void Clear()
 		{
-			foreach (UltraExplorerBarItem item in (object[])this.All)
+			foreach (UltraExplorerBarItem item in this.All)
 				this.Remove(item);
 		}
 	}

@@ -41,14 +41,14 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		/// <summary>Takes all groups out.</summary>
 		internal void Clear()
 		{
-			foreach (MdiTabGroup group in (object[])this.All)
+			foreach (MdiTabGroup group in this.All)
 				this.Remove(group);
 		}
 
 		/// <summary>The groups and, when asked, all the groups nested in them (parents before their children).</summary>
 		internal IEnumerable<MdiTabGroup> GetNestedTabGroups(bool leafGroupsOnly)
 		{
-			foreach (MdiTabGroup group in (object[])this.All)
+			foreach (MdiTabGroup group in this.All)
 			{
 				if (!leafGroupsOnly || !group.HasTabGroups)
 					yield return group;

@@ -101,7 +101,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>Removes all nodes.</summary>
 		public void Clear()
 		{
-			foreach (UltraTreeNode node in (object[])this.All)
+			foreach (UltraTreeNode node in this.All)
 			{
 				this.Forget(node);
 				node.parentCollection = null;

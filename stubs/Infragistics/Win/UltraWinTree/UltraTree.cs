@@ -268,7 +268,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.pivotItem = null;
 			if (this.selectedNodes != null)
 			{
-				foreach (UltraTreeNode selected in (object[])this.selectedNodes.All)
+				foreach (UltraTreeNode selected in this.selectedNodes.All)
 					if (selected == node || IsDescendant(selected, node))
 					{
 						selected.InternalSelect(false);
