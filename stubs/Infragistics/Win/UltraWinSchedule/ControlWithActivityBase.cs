@@ -128,7 +128,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal bool EnterEditMode(ActivityBase activity, Type elementType)
 		{
 			IEmbeddableEditorOwner owner = this.GetIEmbeddableEditorOwnerImplementation();
-			IEditableActivity editable = activity as IEditableActivity;
+			IEditableActivity editable = activity;
 			if (owner == null || editable == null || this.ControlUIElement == null)
 				return false;
 			this.ControlUIElement.VerifyChildElements(true);

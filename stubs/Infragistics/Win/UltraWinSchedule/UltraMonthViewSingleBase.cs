@@ -640,7 +640,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Places an image element within its rectangle by the alignment (keeps the image's size).</summary>
 		internal void AlignImageUIElement(ImageUIElement element, ContentAlignment alignment)
 		{
-			Image image = element.Image as Image;
+			Image image = element.Image;
 			if (image == null)
 				return;
 			Rectangle r = element.Rect;
