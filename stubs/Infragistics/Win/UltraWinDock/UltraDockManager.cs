@@ -50,7 +50,7 @@ namespace Infragistics.Win.UltraWinDock
 				{
 					this.controlPanes = new DockableControlPanesCollection();
 					this.controlPanes.InitControl(this);
-					((Infragistics.Shared.SubObjectBase)this.controlPanes).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+					this.controlPanes.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
 				return this.controlPanes;
 			}
@@ -451,7 +451,7 @@ namespace Infragistics.Win.UltraWinDock
 				if (this.appearances == null)
 				{
 					this.appearances = new AppearancesCollection(this);
-					((Infragistics.Shared.SubObjectBase)this.appearances).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+					this.appearances.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
 				return this.appearances;
 			}
