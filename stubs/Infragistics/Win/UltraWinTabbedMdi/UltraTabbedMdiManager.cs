@@ -330,8 +330,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		/// <summary>The pixels the nested groups of a group share along their orientation (the group's extent across its own).</summary>
 		internal int CalculateSizableExtent(MdiTabGroup tabGroup)
 		{
-			int extent = this.CalculateCommonExtent(tabGroup.Parent);
-			return extent;
+			return this.CalculateCommonExtent(tabGroup.Parent);
 		}
 
 		/// <summary>Gives the groups extents that fill the client area, then places their controls when asked.</summary>
