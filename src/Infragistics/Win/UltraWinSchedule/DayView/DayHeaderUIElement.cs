@@ -840,7 +840,6 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 					{
 						DateTime date = this.Date;
 
-						// SSP 12/13/05 BR07993
 						// Apply day of week description etc... here as well.
 						// 
 						dayView.ApplyDayOfWeekDescriptionToFormatString( date, ref ourFormat );

@@ -196,7 +196,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 			Rectangle rect = rectClientArea;
 
-			// AS 8/31/07 BR26412
 			// We need to update the left earlier since we may not run through the loop, e.g.
 			// when in the last owner of a separate mode with the last column not visible.
 			//
@@ -316,7 +315,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 					// check skips the activity.
 					activityPositioningHelpers.TryGetValue(activity, out helper);
 
-					// AS 8/29/07 BR26096
 					// The helper.Rect may be empty when it's outside of the visible u area. In that 
 					// case we can skip this activity.
 					//
@@ -333,7 +331,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 					if (appointment != null)
 					{
-						// SSP 3/15/06 BR10431
 						// If an appointment element for this Appointment exists in oldElements,
 						// reuse it. Otherwise create a new appointment element.
 						// 
@@ -367,7 +364,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 						isActivitySelected = holiday.Selected;
 					}
 
-					// SSP 3/10/06 BR10181
 					// Position the grab handles as well.
 					//
 					if (isActivitySelected && appointment != null && ! appointment.LockedResolved)
@@ -516,7 +512,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		/// </remarks>
 		public override bool SupportsUpDownAdjustmentsFromPoint(Point point)
 		{
-			// AS 11/14/07 BR28110
 			// Check the flags when determining if adjustment is supported.
 			//
 			if ((this.TimelineView.OwnerSizing & TimelineViewOwnerSizing.Row) != TimelineViewOwnerSizing.Row)

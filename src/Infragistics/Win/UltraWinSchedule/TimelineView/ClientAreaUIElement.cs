@@ -94,7 +94,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				int ownerHeaderImageHeight = metrics.OwnerHeaderHeight;
 				if (ownerHeaderImageHeight > 0)
 				{
-					// SSP 11/8/06 BR17280
 					// Introduced DateTimeIntervalLabelAreaUIElement element for the column label area at the left.
 					// 
 					DateTimeIntervalLabelAreaUIElement labelElem = UIElement.ExtractExistingElement(

@@ -29,8 +29,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
         private TimeSlotDescriptor pivotTimeSlot;
 
-        // BR04325 BAR Support
-        //
         private TimeSlotDescriptor activeTimeSlot;
 
         private ActivityBase pivotActivity;
@@ -95,8 +93,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             {
                 this.pivotTimeSlot = value;
 
-                // BR04325 BAR Support
-                //
                 this.activeTimeSlot = this.pivotTimeSlot;
 
                 // Setting null leaves the activity pivot alone, which lets PivotActivity clear the
@@ -256,7 +252,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
             bool groupedByOwner = TimelineViewOwnerGroupingStyle.Separate == this.control.OwnerGroupingStyleResolved;
 
-            // BR10357
             // We want to only show the selection band in the active owner's band so
             // don't show it if the owner in this case does not equal the active owner.
             // 
@@ -428,8 +423,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
                 // pivot.
                 this.PivotTimeSlot = timeSlotDescriptor;
 
-                // BR16097
-                // 
                 return this.control.SelectDateTimeRangeHelper(
                     timeSlotDescriptor.Owner, timeSlotDescriptor.StartTime, timeSlotDescriptor.EndTime,
                     uiAction, false);
@@ -451,8 +444,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
                 if (activity.IsSelected)
                     return true;
 
-                // BR16097
-                // 
                 this.control.SelectDateTimeRangeHelper(null, DateTime.MinValue, DateTime.MinValue, UIAction.MouseDown, true);
 
                 UltraCalendarInfo ci = this.control.CalendarInfo;
@@ -491,14 +482,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             // and changes nothing.
             if (null != activity && this.pivotActivity != null)
             {
-                // BR16097
-                // 
                 this.control.SelectDateTimeRangeHelper(null, DateTime.MinValue, DateTime.MinValue, UIAction.MouseDown, true);
 
                 UltraCalendarInfo ci = this.control.CalendarInfo;
 
-                // BR12364
-                // 
                 UltraTimelineView._TabNavigationCache tabNavCache = new UltraTimelineView._TabNavigationCache(this.control, false);
                 // The range comes first from the tab navigation order; the date-based lookup below
                 // runs only when that returns null.
@@ -518,7 +505,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
                     {
                         case ActivityTypeEnum.Appointment:
 
-                            // BR10806
                             // In case of a holiday we recieve all the holidays in the range so we use only the Holidays collection
                             // and not the AppointmentsCollection.
                             // 
@@ -620,13 +606,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
                     this.ClearAllSelectedActivities();
 
-                    // BR04325 BAR Support
                     // Set the active time slot to the specified time slot for bar selections.
                     //
                     this.ActiveTimeSlot = timeSlotDescriptor;
 
-                    // BR16097
-                    // 
                     return this.control.SelectDateTimeRangeHelper(
                         timeSlotDescriptor.Owner, selStart, selEnd, uiAction, false);
                 }
@@ -711,7 +694,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
             this.timeSlotDescriptor = null;
 
-            // BR07403
             // We need to take width scaling of 1 and 0 into consideration.
             //
             this.Enabled = ElementUtilities.EnabledStateFromDateRange(this.TimelineView,
@@ -741,8 +723,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
         {
             get
             {
-                // BR06060
-                // 
                 UltraTimelineView tlv = this.Control as UltraTimelineView;
                 // Outside separate grouping a slot has no owner, so slots in different bands look
                 // the same to selection and appearance code.
