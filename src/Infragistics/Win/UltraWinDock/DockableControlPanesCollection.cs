@@ -14,10 +14,8 @@ using System.Drawing.Text;
 using Infragistics.Win.Layout;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
-//using Infragistics.Win.UltraWinDock.AutoHide; // (namespace not in the library stand-in; nothing of it is used)
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-//using Infragistics.Win.Providers; // (namespace not in the library stand-in; nothing of it is used)
 
 namespace Infragistics.Win.UltraWinDock
 {

@@ -12,9 +12,7 @@ using System.Runtime.Serialization;
 using System.ComponentModel.Design;
 using Infragistics.Win.UltraWinDock;
 using System.Security.Permissions;
-//using Infragistics.Win.UltraWinDock.Design; // (namespace not in the library stand-in; nothing of it is used)
 using Infragistics.Shared;
-//using Infragistics.Win.IGControls; // (namespace not in the library stand-in; nothing of it is used)
 using System.Configuration;
 
 

@@ -10,7 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-//using ISCore = Infragistics.Shared.Serialization.ISerializationCore; // (unused aliases of types not in the stand-in)
 //using SerializableAttribute = Infragistics.Shared.Serialization.UltraSerializableAttribute;
 //using SerializableVersionAttribute = Infragistics.Shared.Serialization.UltraSerializableVersionAttribute;
 

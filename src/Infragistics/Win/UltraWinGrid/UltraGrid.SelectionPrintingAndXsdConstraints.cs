@@ -21,8 +21,6 @@ using Infragistics.Win;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using System.Runtime.CompilerServices;
-//using Infragistics.Shared.Dragging; // (namespace not in the library stand-in; nothing of it is used)
-//using AspxCommonInfo=Infragistics.Shared.AspxCommonInfo; // (unused alias of a type not in the stand-in)
 using System.Collections.Generic;
 
 #endregion Infragistics Source Cleanup Region

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabs;
-//using Infragistics.Win.IGControls; // (namespace not in the library stand-in; nothing of it is used)
 
 namespace Infragistics.Win.UltraWinTabbedMdi
 {

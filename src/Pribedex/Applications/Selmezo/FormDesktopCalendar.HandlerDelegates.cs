@@ -17,7 +17,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
-// using Pribedex.Applications.Selmezo.OutlookAppointments;  // no file holds this namespace and no type of it is used
 
 namespace Pribedex.Applications.Selmezo
 {

@@ -30,7 +30,6 @@ using HtmlAgilityPack;
 using System.Runtime.CompilerServices;
 using Google.Apis.Util;
 using NodaTime;
-// using Pribedex.Applications.Selmezo.Service.SyncResults;  // no file holds this namespace and no type of it is used
 
 
 

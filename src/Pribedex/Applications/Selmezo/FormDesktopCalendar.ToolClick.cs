@@ -12,7 +12,6 @@ namespace Pribedex.Applications.Selmezo
 	using Infragistics.Win.UltraWinToolbars;
 	using Infragistics.Shared;
 	using Infragistics.Win.UltraWinStatusBar;
-	// using Pribedex.Applications.SelmezoDataLibrary.Data;  // no file holds this namespace and no type of it is used
 
 	#endregion
 

@@ -14,8 +14,6 @@ using Infragistics.Win.UltraWinToolbars;
 
 
 
-// using VSF = Pribedex.Framework;  // no file holds this namespace and no type of it is used
-// using Pribedex.Framework;  // no file holds this namespace and no type of it is used
 
 
 namespace Pribedex.Applications.Selmezo

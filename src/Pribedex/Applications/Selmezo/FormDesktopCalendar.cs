@@ -18,16 +18,12 @@ using Google.Apis.Calendar.v3.Data;
 using Google.Apis.Tasks.v1.Data;
 using Infragistics.Win.UltraWinTree;
 using Pribedex.Applications.Selmezo.Data;
-// using Pribedex.Applications.Selmezo.Google;  // no file holds this namespace and no type of it is used
-// using Pribedex.Applications.Selmezo.CalDav;  // no file holds this namespace and no type of it is used
 using System.Xml.Serialization;
 using HtmlAgilityPack;
 using System.Data.SqlClient;
 using DDay.iCal;
 using System.Security.Cryptography;
 using Day = Infragistics.Win.UltraWinSchedule.Day;
-// using Pribedex.Applications.Selmezo.Microsoft;  // no file holds this namespace and no type of it is used
-// using Pribedex.Applications.Selmezo.MSTasks;  // no file holds this namespace and no type of it is used
 
 namespace Pribedex.Applications.Selmezo
 {

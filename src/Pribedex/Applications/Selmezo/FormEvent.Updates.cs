@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using ProtoBuf;
 using Pribedex.Applications.Selmezo.Data;
-// using Pribedex.Applications.Selmezo.Interfaces;  // namespace held by no file; nothing here uses it
 using Pribedex.Applications.Selmezo.Properties;
 using Resources = Pribedex.Applications.Selmezo.Properties.Resources;
 

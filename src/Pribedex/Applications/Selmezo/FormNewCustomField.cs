@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using System.Data;
-// using Pribedex.Applications.Selmezo.Global; (no such namespace in the program)
 
 
 namespace Pribedex.Applications.Selmezo

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-//using Infragistics.Win.EmbeddableEditors; // namespace held by no part or stand-in
 using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle

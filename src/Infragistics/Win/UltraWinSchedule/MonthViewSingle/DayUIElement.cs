@@ -3,7 +3,6 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
     #region Using directives
 
     using System;
-    //using Infragistics.Win.UltraWinSchedule.WinFormsAccessibility; // namespace held by no part or stand-in
     using System.Collections;
 	using System.Drawing;
     using Infragistics.Shared;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-//using Infragistics.Win.EmbeddableEditors; // namespace held by no part or stand-in
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 {

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Windows.Forms;
 
-// using Infragistics.Win.UltraWinCalendarCombo; (a namespace no file holds; nothing here uses it)
 using Infragistics.Win.UltraWinMaskedEdit;
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
