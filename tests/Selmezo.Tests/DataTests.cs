@@ -58,6 +58,17 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ConvertedCalendarKeepsConflictWarningChoicesWithoutARunProgram()
+        {
+            ExtendedCalendarData old = new ExtendedCalendarData { ShowConflictWarningLabel = false, ShowConflictWarningPopup = true };
+
+            CalendarData converted = old.ConvertToCalendarData();
+
+            Assert.False(converted.EventDefaults.ShowConflictWarningLabel);
+            Assert.True(converted.EventDefaults.ShowConflictWarningPopup);
+        }
+
+        [Fact]
         public void PendingTransactionsAreSavedAndReadBackFromTheirFile()
         {
             TransactionDataList list = new TransactionDataList();

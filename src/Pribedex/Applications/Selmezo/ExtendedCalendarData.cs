@@ -1454,9 +1454,9 @@ namespace Pribedex.Applications.Selmezo
                     NewCalendarData.EventDefaults.RunProgram = new RunProgramSettings();
                     NewCalendarData.EventDefaults.RunProgram.Command = this.DefaultRunProgramCommand;
                     NewCalendarData.EventDefaults.RunProgram.Parameters = this.DefaultRunProgramParams;
-                    NewCalendarData.EventDefaults.ShowConflictWarningLabel = this.ShowConflictWarningLabel;
-                    NewCalendarData.EventDefaults.ShowConflictWarningPopup = this.ShowConflictWarningPopup;
                 }
+                NewCalendarData.EventDefaults.ShowConflictWarningLabel = this.ShowConflictWarningLabel;
+                NewCalendarData.EventDefaults.ShowConflictWarningPopup = this.ShowConflictWarningPopup;
                 // Google settings are carried over only when syncing is on; the address, frequency
                 // and direction of a disabled sync are dropped.
                 if (this.GoogleCalendarSyncFlag)
