@@ -192,6 +192,23 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ExistingEvent_TheEditorShowsTheAttendeesAfterAnUnknownContactName()
+        {
+            WithMainAndCalendar((form, calendar) =>
+            {
+                Appointment appointment = form.CreateNewEvent(calendar);
+                MeetingRequestData request = new MeetingRequestData();
+                request.RequiredAttendeeNames.Add("Nobody " + Guid.NewGuid().ToString("N"));
+                request.OptionalAttendees.Add(new MeetingAttendee("carol@example.org"));
+                Utilities.GetEventData(appointment).MeetingRequest = request;
+                using (FormEvent editor = new FormEvent(form, appointment, false, ""))
+                {
+                    Assert.Contains("carol@example.org", EditorField<ControlRecipients>(editor, "controlRecipientsOptional").Recipients.Select(r => r.ToString()));
+                }
+            });
+        }
+
+        [Fact]
         public void ExistingEvent_AttendeesAddedAndUpdateSent_TheRequestGoesToThemAndClosingItUnchangedAsksNothing()
         {
             string[] names = { "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL", "EmailAuthenticationRequired" };

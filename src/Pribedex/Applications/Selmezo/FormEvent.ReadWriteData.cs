@@ -162,7 +162,7 @@ namespace Pribedex.Applications.Selmezo
 						foreach (string contactName in extendedData.MeetingRequest.RequiredAttendeeNames)
 						{
 							ContactData cd = m_mainForm.Contacts.GetContact(contactName);
-							List<string> emails = cd.GetEmailAddresses();
+							List<string> emails = cd != null ? cd.GetEmailAddresses() : null;
 							// Only the contact's first email address is added.
 							if (cd != null && emails.Count > 0)
 								this.controlRecipientsRequired.AddEmailAddress(emails[0]);
@@ -181,7 +181,7 @@ namespace Pribedex.Applications.Selmezo
 						foreach (string contactName in extendedData.MeetingRequest.OptionalAttendeeNames)
 						{
 							ContactData cd = m_mainForm.Contacts.GetContact(contactName);
-							List<string> emails = cd.GetEmailAddresses();
+							List<string> emails = cd != null ? cd.GetEmailAddresses() : null;
 							if (cd != null && emails.Count > 0)
 								this.controlRecipientsOptional.AddEmailAddress(emails[0]);
 						}
