@@ -179,6 +179,7 @@ namespace Pribedex.Applications.Selmezo
                             m_mainForm.AssignNoteToCalendar(appt, calendar);
                             data.CalendarId = previousCalendarId;
                         }
+                        data.NewItemId = Utilities.GetItemId(appt);
                     }
                 }
             }
