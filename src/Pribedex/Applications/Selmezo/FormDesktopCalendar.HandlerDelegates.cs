@@ -236,7 +236,6 @@ namespace Pribedex.Applications.Selmezo
           BeginInvoke( new calendarInfo_CalendarInfoChangedDelegate(calendarInfo_CalendarInfoChanged), new object[] { sender, e } );
         else if ( FormMain.AllowLocalProcessing )
         {
-        }
         // Only an in-place change (ItemChanged) to the filter that is currently selected refreshes
         // the filter selection. Added or removed filters, and edits to other filters, are ignored
         // here.
@@ -254,6 +253,7 @@ namespace Pribedex.Applications.Selmezo
               }
             }
           }
+        }
         }
       }
       catch ( Exception error )
