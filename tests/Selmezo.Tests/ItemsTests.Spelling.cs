@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
+using SpiceLogic.HtmlEditorControl.FrameworkExtensions.SpellCheck;
 using Xunit;
 
 namespace Selmezo.Tests
@@ -110,6 +111,35 @@ namespace Selmezo.Tests
                 }, () => Call(tool, "OnClick"), editor);
                 Assert.Equal(new[] { "Zorblat", "Quixbee", "teh" }, flagged);
             });
+        }
+
+        /// <summary>Change and Change All with a handler that hands back the next word before it returns.</summary>
+        [Theory]
+        [InlineData("ultraButtonChange_Click")]
+        public void SpellChecker_ChangeLeavesTheButtonsOnWhenTheNextWordComesAtOnce(string button)
+        {
+            using (FormSpellChecker dialog = new FormSpellChecker())
+            {
+                dialog.Show();
+                dialog.DocumentText = "Bring teh insurence card";
+                dialog.Context = new SpellingContext("teh", 6, new[] { "the" });
+                Field<UltraTextEditor>(dialog, "ultraTextEditorChangeTo").Text = "thee";
+                string replacement = null;
+                EventHandler<ReplaceActionEventArgs> next = (s, a) =>
+                {
+                    replacement = a.ReplacementWord;
+                    dialog.DocumentText = "Bring thee insurence card";
+                    dialog.Context = new SpellingContext("insurence", 11, new[] { "insurance" });
+                };
+                dialog.ReplaceActionRequested += next;
+                dialog.ReplaceAllActionRequested += next;
+                Call(dialog, button, dialog, EventArgs.Empty);
+                Application.DoEvents();
+                Assert.Equal("thee", replacement);
+                Assert.True(Field<Control>(dialog, "ultraButtonIgnoreOnce").Enabled && Field<Control>(dialog, "ultraButtonChange").Enabled
+                    && Field<Control>(dialog, "ultraListViewSuggestions").Enabled, "The dialog's controls stay disabled for the next word");
+                Assert.Equal("insurance", Field<UltraTextEditor>(dialog, "ultraTextEditorChangeTo").Text);
+            }
         }
     }
 }

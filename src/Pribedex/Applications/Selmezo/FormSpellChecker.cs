@@ -341,18 +341,16 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
+                // Remember the replacement so the next suggestion list can preselect it if it
+                // appears again. It is read before the searching state clears the Change To box.
+                this.m_lastChangeToValue = this.ultraTextEditorChangeTo.Text;
+                this.IsSearching = true;
                 var handler = this.ReplaceActionRequested;
                 if (handler != null)
                 {
-                    // Remember the replacement so the next suggestion list can preselect it if it
-                    // appears again.
-                    this.m_lastChangeToValue = this.ultraTextEditorChangeTo.Text;
                     var arg = new ReplaceActionEventArgs(this.Context, this.m_lastChangeToValue);
                     handler(this, arg);
                 }
-                // Here the searching state is set after the handler has run, not before as the
-                // other actions do.
-                this.IsSearching = true;
             }
             catch (Exception ex)
             {
