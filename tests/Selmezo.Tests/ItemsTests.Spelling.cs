@@ -116,6 +116,7 @@ namespace Selmezo.Tests
         /// <summary>Change and Change All with a handler that hands back the next word before it returns.</summary>
         [Theory]
         [InlineData("ultraButtonChange_Click")]
+        [InlineData("ultraButtonChangeAll_Click")]
         public void SpellChecker_ChangeLeavesTheButtonsOnWhenTheNextWordComesAtOnce(string button)
         {
             using (FormSpellChecker dialog = new FormSpellChecker())

@@ -362,14 +362,14 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
+                this.m_lastChangeToValue = this.ultraTextEditorChangeTo.Text;
+                this.IsSearching = true;
                 var handler = this.ReplaceAllActionRequested;
                 if (handler != null)
                 {
-                    this.m_lastChangeToValue = this.ultraTextEditorChangeTo.Text;
                     var arg = new ReplaceActionEventArgs(this.Context, this.m_lastChangeToValue);
                     handler(this, arg);
                 }
-                this.IsSearching = true;
             }
             catch (Exception ex)
             {
