@@ -151,10 +151,12 @@ namespace Pribedex.Applications.Selmezo
                 }
                 // Set before the network call, so the getter does not retry a failed measurement.
                 m_initialized = true;
-                System.DateTime sysTime = System.DateTime.Now;
                 try
                 {
                     System.DateTime networkTime = GetNetworkTime();
+                    // Read once the reply is in, so the time spent on lookups and silent servers
+                    // is not counted as clock difference.
+                    System.DateTime sysTime = System.DateTime.Now;
                     // Positive when the local clock is ahead. Example: local 10:00:05 against
                     // network 10:00:00 gives +5 s.
                     m_deltaBetweenSystemAndNTP = sysTime - networkTime;
