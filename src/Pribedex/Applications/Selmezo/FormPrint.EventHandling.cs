@@ -394,8 +394,8 @@ namespace Pribedex.Applications.Selmezo
         {
             try
             {
-                // This runs only while writing a PDF. Each printed page adds an image and a new
-                // section page. The whole report is then published again to m_pdfFilename, so the
+                // This runs only while writing a PDF. Each printed page adds its picture to the
+                // band. The whole report is then published again to m_pdfFilename, so the
                 // file is rewritten after every page.
                 if (m_saveAsPDF)
                 {
