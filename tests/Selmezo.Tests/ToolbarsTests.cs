@@ -232,6 +232,17 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ClientAreaCountsAsFullScreenOnlyWhenItCoversTheWholeScreen()
+        {
+            // A maximized form's widened client area is kept one pixel short of the screen's bottom only
+            // when it covers the whole screen; one as high as the screen but half as wide does not.
+            System.Reflection.MethodInfo isFullScreen = typeof(UltraToolbarsManager).GetMethod("IsFullScreen", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            Rectangle screen = Screen.PrimaryScreen.Bounds;
+            Assert.True((bool)isFullScreen.Invoke(null, new object[] { screen }));
+            Assert.False((bool)isFullScreen.Invoke(null, new object[] { new Rectangle(screen.X, screen.Y, screen.Width / 2, screen.Height) }));
+        }
+
+        [Fact]
         public void DateNavigatorRangeLabelIsAlignedAsItsAppearanceAsks()
         {
             bool wasSilent = ErrorHandler.Silent;

@@ -468,7 +468,7 @@ namespace Infragistics.Win.UltraWinToolbars
             System.Windows.Forms.Screen screen = Infragistics.Win.Utilities.ScreenFromRectangle(clientRect);
             System.Drawing.Rectangle rectangle = System.Drawing.Rectangle.Intersect(screen.Bounds, clientRect);
             
-            return rectangle.Height == screen.Bounds.Height;
+            return rectangle.Height == screen.Bounds.Height && rectangle.Width == screen.Bounds.Width;
         }
 
         private void LoadHelper(System.IO.Stream stream, bool loadAsBinary)
