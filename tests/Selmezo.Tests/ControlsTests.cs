@@ -93,6 +93,29 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void NavigationBarLocationSettings_KeepTheButtonAppearanceThroughSerialization()
+        {
+            // The button appearance is held by the base class and read back by its deserialization
+            // constructor; it must be written with the settings' own active appearance.
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            UltraNavigationBarLocationSettings settings = (UltraNavigationBarLocationSettings)typeof(UltraNavigationBarLocationSettings)
+                .GetConstructors(flags)[0].Invoke(new object[] { null });
+            MethodInfo getAppearance = typeof(ButtonAppearancesBase).GetMethod("GetAppearance", flags);
+            ((Infragistics.Win.AppearanceBase)getAppearance.Invoke(settings, new object[] { 0 })).BackColor = System.Drawing.Color.Red;
+            settings.ActiveAppearance.ForeColor = System.Drawing.Color.Blue;
+
+            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+            {
+                formatter.Serialize(stream, settings);
+                stream.Position = 0;
+                UltraNavigationBarLocationSettings read = (UltraNavigationBarLocationSettings)formatter.Deserialize(stream);
+                Assert.Equal(System.Drawing.Color.Blue, read.ActiveAppearance.ForeColor);
+                Assert.Equal(System.Drawing.Color.Red, ((Infragistics.Win.AppearanceBase)getAppearance.Invoke(read, new object[] { 0 })).BackColor);
+            }
+        }
+
+        [Fact]
         public void GoToDateForm_TheDateEnteredInTheEditorIsReturnedWhenOkIsClicked()
         {
             // The program's Go To Date window driven through the library's editor and button.

@@ -627,6 +627,10 @@ namespace Infragistics.Win.Misc
 		[SecurityPermission( SecurityAction.Demand, Flags = SecurityPermissionFlag.SerializationFormatter )]
 		void ISerializable.GetObjectData( SerializationInfo info, StreamingContext context )
 		{
+			// The base class's button appearances are written too; its deserialization
+			// constructor reads them back.
+			this.GetObjectDataHelper( info, context );
+
 			int propOfs = base.AppearancePropertyCount;
 			int activeAppearanceIndex = propOfs + UltraNavigationBarLocationSettings.ACTIVEAPPEARANCE_INDEX;
 			int selectedAppearanceIndex = propOfs + UltraNavigationBarLocationSettings.SELECTEDAPPEARANCE_INDEX;
