@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGauge
         /// Full assembly-qualified display name, so the design-time assembly can be resolved by
         /// name at design time without a compile-time reference.
         /// </summary>
-        public const string GaugeDesignDll = AssemblyPrefix + ".Win.UltraGauge.v10.1.Design, " + AssemblyVersionString;
+        public const string GaugeDesignDll = AssemblyPrefix + ".Win.UltraWinGauge.v10.1.Design, " + AssemblyVersionString;
 
         public const string StringsResourceName = "Infragistics.Win.UltraWinGauge.Core.Strings";
 
