@@ -68,10 +68,9 @@ namespace Infragistics.Win
 					//
 					Point pt = Control.MousePosition;                    
 
-					// Control.MousePosition is in screen coordinates; it is converted to client
-					// coordinates only while an element is being edited.
-					if (this.OwningElement.Editor.ElementBeingEdited != null)
-						pt = PointToClient( pt );
+					// Control.MousePosition is in screen coordinates; the button-down message
+					// takes client coordinates.
+					pt = PointToClient( pt );
                     
 					long ll = ConvertPointToLParam(pt);
 
