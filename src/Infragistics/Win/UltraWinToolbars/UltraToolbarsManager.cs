@@ -148,6 +148,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
                             if (this.toolbarsManager.PreventMdiParentPaintProcessing)
                             {
+                                // Like erasing, painting is recorded for later; the update region is
+                                // validated so the paint is not sent again and again meanwhile.
+                                this.toolbarsManager.UpdateMdiParentInvalidationFlags(WmPaintEvents.WM_PAINT);
+                                NativeWindowMethods.ValidateRectApi(m.HWnd, IntPtr.Zero);
                                 m.Result = IntPtr.Zero;
                                 return;
                             }
