@@ -890,9 +890,10 @@ namespace Infragistics.Win.UltraWinTree
 				lastVisibleChildNode = this.nodes.LastVisibleNode;
 			}
 
-			int rightExtent = 0;
+			// The right extent is the rightmost edge of this node and its shown descendants.
+			int rightExtent = this.Bounds.Right;
 			if ( null != lastVisibleChildNode )			
-				this.CalcAllDescendantsHeight( ref rightExtent );
+				this.CalcAllDescendantsRightExtent( ref rightExtent );
 
 			Rectangle myBounds = this.Bounds;
 			return CalcTargetHorizontalScrollPosition( leftOnly, ref viewableArea, lastVisibleChildNode, rightExtent, ref myBounds );

@@ -688,6 +688,20 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
+		/// <summary>Widens the right extent to the right edges of the node's shown descendants.</summary>
+		internal void CalcAllDescendantsRightExtent(ref int right)
+		{
+			if (!this.expanded || this.nodes == null)
+				return;
+			foreach (UltraTreeNode child in this.nodes)
+			{
+				if (!child.Visible)
+					continue;
+				right = Math.Max(right, child.Bounds.Right);
+				child.CalcAllDescendantsRightExtent(ref right);
+			}
+		}
+
 		/// <summary>Whether the mouse is over the node.</summary>
 		internal bool IsHotTracking { get { return this.owningControl != null && this.owningControl.HotTrackedNode == this; } }
 
