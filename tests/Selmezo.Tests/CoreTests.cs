@@ -168,6 +168,42 @@ namespace Selmezo.Tests
             Assert.Equal("12", text.Text);
         }
 
+        [Fact]
+        public void EditorTextBoxHandsAnUnmappedEscapeToTheFormsCancelButtonAndDropsItsCharacter()
+        {
+            using (Form form = new Form())
+            {
+                Button cancel = new Button();
+                int clicks = 0;
+                cancel.Click += (sender, e) => clicks++;
+                form.Controls.Add(cancel);
+                form.CancelButton = cancel;
+                TextOwner owner = new TextOwner { Host = form };
+                EditorWithText editor = new EditorWithText(owner);
+                Host host = new Host(form);
+                System.Type type = typeof(EditorWithText).Assembly.GetType("Infragistics.Win.EditorWithTextUIElement", true);
+                EmbeddableUIElementBase element = (EmbeddableUIElementBase)System.Activator.CreateInstance(type,
+                    host, owner, editor, null, true, true, true, false);
+                host.ChildElements.Add(element);
+                Assert.True(editor.EnterEditMode(element));
+                EmbeddableTextBoxWithUIPermissions box = new EmbeddableTextBoxWithUIPermissions(editor);
+                form.Controls.Add(box);
+                int presses = 0;
+                box.KeyPress += (sender, e) => presses++;
+                form.Show();
+                System.Reflection.MethodInfo process = typeof(EmbeddableTextBoxWithUIPermissions).GetMethod("ProcessKeyMessage",
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+                // The owner maps no key: Escape goes through dialog key processing to the form's cancel
+                // button, and the character posted for the same key is not raised a second time.
+                Assert.True((bool)process.Invoke(box, new object[] { Message.Create(box.Handle, 0x0100, (System.IntPtr)(int)Keys.Escape, System.IntPtr.Zero) }));
+                Assert.Equal(1, clicks);
+                Assert.True((bool)process.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (System.IntPtr)(int)Keys.Escape, System.IntPtr.Zero) }));
+                Assert.Equal(0, presses);
+                form.Close();
+            }
+        }
+
         private class TextOwner : EmbeddableEditorOwnerBase
         {
             public Control Host;

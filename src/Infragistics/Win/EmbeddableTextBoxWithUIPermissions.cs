@@ -174,9 +174,9 @@ namespace Infragistics.Win
 
 						Keys keyData = Keys.None;
                         
-						// Only Tab, Escape and Return that the owner has mapped get past this
-						// call. Every other key follows the default path.
-						if ( ! this.GetKeyDataFromIntPtr( msg.WParam, out keyData ) )
+						// Only Tab, Escape and Return get past this call, mapped or not (the key data
+						// is filled in for them either way). Every other key follows the default path.
+						if ( ! this.GetKeyDataFromIntPtr( msg.WParam, out keyData ) && Keys.None == keyData )
 							return base.ProcessKeyMessage( ref msg );
 
 						if ( this.ShouldProcessDialogKey( keyData ) && this.ProcessDialogKey( keyData ) )
@@ -190,7 +190,7 @@ namespace Infragistics.Win
 						}
                         
 						// Returns true even when only OnKeyDown ran, so the native edit control
-						// never sees a mapped key.
+						// never sees these keys.
 						if ( ! this.ProcessKeyPreview( ref msg ) )
 							this.OnKeyDown( CreateKeyEventArgs( keyData ) );
                     
