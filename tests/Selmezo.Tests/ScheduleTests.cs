@@ -369,5 +369,41 @@ namespace Selmezo.Tests
             System.Drawing.Rectangle r = element.Rect;
             return new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2);
         }
+
+        [Serializable]
+        private class NotALookSetting
+        {
+            public static int Built;
+
+            [System.Runtime.Serialization.OnDeserialized]
+            private void Deserialized(System.Runtime.Serialization.StreamingContext context) { Built++; }
+        }
+
+        [Fact]
+        public void CalendarLookLoadsItsOwnSettingsAndBuildsNoOtherObjectFromAFile()
+        {
+            UltraCalendarLook saved = new UltraCalendarLook();
+            saved.ViewStyle = ViewStyle.Office2007;
+            System.IO.MemoryStream binary = new System.IO.MemoryStream();
+            System.IO.MemoryStream xml = new System.IO.MemoryStream();
+            saved.Save(binary, CalendarLookCategories.All);
+            saved.SaveAsXml(xml, CalendarLookCategories.All);
+            binary.Position = xml.Position = 0;
+            UltraCalendarLook loaded = new UltraCalendarLook();
+            loaded.Load(binary, CalendarLookCategories.All);
+            Assert.Equal(ViewStyle.Office2007, loaded.ViewStyle);
+            UltraCalendarLook loadedXml = new UltraCalendarLook();
+            loadedXml.LoadFromXml(xml, CalendarLookCategories.All);
+            Assert.Equal(ViewStyle.Office2007, loadedXml.ViewStyle);
+
+            binary = new System.IO.MemoryStream();
+            xml = new System.IO.MemoryStream();
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(binary, new NotALookSetting());
+            new System.Runtime.Serialization.Formatters.Soap.SoapFormatter().Serialize(xml, new NotALookSetting());
+            binary.Position = xml.Position = 0;
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => loaded.Load(binary, CalendarLookCategories.All));
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => loaded.LoadFromXml(xml, CalendarLookCategories.All));
+            Assert.Equal(0, NotALookSetting.Built);
+        }
     }
 }

@@ -248,7 +248,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			BinaryFormatter formatter = new BinaryFormatter();
 			formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
-			formatter.Binder = new Infragistics.Win.UltraWinSchedule.Serialization.Binder();
+			formatter.Binder = new SettingsBinder();
 
 			CalendarLookStreamerAllProps streamer = formatter.Deserialize( stream ) as CalendarLookStreamerAllProps;
 
@@ -312,6 +312,22 @@ namespace Infragistics.Win.UltraWinSchedule
 				stream.Close();
 			}
 		}
+
+		// Settings come from files and streams outside the application, so only the control
+		// library's own types are bound; any other type is refused before an object of it is
+		// built.
+		private sealed class SettingsBinder : Infragistics.Win.UltraWinSchedule.Serialization.Binder
+		{
+			public override Type BindToType( string assemblyName, string typeName )
+			{
+				Type type = base.BindToType( assemblyName, typeName );
+
+				if ( null == type || type.Assembly != typeof( UltraCalendarLook ).Assembly || null == type.Namespace || !type.Namespace.StartsWith( "Infragistics.Win" ) )
+					throw new System.Runtime.Serialization.SerializationException( typeName );
+
+				return type;
+			}
+		}
 		#endregion//Load, Save
 
 		#region LoadFromXml, SaveAsXml
@@ -327,7 +343,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			SoapFormatter formatter = new SoapFormatter();
 			formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
-			formatter.Binder = new Infragistics.Win.UltraWinSchedule.Serialization.Binder();
+			formatter.Binder = new SettingsBinder();
 
 			CalendarLookStreamerAllProps streamer = formatter.Deserialize( stream ) as CalendarLookStreamerAllProps;
 
