@@ -370,6 +370,36 @@ namespace Selmezo.Tests
             return new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2);
         }
 
+        [Fact]
+        public void AnAddedAppointmentHasItsRowWhenAfterAppointmentAddedRunsAndRemovingItThereLeavesNoRow()
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Subject", typeof(string));
+            table.Columns.Add("Start", typeof(DateTime));
+            table.Columns.Add("End", typeof(DateTime));
+            UltraCalendarInfo info = new UltraCalendarInfo();
+            info.DataBindingsForAppointments.SetMember(AppointmentPropIds.Subject, "Subject");
+            info.DataBindingsForAppointments.SetMember(AppointmentPropIds.Start, "Start");
+            info.DataBindingsForAppointments.SetMember(AppointmentPropIds.End, "End");
+            info.DataBindingsForAppointments.SetDataBinding(table, null);
+            DateTime start = new DateTime(2024, 5, 6, 9, 0, 0);
+            info.Appointments.Add(start, start.AddHours(1), "Kept");
+            List<string> rowsSeen = new List<string>();
+            info.AfterAppointmentAdded += (s, e) =>
+            {
+                foreach (System.Data.DataRow row in table.Rows)
+                    rowsSeen.Add((string)row["Subject"]);
+                info.Appointments.Remove(e.Appointment);
+            };
+
+            info.Appointments.Add(start.AddHours(2), start.AddHours(3), "Dropped");
+
+            Assert.Equal(new[] { "Kept", "Dropped" }, rowsSeen);
+            Assert.Equal(1, info.Appointments.Count);
+            Assert.Equal(1, table.Rows.Count);
+            Assert.Equal("Kept", table.Rows[0]["Subject"]);
+        }
+
         [Serializable]
         private class NotALookSetting
         {

@@ -368,8 +368,8 @@ namespace Infragistics.Win.UltraWinSchedule
             if (allowCancel && cancelArgs.Cancel == true)
                 return null;
 
-            // InitCalendarInfo runs after insertion, and the data-source row is written after
-            // AfterAppointmentAdded. Handlers of that event will not yet see a ListObject.
+            // InitCalendarInfo runs after insertion, and the data-source row is written before
+            // AfterAppointmentAdded, so handlers of that event already see a ListObject.
             if (AddAppointmentHelper(appointment, false) >= 0)
             {
                 // At this point the appointments are only added and we need to call
@@ -379,11 +379,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
                 this.InternalNotifyPropChange(PropertyIds.Appointment);
 
-                // Fire off the AfterAppointmentAdded event
-                this.owningCalendarInfo.FireAfterAppointmentAdded(new AppointmentEventArgs(appointment));
-
                 if (this.CalendarInfo != null && this.CalendarInfo.DataBindingsForAppointments.BindingList != null)
                     AddAppointmentToDataSource(appointment);
+
+                // Fire off the AfterAppointmentAdded event
+                this.owningCalendarInfo.FireAfterAppointmentAdded(new AppointmentEventArgs(appointment));
 
                 return appointment;
             }
