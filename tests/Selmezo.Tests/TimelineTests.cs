@@ -119,6 +119,23 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void WithoutAnAssignedPrimaryIntervalTimeSlotsSpanFifteenMinutes()
+        {
+            UltraTimelineView view = new UltraTimelineView();
+            view.CalendarInfo = new UltraCalendarInfo();
+
+            Assert.Equal(TimeSpan.FromMinutes(15), view.PrimaryInterval.NormalSpan);
+            Assert.Equal(TimeSpan.FromMinutes(15), view.MinimumAppointmentResizeDurationResolved);
+
+            view.Size = new Size(900, 400);
+            view.EnsureDateTimeVisible(Day.AddHours(8));
+            List<Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement> slots =
+                LaidOut<Infragistics.Win.UltraWinSchedule.TimelineView.TimeSlotUIElement>(view.UIElement);
+            Assert.True(slots.Count > 1);
+            Assert.Equal(slots[0].DateTimeRange.StartDateTime.AddMinutes(15), slots[1].DateTimeRange.StartDateTime);
+        }
+
+        [Fact]
         public void ClickOnAnAppointmentSelectsItInTheCalendarInfo()
         {
             UltraCalendarInfo info = new UltraCalendarInfo();

@@ -1123,7 +1123,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// Created on first access, bound to this control and subscribed. The null test
 					// keeps this block from running twice, so the handler is attached exactly
 					// once.
-					this.defaultPrimaryInterval = new TimeInterval( 0, TimeIntervalUnits.Minutes );
+					this.defaultPrimaryInterval = new TimeInterval( TimeInterval.defaultIntervalActual, TimeIntervalUnits.Minutes );
 					this.defaultPrimaryInterval.SetControl( this );
 					this.defaultPrimaryInterval.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
