@@ -406,12 +406,12 @@ namespace Infragistics.Win.UltraWinSchedule
                     DateTime dependentStart = dependent.StartDateTime;
                     DateTime dependentEnd   = dependent.EndDateTime;
 
-                    if (dependencyType == TaskDependencyType.StartToFinish)
+                    if (dependencyType == TaskDependencyType.FinishToStart)
                     {
                         if (earliestFTSorSTS == null || dependentStart < earliestFTSorSTS.StartDateTime)
                             earliestFTSorSTS = dependent;
                     }
-                    else if (dependencyType == TaskDependencyType.FinishToStart)
+                    else if (dependencyType == TaskDependencyType.StartToFinish)
                     {
                         if (latestFTForStF == null || dependentEnd > latestFTForStF.EndDateTime)
                             latestFTForStF = dependent;
