@@ -213,6 +213,29 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void NewCustomField_ANameTheListAlreadyHasIsRefused()
+        {
+            CustomFieldList fields = new CustomFieldList();
+            fields.Fields.Add(new CustomField { Name = "Room" });
+            using (FormNewCustomField form = new FormNewCustomField(fields))
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                form.Show();
+                closer.Tick += delegate
+                {
+                    foreach (FormMessageBox box in Application.OpenForms.OfType<FormMessageBox>().ToList())
+                        box.Close();
+                };
+                closer.Start();
+                Find(form, "ultraTextEditorFieldName").Text = " Room ";
+                ((Button)Find(form, "ultraButtonOK")).PerformClick();
+
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.True(form.Visible);
+            }
+        }
+
+        [Fact]
         public void UpgradeToUltimate_OpensFromTheMainWindowAndClosesWithItsButton()
         {
             using (FormMain main = new FormMain())

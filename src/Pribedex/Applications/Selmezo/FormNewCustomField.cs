@@ -115,6 +115,12 @@ namespace Pribedex.Applications.Selmezo
                     FormMessageBox.Show(this, SR.GetString("CUSTOM_FIELD_NAME_WAS_NOT_SPECIFIED"), SR.GetString("FIELD_NAME_MISSING"), MessageBoxButtons.OK);
                     return;
                 }
+                else if (m_existingFields.Fields.Exists(field => field.Name == fieldName))
+                {
+                    // A name the list already has stays refused, and the dialog stays open.
+                    FormMessageBox.Show(this, SR.GetString("CUSTOM_FIELD_NAME_ALREADY_EXISTS"), SR.GetString("NEW_CUSTOM_FIELD"), MessageBoxButtons.OK);
+                    return;
+                }
                 else
                 {
                     // A fresh instance is built on every confirmed OK, so the result carries only
