@@ -163,6 +163,22 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ConfigurationWizard_ExchangeSyncShowsTheMailboxSetupWhenNoMailboxWasSyncedBefore()
+        {
+            Utilities.MainForm = new FormMain();
+            using (Form host = new Form())
+            using (ControlWizardAddExchangeCalendar page = new ControlWizardAddExchangeCalendar())
+            {
+                host.Controls.Add(page);
+                host.Show();
+                // The user picks "Sync with Microsoft Exchange...".
+                ((Infragistics.Win.UltraWinEditors.UltraOptionSet)Find(page, "ultraOptionSetYesNo")).CheckedIndex = 1;
+                Application.DoEvents();
+                Assert.True(Find(page, "controlAddExchangeCalendar").Visible);
+            }
+        }
+
+        [Fact]
         public void CheckForUpdates_OpensWithItsPictures()
         {
             Utilities.MainForm = new FormMain();

@@ -96,19 +96,18 @@ namespace Pribedex.Applications.Selmezo
                         }
                     }
 
-                    // With no owner that has a mailbox name and a previous sync, "yes" leaves the
-                    // panel hidden.
+                    // With no owner that has a mailbox name and a previous sync, "yes" shows the
+                    // panel with nothing preselected, so a new mailbox can be set up.
                     if (currentMailbox.Length > 0)
                     {
                         // The panel is shown only after the mailbox has loaded; if the load
                         // throws, Visible is never set to true here.
                         await controlAddExchangeCalendar.SetCurrentMailbox(currentMailbox);
-                        show = true;
                     }
+                    show = true;
                 }
 
-                // Runs for both choices, so selecting index 0 or finding no synced mailbox hides
-                // the panel.
+                // Runs for both choices, so selecting index 0 hides the panel.
                 controlAddExchangeCalendar.Visible = show;
             }
             catch (Exception ex)
