@@ -179,6 +179,36 @@ namespace Selmezo.Tests
         }
 
         [Fact]
+        public void ConfigurationWizard_DefaultsPagePhonesWithPhoneNowAndDoesNotAskForSettings()
+        {
+            TestLanguage.UseEnglish();
+            FormMain main = Utilities.MainForm = new FormMain();
+            Owner calendar = main.CreateNewCalendar("Defaults", string.Empty, false, true, false);
+            try
+            {
+                using (ControlWizardDefaults page = new ControlWizardDefaults())
+                {
+                    bool askedForSettings = false;
+                    page.VoiceMessageSettingsCommanded += delegate { askedForSettings = true; };
+                    page.Contacts = Utilities.MainForm.Contacts;
+                    page.Calendar = calendar;
+                    Control voice = Find(page, "controlEventActionVoiceMessage");
+                    ((Infragistics.Win.UltraWinEditors.UltraComboEditor)Find(Find(voice, "controlRecipients"), "flowLayoutPanel").Controls[0]).Value = "555 0100";
+                    // The user presses Phone Now (the edition's upgrade note is closed); with no voice account set
+                    // the call fails at once and says why.
+                    WithMessageBoxesClosed(() => voice.GetType().GetMethod("ultraButtonSendVoiceMsg_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(voice, new object[] { voice, EventArgs.Empty }));
+                    Assert.False(askedForSettings);
+                    Assert.Equal(SR.GetString("ACCOUNT_SETTINGS_NOT_SPECIFIED"), Find(voice, "ultraLabelVoiceMessageStatus").Text);
+                }
+            }
+            finally
+            {
+                main.DeleteCalendar(calendar, false, false);
+            }
+        }
+
+        [Fact]
         public void CheckForUpdates_OpensWithItsPictures()
         {
             Utilities.MainForm = new FormMain();

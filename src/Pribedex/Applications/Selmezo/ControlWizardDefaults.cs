@@ -1094,14 +1094,14 @@ namespace Pribedex.Applications.Selmezo
 
     }
     
-    private void controlEventActions_SendVoiceMessageCommanded(object sender, EventArgs e)
+    private void controlEventActions_VoiceMessageSettingsCommanded(object sender, EventArgs e)
     {
       // Notify the host that we want to view/edit voice message settings
       if (this.VoiceMessageSettingsCommanded != null)
         this.VoiceMessageSettingsCommanded(this, null);
     }
 
-    private void controlEventActions_VoiceMessageSettingsCommanded(object sender, EventArgs e)
+    private void controlEventActions_SendVoiceMessageCommanded(object sender, EventArgs e)
     {
       try
       {
