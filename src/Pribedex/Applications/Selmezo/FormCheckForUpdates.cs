@@ -167,7 +167,7 @@ namespace Pribedex.Applications.Selmezo {
 							m_downloadFilename = dlgSaveAs.FileName;
 
 							m_webClient.DownloadFileAsync(
-                                new Uri("http://www.calendar-maker.example/download/" + file),
+                                new Uri("https://www.calendar-maker.example/download/" + file),
                                 m_downloadFilename);
 						}
 						dlgSaveAs.Dispose();
