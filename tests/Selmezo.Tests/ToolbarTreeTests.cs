@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -133,6 +134,28 @@ namespace Selmezo.Tests
                 Assert.True(a.Selected);
                 Assert.False(b.Selected);
                 Assert.Same(a, tree.SelectedNodes[0]);
+            }
+        }
+
+        [Fact]
+        public void ARangeGestureThatKeepsTheSelectionDropsTheNodesOfItsEarlierShiftClick()
+        {
+            using (UltraTree tree = new UltraTree())
+            {
+                UltraTreeNode[] nodes = new UltraTreeNode[6];
+                for (int i = 0; i < nodes.Length; i++)
+                    nodes[i] = tree.Nodes.Add("n" + i, "N" + i);
+                ISelectionManager manager = tree;
+                manager.SelectItem(nodes[0], true);
+                manager.SelectItem(nodes[2], false);
+                manager.SetPivotItem(nodes[2], false);
+
+                // One ctrl+shift gesture: a click on N5, then on N3.
+                manager.SetInitialSelection(nodes[5]);
+                manager.SelectRange(nodes[5], false);
+                manager.SelectRange(nodes[3], false);
+
+                Assert.Equal(new[] { "N0", "N2", "N3" }, tree.SelectedNodes.Cast<UltraTreeNode>().Select(n => n.Text).OrderBy(t => t));
             }
         }
 

@@ -530,7 +530,7 @@ namespace Infragistics.Win.UltraWinTree
         /// </summary>
         void ISelectionManager.SetInitialSelection( ISelectableItem item )
 		{
-            this.initialSelection = this.selectedNodes;
+            this.initialSelection = this.SelectedNodes.Clone() as SelectedNodesCollection;
 		}
 
         void ISelectionManager.TranslateItem(ref ISelectableItem item)
