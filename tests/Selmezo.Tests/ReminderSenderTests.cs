@@ -25,6 +25,7 @@ namespace Selmezo.Tests
             {
                 "EmailAccountType", "EmailName", "EmailAddress", "EmailServerName", "EmailServerPort", "EmailUseSSL",
                 "EmailAuthenticationRequired", "EmailTested", "SMSAccountType", "SMSMaxMsgChars", "SMSTested",
+                "SMSOtherSendToTemplate", "SMSOtherSubjectTemplate", "SMSOtherFields",
             };
 
             private readonly Dictionary<string, object> m_saved = new Dictionary<string, object>();
@@ -132,6 +133,29 @@ namespace Selmezo.Tests
                 Assert.Contains("Team lunch", mail.Data);
                 Assert.Same(appointment, completed);
                 Assert.True(ProgramSettings.SMSTested);
+            }
+        }
+
+        [Fact]
+        public void TextMessageThroughAProviderWhoseSubjectHoldsThePhoneNumber_GoesToEachRecipientsNumber()
+        {
+            using (ServicesTests.LocalMailServer server = new ServicesTests.LocalMailServer())
+            using (new Setup(server.Port))
+            {
+                ProgramSettings.SMSAccountType = SMSAccountType.OTHER_PROVIDER;
+                ProgramSettings.SMSOtherSendToTemplate = "sms@provider.example";
+                ProgramSettings.SMSOtherSubjectTemplate = "[phone number]";
+                ProgramSettings.SMSOtherFields = new Dictionary<string, string>();
+                ContactData bob = new ContactData { FullName = "Bob Jones" };
+                bob.SetPhoneNumber(PhoneType.Mobile, "(555) 010-3000");
+                ContactData eve = new ContactData { FullName = "Eve Brown" };
+                eve.SetPhoneNumber(PhoneType.Mobile, "555-010-4000");
+
+                bool sent = System.Threading.Tasks.Task.Run(() => new ReminderSender().SendTextMessage("Team lunch", new List<ContactData> { bob, eve })).Result;
+
+                Assert.True(sent);
+                Assert.Equal(new[] { "Subject: 5550103000", "Subject: 5550104000" },
+                    server.Mails.Select(m => m.Data.Split(new[] { "\r\n" }, StringSplitOptions.None).First(l => l.StartsWith("Subject:"))));
             }
         }
     }

@@ -428,7 +428,7 @@ namespace Pribedex.Applications.Selmezo
 
                         // Only the subject gets the phone number filled in; once the first
                         // contact's number replaces the placeholder, later contacts find nothing
-                        // left to replace, so the subject carries the first contact's number.
+                        // left to replace, so such a subject is sent with one contact a message.
                         if(sub.ToLower().Contains("phone number"))
                         {
                             sub = sub.Replace("[phone number]", mobile);
@@ -739,6 +739,19 @@ namespace Pribedex.Applications.Selmezo
                 bool sent = await System.Threading.Tasks.Task.Run(() => SMSService.SendTextMessage(body, phoneNumbers, out response));
                 OnServiceMessageSent(sent, response, appointment, null, Client_SmsReminderMessageSent);
                 return sent;
+            }
+
+            // A provider subject that holds the phone number is filled from one recipient only, so
+            // each recipient then gets a message of its own.
+            if (recipients.Count > 1 && ProgramSettings.SMSAccountType == SMSAccountType.OTHER_PROVIDER
+                && ProgramSettings.SMSOtherSubjectTemplate.ToLower().Contains("phone number"))
+            {
+                bool sentAll = true;
+                for (int i = 0; i < recipients.Count; i++)
+                {
+                    sentAll &= await SendTextMessage(recipients.GetRange(i, 1), sendToCreator && i == 0, appointment, getBody);
+                }
+                return sentAll;
             }
 
             MimeMessage message = new MimeMessage();
