@@ -382,10 +382,10 @@ namespace Pribedex.Applications.Selmezo
                         case "Remove":
                             if (this.ultraGridSharing.ActiveRow != null)
                             {
+                                string removeUserId = this.ultraGridSharing.ActiveRow.GetCellValue("User ID").ToString();
                                 this.ultraGridSharing.PerformAction(UltraGridAction.DeleteRows);
 
                                 // Also, remove the row from our local data source...
-                                string removeUserId = this.ultraGridSharing.ActiveRow.GetCellValue("User ID").ToString();
                                 foreach (UltraDataRow row in this.ultraDataSourceSharing.Rows)
                                 {
                                     string userId = row.GetCellValue("User ID").ToString();
