@@ -31,7 +31,7 @@ namespace Selmezo.Tests
         /// Collects what is traced on the test's own thread only: the reminder thread that an
         /// earlier test's shown main window started keeps polling and may report meanwhile.
         /// </summary>
-        private sealed class TestThreadTraceListener : System.Diagnostics.TextWriterTraceListener
+        internal sealed class TestThreadTraceListener : System.Diagnostics.TextWriterTraceListener
         {
             private readonly int m_thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
 

@@ -3,6 +3,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
 using Pribedex.Applications.Selmezo;
 using Pribedex.Applications.Selmezo.Data;
 using Xunit;
@@ -344,6 +347,50 @@ namespace Selmezo.Tests
                 Assert.NotEqual(0, categories.Items.Count);
                 Assert.Equal(main.Categories.CategoryValues.Select(c => c.Name).Distinct().Count(), categories.Items.Count);
                 Assert.Equal(main.Priorities.PriorityValues.Length, priorities.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void Sharing_RemoveFromTheContextMenuTakesAwayTheRightClickedUserWithoutAnError()
+        {
+            const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic;
+            EditorsTests.TestThreadTraceListener errors = new EditorsTests.TestThreadTraceListener();
+            System.Diagnostics.Trace.Listeners.Add(errors);
+            bool wasSilent = ErrorHandler.Silent;
+            ErrorHandler.Silent = true;
+            try
+            {
+                using (Form form = new Form())
+                {
+                    ControlSharing sharing = new ControlSharing();
+                    sharing.Dock = DockStyle.Fill;
+                    form.Controls.Add(sharing);
+                    form.Show();
+                    UltraGrid grid = (UltraGrid)typeof(ControlSharing).GetField("ultraGridSharing", ANY).GetValue(sharing);
+                    UltraDataSource users = (UltraDataSource)typeof(ControlSharing).GetField("ultraDataSourceSharing", ANY).GetValue(sharing);
+                    UltraToolbarsManager manager = (UltraToolbarsManager)typeof(ControlSharing).GetField("ultraToolbarsManager", ANY).GetValue(sharing);
+                    foreach (string id in new[] { "alice", "bob", "carol" })
+                    {
+                        UltraDataRow row = users.Rows.Add();
+                        row.SetCellValue("User ID", id);
+                        row.SetCellValue("Permission Level", "Reader");
+                    }
+
+                    // A right click on a cell makes its row the active and the only selected row.
+                    grid.ActiveRow = grid.Rows[1];
+                    grid.Rows[1].Selected = true;
+                    typeof(UltraToolbarsManager).GetMethod("OnToolClick", ANY).Invoke(manager, new object[] { new ToolClickEventArgs(manager.Tools["Remove"], null) });
+
+                    errors.Flush();
+                    Assert.Equal("", errors.Writer.ToString());
+                    Assert.Equal(new[] { "alice", "carol" }, users.Rows.Cast<UltraDataRow>().Select(row => row.GetCellValue("User ID").ToString()));
+                    Assert.Equal(new[] { "alice", "carol" }, grid.Rows.Select(row => row.GetCellValue("User ID").ToString()));
+                }
+            }
+            finally
+            {
+                ErrorHandler.Silent = wasSilent;
+                System.Diagnostics.Trace.Listeners.Remove(errors);
             }
         }
 

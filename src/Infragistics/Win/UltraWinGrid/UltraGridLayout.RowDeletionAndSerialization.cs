@@ -151,7 +151,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 			// Both rows and the grid element are marked dirty so the deleted rows disappear on the
 			// next paint.
-			this.RowScrollRegions.DirtyAllVisibleRows( false );
+			if ( this.RowScrollRegions != null )
+				this.RowScrollRegions.DirtyAllVisibleRows( false );
 			this.DirtyGridElement();
 		}
 
