@@ -428,7 +428,7 @@ namespace Pribedex.Applications.Selmezo
 
                         // Only the subject gets the phone number filled in; once the first
                         // contact's number replaces the placeholder, later contacts find nothing
-                        // left to replace, so such a subject is sent with one contact a message.
+                        // left to replace, so SendTextMessage gives each contact a message of its own.
                         if(sub.ToLower().Contains("phone number"))
                         {
                             sub = sub.Replace("[phone number]", mobile);
